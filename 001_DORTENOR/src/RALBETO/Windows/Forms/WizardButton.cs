@@ -1,0 +1,16 @@
+using System;
+using System.Runtime.InteropServices;
+
+namespace RALBETO.Windows.Forms {
+  /// <summary>
+  /// Power-of-two values let buttons combine, for example Back | Next = 3.
+  /// </summary>
+  [FlagsAttribute()]
+  [ComVisible(true)]
+	public enum WizardButton {
+     Back = 1,
+     Next = 2,
+     Finish = 4,
+		 DisabledFinish = 8
+	}
+}

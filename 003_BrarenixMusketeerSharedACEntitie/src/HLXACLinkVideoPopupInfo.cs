@@ -1,0 +1,30 @@
+using System;
+using System.Runtime.Serialization;
+using Brarenix.Musketeer.Shared.ACEntities;
+
+namespace Brarenix.Musketeer.Shared.ACEntities
+{
+	/// <summary>
+	/// Client computer name for remote video camera popup 
+	/// </summary>
+	[Serializable]
+    [DataContract]
+	public sealed class HLXACLinkVideoPopupInfo : BaseEntityInfo
+    {
+		#region members
+		/// <summary>
+		/// Filed [IdHLXACLink] int
+		/// Gets or Sets IdHLXACLink
+		/// </summary>
+		[DataMember]
+		public int IdHLXACLink { get; set; }
+
+		/// <summary>
+		/// Filed [tPCName] nvarchar(64)
+		/// Gets or sets tPCName
+		/// </summary>
+		[DataMember]
+		public string tPCName { get; set; }
+		#endregion
+    }
+}

@@ -1,0 +1,20 @@
+namespace Brarenix.Musketeer.Shared.ACEntities
+{
+    using System;
+    using System.Runtime.Serialization;
+
+    /// <summary>
+    /// Serial is 0, so it is the value an unset field takes.
+    /// </summary>
+    [DataContract]
+    [Serializable]
+    public enum eHlxNetworkType
+    {
+        [EnumMember]
+        Serial = 0,
+        [EnumMember]
+        TCPIP = 1,
+        [EnumMember]
+        Modem = 2,
+    }
+}

@@ -1,0 +1,38 @@
+using System;
+using System.Runtime.Serialization;
+
+namespace Brarenix.Musketeer.Shared.ACEntities
+{
+    /// <summary>
+    /// Each modem step is reported as a start, an end or a failure. The members are implicit, so
+    /// inserting one renumbers every value after it.
+    /// </summary>
+    [Serializable]
+    [DataContract]
+    public enum eModemStatus
+    {
+        [EnumMember]
+        StartInitialize,
+        [EnumMember]
+        EndInitialize,
+
+        [EnumMember]
+        InitializationFailed,
+
+        [EnumMember]
+        StartConnect,
+        [EnumMember]
+        EndConnect,
+
+        [EnumMember]
+        ConnectionFailed,
+
+        [EnumMember]
+        StartDisconnect,
+        [EnumMember]
+        EndDisconnect,
+
+        [EnumMember]
+        DisconnectionFailed,
+    }
+}

@@ -1,0 +1,43 @@
+using System;
+using System.Runtime.Serialization;
+
+namespace Brarenix.Musketeer.Shared.ACEntities
+{
+    [Serializable]
+    [DataContract]
+    public enum eNetworkStatus
+    {
+        /// <summary>
+        /// Disabled is zero, so an unset field reads as Disabled and not OK.
+        /// </summary>
+        [EnumMember]
+        Disabled,
+
+        /// <summary>
+        /// Implicit values follow declaration order, so a new member should go at the end.
+        /// </summary>
+        [EnumMember]
+        OK,                 // All panels are connected
+
+        [EnumMember]
+        PanelsFailed,       // No repsonse from the panels
+
+        [EnumMember]
+        TotalFail,          //can't initialize a TCP connection
+
+        [EnumMember]
+        Disconnected,       // Modem is disconnected
+
+        [EnumMember]
+        ModemConnecting,    // Modem is connecting
+
+        [EnumMember]
+        ModemDisconnecting, // Modem is disconnecting
+
+        [EnumMember]
+        ModemInitializing,  // Modem is initializing
+
+        [EnumMember]
+        NetworkProblem,     // Can't connect to modem / PC's network card
+    }
+}
