@@ -1530,5 +1530,9 @@ namespace Brarenix.Musketeer.Shared.SharedResources.Resources {
                 return ResourceManager.GetString("strBackupFileName", _resourceCulture);
             }
         }
+    
+        public partial class ResourceNames
+        {
+        }
     }
 }
