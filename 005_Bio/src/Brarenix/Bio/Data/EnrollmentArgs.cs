@@ -1,0 +1,25 @@
+using System;
+
+namespace Brarenix.Bio.Data
+{
+    /// <summary>
+    /// The terminal an enrollment is taken on.
+    /// </summary>
+    [Serializable]
+    public class EnrollmentArgs
+    {
+        public UInt32 MachineID { get; set; }
+        public String IPAddress { get; set; }
+        public Int32 Port { get; set; }
+    }
+
+    /// <summary>
+    /// OpenResult tells whether the terminal could be reached; Template holds what it captured.
+    /// </summary>
+    [Serializable]
+    public class EnrollmentResult
+    {
+        public Byte[] Template { get; set; }
+        public Boolean OpenResult { get; set; }
+    }
+}
