@@ -1,0 +1,366 @@
+// Stand-in for SQL Server: one client connection's SQLite connection. Runs the statements of a
+// batch or RPC call (with its parameters and DECLAREd variables), writes their results as TDS
+// tokens, and keeps the connection's transaction.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Text;
+using SQLitePCL;
+
+namespace SqlServerStandIn
+{
+    internal sealed class SqlError : Exception
+    {
+        public int Number;
+        public SqlError(int number, string message) : base(message) { Number = number; }
+    }
+
+    internal sealed class Session : IDisposable
+    {
+        public readonly sqlite3 Db;
+        private readonly bool _persistSchema;
+        private long _tranId;
+        private bool _inTran;
+        public string NewDatabase;
+        public string LastError;
+
+        private sealed class ReturnSignal : Exception { }
+
+        public Session(string file)
+        {
+            Db = Database.Open(file);
+            _persistSchema = true;
+        }
+
+        public void Dispose()
+        {
+            if (_inTran) raw.sqlite3_exec(Db, "ROLLBACK");
+            raw.sqlite3_close_v2(Db);
+        }
+
+        #region plain helpers
+        internal void Exec(string sql, params object[] nameValues)
+        {
+            var vars = new Dictionary<string, object>(StringComparer.OrdinalIgnoreCase);
+            for (int i = 0; i + 1 < nameValues.Length; i += 2) vars[(string)nameValues[i]] = nameValues[i + 1];
+            Run(new SqlStmt { Sql = sql }, vars, out _, out _);
+        }
+
+        internal List<object[]> Query(string sql)
+        {
+            List<object[]> rows;
+            Run(new SqlStmt { Sql = sql }, new Dictionary<string, object>(), out rows, out _);
+            return rows;
+        }
+        #endregion
+
+        #region batches
+        /// <summary>Runs a T-SQL batch; false (and an ERROR token) when a statement failed.</summary>
+        public bool ExecuteBatch(string sql, Dictionary<string, object> vars, TokenWriter w, bool inProc)
+        {
+            vars = vars ?? new Dictionary<string, object>(StringComparer.OrdinalIgnoreCase);
+            byte done = inProc ? TokenWriter.TOKEN_DONEINPROC : TokenWriter.TOKEN_DONE;
+            bool ok = true;
+            try
+            {
+                RunList(Translator.Parse(sql), vars, w, done);
+            }
+            catch (ReturnSignal) { }
+            catch (Exception ex)
+            {
+                ok = false;
+                var se = ex as SqlError;
+                LastError = ex.Message;
+                if (!(ex is SqlError)) Console.Error.WriteLine("stand-in: " + ex.Message + "\n  in: " + sql);
+                w.Error(se != null ? se.Number : 50000, 16, ex.Message);
+                w.Done(done, TokenWriter.DONE_ERROR | (_inTran ? TokenWriter.DONE_INXACT : 0), 0, 0);
+            }
+            if (!inProc)
+                w.Done(TokenWriter.TOKEN_DONE, _inTran ? TokenWriter.DONE_INXACT : 0, 0, 0);
+            return ok;
+        }
+
+        private void RunList(List<Stmt> list, Dictionary<string, object> vars, TokenWriter w, byte done)
+        {
+            foreach (var st in list)
+            {
+                int more = TokenWriter.DONE_MORE | (_inTran ? TokenWriter.DONE_INXACT : 0);
+                switch (st)
+                {
+                    case SqlStmt s:
+                        {
+                            List<object[]> rows;
+                            long changes;
+                            var cols = Run(s, vars, out rows, out changes);
+                            if (s.TableColumns != null)
+                            {
+                                foreach (var c in s.TableColumns)
+                                    Database.Remember(s.Table, c.Key, c.Value, s.IdentityColumns.Contains(c.Key), _persistSchema ? this : null);
+                                w.Done(done, more, 0, 0);
+                            }
+                            else if (s.AssignVars != null)
+                            {
+                                if (rows.Count > 0)
+                                {
+                                    var last = rows[rows.Count - 1];
+                                    for (int i = 0; i < s.AssignVars.Count && i < last.Length; i++)
+                                        vars[s.AssignVars[i]] = last[i];
+                                }
+                            }
+                            else if (cols != null)
+                            {
+                                w.ColMetadata(cols);
+                                foreach (var r in rows) w.Row(cols, r);
+                                w.Done(done, more | TokenWriter.DONE_COUNT, 0xC1, rows.Count);
+                            }
+                            else
+                                w.Done(done, more | TokenWriter.DONE_COUNT, s.CurCmd, changes);
+                            break;
+                        }
+                    case IfStmt f:
+                        {
+                            bool cond = true;
+                            if (f.CondSql != null)
+                            {
+                                List<object[]> rows;
+                                Run(new SqlStmt { Sql = f.CondSql }, vars, out rows, out _);
+                                cond = rows.Count > 0 && rows[0][0] is long l && l != 0;
+                            }
+                            RunList(cond ? f.Then : f.Else, vars, w, done);
+                            break;
+                        }
+                    case DeclareStmt d:
+                        foreach (var v in d.Vars)
+                        {
+                            object val = null;
+                            if (v.Value != null)
+                            {
+                                List<object[]> rows;
+                                Run(new SqlStmt { Sql = v.Value }, vars, out rows, out _);
+                                val = rows.Count > 0 ? rows[0][0] : null;
+                            }
+                            vars[v.Key] = val;
+                        }
+                        break;
+                    case TranStmt t:
+                        if (t.Kind == "BEGIN") Begin(w);
+                        else if (t.Kind == "COMMIT") Commit(w);
+                        else Rollback(w);
+                        w.Done(done, TokenWriter.DONE_MORE | (_inTran ? TokenWriter.DONE_INXACT : 0), 0, 0);
+                        break;
+                    case UseStmt u:
+                        w.EnvChange(1, u.Database, "");
+                        NewDatabase = u.Database;
+                        break;
+                    case ReturnStmt _:
+                        throw new ReturnSignal();
+                }
+            }
+        }
+
+        /// <summary>Prepares, binds and steps one statement; the result columns (null when it returns none).</summary>
+        private List<Column> Run(SqlStmt s, Dictionary<string, object> vars, out List<object[]> rows, out long changes)
+        {
+            rows = new List<object[]>();
+            changes = 0;
+            sqlite3_stmt stmt;
+            int rc = raw.sqlite3_prepare_v2(Db, s.Sql, out stmt);
+            if (rc != raw.SQLITE_OK)
+                throw Error(s.Sql);
+            try
+            {
+                int pc = raw.sqlite3_bind_parameter_count(stmt);
+                for (int i = 1; i <= pc; i++)
+                {
+                    string name = raw.sqlite3_bind_parameter_name(stmt, i).utf8_to_string();
+                    object v;
+                    vars.TryGetValue(name ?? "", out v);
+                    Bind(stmt, i, v);
+                }
+                int n = raw.sqlite3_column_count(stmt);
+                while ((rc = raw.sqlite3_step(stmt)) == raw.SQLITE_ROW)
+                {
+                    var r = new object[n];
+                    for (int i = 0; i < n; i++)
+                    {
+                        switch (raw.sqlite3_column_type(stmt, i))
+                        {
+                            case raw.SQLITE_INTEGER: r[i] = raw.sqlite3_column_int64(stmt, i); break;
+                            case raw.SQLITE_FLOAT: r[i] = raw.sqlite3_column_double(stmt, i); break;
+                            case raw.SQLITE_TEXT: r[i] = raw.sqlite3_column_text(stmt, i).utf8_to_string(); break;
+                            case raw.SQLITE_BLOB: r[i] = raw.sqlite3_column_blob(stmt, i).ToArray(); break;
+                            default: r[i] = null; break;
+                        }
+                    }
+                    rows.Add(r);
+                }
+                if (rc != raw.SQLITE_DONE)
+                    throw Error(s.Sql);
+                changes = raw.sqlite3_changes(Db);
+                if (n == 0)
+                    return null;
+                var cols = new List<Column>();
+                for (int i = 0; i < n; i++)
+                    cols.Add(ResolveColumn(stmt, s, i, rows));
+                return cols;
+            }
+            finally
+            {
+                raw.sqlite3_finalize(stmt);
+            }
+        }
+
+        private SqlError Error(string sql)
+        {
+            string msg = raw.sqlite3_errmsg(Db).utf8_to_string();
+            int number = 50000;
+            if (msg.Contains("UNIQUE constraint") || msg.Contains("PRIMARY KEY")) number = 2627;
+            else if (msg.Contains("FOREIGN KEY")) number = 547;
+            else if (msg.Contains("no such table")) number = 208;
+            else if (msg.Contains("no such column")) number = 207;
+            else if (msg.Contains("syntax error")) number = 102;
+            else if (msg.Contains("NOT NULL constraint")) number = 515;
+            return new SqlError(number, msg + " [" + sql + "]");
+        }
+
+        private static void Bind(sqlite3_stmt stmt, int i, object v)
+        {
+            switch (v)
+            {
+                case null: raw.sqlite3_bind_null(stmt, i); break;
+                case long l: raw.sqlite3_bind_int64(stmt, i, l); break;
+                case int n: raw.sqlite3_bind_int64(stmt, i, n); break;
+                case bool b: raw.sqlite3_bind_int64(stmt, i, b ? 1 : 0); break;
+                case double d: raw.sqlite3_bind_double(stmt, i, d); break;
+                case byte[] bl: raw.sqlite3_bind_blob(stmt, i, bl); break;
+                case DateTime dt: raw.sqlite3_bind_text(stmt, i, Values.FormatDate(dt)); break;
+                default: raw.sqlite3_bind_text(stmt, i, Convert.ToString(v, System.Globalization.CultureInfo.InvariantCulture)); break;
+            }
+        }
+
+        private static Column ResolveColumn(sqlite3_stmt stmt, SqlStmt s, int i, List<object[]> rows)
+        {
+            string name = raw.sqlite3_column_name(stmt, i).utf8_to_string() ?? "";
+            string table = raw.sqlite3_column_table_name(stmt, i).utf8_to_string();
+            string origin = raw.sqlite3_column_origin_name(stmt, i).utf8_to_string();
+            string hint = null;
+            if (!s.HintByName.TryGetValue(name, out hint))
+                s.HintByIndex.TryGetValue(i, out hint);
+            bool identity = false;
+            string type = hint ?? Database.TypeOf(table, origin, out identity) ?? Database.TypeOf(s.Table, name, out identity);
+            if (type == null)
+            {
+                string decl = raw.sqlite3_column_decltype(stmt, i).utf8_to_string();
+                if (decl != null) type = decl;
+            }
+            Column c = type != null ? Column.FromSqlType(name, type) : Column.FromValues(name, rows, i);
+            c.Identity = identity;
+            if (origin == null && (name.IndexOf('(') >= 0 || name.IndexOf(' ') >= 0))
+                c.Name = ""; // SQL Server names no unaliased expression
+            return c;
+        }
+        #endregion
+
+        #region RPC
+        public void ExecuteRpc(int procId, string name, List<RpcParam> pars, TokenWriter w)
+        {
+            var vars = new Dictionary<string, object>(StringComparer.OrdinalIgnoreCase);
+            string sql;
+            int firstValue = 0;
+            string pname = (name ?? "").Trim('[', ']');
+            if (pname.StartsWith("dbo.", StringComparison.OrdinalIgnoreCase)) pname = pname.Substring(4).Trim('[', ']');
+            if (procId == 10 || pname.Equals("sp_executesql", StringComparison.OrdinalIgnoreCase))
+            {
+                sql = (string)pars[0].Value;
+                firstValue = 2;
+            }
+            else
+            {
+                Database.Procedure proc;
+                if (!Database.Procedures.TryGetValue(pname, out proc))
+                {
+                    w.Error(2812, 16, "Could not find stored procedure '" + pname + "'.");
+                    w.Done(TokenWriter.TOKEN_DONEPROC, TokenWriter.DONE_ERROR, 0, 0);
+                    return;
+                }
+                sql = proc.Body;
+                foreach (var p in proc.Params)
+                    vars[p.Key] = p.Value == null || p.Value.Equals("NULL", StringComparison.OrdinalIgnoreCase) ? null : (object)p.Value.Trim('\'');
+                // Parameters without a name take the procedure's order.
+                for (int i = 0; i < pars.Count; i++)
+                    if (string.IsNullOrEmpty(pars[i].Name) && i < proc.Params.Count) pars[i].Name = proc.Params[i].Key;
+            }
+            for (int i = firstValue; i < pars.Count; i++)
+                if (!string.IsNullOrEmpty(pars[i].Name)) vars[pars[i].Name] = pars[i].Value;
+            bool ok = ExecuteBatch(sql, vars, w, true);
+            for (int i = firstValue; i < pars.Count; i++)
+            {
+                if (!pars[i].Output) continue;
+                object v;
+                vars.TryGetValue(pars[i].Name, out v);
+                w.ReturnValue(i, pars[i].Name, ParamColumn(pars[i]), v);
+            }
+            w.ReturnStatus(ok ? 0 : -6);
+            w.Done(TokenWriter.TOKEN_DONEPROC, ok ? 0 : TokenWriter.DONE_ERROR, 0, 0);
+        }
+
+        private static Column ParamColumn(RpcParam p)
+        {
+            switch (p.TdsType)
+            {
+                case 0x26: case 0x38: return new Column { Kind = ColKind.Int, Size = p.MaxLen == 0 ? 4 : p.MaxLen };
+                case 0x30: return new Column { Kind = ColKind.Int, Size = 1 };
+                case 0x34: return new Column { Kind = ColKind.Int, Size = 2 };
+                case 0x7F: return new Column { Kind = ColKind.Int, Size = 8 };
+                case 0x68: case 0x32: return new Column { Kind = ColKind.Bit };
+                case 0x6D: case 0x3E: return new Column { Kind = ColKind.Float, Size = 8 };
+                case 0x6A: case 0x6C: return new Column { Kind = ColKind.Decimal, Precision = 38, Scale = p.Scale };
+                case 0x6F: case 0x3D: case 0x28: case 0x2A: return new Column { Kind = ColKind.DateTime };
+                case 0x24: return new Column { Kind = ColKind.Guid };
+                case 0xA5: case 0xAD: case 0x22: return new Column { Kind = ColKind.Binary };
+                default: return new Column { Kind = ColKind.String };
+            }
+        }
+        #endregion
+
+        #region transactions
+        public void Begin(TokenWriter w)
+        {
+            if (!_inTran)
+            {
+                Check(raw.sqlite3_exec(Db, "BEGIN IMMEDIATE"));
+                _inTran = true;
+                _tranId++;
+            }
+            w.EnvChangeBytes(8, BitConverter.GetBytes(_tranId), new byte[0]);
+        }
+
+        public void Commit(TokenWriter w)
+        {
+            if (!_inTran) return;
+            Check(raw.sqlite3_exec(Db, "COMMIT"));
+            _inTran = false;
+            w.EnvChangeBytes(9, new byte[0], BitConverter.GetBytes(_tranId));
+        }
+
+        public void Rollback(TokenWriter w)
+        {
+            if (!_inTran) return;
+            raw.sqlite3_exec(Db, "ROLLBACK");
+            _inTran = false;
+            w.EnvChangeBytes(10, new byte[0], BitConverter.GetBytes(_tranId));
+        }
+
+        private void Check(int rc)
+        {
+            if (rc != raw.SQLITE_OK) throw Error("transaction");
+        }
+        #endregion
+
+        public void BulkLoad(byte[] msg, TokenWriter w)
+        {
+            w.Error(4860, 16, "Bulk load is not supported by this server");
+            w.Done(TokenWriter.TOKEN_DONE, TokenWriter.DONE_ERROR, 0, 0);
+        }
+    }
+}
