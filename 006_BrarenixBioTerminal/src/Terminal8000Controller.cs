@@ -28,7 +28,11 @@ namespace Brarenix.Bio.Terminal
         public Int32 ID => TerminalInfo?.ID ?? -1;
         public String Description => TerminalInfo?.Description;
         public Boolean Stopped { get; set; } = false;
-        private Boolean IsInitialized { get; set; } = false;
+        /// <summary>
+        /// True at start, as for the 9000 series: a terminal loaded at start keeps its users; a
+        /// change of its settings clears it, so the next pass wipes and reloads the terminal.
+        /// </summary>
+        private Boolean IsInitialized { get; set; } = true;
         private Boolean IsFirstInitialization { get; set; } = true;
         private Boolean TerminalLastResetSuccessful { get; set; }
         private UInt32 MachineID => TerminalInfo.MachineID;
