@@ -2,6 +2,7 @@ using System.ComponentModel;
 using Microsoft.Win32;
 using DORTENOR;
 using System.Windows.Forms;
+using RALBETO.Windows.Forms;
 using System.Drawing;
 
 namespace DORTENOR.DVRLPR {

@@ -1,6 +1,7 @@
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
+using RALBETO.Windows.Forms;
 
 using DORTENOR.Wizard;
 using DORTENOR.DVRLPR.Properties;

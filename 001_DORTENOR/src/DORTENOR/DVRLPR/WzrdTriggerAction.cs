@@ -5,6 +5,7 @@ namespace DORTENOR.DVRLPR {
     using System.Drawing;
     using System.Text;
     using System.Windows.Forms;
+    using RALBETO.Windows.Forms;
     using DORTENOR.DVRLPR.Properties;
 
     public partial class WzrdTriggerAction : WizardPage {

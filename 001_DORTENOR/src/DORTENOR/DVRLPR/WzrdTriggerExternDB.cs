@@ -5,6 +5,7 @@ namespace DORTENOR.DVRLPR
   using System.ComponentModel;
   using System.Text;
   using System.Windows.Forms;
+  using RALBETO.Windows.Forms;
 
   // Wizard page
   public class WzrdTriggerExternDB : WizardPage
