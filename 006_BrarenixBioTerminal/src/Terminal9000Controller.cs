@@ -202,9 +202,9 @@ namespace Brarenix.Bio.Terminal
             Stopped = false;
             cts = new CancellationTokenSource();
             BioLogger?.Debug(TerminalLogHeader + " starting ...");
-            // The lambda reads the cts field when the task runs rather than when Start is called,
-            // so a Stop issued in between can leave it reading null or a disposed source.
-            Task.Run(()=>   RunTerminalWork(cts.Token), cts.Token);
+            // The token is taken now, so a Stop issued before the task runs only cancels it.
+            CancellationToken token = cts.Token;
+            Task.Run(()=>   RunTerminalWork(token), token);
         }
         public Terminal9000Controller(TerminalInfo info)
         {

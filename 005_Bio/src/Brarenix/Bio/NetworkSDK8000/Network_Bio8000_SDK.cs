@@ -579,9 +579,8 @@ namespace Brarenix.Bio.NetworkSDK8000
         }
 
         /// <summary>
-        /// Returns 0 when the terminal is not in the DB. A model missing from Capacities makes
-        /// FirstOrDefault yield a default element rather than throwing only if TerminalCapacity is
-        /// a struct. A Capacity of 0 disables the limit check in HandleDevStatusEvent.
+        /// Returns 0 when the terminal is not in the DB or its model has no capacity listed. A
+        /// Capacity of 0 disables the limit check in HandleDevStatusEvent.
         /// </summary>
         private int GetCapacity(uint machineID)
         {
@@ -590,7 +589,7 @@ namespace Brarenix.Bio.NetworkSDK8000
             int capacity = 0;
             if (terminal != null)
             {
-               capacity = Capacities.FirstOrDefault(x => x.ModelType == terminal.TerminalModel).Capacity;
+               capacity = Capacities?.FirstOrDefault(x => x.ModelType == terminal.TerminalModel)?.Capacity ?? 0;
             }
             return capacity;
         }
