@@ -78,10 +78,10 @@ namespace Brarenix.Musketeer.AxtraxWatchdog
 
 				switch (status)
 				{
-					case eServerStatus.Offline:
+					case eServerStatus.Unknown:
 						HideLabels();
 						break;
-					case eServerStatus.Online:
+					case eServerStatus.Running:
 						lblServerStatus.Text = Strings.strRunning;
 						break;
 					case eServerStatus.NoNetworks:
@@ -90,14 +90,14 @@ namespace Brarenix.Musketeer.AxtraxWatchdog
 					case eServerStatus.HasErrors:
 						lblServerStatus.Text = Strings.strHasErrors;
 						break;
-					case eServerStatus.DataBaseActionError:
+					case eServerStatus.DBWork:
 						HideLabels();
 						switch (dbaction)
 						{
-							case eDataBaseAction.None:
+							case eDataBaseAction.NoDbWork:
 								break;
 
-							case eDataBaseAction.ImportV38:
+							case eDataBaseAction.ImportEarlierDBAS525:
 								lblServerStatus.Text = Strings.strImport_earlier_database_fromAxTraxAS525ver425;
 								break;
 
@@ -108,19 +108,19 @@ namespace Brarenix.Musketeer.AxtraxWatchdog
 								break;
 						}
 						break;
-					case eServerStatus.DataBaseInit:
+					case eServerStatus.DBInit:
 						HideLabels();
 						lblServerStatus.Text = Strings.strDBInit;
 						break;
-					case eServerStatus.DataBaseRestore:
+					case eServerStatus.DBRestore:
 						HideLabels();
 						lblServerStatus.Text = Strings.strDBRestore;
 						break;
-					case eServerStatus.DataBaseNotExist:
+					case eServerStatus.NoDBServer:
 						HideLabels();
 						lblServerStatus.Text = Strings.strNoDb;
 						break;
-					case eServerStatus.TotalFailure:
+					case eServerStatus.TotalFail:
 						HideLabels();
 						lblServerStatus.Text = Strings.strServerTotalFail;
 						break;

@@ -11,13 +11,15 @@ namespace Brarenix.Musketeer.AxtraxWatchdog
     internal delegate void ServerStatusDelegate(eServerStatus status, eDataBaseAction dbaction);
 
     /// <summary>
-    /// Offline is listed first, so default(ServerConnection) is Offline.
+    /// Offline is listed first, so default(ServerConnection) is Offline. Missing: the server
+    /// program is not there to be started.
     /// </summary>
     public enum ServerConnection
     {
         Offline,
         OnlineService,
-        OnlineConsole
+        OnlineConsole,
+        Missing
     };
     /// <summary>
     /// Matches SetTimeKeeperStatus, so that method can pass itself to Invoke and be marshalled to

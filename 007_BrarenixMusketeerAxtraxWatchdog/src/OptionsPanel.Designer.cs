@@ -39,11 +39,13 @@ namespace Brarenix.Musketeer.AxtraxWatchdog
             this.chkEventBuffer = new System.Windows.Forms.CheckBox();
             this.btnRepairSlots = new System.Windows.Forms.Button();
             this.btnShrnkDB = new System.Windows.Forms.Button();
+            this.btnCopyDB = new System.Windows.Forms.Button();
             this.pnlControls.SuspendLayout();
             this.SuspendLayout();
             // 
             // pnlControls
             // 
+            this.pnlControls.Controls.Add(this.btnCopyDB);
             this.pnlControls.Controls.Add(this.btnRepairSlots);
             this.pnlControls.Controls.Add(this.btnShrnkDB);
             this.pnlControls.Controls.Add(this.chkEventBuffer);
@@ -65,6 +67,7 @@ namespace Brarenix.Musketeer.AxtraxWatchdog
             this.pnlControls.Controls.SetChildIndex(this.chkEventBuffer, 0);
             this.pnlControls.Controls.SetChildIndex(this.btnShrnkDB, 0);
             this.pnlControls.Controls.SetChildIndex(this.btnRepairSlots, 0);
+            this.pnlControls.Controls.SetChildIndex(this.btnCopyDB, 0);
             // 
             // chkCheckBootloader
             // 
@@ -136,6 +139,13 @@ namespace Brarenix.Musketeer.AxtraxWatchdog
             this.btnShrnkDB.UseVisualStyleBackColor = true;
             this.btnShrnkDB.Click += new System.EventHandler(this.btnShrinkDB_Click);
             // 
+            // btnCopyDB
+            // 
+            resources.ApplyResources(this.btnCopyDB, "btnCopyDB");
+            this.btnCopyDB.Name = "btnCopyDB";
+            this.btnCopyDB.UseVisualStyleBackColor = true;
+            this.btnCopyDB.Click += new System.EventHandler(this.btnCopyDB_Click);
+            // 
             // OptionsPanel
             // 
             resources.ApplyResources(this, "$this");
@@ -159,5 +169,6 @@ namespace Brarenix.Musketeer.AxtraxWatchdog
         private System.Windows.Forms.CheckBox chkEventBuffer;
         private System.Windows.Forms.Button btnRepairSlots;
         private System.Windows.Forms.Button btnShrnkDB;
+        private System.Windows.Forms.Button btnCopyDB;
     }
 }

@@ -28,6 +28,7 @@ namespace Brarenix.Musketeer.AxtraxWatchdog
             {
                 if (ret)
                 {
+                    RegisterUnhandledExceptions();
                     CompanySolution = new CompanySolutionInfo();
 
                     Application.EnableVisualStyles();
@@ -74,13 +75,13 @@ namespace Brarenix.Musketeer.AxtraxWatchdog
                 try
                 {
                     // If the server cannot be reached, the default RunInfo is kept with its
-                    // language set to ForceToInt. Any later failure is swallowed, so startup goes
-                    // on with the thread's existing culture.
+                    // language set to English (USA). Any later failure is swallowed, so startup
+                    // goes on with the thread's existing culture.
                     rf = ServiceConsumptionObject.PoolingServiceHandling.Instance._service.GetRun();
                 }
                 catch
                 {
-                    rf.iLanguage = eLanguage.ForceToInt;
+                    rf.iLanguage = eLanguage.EnglishUSA;
                 }
 
                 TranslateWatcdog(rf.Culture, rf.NeitralCulture);

@@ -43,20 +43,20 @@ namespace Brarenix.Musketeer.AxtraxWatchdog
                     btnTKRestart.Enabled = false;
                     switch (status)
                     {
-                        case (ACEntities.eTKStatus.TK_Stop):
+                        case (ACEntities.eTKStatus.Stopped):
                             lblTKStatus.Text = Strings.strTKStopped;
                             break;
-                        case (ACEntities.eTKStatus.TK_Run):
+                        case (ACEntities.eTKStatus.Running):
                             lblTKStatus.Text = Strings.strTKRunning;
                             break;
-                        case (ACEntities.eTKStatus.TK_Error):
+                        case (ACEntities.eTKStatus.Error):
                             lblTKStatus.Text = Strings.strTKError;
                             btnTKRestart.Enabled = true;
                             break;
-                        case (ACEntities.eTKStatus.TK_Not_Exist):
+                        case (ACEntities.eTKStatus.DBNotExist):
                             lblTKStatus.Text = Strings.strTKNotExist;
                             break;
-                        case (ACEntities.eTKStatus.TK_Not_Valid):
+                        case (ACEntities.eTKStatus.DBNotValid):
                             lblTKStatus.Text = Strings.strTKNotValid;
                             break;
                     }
