@@ -68,6 +68,22 @@ namespace Brarenix.Musketeer.Shared.ACEntities
         [EnumMember]
         Ext825_P805 = 28,
         [EnumMember]
+        AC825_ETH = 29,
+        [EnumMember]
+        AC25B = 30,
+        [EnumMember]
+        AC325B = 31,
+        [EnumMember]
+        AC5B = 32,
+        [EnumMember]
+        AC165B = 33,
+        [EnumMember]
+        AC215IP = 34,
+        [EnumMember]
+        AC225IP = 35,
+        [EnumMember]
+        AC225IP_LITE = 36,
+        [EnumMember]
         Unknown = 255,
     }
     

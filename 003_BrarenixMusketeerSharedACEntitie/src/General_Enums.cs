@@ -852,7 +852,27 @@ namespace Brarenix.Musketeer.Shared.ACEntities
         [EnumMember]
         LowVoltage,
         [EnumMember]
-        VoltageOK
+        VoltageOK,
+        #endregion
+        #region Access groups read by EventPanelInfo (granted/denied name the panel's own codes)
+        [EnumMember]
+        AccessGranted_Card = AccessGrantedCodeWithFacility,
+        [EnumMember]
+        AccessGranted_Card_Pin = AccessGrantedCode,
+        [EnumMember]
+        AccessGranted_Pin = AccessGrantedPINCode,
+        [EnumMember]
+        AccessDenied_Unrecognized = AccessDeniedCodeWithFacility,
+        [EnumMember]
+        AccessDenied_Anti_Passback = AccessDeniedCode,
+        [EnumMember]
+        AccessDenied_InterlockMode = AccessDeniedPINCode,
+        [EnumMember]
+        AccessGranted_Manual = 0x14,
+        [EnumMember]
+        AccessGranted_Manual_By_Input = 0x15,
+        [EnumMember]
+        AccessGranted_Manual_By_Reader = 0x16,
         #endregion
 
     }

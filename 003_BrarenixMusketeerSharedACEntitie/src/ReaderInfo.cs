@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Runtime.Serialization;
 using System;
 using Brarenix.Musketeer.Shared.SharedResources;
+using Resources = Brarenix.Musketeer.Shared.SharedResources.Resources;
 
 namespace Brarenix.Musketeer.Shared.ACEntities
 {

@@ -1,0 +1,24 @@
+using System;
+using System.Collections.Generic;
+using System.Runtime.Serialization;
+
+namespace Brarenix.Musketeer.Shared.ACEntities
+{
+    [Serializable]
+    [DataContract]
+    public class AxTraxHoliday : BaseEntityInfo
+    {
+        [DataMember]
+        public List<AxTraxHolidayDate> HolidayDatesList { get; set; }
+        [DataMember]
+        public int IdHoliday { get; set; }
+        [DataMember]
+        public bool bEnabledHoliday { get; set; }
+        [DataMember]
+        public bool bEvery { get; set; }
+        [DataMember]
+        public DateTime dtDate { get; set; }
+        [DataMember]
+        public string tDescHoliday { get; set; }
+    }
+}

@@ -1,0 +1,19 @@
+using System;
+using System.Runtime.Serialization;
+
+namespace Brarenix.Musketeer.Shared.ACEntities
+{
+    /// <summary>
+    /// What happened to the entities an entity-change notice carries.
+    /// </summary>
+    [DataContract, Serializable]
+    public enum EntityAction
+    {
+        [EnumMember]
+        Insert,
+        [EnumMember]
+        Update,
+        [EnumMember]
+        Delete
+    }
+}

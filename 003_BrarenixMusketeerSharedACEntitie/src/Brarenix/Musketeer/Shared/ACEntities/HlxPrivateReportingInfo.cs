@@ -1,0 +1,30 @@
+using System;
+using System.Collections.Generic;
+using System.Runtime.Serialization;
+
+namespace Brarenix.Musketeer.Shared.ACEntities
+{
+    [Serializable]
+    [DataContract]
+    public class HlxPrivateReportingInfo : BaseEntityInfo
+    {
+        [DataMember]
+        public List<string> arrPhoneNumber { get; set; }
+        [DataMember]
+        public eAlarmReporting eAlarms { get; set; }
+        [DataMember]
+        public eAlarmReporting eAlerts { get; set; }
+        [DataMember]
+        public eAlarmReporting eArmDisarm { get; set; }
+        [DataMember]
+        public eAlarmReporting eBypass { get; set; }
+        [DataMember]
+        public eLinkType eLinkType { get; set; }
+        [DataMember]
+        public eAlarmReporting eRestore { get; set; }
+        [DataMember]
+        public eAlarmReporting eTroubles { get; set; }
+        [DataMember]
+        public byte wDailingAttempts { get; set; }
+    }
+}

@@ -1,0 +1,11 @@
+using System;
+using System.Runtime.Serialization;
+
+namespace Brarenix.Musketeer.Shared.ACEntities
+{
+    [Serializable]
+    [DataContract]
+    public class HlxSecurity20Info : AbstractHlxSecurityInfo
+    {
+    }
+}

@@ -1,0 +1,22 @@
+using System;
+using System.Collections.Generic;
+using System.Runtime.Serialization;
+
+namespace Brarenix.Musketeer.Shared.ACEntities
+{
+    [Serializable]
+    [DataContract]
+    public class HlxZone20Info : HlxZoneInfo
+    {
+        [DataMember]
+        public bool bCamera { get; set; }
+        [DataMember]
+        public bool bCommon { get; set; }
+        [DataMember]
+        public List<bool> bPartition { get; set; }
+        [DataMember]
+        public eChimeType eChimeType { get; set; }
+        [DataMember]
+        public eZoneType eZoneType { get; set; }
+    }
+}

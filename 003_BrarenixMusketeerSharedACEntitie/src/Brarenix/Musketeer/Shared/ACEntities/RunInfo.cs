@@ -1,0 +1,43 @@
+using System;
+using System.Runtime.Serialization;
+
+namespace Brarenix.Musketeer.Shared.ACEntities
+{
+    [Serializable]
+    [DataContract]
+    public class RunInfo : BaseEntityInfo
+    {
+        [DataMember]
+        public string Culture { get; set; }
+        [DataMember]
+        public string NeitralCulture { get; set; }
+        [DataMember]
+        public bool bExternalDatabase { get; set; }
+        [DataMember]
+        public bool bExternalPhotos { get; set; }
+        [DataMember]
+        public bool bHEXACardsPresentation { get; set; }
+        [DataMember]
+        public bool bHideForeignMessages { get; set; }
+        [DataMember]
+        public bool bPopupOnCommunicationLost { get; set; }
+        [DataMember]
+        public bool bSavePanelFailedMessages { get; set; }
+        [DataMember]
+        public bool bShowdownloadSucceed { get; set; }
+        [DataMember]
+        public bool bTimeKeeper { get; set; }
+        [DataMember]
+        public DateTime dtValidFromTime { get; set; }
+        [DataMember]
+        public DateTime dtValidUntilTime { get; set; }
+        [DataMember]
+        public eLanguage iLanguage { get; set; }
+        [DataMember]
+        public int iVersionDB { get; set; }
+        [DataMember]
+        public int iVersionServer { get; set; }
+        [DataMember]
+        public string tDBName { get; set; }
+    }
+}
