@@ -56,18 +56,20 @@ void *CChex_Start(void)
     return s;
 }
 
+/* The handle itself stays allocated: a listener may still be polling it while it stops. */
 void CChex_Stop(void *h)
 {
     sdk *s = h;
     if (!s) return;
+    pthread_mutex_lock(&s->lock);
     while (s->head) {
         event *e = s->head;
         s->head = e->next;
         free(e->data);
         free(e);
     }
-    pthread_mutex_destroy(&s->lock);
-    free(s);
+    s->tail = NULL;
+    pthread_mutex_unlock(&s->lock);
 }
 
 int CChex_SetSdkConfig(void *h, int record_flag, int log_file, int debug_flag) { return h ? 0 : -1; }
