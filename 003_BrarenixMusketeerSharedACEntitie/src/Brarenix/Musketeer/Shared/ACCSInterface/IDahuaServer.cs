@@ -1,0 +1,13 @@
+using System;
+using Brarenix.Musketeer.Shared.ACEntities;
+
+namespace Brarenix.Musketeer.Shared.ACCSInterface
+{
+    /// <summary>
+    /// Contract of the server implemented by DaServerDB.
+    /// </summary>
+    public interface IDahuaServer
+    {
+        bool IsDauaAddressUnique(DahuaServerInfo info);
+    }
+}

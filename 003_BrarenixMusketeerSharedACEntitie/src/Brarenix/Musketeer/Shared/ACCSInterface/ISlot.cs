@@ -1,0 +1,13 @@
+using System;
+using Brarenix.Musketeer.Shared.ACEntities;
+
+namespace Brarenix.Musketeer.Shared.ACCSInterface
+{
+    /// <summary>
+    /// Contract of the server implemented by SlotDB.
+    /// </summary>
+    public interface ISlot
+    {
+        void UpdateAllSlots();
+    }
+}

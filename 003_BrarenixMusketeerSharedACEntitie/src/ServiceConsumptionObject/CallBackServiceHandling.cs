@@ -1,0 +1,92 @@
+using System;
+using System.Runtime.Remoting;
+using Brarenix.Musketeer.Shared.ACCSInterface;
+
+namespace ServiceConsumptionObject
+{
+    /// <summary>
+    /// The callback side: SetSubsciberType subscribes this client on the server with an object the
+    /// server calls back, and EventReceived hands each server event on, by name, to the client.
+    /// </summary>
+    public sealed class CallBackServiceHandling : AbsServiceHandling
+    {
+        private static readonly Lazy<CallBackServiceHandling> instance = new Lazy<CallBackServiceHandling>(() => new CallBackServiceHandling());
+
+        public static CallBackServiceHandling Instance
+        {
+            get { return instance.Value; }
+        }
+
+        /// <summary>
+        /// Raised on a remoting thread for each event the server sends.
+        /// </summary>
+        public event Action<string, EventArgs> EventReceived;
+
+        private readonly Callback callback;
+        private bool subscribed;
+
+        private CallBackServiceHandling()
+        {
+            callback = new Callback(this);
+        }
+
+        /// <summary>
+        /// Subscribes this client as the given kind of subscriber. Throws when the server cannot be
+        /// reached.
+        /// </summary>
+        public void SetSubsciberType(SubsciberListEnum type)
+        {
+            ((IServerStatusOperations)_service).Subscribe(ConsumerName, type, callback);
+            subscribed = true;
+        }
+
+        public override void Dispose()
+        {
+            if (subscribed)
+            {
+                subscribed = false;
+                try
+                {
+                    ((IServerStatusOperations)_service).Unsubscribe(ConsumerName);
+                }
+                finally
+                {
+                    RemotingServices.Disconnect(callback);
+                    base.Dispose();
+                }
+            }
+            else
+                base.Dispose();
+        }
+
+        private void OnEvent(string eventName, EventArgs e)
+        {
+            Action<string, EventArgs> handler = EventReceived;
+            if (handler != null)
+                handler(eventName, e);
+        }
+
+        /// <summary>
+        /// Lives as long as the subscription: no lease ends it.
+        /// </summary>
+        private sealed class Callback : MarshalByRefObject, IACCSCallback
+        {
+            private readonly CallBackServiceHandling owner;
+
+            public Callback(CallBackServiceHandling owner)
+            {
+                this.owner = owner;
+            }
+
+            public void Raise(string eventName, EventArgs e)
+            {
+                owner.OnEvent(eventName, e);
+            }
+
+            public override object InitializeLifetimeService()
+            {
+                return null;
+            }
+        }
+    }
+}
