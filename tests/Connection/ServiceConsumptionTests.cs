@@ -1,0 +1,123 @@
+using System;
+using System.Collections;
+using System.Runtime.Remoting;
+using System.Runtime.Remoting.Channels;
+using System.Runtime.Remoting.Channels.Tcp;
+using System.Runtime.Serialization.Formatters;
+using System.Threading;
+using Brarenix.Musketeer.Shared.ACCSInterface;
+using Brarenix.Musketeer.Shared.ACEntities;
+using ServiceConsumptionObject;
+using Xunit;
+
+namespace Brarenix.Tests.Connection
+{
+    /// <summary>
+    /// A server object published over remoting on 127.0.0.1, at the port the consumers use when
+    /// the config file names none, and reached through the consumers' own singletons.
+    /// </summary>
+    public sealed class RemotingServerFixture : IDisposable
+    {
+        public readonly TestServer Server = new TestServer();
+        private readonly TcpChannel channel;
+
+        public RemotingServerFixture()
+        {
+            IDictionary props = new Hashtable();
+            props["port"] = AbsServiceHandling.DefaultPort;
+            props["name"] = "test-server";
+            props["bindTo"] = "127.0.0.1";
+            BinaryServerFormatterSinkProvider serverProvider = new BinaryServerFormatterSinkProvider();
+            serverProvider.TypeFilterLevel = TypeFilterLevel.Full;
+            channel = new TcpChannel(props, new BinaryClientFormatterSinkProvider(), serverProvider);
+            ChannelServices.RegisterChannel(channel, false);
+            RemotingServices.Marshal(Server, AbsServiceHandling.ServiceUri, typeof(IACCSService));
+        }
+
+        public void Dispose()
+        {
+            RemotingServices.Disconnect(Server);
+            ChannelServices.UnregisterChannel(channel);
+        }
+    }
+
+    /// <summary>
+    /// Implements only the contracts these tests call; the proxy dispatches by contract.
+    /// </summary>
+    public sealed class TestServer : MarshalByRefObject, IRun, IServerStatusOperations
+    {
+        public int AliveCalls;
+        public string Subscriber;
+        public SubsciberListEnum SubscriberType;
+        public IACCSCallback Callback;
+
+        public RunInfo GetRun()
+        {
+            return new RunInfo { iLanguage = eLanguage.Hebrew };
+        }
+
+        public RunInfo GetRunWithPcName(string pcName) { throw new NotSupportedException(); }
+        public void UpdateRun(RunInfo run, string pcName) { throw new NotSupportedException(); }
+
+        public bool isLogin(string consumerName) { return consumerName == Subscriber; }
+        public void DisConnectOperator(string consumerName) { }
+        public void ShowThatAlive() { Interlocked.Increment(ref AliveCalls); }
+
+        public void Subscribe(string consumerName, SubsciberListEnum type, IACCSCallback callback)
+        {
+            Subscriber = consumerName;
+            SubscriberType = type;
+            Callback = callback;
+        }
+
+        public void Unsubscribe(string consumerName) { Callback = null; }
+
+        public override object InitializeLifetimeService() { return null; }
+    }
+
+    [CollectionDefinition("Remoting")]
+    public class RemotingCollection : ICollectionFixture<RemotingServerFixture> { }
+
+    [Collection("Remoting")]
+    public class ServiceConsumptionTests
+    {
+        private readonly RemotingServerFixture fixture;
+
+        public ServiceConsumptionTests(RemotingServerFixture fixture)
+        {
+            this.fixture = fixture;
+        }
+
+        [Fact]
+        public void PoolingService_ReachesThePublishedObject()
+        {
+            RunInfo run = PoolingServiceHandling.Instance._service.GetRun();
+
+            Assert.Equal(eLanguage.Hebrew, run.iLanguage);
+            ((IServerStatusOperations)PoolingServiceHandling.Instance._service).ShowThatAlive();
+            Assert.True(fixture.Server.AliveCalls > 0);
+        }
+
+        [Fact]
+        public void CallBack_SubscribesUnderTheConsumerName_AndServerEventsReachTheClient()
+        {
+            string received = null;
+            Action<string, EventArgs> onEvent = (name, e) => received = name;
+            CallBackServiceHandling.Instance.EventReceived += onEvent;
+            try
+            {
+                CallBackServiceHandling.Instance.SetSubsciberType(SubsciberListEnum.Visual);
+
+                Assert.Equal(PoolingServiceHandling.Instance.ConsumerName, fixture.Server.Subscriber);
+                Assert.Equal(SubsciberListEnum.Visual, fixture.Server.SubscriberType);
+                Assert.True(((IServerStatusOperations)PoolingServiceHandling.Instance._service).isLogin(PoolingServiceHandling.Instance.ConsumerName));
+                fixture.Server.Callback.Raise("DeviceEventReceived", EventArgs.Empty);
+                Assert.Equal("DeviceEventReceived", received);
+            }
+            finally
+            {
+                CallBackServiceHandling.Instance.EventReceived -= onEvent;
+            }
+        }
+    }
+}
