@@ -4,7 +4,7 @@ namespace Brarenix.Musketeer.Client
 
     using System.Windows.Forms;
 
-    using Brarenix.Musketeer.Client.ServiceConsumptionObject;
+    using ServiceConsumptionObject;
     using Brarenix.Musketeer.Shared;
     using Brarenix.Musketeer.Shared.ACEntities;
     using Brarenix.Musketeer.Shared.ACCSInterface;
