@@ -3,7 +3,8 @@
 // T-SQL schema script of 002 (Schema.sql).
 //
 //   mono SqlServerStandIn.exe [port] [database file] [schema script]
-//   defaults: 14330, AxTraxNG.sqlite beside the program, 002's src/Database/Schema.sql
+//   defaults: 14330, AxTraxNG.sqlite beside the program, Schema.sql beside the program (a copy
+//   of 002's src/Database/Schema.sql made by the build)
 using System;
 using System.IO;
 
@@ -34,9 +35,11 @@ namespace SqlServerStandIn
             }
         }
 
-        /// <summary>Looks for 002's schema script upwards from the program's folder.</summary>
+        /// <summary>Looks for 002's schema script beside the program, then upwards from its folder.</summary>
         internal static string FindSchema(string dir)
         {
+            if (File.Exists(Path.Combine(dir, "Schema.sql")))
+                return Path.Combine(dir, "Schema.sql");
             for (var d = new DirectoryInfo(dir); d != null; d = d.Parent)
             {
                 string p = Path.Combine(d.FullName, "002_BrarenixMusketeerServerACDAL", "src", "Database", "Schema.sql");

@@ -449,7 +449,7 @@ CREATE TABLE tblCredentialType (
 GO
 
 CREATE TABLE tblDTEventCombinations (
-    IdDTWallet int NOT NULL PRIMARY KEY,
+    IdDTWallet int IDENTITY(1,1) NOT NULL PRIMARY KEY,
     bIsActive bit NULL DEFAULT 0,
     eventName nvarchar(255) NULL,
     tDTDesc nvarchar(255) NULL,
@@ -511,7 +511,7 @@ CREATE TABLE tblDTNetworks (
 GO
 
 CREATE TABLE tblDTOperator (
-    IdDTOperator int NOT NULL PRIMARY KEY,
+    IdDTOperator int IDENTITY(1,1) NOT NULL PRIMARY KEY,
     bMaster bit NULL DEFAULT 0,
     tDescOperator nvarchar(255) NULL,
     tPassword nvarchar(255) NULL
@@ -531,7 +531,7 @@ CREATE TABLE tblDTPatrol (
 GO
 
 CREATE TABLE tblDTPatrolData (
-    IdDTPatrol int NOT NULL PRIMARY KEY,
+    IdDTPatrol int IDENTITY(1,1) NOT NULL PRIMARY KEY,
     IdDTExpectedPatrol int NULL DEFAULT 0,
     IdDTPatrolRoutine int NULL DEFAULT 0,
     IdDTReader int NULL DEFAULT 0,
@@ -548,7 +548,7 @@ CREATE TABLE tblDTPatrolData (
 GO
 
 CREATE TABLE tblDTPatrollingPlan (
-    IdDtPatrol int NOT NULL PRIMARY KEY,
+    IdDtPatrol int IDENTITY(1,1) NOT NULL PRIMARY KEY,
     IdDTReader int NULL DEFAULT 0,
     IdDTTag int NULL DEFAULT 0,
     IdDTTrack int NULL DEFAULT 0,
@@ -587,7 +587,7 @@ CREATE TABLE tblDTRoute (
 GO
 
 CREATE TABLE tblDTTag (
-    IdDTTag int NOT NULL PRIMARY KEY,
+    IdDTTag int IDENTITY(1,1) NOT NULL PRIMARY KEY,
     DigitalTagID int NULL DEFAULT 0,
     IdDTTagType int NULL DEFAULT 0,
     IndexInWallet int NULL DEFAULT 0,
@@ -725,7 +725,7 @@ CREATE TABLE tblDoor (
 GO
 
 CREATE TABLE tblDoorWarning (
-    IdDoorWarning int NOT NULL PRIMARY KEY,
+    IdDoorWarning int IDENTITY(1,1) NOT NULL PRIMARY KEY,
     DoorId int NULL DEFAULT 0,
     bCloseByTimer bit NULL DEFAULT 0,
     bPopupEnabled bit NULL DEFAULT 0,
@@ -895,7 +895,7 @@ GO
 CREATE TABLE tblEventsNotification (
     Emails nvarchar(255) NULL,
     Enabled bit NULL DEFAULT 0,
-    Notifications nvarchar(255) NULL
+    Notifications int NULL DEFAULT 0
 )
 GO
 
@@ -1431,7 +1431,7 @@ CREATE TABLE tblInterlockGroup (
 GO
 
 CREATE TABLE tblInterlockGroupDoor (
-    IdInterlockGroupDoor int NOT NULL PRIMARY KEY,
+    IdInterlockGroupDoor int IDENTITY(1,1) NOT NULL PRIMARY KEY,
     DoorID int NULL DEFAULT 0,
     IdInterlockGroup int NULL DEFAULT 0,
     IdOutput int NULL DEFAULT 0
@@ -1460,7 +1460,7 @@ CREATE TABLE tblLPCredential (
 GO
 
 CREATE TABLE tblLPROutputs (
-    IdLPROutput bigint NULL DEFAULT 0,
+    IdLPROutput bigint IDENTITY(1,1) NOT NULL PRIMARY KEY,
     LPRCameraId int NULL DEFAULT 0,
     PanelId int NULL DEFAULT 0,
     wOtputSlot tinyint NULL DEFAULT 0
@@ -1958,7 +1958,7 @@ CREATE TABLE tblReader (
 GO
 
 CREATE TABLE tblReaderAccess (
-    IdReaderAccess int NOT NULL PRIMARY KEY,
+    IdReaderAccess int IDENTITY(1,1) NOT NULL PRIMARY KEY,
     ReaderId int NULL DEFAULT 0,
     bCloseAccessByTimer bit NULL DEFAULT 0,
     bClosePopupByTimer bit NULL DEFAULT 0,
@@ -2024,7 +2024,7 @@ CREATE TABLE tblReportAuto (
 GO
 
 CREATE TABLE tblRun (
-    IdRun int NOT NULL PRIMARY KEY,
+    IdRun int IDENTITY(1,1) NOT NULL PRIMARY KEY,
     bExternalDatabase bit NULL DEFAULT 0,
     bExternalPhotos bit NULL DEFAULT 0,
     bHEXACardsPresentation bit NULL DEFAULT 0,
@@ -2354,10 +2354,10 @@ CREATE TABLE tblUserGroupCarParking (
 GO
 
 CREATE TABLE tblUserSettings (
-    IdUserSetting int NULL DEFAULT 0,
+    IdUserSetting int IDENTITY(1,1) NOT NULL PRIMARY KEY,
     Name nvarchar(255) NULL,
     Settings nvarchar(255) NULL,
-    SettingsType nvarchar(255) NULL
+    SettingsType int NULL DEFAULT 0
 )
 GO
 

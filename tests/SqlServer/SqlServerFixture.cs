@@ -1,0 +1,81 @@
+// Starts the SQL Server stand-in (stubs/SqlServer) for the tests of this folder: on the address
+// that BRARENIX_SQLSERVER names ("127.0.0.1,port", set by .ci/run when it started one), or else
+// as a process of its own on a free 127.0.0.1 port with a new database built from 002's schema
+// (the copy of Schema.sql beside the stand-in).
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+
+namespace Brarenix.Tests.SqlServer
+{
+    public sealed class SqlServerFixture : IDisposable
+    {
+        private readonly Process _process;
+        private readonly string _dbFile;
+
+        public string ConnectionString { get; }
+
+        public SqlServerFixture()
+        {
+            string server = Environment.GetEnvironmentVariable("BRARENIX_SQLSERVER");
+            if (string.IsNullOrEmpty(server))
+            {
+                string root = RepoRoot();
+                string exe = FindStandIn(root);
+                var l = new TcpListener(IPAddress.Loopback, 0);
+                l.Start();
+                int port = ((IPEndPoint)l.LocalEndpoint).Port;
+                l.Stop();
+                _dbFile = Path.Combine(Path.GetTempPath(), "standin-" + Guid.NewGuid().ToString("N") + ".sqlite");
+                _process = Process.Start(new ProcessStartInfo("mono", "\"" + exe + "\" " + port + " \"" + _dbFile + "\"")
+                {
+                    UseShellExecute = false,
+                    RedirectStandardOutput = true,
+                    RedirectStandardError = true,
+                });
+                string line = _process.StandardOutput.ReadLine();
+                if (line == null || !line.Contains("listening"))
+                    throw new InvalidOperationException("SQL Server stand-in did not start: " + _process.StandardError.ReadToEnd());
+                server = "127.0.0.1," + port;
+            }
+            ConnectionString = "Server=" + server + ";Database=AxTraxNG;User Id=sa;Password=standin;Connect Timeout=30";
+        }
+
+        /// <summary>The folder of the test assembly (the runner's base folder may be its own).</summary>
+        private static string Here => Path.GetDirectoryName(typeof(SqlServerFixture).Assembly.Location);
+
+        private static string RepoRoot()
+        {
+            foreach (string start in new[] { Here, Environment.CurrentDirectory })
+                for (var d = new DirectoryInfo(start); d != null; d = d.Parent)
+                    if (File.Exists(Path.Combine(d.FullName, "Brarenix.sln")))
+                        return d.FullName;
+            return Environment.CurrentDirectory;
+        }
+
+        private static string FindStandIn(string root)
+        {
+            string[] places =
+            {
+                Path.Combine(Here, "..", "..", "SqlServerStandIn", "debug", "SqlServerStandIn.exe"),
+                Path.Combine(root, "stubs", "SqlServer", "bin", "Debug", "SqlServerStandIn.exe"),
+            };
+            foreach (var p in places)
+                if (File.Exists(p))
+                    return Path.GetFullPath(p);
+            throw new FileNotFoundException("SqlServerStandIn.exe not built (dotnet build Brarenix.sln): " + places[1], places[1]);
+        }
+
+        public void Dispose()
+        {
+            if (_process != null)
+            {
+                try { _process.Kill(); _process.WaitForExit(5000); } catch (InvalidOperationException) { }
+                foreach (var f in new[] { _dbFile, _dbFile + "-wal", _dbFile + "-shm" })
+                    try { File.Delete(f); } catch (IOException) { }
+            }
+        }
+    }
+}
