@@ -31,12 +31,22 @@ namespace Brarenix.Tests.Connection
             serverProvider.TypeFilterLevel = TypeFilterLevel.Full;
             channel = new TcpChannel(props, new BinaryClientFormatterSinkProvider(), serverProvider);
             ChannelServices.RegisterChannel(channel, false);
+            Publish();
+        }
+
+        public void Publish()
+        {
             RemotingServices.Marshal(Server, AbsServiceHandling.ServiceUri, typeof(IACCSService));
+        }
+
+        public void Withdraw()
+        {
+            RemotingServices.Disconnect(Server);
         }
 
         public void Dispose()
         {
-            RemotingServices.Disconnect(Server);
+            Withdraw();
             ChannelServices.UnregisterChannel(channel);
         }
     }
@@ -96,6 +106,29 @@ namespace Brarenix.Tests.Connection
             Assert.Equal(eLanguage.Hebrew, run.iLanguage);
             ((IServerStatusOperations)PoolingServiceHandling.Instance._service).ShowThatAlive();
             Assert.True(fixture.Server.AliveCalls > 0);
+        }
+
+        [Fact]
+        public void PoolingService_TellsWhenTheServerStopsAnsweringAndWhenItAnswersAgain()
+        {
+            AutoResetEvent changed = new AutoResetEvent(false);
+            bool last = true;
+            Action<bool> onStatus = up => { last = up; changed.Set(); };
+            PoolingServiceHandling.Instance.ConnectionStatus += onStatus;
+            try
+            {
+                fixture.Withdraw();
+                Assert.True(changed.WaitOne(15000));
+                Assert.False(last);
+
+                fixture.Publish();
+                Assert.True(changed.WaitOne(15000));
+                Assert.True(last);
+            }
+            finally
+            {
+                PoolingServiceHandling.Instance.ConnectionStatus -= onStatus;
+            }
         }
 
         [Fact]
