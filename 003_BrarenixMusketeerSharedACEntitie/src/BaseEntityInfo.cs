@@ -618,6 +618,36 @@ namespace Brarenix.Musketeer.Shared.ACEntities
 
         }
 
+        /// <summary>
+        /// The value of the public property named fldname, or null when there is none.
+        /// </summary>
+        public object GetFieldValue(string fldname)
+        {
+            PropertyInfo info = GetType().GetProperty(fldname);
+            return info == null ? null : info.GetValue(this, null);
+        }
+
+        /// <summary>
+        /// Sets the public property named fldname, converting val to the property's type (enums
+        /// from their name or number). An unknown name is ignored; a value that does not convert
+        /// throws.
+        /// </summary>
+        public void SetFieldValue(string fldname, object val)
+        {
+            PropertyInfo info = GetType().GetProperty(fldname);
+            if (info == null || !info.CanWrite)
+                return;
+            Type type = Nullable.GetUnderlyingType(info.PropertyType) ?? info.PropertyType;
+            if (val != null && !type.IsInstanceOfType(val))
+            {
+                if (type.IsEnum)
+                    val = val is string ? Enum.Parse(type, (string)val) : Enum.ToObject(type, val);
+                else
+                    val = Convert.ChangeType(val, type, CultureInfo.InvariantCulture);
+            }
+            info.SetValue(this, val, null);
+        }
+
         public virtual string FieldDescription(string field, int ind)
         {
             return "";

@@ -11,6 +11,12 @@ namespace Brarenix.Musketeer.Shared.ACEntities
     [DataContract]
 	public sealed class HLXACLinkVideoPopupInfo : BaseEntityInfo
     {
+        // Table and column names of the stored popups.
+        public const string ENTITY_NAME = "tblHLXACLinkVideoPopup";
+        public const string COLUMN_IdPopup = "IdPopup";
+        public const string COLUMN_IdHLXACLink = "IdHLXACLink";
+        public const string COLUMN_tPCName = "tPCName";
+
 		#region members
 		/// <summary>
 		/// Filed [IdHLXACLink] int

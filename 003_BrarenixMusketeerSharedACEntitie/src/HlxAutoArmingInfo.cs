@@ -13,6 +13,15 @@ namespace Brarenix.Musketeer.Shared.ACEntities
     [DataContract]
     public sealed class HlxAutoArmingInfo : BaseEntityInfo
     {
+        // Table and column names of the stored auto-arming days.
+        public const string ENTITY_NAME = "tblHlxAutoArming";
+        public const string COLUMN_AUTOARMINGID = "AutoarmingId";
+        public const string COLUMN_AUTOARMINGNUM = "AutoarmingNum";
+        public const string COLUMN_PANELID = "PanelId";
+        public const string COLUMN_eArmMode = "eArmMode";
+        public const string COLUMN_dtArmTime = "dtArmTime";
+        public const string COLUMN_iArmDuration = "iArmDuration";
+
         #region structor
         public HlxAutoArmingInfo()
             : base()

@@ -14,6 +14,12 @@ namespace Brarenix.Musketeer.Shared.ACEntities
     public sealed class InOutInfo : BaseEntityInfo
     {
         /// <summary>
+        /// True while time-based settings of this item are changed and not yet sent to the panel.
+        /// </summary>
+        [DataMember]
+        public bool bTimeBasedDirty { get; set; }
+
+        /// <summary>
         /// New records default to a normally open general-purpose slot with DEFAULT_DATE as the
         /// delay, so only the fields that differ need to be set.
         /// </summary>

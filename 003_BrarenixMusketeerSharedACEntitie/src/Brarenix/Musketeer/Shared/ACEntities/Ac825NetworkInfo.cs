@@ -7,6 +7,11 @@ namespace Brarenix.Musketeer.Shared.ACEntities
     [DataContract]
     public class Ac825NetworkInfo : BaseNetworkInfo
     {
+        public Ac825NetworkInfo()
+        {
+            MACaddress = new byte[6];
+        }
+
         [DataMember]
         public byte[] MACaddress { get; set; }
     }

@@ -8,6 +8,11 @@ namespace Brarenix.Musketeer.Shared.ACEntities
     [DataContract]
     public class AxTraxHoliday : BaseEntityInfo
     {
+        public AxTraxHoliday()
+        {
+            HolidayDatesList = new List<AxTraxHolidayDate>();
+        }
+
         [DataMember]
         public List<AxTraxHolidayDate> HolidayDatesList { get; set; }
         [DataMember]

@@ -5,13 +5,9 @@ namespace Brarenix.Musketeer.Shared.ACEntities
 {
     [Serializable]
     [DataContract]
-    public class DetectorInfo : BaseEntityInfo
+    public class DetectorInfo : HlxRFIDInfo
     {
         [DataMember]
-        public int PanelId { get; set; }
-        [DataMember]
         public eDetectorType eDetectorType { get; set; }
-        [DataMember]
-        public int iRFID { get; set; }
     }
 }

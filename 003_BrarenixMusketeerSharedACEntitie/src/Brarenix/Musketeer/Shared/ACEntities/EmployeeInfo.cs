@@ -1,3 +1,4 @@
+using System.Linq;
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -9,6 +10,48 @@ namespace Brarenix.Musketeer.Shared.ACEntities
     [DataContract]
     public class EmployeeInfo : BaseEmployeeInfo
     {
+        /// <summary>
+        /// Readers a panel can hold per user; IdTZReader keeps one time zone index (time zone id
+        /// minus one) per reader number minus one.
+        /// </summary>
+        public const int MAX_READERS = 16;
+
+        public EmployeeInfo()
+        {
+            UserCards = new List<CardInfo>();
+            IdTZReader = new byte[MAX_READERS];
+            UserDepartment = new DepartmentInfo();
+            UserAccGrp = new AccGrpInfo();
+        }
+
+        /// <summary>
+        /// Drops every visitor setting, for a user whose department is not a visitors' one.
+        /// </summary>
+        public void UserNotVisitor()
+        {
+            iVisitorUser = 0;
+            tVisitorUser = string.Empty;
+            iVisitorDepartment = 0;
+            iVisitorEnableArea = 0;
+            tVisitorSpecialID = string.Empty;
+            bVisitDate = false;
+            eVisitorDisable = default(eVisitorDisable);
+        }
+
+        /// <summary>
+        /// Cards, department and group are copied, so editing the clone leaves the original as it
+        /// was.
+        /// </summary>
+        public override object Clone()
+        {
+            var obj = (EmployeeInfo)base.Clone();
+            obj.UserCards = UserCards?.Select(c => c == null ? null : (CardInfo)c.Clone()).ToList();
+            obj.IdTZReader = (byte[])IdTZReader?.Clone();
+            obj.UserDepartment = (DepartmentInfo)UserDepartment?.Clone();
+            obj.UserAccGrp = (AccGrpInfo)UserAccGrp?.Clone();
+            return obj;
+        }
+
         [DataMember]
         public AutoOpenInfo AutoOpen { get; set; }
         [DataMember]
@@ -25,8 +68,13 @@ namespace Brarenix.Musketeer.Shared.ACEntities
         public byte[] IdTZReader { get; set; }
         [DataMember]
         public int IdTimeGroup { get; set; }
-        [DataMember]
-        public bool IsNameEmpty { get; set; }
+        /// <summary>
+        /// True when first, middle and last name are all empty or blank.
+        /// </summary>
+        public bool IsNameEmpty
+        {
+            get { return string.IsNullOrWhiteSpace(tFirstName) && string.IsNullOrWhiteSpace(tMiddleName) && string.IsNullOrWhiteSpace(tLastName); }
+        }
         [DataMember]
         public AccGrpInfo UserAccGrp { get; set; }
         [DataMember]
@@ -60,8 +108,6 @@ namespace Brarenix.Musketeer.Shared.ACEntities
         [DataMember]
         public Color cColor { get; set; }
         [DataMember]
-        public DateTime dtEmpDate { get; set; }
-        [DataMember]
         public DateTime dtStartDate { get; set; }
         [DataMember]
         public DateTime dtStopDate { get; set; }
@@ -84,15 +130,9 @@ namespace Brarenix.Musketeer.Shared.ACEntities
         [DataMember]
         public byte[] imgBytes { get; set; }
         [DataMember]
-        public string tAddress { get; set; }
-        [DataMember]
-        public string tCar { get; set; }
-        [DataMember]
         public string tCodePIN { get; set; }
         [DataMember]
         public string tCodePINDuress { get; set; }
-        [DataMember]
-        public string tEmail { get; set; }
         [DataMember]
         public string tEmailAddress { get; set; }
         [DataMember]
@@ -102,27 +142,7 @@ namespace Brarenix.Musketeer.Shared.ACEntities
         [DataMember]
         public string tEmailTo { get; set; }
         [DataMember]
-        public string tFax { get; set; }
-        [DataMember]
-        public string tFirstName { get; set; }
-        [DataMember]
-        public string tHomeTel { get; set; }
-        [DataMember]
-        public string tIdentification { get; set; }
-        [DataMember]
-        public string tLastName { get; set; }
-        [DataMember]
-        public string tMiddleName { get; set; }
-        [DataMember]
-        public string tMobile { get; set; }
-        [DataMember]
-        public string tNotes { get; set; }
-        [DataMember]
         public string tPhotoFile { get; set; }
-        [DataMember]
-        public string tPosition { get; set; }
-        [DataMember]
-        public string tTel { get; set; }
         [DataMember]
         public string tVisitorSpecialID { get; set; }
         [DataMember]

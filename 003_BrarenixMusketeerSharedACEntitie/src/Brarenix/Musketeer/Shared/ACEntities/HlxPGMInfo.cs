@@ -1,3 +1,4 @@
+using System.Linq;
 using System;
 using System.Collections.Generic;
 using System.Runtime.Serialization;
@@ -8,6 +9,30 @@ namespace Brarenix.Musketeer.Shared.ACEntities
     [DataContract]
     public class HlxPGMInfo : BaseEntityInfo
     {
+        public const int REMOTE_CONTROLS = 8;
+
+        public HlxPGMInfo()
+            : this(0)
+        {
+        }
+
+        /// <summary>
+        /// One trigger per remote control (8) and one per zone of the panel.
+        /// </summary>
+        public HlxPGMInfo(int zonenumber)
+        {
+            eRemoteControl = Enumerable.Repeat(default(ePGMTrigger), REMOTE_CONTROLS).ToList();
+            eZone = Enumerable.Repeat(default(ePGMTrigger), zonenumber).ToList();
+        }
+
+        public override object Clone()
+        {
+            var obj = (HlxPGMInfo)base.Clone();
+            obj.eRemoteControl = eRemoteControl?.ToList();
+            obj.eZone = eZone?.ToList();
+            return obj;
+        }
+
         [DataMember]
         public int PanelId { get; set; }
         [DataMember]

@@ -1,3 +1,4 @@
+using System.Linq;
 using System;
 using System.Collections.Generic;
 using System.Runtime.Serialization;
@@ -8,6 +9,23 @@ namespace Brarenix.Musketeer.Shared.ACEntities
     [DataContract]
     public class HlxPrivateReportingInfo : BaseEntityInfo
     {
+        public const int PHONE_NUMBERS = 4;
+
+        /// <summary>
+        /// Four phone slots (columns PhoneNumber1 to PhoneNumber4), empty at first.
+        /// </summary>
+        public HlxPrivateReportingInfo()
+        {
+            arrPhoneNumber = Enumerable.Repeat(string.Empty, PHONE_NUMBERS).ToList();
+        }
+
+        public override object Clone()
+        {
+            var obj = (HlxPrivateReportingInfo)base.Clone();
+            obj.arrPhoneNumber = arrPhoneNumber?.ToList();
+            return obj;
+        }
+
         [DataMember]
         public List<string> arrPhoneNumber { get; set; }
         [DataMember]

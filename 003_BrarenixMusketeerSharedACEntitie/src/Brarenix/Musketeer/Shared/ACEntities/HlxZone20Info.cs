@@ -1,3 +1,4 @@
+using System.Linq;
 using System;
 using System.Collections.Generic;
 using System.Runtime.Serialization;
@@ -8,6 +9,20 @@ namespace Brarenix.Musketeer.Shared.ACEntities
     [DataContract]
     public class HlxZone20Info : HlxZoneInfo
     {
+        public const int PARTITIONS = 4;
+
+        public HlxZone20Info()
+        {
+            bPartition = Enumerable.Repeat(false, PARTITIONS).ToList();
+        }
+
+        public override object Clone()
+        {
+            var obj = (HlxZone20Info)base.Clone();
+            obj.bPartition = bPartition?.ToList();
+            return obj;
+        }
+
         [DataMember]
         public bool bCamera { get; set; }
         [DataMember]

@@ -1,3 +1,4 @@
+using System.Globalization;
 using System;
 using System.Runtime.Serialization;
 
@@ -7,6 +8,26 @@ namespace Brarenix.Musketeer.Shared.ACEntities
     [DataContract]
     public class HlxZone40Info : HlxZoneInfo
     {
+        /// <summary>
+        /// Sets the swinger trips from grid text; anything but a whole number 0 to 15 throws and
+        /// leaves the value as it was.
+        /// </summary>
+        public void SwingerTripsValid(string value)
+        {
+            ValidationNumericValue(value, 0, 15);
+            wSwingerTrips = byte.Parse(value, CultureInfo.InvariantCulture);
+        }
+
+        /// <summary>
+        /// Sets the cross-zone time from grid text; anything but a whole number 0 to 255 throws
+        /// and leaves the value as it was.
+        /// </summary>
+        public void CrossTimeValid(string value)
+        {
+            ValidationNumericValue(value, 0, 255);
+            wCrossTime = byte.Parse(value, CultureInfo.InvariantCulture);
+        }
+
         [DataMember]
         public eChimeType eChimeType { get; set; }
         [DataMember]

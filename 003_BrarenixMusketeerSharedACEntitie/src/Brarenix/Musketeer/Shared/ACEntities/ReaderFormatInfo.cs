@@ -22,7 +22,7 @@ namespace Brarenix.Musketeer.Shared.ACEntities
         [DataMember]
         public eAuxTypeReaderFormat eAuxType { get; set; }
         [DataMember]
-        public int iMaxCardID { get; set; }
+        public ulong iMaxCardID { get; set; }
         [DataMember]
         public int iMaxFacilitySecond { get; set; }
         [DataMember]

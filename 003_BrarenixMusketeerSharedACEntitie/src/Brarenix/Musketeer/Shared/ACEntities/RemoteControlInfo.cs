@@ -5,10 +5,8 @@ namespace Brarenix.Musketeer.Shared.ACEntities
 {
     [Serializable]
     [DataContract]
-    public class RemoteControlInfo : BaseEntityInfo
+    public class RemoteControlInfo : HlxRFIDInfo
     {
-        [DataMember]
-        public int PanelId { get; set; }
         [DataMember]
         public eRemoteFunction eHomeButton { get; set; }
         [DataMember]
@@ -19,7 +17,5 @@ namespace Brarenix.Musketeer.Shared.ACEntities
         public eRemoteFunction ePanicButton { get; set; }
         [DataMember]
         public eStatusFunction eStatusButton { get; set; }
-        [DataMember]
-        public int iRFID { get; set; }
     }
 }

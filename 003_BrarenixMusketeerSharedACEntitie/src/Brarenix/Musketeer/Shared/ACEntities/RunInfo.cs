@@ -1,3 +1,4 @@
+using System.Globalization;
 using System;
 using System.Runtime.Serialization;
 
@@ -7,6 +8,21 @@ namespace Brarenix.Musketeer.Shared.ACEntities
     [DataContract]
     public class RunInfo : BaseEntityInfo
     {
+        /// <summary>
+        /// The language of the Windows UI culture: the culture's LCID when the list names it,
+        /// else its neutral culture's, else English.
+        /// </summary>
+        public static eLanguage LanguageByWindowsDefinition()
+        {
+            CultureInfo culture = CultureInfo.CurrentUICulture;
+            if (Enum.IsDefined(typeof(eLanguage), culture.LCID) && culture.LCID != (int)eLanguage.ByWindowsDefinition)
+                return (eLanguage)culture.LCID;
+            CultureInfo neutral = culture.IsNeutralCulture ? culture : culture.Parent;
+            if (neutral != null && Enum.IsDefined(typeof(eLanguage), neutral.LCID) && neutral.LCID != (int)eLanguage.ByWindowsDefinition)
+                return (eLanguage)neutral.LCID;
+            return eLanguage.English;
+        }
+
         [DataMember]
         public string Culture { get; set; }
         [DataMember]

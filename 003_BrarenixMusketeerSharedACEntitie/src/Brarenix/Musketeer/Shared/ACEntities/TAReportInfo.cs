@@ -8,6 +8,12 @@ namespace Brarenix.Musketeer.Shared.ACEntities
     [DataContract]
     public class TAReportInfo : BaseEntityInfo
     {
+        public TAReportInfo()
+        {
+            arrDepartments = new List<int>();
+            arrUsers = new List<int>();
+        }
+
         [DataMember]
         public int IdOperator { get; set; }
         [DataMember]

@@ -1,3 +1,4 @@
+using System.Linq;
 using System;
 using System.Collections.Generic;
 using System.Runtime.Serialization;
@@ -8,6 +9,18 @@ namespace Brarenix.Musketeer.Shared.ACEntities
     [DataContract]
     public class TimezoneInfo : BaseEntityInfo
     {
+        public TimezoneInfo()
+        {
+            arrDays = new List<TZPeriodInfo>();
+        }
+
+        public override object Clone()
+        {
+            var obj = (TimezoneInfo)base.Clone();
+            obj.arrDays = arrDays?.Select(d => d == null ? null : (TZPeriodInfo)d.Clone()).ToList();
+            return obj;
+        }
+
         [DataMember]
         public List<TZPeriodInfo> arrDays { get; set; }
     }
