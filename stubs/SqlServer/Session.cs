@@ -22,6 +22,8 @@ namespace SqlServerStandIn
         private long _tranId;
         private bool _inTran;
         public string NewDatabase;
+        private bool _fmtOnly;
+        private string _bulkTable;
         public string LastError;
 
         private sealed class ReturnSignal : Exception { }
@@ -109,6 +111,7 @@ namespace SqlServerStandIn
                             }
                             else if (cols != null)
                             {
+                                if (_fmtOnly) rows.Clear();
                                 w.ColMetadata(cols);
                                 foreach (var r in rows) w.Row(cols, r);
                                 w.Done(done, more | TokenWriter.DONE_COUNT, 0xC1, rows.Count);
@@ -154,6 +157,16 @@ namespace SqlServerStandIn
                         break;
                     case ReturnStmt _:
                         throw new ReturnSignal();
+                    case NoopStmt n:
+                        if (n.FmtOnly.HasValue) _fmtOnly = n.FmtOnly.Value;
+                        break;
+                    case BulkStmt b:
+                        _bulkTable = b.Table;
+                        w.Done(done, more, 0, 0);
+                        break;
+                    case ExecStmt e:
+                        Exec(e, vars, w, done);
+                        break;
                 }
             }
         }
@@ -261,6 +274,47 @@ namespace SqlServerStandIn
         }
         #endregion
 
+        private void Exec(ExecStmt e, Dictionary<string, object> vars, TokenWriter w, byte done)
+        {
+            var args = new List<KeyValuePair<string, object>>();
+            foreach (var a in e.Args)
+            {
+                List<object[]> rows;
+                Run(new SqlStmt { Sql = a.Value }, vars, out rows, out _);
+                args.Add(new KeyValuePair<string, object>(a.Key, rows.Count > 0 ? rows[0][0] : null));
+            }
+            if (e.Name.Equals("sp_tablecollations_100", StringComparison.OrdinalIgnoreCase))
+            {
+                // What SqlBulkCopy asks before a bulk load: the table's columns and their collations.
+                string table = ((string)args[0].Value).Split('.').Last().Trim('[', ']');
+                var cols = new List<Column>
+                {
+                    new Column { Name = "colid", Kind = ColKind.Int, Size = 4 },
+                    new Column { Name = "name", Kind = ColKind.String },
+                    new Column { Name = "tds_collation_100", Kind = ColKind.Binary },
+                    new Column { Name = "collation_name", Kind = ColKind.String },
+                };
+                w.ColMetadata(cols);
+                var info = Query("PRAGMA table_info(\"" + table.Replace("\"", "") + "\")");
+                foreach (var r in info)
+                {
+                    bool text = Column.FromSqlType("", Database.TypeOf(table, (string)r[1], out _) ?? (string)r[2]).Kind == ColKind.String;
+                    w.Row(cols, new object[] { (long)r[0] + 1, r[1], text ? new byte[] { 0x09, 0x04, 0xD0, 0x00, 0x34 } : null, text ? "SQL_Latin1_General_CP1_CI_AS" : null });
+                }
+                w.Done(done, TokenWriter.DONE_MORE | TokenWriter.DONE_COUNT, 0xC1, info.Count);
+                return;
+            }
+            Database.Procedure proc;
+            if (!Database.Procedures.TryGetValue(e.Name, out proc))
+                throw new SqlError(2812, "Could not find stored procedure '" + e.Name + "'.");
+            var pvars = new Dictionary<string, object>(StringComparer.OrdinalIgnoreCase);
+            foreach (var p in proc.Params)
+                pvars[p.Key] = p.Value == null || p.Value.Equals("NULL", StringComparison.OrdinalIgnoreCase) ? null : (object)p.Value.Trim('\'');
+            for (int i = 0; i < args.Count; i++)
+                pvars[args[i].Key ?? (i < proc.Params.Count ? proc.Params[i].Key : "@" + i)] = args[i].Value;
+            RunList(Translator.Parse(proc.Body), pvars, w, done);
+        }
+
         #region RPC
         public void ExecuteRpc(int procId, string name, List<RpcParam> pars, TokenWriter w)
         {
@@ -357,10 +411,62 @@ namespace SqlServerStandIn
         }
         #endregion
 
+        /// <summary>The rows of a bulk load (after "insert bulk table"): COLMETADATA, ROW tokens, DONE.</summary>
         public void BulkLoad(byte[] msg, TokenWriter w)
         {
-            w.Error(4860, 16, "Bulk load is not supported by this server");
-            w.Done(TokenWriter.TOKEN_DONE, TokenWriter.DONE_ERROR, 0, 0);
+            bool own = false;
+            try
+            {
+                if (_bulkTable == null)
+                    throw new SqlError(4860, "Bulk load without insert bulk");
+                var r = new TdsReader(msg, 0);
+                var cols = new List<RpcParam>();
+                own = !_inTran && raw.sqlite3_exec(Db, "BEGIN IMMEDIATE") == raw.SQLITE_OK;
+                long count = 0;
+                string insert = null;
+                while (!r.End)
+                {
+                    byte token = r.Byte();
+                    if (token == 0x81)
+                    {
+                        int n = r.UInt16();
+                        for (int i = 0; i < n; i++)
+                        {
+                            r.UInt32(); r.UInt16();
+                            var c = new RpcParam();
+                            r.ReadTypeInfo(c);
+                            if (c.TdsType == 0x22 || c.TdsType == 0x23 || c.TdsType == 0x63)
+                                for (int parts = r.Byte(); parts > 0; parts--) r.Chars(r.UInt16());
+                            c.Name = r.BVarChar();
+                            cols.Add(c);
+                        }
+                        insert = "INSERT INTO \"" + _bulkTable + "\" (" + string.Join(", ", cols.Select(c => "\"" + c.Name + "\"")) + ") VALUES ("
+                            + string.Join(", ", cols.Select((c, i) => "@p" + i)) + ")";
+                    }
+                    else if (token == 0xD1)
+                    {
+                        var vars = new Dictionary<string, object>();
+                        for (int i = 0; i < cols.Count; i++)
+                            vars["@p" + i] = r.Value(cols[i]);
+                        Run(new SqlStmt { Sql = insert }, vars, out _, out _);
+                        count++;
+                    }
+                    else
+                        break; // DONE
+                }
+                if (own) { raw.sqlite3_exec(Db, "COMMIT"); own = false; }
+                w.Done(TokenWriter.TOKEN_DONE, TokenWriter.DONE_COUNT | (_inTran ? TokenWriter.DONE_INXACT : 0), 0xC3, count);
+            }
+            catch (Exception ex)
+            {
+                w.Error(ex is SqlError se ? se.Number : 50000, 16, ex.Message);
+                w.Done(TokenWriter.TOKEN_DONE, TokenWriter.DONE_ERROR, 0, 0);
+            }
+            finally
+            {
+                if (own) raw.sqlite3_exec(Db, "ROLLBACK");
+                _bulkTable = null;
+            }
         }
     }
 }

@@ -65,6 +65,8 @@ namespace SqlServerStandIn
             }
         }
 
+        public object Value(RpcParam p) => ReadValue(p);
+
         private object ReadValue(RpcParam p)
         {
             switch (p.TdsType)

@@ -43,7 +43,9 @@ namespace SqlServerStandIn
     internal sealed class TranStmt : Stmt { public string Kind; }
     internal sealed class UseStmt : Stmt { public string Database; }
     internal sealed class ReturnStmt : Stmt { }
-    internal sealed class NoopStmt : Stmt { }
+    internal sealed class NoopStmt : Stmt { public bool? FmtOnly; }
+    internal sealed class ExecStmt : Stmt { public string Name; public List<KeyValuePair<string, string>> Args = new List<KeyValuePair<string, string>>(); }
+    internal sealed class BulkStmt : Stmt { public string Table; }
 
     internal static class Translator
     {
@@ -280,8 +282,10 @@ namespace SqlServerStandIn
                     pos = StatementEnd(t, pos, "SELECT", true);
                     return new SqlStmt { Sql = "SELECT " + Join(Transform(t.GetRange(es, pos - es))), AssignVars = new List<string> { name }, CurCmd = 0xC1 };
                 }
+                var noop = new NoopStmt(); // SET NOCOUNT ON, SET DATEFORMAT ..., ...
+                if (pos + 1 < t.Count && t[pos].Is("FMTONLY")) noop.FmtOnly = t[pos + 1].Is("ON");
                 pos = StatementEnd(t, pos, "SET", false);
-                return new NoopStmt(); // SET NOCOUNT ON, SET DATEFORMAT ..., ...
+                return noop;
             }
             if (first.Is("USE"))
             {
@@ -290,6 +294,32 @@ namespace SqlServerStandIn
                 return u;
             }
             if (first.Is("RETURN")) { pos++; return new ReturnStmt(); }
+            if (first.Is("EXEC") || first.Is("EXECUTE"))
+            {
+                // EXEC [db.schema.]name [@p =] value, ...: a procedure of the schema or sp_tablecollations_100.
+                int st = ++pos;
+                pos = StatementEnd(t, pos, "EXEC", false);
+                var call = t.GetRange(st, pos - st);
+                int k = 0;
+                while (k < call.Count && (call[k].Kind == TK.Dot || (k + 1 < call.Count && call[k + 1].Kind == TK.Dot))) k++;
+                var ex = new ExecStmt { Name = call[k].Name };
+                foreach (var a in SplitList(call, k + 1))
+                {
+                    if (a.Count >= 2 && a[0].Kind == TK.Var && a[1].Kind == TK.Op && a[1].Text == "=")
+                        ex.Args.Add(new KeyValuePair<string, string>(a[0].Text, "SELECT " + Join(Transform(a.GetRange(2, a.Count - 2).Where(x => !x.Is("OUTPUT") && !x.Is("OUT")).ToList()))));
+                    else if (a.Count > 0)
+                        ex.Args.Add(new KeyValuePair<string, string>(null, "SELECT " + Join(Transform(a.Where(x => !x.Is("OUTPUT") && !x.Is("OUT")).ToList()))));
+                }
+                return ex;
+            }
+            if (first.Is("INSERT") && pos + 1 < t.Count && t[pos + 1].Is("BULK"))
+            {
+                int st = pos + 2;
+                pos = StatementEnd(t, pos + 1, "INSERT BULK", false);
+                int k = st;
+                while (k + 1 < t.Count && t[k + 1].Kind == TK.Dot) k += 2;
+                return new BulkStmt { Table = t[k].Name };
+            }
             if (first.Is("PRINT")) { pos = StatementEnd(t, pos + 1, "PRINT", false); return new NoopStmt(); }
             if (first.Is("END") || first.Is("ELSE")) { pos++; return null; }
 
@@ -575,6 +605,19 @@ namespace SqlServerStandIn
                 else if (t[i].Kind == TK.RParen && --depth == 0) return i;
             }
             return t.Count - 1;
+        }
+
+        private static List<List<Tok>> SplitList(List<Tok> t, int from)
+        {
+            var list = new List<List<Tok>>();
+            int depth = 0, st = from;
+            for (int i = from; i <= t.Count; i++)
+            {
+                if (i == t.Count || (depth == 0 && t[i].Kind == TK.Comma)) { if (i > st) list.Add(t.GetRange(st, i - st)); st = i + 1; continue; }
+                if (t[i].Kind == TK.LParen) depth++;
+                else if (t[i].Kind == TK.RParen) depth--;
+            }
+            return list;
         }
 
         private static List<List<Tok>> SplitArgs(List<Tok> t, int open, int close)

@@ -2064,8 +2064,9 @@ CREATE TABLE tblSiteCodeNew (
 GO
 
 CREATE TABLE tblSlotCard (
-    IdCardSlot int NOT NULL PRIMARY KEY,
+    ID bigint IDENTITY(1,1) NOT NULL PRIMARY KEY,
     IdCardNum int NULL DEFAULT 0,
+    IdCardSlot int NULL DEFAULT 0,
     IdPanel int NULL DEFAULT 0,
     IdUserNum int NULL DEFAULT 0,
     IdUserSlot int NULL DEFAULT 0,
@@ -2075,11 +2076,12 @@ CREATE TABLE tblSlotCard (
 GO
 
 CREATE TABLE tblSlotUser (
-    IdUserSlot int NOT NULL PRIMARY KEY,
+    ID bigint IDENTITY(1,1) NOT NULL PRIMARY KEY,
     IdCardNum int NULL DEFAULT 0,
     IdCardSlot int NULL DEFAULT 0,
     IdPanel int NULL DEFAULT 0,
     IdUserNum int NULL DEFAULT 0,
+    IdUserSlot int NULL DEFAULT 0,
     Number int NULL DEFAULT 0,
     iEmployeeNum int NULL DEFAULT 0
 )
@@ -2325,8 +2327,8 @@ CREATE TABLE tblTimezone (
 GO
 
 CREATE TABLE tblUserCardAndCardGroup (
-    UccgID int NOT NULL PRIMARY KEY,
-    UccgDesc nvarchar(255) NULL
+    UccgDesc nvarchar(255) NULL,
+    UccgID int NULL DEFAULT 0
 )
 GO
 
@@ -2345,7 +2347,7 @@ CREATE TABLE tblUserFieldList (
 GO
 
 CREATE TABLE tblUserGroupCarParking (
-    IdUserGroup int NOT NULL PRIMARY KEY,
+    IdUserGroup int NULL DEFAULT 0,
     iAccessAreaId int NULL DEFAULT 0,
     iCarParkingCurrCount int NULL DEFAULT 0,
     iCarParkingMaxCount int NULL DEFAULT 0,
