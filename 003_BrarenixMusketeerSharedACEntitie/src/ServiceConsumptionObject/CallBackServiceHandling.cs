@@ -49,14 +49,13 @@ namespace ServiceConsumptionObject
                 {
                     ((IServerStatusOperations)_service).Unsubscribe(ConsumerName);
                 }
-                finally
+                catch (Exception)
                 {
-                    RemotingServices.Disconnect(callback);
-                    base.Dispose();
+                    // A server that cannot be reached holds no subscription to end.
                 }
+                RemotingServices.Disconnect(callback);
             }
-            else
-                base.Dispose();
+            base.Dispose();
         }
 
         private void OnEvent(string eventName, EventArgs e)
