@@ -52,7 +52,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
         public AcPanelDestinationInfo GetAcPanelDestinationById(int id)
         {
             IDbConnection cnn = CreateConnection("GetAcPanelDestinationById");
-            string strWhere = FilterBuilder("IdInterlink", id, OperatorsEnum.E);
+            string strWhere = FilterBuilder("IdInterlink", id, OperatorsEnum.Equal);
             string strSelect = CreateSELECTExpr("tblAcPanelDestinations", strWhere);
             IDbCommand cmd = CreateCommand(strSelect, cnn);
             AcPanelDestinationInfo aci = new AcPanelDestinationInfo();
@@ -138,7 +138,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
         public void UpdateAcPanelDestination(AcPanelDestinationInfo info)
         {
             IDbConnection cnn = CreateConnection("UpdateAcPanelDestination");
-            string strWhere = FilterBuilder("IdInterlink", info.ID, OperatorsEnum.E);
+            string strWhere = FilterBuilder("IdInterlink", info.ID, OperatorsEnum.Equal);
             string strUpdate = CreateUPDATEExpr("tblAcPanelDestinations", strWhere, FillAcPanelDestinationToHashTable(info));
             List<DownloadInfo> lstEvents = new List<DownloadInfo>();
             try
@@ -162,7 +162,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
         public void DeleteAcPanelDestination(int id)
         {
             IDbConnection cnn = CreateConnection("DeleteAcPanelDestination");
-            string strWhere = FilterBuilder("IdInterlink", id, OperatorsEnum.E);
+            string strWhere = FilterBuilder("IdInterlink", id, OperatorsEnum.Equal);
             string strDelete = CreateDELETEExpr("tblAcPanelDestinations", strWhere);
             List<DownloadInfo> lstEvents = new List<DownloadInfo>();
             try

@@ -52,7 +52,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
         public AcPanelSourceInfo GetAcPanelSourceById(int id)
         {
             IDbConnection pConn = CreateConnection("GetAcPanelSourceById");
-            string tSQL = FilterBuilder("IdInterlink", id, OperatorsEnum.EQUAL);
+            string tSQL = FilterBuilder("IdInterlink", id, OperatorsEnum.Equal);
             tSQL = CreateSELECTExpr("tblAcPanelSources", tSQL);
             IDbCommand pCmd = CreateCommand(tSQL, pConn);
             AcPanelSourceInfo idb = new AcPanelSourceInfo();
@@ -134,7 +134,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
         public void UpdateAcPanelSource(AcPanelSourceInfo info)
         {
             IDbConnection pConn = CreateConnection("UpdateAcPanelSource");
-            string tSQL = FilterBuilder("IdInterlink", info.ID, OperatorsEnum.EQUAL);
+            string tSQL = FilterBuilder("IdInterlink", info.ID, OperatorsEnum.Equal);
             tSQL = CreateUPDATEExpr("tblAcPanelSources", tSQL, FillAcPanelSourceToHashTable(info));
             List<DownloadInfo> DLInfo = new List<DownloadInfo>();
             try
@@ -155,7 +155,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
         public void DeleteAcPanelSource(int ID)
         {
             IDbConnection pConn = CreateConnection("DeleteAcPanelSource");
-            string tSQL = FilterBuilder("IdInterlink", ID, OperatorsEnum.EQUAL);
+            string tSQL = FilterBuilder("IdInterlink", ID, OperatorsEnum.Equal);
             tSQL = CreateDELETEExpr("tblAcPanelSources", tSQL);
             List<DownloadInfo> DLInfo = new List<DownloadInfo>();
             try

@@ -359,7 +359,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
             IDbConnection conn = CreateConnection("IsAccessAreaWithOldPanel");
             string strFilter = FilterBuilder("IdAccessArea", IdAccessArea);
             // Counts this area's readers whose wACType is 11 or higher; any match returns true.
-            strFilter = FilterBuilderConcat(strFilter, "wACType", 11.ToString(), OperatorsEnum.LargerEqual);
+            strFilter = FilterBuilderConcat(strFilter, "wACType", 11.ToString(), OperatorsEnum.GreaterThanOrEqual);
             string strSQL = CreateSELECTCOUNTExpr("ViewAreaReaders", strFilter);
             IDbCommand com = CreateCommand(strSQL, conn);
 

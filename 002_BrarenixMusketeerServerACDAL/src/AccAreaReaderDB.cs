@@ -2,7 +2,6 @@ using System.Collections;
 using System.Data;
 using System.Collections.Generic;
 using System.Linq;
-using BrarenixSystemEventArgs;
 using Brarenix.Musketeer.Shared;
 using Brarenix.Musketeer.Shared.ACCSInterface;
 using Brarenix.Musketeer.Shared.ACEntities;
@@ -121,21 +120,21 @@ namespace Brarenix.Musketeer.Server.ACDAL
 
         public AccAreaReaderInfo[] GetAreaReaderByID(int ID)
         {
-            string flt = FilterBuilder("ID", ID, OperatorsEnum.EQ);
+            string flt = FilterBuilder("ID", ID, OperatorsEnum.Equal);
 
             return (GetAccessAreaReader(flt));
         }
 
         public AccAreaReaderInfo[] GetAreaReaderByAreaReader(int IdAccessArea, int IdReader)
         {
-            string flt = FilterBuilder("IdAccessArea", IdAccessArea, OperatorsEnum.EQ);
-            flt = FilterBuilderConcat(flt, "IdReader", IdReader, OperatorsEnum.EQ);
+            string flt = FilterBuilder("IdAccessArea", IdAccessArea, OperatorsEnum.Equal);
+            flt = FilterBuilderConcat(flt, "IdReader", IdReader, OperatorsEnum.Equal);
             return (GetAccessAreaReader(flt));
         }
 
         internal IEnumerable<AccAreaReaderInfo> GetReadersByIdArea(int IdAccessArea)
         {
-            string flt = FilterBuilder("IdAccessArea", IdAccessArea, OperatorsEnum.EQ);
+            string flt = FilterBuilder("IdAccessArea", IdAccessArea, OperatorsEnum.Equal);
             return GetAccessAreaReader(flt);
         }
 
@@ -150,7 +149,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
             IDataReader dr = null;
             try
             {
-                string flt = FilterBuilder("IdAccessArea", IdAccessArea, OperatorsEnum.EQ);
+                string flt = FilterBuilder("IdAccessArea", IdAccessArea, OperatorsEnum.Equal);
                 string cms = CreateSELECTExpr("ViewAreaReaders", flt);
 
                 IDbCommand cmd = CreateCommand(cms, con);
@@ -169,7 +168,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
 
                 foreach (AccAreaInfo area in areas)
                 {
-                    flt = FilterBuilder("IdAccessArea", area.ID, OperatorsEnum.EQ);
+                    flt = FilterBuilder("IdAccessArea", area.ID, OperatorsEnum.Equal);
                     cms = CreateSELECTExpr("ViewAreaReaders", flt);
 
                     cmd = CreateCommand(cms, con);
@@ -196,7 +195,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
 
         public AccAreaReaderInfo[] GetAreaReaderByIdAccessArea(int IdAccessArea)
         {
-            string flt = FilterBuilder("IdAccessArea", IdAccessArea, OperatorsEnum.EQ);
+            string flt = FilterBuilder("IdAccessArea", IdAccessArea, OperatorsEnum.Equal);
 
             return (GetAccessAreaReader(flt));
         }
@@ -299,17 +298,17 @@ namespace Brarenix.Musketeer.Server.ACDAL
         }
         private bool IsReaderExist2(int IdReader, int IdAccessArea)
         {
-            string flt = FilterBuilder("IdReader", IdReader, OperatorsEnum.EQ);
-            flt = FilterBuilderConcat(flt, "IdAccessArea", IdAccessArea, OperatorsEnum.EQ);
+            string flt = FilterBuilder("IdReader", IdReader, OperatorsEnum.Equal);
+            flt = FilterBuilderConcat(flt, "IdAccessArea", IdAccessArea, OperatorsEnum.Equal);
 
             return (GetAccessAreaReaderNum(flt) > 0);
 
         }
         private bool IsReaderExist(int IdLevel, int IdReader, bool bExit)
         {
-            string flt = FilterBuilder("IdLevel", IdLevel, OperatorsEnum.EQ);
-            flt = FilterBuilderConcat(flt, "bExit", bExit, OperatorsEnum.EQ);
-            flt = FilterBuilderConcat(flt, "IdReader", IdReader, OperatorsEnum.EQ);
+            string flt = FilterBuilder("IdLevel", IdLevel, OperatorsEnum.Equal);
+            flt = FilterBuilderConcat(flt, "bExit", bExit, OperatorsEnum.Equal);
+            flt = FilterBuilderConcat(flt, "IdReader", IdReader, OperatorsEnum.Equal);
 
             return (GetAccessAreaReaderNum(flt) > 0);
 
@@ -318,16 +317,16 @@ namespace Brarenix.Musketeer.Server.ACDAL
         public AccAreaReaderInfo[] GetSelectedEnterByAreaId(int IdAccessArea)
         {
 
-            string flt = FilterBuilder("IdAccessArea", IdAccessArea, OperatorsEnum.EQ);
-            flt = FilterBuilderConcat(flt, "bExit", false, OperatorsEnum.EQ);
+            string flt = FilterBuilder("IdAccessArea", IdAccessArea, OperatorsEnum.Equal);
+            flt = FilterBuilderConcat(flt, "bExit", false, OperatorsEnum.Equal);
 
             return GetAccessAreaReader(flt);
         }
         public AccAreaReaderInfo[] GetSelectedExitByAreaId(int IdAccessArea)
         {
 
-            string flt = FilterBuilder("IdAccessArea", IdAccessArea, OperatorsEnum.EQ);
-            flt = FilterBuilderConcat(flt, "bExit", true, OperatorsEnum.EQ);
+            string flt = FilterBuilder("IdAccessArea", IdAccessArea, OperatorsEnum.Equal);
+            flt = FilterBuilderConcat(flt, "bExit", true, OperatorsEnum.Equal);
 
             return GetAccessAreaReader(flt);
         }
@@ -341,9 +340,9 @@ namespace Brarenix.Musketeer.Server.ACDAL
         {
             AccAreaInfo area = AccAreaDB.Instance.GetAccessAreaByID(info.IdAccessArea);
 
-            string flt = FilterBuilder("IdLevel", area.IdLevel, OperatorsEnum.EQ);
-            flt = FilterBuilderConcat(flt, "bExit", !info.bExit, OperatorsEnum.EQ);
-            flt = FilterBuilderConcat(flt, "IdReader", info.IdReader, OperatorsEnum.EQ);
+            string flt = FilterBuilder("IdLevel", area.IdLevel, OperatorsEnum.Equal);
+            flt = FilterBuilderConcat(flt, "bExit", !info.bExit, OperatorsEnum.Equal);
+            flt = FilterBuilderConcat(flt, "IdReader", info.IdReader, OperatorsEnum.Equal);
 
             return (GetAccessAreaReaderNum(flt) > 0);
         }
@@ -404,7 +403,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
 
             IDbConnection con = CreateConnection("DeleteAreaReaderByAreaID");
 
-            string flt = FilterBuilder("IdAccessArea", IdAccessArea, OperatorsEnum.EQ);
+            string flt = FilterBuilder("IdAccessArea", IdAccessArea, OperatorsEnum.Equal);
             string sqlCommand = CreateDELETEExpr("tblAreaReaders", flt);
 
             try
@@ -423,7 +422,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
 
             IDbConnection con = CreateConnection("DeleteAreaReaderByReaderID");
 
-            string flt = FilterBuilder("IdReader", IdReader, OperatorsEnum.EQ);
+            string flt = FilterBuilder("IdReader", IdReader, OperatorsEnum.Equal);
             string sqlCommand = CreateDELETEExpr("tblAreaReaders", flt);
 
             try

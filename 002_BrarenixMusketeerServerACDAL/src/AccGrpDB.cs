@@ -1,7 +1,6 @@
 using System.Collections;
 using System.Data;
 using System.Collections.Generic;
-using BrarenixSystemEventArgs;
 using Brarenix.Musketeer.Shared;
 using Brarenix.Musketeer.Shared.ACCSInterface;
 using Brarenix.Musketeer.Shared.ACEntities;
@@ -109,7 +108,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
 
             IDbConnection con = CreateConnection("GetAccessGrpById");
 
-            string flt = FilterBuilder("IdAccessGroup", IdAccGrp, OperatorsEnum.EQ);
+            string flt = FilterBuilder("IdAccessGroup", IdAccGrp, OperatorsEnum.Equal);
             string sqlCommansd = CreateSELECTExpr("tblAccessGroup", flt);
             IDbCommand cmd = CreateCommand(sqlCommansd, con);
             AccGrpInfo accessGrp = new AccGrpInfo();
@@ -199,7 +198,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
 
             IDbConnection con = CreateConnection("UpdateAccGrp");
 
-            string flt = FilterBuilder("IdAccessGroup", wAccGrp.ID, OperatorsEnum.EQ);
+            string flt = FilterBuilder("IdAccessGroup", wAccGrp.ID, OperatorsEnum.Equal);
             string sqlCommand = CreateUPDATEExpr("tblAccessGroup", flt, FillAccGrpToHashTable(wAccGrp));
 
             try
@@ -221,7 +220,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
         {
             AccGrpInfo accGrp = GetAccessGrpById(wAccGrpID);
             IDbConnection con = CreateConnection("DeleteAccGrp");
-            string flt = FilterBuilder("IdAccessGroup", wAccGrpID, OperatorsEnum.EQ);
+            string flt = FilterBuilder("IdAccessGroup", wAccGrpID, OperatorsEnum.Equal);
 
             try
             {

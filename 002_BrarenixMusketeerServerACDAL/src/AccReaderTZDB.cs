@@ -96,41 +96,41 @@ namespace Brarenix.Musketeer.Server.ACDAL
 
         public AccReaderTZInfo[] GetReadresTZByAcc(int IdAccGrp)
         {
-            var flt = FilterBuilder("IdAccessGroup", IdAccGrp, OperatorsEnum.OprEqual);
+            var flt = FilterBuilder("IdAccessGroup", IdAccGrp, OperatorsEnum.Equal);
             return GetAccReaderTZ(flt, true);
         }
 
         public AccReaderTZInfo[] GetReadresTZByID(int ID)
         {
-            var flt = FilterBuilder("ID", ID, OperatorsEnum.OprEqual);
+            var flt = FilterBuilder("ID", ID, OperatorsEnum.Equal);
             return GetAccReaderTZ(flt);
         }
 
         public AccReaderTZInfo[] GetReadresTZByAccTZ(int IdAccGrp, int IdTZ)
         {
-            var flt = FilterBuilder("IdAccessGroup", IdAccGrp, OperatorsEnum.OprEqual);
-            flt = FilterBuilderConcat(flt, "IdTimeZone", IdTZ, OperatorsEnum.OprEqual, false, null, RelationsEnum.And, true);
+            var flt = FilterBuilder("IdAccessGroup", IdAccGrp, OperatorsEnum.Equal);
+            flt = FilterBuilderConcat(flt, "IdTimeZone", IdTZ, OperatorsEnum.Equal, false, null, RelationsEnum.And, true);
             return GetAccReaderTZ(flt);
         }
 
         public AccReaderTZInfo[] GetReadresTZByTZ(int IdTZ)
         {
-            var flt = FilterBuilder("IdTimeZone", IdTZ, OperatorsEnum.OprEqual);
+            var flt = FilterBuilder("IdTimeZone", IdTZ, OperatorsEnum.Equal);
             return GetAccReaderTZ(flt);
         }
 
         public AccReaderTZInfo[] GetReadresTZByAllParam(int IdAccGrp, int IdTZ, int IdReader)
         {
-            var flt = FilterBuilder("IdAccessGroup", IdAccGrp, OperatorsEnum.OprEqual);
-            flt = FilterBuilderConcat(flt, "IdTimeZone", IdTZ, OperatorsEnum.OprEqual, false, null, RelationsEnum.And, true);
-            flt = FilterBuilderConcat(flt, "IdReader", IdReader, OperatorsEnum.OprEqual, false, null, RelationsEnum.And, true);
+            var flt = FilterBuilder("IdAccessGroup", IdAccGrp, OperatorsEnum.Equal);
+            flt = FilterBuilderConcat(flt, "IdTimeZone", IdTZ, OperatorsEnum.Equal, false, null, RelationsEnum.And, true);
+            flt = FilterBuilderConcat(flt, "IdReader", IdReader, OperatorsEnum.Equal, false, null, RelationsEnum.And, true);
             return GetAccReaderTZ(flt);
         }
 
         public int GetReadresTZNumByAccessGroupReader(int IdAccGrp, int IdReader)
         {
-            var flt = FilterBuilder("IdAccessGroup", IdAccGrp, OperatorsEnum.OprEqual);
-            flt = FilterBuilderConcat(flt, "IdReader", IdReader, OperatorsEnum.OprEqual, false, null, RelationsEnum.And, true);
+            var flt = FilterBuilder("IdAccessGroup", IdAccGrp, OperatorsEnum.Equal);
+            flt = FilterBuilderConcat(flt, "IdReader", IdReader, OperatorsEnum.Equal, false, null, RelationsEnum.And, true);
             return GetAccReaderTZNum(flt);
         }
 
@@ -139,8 +139,8 @@ namespace Brarenix.Musketeer.Server.ACDAL
         /// </summary>
         public AccReaderTZInfo[] GetAccReadresNotNeverByAccTZ(int IdAccGrp)
         {
-            var flt = FilterBuilder("IdAccessGroup", IdAccGrp, OperatorsEnum.OprEqual);
-            flt = FilterBuilderConcat(flt, "IdTimeZone", 1, OperatorsEnum.OprNotEqual, false, null, RelationsEnum.And, true);
+            var flt = FilterBuilder("IdAccessGroup", IdAccGrp, OperatorsEnum.Equal);
+            flt = FilterBuilderConcat(flt, "IdTimeZone", 1, OperatorsEnum.NotEqual, false, null, RelationsEnum.And, true);
             return GetAccReaderTZ(flt);
         }
 
@@ -150,8 +150,8 @@ namespace Brarenix.Musketeer.Server.ACDAL
         /// </summary>
         public int[] GetReadersByAccessGroupIdAndPanelId(int panelId, int accessGrpId)
         {
-            var flt = FilterBuilder("IdAccessGroup", accessGrpId, OperatorsEnum.OprEqual);
-            flt = FilterBuilderConcat(flt, "IdPanel", panelId, OperatorsEnum.OprEqual, false, null, RelationsEnum.And, true);
+            var flt = FilterBuilder("IdAccessGroup", accessGrpId, OperatorsEnum.Equal);
+            flt = FilterBuilderConcat(flt, "IdPanel", panelId, OperatorsEnum.Equal, false, null, RelationsEnum.And, true);
             var readers = new List<int>();
             using (var conn = CreateConnection("GetReadersByAccessGroupIdAndPanelId"))
             {

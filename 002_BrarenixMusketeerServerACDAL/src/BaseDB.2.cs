@@ -178,13 +178,13 @@ namespace Brarenix.Musketeer.Server.ACDAL
             {
                 case OperatorsEnum.Equal:
                     opString = "="; break;
-                case OperatorsEnum.Greater:
+                case OperatorsEnum.GreaterThan:
                     opString = ">"; break;
-                case OperatorsEnum.GreaterOrEqualThan:
+                case OperatorsEnum.GreaterThanOrEqual:
                     opString = ">="; break;
-                case OperatorsEnum.Less:
+                case OperatorsEnum.LessThan:
                     opString = "<"; break;
-                case OperatorsEnum.LessOrEqualThan:
+                case OperatorsEnum.LessThanOrEqual:
                     opString = "<="; break;
                 case OperatorsEnum.NotEqual:
                     opString = "<>"; break;

@@ -268,7 +268,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
             {
                 string cmdString = CreateSELECTExpr(strTabls,
                      "DISTINCT " + strField,
-                     FilterBuilder(strField, iMin, OperatorsEnum.GreaterOrEqualThan),
+                     FilterBuilder(strField, iMin, OperatorsEnum.GreaterThanOrEqual),
                      strField,
                      0);
                 using (IDbCommand cmdCardID = CreateCommand(cmdString, con))

@@ -119,7 +119,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
         public CameraOptionsInfo GetCameraOptionsById(int IdCameraOptions)
         {
             IDbConnection DBConnection = CreateConnection("GetCameraOptionsById");
-            string strFilter = FilterBuilder("IdCameraOption", IdCameraOptions, OperatorsEnum.eEqual);
+            string strFilter = FilterBuilder("IdCameraOption", IdCameraOptions, OperatorsEnum.Equal);
             string strSelect = CreateSELECTExpr("tblCameraVallafenOptions", strFilter);
             IDbCommand DBCommand = CreateCommand(strSelect, DBConnection);
 
@@ -155,10 +155,10 @@ namespace Brarenix.Musketeer.Server.ACDAL
         {
             IDbConnection DBConnection = CreateConnection("GetCameraOptionsByCameraAndPC");
 
-            string strFilter = FilterBuilder("CameraId", IdCamera, OperatorsEnum.eEqual);
-            strFilter = FilterBuilderConcat(strFilter, "tPCName", PCName, OperatorsEnum.eEqual);
+            string strFilter = FilterBuilder("CameraId", IdCamera, OperatorsEnum.Equal);
+            strFilter = FilterBuilderConcat(strFilter, "tPCName", PCName, OperatorsEnum.Equal);
             // The enum is compared as its integer value, matching how eCameraType is stored.
-            strFilter = FilterBuilderConcat(strFilter, "eCameraType", (Int32)eCameraType, OperatorsEnum.eEqual);
+            strFilter = FilterBuilderConcat(strFilter, "eCameraType", (Int32)eCameraType, OperatorsEnum.Equal);
 
             string strSelect = CreateSELECTExpr("tblCameraVallafenOptions", "TOP 1 *", strFilter, "");
             IDbCommand DBCommand = CreateCommand(strSelect, DBConnection);
@@ -194,8 +194,8 @@ namespace Brarenix.Musketeer.Server.ACDAL
         {
             IDbConnection DBConnection = CreateConnection("GetCameraOptionsByCamera");
 
-            string strFilter = FilterBuilder("CameraId", IdCamera, OperatorsEnum.eEqual);
-            strFilter = FilterBuilderConcat(strFilter, "eCameraType", (Int32)eCameraType, OperatorsEnum.eEqual);
+            string strFilter = FilterBuilder("CameraId", IdCamera, OperatorsEnum.Equal);
+            strFilter = FilterBuilderConcat(strFilter, "eCameraType", (Int32)eCameraType, OperatorsEnum.Equal);
 
             string strSelect = CreateSELECTExpr("tblCameraVallafenOptions", strFilter);
             IDbCommand DBCommand = CreateCommand(strSelect, DBConnection);
@@ -257,7 +257,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
         {
             IDbConnection DBConnection = CreateConnection("UpdateCameraOptions");
 
-            string strFilter = FilterBuilder("IdCameraOption", CameraOptions.ID, OperatorsEnum.eEqual);
+            string strFilter = FilterBuilder("IdCameraOption", CameraOptions.ID, OperatorsEnum.Equal);
             string strUpdate = CreateUPDATEExpr("tblCameraVallafenOptions", strFilter, FillCameraOptionsToHashTable(CameraOptions));
             try
             {
@@ -275,7 +275,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
         {
             IDbConnection DBConnection = CreateConnection("DeleteCameraOptions");
 
-            string strFilter = FilterBuilder("IdCameraOption", IdCameraOptions, OperatorsEnum.eEqual);
+            string strFilter = FilterBuilder("IdCameraOption", IdCameraOptions, OperatorsEnum.Equal);
             string strDelete = CreateDELETEExpr("tblCameraVallafenOptions", strFilter);
             try
             {
@@ -294,8 +294,8 @@ namespace Brarenix.Musketeer.Server.ACDAL
         {
             IDbConnection DBConnection = CreateConnection("DeleteCameraOptionsByCamera");
 
-            string strFilter = FilterBuilder("CameraId", IdCamera, OperatorsEnum.eEqual);
-            strFilter = FilterBuilderConcat(strFilter, "eCameraType", (Int32)eCameraType, OperatorsEnum.eEqual);
+            string strFilter = FilterBuilder("CameraId", IdCamera, OperatorsEnum.Equal);
+            strFilter = FilterBuilderConcat(strFilter, "eCameraType", (Int32)eCameraType, OperatorsEnum.Equal);
 
             string strDelete = CreateDELETEExpr("tblCameraVallafenOptions", strFilter);
             try

@@ -94,9 +94,9 @@ namespace Brarenix.Musketeer.Server.ACDAL
         {
             IDbConnection DBConnection = CreateConnection("GetCameraSnapshotsByCameraAndDate");
 
-            string flt = FilterBuilder("dtEventReal", dfrom, OperatorsEnum.eBiggerOrEqual);
-            flt = FilterBuilderConcat(flt, "dtEventReal", dto, OperatorsEnum.eLessOrEqual);
-            flt = FilterBuilderConcat(flt, "CameraId", camid, OperatorsEnum.eEqual);
+            string flt = FilterBuilder("dtEventReal", dfrom, OperatorsEnum.GreaterThanOrEqual);
+            flt = FilterBuilderConcat(flt, "dtEventReal", dto, OperatorsEnum.LessThanOrEqual);
+            flt = FilterBuilderConcat(flt, "CameraId", camid, OperatorsEnum.Equal);
             // Adds the event-source condition for the requested camera type; other types leave the
             // filter as is.
             flt = CameraSourceFilter(flt, eCameraType);
@@ -123,9 +123,9 @@ namespace Brarenix.Musketeer.Server.ACDAL
                 dr.Close();
 
                 //Pull the HLX Cameras Snapshots and Events
-                flt = FilterBuilder("EventDate", dfrom, OperatorsEnum.eBiggerOrEqual);
-                flt = FilterBuilderConcat(flt, "EventDate", dto, OperatorsEnum.eLessOrEqual);
-                flt = FilterBuilderConcat(flt, "IdCamera", camid, OperatorsEnum.eEqual);
+                flt = FilterBuilder("EventDate", dfrom, OperatorsEnum.GreaterThanOrEqual);
+                flt = FilterBuilderConcat(flt, "EventDate", dto, OperatorsEnum.LessThanOrEqual);
+                flt = FilterBuilderConcat(flt, "IdCamera", camid, OperatorsEnum.Equal);
                 strSelect = CreateSELECTExpr("ViewHlxSnapshotByDateAndCamera", flt);
                 DBCommand = CreateCommand(strSelect, DBConnection);
                 dr = DBCommand.ExecuteReader();
@@ -157,7 +157,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
         {
             IDbConnection DBConnection = CreateConnection("GetCameraSnapshotsByCamera");
 
-            string flt = FilterBuilder("CameraId", camid, OperatorsEnum.eEqual);
+            string flt = FilterBuilder("CameraId", camid, OperatorsEnum.Equal);
             flt = CameraSourceFilter(flt, eCameraType);
 
             string strSelect = CreateSELECTExpr("ViewSnapshotByDateAndCamera", flt);
@@ -180,7 +180,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
 
 
                 //Pull the HLX Cameras Snapshots and Events
-                flt = FilterBuilder("IdCamera", camid, OperatorsEnum.eEqual);
+                flt = FilterBuilder("IdCamera", camid, OperatorsEnum.Equal);
                 strSelect = CreateSELECTExpr("ViewHlxSnapshotByDateAndCamera", flt);
                 DBCommand = CreateCommand(strSelect, DBConnection);
                 dr = DBCommand.ExecuteReader();
@@ -213,7 +213,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
         {
             IDbConnection DBConnection = CreateConnection("GetCameraSnapshotsById");
 
-            string strFilter = FilterBuilder("IdAutoSnap", IdCameraSnapshots, OperatorsEnum.eEqual); 
+            string strFilter = FilterBuilder("IdAutoSnap", IdCameraSnapshots, OperatorsEnum.Equal); 
             string strSelect = CreateSELECTExpr("tblCameraSnapshot", strFilter);
             IDbCommand DBCommand = CreateCommand(strSelect, DBConnection);
 
@@ -258,7 +258,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
         {
             IDbConnection DBConnection = CreateConnection("GetCameraSnapshotsByEventId");
 
-            string strFilter = FilterBuilder("IdEvent", IdEvent, OperatorsEnum.eEqual);
+            string strFilter = FilterBuilder("IdEvent", IdEvent, OperatorsEnum.Equal);
             string strSelect = CreateSELECTExpr("tblCameraSnapshot", strFilter);
             IDbCommand DBCommand = CreateCommand(strSelect, DBConnection);
 
@@ -297,7 +297,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
             {
                 using (IDbCommand DBCommand = DBConnection.CreateCommand())
                 {
-                    string strFilter = FilterBuilder("IdAccessEvent", IdEvent, OperatorsEnum.eEqual);
+                    string strFilter = FilterBuilder("IdAccessEvent", IdEvent, OperatorsEnum.Equal);
                     DBCommand.CommandText = CreateSELECTExpr("tblCameraSnapshot", "TOP 1 *", strFilter, "");
 
                     using (IDataReader SqlDR = DBCommand.ExecuteReader())
@@ -334,7 +334,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
             {
                 using (IDbCommand DBCommand = DBConnection.CreateCommand())
                 {
-                    string strFilter = FilterBuilder("IdEvent", IdEvent, OperatorsEnum.eEqual);
+                    string strFilter = FilterBuilder("IdEvent", IdEvent, OperatorsEnum.Equal);
                     DBCommand.CommandText = CreateSELECTExpr("tblCameraSnapshot", "TOP 1 *", strFilter, "");
 
                     using (IDataReader SqlDR = DBCommand.ExecuteReader())
@@ -370,8 +370,8 @@ namespace Brarenix.Musketeer.Server.ACDAL
         {
             IDbConnection DBConnection = CreateConnection("GetCameraSnapshotsByEventIdAndPcName");
 
-            string strFilter = FilterBuilder("IdEvent", IdEvent, OperatorsEnum.eEqual);
-            strFilter = FilterBuilderConcat(strFilter, "tCompName", PcName, OperatorsEnum.eEqual);
+            string strFilter = FilterBuilder("IdEvent", IdEvent, OperatorsEnum.Equal);
+            strFilter = FilterBuilderConcat(strFilter, "tCompName", PcName, OperatorsEnum.Equal);
 
             string strSelect = CreateSELECTExpr("tblCameraSnapshot", "TOP 1 *", strFilter, "");
             IDbCommand DBCommand = CreateCommand(strSelect, DBConnection);
@@ -439,7 +439,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
         {
             IDbConnection DBConnection = CreateConnection("DeleteCameraSnapshots");
 
-            string strFilter = FilterBuilder("IdAutoSnap", IdCameraSnapshots, OperatorsEnum.eEqual);
+            string strFilter = FilterBuilder("IdAutoSnap", IdCameraSnapshots, OperatorsEnum.Equal);
             string strDelete = CreateDELETEExpr("tblCameraSnapshot", strFilter);
             try
             {
@@ -465,7 +465,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
                     flt += " AND (iEventSource = 225 OR iEventSource = 226 OR iEventSource = 227)";
                     break;
                 case eCameraType.VallafenCamera:
-                    flt = FilterBuilderConcat(flt, "iEventSource", (int)eEventSource.CSE_VIDEO_RECORDING, OperatorsEnum.eEqual);
+                    flt = FilterBuilderConcat(flt, "iEventSource", (int)eEventSource.CSE_VIDEO_RECORDING, OperatorsEnum.Equal);
                     break;
             }
             return flt;

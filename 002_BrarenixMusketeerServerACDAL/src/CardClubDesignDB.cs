@@ -214,7 +214,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
                 if (dbCommand.ExecuteNonQuery() > 0)
                 {
                     // Listeners are notified only when a row was actually written.
-                    RaiseEntityChanged(dep, EntityAction.Add, false);
+                    RaiseEntityChanged(dep, EntityAction.Insert, false);
                     return dep.ID;
                 }
                 return 0;
@@ -231,7 +231,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
             // unlike the public insert, which uses tblCardDesign.
             string expr = CreateINSERTExpr("tblCardClDesign", FillDepToHashTable(dep));
             CreateCommand(expr, con).ExecuteNonQuery();
-            RaiseEntityChanged(dep, EntityAction.Add, false);
+            RaiseEntityChanged(dep, EntityAction.Insert, false);
         }
 
         /// <summary>

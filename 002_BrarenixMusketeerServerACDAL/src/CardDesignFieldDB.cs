@@ -271,7 +271,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
                 // nothing is announced and 0 is returned.
                 if (CreateCommand(cmdString, con).ExecuteNonQuery() > 0)
                 {
-                    RaiseEntityChanged(dep, EntityAction.InsertSucceeded);
+                    RaiseEntityChanged(dep, EntityAction.Insert);
                     return dep.ID; 
                 }
                 else
@@ -299,7 +299,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
             CreateCommand(cmdString, con).ExecuteNonQuery();
             // The connection belongs to the caller and is not freed here. The notice is raised
             // whatever the row count is.
-            RaiseEntityChanged(dep, EntityAction.InsertSucceeded);
+            RaiseEntityChanged(dep, EntityAction.Insert);
         }
 
 
@@ -320,7 +320,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
                 // The notice is raised whatever ExecuteNonQuery returns, so updating an ID that
                 // has no row still tells other parts of the server about a change.
                 CreateCommand(cmdString, con).ExecuteNonQuery();
-                RaiseEntityChanged(dep, EntityAction.UpdateSucceeded);
+                RaiseEntityChanged(dep, EntityAction.Update);
             }
             finally
             {
@@ -344,7 +344,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
                 CardDesignFieldInfo dep = GetCardDesignFieldById(depinfoID);
                 var cmdString = CreateDELETEExpr("tblCardDesignField", filter);
                 CreateCommand(cmdString, con).ExecuteNonQuery();
-                RaiseEntityChanged(dep, EntityAction.DeleteSucceeded);
+                RaiseEntityChanged(dep, EntityAction.Delete);
             }
             finally
             {
@@ -364,7 +364,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
                 CardDesignFieldInfo[] deps = GetCardDesignFieldsByDesignID(desID);
                 var cmdString = CreateDELETEExpr("tblCardDesignField", filter);
                 CreateCommand(cmdString, con).ExecuteNonQuery();
-                RaiseEntityChanged(deps, EntityAction.DeleteSucceeded);
+                RaiseEntityChanged(deps, EntityAction.Delete);
             }
             finally
             {

@@ -7,7 +7,6 @@ using Brarenix.Musketeer.Shared.ACEntities;
 using Brarenix.Musketeer.Shared.ACCSInterface;
 using Brarenix.Musketeer.Shared.RILShared;
 using Brarenix.Musketeer.Shared.SharedResources.Resources;
-using Brarenix.Musketeer.Server.BrarenixSystemEventArgs;
 using Brarenix.Musketeer.Server.Licensing;
 
 namespace Brarenix.Musketeer.Server.ACDAL
@@ -119,8 +118,8 @@ namespace Brarenix.Musketeer.Server.ACDAL
 
         public CardInfo GetCardByPanel(int IdCardNum, int IdPanel)
         {
-            string flt = FilterBuilder("IdPanel", IdPanel, OperatorsEnum.opEQ);
-            flt = FilterBuilderConcat(flt, "IdCardNum", IdCardNum, OperatorsEnum.opEQ);
+            string flt = FilterBuilder("IdPanel", IdPanel, OperatorsEnum.Equal);
+            flt = FilterBuilderConcat(flt, "IdCardNum", IdCardNum, OperatorsEnum.Equal);
             return GetCard(flt, "ViewPanelCardSlot");
         }
 
@@ -170,22 +169,22 @@ namespace Brarenix.Musketeer.Server.ACDAL
         }
         public bool GetIfCardsFree(ulong startID, int quan, byte eCardType, int iSiteCode, int iFacilityCodeSecond, int iIssueNumber)
         {
-            string flt = FilterBuilder("eCardType", eCardType, OperatorsEnum.opEQ);
-            flt = FilterBuilderConcat(flt, "iSiteCode", iSiteCode, OperatorsEnum.opEQ);
+            string flt = FilterBuilder("eCardType", eCardType, OperatorsEnum.Equal);
+            flt = FilterBuilderConcat(flt, "iSiteCode", iSiteCode, OperatorsEnum.Equal);
             // The second facility code and the issue number are only part of a card's identity for
             // FF_26_37_34. For other types they are ignored in the match.
             if (eCardType == (byte)eReaderFormatType.FF_26_37_34)
             {
-                flt = FilterBuilderConcat(flt, "iFacilityCodeSecond", iFacilityCodeSecond, OperatorsEnum.opEQ);
-                flt = FilterBuilderConcat(flt, "iIssueNumber", iIssueNumber, OperatorsEnum.opEQ);
+                flt = FilterBuilderConcat(flt, "iFacilityCodeSecond", iFacilityCodeSecond, OperatorsEnum.Equal);
+                flt = FilterBuilderConcat(flt, "iIssueNumber", iIssueNumber, OperatorsEnum.Equal);
             }
             // iCardCode is compared as NUMERIC(20,0) so that the ordering is numeric across the
             // whole ulong range. A plain string comparison would put "10" before "9".
-            flt = FilterBuilderConcat(flt, "CAST(iCardCode AS NUMERIC(20,0))", startID, OperatorsEnum.opGE);
+            flt = FilterBuilderConcat(flt, "CAST(iCardCode AS NUMERIC(20,0))", startID, OperatorsEnum.GreaterThanOrEqual);
             // The range is inclusive at both ends, so it covers quan + 1 codes. For example,
             // startID 100 with quan 5 checks codes 100 to 105. startID + quan is unchecked ulong
             // arithmetic and wraps around near ulong.MaxValue.
-            flt = FilterBuilderConcat(flt, "CAST(iCardCode AS NUMERIC(20,0))", startID + (ulong)quan, OperatorsEnum.opLE);
+            flt = FilterBuilderConcat(flt, "CAST(iCardCode AS NUMERIC(20,0))", startID + (ulong)quan, OperatorsEnum.LessThanOrEqual);
             return (GetCardsNum(flt, "tblCard") == 0);
         }
 
@@ -194,13 +193,13 @@ namespace Brarenix.Musketeer.Server.ACDAL
             // For non-FF_26_37_34 types, cards are matched on code, site and type only. GetCard
             // returns an empty CardInfo when nothing matches, so callers test ID > 0 rather than
             // null.
-            string flt = FilterBuilder("CAST(iCardCode AS NUMERIC(20,0))", iCardCode, OperatorsEnum.opEQ);
-            flt = FilterBuilderConcat(flt, "iSiteCode", iSiteCode, OperatorsEnum.opEQ);
-            flt = FilterBuilderConcat(flt, "eCardType", eCardType, OperatorsEnum.opEQ);
+            string flt = FilterBuilder("CAST(iCardCode AS NUMERIC(20,0))", iCardCode, OperatorsEnum.Equal);
+            flt = FilterBuilderConcat(flt, "iSiteCode", iSiteCode, OperatorsEnum.Equal);
+            flt = FilterBuilderConcat(flt, "eCardType", eCardType, OperatorsEnum.Equal);
             if (eCardType == (byte)eReaderFormatType.FF_26_37_34)
             {
-                flt = FilterBuilderConcat(flt, "iFacilityCodeSecond", iFacilityCodeSecond, OperatorsEnum.opEQ);
-                flt = FilterBuilderConcat(flt, "iIssueNumber", iIssueNumber, OperatorsEnum.opEQ);
+                flt = FilterBuilderConcat(flt, "iFacilityCodeSecond", iFacilityCodeSecond, OperatorsEnum.Equal);
+                flt = FilterBuilderConcat(flt, "iIssueNumber", iIssueNumber, OperatorsEnum.Equal);
             }
             return GetCard(flt, "tblCard");
         }
@@ -342,7 +341,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
             {
                 foreach (var partition in cf.IdEmpNum.Partition(500))
                 {
-                    var flt = FilterBuilder("IdEmpNum", string.Join(",", partition), OperatorsEnum.opIN);
+                    var flt = FilterBuilder("IdEmpNum", string.Join(",", partition), OperatorsEnum.In);
                     var cardsBy = GetCards(flt, "tblCard");
                     if (cardsBy != null && cardsBy.Length > 0)
                     {
@@ -355,7 +354,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
 
         public CardInfo[] GetCardsByUser(int IdEmpNum)
         {
-            string flt = FilterBuilder("IdEmpNum", IdEmpNum, OperatorsEnum.opEQ);
+            string flt = FilterBuilder("IdEmpNum", IdEmpNum, OperatorsEnum.Equal);
             return GetCards(flt, "tblCard");
         }
 
@@ -371,14 +370,14 @@ namespace Brarenix.Musketeer.Server.ACDAL
 
         public int[] GetFacilityByCardType(eCardType wCardType)
         {
-            string flt = FilterBuilder("eCardType", wCardType, OperatorsEnum.opEQ);
+            string flt = FilterBuilder("eCardType", wCardType, OperatorsEnum.Equal);
             CardInfo[] cards = GetCards(flt, "tblCard");
             return cards.Select(card => card.iSiteCode).Distinct().ToArray();
         }
 
         public CardInfo GetCardById(int IdCardNum)
         {
-            string flt = FilterBuilder("IdCardNum", IdCardNum, OperatorsEnum.opEQ);
+            string flt = FilterBuilder("IdCardNum", IdCardNum, OperatorsEnum.Equal);
             return GetCard(flt);
         }
 
@@ -482,7 +481,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
                     {
                         foreach (var partition in MassDownloads.Partition(500))
                         {
-                            string delSql = CreateDELETEExpr("tblMassDownload", FilterBuilder("IdMassDownload", string.Join(",", partition), OperatorsEnum.opIN));
+                            string delSql = CreateDELETEExpr("tblMassDownload", FilterBuilder("IdMassDownload", string.Join(",", partition), OperatorsEnum.In));
                             using (IDbConnection con = CreateConnection("GetCardsByPanelDownloadIds"))
                             {
                                 using (IDbCommand cmd = CreateCommand(delSql, con))
@@ -570,7 +569,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
                 {
                     foreach (var partition in MassDownloads.Partition(500))
                     {
-                        string delSql = CreateDELETEExpr("tblMassDownload", FilterBuilder("IdMassDownload", string.Join(",", partition), OperatorsEnum.opIN));
+                        string delSql = CreateDELETEExpr("tblMassDownload", FilterBuilder("IdMassDownload", string.Join(",", partition), OperatorsEnum.In));
                         using (IDbConnection con = CreateConnection("GetCardsByDownloadId"))
                         {
                             using (IDbCommand cmd = CreateCommand(delSql, con))
@@ -593,11 +592,11 @@ namespace Brarenix.Musketeer.Server.ACDAL
             // Only cards with no existing employee qualify, and only those last used at least
             // iPeriod days ago.
             string flt = "IdEmpNum NOT IN (" + CreateSELECTExpr("tblEmployees", "iEmployeeNum", "", "", 0) + ")";
-            flt = FilterBuilderConcat(flt, "dtLastUsed", DateTime.Now.AddDays(-auto.iPeriod), OperatorsEnum.opLE);
+            flt = FilterBuilderConcat(flt, "dtLastUsed", DateTime.Now.AddDays(-auto.iPeriod), OperatorsEnum.LessThanOrEqual);
             // bExceptShown excludes cards already recorded as shown for this automation rule.
             if (bExceptShown)
             {
-                flt = FilterConcat(flt, "IdCardNum NOT IN (" + CreateSELECTExpr("tblCardAutomationShown", "CardId", FilterBuilder("CardAutomationId", auto.ID, OperatorsEnum.opEQ), "", 0) + ")");
+                flt = FilterConcat(flt, "IdCardNum NOT IN (" + CreateSELECTExpr("tblCardAutomationShown", "CardId", FilterBuilder("CardAutomationId", auto.ID, OperatorsEnum.Equal), "", 0) + ")");
             }
             return GetCards(flt);
         }
@@ -642,9 +641,9 @@ namespace Brarenix.Musketeer.Server.ACDAL
             for (ulong i = FromCardCode; i <= ToCardCode; i++)
             {
                 string flt = "";
-                flt = BaseDB.FilterBuilderConcat(flt, "CAST(iCardCode AS NUMERIC(20,0))", i, OperatorsEnum.opEQ);
-                flt = BaseDB.FilterBuilderConcat(flt, "iSiteCode", iSiteCode, OperatorsEnum.opEQ);
-                flt = BaseDB.FilterBuilderConcat(flt, "eCardType", wCardType, OperatorsEnum.opEQ);
+                flt = BaseDB.FilterBuilderConcat(flt, "CAST(iCardCode AS NUMERIC(20,0))", i, OperatorsEnum.Equal);
+                flt = BaseDB.FilterBuilderConcat(flt, "iSiteCode", iSiteCode, OperatorsEnum.Equal);
+                flt = BaseDB.FilterBuilderConcat(flt, "eCardType", wCardType, OperatorsEnum.Equal);
                 if (RangeExist(flt, "tblCard"))
                 {
                     return true;
@@ -658,8 +657,8 @@ namespace Brarenix.Musketeer.Server.ACDAL
         /// </summary>
         public bool CardExist(ulong iCardCode, int iSiteCode)
         {
-            string flt = FilterBuilder("CAST(iCardCode AS NUMERIC(20,0))", iCardCode, OperatorsEnum.opEQ);
-            flt = FilterBuilderConcat(flt, "iSiteCode", iSiteCode, OperatorsEnum.opEQ);
+            string flt = FilterBuilder("CAST(iCardCode AS NUMERIC(20,0))", iCardCode, OperatorsEnum.Equal);
+            flt = FilterBuilderConcat(flt, "iSiteCode", iSiteCode, OperatorsEnum.Equal);
 
             IDbConnection con = CreateConnection("CardExist");
             string sql = CreateSELECTExpr("tblCard", flt);
@@ -690,8 +689,8 @@ namespace Brarenix.Musketeer.Server.ACDAL
                 // means none of the cards exist.
                 foreach (CardInfo card in Cards)
                 {
-                    string flt = FilterBuilder("CAST(iCardCode AS NUMERIC(20,0))", card.iCardCode, OperatorsEnum.opEQ);
-                    flt = FilterBuilderConcat(flt, "iSiteCode", card.iSiteCode, OperatorsEnum.opEQ);
+                    string flt = FilterBuilder("CAST(iCardCode AS NUMERIC(20,0))", card.iCardCode, OperatorsEnum.Equal);
+                    flt = FilterBuilderConcat(flt, "iSiteCode", card.iSiteCode, OperatorsEnum.Equal);
 
                     string sql = CreateSELECTExpr("tblCard", " TOP 1 *", flt);
 
@@ -716,7 +715,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
 
         internal IEnumerable<int> GetInactiveCards()
         {
-            string flt = FilterBuilder("eCardStatus", eCardStatus.opInactive, OperatorsEnum.opEQ);
+            string flt = FilterBuilder("eCardStatus", eCardStatus.opInactive, OperatorsEnum.Equal);
             return GetCards(flt).Select(c => c.ID);
         }
 
@@ -771,7 +770,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
                     // Slots..
                     AddSlotCardAllPanels(Card, lstdwns);
 
-                    RaiseEntityChanged(Card, EntityAction.opInsert);
+                    RaiseEntityChanged(Card, EntityAction.Insert);
 
                     return Card.ID; // Inserted successfully
                 }
@@ -824,7 +823,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
                         lstdwns = bDown ? lstdwns : new List<DownloadInfo>();
                         AddSlotCard(Card, pnl, bDown, lstdwns);
                     }
-                    RaiseEntityChanged(Card, EntityAction.opInsert);
+                    RaiseEntityChanged(Card, EntityAction.Insert);
                 }
             }
             finally
@@ -901,7 +900,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
                     }
                     // The event is raised with the full input array, including cards that were
                     // skipped as duplicates.
-                    RaiseEntityChanged(cards, EntityAction.opInsert);
+                    RaiseEntityChanged(cards, EntityAction.Insert);
                 }
             }
 
@@ -911,8 +910,8 @@ namespace Brarenix.Musketeer.Server.ACDAL
 
         internal void InsertCard(CardInfo Card, IDbConnection con, List<DownloadInfo> lstdwns)
         {
-            string flt = FilterBuilder("CAST(iCardCode AS NUMERIC(20,0))", Card.iCardCode, OperatorsEnum.opEQ);
-            flt = FilterBuilderConcat(flt, "iSiteCode", Card.iSiteCode, OperatorsEnum.opEQ);
+            string flt = FilterBuilder("CAST(iCardCode AS NUMERIC(20,0))", Card.iCardCode, OperatorsEnum.Equal);
+            flt = FilterBuilderConcat(flt, "iSiteCode", Card.iSiteCode, OperatorsEnum.Equal);
             string sql = CreateSELECTCOUNTExpr("tblCard", flt);
             // This duplicate check uses code and site only, on the caller's connection.
             if ((Int32)(CreateCommand(sql, con).ExecuteScalar() ?? 0) == 0)
@@ -1120,7 +1119,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
                 Card.SetCardDesc(rf);
             }
             IDbConnection con = CreateConnection("UpdateCard");
-            string flt = FilterBuilder("IdCardNum", Card.ID, OperatorsEnum.opEQ);
+            string flt = FilterBuilder("IdCardNum", Card.ID, OperatorsEnum.Equal);
             string sql = CreateUPDATEExpr("tblCard", flt, FillCardToHashTable(Card));
 
             try
@@ -1135,7 +1134,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
 
                 AddSlotCardAllPanels(Card, lstdwns);
 
-                RaiseEntityChanged(Card, EntityAction.opUpdate);
+                RaiseEntityChanged(Card, EntityAction.Update);
             }
             finally
             {
@@ -1159,7 +1158,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
                         ReaderFormatInfo rf = BaseDB<ReaderFormatDB>.Instance.GetReaderFormatByID(card.eCardType);
                         card.SetCardDesc(rf);
                     }
-                    string flt = FilterBuilder("IdCardNum", card.ID, OperatorsEnum.opEQ);
+                    string flt = FilterBuilder("IdCardNum", card.ID, OperatorsEnum.Equal);
                     string sql = CreateUPDATEExpr("tblCard", flt, FillCardToHashTable(card));
                     CreateCommand(sql, con).ExecuteNonQuery();
 
@@ -1176,7 +1175,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
         private void UpdateLastUsed(CardInfo card)
         {
             IDbConnection con = CreateConnection("UpdateLastUsed");
-            string flt = FilterBuilder("IdCardNum", card.ID, OperatorsEnum.opEQ);
+            string flt = FilterBuilder("IdCardNum", card.ID, OperatorsEnum.Equal);
             string sql = CreateSELECTExpr("tblCard", "IdEmpNum", flt);
             try
             {
@@ -1192,7 +1191,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
                     }
                     else
                     {
-                        flt = FilterBuilder("CardId", card.ID, OperatorsEnum.opEQ);
+                        flt = FilterBuilder("CardId", card.ID, OperatorsEnum.Equal);
                         sql = CreateDELETEExpr("tblCardAutomationShown", flt);
                         CreateCommand(sql, con).ExecuteNonQuery();
                     }
@@ -1219,8 +1218,8 @@ namespace Brarenix.Musketeer.Server.ACDAL
                 // most one record per automation, and its date is refreshed.
                 foreach (int cardid in cardids)
                 {
-                    string flt = FilterBuilder("CardId", cardid, OperatorsEnum.opEQ);
-                    flt = FilterBuilderConcat(flt, "CardAutomationId", automationid, OperatorsEnum.opEQ);
+                    string flt = FilterBuilder("CardId", cardid, OperatorsEnum.Equal);
+                    flt = FilterBuilderConcat(flt, "CardAutomationId", automationid, OperatorsEnum.Equal);
                     string sql = CreateDELETEExpr("tblCardAutomationShown", flt);
                     CreateCommand(sql, con).ExecuteNonQuery();
 
@@ -1271,7 +1270,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
         public void DeleteCard(int CardID)
         {
             IDbConnection con = CreateConnection("DeleteCard");
-            string flt = FilterBuilder("IdCardNum", CardID, OperatorsEnum.opEQ);
+            string flt = FilterBuilder("IdCardNum", CardID, OperatorsEnum.Equal);
             string sql = CreateDELETEExpr("tblCard", flt);
             List<DownloadInfo> lstdwns = new List<DownloadInfo>();
 
@@ -1286,7 +1285,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
                 DeleteCardShownByCard(CardID);
 
                 CardInfo card = new CardInfo { ID = CardID };
-                RaiseEntityChanged(card, EntityAction.opDelete);
+                RaiseEntityChanged(card, EntityAction.Delete);
             }
             finally
             {
@@ -1303,7 +1302,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
             {
                 foreach (int card in cards)
                 {
-                    string flt = FilterBuilder("IdCardNum", card, OperatorsEnum.opEQ);
+                    string flt = FilterBuilder("IdCardNum", card, OperatorsEnum.Equal);
                     string sql = CreateDELETEExpr("tblCard", flt);
                     CreateCommand(sql, con).ExecuteNonQuery();
 
@@ -1312,7 +1311,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
                     DeleteCardShownByCard(card);
 
                     CardInfo theCrd = new CardInfo { ID = card };
-                    RaiseEntityChanged(theCrd, EntityAction.opDelete);
+                    RaiseEntityChanged(theCrd, EntityAction.Delete);
                 }
             }
             finally
@@ -1325,7 +1324,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
         private void DeleteCardShownByCard(int id)
         {
             IDbConnection con = CreateConnection("DeleteCardShownByCard");
-            string flt = FilterBuilder("CardId", id, OperatorsEnum.opEQ);
+            string flt = FilterBuilder("CardId", id, OperatorsEnum.Equal);
             string sql = CreateDELETEExpr("tblCardAutomationShown", flt);
             try
             {
@@ -1340,7 +1339,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
         internal void DeleteCardShownByAutomation(int id)
         {
             IDbConnection con = CreateConnection("DeleteCardShownByAutomation");
-            string flt = FilterBuilder("CardAutomationId", id, OperatorsEnum.opEQ);
+            string flt = FilterBuilder("CardAutomationId", id, OperatorsEnum.Equal);
             string sql = CreateDELETEExpr("tblCardAutomationShown", flt);
             try
             {

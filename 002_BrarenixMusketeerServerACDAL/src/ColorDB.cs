@@ -109,7 +109,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
         public void UpdateColor(ColorInfo col)
         {
             IDbConnection con = CreateConnection(System.Reflection.MethodInfo.GetCurrentMethod().Name);
-            string strFilter = FilterBuilder("IdColor", 1, OperatorsEnum.eEqual);
+            string strFilter = FilterBuilder("IdColor", 1, OperatorsEnum.Equal);
             string expr = CreateUPDATEExpr("tblColor", strFilter, FillColorToHashTable(col));
             try
             {

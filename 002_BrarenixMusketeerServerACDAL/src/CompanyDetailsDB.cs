@@ -94,7 +94,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
         {
             IDbConnection con = CreateConnection(System.Reflection.MethodInfo.GetCurrentMethod().Name);
             // Like the colour update, this always targets IdCompany 1 and ignores col.ID.
-            string strFilter = FilterBuilder("IdCompany", 1, OperatorsEnum.eEqual);
+            string strFilter = FilterBuilder("IdCompany", 1, OperatorsEnum.Equal);
             string expr = CreateUPDATEExpr("tblCompanyDetails", strFilter, FillCompanyDetailsToHashTable(col));
             try
             {

@@ -18,7 +18,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
         {
             IDbConnection conn = CreateConnection("IsIdUnique");
 
-            string filter = FilterBuilder(names.GetIdName(), Id, OperatorsEnum.operator_Equals);
+            string filter = FilterBuilder(names.GetIdName(), Id, OperatorsEnum.Equal);
 
             string txtSQL = CreateSELECTCOUNTExpr(names.GetTableName(), filter);
             try

@@ -1,6 +1,5 @@
 using System.Collections;
 using System.Data;
-using Brarenix.Musketeer.Server.ACDAL.Properties;
 using Brarenix.Musketeer.Shared.ACEntities;
 
 namespace Brarenix.Musketeer.Server.ACDAL

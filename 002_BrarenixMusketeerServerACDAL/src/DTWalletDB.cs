@@ -1,7 +1,6 @@
 using System;
 using System.Collections;
 using System.Data;
-using Brarenix.Musketeer.Server.ACDAL.Properties;
 using Brarenix.Musketeer.Shared.ACEntities;
 using System.Collections.Generic;
 using System.Linq;

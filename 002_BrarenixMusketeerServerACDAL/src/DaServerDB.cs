@@ -50,9 +50,9 @@ namespace Brarenix.Musketeer.Server.ACDAL
 		private bool IsAddressUnique(int id, string tIPAddress, int iTCPPort)
 		{
 			IDbConnection cn = CreateConnection("IsAddressUnique");
-			string expr = FilterBuilder(DahuaServerNames.Instance.GetIdName(), id, OperatorsEnum.NOT_EQUALS);
-			expr = FilterBuilderConcat(expr, "tIPAddress", tIPAddress, OperatorsEnum.EQUAL);
-			expr = FilterBuilderConcat(expr, "iTCPPort", iTCPPort, OperatorsEnum.EQUAL);
+			string expr = FilterBuilder(DahuaServerNames.Instance.GetIdName(), id, OperatorsEnum.NotEqual);
+			expr = FilterBuilderConcat(expr, "tIPAddress", tIPAddress, OperatorsEnum.Equal);
+			expr = FilterBuilderConcat(expr, "iTCPPort", iTCPPort, OperatorsEnum.Equal);
 			string q = CreateSELECTCOUNTExpr(DahuaServerNames.Instance.GetTableName(), expr);
 			IDbCommand cmd = null;
 			try

@@ -77,7 +77,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
         public DepartmentInfo GetDepartmentById(int IdDep)
         {
             IDbConnection con = CreateConnection(System.Reflection.MethodInfo.GetCurrentMethod().Name);
-            string strFilter = FilterBuilder("IdDepartment", IdDep, OperatorsEnum.eEqual);
+            string strFilter = FilterBuilder("IdDepartment", IdDep, OperatorsEnum.Equal);
             string expr = CreateSELECTExpr("tblDepartment", strFilter);
             IDbCommand cmd = CreateCommand(expr, con);
             // When no row matches, a new default DepartmentInfo is returned instead of null.
@@ -146,7 +146,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
                 // was added.
                 if (CreateCommand(expr, con).ExecuteNonQuery() > 0)
                 {
-                    RaiseEntityChanged(dep, EntityAction.Add, false);
+                    RaiseEntityChanged(dep, EntityAction.Insert, false);
                     return dep.ID;
                 }
                 return 0;
@@ -165,14 +165,14 @@ namespace Brarenix.Musketeer.Server.ACDAL
         {
             string expr = CreateINSERTExpr("tblDepartment", FillDepToHashTable(dep), true);
             CreateCommand(expr, con).ExecuteNonQuery();
-            RaiseEntityChanged(dep, EntityAction.Add, false);
+            RaiseEntityChanged(dep, EntityAction.Insert, false);
         }
 
         public void UpdateDepartment(DepartmentInfo dep)
         {
         
             IDbConnection con = CreateConnection(System.Reflection.MethodInfo.GetCurrentMethod().Name);
-            string strFilter = FilterBuilder("IdDepartment", dep.ID, OperatorsEnum.eEqual);
+            string strFilter = FilterBuilder("IdDepartment", dep.ID, OperatorsEnum.Equal);
             string expr = CreateUPDATEExpr("tblDepartment", strFilter, FillDepToHashTable(dep));
             try
             {
@@ -193,7 +193,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
                       
             DepartmentInfo dep = GetDepartmentById(depinfoID);
             IDbConnection con = CreateConnection(System.Reflection.MethodInfo.GetCurrentMethod().Name);
-            string strFilter = FilterBuilder("IdDepartment", depinfoID, OperatorsEnum.eEqual);
+            string strFilter = FilterBuilder("IdDepartment", depinfoID, OperatorsEnum.Equal);
             try
             {
                 // Employees in the department are moved to department 1 before it is deleted, so

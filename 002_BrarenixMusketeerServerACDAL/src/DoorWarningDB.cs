@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using Brarenix.Musketeer.Shared.ACCSInterface;
 using Brarenix.Musketeer.Shared.ACEntities;
-using Brarenix.Musketeer.Server.Metrics;
 
 namespace Brarenix.Musketeer.Server.ACDAL
 {
@@ -78,7 +77,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
         public DoorWarningInfo GetDoorWarningById(int idDoorWarning)
         {
             System.Data.IDbConnection conn = CreateConnection(System.Reflection.MethodBase.GetCurrentMethod().Name);
-            string strFilter = FilterBuilder("IdDoorWarning", idDoorWarning, OperatorsEnum.eq);
+            string strFilter = FilterBuilder("IdDoorWarning", idDoorWarning, OperatorsEnum.Equal);
             string exper = CreateSELECTExpr("tblDoorWarning", strFilter);
             System.Data.IDbCommand dbCmd = CreateCommand(exper, conn);
 
@@ -106,8 +105,8 @@ namespace Brarenix.Musketeer.Server.ACDAL
             System.Data.IDbConnection conn = CreateConnection(System.Reflection.MethodBase.GetCurrentMethod().Name);
             // The door and PC filters are both used, so a match needs the same door and the same
             // workstation name. Only the first matching row is returned, even if more rows match.
-            string strFilter = FilterBuilder("DoorId", idDoor, OperatorsEnum.eq);
-            strFilter = FilterBuilderConcat(strFilter, "tPCName", pcName, OperatorsEnum.eq);
+            string strFilter = FilterBuilder("DoorId", idDoor, OperatorsEnum.Equal);
+            strFilter = FilterBuilderConcat(strFilter, "tPCName", pcName, OperatorsEnum.Equal);
             string exper = CreateSELECTExpr("tblDoorWarning", strFilter);
             System.Data.IDbCommand dbCmd = CreateCommand(exper, conn);
 
@@ -136,7 +135,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
         public DoorWarningInfo[] GetDoorWarningByDoor(int idDoor)
         {
             System.Data.IDbConnection conn = CreateConnection(System.Reflection.MethodBase.GetCurrentMethod().Name);
-            string strFilter = FilterBuilder("DoorId", idDoor, OperatorsEnum.eq);
+            string strFilter = FilterBuilder("DoorId", idDoor, OperatorsEnum.Equal);
             string exper = CreateSELECTExpr("tblDoorWarning", strFilter);
             System.Data.IDbCommand dbCmd = CreateCommand(exper, conn);
 
@@ -199,7 +198,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
         public void UpdateDoorWarning(DoorWarningInfo doorWarning)
         {
             System.Data.IDbConnection conn = CreateConnection(System.Reflection.MethodBase.GetCurrentMethod().Name);
-            string strFilter = FilterBuilder("IdDoorWarning", doorWarning.ID, OperatorsEnum.eq);
+            string strFilter = FilterBuilder("IdDoorWarning", doorWarning.ID, OperatorsEnum.Equal);
             // Every column except the key is overwritten from the object, so fields the caller
             // left at their defaults replace the stored values.
             string exper = CreateUPDATEExpr("tblDoorWarning", strFilter, FillDoorWarningToHashTable(doorWarning));
@@ -217,7 +216,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
         public void DeleteDoorWarning(int idDoorWarning)
         {
             System.Data.IDbConnection conn = CreateConnection(System.Reflection.MethodBase.GetCurrentMethod().Name);
-            string strFilter = FilterBuilder("IdDoorWarning", idDoorWarning, OperatorsEnum.eq);
+            string strFilter = FilterBuilder("IdDoorWarning", idDoorWarning, OperatorsEnum.Equal);
             string exper = CreateDELETEExpr("tblDoorWarning", strFilter);
             try
             {
@@ -236,7 +235,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
         public void DeleteDoorWarningByDoor(int idDoor)
         {
             System.Data.IDbConnection conn = CreateConnection(System.Reflection.MethodBase.GetCurrentMethod().Name);
-            string strFilter = FilterBuilder("DoorId", idDoor, OperatorsEnum.eq);
+            string strFilter = FilterBuilder("DoorId", idDoor, OperatorsEnum.Equal);
             string exper = CreateDELETEExpr("tblDoorWarning", strFilter);
             try
             {

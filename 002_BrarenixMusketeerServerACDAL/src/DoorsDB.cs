@@ -1,7 +1,6 @@
 namespace Brarenix.Musketeer.Server.ACDAL
 {
 	using Brarenix.Musketeer.Shared.ACEntities;
-	using Brarenix.Musketeer.Shared.ACEntities.Status;
 	using Brarenix.Musketeer.Shared.ACCSInterface;
 	using Brarenix.Musketeer.Shared.RILShared;
 	using System;
@@ -164,7 +163,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
 		public DoorInfo[] GetDoorAvailableByOperator(int operID)
 		{
 			IDbConnection con = BaseDB.CreateConnection("GetDoorAvailableByOperator");
-			string flt = BaseDB.FilterBuilder("OperatorID", operID, OperatorsEnum.EQ);
+			string flt = BaseDB.FilterBuilder("OperatorID", operID, OperatorsEnum.Equal);
 			string selectcmd = BaseDB.CreateSELECTExpr("ViewDoorAvailableByOperator", "", flt, "IdDoor");
 			IDbCommand cmd = BaseDB.CreateCommand(selectcmd, con);
 			Dictionary<int, DoorInfo> allDors = new Dictionary<int, DoorInfo>();
@@ -204,7 +203,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
         public DoorInfo[] GetDoorAvailableByOperatorRenewed(int operID)
 		{
 			IDbConnection con = BaseDB.CreateConnection("GetDoorAvailableByOperatorRenewed");
-			string flt = BaseDB.FilterBuilder("OperatorID", operID, OperatorsEnum.EQ);
+			string flt = BaseDB.FilterBuilder("OperatorID", operID, OperatorsEnum.Equal);
 			string selectcmd = BaseDB.CreateSELECTExpr("ViewDoorAvailableByOperatorRenewed", "", flt, "IdDoor");
 			IDbCommand cmd = BaseDB.CreateCommand(selectcmd, con);
 			Dictionary<int, DoorInfo> allDors = new Dictionary<int, DoorInfo>();
@@ -262,14 +261,14 @@ namespace Brarenix.Musketeer.Server.ACDAL
 
 		public DoorInfo[] GetDoorsByPanel(int idPanel)
 		{
-			string flt = BaseDB.FilterBuilder("IdPanel", idPanel, OperatorsEnum.EQ);
+			string flt = BaseDB.FilterBuilder("IdPanel", idPanel, OperatorsEnum.Equal);
 			return GetDoorsByFilter(flt);
 		}
 
 		public DoorInfo[] GetDoorsFirstPersonByPanel(int idPanel)
 		{
-			string flt = BaseDB.FilterBuilder("IdPanel", idPanel, OperatorsEnum.EQ);
-			flt = BaseDB.FilterBuilderConcat(flt, "bFirstDelay", true, OperatorsEnum.EQ);
+			string flt = BaseDB.FilterBuilder("IdPanel", idPanel, OperatorsEnum.Equal);
+			flt = BaseDB.FilterBuilderConcat(flt, "bFirstDelay", true, OperatorsEnum.Equal);
 			return GetDoorsByFilter(flt);
 		}
 
@@ -281,7 +280,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
 		/// <returns></returns>
 		internal DoorInfo[] GetDoorsByPanel(int idPanel, IDbConnection con)
 		{
-			string filter = BaseDB.FilterBuilder("IdPanel", idPanel, OperatorsEnum.EQ);
+			string filter = BaseDB.FilterBuilder("IdPanel", idPanel, OperatorsEnum.Equal);
 			string selectcmd = BaseDB.CreateSELECTExpr("tblDoor", "",
 				filter, "wDoorNumber");
 			IDbCommand cmd = BaseDB.CreateCommand(selectcmd, con);
@@ -305,13 +304,13 @@ namespace Brarenix.Musketeer.Server.ACDAL
 
 		public DoorInfo GetDoorById(int idDoor)
 		{
-			string flt = BaseDB.FilterBuilder("IDDoor", idDoor, OperatorsEnum.EQ);
+			string flt = BaseDB.FilterBuilder("IDDoor", idDoor, OperatorsEnum.Equal);
 			return GetDoor(flt);
 		}
 
 		public DoorInfo GetDoorById(int idDoor, bool bInput425Monitor)
 		{
-			string flt = BaseDB.FilterBuilder("IDDoor", idDoor, OperatorsEnum.EQ);
+			string flt = BaseDB.FilterBuilder("IDDoor", idDoor, OperatorsEnum.Equal);
 			return GetDoor(flt, bInput425Monitor);
 		}
 
@@ -382,7 +381,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
 		public bool HasAlarms(long id)
 		{
 			IDbConnection con = BaseDB.CreateConnection("HasAlarms");
-			string flt = BaseDB.FilterBuilder("IdDoor", id, OperatorsEnum.EQ);
+			string flt = BaseDB.FilterBuilder("IdDoor", id, OperatorsEnum.Equal);
 			string cmdSelect = BaseDB.CreateSELECTExpr("ViewDoorLinksCount", flt);
 			try
 			{
@@ -429,7 +428,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
                 // Returns the door's ID only if a row was inserted, otherwise 0. The Added event
                 // is raised either way.
                 int retval = (cmd.ExecuteNonQuery() > 0 ? door.ID : 0);
-				RaiseEntityChanged(door, EntityAction.Added);
+				RaiseEntityChanged(door, EntityAction.Insert);
 				return retval;
 			}
 			finally
@@ -487,7 +486,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
 			IDbConnection con = BaseDB.CreateConnection("UpdateDoor");
 			// Loaded before the UPDATE, so it holds the pre-edit row.
 			DoorInfo oldDoor = GetDoorById(door.ID);
-			string flt = BaseDB.FilterBuilder("IDDoor", door.ID, OperatorsEnum.EQ);
+			string flt = BaseDB.FilterBuilder("IDDoor", door.ID, OperatorsEnum.Equal);
 			string inscom = BaseDB.CreateUPDATEExpr("tblDoor", flt, FillDoorToHashTable(door));
 			try
 			{
@@ -505,7 +504,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
 					// caller raises the list rather than here.
 					DownloadDB.Instance.InsertDownload(new DownloadInfo(0, door.IdPanel, AC215Commands.CARD_DEFINITION_DOOR, door.ID), lstdwns);
 					MessagesDB.Instance.InsertMessageForm(Strings.strEdit,Strings.GetEngByName("strEdit"),Strings.strDoor,Strings.GetEngByName("strDoor"),door.tDesc,door.tDesc, Messages.UNDEFINED);
-					RaiseEntityChanged(door, EntityAction.Changed);
+					RaiseEntityChanged(door, EntityAction.Update);
 					//for 825 panels only! Update polarity if needed
 					if ((panel is Ac825PanelInfo || panel is PanelExt825Info) && bPolOld!=door.bPolarity)
 					{						
@@ -521,7 +520,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
 
 		public DoorInfo[] GetDoorsByNetwork(int idnet)
 		{
-			string flt = BaseDB.FilterBuilder("IdNetwork", idnet, OperatorsEnum.EQ);
+			string flt = BaseDB.FilterBuilder("IdNetwork", idnet, OperatorsEnum.Equal);
 			Dictionary<long, DoorInfo> doors = new Dictionary<long, DoorInfo>();
 			string selectcmd = BaseDB.CreateSELECTExpr("ViewNetworkReader", "", flt, "wDoorNumber");
             using (IDbConnection con = BaseDB.CreateConnection("GetDoorsByNetwork"))
@@ -549,7 +548,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
 		public void UpdateDoorStatus(DoorInfo door)
 		{
 			IDbConnection con = BaseDB.CreateConnection("UpdateDoorStatus");
-			string flt = BaseDB.FilterBuilder("IDDoor", door.ID, OperatorsEnum.EQ);
+			string flt = BaseDB.FilterBuilder("IDDoor", door.ID, OperatorsEnum.Equal);
 			Hashtable hstable = new Hashtable();
 			AddObj2Hash(hstable, "wDoorStatus", door.wStatus);
 			AddObj2Hash(hstable, "wDoorStatusManual", door.wStatusManual);
@@ -557,7 +556,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
 			try
 			{
 				CreateCommand(inscom, con).ExecuteNonQuery();
-				RaiseEntityChanged(door, EntityAction.Changed, true);
+				RaiseEntityChanged(door, EntityAction.Update, true);
 			}
 			finally
 			{
@@ -582,15 +581,15 @@ namespace Brarenix.Musketeer.Server.ACDAL
 			{
 				IDbConnection con = BaseDB.CreateConnection("UpdateDoorInterlock");
 				// Split the filter because Access was using an old query
-				string flt = BaseDB.FilterBuilder("wDoorNumber", wDoorNumber, OperatorsEnum.EQ);
-				flt = BaseDB.FilterBuilderConcat(flt, "IdPanel", idPanel, OperatorsEnum.EQ);
+				string flt = BaseDB.FilterBuilder("wDoorNumber", wDoorNumber, OperatorsEnum.Equal);
+				flt = BaseDB.FilterBuilderConcat(flt, "IdPanel", idPanel, OperatorsEnum.Equal);
 				Hashtable hstable = new Hashtable();
 				AddObj2Hash(hstable, "bInterlock", bInterlock);
 				string inscom = BaseDB.CreateUPDATEExpr("tblDoor", flt, hstable);
 				try
 				{
 					CreateCommand(inscom, con).ExecuteNonQuery();
-					RaiseEntityChanged(door, EntityAction.Changed, true);
+					RaiseEntityChanged(door, EntityAction.Update, true);
 				}
 				finally
 				{
@@ -633,7 +632,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
 			IDbConnection con = BaseDB.CreateConnection("DeleteDoor");
 			// Read before the DELETE so the Deleted event can still carry the door's data.
 			DoorInfo door = GetDoorById(doorNum);
-			string flt = BaseDB.FilterBuilder("IDDoor", doorNum, OperatorsEnum.EQ);		
+			string flt = BaseDB.FilterBuilder("IDDoor", doorNum, OperatorsEnum.Equal);		
 			string delcom = BaseDB.CreateDELETEExpr("tblDoor", flt);
 			try
 			{
@@ -648,7 +647,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
 					InterlockGroupDoorDB.Instance.DeleteDoor(doorNum);
 					
 					//raise a change event
-					RaiseEntityChanged(door, EntityAction.Deleted);
+					RaiseEntityChanged(door, EntityAction.Delete);
 				}
 				//TraxOnline end
 
@@ -672,7 +671,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
 		internal void DeleteDoorByPanel( IEnumerable<DoorInfo> doors, int panelNum)
 		{
 			IDbConnection con = BaseDB.CreateConnection("DeleteDoorByPanel");
-			string flt = BaseDB.FilterBuilder("IdPanel", panelNum, OperatorsEnum.EQ);
+			string flt = BaseDB.FilterBuilder("IdPanel", panelNum, OperatorsEnum.Equal);
 			string delcom = BaseDB.CreateDELETEExpr("tblDoor", flt);
 			// Readers of the panel are removed only when at least one door row was deleted.
 			if (CreateCommand(delcom, con).ExecuteNonQuery() > 0)
@@ -696,7 +695,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
 			//TraxOnline end
 
 			//raise a change event
-			RaiseEntityChanged(doors.ToArray(), EntityAction.Deleted);
+			RaiseEntityChanged(doors.ToArray(), EntityAction.Delete);
 
 		}
 
@@ -709,11 +708,11 @@ namespace Brarenix.Musketeer.Server.ACDAL
 				lenAC215andLegacy = DoorInfo.DoorLenAC215_425(panelInfo);
 
 				//delete all doors of the AC units on the new board
-				flt = BaseDB.FilterBuilder("IdPanel", panelInfo.ID, OperatorsEnum.EQ);
+				flt = BaseDB.FilterBuilder("IdPanel", panelInfo.ID, OperatorsEnum.Equal);
 				// Selects the panel's doors whose slot number is at or above the AC215/legacy door
 				// count. For example, with a count of 4, slots 4 and above are removed and slots 0
 				// to 3 are kept.
-				flt = BaseDB.FilterBuilderConcat(flt, "wDoorNumber", lenAC215andLegacy, OperatorsEnum.GE);
+				flt = BaseDB.FilterBuilderConcat(flt, "wDoorNumber", lenAC215andLegacy, OperatorsEnum.GreaterThanOrEqual);
 
 				// Update the DB and Screens			
 				var doors = GetDoorsByFilter(flt);
@@ -762,8 +761,8 @@ namespace Brarenix.Musketeer.Server.ACDAL
 		#region statics
 		public DoorInfo GetDoorBySlot(byte wDoorNumber, int idPanel)
 		{
-			String flt = BaseDB.FilterBuilder("wDoorNumber", wDoorNumber, OperatorsEnum.EQ);
-			flt = BaseDB.FilterBuilderConcat(flt, "IdPanel", idPanel, OperatorsEnum.EQ);
+			String flt = BaseDB.FilterBuilder("wDoorNumber", wDoorNumber, OperatorsEnum.Equal);
+			flt = BaseDB.FilterBuilderConcat(flt, "IdPanel", idPanel, OperatorsEnum.Equal);
 			return GetDoor(flt);
 		}
 
@@ -771,7 +770,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
 		{
 			int retVal = 0;
 			IDbConnection con = BaseDB.CreateConnection("GetDoorOutputByReader");
-			string flt = BaseDB.FilterBuilder("IdReader", readid, OperatorsEnum.EQ);
+			string flt = BaseDB.FilterBuilder("IdReader", readid, OperatorsEnum.Equal);
 			string selectcmd = BaseDB.CreateSELECTExpr("ViewDoorOutputByReader", "TOP 1 *", flt, "IdReader");
 			IDbCommand cmd = BaseDB.CreateCommand(selectcmd, con);
 			IDataReader dr = null;
@@ -801,8 +800,8 @@ namespace Brarenix.Musketeer.Server.ACDAL
 		/// <returns></returns>
 		public DoorInfo GetDoorByOutputId(byte idOutput, int idPanel, bool bInput425Monitor = true)
 		{
-			String flt = BaseDB.FilterBuilder("IdOutput", idOutput, OperatorsEnum.EQ);
-			flt = BaseDB.FilterBuilderConcat(flt, "IdPanel", idPanel, OperatorsEnum.EQ);			
+			String flt = BaseDB.FilterBuilder("IdOutput", idOutput, OperatorsEnum.Equal);
+			flt = BaseDB.FilterBuilderConcat(flt, "IdPanel", idPanel, OperatorsEnum.Equal);			
 			// The same GetDoor rules apply: an empty door when nothing matches, and the input
 			// lookup unless disabled.
 			return GetDoor(flt, bInput425Monitor);

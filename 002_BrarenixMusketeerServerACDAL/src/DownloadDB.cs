@@ -193,7 +193,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
             string flt = FilterBuilder("IdPanel", IdPanel, OperatorsEnum.Equal);
             // The two conditions are joined with OR, so the result holds every download of the
             // panel plus every download with this command on any panel.
-            flt = FilterBuilderConcat(flt, "eCommand", eCommand, OperatorsEnum.Equal, relation: RelationsEnum.OR);
+            flt = FilterBuilderConcat(flt, "eCommand", eCommand, OperatorsEnum.Equal, relation: RelationsEnum.Or);
             return GetDownloads(flt);
         }
         /// <summary>

@@ -90,7 +90,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
         /// <returns>array of EmployeeUserFieldInfos</returns>
         public EmployeeUserFieldInfo[] GetEmployeeUserFieldByUserId(int IdUser)
         {
-            string filter = FilterBuilder("iUserId", IdUser, OperatorsEnum.opEqual);
+            string filter = FilterBuilder("iUserId", IdUser, OperatorsEnum.Equal);
             return GetEmployeeUserFieldByUserId(filter);
         }
 
@@ -101,7 +101,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
         /// <returns>array of IDs</returns>
         public EmployeeUserFieldInfo[] GetEmployeeUserFieldByUserIds(IEnumerable<int> IdUsers)
         {
-            string filter = FilterBuilder("iUserId", string.Join(",", IdUsers), OperatorsEnum.opIn);
+            string filter = FilterBuilder("iUserId", string.Join(",", IdUsers), OperatorsEnum.In);
             return GetEmployeeUserFieldByUserId(filter);
         }
 
@@ -175,7 +175,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
         public void UpdateEmployeeUserField(EmployeeUserFieldInfo field)
         {
             IDbConnection conn = CreateConnection("UpdateEmployeeUserField");
-            string updFlt = FilterBuilder("IdEmpField", field.ID, OperatorsEnum.opEqual);
+            string updFlt = FilterBuilder("IdEmpField", field.ID, OperatorsEnum.Equal);
             string updateCommand = CreateUPDATEExpr("tblEmployeeUserField", updFlt, FillEmployeeUserFieldToHashTable(field));
 
             try
@@ -196,7 +196,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
         {
             IDbConnection conn = CreateConnection("DeleteEmployeeUserFieldByFieldId");
 
-            string flt = FilterBuilder("FieldId", FieldId, OperatorsEnum.opEqual);
+            string flt = FilterBuilder("FieldId", FieldId, OperatorsEnum.Equal);
             string deleteCommand = CreateDELETEExpr("tblEmployeeUserField", flt);
 
             try

@@ -267,7 +267,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
             IDbConnection dbCon = CreateConnection();
 
             // Fill data
-            string flt = FilterBuilder(ColNames.IdDepartment, IdDep, OperatorsEnum.Eq);
+            string flt = FilterBuilder(ColNames.IdDepartment, IdDep, OperatorsEnum.Equal);
             string sqlCmd = CreateSELECTCOUNTExpr(DBTableNames.tblEmployees, flt);
             IDbCommand dbCommand = CreateCommand(sqlCmd, dbCon);
 
@@ -424,12 +424,12 @@ namespace Brarenix.Musketeer.Server.ACDAL
         /// <returns></returns>
         public EmployeeInfo[] GetEmployeesByDep(int IdDep)
         {
-            string flt = FilterBuilder(ColNames.IdDepartment, IdDep, OperatorsEnum.Eq);
+            string flt = FilterBuilder(ColNames.IdDepartment, IdDep, OperatorsEnum.Equal);
             return GetEmployees(flt);
         }
         internal IEnumerable<EmployeeInfo> GetEmployeesByPanel(int IdPanel)
         {
-            string flt = FilterBuilder(ColNames.IdPanel, IdPanel, OperatorsEnum.Eq);
+            string flt = FilterBuilder(ColNames.IdPanel, IdPanel, OperatorsEnum.Equal);
             return GetEmployees(flt, ViewNames.ViewEmployeesByPanel);
         }
 
@@ -440,7 +440,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
 
             try
             {
-                string flt = FilterBuilder(ColNames.bEnabledCount, 1, OperatorsEnum.Eq);
+                string flt = FilterBuilder(ColNames.bEnabledCount, 1, OperatorsEnum.Equal);
                 string sqlCmd = CreateSELECTExpr(ViewNames.ViewEmployeesByPanel, flt);
                 using (IDbCommand dbCommand = CreateCommand(sqlCmd, dbCon))
                 using (IDataReader dr = dbCommand.ExecuteReader())
@@ -599,7 +599,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
         /// <returns></returns>
         public EmployeeInfo GetEmployeeByNumber(int IdEmpNum, bool WithPicture)
         {
-            EmployeeInfo emp = GetEmployee(FilterBuilder(ColNames.iEmployeeNum, IdEmpNum, OperatorsEnum.Eq));
+            EmployeeInfo emp = GetEmployee(FilterBuilder(ColNames.iEmployeeNum, IdEmpNum, OperatorsEnum.Equal));
             if (WithPicture && emp.ID != 0)
                 emp.imgBytes = GetEmployeePictureByID(emp.ID);
             return emp;
@@ -607,7 +607,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
 
         internal IEnumerable<EmployeeInfo> GetEmployeesByAccGrp(int IdAccessGroup)
         {
-            return GetEmployees(FilterBuilder(ColNames.IdAccessGroup, IdAccessGroup, OperatorsEnum.Eq));
+            return GetEmployees(FilterBuilder(ColNames.IdAccessGroup, IdAccessGroup, OperatorsEnum.Equal));
         }
 
         /// <summary>
@@ -619,7 +619,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
         {
             IDbConnection dbCon = CreateConnection();
             // Fill data
-            string flt = FilterBuilder(ColNames.IdAccessGroup, IdAccessGroup, OperatorsEnum.Eq);
+            string flt = FilterBuilder(ColNames.IdAccessGroup, IdAccessGroup, OperatorsEnum.Equal);
             string sqlCmd = CreateSELECTCOUNTExpr(ViewNames.ViewUserDetails, flt);
             IDbCommand dbCommand = CreateCommand(sqlCmd, dbCon);
 
@@ -637,7 +637,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
         {
             IDbConnection dbCon = CreateConnection();
             // Fill data
-            string flt = FilterBuilder(ColNames.wParkingSubGroup, wParkingSubGroup, OperatorsEnum.Eq);
+            string flt = FilterBuilder(ColNames.wParkingSubGroup, wParkingSubGroup, OperatorsEnum.Equal);
             string sqlCmd = CreateSELECTCOUNTExpr(ViewNames.ViewUserDetails, flt);
             IDbCommand dbCommand = CreateCommand(sqlCmd, dbCon);
 
@@ -655,7 +655,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
         {
             IDbConnection dbCon = CreateConnection();
             // Fill data
-            string flt = FilterBuilder(ColNames.wCardAndCardGroup, wCardAndCardGroup, OperatorsEnum.Eq);
+            string flt = FilterBuilder(ColNames.wCardAndCardGroup, wCardAndCardGroup, OperatorsEnum.Equal);
             string sqlCmd = CreateSELECTCOUNTExpr(ViewNames.ViewUserDetails, flt);
             IDbCommand dbCommand = CreateCommand(sqlCmd, dbCon);
 
@@ -722,7 +722,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
             switch (UserFilter)
             {
                 case eUserFilter.Visitors:
-                    flt = FilterBuilderConcat(flt, ColNames.IdDepartment, 10000, OperatorsEnum.Ge, false, null,RelationsEnum.And, true);
+                    flt = FilterBuilderConcat(flt, ColNames.IdDepartment, 10000, OperatorsEnum.GreaterThanOrEqual, false, null,RelationsEnum.And, true);
                     break;
 
                 case eUserFilter.Users:
@@ -781,7 +781,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
         /// <returns></returns>
         public EmployeeInfo GetEmployeeByPIN(string tCodePIN)
         {
-            return GetEmployee(FilterBuilder(ColNames.tCodePIN, tCodePIN, OperatorsEnum.Eq));
+            return GetEmployee(FilterBuilder(ColNames.tCodePIN, tCodePIN, OperatorsEnum.Equal));
         }
 
          /// <summary>
@@ -791,7 +791,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
         /// <returns></returns>
         public EmployeeInfo GetEmployeeByPINDuress(string tCodePINDuress)
         {
-            return GetEmployee(FilterBuilder(ColNames.tCodePINDuress, tCodePINDuress, OperatorsEnum.Eq));
+            return GetEmployee(FilterBuilder(ColNames.tCodePINDuress, tCodePINDuress, OperatorsEnum.Equal));
         }
 
 
@@ -799,8 +799,8 @@ namespace Brarenix.Musketeer.Server.ACDAL
         {
             IDbConnection dbCon = CreateConnection();
             // Fill data
-            string flt = FilterBuilder("CAST(iCardCode AS NUMERIC(20,0))", iCardCode, OperatorsEnum.Eq);
-            flt = FilterBuilderConcat(flt, ColNames.iSiteCode, iSiteCode, OperatorsEnum.Eq, false, null, RelationsEnum.And, true);
+            string flt = FilterBuilder("CAST(iCardCode AS NUMERIC(20,0))", iCardCode, OperatorsEnum.Equal);
+            flt = FilterBuilderConcat(flt, ColNames.iSiteCode, iSiteCode, OperatorsEnum.Equal, false, null, RelationsEnum.And, true);
 
             string sqlCmd = CreateSELECTExpr(DBTableNames.tblCard, " TOP 1 *", flt);
 
@@ -832,7 +832,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
         /// <returns></returns>
         public EmployeeInfo GetEmployeeByCompanyNum(int EmpNumCompany)
         {
-            return GetEmployee(FilterBuilder(ColNames.EmpNumCompany, EmpNumCompany, OperatorsEnum.Eq));
+            return GetEmployee(FilterBuilder(ColNames.EmpNumCompany, EmpNumCompany, OperatorsEnum.Equal));
         }
 
         private class TimeZoneReaderDTO
@@ -1087,7 +1087,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
             IDbConnection dbCon = CreateConnection();
 
             // Fill data
-            string flt = FilterBuilder(ColNames.EmpNumCompany, iEmpNum, OperatorsEnum.Eq);
+            string flt = FilterBuilder(ColNames.EmpNumCompany, iEmpNum, OperatorsEnum.Equal);
             string sqlCmd = CreateSELECTExpr(DBTableNames.tblEmployees, flt);
 
             IDbCommand dbCommand = CreateCommand(sqlCmd, dbCon);
@@ -1110,7 +1110,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
             IDbConnection dbCon = CreateConnection();
 
             // Fill data
-            string flt = FilterBuilder(ColNames.iEmployeeNum, iEmpNum, OperatorsEnum.Eq);
+            string flt = FilterBuilder(ColNames.iEmployeeNum, iEmpNum, OperatorsEnum.Equal);
             string sqlCmd = CreateSELECTExpr(DBTableNames.tblEmployees, flt);
 
             IDbCommand dbCommand = CreateCommand(sqlCmd, dbCon);
@@ -1133,12 +1133,12 @@ namespace Brarenix.Musketeer.Server.ACDAL
             //Don't getting the card yet
             string flt = String.Empty;
 
-            flt = FilterBuilder(ColNames.IdPanel, IdPanel, OperatorsEnum.Eq);
-            flt = FilterBuilderConcat(flt, ColNames.iEmployeeNum, IdUserNum, OperatorsEnum.Eq, false, null, RelationsEnum.And, true);
+            flt = FilterBuilder(ColNames.IdPanel, IdPanel, OperatorsEnum.Equal);
+            flt = FilterBuilderConcat(flt, ColNames.iEmployeeNum, IdUserNum, OperatorsEnum.Equal, false, null, RelationsEnum.And, true);
 
             EmployeeInfo emp = GetEmployee(flt, ViewNames.ViewPanelUserSlot);
-            flt = FilterBuilder(ColNames.IdPanel, IdPanel, OperatorsEnum.Eq);
-            flt = FilterBuilderConcat(flt, ColNames.IdAccessGroup, emp.UserAccGrp.ID, OperatorsEnum.Eq, false, null, RelationsEnum.And, true);
+            flt = FilterBuilder(ColNames.IdPanel, IdPanel, OperatorsEnum.Equal);
+            flt = FilterBuilderConcat(flt, ColNames.IdAccessGroup, emp.UserAccGrp.ID, OperatorsEnum.Equal, false, null, RelationsEnum.And, true);
 
             IDbConnection dbCon = CreateConnection();
 
@@ -1230,7 +1230,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
                 BaseDB<UserStatusDB>.Instance.UpdateUserCountTable();
             }
 
-            RaiseEntityChanged(employee, EntityAction.Inserted);
+            RaiseEntityChanged(employee, EntityAction.Insert);
             return employee.ID;
         }
 
@@ -1281,7 +1281,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
                 foreach (BasePanelInfo pnl in lstotherPanels)
                     BaseDB<DownloadDB>.Instance.AddMassUserDownload(IdEmployees, pnl.ID, false);
 
-            RaiseEntityChanged(employees, EntityAction.Inserted);
+            RaiseEntityChanged(employees, EntityAction.Insert);
         }
 
         public int[] MassInsertEmployees(EmployeeInfo[] employees, int IdAccGrp)
@@ -1512,7 +1512,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
             if ((iunew.UserAccGrp.ID == 1000000) && ((employee.UserAccGrp.ID != iunew.UserAccGrp.ID)))
                 employee.bNewCounter = true;    
 
-            string flt = FilterBuilder(ColNames.iEmployeeNum, employee.ID, OperatorsEnum.Eq);
+            string flt = FilterBuilder(ColNames.iEmployeeNum, employee.ID, OperatorsEnum.Equal);
             string sqlCmd = CreateUPDATEExpr(DBTableNames.tblEmployees, flt, FillEmployeeToHashTable(employee,true));
 
             using (IDbConnection dbCon = CreateConnection())
@@ -1574,7 +1574,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
                 
             }
 
-            RaiseEntityChanged(employee, EntityAction.Updated);
+            RaiseEntityChanged(employee, EntityAction.Update);
         }
 
         public void DownloadUserByUserStatuse(int userId)
@@ -1659,7 +1659,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
                     File.Delete(path + emp.tPhotoFile + ".jpg");
             }
 
-            string flt = FilterBuilder(ColNames.iEmployeeNum, emp.ID, OperatorsEnum.Eq);
+            string flt = FilterBuilder(ColNames.iEmployeeNum, emp.ID, OperatorsEnum.Equal);
             string sqlCmd = CreateUPDATEExpr(DBTableNames.tblEmployees, flt, FillEmployeePictureToHashTable(bytePic));
 
             using (IDbConnection dbCon = CreateConnection())
@@ -1678,7 +1678,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
                 emp.tPhotoFile = GetPhotoFileName(emp);
                 AddObj2Hash(h, ColNames.tPhotoFile, emp.tPhotoFile);
 
-                string flt = FilterBuilder(ColNames.iEmployeeNum, emp.ID, OperatorsEnum.Eq);
+                string flt = FilterBuilder(ColNames.iEmployeeNum, emp.ID, OperatorsEnum.Equal);
                 string sqlCmd = CreateUPDATEExpr(DBTableNames.tblEmployees, flt, h);
                 CreateCommand(sqlCmd, dbCon).ExecuteNonQuery();
             }
@@ -1843,7 +1843,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
                     if (emp.tPhotoFile == string.Empty)
                         UpdatePhotoPath(emp);   //generate new media path
 
-                    String sqlCmd = CreateSELECTExpr(DBTableNames.tblEmployees, "iEmployeeNum, imgPicture", FilterBuilder(ColNames.iEmployeeNum, emp.ID, OperatorsEnum.Eq));
+                    String sqlCmd = CreateSELECTExpr(DBTableNames.tblEmployees, "iEmployeeNum, imgPicture", FilterBuilder(ColNames.iEmployeeNum, emp.ID, OperatorsEnum.Equal));
                     IDbCommand dbCommand = CreateCommand(sqlCmd, dbCon);
                     dr = dbCommand.ExecuteReader();
                     if ((dr.Read()) && (dr[ColNames.imgPicture] is byte[]))
@@ -1904,7 +1904,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
                         if (codcard.Length < 4)
                             continue;
                         var EmployeeNum = Int32.Parse(codcard[0]);
-                        string flt = FilterBuilder(ColNames.EmpNumCompany, EmployeeNum, OperatorsEnum.Eq);
+                        string flt = FilterBuilder(ColNames.EmpNumCompany, EmployeeNum, OperatorsEnum.Equal);
                         IDbCommand dbCommand = CreateCommand(CreateSELECTCOUNTExpr(DBTableNames.tblEmployees, flt), dbCon);
 
                         EmployeeInfo emp;
@@ -2020,7 +2020,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
             {
                 BaseDB<DownloadDB>.Instance.RaiseDownloads(lstdwns, "DeleteEmployee");
                 if (employee != null)
-                    RaiseEntityChanged(employee, EntityAction.Deleted);
+                    RaiseEntityChanged(employee, EntityAction.Delete);
             }
         }
 
@@ -2028,7 +2028,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
         {
             for (long i = FromPinCode; i <= ToPinCode; i++)
             {
-                string flt = FilterBuilder(ColNames.tCodePIN, i.ToString(CultureInfo.InvariantCulture), OperatorsEnum.Eq);
+                string flt = FilterBuilder(ColNames.tCodePIN, i.ToString(CultureInfo.InvariantCulture), OperatorsEnum.Equal);
                 if (RangeExist(flt, DBTableNames.tblEmployees))
                     return true;
             }
@@ -2039,7 +2039,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
         {
             for (long i = FromCode; i <= ToCode; i++)
             {
-                string flt = FilterBuilder(ColNames.EmpNumCompany, i.ToString(CultureInfo.InvariantCulture), OperatorsEnum.Eq);
+                string flt = FilterBuilder(ColNames.EmpNumCompany, i.ToString(CultureInfo.InvariantCulture), OperatorsEnum.Equal);
                 if (RangeExist(flt, DBTableNames.tblEmployees))
                     return true;
             }

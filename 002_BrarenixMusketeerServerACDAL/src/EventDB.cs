@@ -388,7 +388,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
                     if (recorded)
                         flt = BaseDB.FilterConcat(flt, "iEventType = 25", RelationsEnum.Or, false);
                     // Minid should be at end due to FilterConcat using UniqueFieldName
-                    flt = BaseDB.FilterBuilderConcat(flt, "IdAutoEvents", minid, OperatorsEnum.More, RelationsEnum.And);                    
+                    flt = BaseDB.FilterBuilderConcat(flt, "IdAutoEvents", minid, OperatorsEnum.GreaterThan, RelationsEnum.And);                    
                     cmd.CommandText = BaseDB.CreateSELECTExpr("ViewEventNetworks", flt);
                     using (var dr = cmd.ExecuteReader())
                     {
@@ -407,24 +407,24 @@ namespace Brarenix.Musketeer.Server.ACDAL
             // The final filter reads ((17..47) OR (6..7) OR (113..115) OR (145..147)) AND
             // dtEventReal >= dtFrom AND dtEventReal <= dtTo. Each piece below opens or closes part
             // of those parentheses.
-            string flt = BaseDB.FilterBuilder("iEventType", 17, OperatorsEnum.MoreEqual);
-            flt = "((" + BaseDB.FilterBuilderConcat(flt, "iEventType", 47, OperatorsEnum.LessEqual, comma: false, relationas: RelationsEnum.And) + ") OR (";
+            string flt = BaseDB.FilterBuilder("iEventType", 17, OperatorsEnum.GreaterThanOrEqual);
+            flt = "((" + BaseDB.FilterBuilderConcat(flt, "iEventType", 47, OperatorsEnum.LessThanOrEqual, comma: false, relationas: RelationsEnum.And) + ") OR (";
 
-            var deniedIn = BaseDB.FilterBuilder("iEventType", 6, OperatorsEnum.MoreEqual);
-            deniedIn = BaseDB.FilterBuilderConcat(deniedIn, "iEventType", 7, OperatorsEnum.LessEqual, comma: false, relationas: RelationsEnum.And) + ") OR (";
+            var deniedIn = BaseDB.FilterBuilder("iEventType", 6, OperatorsEnum.GreaterThanOrEqual);
+            deniedIn = BaseDB.FilterBuilderConcat(deniedIn, "iEventType", 7, OperatorsEnum.LessThanOrEqual, comma: false, relationas: RelationsEnum.And) + ") OR (";
 
-            var deniedOut = BaseDB.FilterBuilder("iEventType", 145, OperatorsEnum.MoreEqual);
+            var deniedOut = BaseDB.FilterBuilder("iEventType", 145, OperatorsEnum.GreaterThanOrEqual);
             // The "))" closes the whole OR group before the date condition is appended. This is
             // why deniedOut must stay last when the pieces are joined.
-            deniedOut = BaseDB.FilterBuilderConcat(deniedOut, "iEventType", 147, OperatorsEnum.LessEqual, comma: false, relationas: RelationsEnum.And) + "))";
-            deniedOut = BaseDB.FilterBuilderConcat(deniedOut, "dtEventReal", dtFrom, OperatorsEnum.MoreEqual, comma: false, relationas: RelationsEnum.And);
+            deniedOut = BaseDB.FilterBuilderConcat(deniedOut, "iEventType", 147, OperatorsEnum.LessThanOrEqual, comma: false, relationas: RelationsEnum.And) + "))";
+            deniedOut = BaseDB.FilterBuilderConcat(deniedOut, "dtEventReal", dtFrom, OperatorsEnum.GreaterThanOrEqual, comma: false, relationas: RelationsEnum.And);
 
-            var deniedSchedule = BaseDB.FilterBuilder("iEventType", 113, OperatorsEnum.MoreEqual);
-            deniedSchedule = BaseDB.FilterBuilderConcat(deniedSchedule, "iEventType", 115, OperatorsEnum.LessEqual, comma: false, relationas: RelationsEnum.And) + ") OR (";
+            var deniedSchedule = BaseDB.FilterBuilder("iEventType", 113, OperatorsEnum.GreaterThanOrEqual);
+            deniedSchedule = BaseDB.FilterBuilderConcat(deniedSchedule, "iEventType", 115, OperatorsEnum.LessThanOrEqual, comma: false, relationas: RelationsEnum.And) + ") OR (";
 
             // The pieces are joined in the order flt, deniedIn, deniedSchedule, deniedOut, so the
             // parentheses balance. Reordering them breaks the SQL.
-            flt = BaseDB.FilterBuilderConcat(flt + deniedIn + deniedSchedule + deniedOut, "dtEventReal", dtTo, OperatorsEnum.LessEqual, comma: false, relationas: RelationsEnum.And);
+            flt = BaseDB.FilterBuilderConcat(flt + deniedIn + deniedSchedule + deniedOut, "dtEventReal", dtTo, OperatorsEnum.LessThanOrEqual, comma: false, relationas: RelationsEnum.And);
 
             return this.GetEvents(flt, limit);
      
@@ -432,12 +432,12 @@ namespace Brarenix.Musketeer.Server.ACDAL
 
         public EventPanelInfo[] GetEventsAccessByUserID(int idEmpNum, int limit = 5000)
         {
-            string flt = BaseDB.FilterBuilder("iEventType", 17, OperatorsEnum.MoreEqual);
+            string flt = BaseDB.FilterBuilder("iEventType", 17, OperatorsEnum.GreaterThanOrEqual);
             // The filter reads ((17..47) OR (145..147)) AND IdEmpNum = idEmpNum.
-            flt =  "((" + BaseDB.FilterBuilderConcat(flt, "iEventType", 47, OperatorsEnum.LessEqual, comma: false, relationas: RelationsEnum.And) + ") OR (";
+            flt =  "((" + BaseDB.FilterBuilderConcat(flt, "iEventType", 47, OperatorsEnum.LessThanOrEqual, comma: false, relationas: RelationsEnum.And) + ") OR (";
 
-            var deniedOut = BaseDB.FilterBuilder("iEventType", 145, OperatorsEnum.MoreEqual);
-            deniedOut = BaseDB.FilterBuilderConcat(deniedOut, "iEventType", 147, OperatorsEnum.LessEqual, comma: false, relationas: RelationsEnum.And) + "))";
+            var deniedOut = BaseDB.FilterBuilder("iEventType", 145, OperatorsEnum.GreaterThanOrEqual);
+            deniedOut = BaseDB.FilterBuilderConcat(deniedOut, "iEventType", 147, OperatorsEnum.LessThanOrEqual, comma: false, relationas: RelationsEnum.And) + "))";
         
             flt = BaseDB.FilterBuilderConcat(flt + deniedOut, "IdEmpNum", idEmpNum, OperatorsEnum.Equal, comma: false, relationas: RelationsEnum.And);
 
@@ -448,16 +448,16 @@ namespace Brarenix.Musketeer.Server.ACDAL
         {
             // Alarm events are only type 99, limited to the inclusive date range.
             string flt = FilterBuilder("iEventType", 99, OperatorsEnum.Equal);
-            flt = FilterBuilderConcat(flt, "dtEventReal", dtFrom, OperatorsEnum.MoreEqual, comma: false, relationas: RelationsEnum.And);
-            flt = FilterBuilderConcat(flt, "dtEventReal", dtTo, OperatorsEnum.LessEqual, comma: false, relationas: RelationsEnum.And);
+            flt = FilterBuilderConcat(flt, "dtEventReal", dtFrom, OperatorsEnum.GreaterThanOrEqual, comma: false, relationas: RelationsEnum.And);
+            flt = FilterBuilderConcat(flt, "dtEventReal", dtTo, OperatorsEnum.LessThanOrEqual, comma: false, relationas: RelationsEnum.And);
 
             return this.GetEvents(flt, limit);
         }
 
         public EventPanelInfo[] GetEventsAll(DateTime dtFrom, DateTime dtTo, int limit = 5000)
         {
-            string flt = FilterBuilder("dtEventReal", dtFrom, OperatorsEnum.MoreEqual);
-            flt = FilterBuilderConcat(flt, "dtEventReal", dtTo, OperatorsEnum.LessEqual, comma: false, relationas: RelationsEnum.And);
+            string flt = FilterBuilder("dtEventReal", dtFrom, OperatorsEnum.GreaterThanOrEqual);
+            flt = FilterBuilderConcat(flt, "dtEventReal", dtTo, OperatorsEnum.LessThanOrEqual, comma: false, relationas: RelationsEnum.And);
             return this.GetEvents(flt, limit);
         }
 
@@ -482,10 +482,10 @@ namespace Brarenix.Musketeer.Server.ACDAL
 
         public EventPanelInfo[] GetEventsArchiveVallafenDahuaHikVision(DateTime dtFrom, DateTime dtTo, int limit = 2500)
         {
-            string flt = FilterBuilder("dtEventReal", dtFrom, OperatorsEnum.MoreEqual);
-            flt = FilterBuilderConcat(flt, "dtEventReal", dtTo, OperatorsEnum.LessEqual, comma: false, relationas: RelationsEnum.And);
+            string flt = FilterBuilder("dtEventReal", dtFrom, OperatorsEnum.GreaterThanOrEqual);
+            flt = FilterBuilderConcat(flt, "dtEventReal", dtTo, OperatorsEnum.LessThanOrEqual, comma: false, relationas: RelationsEnum.And);
             // Only event types 0 to 3 count as camera archive events.
-            flt = FilterBuilderConcat(flt, "iEventType", 3, OperatorsEnum.LessEqual, comma: false, relationas: RelationsEnum.And);
+            flt = FilterBuilderConcat(flt, "iEventType", 3, OperatorsEnum.LessThanOrEqual, comma: false, relationas: RelationsEnum.And);
             var retObj = new List<EventPanelInfo>();
             // Every view gets its own connection and its own limit, so up to 3 × limit rows are
             // returned, grouped by view rather than sorted by time.
@@ -513,8 +513,8 @@ namespace Brarenix.Musketeer.Server.ACDAL
 
         public EventPanelInfo[] GetEventsArchiveBioTerminal(DateTime dtFrom, DateTime dtTo, int limit = 2500)
         {
-            string flt = FilterBuilder("dtEventReal", dtFrom, OperatorsEnum.MoreEqual);
-            flt = FilterBuilderConcat(flt, "dtEventReal", dtTo, OperatorsEnum.LessEqual, comma: false, relationas: RelationsEnum.And);
+            string flt = FilterBuilder("dtEventReal", dtFrom, OperatorsEnum.GreaterThanOrEqual);
+            flt = FilterBuilderConcat(flt, "dtEventReal", dtTo, OperatorsEnum.LessThanOrEqual, comma: false, relationas: RelationsEnum.And);
 
             var retObj = new List<EventPanelInfo>();
             using (var con = CreateConnection("GetEventsArchiveBioTerminal"))
@@ -560,10 +560,10 @@ namespace Brarenix.Musketeer.Server.ACDAL
             {
                 using (var cmd = CreateCommand(string.Empty, con))
                 {
-                    string flt = FilterBuilder("dtEventReal", dtFrom, OperatorsEnum.MoreEqual);
-                    flt = FilterBuilderConcat(flt, "dtEventReal", dtTo, OperatorsEnum.LessEqual, comma: false, relationas: RelationsEnum.And);
-                    flt = FilterBuilderConcat(flt, "iEventType", 1, OperatorsEnum.MoreEqual, comma: false, relationas: RelationsEnum.And);
-                    flt = FilterBuilderConcat(flt, "iEventType", 5, OperatorsEnum.LessEqual, comma: false, relationas: RelationsEnum.And);
+                    string flt = FilterBuilder("dtEventReal", dtFrom, OperatorsEnum.GreaterThanOrEqual);
+                    flt = FilterBuilderConcat(flt, "dtEventReal", dtTo, OperatorsEnum.LessThanOrEqual, comma: false, relationas: RelationsEnum.And);
+                    flt = FilterBuilderConcat(flt, "iEventType", 1, OperatorsEnum.GreaterThanOrEqual, comma: false, relationas: RelationsEnum.And);
+                    flt = FilterBuilderConcat(flt, "iEventType", 5, OperatorsEnum.LessThanOrEqual, comma: false, relationas: RelationsEnum.And);
                     // TOP limit with DESC selects the newest rows in the range.
                     cmd.CommandText = BaseDB.CreateSELECTExpr("tblEvents", flt, "dtEventReal DESC", limit);
                     using (var dr = cmd.ExecuteReader())
@@ -887,7 +887,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
                 {
                     // When bDeleteDate is false, dtTo is ignored and every event is deleted.
                     // Otherwise, events up to and including dtTo are removed.
-                    cmd.CommandText = bDeleteDate ? BaseDB.CreateDELETEExpr("tblEvents", BaseDB.FilterBuilder("dtEventReal", dtTo, OperatorsEnum.LessEqual)) : BaseDB.CreateDELETEAllExpr("tblEvents");
+                    cmd.CommandText = bDeleteDate ? BaseDB.CreateDELETEExpr("tblEvents", BaseDB.FilterBuilder("dtEventReal", dtTo, OperatorsEnum.LessThanOrEqual)) : BaseDB.CreateDELETEAllExpr("tblEvents");
                     cmd.ExecuteNonQuery();
                 }
             }

@@ -27,7 +27,7 @@ namespace Brarenix.Musketeer.Server.ACDAL {
         public EventFilterInfo[] GetEventFilters(string tPCName)
         {
             IDbConnection conn = CreateConnection("GetEventFilters");
-            string condition = FilterBuilder("tPCName", tPCName, OperatorsEnum.Equals);
+            string condition = FilterBuilder("tPCName", tPCName, OperatorsEnum.Equal);
             string stmt = CreateSELECTExpr("tblEventFilter", condition);
 
             List<EventFilterInfo> Filters = new List<EventFilterInfo>();
@@ -64,8 +64,8 @@ namespace Brarenix.Musketeer.Server.ACDAL {
         {
             IDbConnection conn = CreateConnection("DeleteEventFilter");
 
-            string condition = FilterBuilder("IDPanel", IdPanel, OperatorsEnum.Equals);
-            condition = FilterBuilderConcat(condition, "tPCName", tPcName, OperatorsEnum.Equals, false, null, RelationsEnum.And, true);
+            string condition = FilterBuilder("IDPanel", IdPanel, OperatorsEnum.Equal);
+            condition = FilterBuilderConcat(condition, "tPCName", tPcName, OperatorsEnum.Equal, false, null, RelationsEnum.And, true);
             string stmt = CreateDELETEExpr("tblEventFilter", condition);
             try {
                 IDbCommand cmd = CreateCommand(stmt, conn);
@@ -79,7 +79,7 @@ namespace Brarenix.Musketeer.Server.ACDAL {
         internal void DeleteEventFilterByPanel(int IdPanel) {
             IDbConnection conn = CreateConnection("DeleteEventFilterByPanel");
 
-            string condition = FilterBuilder("IDPanel", IdPanel, OperatorsEnum.Equals);
+            string condition = FilterBuilder("IDPanel", IdPanel, OperatorsEnum.Equal);
             string stmt = CreateDELETEExpr("tblEventFilter", condition);
             try {
                 IDbCommand cmd = CreateCommand(stmt, conn);

@@ -53,7 +53,7 @@ namespace Brarenix.Musketeer.Server.ACDAL {
 
         public ExtraActionInfo GetExtraAction(eExtraAction action) {
             IDbConnection conn = CreateConnection("GetExtraAction");
-            string condition =FilterBuilder("eExtraAction", action, OperatorsEnum.Equals);
+            string condition =FilterBuilder("eExtraAction", action, OperatorsEnum.Equal);
             string stmt = CreateSELECTExpr("tblExtraAction",condition);
             IDbCommand cmd = CreateCommand(stmt, conn);
             IDataReader dr = null;
@@ -78,7 +78,7 @@ namespace Brarenix.Musketeer.Server.ACDAL {
             conn = CreateConnection("UpdateExtraAction");
             string stmt;
             if (ExtraAction.ID != 0) {
-                string condition = FilterBuilder("ExtraActionID", ExtraAction.ID, OperatorsEnum.Equals);
+                string condition = FilterBuilder("ExtraActionID", ExtraAction.ID, OperatorsEnum.Equal);
                 stmt = CreateUPDATEExpr("tblExtraAction", condition, FillExtraActionToHashTable(ExtraAction));
             }
             else {

@@ -67,7 +67,7 @@ namespace Brarenix.Musketeer.Server.ACDAL {
         public GlobalApInfo GetGlobalApByID(int IdGlobalAntip) {
             IDbConnection conn = CreateConnection("GetGlobalApByID");
 
-            string filter = FilterBuilder("IdGlobalAntip", IdGlobalAntip, OperatorsEnum.Equals);
+            string filter = FilterBuilder("IdGlobalAntip", IdGlobalAntip, OperatorsEnum.Equal);
             string stmt = CreateSELECTExpr("tblGlobalAntipGroup", filter);
             IDbCommand cmd = CreateCommand(stmt, conn);
             GlobalApInfo antip = new GlobalApInfo();
@@ -96,7 +96,7 @@ namespace Brarenix.Musketeer.Server.ACDAL {
         internal GlobalApInfo GetGlobalApByAreaID(int IdAccessArea) {
             IDbConnection conn = CreateConnection("GetGlobalApByAreaID");
 
-            string filter = FilterBuilder("IdAccessArea", IdAccessArea, OperatorsEnum.Equals);
+            string filter = FilterBuilder("IdAccessArea", IdAccessArea, OperatorsEnum.Equal);
             string stmt = CreateSELECTExpr("tblGlobalAntipGroup", filter);
             IDbCommand cmd = CreateCommand(stmt, conn);
             GlobalApInfo antip = new GlobalApInfo();
@@ -149,7 +149,7 @@ namespace Brarenix.Musketeer.Server.ACDAL {
             try {
                 BaseDB<GlobalAntipReaderDB>.Instance.DeleteReadersByGroup(Antip.ID, downloads);
 
-                string filter = FilterBuilder("IdGlobalAntip", Antip.ID, OperatorsEnum.Equals);
+                string filter = FilterBuilder("IdGlobalAntip", Antip.ID, OperatorsEnum.Equal);
                 string stmt = CreateUPDATEExpr("tblGlobalAntipGroup", filter, FillDepToHashTable(Antip));
 
                 CreateCommand(stmt, conn).ExecuteNonQuery();
@@ -169,7 +169,7 @@ namespace Brarenix.Musketeer.Server.ACDAL {
             var downloads = new List<DownloadInfo>();
             try {
                 BaseDB<GlobalAntipReaderDB>.Instance.DeleteReadersByGroup(AntipID, downloads);
-                string filter = FilterBuilder("IdGlobalAntip", AntipID, OperatorsEnum.Equals);
+                string filter = FilterBuilder("IdGlobalAntip", AntipID, OperatorsEnum.Equal);
                 string stmt = CreateDELETEExpr("tblGlobalAntipGroup", filter);
 
                 CreateCommand(stmt, conn).ExecuteNonQuery();

@@ -210,7 +210,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
                 string flt = FilterBuilder(HLXACLinkVideoPopupInfo.COLUMN_IdPopup, info.ID, OperatorsEnum.Equal);
                 string strQry = CreateUPDATEExpr(HLXACLinkVideoPopupInfo.ENTITY_NAME, flt, FillHLXACLinkToHashTable(info));
                 CreateCommand(strQry, dbConn).ExecuteNonQuery();
-                RaiseEntityChanged(info, EntityAction.Change); //no need to check if it corresponds to filter, since it is entity specific
+                RaiseEntityChanged(info, EntityAction.Update); //no need to check if it corresponds to filter, since it is entity specific
             }
             finally
             {

@@ -64,12 +64,12 @@ namespace Brarenix.Musketeer.Server.ACDAL
 
         public HLXDoorRemoteActivationInfo[] GetHLXDoorRemoteActivationInfoByHLX(int id)
         {
-            string myFlt = FilterBuilder("HLXId", id, OperatorsEnum.ooEqual);
+            string myFlt = FilterBuilder("HLXId", id, OperatorsEnum.Equal);
             return GetHLXDoorRemoteActivationDBInfo(myFlt);
         }
         public HLXDoorRemoteActivationInfo[] GetHLXDoorRemoteActivationInfoLinkByDoor(int id)
         {
-            string myFlt = FilterBuilder("DoorID", id, OperatorsEnum.ooEqual);
+            string myFlt = FilterBuilder("DoorID", id, OperatorsEnum.Equal);
             return GetHLXDoorRemoteActivationDBInfo(myFlt);
         }
 
@@ -78,7 +78,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
         /// </summary>
         public HLXDoorRemoteActivationInfo GetHLXDoorRemoteActivationInfoLinkByID(int id)
         {
-            string myFlt = FilterBuilder("IdRow", id, OperatorsEnum.ooEqual);
+            string myFlt = FilterBuilder("IdRow", id, OperatorsEnum.Equal);
             IDbConnection myCnn = CreateConnection("GetHLXDoorRemoteActivationInfoLinkByID");
             string myExpr = CreateSELECTExpr("tblHLXDoorFirstPerson", myFlt);
             IDbCommand myComm = CreateCommand(myExpr, myCnn);
@@ -137,7 +137,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
         internal IEnumerable<ACHLXLinkInfo> GetHLXDoorRemoteActivationInfosByACPanel(int panelId)
         {
             IDbConnection myCnn = CreateConnection("GetHLXDoorRemoteActivationInfosByACPanel");
-            string myFlt = FilterBuilder("IdPanel", panelId, OperatorsEnum.ooEqual);
+            string myFlt = FilterBuilder("IdPanel", panelId, OperatorsEnum.Equal);
             string myExpr = CreateSELECTExpr("ViewHLXDoorFirstPersonByPanels", myFlt);
             IDbCommand myCmd = CreateCommand(myExpr, myCnn);
 
@@ -185,7 +185,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
                 string myExpr = CreateINSERTExpr("tblHLXDoorFirstPerson", FillHLXDoorRemoteActivationToHashTable(info), false);
                 IDbCommand myCmd = CreateCommand(myExpr, myCnn);
                 myCmd.ExecuteNonQuery();
-                RaiseEntityChanged(info, EntityAction.EntityAdded, false);
+                RaiseEntityChanged(info, EntityAction.Insert, false);
                 return info;
             }
             finally
@@ -210,11 +210,11 @@ namespace Brarenix.Musketeer.Server.ACDAL
             IDbConnection myCnn = CreateConnection("UpdateHLXDoorRemoteActivationInfo");
             try
             {
-                string myFlt = FilterBuilder("IdRow", info.ID, OperatorsEnum.ooEqual);
+                string myFlt = FilterBuilder("IdRow", info.ID, OperatorsEnum.Equal);
                 string myExpr = CreateUPDATEExpr("tblHLXDoorFirstPerson", myFlt, FillHLXDoorRemoteActivationToHashTable(info));
                 IDbCommand myCmd = CreateCommand(myExpr, myCnn);
                 myCmd.ExecuteNonQuery();
-                RaiseEntityChanged(info, EntityAction.EntityUpdated, false);
+                RaiseEntityChanged(info, EntityAction.Update, false);
             }
             finally
             {
@@ -224,17 +224,17 @@ namespace Brarenix.Musketeer.Server.ACDAL
        
         public void DeleteHLXDoorRemoteActivationInfoDoorId(int id)
         {
-            string myFlt = FilterBuilder("DoorId", id, OperatorsEnum.ooEqual);
+            string myFlt = FilterBuilder("DoorId", id, OperatorsEnum.Equal);
             DeleteHLXDoorRemoteActivationInfos(myFlt);
         }
         public void DeleteHLXDoorRemoteActivationInfoHLXId(int id)
         {
-            string myFlt = FilterBuilder("HLXId", id, OperatorsEnum.ooEqual);
+            string myFlt = FilterBuilder("HLXId", id, OperatorsEnum.Equal);
             DeleteHLXDoorRemoteActivationInfos(myFlt);
         }
         public void DeleteHLXDoorRemoteActivationInfoById(int id)
         {
-            string myFlt = FilterBuilder("IdRow", id, OperatorsEnum.ooEqual);
+            string myFlt = FilterBuilder("IdRow", id, OperatorsEnum.Equal);
             DeleteHLXDoorRemoteActivationInfos(myFlt);
         }
         /// <summary>
@@ -252,7 +252,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
                 IDbCommand myCmd = CreateCommand(myExpr, myCnn);
                 myCmd.ExecuteNonQuery();
                 if (deletedExpirationInfo.Length > 0)
-                    RaiseEntityChanged(deletedExpirationInfo, EntityAction.EntityDeleted, false, false);
+                    RaiseEntityChanged(deletedExpirationInfo, EntityAction.Delete, false, false);
             }
             finally
             {

@@ -81,7 +81,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
         /// </returns>
         public HLXReaderRemoteActivationInfo[] GetHLXReaderRemoteActivationInfoByHLX(int id)
         {
-            string flt = FilterBuilder("HLXId", id, OperatorsEnum.EQ);
+            string flt = FilterBuilder("HLXId", id, OperatorsEnum.Equal);
             return this.GetHLXReaderRemoteActivationDBInfo(flt);
         }
 
@@ -97,7 +97,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
         /// </returns>
         public HLXReaderRemoteActivationInfo[] GetHLXReaderRemoteActivationInfoLinkByReader(int id)
         {
-            string flt = FilterBuilder("ReaderID", id, OperatorsEnum.EQ);
+            string flt = FilterBuilder("ReaderID", id, OperatorsEnum.Equal);
             return this.GetHLXReaderRemoteActivationDBInfo(flt);
         }
 
@@ -112,7 +112,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
         /// </returns>
         public HLXReaderRemoteActivationInfo GetHLXReaderRemoteActivationInfoLinkByID(int id)
         {
-            string flt = FilterBuilder("IdRowAcc", id, OperatorsEnum.EQ);
+            string flt = FilterBuilder("IdRowAcc", id, OperatorsEnum.Equal);
             IDbConnection conn = CreateConnection("GetHLXReaderRemoteActivationInfoLinkByID");
             string sql = CreateSELECTExpr("tblHLXReaderAccess", flt);
 
@@ -221,7 +221,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
         {
             IDbConnection conn = CreateConnection("GetHLXReaderRemoteActivationInfosByACPanel");
 
-            string flt = FilterBuilder("IdPanel", panelId, OperatorsEnum.EQ);
+            string flt = FilterBuilder("IdPanel", panelId, OperatorsEnum.Equal);
             string sql = CreateSELECTExpr("ViewHLXReaderAccessByPanels", flt);
 
 
@@ -326,7 +326,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
 
             try
             {
-                string flt = FilterBuilder("IdRowAcc", info.ID, OperatorsEnum.EQ);
+                string flt = FilterBuilder("IdRowAcc", info.ID, OperatorsEnum.Equal);
                 string sql = CreateUPDATEExpr("tblHLXReaderAccess", flt, FillHLXReaderRemoteActivationToHashTable(info));
                 IDbCommand cmnd = CreateCommand(sql, conn);
                 cmnd.ExecuteNonQuery();
@@ -348,7 +348,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
         public void DeleteHLXReaderRemoteActivationInfoReaderId(int id)
         {
             // Removes every link for the reader, across all HLX panels.
-            string flt = FilterBuilder("ReaderId", id, OperatorsEnum.EQ);
+            string flt = FilterBuilder("ReaderId", id, OperatorsEnum.Equal);
 
             this.DeleteHLXReaderRemoteActivationInfos(flt);
 
@@ -363,7 +363,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
         /// </param>
         public void DeleteHLXReaderRemoteActivationInfoById(int id)
         {
-            string flt = FilterBuilder("IdRowAcc", id, OperatorsEnum.EQ);
+            string flt = FilterBuilder("IdRowAcc", id, OperatorsEnum.Equal);
 
             this.DeleteHLXReaderRemoteActivationInfos(flt);
         }
@@ -377,7 +377,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
         /// </param>
         public void DeleteHLXReaderRemoteActivationInfoHLXId(int id)
         {
-            string flt = FilterBuilder("HLXId", id, OperatorsEnum.EQ);
+            string flt = FilterBuilder("HLXId", id, OperatorsEnum.Equal);
 
             this.DeleteHLXReaderRemoteActivationInfos(flt);
         }

@@ -118,7 +118,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
 		public HikVisionCameraInfo[] GetHikVisionCameraByIdHikVisionServer(int IdHikVisionServer)
 		{
 			IDbConnection cn = CreateConnection("GetHikVisionCameraByIdHikVisionServer");
-			string expr = FilterBuilder("IdHikVisionServer", IdHikVisionServer, OperatorsEnum.EQUAL);
+			string expr = FilterBuilder("IdHikVisionServer", IdHikVisionServer, OperatorsEnum.Equal);
 			string qry = CreateSELECTExpr("tblHikVisionCameras", expr);
 			IDbCommand cmd = base.CreateCommand(qry, cn);
 			IDataReader dr = null;
@@ -155,7 +155,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
 		public HikVisionCameraInfo GetHikVisionCameraById(int IdHikVisionCamera)
 		{
 			IDbConnection cn = CreateConnection("GetHikVisionCameraById");
-			string expr = FilterBuilder("IdHikVisionCamera", IdHikVisionCamera, OperatorsEnum.EQUAL);
+			string expr = FilterBuilder("IdHikVisionCamera", IdHikVisionCamera, OperatorsEnum.Equal);
 			string qry = CreateSELECTExpr("tblHikVisionCameras", expr);
 			IDbCommand cmd = base.CreateCommand(qry, cn);
 			IDataReader dr = null;
@@ -222,7 +222,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
 		public void UpdateHikVisionCamera(HikVisionCameraInfo HikVisionCamera)
 		{
 			IDbConnection cn = base.CreateConnection("UpdateHikVisionCamera");
-			string expr = base.FilterBuilder("IdHikVisionCamera", HikVisionCamera.ID, OperatorsEnum.EQUAL);
+			string expr = base.FilterBuilder("IdHikVisionCamera", HikVisionCamera.ID, OperatorsEnum.Equal);
 			string qry = base.CreateUPDATEExpr("tblHikVisionCameras", expr, FillHikVisionCameraToHashTable(HikVisionCamera));
 			try
 			{

@@ -39,7 +39,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
         public HikVisionDestinationInfo GetHikVisionDestinationById(int id)
         {
             IDbConnection pConn = CreateConnection("GetHikVisionDestinationById");
-            string tSQL = FilterBuilder("IdInterlink", id, OperatorsEnum.EQUAL);
+            string tSQL = FilterBuilder("IdInterlink", id, OperatorsEnum.Equal);
             tSQL = CreateSELECTExpr("tblHikVisionDestinations", tSQL);
             IDbCommand pCmd = CreateCommand(tSQL, pConn);
             HikVisionDestinationInfo idb = new HikVisionDestinationInfo();
@@ -92,7 +92,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
         public void UpdateHikVisionDestination(HikVisionDestinationInfo info)
         {
             IDbConnection pConn = CreateConnection("UpdateHikVisionDestination");
-            string tSQL = FilterBuilder("IdInterlink", info.ID, OperatorsEnum.EQUAL);
+            string tSQL = FilterBuilder("IdInterlink", info.ID, OperatorsEnum.Equal);
             tSQL = CreateUPDATEExpr("tblHikVisionDestinations", tSQL, FillHikVisionDestinationToHashTable(info));
             List<DownloadInfo> DLInfo = new List<DownloadInfo>();
             try
@@ -112,7 +112,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
         public void DeleteHikVisionDestination(int id)
         {
             IDbConnection pConn = CreateConnection("DeleteHikVisionDestination");
-            string tSQL = FilterBuilder("IdInterlink", id, OperatorsEnum.EQUAL);
+            string tSQL = FilterBuilder("IdInterlink", id, OperatorsEnum.Equal);
             tSQL = CreateDELETEExpr("tblHikVisionDestinations", tSQL);
             List<DownloadInfo> DLInfo = new List<DownloadInfo>();
             try

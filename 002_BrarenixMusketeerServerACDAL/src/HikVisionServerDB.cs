@@ -151,7 +151,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
         public HikVisionServerInfo GetHikVisionServerById(int IdHikVisionServer)
         {
             IDbConnection conn = CreateConnection("GetHikVisionServerById");
-            string filter = FilterBuilder("IdHikVisionServer", IdHikVisionServer, OperatorsEnum.opEqual);
+            string filter = FilterBuilder("IdHikVisionServer", IdHikVisionServer, OperatorsEnum.Equal);
             string QueryText = CreateSELECTExpr("tblHikVisionServers", filter);
 
             IDbCommand cmd = CreateCommand(QueryText, conn);
@@ -212,7 +212,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
             IDbConnection conn = CreateConnection("IsAddressUnique");
             // The ID filter is combined with address and port, so it is unique only when no row
             // matching this filter shares both address and port.
-            string filter = FilterBuilder("IdHikVisionServer", id, OperatorsEnum.opEqualOrLess);
+            string filter = FilterBuilder("IdHikVisionServer", id, OperatorsEnum.LessThanOrEqual);
             filter = FilterBuilderConcat(filter, "tIPAddress", tIPAddress);
             filter = FilterBuilderConcat(filter, "iTCPPort", iTCPPort);
             var QueryText = CreateSELECTCOUNTExpr("tblHikVisionServers", filter);
@@ -250,7 +250,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
             {
                 if (CreateCommand(QueryText, conn).ExecuteNonQuery() > 0)
                 {
-                    RaiseEntityChanged(HikVisionServer, EntityAction.ADD, false);
+                    RaiseEntityChanged(HikVisionServer, EntityAction.Insert, false);
                     return HikVisionServer;
                 }
 
@@ -272,14 +272,14 @@ namespace Brarenix.Musketeer.Server.ACDAL
         {
             IDbConnection conn = CreateConnection("UpdateHikVisionServer");
 
-            string filter = FilterBuilder("IdHikVisionServer", HikVisionServer.ID, OperatorsEnum.opEqual);
+            string filter = FilterBuilder("IdHikVisionServer", HikVisionServer.ID, OperatorsEnum.Equal);
             string QueryText = CreateUPDATEExpr("tblHikVisionServers", filter, FillHikVisionServerToHashTable(HikVisionServer));
 
             try
             {
                 CreateCommand(QueryText, conn).ExecuteNonQuery();
                 // The change is reported even if the UPDATE matched no row.
-                RaiseEntityChanged(HikVisionServer, EntityAction.UPDATE, false);
+                RaiseEntityChanged(HikVisionServer, EntityAction.Update, false);
             }
             finally
             {
@@ -298,7 +298,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
             HikVisionServerInfo del_HikVisionServer = GetHikVisionServerById(IdHikVisionServer);
 
             var conn = CreateConnection("DeleteHikVisionServer");
-            var filter = FilterBuilder("IdHikVisionServer", IdHikVisionServer, OperatorsEnum.opEqual);
+            var filter = FilterBuilder("IdHikVisionServer", IdHikVisionServer, OperatorsEnum.Equal);
             var QueryText = CreateDELETEExpr("tblHikVisionServers", filter);
 
             try
@@ -307,7 +307,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
                 BaseDB<HikVisionCameraDB>.Instance.DeleteHikVisionCameraByServerID(IdHikVisionServer);
 
                 CreateCommand(QueryText, conn).ExecuteNonQuery();
-                RaiseEntityChanged(del_HikVisionServer, EntityAction.DELETE, false);
+                RaiseEntityChanged(del_HikVisionServer, EntityAction.Delete, false);
             }
             finally
             {

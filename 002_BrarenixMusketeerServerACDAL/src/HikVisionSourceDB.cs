@@ -36,7 +36,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
         public HikVisionSourceInfo GetHikVisionSourceById(int id)
         {
             IDbConnection pConn = CreateConnection("GetHikVisionSourceById");
-            string tSQL = FilterBuilder("IdInterlink", id, OperatorsEnum.EQUAL);
+            string tSQL = FilterBuilder("IdInterlink", id, OperatorsEnum.Equal);
             tSQL = CreateSELECTExpr("tblHikVisionSources", tSQL);
             IDbCommand pCmd = CreateCommand(tSQL, pConn);
             HikVisionSourceInfo idb = new HikVisionSourceInfo();
@@ -89,7 +89,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
         public void UpdateHikVisionSource(HikVisionSourceInfo info)
         {
             IDbConnection pConn = CreateConnection("UpdateHikVisionSource");
-            string tSQL = FilterBuilder("IdInterlink", info.ID, OperatorsEnum.EQUAL);
+            string tSQL = FilterBuilder("IdInterlink", info.ID, OperatorsEnum.Equal);
             tSQL = CreateUPDATEExpr("tblHikVisionSources", tSQL, FillHikVisionSourceToHashTable(info));
             List<DownloadInfo> DLInfo = new List<DownloadInfo>();
             try
@@ -110,7 +110,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
         public void DeleteHikVisionSource(int ID)
         {
             IDbConnection pConn = CreateConnection("DeleteHikVisionSource");
-            string tSQL = FilterBuilder("IdInterlink", ID, OperatorsEnum.EQUAL);
+            string tSQL = FilterBuilder("IdInterlink", ID, OperatorsEnum.Equal);
             tSQL = CreateDELETEExpr("tblHikVisionSources", tSQL);
             List<DownloadInfo> DLInfo = new List<DownloadInfo>();
             try

@@ -145,7 +145,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
                 }
                 // One notification is raised for the whole array, after all updates; hidden is
                 // passed through to it.
-                RaiseEntityChanged(infos, EntityAction.Change, hidden); //no need to check if it corresponds to filter, since it is entity specific
+                RaiseEntityChanged(infos, EntityAction.Update, hidden); //no need to check if it corresponds to filter, since it is entity specific
             }
             finally
             {

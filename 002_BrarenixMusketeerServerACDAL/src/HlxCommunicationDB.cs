@@ -70,7 +70,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
         public AbstractHlxCommunicationInfo GetHlxCommunicationInfo(int id)
         {
             IDbConnection myCnn = CreateConnection("GetHlxCommunicationInfo");
-            string myFlt = FilterBuilder("PanelId", id, OperatorsEnum.ooEqual);
+            string myFlt = FilterBuilder("PanelId", id, OperatorsEnum.Equal);
             string myExpr = CreateSELECTExpr("ViewHlxPanel", myFlt);
             IDbCommand myCmd = CreateCommand(myExpr, myCnn);
             AbstractHlxCommunicationInfo myInfo = null;
@@ -139,7 +139,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
         public void UpdateHlxCommunicationInfo(AbstractHlxCommunicationInfo info, bool hidden)
         {
             IDbConnection myCnn = CreateConnection("UpdateHlxCommunicationInfo");
-            string myFlt = FilterBuilder("PanelId", info.ID, OperatorsEnum.ooEqual);
+            string myFlt = FilterBuilder("PanelId", info.ID, OperatorsEnum.Equal);
             string myExpr = CreateUPDATEExpr("tblHlxCommunication", myFlt, FillHlxCommunicationToHashTable(info));
             try
             {
@@ -158,7 +158,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
             // The cast throws InvalidCastException if info is any other
             // AbstractHlxCommunicationInfo subtype.
             HlxMiscellaneousDB.Instance.UpdateHlxMiscellaneousInfo(((HlxCommunicationInfo)info).Miscellaneous);
-            RaiseEntityChanged(info, EntityAction.EntityUpdated, hidden);
+            RaiseEntityChanged(info, EntityAction.Update, hidden);
 
         }
         /// <summary>
@@ -168,7 +168,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
         internal void DeleteHlxCommunicationInfo(int id)
         {
             IDbConnection myCnn = CreateConnection("DeleteHlxCommunicationInfo");
-            string myFlt = FilterBuilder("PanelId", id, OperatorsEnum.ooEqual);
+            string myFlt = FilterBuilder("PanelId", id, OperatorsEnum.Equal);
             string myExpr = CreateDELETEExpr("tblHlxCommunication", myFlt);
             try
             {

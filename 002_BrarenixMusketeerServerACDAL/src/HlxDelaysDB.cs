@@ -90,7 +90,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
         public HlxDelaysInfo GetHlxDelaysInfo(int id)
         {
             IDbConnection myCnn = CreateConnection("GetHlxDelaysInfo");
-            string myFlt = FilterBuilder("PanelId", id, OperatorsEnum.ooEqual);
+            string myFlt = FilterBuilder("PanelId", id, OperatorsEnum.Equal);
             string myExpr = CreateSELECTExpr("ViewHlxPanel", myFlt);
             IDbCommand myCmd = CreateCommand(myExpr, myCnn);
             HlxDelaysInfo myInfo=null;
@@ -146,14 +146,14 @@ namespace Brarenix.Musketeer.Server.ACDAL
         public void UpdateHlxDelaysInfo(HlxDelaysInfo info, bool hidden)
         {
             IDbConnection myCnn = CreateConnection("UpdateHlxDelaysInfo");
-            string myFlt = FilterBuilder("PanelId", info.ID, OperatorsEnum.ooEqual);
+            string myFlt = FilterBuilder("PanelId", info.ID, OperatorsEnum.Equal);
             string myExpr = CreateUPDATEExpr("tblHlxDelays", myFlt, FillHlxDelaysToHashTable(info));
             try
             {
                 IDbCommand myCmd = CreateCommand(myExpr, myCnn);
                 myCmd.ExecuteNonQuery();
 
-                RaiseEntityChanged(info, EntityAction.EntityUpdated, hidden);
+                RaiseEntityChanged(info, EntityAction.Update, hidden);
             }
             finally
             {
@@ -164,7 +164,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
         internal void DeleteHlxDelaysInfo(int id)
         {
             IDbConnection myCnn = CreateConnection("DeleteHlxDelaysInfo");
-            string myFlt = FilterBuilder("PanelId", id, OperatorsEnum.ooEqual);
+            string myFlt = FilterBuilder("PanelId", id, OperatorsEnum.Equal);
             string myExpr = CreateDELETEExpr("tblHlxDelays", myFlt);
             try
             {

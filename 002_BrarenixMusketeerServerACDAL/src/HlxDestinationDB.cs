@@ -37,7 +37,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
         public HlxDestinationInfo GetHlxDestinationById(int id)
         {
             IDbConnection pConn = CreateConnection("GetHlxDestinationById");
-            string tSQL = FilterBuilder("IdInterlink", id, OperatorsEnum.EQUAL);
+            string tSQL = FilterBuilder("IdInterlink", id, OperatorsEnum.Equal);
             tSQL = CreateSELECTExpr("tblHlxDestinations", tSQL);
             IDbCommand pCmd = CreateCommand(tSQL, pConn);
             HlxDestinationInfo idb = new HlxDestinationInfo();
@@ -87,7 +87,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
         public void UpdateHlxDestination(HlxDestinationInfo info)
         {
             IDbConnection pConn = CreateConnection("UpdateHlxDestination");
-            string tSQL = FilterBuilder("IdInterlink", info.ID, OperatorsEnum.EQUAL);
+            string tSQL = FilterBuilder("IdInterlink", info.ID, OperatorsEnum.Equal);
             tSQL = CreateUPDATEExpr("tblHlxDestinations", tSQL, FillHlxDestinationToHashTable(info));
             List<DownloadInfo> DLInfo = new List<DownloadInfo>();
             try
@@ -107,7 +107,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
         public void DeleteHlxDestination(int id)
         {
             IDbConnection pConn = CreateConnection("DeleteHlxDestination");
-            string tSQL = FilterBuilder("IdInterlink", id, OperatorsEnum.EQUAL);
+            string tSQL = FilterBuilder("IdInterlink", id, OperatorsEnum.Equal);
             tSQL = CreateDELETEExpr("tblHlxDestinations", tSQL);
             List<DownloadInfo> DLInfo = new List<DownloadInfo>();
             try

@@ -2,9 +2,7 @@ using System;
 using System.Collections;
 using System.Data;
 using Brarenix.Musketeer.Shared.ACCSInterface;
-using Brarenix.Musketeer.Shared.ACContracts;
 using Brarenix.Musketeer.Shared.ACEntities;
-using Brarenix.Musketeer.Shared.SystemEvents;
 
 namespace Brarenix.Musketeer.Server.ACDAL
 {
@@ -124,7 +122,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
         public HlxEnrollmentInfo GetHlxEnrollmentInfo(int id)
         {
             IDbConnection connection = CreateConnection("GetHlxEnrollmentInfo");
-            string sFilter = FilterBuilder("PanelId", id, OperatorsEnum.equal);
+            string sFilter = FilterBuilder("PanelId", id, OperatorsEnum.Equal);
             string sSelect = CreateSELECTExpr("ViewHlxPanel", sFilter);
 
             IDbCommand command = CreateCommand(sSelect, connection);
@@ -156,7 +154,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
             IDataReader dr = null;
             try
             {
-                string sFilter = FilterBuilder("PanelId", info.ID, OperatorsEnum.equal);
+                string sFilter = FilterBuilder("PanelId", info.ID, OperatorsEnum.Equal);
                 string sSelect = CreateSELECTExpr("tblHlxRFID", sFilter);
                 IDbCommand command = CreateCommand(sSelect, connection);
                 dr = command.ExecuteReader();
@@ -249,7 +247,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
         public void UpdateHlxEnrollmentInfo(HlxEnrollmentInfo info, bool hidden)
         {
             IDbConnection connection = CreateConnection("UpdateHlxEnrollmentInfo");
-            string sFilter = FilterBuilder("PanelId", info.ID, OperatorsEnum.equal);
+            string sFilter = FilterBuilder("PanelId", info.ID, OperatorsEnum.Equal);
             string sSelect = CreateUPDATEExpr("tblHlxEnrollment", sFilter, FillHlxEnrollmentToHashTable(info));
 
             try
@@ -259,7 +257,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
 
                 for (int i = 0; i < info.Detectors.Count; i++)
                 {
-                    sFilter = FilterBuilder("RFIDid", info.Detectors[i].ID, OperatorsEnum.equal);
+                    sFilter = FilterBuilder("RFIDid", info.Detectors[i].ID, OperatorsEnum.Equal);
                     sSelect = CreateUPDATEExpr("tblHlxRFID", sFilter, FillDetectorToHashTable(info.Detectors[i], i));
                     command = CreateCommand(sSelect, connection);
                     command.ExecuteNonQuery();
@@ -267,7 +265,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
 
                 for (int i = 0; i < info.RemoteControls.Count; i++)
                 {
-                    sFilter = FilterBuilder("RFIDid", info.RemoteControls[i].ID, OperatorsEnum.equal);
+                    sFilter = FilterBuilder("RFIDid", info.RemoteControls[i].ID, OperatorsEnum.Equal);
                     sSelect = CreateUPDATEExpr("tblHlxRFID", sFilter, FillRemoteControlToHashTable(info.RemoteControls[i], i));
                     command = CreateCommand(sSelect, connection);
                     command.ExecuteNonQuery();
@@ -275,7 +273,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
 
                 for (int i = 0; i < info.RemoteKeypad.Count; i++)
                 {
-                    sFilter = FilterBuilder("RFIDid", info.RemoteKeypad[i].ID, OperatorsEnum.equal);
+                    sFilter = FilterBuilder("RFIDid", info.RemoteKeypad[i].ID, OperatorsEnum.Equal);
                     sSelect = CreateUPDATEExpr("tblHlxRFID", sFilter, FillRFIDToHashTable(info.RemoteKeypad[i], i, RFIDType.RemoteKeypad));
                     command = CreateCommand(sSelect, connection);
                     command.ExecuteNonQuery();
@@ -283,7 +281,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
 
                 for (int i = 0; i < info.Repeaters.Count; i++)
                 {
-                    sFilter = FilterBuilder("RFIDid", info.Repeaters[i].ID, OperatorsEnum.equal);
+                    sFilter = FilterBuilder("RFIDid", info.Repeaters[i].ID, OperatorsEnum.Equal);
                     sSelect = CreateUPDATEExpr("tblHlxRFID", sFilter, FillRFIDToHashTable(info.Repeaters[i], i, RFIDType.Repeater));
                     command = CreateCommand(sSelect, connection);
                     command.ExecuteNonQuery();
@@ -291,7 +289,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
 
                 for (int i = 0; i < info.WireSirens.Count; i++)
                 {
-                    sFilter = FilterBuilder("RFIDid", info.WireSirens[i].ID, OperatorsEnum.equal);
+                    sFilter = FilterBuilder("RFIDid", info.WireSirens[i].ID, OperatorsEnum.Equal);
                     sSelect = CreateUPDATEExpr("tblHlxRFID", sFilter, FillRFIDToHashTable(info.WireSirens[i], i, RFIDType.WireSirens));
                     command = CreateCommand(sSelect, connection);
                     command.ExecuteNonQuery();
@@ -309,7 +307,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
         internal void DeleteHlxEnrollmentInfo(int id)
         {
             IDbConnection connection = CreateConnection("DeleteHlxEnrollmentInfo");
-            string sFilter = FilterBuilder("PanelId", id, OperatorsEnum.equal);
+            string sFilter = FilterBuilder("PanelId", id, OperatorsEnum.Equal);
             string sSelect = CreateDELETEExpr("tblHlxEnrollment", sFilter);
 
             try

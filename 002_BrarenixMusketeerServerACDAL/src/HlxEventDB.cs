@@ -4,9 +4,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using Brarenix.Musketeer.Shared.ACCSInterface;
-using Brarenix.Musketeer.Shared.ACContracts;
 using Brarenix.Musketeer.Shared.ACEntities;
-using Brarenix.Musketeer.Shared.SystemEvents;
 
 namespace Brarenix.Musketeer.Server.ACDAL
 {
@@ -70,7 +68,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
         public HlxEventInfo GetHlxEvent(int id)
         {
             IDbConnection connection = CreateConnection("GetHlxEvent");
-            string sFilter = FilterBuilder("EventId", id, OperatorsEnum.equal);
+            string sFilter = FilterBuilder("EventId", id, OperatorsEnum.Equal);
             string sSelect = CreateSELECTExpr("tblHlxEvents", sFilter);
             IDbCommand command = CreateCommand(sSelect, connection);
             IDataReader dr = null;
@@ -91,15 +89,15 @@ namespace Brarenix.Musketeer.Server.ACDAL
 
         public HlxEventInfo[] GetHlxEventsByDate(DateTime dtFrom, DateTime dtTo)
         {
-            string sFilter = FilterBuilder("EventDate", dtFrom, OperatorsEnum.greaterorequal);
-            sFilter = FilterBuilderConcat(sFilter, "EventDate", dtTo, OperatorsEnum.lessorequal, false, null, RelationsEnum.and, true);
+            string sFilter = FilterBuilder("EventDate", dtFrom, OperatorsEnum.GreaterThanOrEqual);
+            sFilter = FilterBuilderConcat(sFilter, "EventDate", dtTo, OperatorsEnum.LessThanOrEqual, false, null, RelationsEnum.And, true);
 
             return GetHlxEventsByCriterion(sFilter);
         }
 
         public HlxEventInfo[] GetHlxEventsByPanel(int pnlid)
         {
-            string sFilter = FilterBuilder("PanelId", pnlid, OperatorsEnum.equal);
+            string sFilter = FilterBuilder("PanelId", pnlid, OperatorsEnum.Equal);
             return GetHlxEventsByCriterion(sFilter);
         }
 
@@ -135,9 +133,9 @@ namespace Brarenix.Musketeer.Server.ACDAL
                 {
                     info.EventSaved = DateTime.Now;
 
-                    string sFilter = FilterBuilder("PanelId", info.PanelId, OperatorsEnum.equal);
-                    sFilter = FilterBuilderConcat(sFilter, "EventNum", info.EventNum, OperatorsEnum.equal, false, null, RelationsEnum.and, true);
-                    sFilter = FilterBuilderConcat(sFilter, "EventDate", info.EventDate, OperatorsEnum.equal, false, null, RelationsEnum.and, true);
+                    string sFilter = FilterBuilder("PanelId", info.PanelId, OperatorsEnum.Equal);
+                    sFilter = FilterBuilderConcat(sFilter, "EventNum", info.EventNum, OperatorsEnum.Equal, false, null, RelationsEnum.And, true);
+                    sFilter = FilterBuilderConcat(sFilter, "EventDate", info.EventDate, OperatorsEnum.Equal, false, null, RelationsEnum.And, true);
 
                     string sSelect = CreateSELECTCOUNTExpr("tblHlxEvents", sFilter);
                     if ((int)(CreateCommand(sSelect, connection).ExecuteScalar() ?? 0) == 0)
@@ -167,7 +165,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
 
             try
             {
-                string sFilter = FilterBuilder("PanelId", id, OperatorsEnum.equal);
+                string sFilter = FilterBuilder("PanelId", id, OperatorsEnum.Equal);
                 string sSelect = CreateDELETEExpr("tblHlxEvents", sFilter);
                 CreateCommand(sSelect, connection).ExecuteNonQuery();
             }
@@ -184,7 +182,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
 
             string sDELETE = bDeleteDate
                 ? CreateDELETEExpr("tblHlxEvents",
-                FilterBuilder("EventDate", dtTo, OperatorsEnum.lessorequal))
+                FilterBuilder("EventDate", dtTo, OperatorsEnum.LessThanOrEqual))
                 : CreateDELETEAllExpr("tblHlxEvents");
 
             try

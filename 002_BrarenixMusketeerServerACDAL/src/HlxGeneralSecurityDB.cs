@@ -5,7 +5,6 @@ using Brarenix.Musketeer.Shared.ACEntities;
 
 using System.Data;
 
-using Utilities;
 
 namespace Brarenix.Musketeer.Server.ACDAL
 {
@@ -234,7 +233,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
 
         #region Entity Event
 
-        RaiseEntityChanged(info, EntityAction.UpdateProperty, hidden);
+        RaiseEntityChanged(info, EntityAction.Update, hidden);
 
         #endregion Entity Event
       }

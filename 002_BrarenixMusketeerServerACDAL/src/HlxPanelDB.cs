@@ -242,7 +242,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
         public AbstractHlxPanelInfo GetHlxPanelInfo(int id)
         {
             IDbConnection oConn = CreateConnection("GetHlxPanelInfo");
-            string sqlfilter = FilterBuilder("PanelId", id, OperatorsEnum.eEquals);
+            string sqlfilter = FilterBuilder("PanelId", id, OperatorsEnum.Equal);
             string sqlstr = CreateSELECTExpr("ViewHlxPanel", sqlfilter);
             IDbCommand command = CreateCommand(sqlstr, oConn);
             AbstractHlxPanelInfo dev = null;
@@ -279,24 +279,24 @@ namespace Brarenix.Musketeer.Server.ACDAL
         internal bool IsAddressUnique(int id, eHlxNetworkType nettype, int comport, int port, byte[] ip, bool checknet)
         {
             IDbConnection oConn = CreateConnection("IsAddressUnique");
-            string sqlfilter = FilterBuilder("PanelId", id, OperatorsEnum.eNotEquals);
+            string sqlfilter = FilterBuilder("PanelId", id, OperatorsEnum.NotEqual);
             switch (nettype)
             {
                 case eHlxNetworkType.Serial:
-                    sqlfilter = FilterBuilderConcat(sqlfilter, "iPort", comport, OperatorsEnum.eEquals);
-                    sqlfilter = FilterBuilderConcat(sqlfilter, "wType", eHlxNetworkType.RS485, OperatorsEnum.eEquals);
+                    sqlfilter = FilterBuilderConcat(sqlfilter, "iPort", comport, OperatorsEnum.Equal);
+                    sqlfilter = FilterBuilderConcat(sqlfilter, "wType", eHlxNetworkType.RS485, OperatorsEnum.Equal);
                     break;
                 case eHlxNetworkType.RS485:
-                    sqlfilter = FilterBuilderConcat(sqlfilter, "iPort", comport, OperatorsEnum.eEquals);
-                    sqlfilter = FilterBuilderConcat(sqlfilter, "wType", eHlxNetworkType.RS485, OperatorsEnum.eEquals);
+                    sqlfilter = FilterBuilderConcat(sqlfilter, "iPort", comport, OperatorsEnum.Equal);
+                    sqlfilter = FilterBuilderConcat(sqlfilter, "wType", eHlxNetworkType.RS485, OperatorsEnum.Equal);
                     break;
                 case eHlxNetworkType.Direct:
-                    sqlfilter = FilterBuilderConcat(sqlfilter, "wType", eHlxNetworkType.Direct, OperatorsEnum.eEquals);
+                    sqlfilter = FilterBuilderConcat(sqlfilter, "wType", eHlxNetworkType.Direct, OperatorsEnum.Equal);
                     for (int i = 0; i < ip.Length; i++)
                     {
-                        sqlfilter = FilterBuilderConcat(sqlfilter, "wIp" + (i + 1).ToString(), ip[i], OperatorsEnum.eEquals);
+                        sqlfilter = FilterBuilderConcat(sqlfilter, "wIp" + (i + 1).ToString(), ip[i], OperatorsEnum.Equal);
                     }
-                    sqlfilter = FilterBuilderConcat(sqlfilter, "iPort", port, OperatorsEnum.eEquals);
+                    sqlfilter = FilterBuilderConcat(sqlfilter, "iPort", port, OperatorsEnum.Equal);
                     break;
             }
             string sqlstr = CreateSELECTCOUNTExpr("tblHlxPanel", sqlfilter);
@@ -365,7 +365,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
 
                     // Listeners are told about the creation only after every sub-section has been
                     // written.
-                    RaiseEntityChanged(pnl, EntityAction.eCreate, false);
+                    RaiseEntityChanged(pnl, EntityAction.Insert, false);
                     return pnl;
                 }
                 return null;
@@ -387,7 +387,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
         public AbstractHlxPanelInfo UpdateHlxPanelInfo(AbstractHlxPanelInfo pnl,bool hidden)
         {
             IDbConnection oConn = CreateConnection("UpdateHlxPanelInfo");
-            string sqlfilter = FilterBuilder("PanelId", pnl.ID, OperatorsEnum.eEquals);
+            string sqlfilter = FilterBuilder("PanelId", pnl.ID, OperatorsEnum.Equal);
             string sqlstr = CreateUPDATEExpr("tblHlxPanel", sqlfilter, FillHlxPanelToHashTable(pnl));
             try
             {
@@ -429,7 +429,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
                     HlxMiscellaneousDB.Instance.UpdateHlxMiscellaneousInfo((pnl as HLX40PanelInfo).commInfo.Miscellaneous);
                 }
                 // hidden is passed through, so callers decide whether the change is shown.
-                RaiseEntityChanged(pnl, EntityAction.eUpdate,hidden);
+                RaiseEntityChanged(pnl, EntityAction.Update,hidden);
             }
             finally
             {
@@ -445,7 +445,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
         public void UpdateHlxPanelInfoStatus(AbstractHlxPanelInfo pnl)
         {
             IDbConnection oConn = CreateConnection("UpdateHlxPanelInfoStatus");
-            string sqlfilter = FilterBuilder("PanelId", pnl.ID, OperatorsEnum.eEquals);
+            string sqlfilter = FilterBuilder("PanelId", pnl.ID, OperatorsEnum.Equal);
             Hashtable ht = new Hashtable();
             AddObj2Hash(ht, "wStatus", pnl.wStatus);
             AddObj2Hash(ht, "bEnabled", pnl.bEnabled);
@@ -453,7 +453,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
             try
             {
                 CreateCommand(sqlstr, oConn).ExecuteNonQuery();
-                RaiseEntityChanged(pnl, EntityAction.eUpdate,true);
+                RaiseEntityChanged(pnl, EntityAction.Update,true);
             }
             finally
             {
@@ -466,7 +466,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
         public void UpdateHlxPanelInfoVersion(AbstractHlxPanelInfo pnl)
         {
             IDbConnection oConn = CreateConnection("UpdateHlxPanelInfoVersion");
-            string sqlfilter = FilterBuilder("PanelId", pnl.ID, OperatorsEnum.eEquals);
+            string sqlfilter = FilterBuilder("PanelId", pnl.ID, OperatorsEnum.Equal);
             Hashtable ht = new Hashtable();
             AddObj2Hash(ht, "fDBVersion", pnl.fDBVersion);
             AddObj2Hash(ht, "tFWVersion", pnl.tFWVersion);
@@ -474,7 +474,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
             try
             {
                 CreateCommand(sqlstr, oConn).ExecuteNonQuery();
-                RaiseEntityChanged(pnl, EntityAction.eUpdate, true);
+                RaiseEntityChanged(pnl, EntityAction.Update, true);
             }
             finally
             {
@@ -485,7 +485,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
         public void UpdateHlxPanelInfoInstallerCodeOld(AbstractHlxPanelInfo pnl)
         {
             IDbConnection oConn = CreateConnection("UpdateHlxPanelInfoInstallerCodeOld");
-            string sqlfilter = FilterBuilder("PanelId", pnl.ID, OperatorsEnum.eEquals);
+            string sqlfilter = FilterBuilder("PanelId", pnl.ID, OperatorsEnum.Equal);
             Hashtable ht = new Hashtable();
             // The current installer code is copied into the old-code column, so after this call
             // both columns hold the same value.
@@ -494,7 +494,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
             try
             {
                 CreateCommand(sqlstr, oConn).ExecuteNonQuery();
-                RaiseEntityChanged(pnl, EntityAction.eUpdate, true);
+                RaiseEntityChanged(pnl, EntityAction.Update, true);
             }
             finally
             {
@@ -508,7 +508,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
             // The full panel is loaded before anything is removed, so the delete event can carry
             // it. When the id does not exist, the event carries null.
             AbstractHlxPanelInfo dev = GetHlxPanelInfo(id);
-            string sqlfilter = FilterBuilder("PanelId", id, OperatorsEnum.eEquals);
+            string sqlfilter = FilterBuilder("PanelId", id, OperatorsEnum.Equal);
             string sqlstr = CreateDELETEExpr("tblHlxPanel", sqlfilter);
             try
             {
@@ -536,7 +536,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
                 HLXDoorRemoteActivationDB.Instance.DeleteHLXDoorRemoteActivationInfoHLXId(id);
                 HLXReaderRemoteActivationDB.Instance.DeleteHLXReaderRemoteActivationInfoHLXId(id);
                 // The delete is announced only after all dependent rows are removed.
-                RaiseEntityChanged(dev, EntityAction.eDelete, false);
+                RaiseEntityChanged(dev, EntityAction.Delete, false);
             }
             finally
             {

@@ -92,8 +92,8 @@ namespace Brarenix.Musketeer.Server.ACDAL
 
             // A row is identified by the PanelId and wTypeReporting pair. Filtering on PanelId
             // alone could return the row for another reporting type.
-            string flt = FilterBuilder("PanelId", id, OperatorsEnum.EQ);
-            flt = FilterBuilderConcat(flt, "wTypeReporting", type, OperatorsEnum.EQ);
+            string flt = FilterBuilder("PanelId", id, OperatorsEnum.Equal);
+            flt = FilterBuilderConcat(flt, "wTypeReporting", type, OperatorsEnum.Equal);
             string sql = CreateSELECTExpr("tblHlxPrivateReporting", flt);
 
             IDbCommand cmnd = CreateCommand(sql, conn);
@@ -165,8 +165,8 @@ namespace Brarenix.Musketeer.Server.ACDAL
 
             // Only the row matching both the panel and the given type is updated. If that row does
             // not exist, nothing is written, yet the notification below is still raised.
-            string flt = FilterBuilder("PanelId", info.ID, OperatorsEnum.EQ);
-            flt = FilterBuilderConcat(flt, "wTypeReporting", type, OperatorsEnum.EQ);
+            string flt = FilterBuilder("PanelId", info.ID, OperatorsEnum.Equal);
+            flt = FilterBuilderConcat(flt, "wTypeReporting", type, OperatorsEnum.Equal);
             string sql = CreateUPDATEExpr("tblHlxPrivateReporting", flt, FillHlxPrivateReportingToHashTable(info, type));
 
             try
@@ -190,7 +190,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
 
             // The filter is on PanelId only, so every reporting type row for the panel is removed.
             // No notification is raised.
-            string flt = FilterBuilder("PanelId", id, OperatorsEnum.EQ);
+            string flt = FilterBuilder("PanelId", id, OperatorsEnum.Equal);
             string sql = CreateDELETEExpr("tblHlxPrivateReporting", flt);
 
             try

@@ -86,7 +86,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
         {
             IDbConnection conn = CreateConnection("GetHlxSirensInfo");
             
-            string flt = FilterBuilder("PanelId", id, OperatorsEnum.EQ);
+            string flt = FilterBuilder("PanelId", id, OperatorsEnum.Equal);
             string sql = CreateSELECTExpr("ViewHlxPanel", flt);
 
             IDbCommand cmnd = CreateCommand(sql, conn);
@@ -147,7 +147,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
         {
             IDbConnection conn = CreateConnection("UpdateHlxSirensInfo");
 
-            string flt = FilterBuilder("PanelId", info.ID, OperatorsEnum.EQ);
+            string flt = FilterBuilder("PanelId", info.ID, OperatorsEnum.Equal);
 
             string sql = CreateUPDATEExpr("tblHlxSirens", flt, FillHlxSirensToHashTable(info));
 
@@ -173,7 +173,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
             IDbConnection conn = CreateConnection("DeleteHlxSirensInfo");
 
             // The delete raises no notification, unlike the update.
-            string flt = FilterBuilder("PanelId", id, OperatorsEnum.EQ);
+            string flt = FilterBuilder("PanelId", id, OperatorsEnum.Equal);
             string sql = CreateDELETEExpr("tblHlxSirens", flt);
 
             try

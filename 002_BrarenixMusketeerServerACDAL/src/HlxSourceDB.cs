@@ -36,7 +36,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
         public HlxSourceInfo GetHlxSourceById(int id)
         {
             IDbConnection pConn = CreateConnection("GetHlxSourceById");
-            string tSQL = FilterBuilder("IdInterlink", id, OperatorsEnum.EQUAL);
+            string tSQL = FilterBuilder("IdInterlink", id, OperatorsEnum.Equal);
             tSQL = CreateSELECTExpr("tblHlxSources", tSQL);
             IDbCommand pCmd = CreateCommand(tSQL, pConn);
             HlxSourceInfo idb = new HlxSourceInfo();
@@ -85,7 +85,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
         public void UpdateHlxSource(HlxSourceInfo info)
         {
             IDbConnection pConn = CreateConnection("UpdateHlxSource");
-            string tSQL = FilterBuilder("IdInterlink", info.ID, OperatorsEnum.EQUAL);
+            string tSQL = FilterBuilder("IdInterlink", info.ID, OperatorsEnum.Equal);
             tSQL = CreateUPDATEExpr("tblHlxSources", tSQL, FillHlxSourceToHashTable(info));
             List<DownloadInfo> DLInfo = new List<DownloadInfo>();
             try
@@ -106,7 +106,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
         public void DeleteHlxSource(int ID)
         {
             IDbConnection pConn = CreateConnection("DeleteHlxSource");
-            string tSQL = FilterBuilder("IdInterlink", ID, OperatorsEnum.EQUAL);
+            string tSQL = FilterBuilder("IdInterlink", ID, OperatorsEnum.Equal);
             tSQL = CreateDELETEExpr("tblHlxSources", tSQL);
             List<DownloadInfo> DLInfo = new List<DownloadInfo>();
             try

@@ -102,7 +102,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
         public HolidayInfo[] GetHolidaysEnabled()
          {
              IDbConnection cnn = CreateConnection("GetHolidaysEnabled");
-             string strWhere = FilterBuilder("bEnabledHoliday", 1, OperatorsEnum.E);
+             string strWhere = FilterBuilder("bEnabledHoliday", 1, OperatorsEnum.Equal);
              string strSelect = CreateSELECTExpr("tblHolidays", strWhere);
              IDbCommand cmd = CreateCommand(strSelect, cnn);
              List<HolidayInfo> list = new List<HolidayInfo>();
@@ -129,7 +129,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
         public HolidayInfo GetHolidayById(int IdHol)
          {
              IDbConnection cnn = CreateConnection("GetHolidayById");
-             string strWhere = FilterBuilder("IdHoliday", IdHol, OperatorsEnum.E);
+             string strWhere = FilterBuilder("IdHoliday", IdHol, OperatorsEnum.Equal);
              string strSelect = CreateSELECTExpr("tblHolidays", strWhere);
              IDbCommand cmd = CreateCommand(strSelect, cnn);
              HolidayInfo hol = new HolidayInfo();
@@ -160,7 +160,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
              // another year's date is not returned here, and the month/day branch below only sees
              // rows whose date already equals dtDate.
              IDbConnection cnn = CreateConnection("GetIsHoliday");
-             string strWhere = FilterBuilder("dtDate", dtDate, OperatorsEnum.E);
+             string strWhere = FilterBuilder("dtDate", dtDate, OperatorsEnum.Equal);
              string strSelect = CreateSELECTExpr("tblHolidays", strWhere);
              IDbCommand cmd = CreateCommand(strSelect, cnn);
              IDataReader dr = null;
@@ -202,7 +202,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
         internal bool GetIsHolidayNameExists(string name)
         {
             IDbConnection cnn = CreateConnection("GetIsHolidayNameExists");
-            string strWhere = FilterBuilder("tDescHoliday", name, OperatorsEnum.E);
+            string strWhere = FilterBuilder("tDescHoliday", name, OperatorsEnum.Equal);
             string strSelect = CreateSELECTCOUNTExpr("tblHolidays", strWhere);
             IDbCommand cmd = CreateCommand(strSelect, cnn);
             try
@@ -225,10 +225,10 @@ namespace Brarenix.Musketeer.Server.ACDAL
         internal bool GetIsHolidayEnabled(DateTime dtDate)
         {
              IDbConnection cnn = CreateConnection("GetIsHolidayEnabled");
-             string strWhere = FilterBuilder("dtDate", dtDate, OperatorsEnum.E);
+             string strWhere = FilterBuilder("dtDate", dtDate, OperatorsEnum.Equal);
              // Adds the enabled check with AND, so this returns true only for a date that is both
              // a holiday and enabled.
-             strWhere = FilterBuilderConcat(strWhere, "bEnabledHoliday", 1, OperatorsEnum.E, false, null, RelationsEnum.AND, true);
+             strWhere = FilterBuilderConcat(strWhere, "bEnabledHoliday", 1, OperatorsEnum.Equal, false, null, RelationsEnum.And, true);
              string strSelect = CreateSELECTExpr("tblHolidays", strWhere);
              IDbCommand cmd = CreateCommand(strSelect, cnn);
              IDataReader dr = null;
@@ -288,7 +288,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
                  // otherwise 0 is returned and nothing is queued.
                  if (CreateCommand(strInsert, cnn).ExecuteNonQuery() > 0)
                  {
-                     RaiseEntityChanged(hol, EntityAction.Inserted, false);
+                     RaiseEntityChanged(hol, EntityAction.Insert, false);
                      List<DownloadInfo> lstCommands = new List<DownloadInfo>();
                      IEnumerable<BasePanelInfo> list = BaseDB<PanelsDB>.Instance.GetPanelsEnabled(true);
                      foreach (BasePanelInfo channelBasePanelInfo in list)
@@ -367,7 +367,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
                          hol.dtDate = hol.dtDate.AddYears((now.Year - hol.dtDate.Year) + (hol.dtDate.DayOfYear >= now.DayOfYear ? 0 : 1));
                      }
 
-                     string strSelect = CreateSELECTCOUNTExpr("tblHolidays", FilterBuilder("tDescHoliday", hol.tDescHoliday, OperatorsEnum.E));
+                     string strSelect = CreateSELECTCOUNTExpr("tblHolidays", FilterBuilder("tDescHoliday", hol.tDescHoliday, OperatorsEnum.Equal));
                      // The ?? 0 handles a null result; a DBNull still fails the int cast.
                      if (((int)(CreateCommand(strSelect, cnn).ExecuteScalar() ?? 0)) == 0)
                      {
@@ -412,14 +412,14 @@ namespace Brarenix.Musketeer.Server.ACDAL
              IDbConnection cnn = CreateConnection("UpdateHoliday");
              // The row to update is found by hol.ID alone; an ID with no row changes nothing and
              // queues nothing.
-             string strWhere = FilterBuilder("IdHoliday", hol.ID, OperatorsEnum.E);
+             string strWhere = FilterBuilder("IdHoliday", hol.ID, OperatorsEnum.Equal);
              string strUpdate = CreateUPDATEExpr("tblHolidays", strWhere, FillHolidayToHashTable(hol));
              List<DownloadInfo> lstEvents = new List<DownloadInfo>();
              try
              {
                  if (CreateCommand(strUpdate, cnn).ExecuteNonQuery() > 0)
                  {
-                     RaiseEntityChanged(hol, EntityAction.Updated, false);
+                     RaiseEntityChanged(hol, EntityAction.Update, false);
                      IEnumerable<BasePanelInfo> list =
                          BaseDB<PanelsDB>.Instance.GetPanelsEnabled(true);
                      
@@ -448,7 +448,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
         public void DeleteHoliday(int holNum)
          {
              IDbConnection cnn = CreateConnection("DeleteHoliday");
-             string strWhere = FilterBuilder("IdHoliday", holNum, OperatorsEnum.E);
+             string strWhere = FilterBuilder("IdHoliday", holNum, OperatorsEnum.Equal);
              string strDelete = CreateDELETEExpr("tblHolidays", strWhere);
              List<DownloadInfo> lstEvents = new List<DownloadInfo>();
              try
@@ -458,7 +458,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
                  HolidayInfo hol = GetHolidayById(holNum);
                  if (CreateCommand(strDelete, cnn).ExecuteNonQuery() > 0)
                  {
-                     RaiseEntityChanged(hol, EntityAction.Deleted, false);
+                     RaiseEntityChanged(hol, EntityAction.Delete, false);
                      List<DownloadInfo> lstCommands = new List<DownloadInfo>();
                      IEnumerable<BasePanelInfo> list = BaseDB<PanelsDB>.Instance.GetPanelsEnabled(true);
                      foreach (BasePanelInfo channelBasePanelInfo in list)

@@ -266,7 +266,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
             // Each requested type is OR-ed into the filter. An empty array leaves the filter
             // empty, which selects every input, narrowed only by panel when idPanel > 0.
             string flt = eType.Aggregate(string.Empty, (current, ety) =>
-                    FilterBuilderConcat(current, "eType", (byte)ety, OperatorsEnum.Eq, false, null, RelationsEnum.Or));
+                    FilterBuilderConcat(current, "eType", (byte)ety, OperatorsEnum.Equal, false, null, RelationsEnum.Or));
             if (idPanel > 0)
             {
                 flt = FilterBuilderConcat(flt, "IdPanel", idPanel);
@@ -784,7 +784,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
 
                 flt = FilterBuilder("IdPanel", panelInfo.ID);
                 flt = FilterBuilderConcat(flt, "IdInput", intFirstDIOUT,
-                    OperatorsEnum.Gt);
+                    OperatorsEnum.GreaterThan);
                 // The inputs are read before the delete so that their IDs remain available for
                 // status map cleanup.
                 InOutInfo[] allInputs = GetInputsFilter(flt);
@@ -802,7 +802,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
                 // input-panel table.
                 flt = FilterBuilder("IdPanel", panelInfo.ID);
                 flt = FilterBuilderConcat(flt, "IdInput", intFirstDIOUT,
-                    OperatorsEnum.Gt);
+                    OperatorsEnum.GreaterThan);
                 InputPanelDB.Instance.DeleteInputPanelByFilter(flt);
 
                 LinksPanelDB.Instance.DeleteLegacyLinkByComponentType(panelInfo.ID, intFirstDIOUT, eDeviceType.Input);

@@ -30,7 +30,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
         /// <param name="LPRCameraId"></param>
         public void DeleteLPRInputbyCameraId(int LPRCameraId)
         {
-            string flt = FilterBuilder("LPRCameraId", LPRCameraId, OperatorsEnum.opEqual);
+            string flt = FilterBuilder("LPRCameraId", LPRCameraId, OperatorsEnum.Equal);
             DeleteLPRInput(flt);
         }
 
@@ -40,7 +40,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
         /// <param name="PanelId"></param>
         public void DeleteLPRInputbyByPanelId(int PanelId)
         {
-            string flt = FilterBuilder("PanelId", PanelId, OperatorsEnum.opEqual);
+            string flt = FilterBuilder("PanelId", PanelId, OperatorsEnum.Equal);
             DeleteLPRInput(flt);
         }
 

@@ -84,21 +84,21 @@ namespace Brarenix.Musketeer.Server.ACDAL
 
         public InOutPanelInfo[] GetInputPanelByPanel(int idPanel)
         {
-            string flt = FilterBuilder("IdPanel", idPanel, OperatorsEnum.Equals);
+            string flt = FilterBuilder("IdPanel", idPanel, OperatorsEnum.Equal);
             return GetInputPanels(flt, "IdInputGroup, IdInput");
         }
 
         public InOutPanelInfo[] GetInputPanelByGroup(int idInputGroup)
         {
-            string flt = FilterBuilder("IdInputGroup", idInputGroup, OperatorsEnum.Equals);
+            string flt = FilterBuilder("IdInputGroup", idInputGroup, OperatorsEnum.Equal);
             return GetInputPanels(flt, "IdPanel, IdInput");
         }
 
         public InOutPanelInfo[] GetInputPanelByGroupPanel(int idPanel, int idInputGroup)
         {
             IDbConnection dbCon = CreateConnection("GetInputPanelByGroupPanel");
-            string flt = FilterBuilder("IdPanel", idPanel, OperatorsEnum.Equals);
-            flt = FilterBuilderConcat(flt, "IdInputGroup", idInputGroup, OperatorsEnum.Equals);
+            string flt = FilterBuilder("IdPanel", idPanel, OperatorsEnum.Equal);
+            flt = FilterBuilderConcat(flt, "IdInputGroup", idInputGroup, OperatorsEnum.Equal);
             string sqlStr = CreateSELECTExpr("tblInputPanel", "*", flt, "IdInput");
             IDbCommand sqlCmd = CreateCommand(sqlStr, dbCon);
             IDataReader dr = null;
@@ -138,10 +138,10 @@ namespace Brarenix.Musketeer.Server.ACDAL
         private InOutPanelInfo[] GetInputForCommandAC215_525(int iTemp, int IdPanel)
         {
             IDbConnection dbCon = CreateConnection("GetInputForCommandAC215_525");
-            string flt = FilterBuilder("IdPanel", IdPanel, OperatorsEnum.Equals);
+            string flt = FilterBuilder("IdPanel", IdPanel, OperatorsEnum.Equal);
             // Groups up to 64 and groups above 64 are sent as separate halves; iTemp 0 selects the
             // first half and any other value the second.
-            flt = FilterBuilderConcat(flt, "IdInputGroup", 64, iTemp == 0 ? OperatorsEnum.LessThanEquals : OperatorsEnum.MoreThan);
+            flt = FilterBuilderConcat(flt, "IdInputGroup", 64, iTemp == 0 ? OperatorsEnum.LessThanOrEqual : OperatorsEnum.GreaterThan);
             string sqlStr = CreateSELECTExpr("tblInputPanel", "*", flt, "IdInputGroup, IdInput");
             IDbCommand sqlCmd = CreateCommand(sqlStr, dbCon);
             IDataReader dr = null;
@@ -173,17 +173,17 @@ namespace Brarenix.Musketeer.Server.ACDAL
             int idNetwork = PanelsDB.Instance.GetPanelsById(IdPanel).IdNetwork;
 
             IDbConnection dbCon = CreateConnection("GetInputForCommandAC825805");
-            string flt = FilterBuilder("IdNetwork", idNetwork, OperatorsEnum.Equals);
+            string flt = FilterBuilder("IdNetwork", idNetwork, OperatorsEnum.Equal);
             // A positive iTemp selects the whole block of five groups around IdRecord; zero
             // selects only the group equal to IdRecord.
             if (iTemp > 0)
             {
-                flt = FilterBuilderConcat(flt, "IdInputGroup", iGr*5, OperatorsEnum.MoreThan);
-                flt = FilterBuilderConcat(flt, "IdInputGroup", iGr*5 + 5, OperatorsEnum.LessThanEquals);
+                flt = FilterBuilderConcat(flt, "IdInputGroup", iGr*5, OperatorsEnum.GreaterThan);
+                flt = FilterBuilderConcat(flt, "IdInputGroup", iGr*5 + 5, OperatorsEnum.LessThanOrEqual);
             }
             else
             {
-                flt = FilterBuilderConcat(flt, "IdInputGroup", IdRecord, OperatorsEnum.Equals);
+                flt = FilterBuilderConcat(flt, "IdInputGroup", IdRecord, OperatorsEnum.Equal);
             }
             // This query is filtered by network rather than panel, so inputs of every panel on the
             // controller's network are returned.
@@ -260,7 +260,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
 
                 foreach (InOutPanelInfo info in delete)
                 {
-                    string flt = FilterBuilder("ID", info.ID, OperatorsEnum.Equals);
+                    string flt = FilterBuilder("ID", info.ID, OperatorsEnum.Equal);
                     string commandText = CreateDELETEExpr("tblInputPanel", flt);
                     CreateCommand(commandText, dbCon).ExecuteNonQuery();
                     igrp = info.IdInOutGroup;
@@ -330,7 +330,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
         public void DeleteInputPanelByGroup(int idInputGroup)
         {
             IDbConnection dbCon = CreateConnection("DeleteInputPanelByGroup");
-            string flt = FilterBuilder("IdInputGroup", idInputGroup, OperatorsEnum.Equals);
+            string flt = FilterBuilder("IdInputGroup", idInputGroup, OperatorsEnum.Equal);
             string commandText = CreateDELETEExpr("tblInputPanel", flt);
             // The affected panels are read before the delete; afterwards no rows would be left to
             // say which panels to refresh.
@@ -385,7 +385,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
         internal void DeleteInputPanelByPanel(int panelNum, bool downToPanel, List<DownloadInfo> lstdwns)
         {
             IDbConnection dbCon = CreateConnection("DeleteInputPanelByPanel");
-            string flt = FilterBuilder("IdPanel", panelNum, OperatorsEnum.Equals);
+            string flt = FilterBuilder("IdPanel", panelNum, OperatorsEnum.Equal);
             string commandText = CreateDELETEExpr("tblInputPanel", flt);
             try
             {

@@ -63,8 +63,8 @@ namespace Brarenix.Musketeer.Server.ACDAL
             string filt = FilterBuilder("NetworkID", Netid, OperatorsEnum.Equal);
             // Each download index covers a block of four network group numbers. For example, ind 2
             // selects NetworkGroupID 5 through 8 and ind 1 selects 1 through 4.
-            filt = FilterBuilderConcat(filt, "NetworkGroupID", (ind - 1) * 4 + 1, OperatorsEnum.GreaterOrEqual, false, null, RelationsEnum.AND, true);
-            filt = FilterBuilderConcat(filt, "NetworkGroupID", ind * 4, OperatorsEnum.LessOrEqual, false, null, RelationsEnum.AND, true);
+            filt = FilterBuilderConcat(filt, "NetworkGroupID", (ind - 1) * 4 + 1, OperatorsEnum.GreaterThanOrEqual, false, null, RelationsEnum.And, true);
+            filt = FilterBuilderConcat(filt, "NetworkGroupID", ind * 4, OperatorsEnum.LessThanOrEqual, false, null, RelationsEnum.And, true);
 
             List<InterlockGroupInfo> dbr = new List<InterlockGroupInfo>();
             string sql = CreateSELECTExpr("tblInterlockGroup", "", filt, "NetworkGroupID", 0);

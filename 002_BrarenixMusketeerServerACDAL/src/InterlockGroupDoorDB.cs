@@ -51,7 +51,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
             IDbConnection con = CreateConnection("GetSelectedDoorByUsingCountValidation");
 
             string Filters = FilterBuilder("DoorID", DoorID, OperatorsEnum.Equal);
-            Filters = FilterBuilderConcat(Filters, "IdInterlockGroup", GrpId, OperatorsEnum.NotEqual, false, null, RelationsEnum.AND, true);
+            Filters = FilterBuilderConcat(Filters, "IdInterlockGroup", GrpId, OperatorsEnum.NotEqual, false, null, RelationsEnum.And, true);
 
             string sql = CreateSELECTCOUNTExpr("tblInterlockGroupDoor", Filters);
             IDbCommand cmd = CreateCommand(sql, con);

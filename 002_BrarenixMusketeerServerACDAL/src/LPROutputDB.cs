@@ -87,7 +87,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
 
         public LPROutputInfo[] GetLPROutputByLPRCameraId(int LPRCameraId)
         {
-            var flt = FilterBuilder("LPRCameraId", LPRCameraId, OperatorsEnum.opEqual);
+            var flt = FilterBuilder("LPRCameraId", LPRCameraId, OperatorsEnum.Equal);
             return GetLPROutputs(flt);
         }
 
@@ -121,13 +121,13 @@ namespace Brarenix.Musketeer.Server.ACDAL
 
         public void DeleteLPROutputbyCameraId(int LPRCameraId)
         {
-            string flt = FilterBuilder("LPRCameraId", LPRCameraId, OperatorsEnum.opEqual);
+            string flt = FilterBuilder("LPRCameraId", LPRCameraId, OperatorsEnum.Equal);
             DeleteLPROutput(flt);
         }
 
         public void DeleteLPROutputByPanelId(int PanelId)
         {
-            string flt = FilterBuilder("PanelId", PanelId, OperatorsEnum.opEqual);
+            string flt = FilterBuilder("PanelId", PanelId, OperatorsEnum.Equal);
             DeleteLPROutput(flt);
         }
 

@@ -64,7 +64,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
         {
             IDbConnection conn = CreateConnection("GetLinksAlarmPCByLinkId");
 
-            string whereExpr = FilterBuilder("IdLink", idLink, OperatorsEnum.EQUAL);
+            string whereExpr = FilterBuilder("IdLink", idLink, OperatorsEnum.Equal);
             // Rows come back ordered by IdLinkPC.
             string cmdText = CreateSELECTExpr("tblLinkAlarmPC", "", whereExpr, "IdLinkPC", 0);
             IDbCommand comm = CreateCommand(cmdText, conn);
@@ -95,7 +95,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
         {
             IDbConnection conn = CreateConnection("GetLinkAlarmPCbyPC");
 
-            string whereExpr = FilterBuilder("tPCName", tPCName, OperatorsEnum.EQUAL);
+            string whereExpr = FilterBuilder("tPCName", tPCName, OperatorsEnum.Equal);
             // Rows come back ordered by IdLinkPC.
             string cmdText = CreateSELECTExpr("tblLinkAlarmPC", "", whereExpr, "IdLinkPC", 0);
             IDbCommand comm = CreateCommand(cmdText, conn);
@@ -131,10 +131,10 @@ namespace Brarenix.Musketeer.Server.ACDAL
         {
             IDbConnection conn = CreateConnection("GetLinksAlarmPCByLinkIdAndPC");
 
-            string whereExpr = FilterBuilder("IdLink", idLink, OperatorsEnum.EQUAL);
+            string whereExpr = FilterBuilder("IdLink", idLink, OperatorsEnum.Equal);
             // The PC name is compared with LIKE rather than EQUAL. Any pattern characters in the
             // name therefore act as wildcards.
-            whereExpr = FilterBuilderConcat(whereExpr, "tPCName", tPCName, OperatorsEnum.LIKE);
+            whereExpr = FilterBuilderConcat(whereExpr, "tPCName", tPCName, OperatorsEnum.Like);
 
 
             // Only the first matching row is read. No sort order is given, so with several matches
@@ -236,7 +236,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
         {
             IDbConnection conn = CreateConnection("UpdateLinkAlarmPC");
 
-            string whereExpr = FilterBuilder("IdLinkPC", linkAlarmPC.ID, OperatorsEnum.EQUAL);
+            string whereExpr = FilterBuilder("IdLinkPC", linkAlarmPC.ID, OperatorsEnum.Equal);
             string cmdText = CreateUPDATEExpr("tblLinkAlarmPC", whereExpr, FillLinksAlarmPCToHashTable(linkAlarmPC));
             try
             {
@@ -269,7 +269,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
         {
             IDbConnection conn = CreateConnection("DeleteLinkAlarmPC");
 
-            string whereExpr = FilterBuilder("IdLinkPC", idLinkPCNum, OperatorsEnum.EQUAL);
+            string whereExpr = FilterBuilder("IdLinkPC", idLinkPCNum, OperatorsEnum.Equal);
             string cmdText = CreateDELETEExpr("tblLinkAlarmPC", whereExpr);
             try
             {
@@ -299,7 +299,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
         {
             IDbConnection conn = CreateConnection("DeleteLinkAlarmPCByLinkId");
 
-            string whereExpr = FilterBuilder("IdLink", linkId, OperatorsEnum.EQUAL);
+            string whereExpr = FilterBuilder("IdLink", linkId, OperatorsEnum.Equal);
             string cmdText = CreateDELETEExpr("tblLinkAlarmPC", whereExpr);
             try
             {

@@ -270,11 +270,11 @@ namespace Brarenix.Musketeer.Server.ACDAL
             var connection = CreateConnection("GetLinksPanelCountBySource");
             // Panel and source always filter the query. The source-type condition is added only
             // for a nonzero type.
-            var filter = FilterBuilder("IdPanel", panelNum, OperatorsEnum.EQ);
-            filter = FilterBuilderConcat(filter, "wSource", wSource, OperatorsEnum.EQ);
+            var filter = FilterBuilder("IdPanel", panelNum, OperatorsEnum.Equal);
+            filter = FilterBuilderConcat(filter, "wSource", wSource, OperatorsEnum.Equal);
             if (wSourceType != 0)
             {
-                filter = FilterBuilderConcat(filter, "eSourceType", wSourceType, OperatorsEnum.EQ);
+                filter = FilterBuilderConcat(filter, "eSourceType", wSourceType, OperatorsEnum.Equal);
             }
             var commStr = CreateSELECTExpr("tblLinksPanel", string.Empty, filter, "iPriority");
 
@@ -432,7 +432,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
         {
             {
                 IDbConnection connection = CreateConnection("GetLinksPanelByPanel");
-                string filter = FilterBuilder("IdPanel", idPanel, OperatorsEnum.EQ);
+                string filter = FilterBuilder("IdPanel", idPanel, OperatorsEnum.Equal);
                 string commStr = CreateSELECTExpr("tblLinksPanel", string.Empty, filter, "IdLink");
                 IDbCommand command = CreateCommand(commStr, connection);
 
@@ -473,7 +473,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
         {
             {
                 IDbConnection connection = CreateConnection("GetLinksPanelById");
-                string filter = FilterBuilder("IdLink", idLink, OperatorsEnum.EQ);
+                string filter = FilterBuilder("IdLink", idLink, OperatorsEnum.Equal);
                 string commStr = CreateSELECTExpr("tblLinksPanel", filter);
                 IDbCommand command = CreateCommand(commStr, connection);
 
@@ -504,8 +504,8 @@ namespace Brarenix.Musketeer.Server.ACDAL
         public short GetSourceNumberById(int idLink, int iSource)
         {
             IDbConnection connection = CreateConnection("GetSourceNumberById");
-            string filter = FilterBuilder("IdLink", idLink, OperatorsEnum.EQ);
-            filter = FilterBuilderConcat(filter, "wSource", iSource, OperatorsEnum.EQ);
+            string filter = FilterBuilder("IdLink", idLink, OperatorsEnum.Equal);
+            filter = FilterBuilderConcat(filter, "wSource", iSource, OperatorsEnum.Equal);
 
             string commStr = CreateSELECTCOUNTExpr("tblLinksPanel", filter);
             IDbCommand command = CreateCommand(commStr, connection);
@@ -597,7 +597,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
                     MessagesDB.Instance.InsertMessageForm(Strings.strInsert, Strings.GetEngByName("strInsert"), Strings.strReader, Strings.GetEngByName("strReader"),
                                                           linksPanel.tEventDesc, linksPanel.tEventDesc, linksPanel.ID);
 
-                    RaiseEntityChanged(linksPanel, EntityAction.ADDED);
+                    RaiseEntityChanged(linksPanel, EntityAction.Insert);
 
                     return linksPanel.ID;
                 }
@@ -644,7 +644,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
 
                 DownloadDB.Instance.RaiseDownloads(lstDwnldInfo, "InsertLinksPanel");
 
-                RaiseEntityChanged(linksPanel.ToArray(), EntityAction.ADDED, false);
+                RaiseEntityChanged(linksPanel.ToArray(), EntityAction.Insert, false);
             }
             finally
             {
@@ -656,7 +656,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
         {
             IDbConnection connection = CreateConnection("UpdateLinksPanel");
 
-            string filter = FilterBuilder("IdLink", linksPanel.ID, OperatorsEnum.EQ);
+            string filter = FilterBuilder("IdLink", linksPanel.ID, OperatorsEnum.Equal);
             string commStr = CreateUPDATEExpr("tblLinksPanel", filter, FillLinksPanelToHashTable(linksPanel));
             try
             {
@@ -686,7 +686,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
                 MessagesDB.Instance.InsertMessageForm(Strings.strEdit, Strings.GetEngByName("strEdit"), Strings.strReader, Strings.GetEngByName("strReader"),
                                                       linksPanel.tEventDesc, linksPanel.tEventDesc, linksPanel.IdPanel);
 
-                RaiseEntityChanged(linksPanel, EntityAction.UPDATED);
+                RaiseEntityChanged(linksPanel, EntityAction.Update);
             }
             finally
             {
@@ -701,7 +701,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
         public void UpdateLinkGlobalOutputManualClosed(int id, bool bGlobalOutputManualClosed)
         {
             var connection = CreateConnection("UpdateLinkGlobalOutputManualClosed");
-            var filter = FilterBuilder("IdLink", id, OperatorsEnum.EQ);
+            var filter = FilterBuilder("IdLink", id, OperatorsEnum.Equal);
             var data = new Hashtable();
             AddObj2Hash(data, "IdLink", id);
             AddObj2Hash(data, "bGlobalOutputManualClosed", bGlobalOutputManualClosed);
@@ -770,7 +770,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
         {
             IDbConnection connection = CreateConnection("DeleteLinksPanel");
 
-            string filter = FilterBuilder("IdLink", link.ID, OperatorsEnum.EQ);
+            string filter = FilterBuilder("IdLink", link.ID, OperatorsEnum.Equal);
             string commStr = CreateDELETEExpr("tblLinksPanel", filter);
             try
             {
@@ -789,7 +789,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
                 // save log
                 MessagesDB.Instance.InsertMessageForm(
                     Strings.strDelete, Strings.GetEngByName("strDelete"), Strings.strReader, Strings.GetEngByName("strReader"), link.tEventDesc, link.tEventDesc, link.ID);
-                RaiseEntityChanged(link, EntityAction.DELETED);
+                RaiseEntityChanged(link, EntityAction.Delete);
             }
             finally
             {
@@ -805,7 +805,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
         {
             IDbConnection connection = CreateConnection("DeleteLinksPanelByPanelSource");
 
-            string filter = FilterBuilder("IdPanel", panelNum, OperatorsEnum.EQ);
+            string filter = FilterBuilder("IdPanel", panelNum, OperatorsEnum.Equal);
 
             string commStr = CreateDELETEExpr("tblLinksPanel", filter);
             try
@@ -836,8 +836,8 @@ namespace Brarenix.Musketeer.Server.ACDAL
             // Get list of links to remove according to destination by lowest details level
             using (var connection = CreateConnection("DeleteLinksPanelByPanelDestination"))
             {
-                var filter = FilterBuilder("IdNetwork", panel.IdNetwork, OperatorsEnum.EQ);
-                filter = FilterBuilderConcat(filter, "DestinationPanelId", panel.IdHardware, OperatorsEnum.EQ);
+                var filter = FilterBuilder("IdNetwork", panel.IdNetwork, OperatorsEnum.Equal);
+                filter = FilterBuilderConcat(filter, "DestinationPanelId", panel.IdHardware, OperatorsEnum.Equal);
 
                 var commStr = CreateSELECTExpr("ViewPanelLinksByNetwork", string.Empty, filter, "IdLink");
 
@@ -915,17 +915,17 @@ namespace Brarenix.Musketeer.Server.ACDAL
             }
 
 
-            var flt = FilterBuilder("IdPanel", panelId, OperatorsEnum.EQ);
+            var flt = FilterBuilder("IdPanel", panelId, OperatorsEnum.Equal);
             // This compares eSourceType with the eDeviceType value, so the two enums must share
             // numbering for the types listed above.
-            flt = FilterBuilderConcat(flt, "eSourceType", (int)deviceType, OperatorsEnum.EQ);
-            flt = FilterBuilderConcat(flt, "wSource", maxSlot + wDestinationEncoding, OperatorsEnum.GT);
+            flt = FilterBuilderConcat(flt, "eSourceType", (int)deviceType, OperatorsEnum.Equal);
+            flt = FilterBuilderConcat(flt, "wSource", maxSlot + wDestinationEncoding, OperatorsEnum.GreaterThan);
 
             DeleteLinkByFilter(flt);
 
-            flt = FilterBuilder("IdPanel", panelId, OperatorsEnum.EQ);
-            flt = FilterBuilderConcat(flt, "eDestinationType", (int)deviceType, OperatorsEnum.EQ);
-            flt = FilterBuilderConcat(flt, "wDestination", maxSlot, OperatorsEnum.GT);
+            flt = FilterBuilder("IdPanel", panelId, OperatorsEnum.Equal);
+            flt = FilterBuilderConcat(flt, "eDestinationType", (int)deviceType, OperatorsEnum.Equal);
+            flt = FilterBuilderConcat(flt, "wDestination", maxSlot, OperatorsEnum.GreaterThan);
 
             DeleteLinkByFilter(flt);
         }

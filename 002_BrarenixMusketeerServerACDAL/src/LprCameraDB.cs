@@ -55,7 +55,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
         /// </summary>
         public LPRCameraInfo GetLPRByEvent(string plate,DateTime pDate)
         {
-            var flt = FilterBuilder("date", pDate, OperatorsEnum.opEqual);
+            var flt = FilterBuilder("date", pDate, OperatorsEnum.Equal);
             var QueryText = CreateSELECTExpr("tblLpr", flt);
             List<LPRCameraInfo> rt = new List<LPRCameraInfo>();
 
@@ -78,7 +78,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
         {
             SetThreadPriorityAndCulture();
             var conn = CreateConnection("GetLPRFreeByAcc");
-            var flt = FilterBuilder("IdAccGroup", idAccGrp, OperatorsEnum.opEqual);
+            var flt = FilterBuilder("IdAccGroup", idAccGrp, OperatorsEnum.Equal);
             string QueryText = CreateSELECTExpr("tblLpr", flt);
             var cmd = CreateCommand(QueryText, conn);
 
@@ -110,13 +110,13 @@ namespace Brarenix.Musketeer.Server.ACDAL
         {
             SetThreadPriorityAndCulture();
             var conn = CreateConnection("UpdateLPR");
-            string flt = FilterBuilder("IdLpr", p_lprInfo.ID, OperatorsEnum.opEqual);
+            string flt = FilterBuilder("IdLpr", p_lprInfo.ID, OperatorsEnum.Equal);
             var QueryText = CreateUPDATEExpr("tblLpr", flt, FillLprToHashTable(p_lprInfo));
 
             try
             {
                 CreateCommand(QueryText, conn).ExecuteNonQuery();
-                RaiseEntityChanged(p_lprInfo, EntityAction.UPDATE, false);
+                RaiseEntityChanged(p_lprInfo, EntityAction.Update, false);
             }
             finally
             {
@@ -130,7 +130,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
         public LPRCameraInfo GetLprCameraById(int cameraLpr)
         {
             SetThreadPriorityAndCulture();
-            string flt = FilterBuilder("IdLpr", cameraLpr, OperatorsEnum.opEqual);
+            string flt = FilterBuilder("IdLpr", cameraLpr, OperatorsEnum.Equal);
             return GetLprCamera(flt);
         }
 
@@ -141,13 +141,13 @@ namespace Brarenix.Musketeer.Server.ACDAL
             LPRCameraInfo lprcam = GetLprCameraById(p_id);
 
             var conn = CreateConnection("DeleteLPR");
-            string flt = FilterBuilder("IdLpr", p_id, OperatorsEnum.opEqual);
+            string flt = FilterBuilder("IdLpr", p_id, OperatorsEnum.Equal);
             string QueryText = CreateDELETEExpr("tblLpr", flt);
 
             try
             {
                 CreateCommand(QueryText, conn).ExecuteNonQuery();
-                RaiseEntityChanged(lprcam, EntityAction.DELETE, false);
+                RaiseEntityChanged(lprcam, EntityAction.Delete, false);
             }
             finally
             {
@@ -169,7 +169,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
             {
                 if (CreateCommand(QueryText, conn).ExecuteNonQuery() > 0)
                 {
-                    RaiseEntityChanged(p_lprInfo, EntityAction.ADD, false);
+                    RaiseEntityChanged(p_lprInfo, EntityAction.Insert, false);
                     return p_lprInfo.ID;
                 }
                 return 0;

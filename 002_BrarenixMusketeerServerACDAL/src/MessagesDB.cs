@@ -79,16 +79,16 @@ namespace Brarenix.Musketeer.Server.ACDAL
 
         public MessageInfo[] GetSystemEventsByDate(System.DateTime dtFrom, System.DateTime dtTo)
         {
-            string flt = FilterBuilder("dtDate", dtFrom, OperatorsEnum.BiggerEqual);
+            string flt = FilterBuilder("dtDate", dtFrom, OperatorsEnum.GreaterThanOrEqual);
             // Both ends of the date range are inclusive.
-            flt = FilterBuilderConcat(flt, "dtDate", dtTo, OperatorsEnum.LessEqual, false, null);
+            flt = FilterBuilderConcat(flt, "dtDate", dtTo, OperatorsEnum.LessThanOrEqual, false, null);
             return GetMessages(flt);
         }
 
         public MessageInfo[] GetSystemBioEventsByDate(System.DateTime dtFrom, System.DateTime dtTo)
         {
-            string flt = FilterBuilder("dtDate", dtFrom, OperatorsEnum.BiggerEqual);
-            flt = FilterBuilderConcat(flt, "dtDate", dtTo, OperatorsEnum.LessEqual, false, null);
+            string flt = FilterBuilder("dtDate", dtFrom, OperatorsEnum.GreaterThanOrEqual);
+            flt = FilterBuilderConcat(flt, "dtDate", dtTo, OperatorsEnum.LessThanOrEqual, false, null);
             // Restricts the range to the bIndex values 22 to 25.
             return GetMessages(string.Format("{0} AND bIndex IN ({1},{2},{3},{4})", flt, 22, 23, 24, 25));
         }
@@ -227,7 +227,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
         {
             // When bDeleteDate is true, messages dated on or before dtTo are removed; otherwise
             // the table is emptied.
-            string expr = bDeleteDate ? CreateDELETEExpr("tblMessages", FilterBuilder("dtDate", dtTo, OperatorsEnum.LessEqual)) : CreateDELETEAllExpr("tblMessages");
+            string expr = bDeleteDate ? CreateDELETEExpr("tblMessages", FilterBuilder("dtDate", dtTo, OperatorsEnum.LessThanOrEqual)) : CreateDELETEAllExpr("tblMessages");
 
             using (var conn = CreateConnection("DeleteMessage"))
             using (var command = CreateCommand(expr, conn))

@@ -8,7 +8,6 @@ using Brarenix.Musketeer.Shared.ACCSInterface;
 using Brarenix.Musketeer.Shared.SharedResources.Resources;
 using Brarenix.Musketeer.Shared.BrarenixSystemEventArgs;
 using Brarenix.Musketeer.Shared.RILShared;
-using Brarenix.Musketeer.Shared.ACEntities.MiddleWareData;
 
 namespace Brarenix.Musketeer.Server.ACDAL
 {    
@@ -282,22 +281,22 @@ namespace Brarenix.Musketeer.Server.ACDAL
         /// <returns></returns>
         public BaseNetworkInfo[] GetNetworks()
         {
-            return GetNetworks(eAcNetType.AllNetworks).ToArray();
+            return GetNetworks(eAcNetType.All).ToArray();
         }
 
         IEnumerable<BaseNetworkInfo> GetNetworks(eAcNetType AcNetType)
         {
-            string flt = (AcNetType == eAcNetType.AllNetworks) ? "" : FilterBuilder("eAcType", (int)AcNetType, OperatorsEnum.Equal);
+            string flt = (AcNetType == eAcNetType.All) ? "" : FilterBuilder("eAcType", (int)AcNetType, OperatorsEnum.Equal);
             return (GetNetworks(flt, false));
         }
         public BaseNetworkInfo[] GetFullNetworks()
         {
-            return GetFullNetworks(eAcNetType.AllNetworks).ToArray();
+            return GetFullNetworks(eAcNetType.All).ToArray();
         }
 
         IEnumerable<BaseNetworkInfo> GetFullNetworks(eAcNetType type)
         {
-            string flt = (type == eAcNetType.AllNetworks) ? "" : FilterBuilder("eAcType", (int)type, OperatorsEnum.Equal);
+            string flt = (type == eAcNetType.All) ? "" : FilterBuilder("eAcType", (int)type, OperatorsEnum.Equal);
             return (GetNetworks(flt, true));
         }
 
@@ -314,7 +313,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
         IEnumerable<BaseNetworkInfo> GetNetworksEnabled(eAcNetType type)
         {
             string flt = FilterBuilder("bEnabled", true, OperatorsEnum.Equal);
-            if (type != eAcNetType.AllNetworks)
+            if (type != eAcNetType.All)
             {
                 flt = FilterBuilderConcat(flt, "eAcType", (int)type, OperatorsEnum.Equal);
             }
@@ -322,10 +321,10 @@ namespace Brarenix.Musketeer.Server.ACDAL
             return GetNetworks(flt, false);
         }
 
-        public BaseNetworkInfo[] GetNetworksByType(eNetworkType wType, eAcNetType eAcType = eAcNetType.AllNetworks)
+        public BaseNetworkInfo[] GetNetworksByType(eNetworkType wType, eAcNetType eAcType = eAcNetType.All)
         {
             string flt = FilterBuilder("wType", (byte)wType, OperatorsEnum.Equal);
-            if (eAcType != eAcNetType.AllNetworks)
+            if (eAcType != eAcNetType.All)
             {
                 flt = FilterBuilderConcat(flt, "eAcType", (int)eAcType, OperatorsEnum.Equal);
             }
@@ -644,7 +643,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
 
             }
             // Returned when the ID does not exist.
-            return eAcNetType.AllNetworks;
+            return eAcNetType.All;
         }
 
 

@@ -109,7 +109,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
         /// </summary>
         public NetworksDaylightInfo GetNetworksDaylightById(int id)
         {
-            string Filter = FilterBuilder(@"IdNetwork", id, OperatorsEnum.opEqual);
+            string Filter = FilterBuilder(@"IdNetwork", id, OperatorsEnum.Equal);
 
             IDbConnection _conn = CreateConnection("GetNetworksDaylightById");
 
@@ -183,7 +183,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
                 // own connection inside InsertNetworksDaylight.
                 IDbConnection _conn = CreateConnection("UpdateNetworksDaylight");
 
-                string Filter = FilterBuilder(@"IdNetwork", networksDaylight.ID, OperatorsEnum.opEqual);
+                string Filter = FilterBuilder(@"IdNetwork", networksDaylight.ID, OperatorsEnum.Equal);
                 
                 string SQLExpr = CreateUPDATEExpr("tblNetworksDaylight", Filter, FillNetworksDaylightToHashTable(networksDaylight));
                 IDbCommand cmd = CreateCommand(SQLExpr, _conn);
@@ -212,7 +212,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
 
             IDbConnection _conn = CreateConnection("DeleteNetworksDaylight");
 
-            string Filter = FilterBuilder(@"IdNetwork", networksDaylightNum, OperatorsEnum.opEqual);
+            string Filter = FilterBuilder(@"IdNetwork", networksDaylightNum, OperatorsEnum.Equal);
 
             string SQLExpr = CreateDELETEExpr("tblNetworksDaylight", Filter);
             IDbCommand cmd = CreateCommand(SQLExpr, _conn);

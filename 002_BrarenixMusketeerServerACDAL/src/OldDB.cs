@@ -568,7 +568,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
             IDbConnection oldConnection = CreateOldConnection();
             // Only enabled networks are read, so case 0 (disabled COM port) never appears in the
             // returned list.
-            string strFilter = BaseDB.FilterBuilder("bEnabled", true, OperatorsEnum.EQUAL);
+            string strFilter = BaseDB.FilterBuilder("bEnabled", true, OperatorsEnum.Equal);
             string sqlCmd = BaseDB.CreateSELECTExpr("tblNetworks", strFilter);
             IDbCommand cmd = CreateCommand(sqlCmd, oldConnection);
             List<NetworkInfo> lstNetworks = new List<NetworkInfo>();
@@ -592,7 +592,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
         internal IEnumerable<TimezoneInfo> GetTimezones()
         {
             IDbConnection oldConnection = CreateOldConnection();
-            string strFilter = BaseDB.FilterBuilder("bEnabled", true, OperatorsEnum.EQUAL);
+            string strFilter = BaseDB.FilterBuilder("bEnabled", true, OperatorsEnum.Equal);
             string sqlCmd = BaseDB.CreateSELECTExpr("tblTimeZones", strFilter);
             IDbCommand cmd = CreateCommand(sqlCmd, oldConnection);
             List<TimezoneInfo> lstTimezones = new List<TimezoneInfo>();
@@ -759,7 +759,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
         internal DoorInfo[] GetDoorsByPanel(int bPanel)
         {
             IDbConnection oldConnection = CreateOldConnection();
-            string strFilter = BaseDB.FilterBuilder("bPanel", bPanel, OperatorsEnum.EQUAL);
+            string strFilter = BaseDB.FilterBuilder("bPanel", bPanel, OperatorsEnum.Equal);
             string sqlCmd = BaseDB.CreateSELECTExpr("tblDoor", strFilter);
             IDbCommand cmd = CreateCommand(sqlCmd, oldConnection);
             List<DoorInfo> lstDoors = new List<DoorInfo>();
@@ -805,7 +805,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
             // which would otherwise be at least 1.
             byte[] b = new byte[6];
             IDbConnection oldConnection = CreateOldConnection();
-            string strFilter = BaseDB.FilterBuilder("bPanel", bPanel, OperatorsEnum.EQUAL);
+            string strFilter = BaseDB.FilterBuilder("bPanel", bPanel, OperatorsEnum.Equal);
             // Real antipassback settings are read from the panel's lowest IDDoor only. Values
             // stored on its other doors are ignored.
             string sqlCmd = BaseDB.CreateSELECTExpr("tblDoor", strFilter) + " ORDER BY IDDoor";
@@ -860,7 +860,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
         internal ReaderInfo[] GetReadersByPanel(int bPanel)
         {
             IDbConnection oldConnection = CreateOldConnection();
-            string strFilter = BaseDB.FilterBuilder("bPanel", bPanel, OperatorsEnum.EQUAL);
+            string strFilter = BaseDB.FilterBuilder("bPanel", bPanel, OperatorsEnum.Equal);
             string sqlCmd = BaseDB.CreateSELECTExpr("tblReader", strFilter);
             IDbCommand cmd = CreateCommand(sqlCmd, oldConnection);
             List<ReaderInfo> lstReaders = new List<ReaderInfo>();
@@ -954,7 +954,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
         internal IEnumerable<CardInfo> GetCardsByUserId(int userId)
         {
             IDbConnection oldConnection = CreateOldConnection();
-            string strFilter = BaseDB.FilterBuilder("iUser", (int)userId, OperatorsEnum.EQUAL);
+            string strFilter = BaseDB.FilterBuilder("iUser", (int)userId, OperatorsEnum.Equal);
             string sqlCmd = BaseDB.CreateSELECTExpr("tblCard", strFilter);
             IDbCommand cmd = CreateCommand(sqlCmd, oldConnection);
             List<CardInfo> lstCards = new List<CardInfo>();
@@ -1028,8 +1028,8 @@ namespace Brarenix.Musketeer.Server.ACDAL
             // The window is fixed to these two moments and both ends are inclusive.
             DateTime dtmin = new DateTime(2011, 8, 24, 16,30, 0);
             DateTime dtmax = new DateTime(2011, 8, 25, 19, 40, 0);
-            string strFilter = BaseDB.FilterBuilder("dEvent_Date", dtmin, OperatorsEnum.GREAT_EQUAL);
-            strFilter = BaseDB.FilterBuilderConcat(strFilter, "dEvent_Date", dtmax, OperatorsEnum.LESS_EQUAL, false, null, RelationsEnum.AND);
+            string strFilter = BaseDB.FilterBuilder("dEvent_Date", dtmin, OperatorsEnum.GreaterThanOrEqual);
+            strFilter = BaseDB.FilterBuilderConcat(strFilter, "dEvent_Date", dtmax, OperatorsEnum.LessThanOrEqual, false, null, RelationsEnum.And);
             string sqlCmd = BaseDB.CreateSELECTExpr("tblEvents", "", strFilter);
             IDbCommand cmd = CreateCommand(sqlCmd, oldConnection);
             
@@ -1117,11 +1117,11 @@ namespace Brarenix.Musketeer.Server.ACDAL
         private AccReaderTZInfo[] GetAccReaderTZ(int idAG)
         {
             IDbConnection oldConnection = CreateOldConnection();
-            string strFilter = BaseDB.FilterBuilder("IdAccessGrp", idAG, OperatorsEnum.EQUAL);
+            string strFilter = BaseDB.FilterBuilder("IdAccessGrp", idAG, OperatorsEnum.Equal);
             // Only time zones above 1 are kept, so rows whose time zone is 0 or 1 produce no
             // AccReaderTZInfo. The IdTimeZone fallback in FillAccReaderTZWithDataReader applies
             // only to NULL.
-            strFilter = BaseDB.FilterBuilderConcat(strFilter, "IdTimeZone", (int)1, OperatorsEnum.GREAT, false, null, RelationsEnum.AND);
+            strFilter = BaseDB.FilterBuilderConcat(strFilter, "IdTimeZone", (int)1, OperatorsEnum.GreaterThan, false, null, RelationsEnum.And);
             string sqlCmd = BaseDB.CreateSELECTExpr("tblAccessTimeReader", strFilter);
             IDbCommand cmd = CreateCommand(sqlCmd, oldConnection);
             List<AccReaderTZInfo> lstAcctz = new List<AccReaderTZInfo>();
@@ -1152,8 +1152,8 @@ namespace Brarenix.Musketeer.Server.ACDAL
             IDbConnection oldConnection = CreateOldConnection();
             // Bounds are exclusive, so groups 1 and 32001 are left out; see the remap of 32001 in
             // FillEmployeeWithDataReader.
-            string strFilter = BaseDB.FilterBuilder("iAGNum", (int)1, OperatorsEnum.GREAT);
-            strFilter = BaseDB.FilterBuilderConcat(strFilter, "iAGNum", (int)32001, OperatorsEnum.LESS, false, null, RelationsEnum.AND);
+            string strFilter = BaseDB.FilterBuilder("iAGNum", (int)1, OperatorsEnum.GreaterThan);
+            strFilter = BaseDB.FilterBuilderConcat(strFilter, "iAGNum", (int)32001, OperatorsEnum.LessThan, false, null, RelationsEnum.And);
             string sqlCmd = BaseDB.CreateSELECTExpr("tblAccessGroup", strFilter);
             IDbCommand cmd = CreateCommand(sqlCmd, oldConnection);
             List<AccGrpInfo> lstAccessGroup = new List<AccGrpInfo>();
@@ -1186,7 +1186,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
             IDbConnection oldConnection = CreateOldConnection();
             // Holidays are filtered on bEnabled = 1, while networks and time zones pass true. The
             // generated filter text depends on how FilterBuilder renders each value.
-            string strFilter = BaseDB.FilterBuilder("bEnabled", 1, OperatorsEnum.EQUAL);
+            string strFilter = BaseDB.FilterBuilder("bEnabled", 1, OperatorsEnum.Equal);
             string sqlCmd = BaseDB.CreateSELECTExpr("tblHolidays", strFilter);
             IDbCommand cmd = CreateCommand(sqlCmd, oldConnection);
             List<HolidayInfo> lstHolidays = new List<HolidayInfo>();
@@ -1233,7 +1233,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
         internal string GetUserPictureFolder(string pc)
         {
             IDbConnection oldConnection = CreateOldConnection();
-            string strFilter = BaseDB.FilterBuilder("tCompName", pc, OperatorsEnum.EQUAL);
+            string strFilter = BaseDB.FilterBuilder("tCompName", pc, OperatorsEnum.Equal);
             string sqlCmd = BaseDB.CreateSELECTExpr("tblUpdateStatus", strFilter);
             IDbCommand cmd = CreateCommand(sqlCmd, oldConnection);
             IDataReader dr = null;
@@ -1324,7 +1324,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
         {
             IDbConnection oldConnection = CreateOldConnection();
             // Area 1 is excluded; only areas above 1 are read.
-            string strFilter = BaseDB.FilterBuilder("lArea", 1, OperatorsEnum.GREAT);
+            string strFilter = BaseDB.FilterBuilder("lArea", 1, OperatorsEnum.GreaterThan);
             string sqlCmd = BaseDB.CreateSELECTExpr("tblAccessAreas", strFilter);
             IDbCommand cmd = CreateCommand(sqlCmd, oldConnection);
             List<AccAreaInfo> lstAccessArea = new List<AccAreaInfo>();

@@ -252,7 +252,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
                 IDbCommand cmdInsertoMessageForm = CreateCommand(strSQL, idb);
                 cmdInsertoMessageForm.CommandTimeout = MaxDefaultCommandTimeout; 
                 cmdInsertoMessageForm.ExecuteNonQuery();
-                RaiseEntityChanged(output, EntityAction.NEW_ENTITY);
+                RaiseEntityChanged(output, EntityAction.Insert);
             }
             finally
 		        {
@@ -353,7 +353,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
                         }
                     }
 
-                    RaiseEntityChanged(output, EntityAction.PROPERTY_CHANGED);
+                    RaiseEntityChanged(output, EntityAction.Update);
                     if ((panelInfo is Ac825PanelInfo || panelInfo is PanelExt825Info) &&
                         oldNormalyOpenValue != output.bIsNormallyClosed)
                     {
@@ -384,7 +384,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
             try
             {
                 CreateCommand(strSQL, idb).ExecuteNonQuery();
-                RaiseEntityChanged(output, EntityAction.PROPERTY_CHANGED, true);
+                RaiseEntityChanged(output, EntityAction.Update, true);
             }
             finally
             {
@@ -410,7 +410,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
                     BaseDB<StatusMapsDB>.Instance.DeleteStatusMapItem(output.ID, eEntityType.Output);
                     BaseDB<InterlockGroupDoorDB>.Instance.DeleteOutput(output.ID);
 
-                    RaiseEntityChanged(output, EntityAction.REMOVED_ENTITY);
+                    RaiseEntityChanged(output, EntityAction.Delete);
                 }
             }
             finally
@@ -439,7 +439,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
                 {
                     BaseDB<StatusMapsDB>.Instance.DeleteStatusMapItem(info.ID, eEntityType.Output);
                 }
-                RaiseEntityChanged(output, EntityAction.REMOVED_ENTITY);
+                RaiseEntityChanged(output, EntityAction.Delete);
             }
             finally
             {
@@ -459,7 +459,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
                 List<InOutInfo> outputs = InOutInfo.GetOutputsDefaults(panelInfo).ToList();
                 startID = outputs[outputs.Count - 1].IdInOut;
                 flt = FilterBuilder("IdPanel", panelInfo.ID);
-                flt = FilterBuilderConcat(flt, "IdOutput", startID, OperatorsEnum.Greater, false, null, RelationsEnum.And, true);
+                flt = FilterBuilderConcat(flt, "IdOutput", startID, OperatorsEnum.GreaterThan, false, null, RelationsEnum.And, true);
                 // Rows are fetched before deletion so their IDs remain available for the cleanup
                 // loop.
                 InOutInfo[] inoutInfos = GetOutputsFilter(flt, "tblOutput");
@@ -472,14 +472,14 @@ namespace Brarenix.Musketeer.Server.ACDAL
                 }
 
                 flt = FilterBuilder("IdPanel", panelInfo.ID);
-                flt = FilterBuilderConcat(flt, "IdOutput", startID, OperatorsEnum.Greater, false, null, RelationsEnum.And, true);
+                flt = FilterBuilderConcat(flt, "IdOutput", startID, OperatorsEnum.GreaterThan, false, null, RelationsEnum.And, true);
                 BaseDB<OutputPanelDB>.Instance.DeleteOutputPanelByFilter(flt);
                 BaseDB<LinksPanelDB>.Instance.DeleteLegacyLinkByComponentType(panelInfo.ID, startID, eDeviceType.DEVICE_TYPE_OUTPUT);
 
                 flt = FilterBuilder("PanelId", panelInfo.ID);
                 // The LPR table names the panel and slot columns differently, so the filter is
                 // rebuilt with those names.
-                flt = FilterBuilderConcat(flt, "wOtputSlot", startID, OperatorsEnum.Greater, false, null, RelationsEnum.And, true);
+                flt = FilterBuilderConcat(flt, "wOtputSlot", startID, OperatorsEnum.GreaterThan, false, null, RelationsEnum.And, true);
                 BaseDB<LPROutputDB>.Instance.DeleteLPROutput(flt);
 
                 BaseDB<PanelFilterDB>.Instance.DeleteOutputBoordFilter(panelInfo.ID, startID);

@@ -96,7 +96,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
         public GroupInfo[] GetOutputGroupsByPanel(int idPanel)
         {
             IDbConnection dbConnection = CreateConnection("GetOutputGroupsByPanel");
-            string strFilter = FilterBuilder("IdPanel", idPanel, OperatorsEnum.equal);
+            string strFilter = FilterBuilder("IdPanel", idPanel, OperatorsEnum.Equal);
             string sExpr = CreateSELECTExpr("tblOutputGroup INNER JOIN tblOutputPanel ON " +
                                             "tblOutputGroup.IdOutputGroup = tblOutputPanel.IdOutputGroup",
                 "tblOutputGroup.tDescOutputGroup, tblOutputPanel.IdOutputGroup", strFilter,
@@ -143,7 +143,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
         public GroupInfo GetOutputGroupsByID(int idOutputGroup)
         {
             IDbConnection dbConnection = CreateConnection("GetOutputGroupsByID");
-            string strFilter = FilterBuilder("IdOutputGroup", idOutputGroup, OperatorsEnum.equal);
+            string strFilter = FilterBuilder("IdOutputGroup", idOutputGroup, OperatorsEnum.Equal);
             string sExpr = CreateSELECTExpr("tblOutputGroup", strFilter);
             IDbCommand command = CreateCommand(sExpr, dbConnection);
             // When no row matches, an empty GroupInfo is returned rather than null.
@@ -188,7 +188,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
                 {
                     BaseDB<MessagesDB>.Instance.InsertMessageForm(Strings.strInsert, Strings.GetEngByName("strInsert"),
                         Strings.strOutputGroup, Strings.GetEngByName("strOutputGroup"), outputGroup.tDesc, outputGroup.tDesc, 0);
-                    RaiseEntityChanged(outputGroup, EntityAction.INSERTED);
+                    RaiseEntityChanged(outputGroup, EntityAction.Insert);
                     return outputGroup.ID;
                 }
                 return 0;
@@ -202,7 +202,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
         public void UpdateOutputGroup(GroupInfo outputGroup)
         {
             IDbConnection dbConnection = CreateConnection("UpdateOutputGroup");
-            string strFilter = FilterBuilder("IdOutputGroup", outputGroup.ID, OperatorsEnum.equal);
+            string strFilter = FilterBuilder("IdOutputGroup", outputGroup.ID, OperatorsEnum.Equal);
             var hash = FillOutputGroupToHashTable(outputGroup);
             string sExpr = CreateUPDATEExpr("tblOutputGroup", strFilter, hash);         
             try
@@ -211,7 +211,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
                 CreateCommand(sExpr, dbConnection).ExecuteNonQuery();
                 BaseDB<MessagesDB>.Instance.InsertMessageForm(Strings.strEdit, Strings.GetEngByName("strEdit"),
                     Strings.strOutputGroup, Strings.GetEngByName("strOutputGroup"), outputGroup.tDesc, outputGroup.tDesc, 0);
-                RaiseEntityChanged(outputGroup, EntityAction.UPDATED);
+                RaiseEntityChanged(outputGroup, EntityAction.Update);
             }
             finally
             {
@@ -274,7 +274,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
             // group are removed after it, so no rows are left pointing at a missing group.
             BaseDB<OutputPanelDB>.Instance.DeleteOutputPanel(outputGroup.ID);
             IDbConnection dbConnection = CreateConnection("DeleteOutputGroup");
-            string strFilter = FilterBuilder("IdOutputGroup", outputGroup.ID, OperatorsEnum.equal);
+            string strFilter = FilterBuilder("IdOutputGroup", outputGroup.ID, OperatorsEnum.Equal);
             string sExpr = CreateDELETEExpr("tblOutputGroup", strFilter);
             try
             {
@@ -282,7 +282,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
                 BaseDB<MessagesDB>.Instance.InsertMessageForm(Strings.strDelete, Strings.GetEngByName("strDelete"),
                     Strings.strOutputGroup, Strings.GetEngByName("strOutputGroup"), outputGroup.tDesc, outputGroup.tDesc, 0);
                 BaseDB<AutoOpenDB>.Instance.DeleteAutoOpenByOutputGroup(outputGroup.ID);
-                RaiseEntityChanged(outputGroup, EntityAction.DELETED);
+                RaiseEntityChanged(outputGroup, EntityAction.Delete);
             }
             finally
             {

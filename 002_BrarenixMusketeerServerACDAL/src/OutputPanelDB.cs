@@ -122,8 +122,8 @@ namespace Brarenix.Musketeer.Server.ACDAL
         {
             IDbConnection currentConnection = CreateConnection("GetOutputPanelByGroupPanel");
 
-            string flt = FilterBuilder(MSConst.ROW_ID_PANEL, IdPanel, OperatorsEnum.Equals);
-            flt = FilterBuilderConcat(flt, MSConst.ROW_ID_OUTPUT_GROUP, idOutputGroup, OperatorsEnum.Equals);
+            string flt = FilterBuilder(MSConst.ROW_ID_PANEL, IdPanel, OperatorsEnum.Equal);
+            flt = FilterBuilderConcat(flt, MSConst.ROW_ID_OUTPUT_GROUP, idOutputGroup, OperatorsEnum.Equal);
             string sql = CreateSELECTExpr("tblOutputPanel", "*", flt, MSConst.ROW_ID_OUTPUT);
             IDbCommand command = CreateCommand(sql, currentConnection);
 
@@ -156,7 +156,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
         /// <returns>InOutPanelInfo[].</returns>
         public InOutPanelInfo[] GetOutputPanelsByPanel(int idPanel)
         {
-            var flt = FilterBuilder(MSConst.ROW_ID_PANEL, idPanel, OperatorsEnum.Equals);
+            var flt = FilterBuilder(MSConst.ROW_ID_PANEL, idPanel, OperatorsEnum.Equal);
             return GetOutputPanels(flt, MSConst.ROW_ID_OUTPUT_GROUP + ", " + MSConst.ROW_ID_OUTPUT);
         }
 
@@ -172,7 +172,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
         /// <returns>InOutPanelInfo[].</returns>
         public InOutPanelInfo[] GetOutputPanelByGroup(int idOutputGroup)
         {
-            string flt = FilterBuilder(MSConst.ROW_ID_OUTPUT_GROUP, idOutputGroup, OperatorsEnum.Equals);
+            string flt = FilterBuilder(MSConst.ROW_ID_OUTPUT_GROUP, idOutputGroup, OperatorsEnum.Equal);
             return GetOutputPanels(flt, MSConst.ROW_ID_PANEL + ", " + MSConst.ROW_ID_OUTPUT);
         }
 
@@ -203,18 +203,18 @@ namespace Brarenix.Musketeer.Server.ACDAL
 
             IDbConnection currentConnection = CreateConnection("GetOutputForCommandAC825805");
 
-            var flt = FilterBuilder(MSConst.ROW_ID_NETWORK, idnet, OperatorsEnum.Equals);
+            var flt = FilterBuilder(MSConst.ROW_ID_NETWORK, idnet, OperatorsEnum.Equal);
             // A positive iTemp takes the whole block of five holding IdRecord. With extention = 1
             // that is groups 6 to 10 (greater than 5, at most 10). Otherwise only the group equal
             // to IdRecord is taken.
             if (iTemp > 0)
             {
-                flt = FilterBuilderConcat(flt, MSConst.ROW_ID_OUTPUT_GROUP, extention * 5, OperatorsEnum.Greater);
-                flt = FilterBuilderConcat(flt, MSConst.ROW_ID_OUTPUT_GROUP, extention * 5 + 5, OperatorsEnum.SmallerOrEquals);
+                flt = FilterBuilderConcat(flt, MSConst.ROW_ID_OUTPUT_GROUP, extention * 5, OperatorsEnum.GreaterThan);
+                flt = FilterBuilderConcat(flt, MSConst.ROW_ID_OUTPUT_GROUP, extention * 5 + 5, OperatorsEnum.LessThanOrEqual);
             }
             else
             {
-                flt = FilterBuilderConcat(flt, MSConst.ROW_ID_OUTPUT_GROUP, IdRecord, OperatorsEnum.Equals);
+                flt = FilterBuilderConcat(flt, MSConst.ROW_ID_OUTPUT_GROUP, IdRecord, OperatorsEnum.Equal);
             }
 
             const string sql = "ViewOutputPanelByNetwork";
@@ -249,10 +249,10 @@ namespace Brarenix.Musketeer.Server.ACDAL
         {
             IDbConnection currentConnection = CreateConnection("GetOutputForCommandAC215_525");
 
-            string flt = FilterBuilder(MSConst.ROW_ID_PANEL, IdPanel, OperatorsEnum.Equals);
+            string flt = FilterBuilder(MSConst.ROW_ID_PANEL, IdPanel, OperatorsEnum.Equal);
             // Groups are split at 64: iTemp of zero takes groups 1 to 64, any other value takes
             // the groups above 64.
-            var oper = iTemp == 0 ? OperatorsEnum.SmallerOrEquals : OperatorsEnum.Greater;
+            var oper = iTemp == 0 ? OperatorsEnum.LessThanOrEqual : OperatorsEnum.GreaterThan;
             flt = FilterBuilderConcat(flt, MSConst.ROW_ID_OUTPUT_GROUP, 64, oper);
 
             string sql = CreateSELECTExpr("tblOutputPanel", "*", flt, MSConst.ROW_ID_OUTPUT_GROUP + ", " + MSConst.ROW_ID_OUTPUT);
@@ -343,7 +343,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
                 }
                 foreach (var d in delete)
                 {
-                    var flt = FilterBuilder("ID", d.ID, OperatorsEnum.Equals);
+                    var flt = FilterBuilder("ID", d.ID, OperatorsEnum.Equal);
                     sql = CreateDELETEExpr("tblOutputPanel", flt);
                     CreateCommand(sql, currentConnection).ExecuteNonQuery();
                     igrp = d.IdInOutGroup;
@@ -430,7 +430,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
         {
             IDbConnection currentConnection = CreateConnection("DeleteOutputPanel");
 
-            string flt = FilterBuilder(MSConst.ROW_ID_OUTPUT_GROUP, idOutputGroup, OperatorsEnum.Equals);
+            string flt = FilterBuilder(MSConst.ROW_ID_OUTPUT_GROUP, idOutputGroup, OperatorsEnum.Equal);
             string sql = CreateDELETEExpr("tblOutputPanel", flt);
 
             // Read before the delete, because once the rows are gone the panels that held this
@@ -479,7 +479,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
         {
             IDbConnection currentConnection = CreateConnection("DeleteOutputPanelByPanel");
 
-            string flt = FilterBuilder(MSConst.ROW_ID_PANEL, panelNum, OperatorsEnum.Equals);
+            string flt = FilterBuilder(MSConst.ROW_ID_PANEL, panelNum, OperatorsEnum.Equal);
             string sql = CreateDELETEExpr("tblOutputPanel", flt);
             try
             {

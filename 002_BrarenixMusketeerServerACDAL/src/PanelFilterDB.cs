@@ -119,7 +119,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
         public PanelFilterInfo[] GetFilterByIdPanel(int idPanel)
         {
             IDbConnection conn = CreateConnection("GetFilterByIdPanel");
-            string filter = FilterBuilder("IdPanel", idPanel, OperatorsEnum.opEQ);
+            string filter = FilterBuilder("IdPanel", idPanel, OperatorsEnum.Equal);
             string strSQL = CreateSELECTExpr(TableName.tblPanelsFilter, "", filter, "IdPanel");
             IDbCommand comm = CreateCommand(strSQL, conn);
             List<PanelFilterInfo> lst = new List<PanelFilterInfo>();
@@ -153,7 +153,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
         public PanelFilterInfo GetFilterByID(int idFilter)
         {
             IDbConnection conn = CreateConnection("GetFilterByID");
-            string filter = FilterBuilder("IdFilter", idFilter, OperatorsEnum.opEQ);
+            string filter = FilterBuilder("IdFilter", idFilter, OperatorsEnum.Equal);
             string strSQL = CreateSELECTExpr(TableName.tblPanelsFilter, "", filter, "IdFilter");
             IDbCommand comm = CreateCommand(strSQL, conn);
             // When no row matches, an empty PanelFilterInfo is returned rather than null.
@@ -318,7 +318,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
             IDbConnection conn = CreateConnection("UpdateFilter");
             // The row is matched on AutoNum, not IdFilter, while the written values include
             // IdFilter from panel.ID.
-            string filter = FilterBuilder("AutoNum", panel.ID, OperatorsEnum.opEQ);
+            string filter = FilterBuilder("AutoNum", panel.ID, OperatorsEnum.Equal);
             string strSQL = CreateUPDATEExpr(Brarenix.Musketeer.Shared.ACEntities.TableName.tblPanelsFilter, filter, FillPanelFilterToHashTable(panel));
 
             try
@@ -340,7 +340,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
             IDbConnection conn = CreateConnection("DeleteFilter");
             // Removes a single row by AutoNum and logs an edit message, but queues no download to
             // the panel.
-            string filter = FilterBuilder("AutoNum", autoNum, OperatorsEnum.opEQ);
+            string filter = FilterBuilder("AutoNum", autoNum, OperatorsEnum.Equal);
 
             string strSQL = CreateDELETEExpr(Brarenix.Musketeer.Shared.ACEntities.TableName.tblPanelsFilter, filter);
 
@@ -364,7 +364,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
         internal void DeleteFilterByPanel(int idPanel, bool downToPanel, List<DownloadInfo> lstdwns)
         {
             IDbConnection conn = CreateConnection("DeleteFilterByPanel");
-            string filter = FilterBuilder("IdPanel", idPanel, OperatorsEnum.opEQ);
+            string filter = FilterBuilder("IdPanel", idPanel, OperatorsEnum.Equal);
             string strSQL = CreateDELETEExpr(Brarenix.Musketeer.Shared.ACEntities.TableName.tblPanelsFilter, filter);
 
             try

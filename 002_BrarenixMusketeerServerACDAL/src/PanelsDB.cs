@@ -517,8 +517,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
         }
 
         /// <summary>
-        /// Returns the panels on the network whose IdHardware passes the NotEqualGreater filter
-        /// against 1. Every row is read as an extension, whatever its type.
+        /// Returns the panels on the network whose IdHardware is greater than 1. Every row is read as an extension, whatever its type.
         /// </summary>
         public PanelExt825Info[] GetExtensionsPanelsByAC825(int idNet)
         {
@@ -528,7 +527,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
                 using (IDbCommand cm = cn.CreateCommand())
                 {
                     string tflt = FilterBuilder("IdNetwork", idNet, OperatorsEnum.Equal);
-                    tflt = FilterBuilderConcat(tflt, "IdHardware", 1, OperatorsEnum.NotEqualGreater);
+                    tflt = FilterBuilderConcat(tflt, "IdHardware", 1, OperatorsEnum.GreaterThan);
                     cm.CommandText = CreateSELECTExpr("tblPanel", tflt, "IdHardware");
                     using (IDataReader dr = cm.ExecuteReader())
                     {
@@ -700,7 +699,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
                 foreach (var seq in idPanel.Distinct().Partition(500))
                 {
                     var tflt = FilterBuilder("IDPanel", string.Join(
-                        ",", seq), OperatorsEnum.InList);
+                        ",", seq), OperatorsEnum.In);
                     var r = GetPanels(tflt);
                     if (r != null && r.Length > 0)
                     {
@@ -776,7 +775,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
         public BasePanelInfo[] GetFreeAccGrpPanels(int idNet, int idAccGrp)
         {
             string tflt = FilterBuilder("IdNetwork", idNet, OperatorsEnum.Equal);
-            tflt = FilterBuilderConcat(tflt, "IdAccessGroup", idAccGrp, OperatorsEnum.NullOrEqual);
+            tflt = FilterConcat(tflt, FilterConcat(FilterBuilder("IdAccessGroup", null), FilterBuilder("IdAccessGroup", idAccGrp), RelationsEnum.Or, true), RelationsEnum.And, true);
 
             return GetPanelsByView("ViewFreePanel", tflt);
         }

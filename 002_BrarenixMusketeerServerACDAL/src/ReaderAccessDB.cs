@@ -103,7 +103,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
         {
             IDbConnection con = CreateConnection("GetReaderAccessByReader");
 
-            string Filter = FilterBuilder("ReaderId", rdr, OperatorsEnum.eEquals);
+            string Filter = FilterBuilder("ReaderId", rdr, OperatorsEnum.Equal);
             string SelStr = CreateSELECTExpr("tblReaderAccess", Filter);
             IDbCommand com = CreateCommand(SelStr, con);
             List<ReaderAccessInfo> racc = new List<ReaderAccessInfo>();
@@ -131,7 +131,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
 
             // The column is written tPCname here but tPCName in the fill methods, which works only
             // where column names compare without regard to case.
-            string Filter = FilterBuilder("tPCname", pcname, OperatorsEnum.eEquals);
+            string Filter = FilterBuilder("tPCname", pcname, OperatorsEnum.Equal);
             string SelStr = CreateSELECTExpr("tblReaderAccess", Filter);
             IDbCommand com = CreateCommand(SelStr, con);
             List<ReaderAccessInfo> racc = new List<ReaderAccessInfo>();
@@ -161,7 +161,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
         {
             IDbConnection con = CreateConnection("GetReaderAccessById");
 
-            string Filter = FilterBuilder("IdReaderAccess", id, OperatorsEnum.eEquals);
+            string Filter = FilterBuilder("IdReaderAccess", id, OperatorsEnum.Equal);
             string SelStr = CreateSELECTExpr("tblReaderAccess", Filter);
             IDbCommand com = CreateCommand(SelStr, con);
 
@@ -194,8 +194,8 @@ namespace Brarenix.Musketeer.Server.ACDAL
         {
             IDbConnection con = CreateConnection("GetReaderAccessByReaderAndPcName");
 
-            string filter = FilterBuilder("ReaderId", rdr, OperatorsEnum.eEquals);
-            filter = FilterBuilderConcat(filter, "tPCname", pcname, OperatorsEnum.eEquals);
+            string filter = FilterBuilder("ReaderId", rdr, OperatorsEnum.Equal);
+            filter = FilterBuilderConcat(filter, "tPCname", pcname, OperatorsEnum.Equal);
             string SelStr = CreateSELECTExpr("tblReaderAccess", "TOP 1 *", filter);
             IDbCommand com = CreateCommand(SelStr, con);
             IDataReader dr = null;
@@ -238,7 +238,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
                     // An empty table gives null from ExecuteScalar, which is mapped to 0 before
                     // the cast.
                     ReaderAccess.ID = (int)(CreateCommand(ExprStr, con).ExecuteScalar() ?? 0);
-                    RaiseEntityChanged(ReaderAccess, EntityAction.eAdded);
+                    RaiseEntityChanged(ReaderAccess, EntityAction.Insert);
                     return ReaderAccess.ID;
                 }
             }
@@ -257,13 +257,13 @@ namespace Brarenix.Musketeer.Server.ACDAL
         {
             IDbConnection con = CreateConnection("UpdateReaderAccess");
 
-            string Filter = FilterBuilder("IdReaderAccess", racc.ID, OperatorsEnum.eEquals);
+            string Filter = FilterBuilder("IdReaderAccess", racc.ID, OperatorsEnum.Equal);
             string ExprStr = CreateUPDATEExpr("tblReaderAccess", Filter, FillReaderAccessToHashTable(racc));
             try
             {
                 IDbCommand com = CreateCommand(ExprStr, con);
                 com.ExecuteNonQuery();
-                RaiseEntityChanged(racc, EntityAction.eChanged);
+                RaiseEntityChanged(racc, EntityAction.Update);
             }
             finally
             {
@@ -279,13 +279,13 @@ namespace Brarenix.Musketeer.Server.ACDAL
 
             IDbConnection con = CreateConnection("DeleteReaderAccess");
 
-            string Filter = FilterBuilder("IdReaderAccess", raccNum, OperatorsEnum.eEquals);
+            string Filter = FilterBuilder("IdReaderAccess", raccNum, OperatorsEnum.Equal);
             string ExprStr = CreateDELETEExpr("tblReaderAccess", Filter);
             try
             {
                 IDbCommand com = CreateCommand(ExprStr, con);
                 com.ExecuteNonQuery();
-                RaiseEntityChanged(racc, EntityAction.eDeleted);
+                RaiseEntityChanged(racc, EntityAction.Delete);
             }
             finally
             {
@@ -301,7 +301,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
         {
             IDbConnection con = CreateConnection("DeleteReaderAccessByReader");
 
-            string Filter = FilterBuilder("ReaderId", rdrid, OperatorsEnum.eEquals);
+            string Filter = FilterBuilder("ReaderId", rdrid, OperatorsEnum.Equal);
             string ExprStr = CreateDELETEExpr("tblReaderAccess", Filter);
             try
             {
@@ -312,7 +312,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
                 {
                     IDbCommand com = CreateCommand(ExprStr, con);
                     com.ExecuteNonQuery();
-                    RaiseEntityChanged<ReaderAccessInfo>(rdr, EntityAction.eDeleted);
+                    RaiseEntityChanged<ReaderAccessInfo>(rdr, EntityAction.Delete);
                 }
             }
             finally

@@ -41,8 +41,8 @@ namespace Brarenix.Musketeer.Server.ACDAL
         /// </summary>
         internal bool GetReadersWithCountByPanel(int idPanel)
         {
-            string flt = BaseDB.FilterBuilder("IdPanel", idPanel, OperatorsEnum.eq);
-            flt = FilterBuilderConcat(flt, "bCounter", true, OperatorsEnum.eq);
+            string flt = BaseDB.FilterBuilder("IdPanel", idPanel, OperatorsEnum.Equal);
+            flt = FilterBuilderConcat(flt, "bCounter", true, OperatorsEnum.Equal);
 
             IDbConnection conn = CreateConnection("GetReadersWithCountByPanel");
 
@@ -62,37 +62,37 @@ namespace Brarenix.Musketeer.Server.ACDAL
         public Brarenix.Musketeer.Shared.ACEntities.ReaderInfo[] GetReadersByPanel(int idPanel)
         {
             string flt = BaseDB.FilterBuilder("IdPanel", idPanel,
-                                       OperatorsEnum.eq);
+                                       OperatorsEnum.Equal);
             return GetReaders(flt);
         }
 
         public Brarenix.Musketeer.Shared.ACEntities.ReaderInfo[] GetReadersByDoor(int idDoor)
         {
             string flt = BaseDB.FilterBuilder("IdDoor", idDoor,
-                                       OperatorsEnum.eq);
+                                       OperatorsEnum.Equal);
             return GetReaders(flt);
         }
 
         public Brarenix.Musketeer.Shared.ACEntities.ReaderInfo GetReaderById(int idReader)
         {
             string flt = BaseDB.FilterBuilder("IdReader", idReader,
-                                       OperatorsEnum.eq);
+                                       OperatorsEnum.Equal);
             return GetReader(flt);
         }
 
         public ReaderInfo[] GetReadersByReaderFormat(int rdrFormatId)
         {
-            string flt = BaseDB.FilterBuilder("eReader", rdrFormatId, OperatorsEnum.eq);
+            string flt = BaseDB.FilterBuilder("eReader", rdrFormatId, OperatorsEnum.Equal);
             // The OR matches readers that use the format as their first or their second format.
-            flt = BaseDB.FilterBuilderConcat(flt, "eReader2", rdrFormatId, RelationsEnum.or);
+            flt = BaseDB.FilterBuilderConcat(flt, "eReader2", rdrFormatId, RelationsEnum.Or);
             return GetReaders(flt);
 
         }
 
         public ReaderInfo GetReaderBySlot(byte wReader, int idPanel)
         {
-            string flt = BaseDB.FilterBuilder("wReader", wReader, OperatorsEnum.eq);
-            flt = BaseDB.FilterBuilderConcat(flt, "IdPanel", idPanel, OperatorsEnum.eq);
+            string flt = BaseDB.FilterBuilder("wReader", wReader, OperatorsEnum.Equal);
+            flt = BaseDB.FilterBuilderConcat(flt, "IdPanel", idPanel, OperatorsEnum.Equal);
             return GetReader(flt);
         }
 
@@ -108,8 +108,8 @@ namespace Brarenix.Musketeer.Server.ACDAL
         internal IEnumerable<ReaderInfo> GetReaders215()
         {
             IDbConnection conn = CreateConnection("GetReaders215");
-            string flt = BaseDB.FilterBuilder("wACType", eACType.AC215, OperatorsEnum.eq);
-            flt = BaseDB.FilterBuilderConcat(flt, "wACType", eACType.AC215_NEW, RelationsEnum.or);
+            string flt = BaseDB.FilterBuilder("wACType", eACType.AC215, OperatorsEnum.Equal);
+            flt = BaseDB.FilterBuilderConcat(flt, "wACType", eACType.AC215_NEW, RelationsEnum.Or);
             string sqlExpr = BaseDB.CreateSELECTExpr("ViewReaderByPanelType", "", flt);
 
             IDbCommand cmd = CreateCommand(sqlExpr, conn);
@@ -173,7 +173,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
 
                         SiteCodeDB.Instance.InsertSiteCode(siteCodeInfo);
                     }
-                    RaiseEntityChanged(read, EntityAction.Inset, false);
+                    RaiseEntityChanged(read, EntityAction.Insert, false);
                 }
             }
             finally
@@ -190,7 +190,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
             ReaderInfo[] _readers = GetReadersByPanel(reader.IdPanel);
             IDbConnection conn = CreateConnection("UpdateReader");
             string flt = FilterBuilder("IDReader", reader.ID,
-                                       OperatorsEnum.eq);
+                                       OperatorsEnum.Equal);
             string sqlExpr = CreateUPDATEExpr("tblReader", flt, FillReaderToHashTable(reader));
             try
             {
@@ -250,7 +250,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
         {
             IDbConnection conn = CreateConnection("UpdateReaderStatus");
             string flt = FilterBuilder("IDReader", reader.ID,
-                                       OperatorsEnum.eq);
+                                       OperatorsEnum.Equal);
             Hashtable hshRead = new Hashtable();
             AddObj2Hash(hshRead, "wReaderStatus", reader.wStatus);
             AddObj2Hash(hshRead, "wReaderStatusManual", reader.wStatusManual);
@@ -279,8 +279,8 @@ namespace Brarenix.Musketeer.Server.ACDAL
             {
                 IDbConnection conn = CreateConnection("UpdateDoorAntipassEnabled");
                 string flt = FilterBuilder("wReader", wReader,
-                                           OperatorsEnum.eq);
-                flt = FilterBuilderConcat(flt, "IdPanel", idPanel, OperatorsEnum.eq);
+                                           OperatorsEnum.Equal);
+                flt = FilterBuilderConcat(flt, "IdPanel", idPanel, OperatorsEnum.Equal);
                 Hashtable hshRead = new Hashtable();
                 AddObj2Hash(hshRead, "bAntipassEnabled", bAntipassEnabled);
                 string sqlExpr = CreateUPDATEExpr("tblReader", flt, hshRead);
@@ -330,8 +330,8 @@ namespace Brarenix.Musketeer.Server.ACDAL
                     {
 
                         string flt = FilterBuilder("wReader", i + 1,
-                                                   OperatorsEnum.eq);
-                        flt = FilterBuilderConcat(flt, "IdPanel", idPanel, OperatorsEnum.eq);
+                                                   OperatorsEnum.Equal);
+                        flt = FilterBuilderConcat(flt, "IdPanel", idPanel, OperatorsEnum.Equal);
                         Hashtable hshRead = new Hashtable();
                         AddObj2Hash(hshRead, "bAntipassEnabled", bAntipassEnabled[i]);
                         string sqlExpr = CreateUPDATEExpr("tblReader", flt, hshRead);
@@ -813,7 +813,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
         public bool HasAlarms(long id)
         {
             IDbConnection conn = CreateConnection("HasAlarms");
-            string flt = BaseDB.FilterBuilder("IdReader", id, OperatorsEnum.eq);
+            string flt = BaseDB.FilterBuilder("IdReader", id, OperatorsEnum.Equal);
             string sqlExpr = BaseDB.CreateSELECTExpr("ViewReaderLinksCount", flt);
             try
             {
@@ -829,7 +829,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
         public bool HasAntipass(long id)
         {
             IDbConnection conn = CreateConnection("HasAntipass");
-            string flt = BaseDB.FilterBuilder("IdReader", id, OperatorsEnum.eq);
+            string flt = BaseDB.FilterBuilder("IdReader", id, OperatorsEnum.Equal);
             string sqlExpr = BaseDB.CreateSELECTExpr("ViewAntipReader", flt);
             IDbCommand cmd = CreateCommand(sqlExpr, conn);
 
@@ -857,7 +857,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
         public byte HasAlarmsOrAntipass(long id)
         {
             IDbConnection conn = CreateConnection("HasAlarmsOrAntipass");
-            string flt = BaseDB.FilterBuilder("IdReader", id, OperatorsEnum.eq);
+            string flt = BaseDB.FilterBuilder("IdReader", id, OperatorsEnum.Equal);
             string sqlExpr = BaseDB.CreateSELECTExpr("ViewReaderLinksCount", flt);
             IDataReader reader = null;
             try
@@ -890,7 +890,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
             // The readers are loaded before the DELETE so that their IDs are still known when the
             // dependent rows are cleaned up.
             var readers = GetReadersByPanel(id);
-            string tflt = BaseDB.FilterBuilder("IdPanel", id, OperatorsEnum.eq);
+            string tflt = BaseDB.FilterBuilder("IdPanel", id, OperatorsEnum.Equal);
             string sqlExpr = CreateDELETEExpr("tblReader", tflt);
             using (IDbConnection conn = CreateConnection("DeleteReaderByPanel"))
             {
@@ -928,8 +928,8 @@ namespace Brarenix.Musketeer.Server.ACDAL
                 var readers = GetReadersByPanel(panelInfo.ID);
                 var extraReaders = readers.Where(r => r.wReader > maxSlot).ToArray();
                 var defaultReaders = readers.Where(r => r.wReader <= maxSlot).ToArray();
-                tflt = BaseDB.FilterBuilder("IdPanel", panelInfo.ID, OperatorsEnum.eq);
-                tflt = BaseDB.FilterBuilderConcat(tflt, "wReader", maxSlot, OperatorsEnum.gt);
+                tflt = BaseDB.FilterBuilder("IdPanel", panelInfo.ID, OperatorsEnum.Equal);
+                tflt = BaseDB.FilterBuilderConcat(tflt, "wReader", maxSlot, OperatorsEnum.GreaterThan);
                 // The readers above maxSlot are deleted first. The cleanup calls below remove rows
                 // that point to them.
                 DeleteReadersByFilter(tflt);

@@ -159,7 +159,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
         public ReaderFormatInfo GetReaderFormatByID(int id)
         {
             IDbConnection conn = CreateConnection("GetReaderFormatByID");
-            string filter = FilterBuilder("IdReaderFormat", id, OperatorsEnum.eEqual);
+            string filter = FilterBuilder("IdReaderFormat", id, OperatorsEnum.Equal);
             string expr = CreateSELECTExpr(CTableName, filter);
             IDbCommand command = CreateCommand(expr, conn);
             IDataReader dr = null;
@@ -216,7 +216,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
             {
                 IDbCommand command = CreateCommand(expr, conn);
                 command.ExecuteNonQuery();
-                RaiseEntityChanged(info, EntityAction.eInsert);
+                RaiseEntityChanged(info, EntityAction.Insert);
                 return info.ID;
             }
             finally
@@ -232,14 +232,14 @@ namespace Brarenix.Musketeer.Server.ACDAL
         public void UpdateReaderFormat(ReaderFormatInfo info)
         {
             IDbConnection conn = CreateConnection("UpdateReaderFormat");
-            string filter = FilterBuilder("IdReaderFormat", info.ID, OperatorsEnum.eEqual);
+            string filter = FilterBuilder("IdReaderFormat", info.ID, OperatorsEnum.Equal);
             string expr = CreateUPDATEExpr(CTableName, filter, FillReaderRuleToHashTable(info));
 
             try
             {
                 IDbCommand command = CreateCommand(expr, conn);
                 command.ExecuteNonQuery();
-                RaiseEntityChanged(info, EntityAction.eUpdate);
+                RaiseEntityChanged(info, EntityAction.Update);
             }
             finally
             {
@@ -292,14 +292,14 @@ namespace Brarenix.Musketeer.Server.ACDAL
             // missing ID that is the stub from GetReaderFormatByID.
             ReaderFormatInfo ruleInfo = GetReaderFormatByID(idReaderFormat);
             IDbConnection conn = CreateConnection("DeleteReaderFormat");
-            string filter = FilterBuilder("IdReaderFormat", idReaderFormat, OperatorsEnum.eEqual);
+            string filter = FilterBuilder("IdReaderFormat", idReaderFormat, OperatorsEnum.Equal);
             string expr = CreateDELETEExpr(CTableName, filter);
 
             try
             {
                 IDbCommand command = CreateCommand(expr, conn);
                 command.ExecuteNonQuery();
-                RaiseEntityChanged(ruleInfo, EntityAction.eDelete);
+                RaiseEntityChanged(ruleInfo, EntityAction.Delete);
             }
             finally
             {

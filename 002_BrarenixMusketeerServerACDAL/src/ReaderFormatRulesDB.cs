@@ -52,7 +52,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
         public ReaderFormatRuleInfo[] GetReaderFormatRuleByReaderFormatId(int id)
         {
             IDbConnection conn = CreateConnection("GetReaderFormatRuleByReaderFormatId");
-            string filter = FilterBuilder("iReaderFormatId", id, OperatorsEnum.eEqual);
+            string filter = FilterBuilder("iReaderFormatId", id, OperatorsEnum.Equal);
             string expr = CreateSELECTExpr(CTableName, filter);
             IDbCommand command = CreateCommand(expr, conn);
 
@@ -82,7 +82,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
         public ReaderFormatRuleInfo GetReaderFormatRuleByID(int ID)
         {
             IDbConnection conn = CreateConnection("GetReaderFormatRuleByID");
-            string filter = FilterBuilder("IdFormatRule", ID, OperatorsEnum.eEqual);
+            string filter = FilterBuilder("IdFormatRule", ID, OperatorsEnum.Equal);
             string expr = CreateSELECTExpr(CTableName, filter);
             IDbCommand command = CreateCommand(expr, conn);
             IDataReader dr = null;
@@ -129,7 +129,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
             {
                 IDbCommand command = CreateCommand(expr, conn);
                 command.ExecuteNonQuery();
-                RaiseEntityChanged(info, EntityAction.eInsert);
+                RaiseEntityChanged(info, EntityAction.Insert);
                 return info.ID;
             }
             finally
@@ -141,7 +141,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
         public void UpdateReaderFormatRule(ReaderFormatRuleInfo info)
         {
             IDbConnection conn = CreateConnection("UpdateReaderFormatRule");
-            string filter = FilterBuilder("IdFormatRule", info.ID, OperatorsEnum.eEqual);
+            string filter = FilterBuilder("IdFormatRule", info.ID, OperatorsEnum.Equal);
             string expr = CreateUPDATEExpr(CTableName, filter, FillReaderRuleToHashTable(info));
 
             try
@@ -151,7 +151,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
                 // Every update drops the reader rule data tied to this rule, even if only the
                 // description changed. Callers must write that data again afterwards.
                 ReaderRuleDataDB.Instance.DeleteReaderRuleByFormatRuleId(info.ID);
-                RaiseEntityChanged(info, EntityAction.eUpdate);
+                RaiseEntityChanged(info, EntityAction.Update);
             }
             finally
             {
@@ -169,7 +169,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
             // available to remove the dependent rule data.
             ReaderFormatRuleInfo[] ruleInfo = GetReaderFormatRuleByReaderFormatId(iReaderFormatId);
             IDbConnection conn = CreateConnection("DeleteReaderFormatRule");
-            string filter = FilterBuilder("iReaderFormatId", iReaderFormatId, OperatorsEnum.eEqual);
+            string filter = FilterBuilder("iReaderFormatId", iReaderFormatId, OperatorsEnum.Equal);
             string expr = CreateDELETEExpr(CTableName, filter);
 
             try
@@ -183,7 +183,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
 
                 // The whole array is raised as one delete event. The extra false argument is
                 // passed as-is to the base class.
-                RaiseEntityChanged(ruleInfo, EntityAction.eDelete, false);
+                RaiseEntityChanged(ruleInfo, EntityAction.Delete, false);
             }
             finally
             {

@@ -2,6 +2,7 @@ using System;
 
 using Brarenix.Musketeer.Server.ACDAL.Reporting;
 using Brarenix.Musketeer.Shared.ACCSInterface;
+using Brarenix.Musketeer.Shared.ACEntities.Extentions;
 using Brarenix.Musketeer.Shared.RILShared;
 using Brarenix.Reporting.Data;
 using Brarenix.Reporting.Data.DAL;

@@ -183,7 +183,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
                 cmd.CommandText = String.Format("UPDATE tblRun SET iVersionDB={0} WHERE IdRun=1", ver);
                 if (cmd.ExecuteNonQuery() > 0)
                 {
-                    RaiseEntityChanged(GetRun(), EntityAction.eChanged, true);
+                    RaiseEntityChanged(GetRun(), EntityAction.Update, true);
                 }
             }
         }
@@ -198,7 +198,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
                 cmd.CommandText = string.Format("UPDATE dbo.tblRun SET bPopupOnCommunicationLost = 1, bSavePanelFailedMessages = 1");
                 if (cmd.ExecuteNonQuery() > 0)
                 {
-                    RaiseEntityChanged(GetRun(), EntityAction.eChanged, true);
+                    RaiseEntityChanged(GetRun(), EntityAction.Update, true);
                 }
             }
         }
@@ -221,7 +221,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
                 cmd.CommandText = String.Format("UPDATE tblRun SET iVersionServer={0} WHERE IdRun=1", ver);
                 if (cmd.ExecuteNonQuery() > 0)
                 {
-                    RaiseEntityChanged(GetRun(), EntityAction.eChanged, true);
+                    RaiseEntityChanged(GetRun(), EntityAction.Update, true);
                 }
             }
         }
@@ -237,12 +237,12 @@ namespace Brarenix.Musketeer.Server.ACDAL
             using (var con = CreateConnection())
             using (var cmd = con.CreateCommand())
             {
-                string Filter = FilterBuilder("IdRun", 1, OperatorsEnum.eEquals);
+                string Filter = FilterBuilder("IdRun", 1, OperatorsEnum.Equal);
                 string ExprStr = CreateUPDATEExpr("tblRun", Filter, FillRunToHashTable(run));
                 cmd.CommandText = ExprStr;
                 if (cmd.ExecuteNonQuery() > 0)
                 {
-                    RaiseEntityChanged(run, EntityAction.eChanged, false);
+                    RaiseEntityChanged(run, EntityAction.Update, false);
                 }
             }
             if (run.GetDifferences(saveRun).Length > 0)
@@ -275,7 +275,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
             {
                 var handler = RunInfoChanged;
                 if (handler != null)
-                    handler(this, new EntityEventArgs(run, EntityAction.eAdded));
+                    handler(this, new EntityEventArgs(run, EntityAction.Insert));
             }
             catch (Exception ex)
             {

@@ -3,10 +3,7 @@
 using System.Data;
 using System.Collections;
 using System.Collections.Generic;
-using Brarenix.Musketeer.Server.RBLogicServerApplication;
-using Brarenix.Musketeer.Server.EventLogger;
 using Brarenix.Musketeer.Shared.ACEntities;
-using EventType = Brarenix.Musketeer.Shared.ACEntities.EventType;
 
 #endregion
 

@@ -150,7 +150,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
                 // written; otherwise 0 is returned and no one is notified.
                 if (CreateCommand(sqlCmd, conn).ExecuteNonQuery() > 0)
                 {
-                    RaiseEntityChanged(site, EntityAction.New);
+                    RaiseEntityChanged(site, EntityAction.Insert);
                     return site.ID;
                 }
                 return 0;

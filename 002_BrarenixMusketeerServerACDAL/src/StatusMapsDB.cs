@@ -10,7 +10,6 @@ using Brarenix.Musketeer.Shared.ACCSInterface;
 using Brarenix.Musketeer.Shared.ACEntities;
 using Brarenix.Musketeer.Shared.RILShared;
 using Brarenix.Musketeer.Shared.SharedResources.Resources;
-using Brarenix.Musketeer.Utilities;
 
 namespace Brarenix.Musketeer.Server.ACDAL
 {
@@ -133,7 +132,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
         public StatusMapInfo GetStatusMap(int mapID)
         {
             IDbConnection cn = CreateConnection("GetStatusMap");
-            string filter = FilterBuilder("intMapID", mapID, OperatorsEnum.EQUAL);
+            string filter = FilterBuilder("intMapID", mapID, OperatorsEnum.Equal);
             string exp = CreateSELECTExpr("tblStatusMaps", filter);
             var cm = CreateCommand(exp, cn);
             IDataReader dr = null;
@@ -163,7 +162,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
         {
             byte[] res = new byte[0];
             IDbConnection cn = CreateConnection("GetStatusMapBackroundImage");
-            string filter = FilterBuilder("intMapID", mapID, OperatorsEnum.EQUAL);
+            string filter = FilterBuilder("intMapID", mapID, OperatorsEnum.Equal);
             string exp = CreateSELECTExpr("tblStatusMaps", filter);
             var cm = CreateCommand(exp, cn);
             IDataReader dr = null;
@@ -187,8 +186,8 @@ namespace Brarenix.Musketeer.Server.ACDAL
         public StatusMapInfo GetStatusMapByOperId(int mapID, int operID)
         {
             IDbConnection cn = CreateConnection("GetStatusMapByOperId");
-            string filter = FilterBuilder("intMapID", mapID, OperatorsEnum.EQUAL);
-            filter = FilterBuilderConcat(filter, "OperatorID", operID, OperatorsEnum.EQUAL);
+            string filter = FilterBuilder("intMapID", mapID, OperatorsEnum.Equal);
+            filter = FilterBuilderConcat(filter, "OperatorID", operID, OperatorsEnum.Equal);
             // The view can hold several rows per map for one operator, so TOP 1 takes just one of
             // them.
             string exp = CreateSELECTExpr("ViewStatusMapByOperator", "TOP 1 *", filter, string.Empty, 0);
@@ -215,8 +214,8 @@ namespace Brarenix.Musketeer.Server.ACDAL
         public StatusMapInfo GetStatusMapRenewed(int mapID, int operID)
         {
             IDbConnection cn = CreateConnection("GetStatusMapRenewed");
-            string filter = FilterBuilder("intMapID", mapID, OperatorsEnum.EQUAL);
-            filter = FilterBuilderConcat(filter, "OperatorID", operID, OperatorsEnum.EQUAL);
+            string filter = FilterBuilder("intMapID", mapID, OperatorsEnum.Equal);
+            filter = FilterBuilderConcat(filter, "OperatorID", operID, OperatorsEnum.Equal);
             string exp = CreateSELECTExpr("ViewStatusMapByOperatorRenewed", "TOP 1 *", filter, string.Empty, 0);
             var cm = CreateCommand(exp, cn);
             IDataReader dr = null;
@@ -251,7 +250,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
         public StatusMapInfo[] GetStatusMapsAndDetailsByMapParentID(int parentID, bool getdetails)
         {
             IDbConnection cn = CreateConnection("GetStatusMapsAndDetailsByMapParentID");
-            string filter = FilterBuilder("intParentMapID", parentID, OperatorsEnum.EQUAL);
+            string filter = FilterBuilder("intParentMapID", parentID, OperatorsEnum.Equal);
             string exp = CreateSELECTExpr("tblStatusMaps", filter);
             var cm = CreateCommand(exp, cn);
             var ret = new List<StatusMapInfo>();
@@ -284,8 +283,8 @@ namespace Brarenix.Musketeer.Server.ACDAL
         public StatusMapInfo[] GetStatusMapsByMapParentIDByOperId(int parentID, int operID)
         {
             IDbConnection cn = CreateConnection("GetStatusMapsByMapParentIDByOperId");
-            string filter = FilterBuilder("intParentMapID", parentID, OperatorsEnum.EQUAL);
-            filter = FilterBuilderConcat(filter, "OperatorID", operID, OperatorsEnum.EQUAL);
+            string filter = FilterBuilder("intParentMapID", parentID, OperatorsEnum.Equal);
+            filter = FilterBuilderConcat(filter, "OperatorID", operID, OperatorsEnum.Equal);
             string exp = CreateSELECTExpr("ViewStatusMapByOperator", filter);
             var cm = CreateCommand(exp, cn);
             // Because in the current database the one MaintMapID can have
@@ -323,7 +322,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
         public StatusMapInfo GetStatusMapsByID(int intMapID)
         {
             IDbConnection cn = CreateConnection("GetStatusMapsByID");
-            string filter = FilterBuilder("intMapID", intMapID, OperatorsEnum.EQUAL);
+            string filter = FilterBuilder("intMapID", intMapID, OperatorsEnum.Equal);
             string exp = CreateSELECTExpr("tblStatusMaps", filter);
             var cm = CreateCommand(exp, cn);
             StatusMapInfo map = new StatusMapInfo();
@@ -352,7 +351,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
         public StatusMapInfo[] GetStatusMapsReqursiveByMapParentID(int parentID)
         {
             IDbConnection cn = CreateConnection("GetStatusMapsReqursiveByMapParentID");
-            string filter = FilterBuilder("intParentMapID", parentID, OperatorsEnum.EQUAL);
+            string filter = FilterBuilder("intParentMapID", parentID, OperatorsEnum.Equal);
             string exp = CreateSELECTExpr("tblStatusMaps", filter);
             var cm = CreateCommand(exp, cn);
             var ret = new List<StatusMapInfo>();
@@ -438,7 +437,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
             // The link-count scalar queries need their own connection, since the first is busy
             // with the open reader until the finally block.
             IDbConnection cn2 = CreateConnection("GetStatusMapItems");
-            string filter = FilterBuilder("StatusMapID", StatusMapID, OperatorsEnum.EQUAL);
+            string filter = FilterBuilder("StatusMapID", StatusMapID, OperatorsEnum.Equal);
             string expItems = CreateSELECTExpr("tblStatusMapItems", filter);
             var cmItems = CreateCommand(expItems, cn);
             var ret = new List<StatusMapItemInfo>();
@@ -457,21 +456,21 @@ namespace Brarenix.Musketeer.Server.ACDAL
                             // stored flag says.
                             tmp.Antipassback = ShowOnMapStatus.Disabled;
                             tmp.tDesc = BaseDB<DoorsDB>.Instance.GetDoorById(tmp.EntityID).tDesc;
-                            filter = FilterBuilder("IdDoor", tmp.EntityID, OperatorsEnum.EQUAL);
+                            filter = FilterBuilder("IdDoor", tmp.EntityID, OperatorsEnum.Equal);
                             cmdCount = CreateSELECTExpr("ViewDoorLinksCount", filter);
                             break;
 
                         case eEntityType.eInput:
                             tmp.Antipassback = ShowOnMapStatus.Disabled;
                             tmp.tDesc = BaseDB<InputDB>.Instance.GetInputById(tmp.EntityID).tDesc;
-                            filter = FilterBuilder("Id", tmp.EntityID, OperatorsEnum.EQUAL);
+                            filter = FilterBuilder("Id", tmp.EntityID, OperatorsEnum.Equal);
                             cmdCount = CreateSELECTExpr("ViewInputLinksCount", filter);
                             break;
 
                         case eEntityType.eOutput:
                             tmp.Antipassback = ShowOnMapStatus.Disabled;
                             tmp.tDesc = BaseDB<OutputDB>.Instance.GetOutputById(tmp.EntityID).tDesc;
-                            filter = FilterBuilder("Id", tmp.EntityID, OperatorsEnum.EQUAL);
+                            filter = FilterBuilder("Id", tmp.EntityID, OperatorsEnum.Equal);
                             cmdCount = CreateSELECTExpr("ViewOutputLinksCount", filter);
                             break;
 
@@ -481,8 +480,8 @@ namespace Brarenix.Musketeer.Server.ACDAL
                             tmp.Antipassback = ShowOnMapStatus.Disabled;
                             tmp.Status = ShowOnMapStatus.Disabled;
                             tmp.tDesc = BaseDB<PanelsDB>.Instance.GetPanelsById(tmp.EntityID).tDesc;
-                            filter = FilterBuilder("IdPanel", tmp.EntityID, OperatorsEnum.EQUAL);
-                            filter = FilterBuilderConcat(filter, "wSource", (int)enSource.eSourcePanelTimezone, OperatorsEnum.EQUAL);
+                            filter = FilterBuilder("IdPanel", tmp.EntityID, OperatorsEnum.Equal);
+                            filter = FilterBuilderConcat(filter, "wSource", (int)enSource.eSourcePanelTimezone, OperatorsEnum.Equal);
                             cmdCount = CreateSELECTCOUNTExpr("tblLinksPanel", filter);
                             break;
 
@@ -495,7 +494,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
                             {
                                 tmp.Antipassback = ShowOnMapStatus.Disabled;
                             }
-                            filter = FilterBuilder("IdReader", tmp.EntityID, OperatorsEnum.EQUAL);
+                            filter = FilterBuilder("IdReader", tmp.EntityID, OperatorsEnum.Equal);
                             cmdCount = CreateSELECTExpr("ViewReaderLinksCount", filter);
                             break;
 
@@ -600,7 +599,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
                 int e = CreateCommand(exp, cn).ExecuteNonQuery() > 0 ? ((BaseEntityInfo)map).ID : 0;
                 BaseDB<MessagesDB>.Instance.InsertMessageForm(Strings.strInsert, Strings.GetEngByName("strInsert"),
                     Strings.strStatusMap, Strings.GetEngByName("strStatusMap"), ((BaseEntityInfo)map).tDesc, ((BaseEntityInfo)map).tDesc, 0);
-                RaiseEntityChanged(map, EntityAction.eaCreate, false); //The message is rising for trigger event page
+                RaiseEntityChanged(map, EntityAction.Insert, false); //The message is rising for trigger event page
                 return e;
             }
             finally
@@ -653,14 +652,14 @@ namespace Brarenix.Musketeer.Server.ACDAL
         public void UpdateStatusMap(StatusMapInfo map)
         {
             IDbConnection cn = CreateConnection("UpdateStatusMap");
-            string filter = FilterBuilder("intMapID", ((BaseEntityInfo)map).ID, OperatorsEnum.EQUAL);
+            string filter = FilterBuilder("intMapID", ((BaseEntityInfo)map).ID, OperatorsEnum.Equal);
             string exp = CreateUPDATEExpr("tblStatusMaps", filter, FillStatusMapToHashTable(map));
             try
             {
                 CreateCommand(exp, cn).ExecuteNonQuery();
                 BaseDB<MessagesDB>.Instance.InsertMessageForm(Strings.strEdit, Strings.GetEngByName("strEdit"),
                     Strings.strStatusMap, Strings.GetEngByName("strStatusMap"), ((BaseEntityInfo)map).tDesc, ((BaseEntityInfo)map).tDesc, 0);
-                RaiseEntityChanged(map, EntityAction.eaUpdate, false); //The message is rising for trigger event page
+                RaiseEntityChanged(map, EntityAction.Update, false); //The message is rising for trigger event page
             }
             finally
             {
@@ -671,7 +670,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
         public void UpdateStatusMapItem(StatusMapItemInfo map)
         {
             IDbConnection cn = CreateConnection("UpdateStatusMapItem");
-            string filter = FilterBuilder("ItemMapID", ((BaseEntityInfo)map).ID, OperatorsEnum.EQUAL);
+            string filter = FilterBuilder("ItemMapID", ((BaseEntityInfo)map).ID, OperatorsEnum.Equal);
             string exp = CreateUPDATEExpr("tblStatusMapItems", filter, FillStatusMapItemToHashTable(map));
             try
             {
@@ -763,7 +762,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
         public void DeleteStatusMap(StatusMapInfo map)
         {
             IDbConnection cn = CreateConnection("DeleteStatusMap");
-            string filter = FilterBuilder("intMapID", ((BaseEntityInfo)map).ID, OperatorsEnum.EQUAL);
+            string filter = FilterBuilder("intMapID", ((BaseEntityInfo)map).ID, OperatorsEnum.Equal);
             string exp = CreateDELETEExpr("tblStatusMaps", filter);
             try
             {
@@ -774,7 +773,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
                     BaseDB<OperatorsDB>.Instance.DeleteOperatorLimitByStatusMap(((BaseEntityInfo)map).ID);
                     BaseDB<MessagesDB>.Instance.InsertMessageForm(Strings.strDelete, Strings.GetEngByName("strDelete"),
                         Strings.strStatusMap, Strings.GetEngByName("strStatusMap"), ((BaseEntityInfo)map).tDesc, ((BaseEntityInfo)map).tDesc, 0);
-                    RaiseEntityChanged(map, EntityAction.eaDelete, false); //The message is rising for trigger event page
+                    RaiseEntityChanged(map, EntityAction.Delete, false); //The message is rising for trigger event page
                 }
             }
             finally
@@ -786,7 +785,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
         public void DeleteStatusMapItem(int ItemMapID)
         {
             IDbConnection cn = CreateConnection("DeleteStatusMapItem");
-            string filter = FilterBuilder("ItemMapID", ItemMapID, OperatorsEnum.EQUAL);
+            string filter = FilterBuilder("ItemMapID", ItemMapID, OperatorsEnum.Equal);
             string exp = CreateDELETEExpr("tblStatusMapItems", filter);
             try
             {
@@ -801,7 +800,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
         public void DeleteStatusMapItemsByStatusMapID(int StatusMapID)
         {
             IDbConnection cn = CreateConnection("DeleteStatusMapItemsByStatusMapID");
-            string filter = FilterBuilder("StatusMapID", StatusMapID, OperatorsEnum.EQUAL);
+            string filter = FilterBuilder("StatusMapID", StatusMapID, OperatorsEnum.Equal);
             string exp = CreateDELETEExpr("tblStatusMapItems", filter);
             try
             {
@@ -816,8 +815,8 @@ namespace Brarenix.Musketeer.Server.ACDAL
         internal void DeleteStatusMapItem(int id, eEntityType etype)
         {
             IDbConnection cn = CreateConnection("DeleteStatusMapItem");
-            string filter = FilterBuilder("eType", etype, OperatorsEnum.EQUAL);
-            filter = FilterBuilderConcat(filter, "EntityID", id, OperatorsEnum.EQUAL);
+            string filter = FilterBuilder("eType", etype, OperatorsEnum.Equal);
+            filter = FilterBuilderConcat(filter, "EntityID", id, OperatorsEnum.Equal);
             string exp = CreateDELETEExpr("tblStatusMapItems", filter);
             try
             {
@@ -835,7 +834,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
         public byte[] GetImage(int mapID)
         {
             IDbConnection cn = CreateConnection("GetImage");
-            string filter = FilterBuilder("intMapID", mapID, OperatorsEnum.EQUAL);
+            string filter = FilterBuilder("intMapID", mapID, OperatorsEnum.Equal);
             string exp = CreateSELECTExpr("tblStatusMaps", "imgMapImage", filter, String.Empty, 0);
             try
             {

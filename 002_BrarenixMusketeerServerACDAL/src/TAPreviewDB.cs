@@ -305,7 +305,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
 
             // Keeps only the non-working days of the report, such as rest days or holidays whose
             // schedule has a non-working shift.
-            flt = FilterBuilderConcat(flt, "eShiftType", eTAShiftType.stNonWorking, OperatorsEnum.opEqual, EnclosedInParenthesis: true);
+            flt = FilterBuilderConcat(flt, "eShiftType", eTAShiftType.stNonWorking, OperatorsEnum.Equal, EnclosedInParenthesis: true);
 
             return GetPreviews(flt);
         }
@@ -315,8 +315,8 @@ namespace Brarenix.Musketeer.Server.ACDAL
             string flt = FilterBuilder("IdReport", IdReport);
 
             // Working days that are not marked as leave are the candidates for absence.
-            flt = FilterBuilderConcat(flt, "eShiftType", eTAShiftType.stWorking, OperatorsEnum.opEqual, EnclosedInParenthesis: true);
-            flt = FilterBuilderConcat(flt, "bLeaveDay", false, OperatorsEnum.opEqual, EnclosedInParenthesis: true);
+            flt = FilterBuilderConcat(flt, "eShiftType", eTAShiftType.stWorking, OperatorsEnum.Equal, EnclosedInParenthesis: true);
+            flt = FilterBuilderConcat(flt, "bLeaveDay", false, OperatorsEnum.Equal, EnclosedInParenthesis: true);
 
             return GetPreviews(flt);
         }
@@ -326,8 +326,8 @@ namespace Brarenix.Musketeer.Server.ACDAL
             string flt = FilterBuilder("IdReport", IdReport);
 
             // Non-working days that are already flagged as missing.
-            flt = FilterBuilderConcat(flt, "eShiftType", eTAShiftType.stNonWorking, OperatorsEnum.opEqual, EnclosedInParenthesis: true);
-            flt = FilterBuilderConcat(flt, "bMissingDay", true, OperatorsEnum.opEqual, EnclosedInParenthesis: true);
+            flt = FilterBuilderConcat(flt, "eShiftType", eTAShiftType.stNonWorking, OperatorsEnum.Equal, EnclosedInParenthesis: true);
+            flt = FilterBuilderConcat(flt, "bMissingDay", true, OperatorsEnum.Equal, EnclosedInParenthesis: true);
 
             return GetPreviews(flt);
         }
@@ -363,7 +363,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
             // Only rows not flagged as missing days are selected, even though the method name
             // mentions missing days.
             string flt = FilterBuilder("IdReport", reportInfo.ID);
-            flt = FilterBuilderConcat(flt, "bMissingDay", false, OperatorsEnum.opEqual, EnclosedInParenthesis: true);
+            flt = FilterBuilderConcat(flt, "bMissingDay", false, OperatorsEnum.Equal, EnclosedInParenthesis: true);
             return GetPreviewView(flt);
         }
 
@@ -388,7 +388,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
             // flagged bMissingDay are shown.
             var rep = TAReportDB.Instance.GetTAReportById(IdReport);
             if (rep.eReportType == eTAReportType.eMissing)
-                flt = FilterBuilderConcat(flt, "bMissingDay", true, OperatorsEnum.opEqual, EnclosedInParenthesis: true);
+                flt = FilterBuilderConcat(flt, "bMissingDay", true, OperatorsEnum.Equal, EnclosedInParenthesis: true);
             // The sort order is ID, then date, then line, so the report renders per preview row
             // with its lines together.
             string expr = CreateSELECTExpr("ViewTAPreview", "*", flt, "ID, dtDatePreview, iOrderLine");
@@ -422,7 +422,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
             DataSet dsInfo = new DataSet();
             //1. create query expression
             string flt = FilterBuilder("IdReport", IdReport);
-            flt = FilterBuilderConcat(flt, "bMissingDay", true, OperatorsEnum.opEqual, EnclosedInParenthesis: true);
+            flt = FilterBuilderConcat(flt, "bMissingDay", true, OperatorsEnum.Equal, EnclosedInParenthesis: true);
             // Reads the base table, not the view, so the DataSet has no line columns.
             string expr = CreateSELECTExpr("tblTAPreview", "*", flt, "ID, dtDatePreview");
 
@@ -606,7 +606,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
             // Deletes only the rows of the report with no late time and no leave, keeping the
             // exceptions. Detail rows of the deleted previews are not touched here.
             string flt = FilterBuilder("iLate", 0);
-            flt = FilterBuilderConcat(flt, "iLeave", 0, OperatorsEnum.opEqual, EnclosedInParenthesis: true);
+            flt = FilterBuilderConcat(flt, "iLeave", 0, OperatorsEnum.Equal, EnclosedInParenthesis: true);
             flt = FilterBuilderConcat(flt, "IdReport", IdReport, EnclosedInParenthesis: true);
 
 

@@ -71,7 +71,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
 
         internal IEnumerable<TZPeriodInfo> GetTZPeriodByTZ(int IdTimezone)
         {
-            string flt = FilterBuilder("IdTimezone", IdTimezone, OperatorsEnum.EqualTo);
+            string flt = FilterBuilder("IdTimezone", IdTimezone, OperatorsEnum.Equal);
             return GetTZPeriod(flt);
         }
 
@@ -124,7 +124,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
         internal void DeleteTZPeriod(int IdTimezone)
         {
             IDbConnection DBCon = CreateConnection(System.Reflection.MethodInfo.GetCurrentMethod().Name);
-            string flt = FilterBuilder("IdTimezone", IdTimezone, OperatorsEnum.EqualTo);
+            string flt = FilterBuilder("IdTimezone", IdTimezone, OperatorsEnum.Equal);
             string expr = CreateDELETEExpr("tblTZPeriod", flt);
 
             try

@@ -140,7 +140,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
         public TimezoneInfo GetTimezoneById(int IdTimezone)
         {
             IDbConnection DBCon = CreateConnection(System.Reflection.MethodInfo.GetCurrentMethod().Name);
-            string flt = FilterBuilder("IdTimezone", IdTimezone, OperatorsEnum.EqualTo);
+            string flt = FilterBuilder("IdTimezone", IdTimezone, OperatorsEnum.Equal);
             string expr = CreateSELECTExpr("tblTimezone", flt);
             IDbCommand DBCmd = CreateCommand(expr, DBCon);
             IDataReader dr = null;
@@ -176,8 +176,8 @@ namespace Brarenix.Musketeer.Server.ACDAL
         public bool CheckTimeZone(int id)
         {
             IDbConnection DBCon = CreateConnection(System.Reflection.MethodInfo.GetCurrentMethod().Name);
-            string flt = FilterBuilder("IdTimezone", id, OperatorsEnum.EqualTo);
-            string flt2 = FilterBuilder("IdTimezoneAntipass", id, OperatorsEnum.EqualTo);
+            string flt = FilterBuilder("IdTimezone", id, OperatorsEnum.Equal);
+            string flt2 = FilterBuilder("IdTimezoneAntipass", id, OperatorsEnum.Equal);
 
             try
             {
@@ -223,8 +223,8 @@ namespace Brarenix.Musketeer.Server.ACDAL
                     return false;
                 }
 
-                // Readers are matched on both columns, joined by FilterConcat with AndNot.
-                expr = CreateSELECTCOUNTExpr("tblReader", FilterConcat(flt, flt2, RelationsEnum.AndNot, true));
+                // A reader that uses the time zone in either column keeps it from being deleted.
+                expr = CreateSELECTCOUNTExpr("tblReader", FilterConcat(flt, flt2, RelationsEnum.Or, true));
                 DBCmd = CreateCommand(expr, DBCon);
                 cnt = (int)(DBCmd.ExecuteScalar() ?? 0);
                 return (cnt <= 0);
@@ -265,7 +265,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
                         info.IdTimezone = Timezone.ID;
                         TZPeriodDB.Instance.InsertTZPeriod(info);
                     }
-                    RaiseEntityChanged(Timezone, EntityAction.Added, false);
+                    RaiseEntityChanged(Timezone, EntityAction.Insert, false);
                     UpdatePanels(Timezone.ID, lstDownload);
                     return Timezone.ID;
                 }
@@ -283,7 +283,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
         public void UpdateTimezone(TimezoneInfo Timezone)
         {
             IDbConnection DBCon = CreateConnection(System.Reflection.MethodInfo.GetCurrentMethod().Name);
-            string flt = FilterBuilder("IdTimezone", Timezone.ID, OperatorsEnum.EqualTo);
+            string flt = FilterBuilder("IdTimezone", Timezone.ID, OperatorsEnum.Equal);
             string expr = CreateUPDATEExpr("tblTimezone", flt, FillTimezoneToHashTable(Timezone));
             List<DownloadInfo> lstDownload = new List<DownloadInfo>();
             try
@@ -300,7 +300,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
                 }
                 // send event
             
-                RaiseEntityChanged(Timezone, EntityAction.Edited, false);
+                RaiseEntityChanged(Timezone, EntityAction.Update, false);
                 UpdatePanels(Timezone.ID, lstDownload);
                 
             }
@@ -365,7 +365,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
         public void DeleteTimezone(int TimezoneID)
         {
             IDbConnection DBCon = CreateConnection(System.Reflection.MethodInfo.GetCurrentMethod().Name);
-            string flt = FilterBuilder("IdTimezone", TimezoneID, OperatorsEnum.EqualTo);
+            string flt = FilterBuilder("IdTimezone", TimezoneID, OperatorsEnum.Equal);
             string expr = CreateDELETEExpr("tblTimezone", flt);
             List<DownloadInfo> lstDownload = new List<DownloadInfo>();
             try
@@ -384,7 +384,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
                     AutoOpenDB.Instance.DeleteAutoOpenByTimezone(TimezoneID);
                     // Raise Event
 
-                    RaiseEntityChanged(del, EntityAction.Deleted, false);
+                    RaiseEntityChanged(del, EntityAction.Delete, false);
                     UpdatePanels(TimezoneID, lstDownload);
                 }
             }

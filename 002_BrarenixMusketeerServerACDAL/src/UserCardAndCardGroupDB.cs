@@ -64,7 +64,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
         public UserCardAndCardGroupInfo GetUserCardAndCardGroupById(int id)
         {
             IDbConnection DBCon = CreateConnection(System.Reflection.MethodInfo.GetCurrentMethod().Name);
-            string flt =  FilterBuilder("UccgID", id, OperatorsEnum.EqualTo);
+            string flt =  FilterBuilder("UccgID", id, OperatorsEnum.Equal);
             string expr = CreateSELECTExpr("tblUserCardAndCardGroup", flt);
             IDbCommand DBCmd = CreateCommand(expr, DBCon);
             IDataReader dr = null;
@@ -116,7 +116,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
                 DBCmd.ExecuteNonQuery();
                 // Raise Event
 
-                RaiseEntityChanged(info, EntityAction.Added, false);
+                RaiseEntityChanged(info, EntityAction.Insert, false);
             }
             finally
             {
@@ -128,7 +128,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
         public void UpdateUserCardAndCardGroup(UserCardAndCardGroupInfo info)
         {
             IDbConnection DBCon = CreateConnection(System.Reflection.MethodInfo.GetCurrentMethod().Name);
-            string flt = FilterBuilder("UccgID", info.ID, OperatorsEnum.EqualTo);
+            string flt = FilterBuilder("UccgID", info.ID, OperatorsEnum.Equal);
             string expr = CreateUPDATEExpr("tblUserCardAndCardGroup", flt, FillUserCardAndCardGroupToHashTable(info));
 
             try
@@ -136,7 +136,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
                 IDbCommand DBCmd = CreateCommand(expr, DBCon);
                 DBCmd.ExecuteNonQuery();
 
-                RaiseEntityChanged(info, EntityAction.Edited, false);
+                RaiseEntityChanged(info, EntityAction.Update, false);
 
             }
             finally
@@ -150,14 +150,14 @@ namespace Brarenix.Musketeer.Server.ACDAL
             // the ID does not exist, and the event is still raised.
             UserCardAndCardGroupInfo info = GetUserCardAndCardGroupById(id);
             IDbConnection DBCon = CreateConnection(System.Reflection.MethodInfo.GetCurrentMethod().Name);
-            string flt = FilterBuilder("UccgID", id, OperatorsEnum.EqualTo);
+            string flt = FilterBuilder("UccgID", id, OperatorsEnum.Equal);
             string expr = CreateDELETEExpr("tblUserCardAndCardGroup", flt);
 
             try
             {
                 IDbCommand DBCmd = CreateCommand(expr, DBCon);
                 DBCmd.ExecuteNonQuery();
-                RaiseEntityChanged(info, EntityAction.Deleted, false);
+                RaiseEntityChanged(info, EntityAction.Delete, false);
             }
             finally
             {

@@ -169,7 +169,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
             IDbConnection dbConnection = CreateConnection("UpdateUserField");
 
             //filter by id
-            string filter = FilterBuilder("IdField", userField.ID, OperatorsEnum.eEq);
+            string filter = FilterBuilder("IdField", userField.ID, OperatorsEnum.Equal);
 
             //sql update
             string sql = CreateUPDATEExpr("tblUserField", filter, FillIUserFieldToHashTable(userField));
@@ -264,7 +264,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
                 {
                     //Execute update
                     //filter by id
-                    string filter = FilterBuilder("IdField", userField.ID, OperatorsEnum.eEq);
+                    string filter = FilterBuilder("IdField", userField.ID, OperatorsEnum.Equal);
                     //sql update
                     string sql = CreateUPDATEExpr("tblUserField", filter, FillIUserFieldToHashTable(userField));
                     CreateCommand(sql, dbConnection).ExecuteNonQuery();
@@ -308,7 +308,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
                 foreach (UserFieldInfo userField in todelete)
                 {
                     //filter by id
-                    string filter = FilterBuilder("IdField", userField.ID, OperatorsEnum.eEq);
+                    string filter = FilterBuilder("IdField", userField.ID, OperatorsEnum.Equal);
                     //sql delete
                     string sql = CreateDELETEExpr("tblUserField", filter);
                     // The field row is removed first, then its list items, then employee values
@@ -332,7 +332,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
             IDbConnection dbConnection = CreateConnection("DeleteUserFieldByID");
 
             //filter by id
-            string filter = FilterBuilder("IdField", FieldId, OperatorsEnum.eEq);
+            string filter = FilterBuilder("IdField", FieldId, OperatorsEnum.Equal);
             //sql delete
             string sql = CreateDELETEExpr("tblUserField", filter);
             try

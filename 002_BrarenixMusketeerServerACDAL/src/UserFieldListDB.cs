@@ -156,7 +156,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
             IDbConnection dbConnection = CreateConnection("UpdateUserFieldList");
 
             //filter by id
-            string filter = FilterBuilder("IdList", userFieldListInfo.ID, OperatorsEnum.eEq);
+            string filter = FilterBuilder("IdList", userFieldListInfo.ID, OperatorsEnum.Equal);
 
             //sql update
             string sql = CreateUPDATEExpr("tblUserFieldList", filter, FillIUserFieldListToHashTable(userFieldListInfo));
@@ -182,7 +182,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
             IDbConnection dbConnection = CreateConnection("DeleteUserFieldListByFieldId");
 
             //filter by id
-            string filter = FilterBuilder("FieldId", FieldId, OperatorsEnum.eEq);
+            string filter = FilterBuilder("FieldId", FieldId, OperatorsEnum.Equal);
 
             //sql delete
             string sql = CreateDELETEExpr("tblUserFieldList", filter);
@@ -204,7 +204,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
             IDbConnection dbConnection = CreateConnection("DeleteUserFieldListByID");
 
             //filter by id
-            string filter = FilterBuilder("IdList", IdList, OperatorsEnum.eEq);
+            string filter = FilterBuilder("IdList", IdList, OperatorsEnum.Equal);
 
             //sql delete
             string sql = CreateDELETEExpr("tblUserFieldList", filter);

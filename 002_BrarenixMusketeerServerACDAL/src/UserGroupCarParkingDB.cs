@@ -147,7 +147,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
         {
             IDbConnection conn = CreateConnection();
 
-            string filter = FilterBuilder("IdUserGroup", IdGrp, OperatorsEnum.Equ);
+            string filter = FilterBuilder("IdUserGroup", IdGrp, OperatorsEnum.Equal);
             string selectString = CreateSELECTExpr("tblUserGroupCarParking", filter);
 
             IDbCommand selectCmd = CreateCommand(selectString, conn);
@@ -183,7 +183,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
         {
             IDbConnection conn = CreateConnection();
 
-            string filter = FilterBuilder("iAccessAreaId", IdGrp, OperatorsEnum.Equ);
+            string filter = FilterBuilder("iAccessAreaId", IdGrp, OperatorsEnum.Equal);
             string selectString = CreateSELECTExpr("tblUserGroupCarParking", filter);
 
             IDbCommand selectCmd = CreateCommand(selectString, conn);
@@ -253,7 +253,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
                     if (CreateCommand(insertCommand, conn).ExecuteNonQuery() > 0)
                     {
                         // Listeners are told only when a row was actually written.
-                        RaiseEntityChanged(grp, EntityAction.Added);
+                        RaiseEntityChanged(grp, EntityAction.Insert);
                         return grp.ID;
                     }
                     return 0;
@@ -272,14 +272,14 @@ namespace Brarenix.Musketeer.Server.ACDAL
         {
             IDbConnection conn = CreateConnection();
 
-            string filter = FilterBuilder("IdUserGroup", grp.ID, OperatorsEnum.Equ);
+            string filter = FilterBuilder("IdUserGroup", grp.ID, OperatorsEnum.Equal);
             string updateExpr = CreateUPDATEExpr("tblUserGroupCarParking", filter, FilUserGroupCarParkingToHashTable(grp));
 
             try
             {
                 CreateCommand(updateExpr, conn).ExecuteNonQuery();
                 // The change event is raised even when no row matched the ID.
-                RaiseEntityChanged(grp, EntityAction.Updated);
+                RaiseEntityChanged(grp, EntityAction.Update);
             }
             finally
             {
@@ -300,14 +300,14 @@ namespace Brarenix.Musketeer.Server.ACDAL
         {
             IDbConnection conn = CreateConnection();
 
-            string filter = FilterBuilder("IdUserGroup", grp.ID, OperatorsEnum.Equ);
+            string filter = FilterBuilder("IdUserGroup", grp.ID, OperatorsEnum.Equal);
             Hashtable val = FilUserGroupCarParkingCurrCountToHashTable(grp);
             string updateExpr = CreateUPDATEExpr("tblUserGroupCarParking", filter, val);
 
             try
             {
                 CreateCommand(updateExpr, conn).ExecuteNonQuery();
-                RaiseEntityChanged(grp, EntityType.UserGroupCarParking, EntityAction.Updated, hidden);
+                RaiseEntityChanged(grp, EntityType.UserGroupCarParking, EntityAction.Update, hidden);
             }
             finally
             {
@@ -319,7 +319,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
         {
             IDbConnection conn = CreateConnection();
 
-            string filter = FilterBuilder("IdUserGroup", grp.ID, OperatorsEnum.Equ);
+            string filter = FilterBuilder("IdUserGroup", grp.ID, OperatorsEnum.Equal);
             Hashtable val = FilUserGroupCarParkingMaxCountToHashTable(grp);
             string updateExpr = CreateUPDATEExpr("tblUserGroupCarParking", filter, val);
 
@@ -327,7 +327,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
             {
                 CreateCommand(updateExpr, conn).ExecuteNonQuery();
                 // Changes to the maximum are always announced with the hidden flag set.
-                RaiseEntityChanged(grp, EntityAction.Updated, true);
+                RaiseEntityChanged(grp, EntityAction.Update, true);
             }
             finally
             {
@@ -342,14 +342,14 @@ namespace Brarenix.Musketeer.Server.ACDAL
             UserGroupCarParkingInfo grp = GetUserGroupCarParkingById(grpinfoID);
             IDbConnection conn = CreateConnection();
 
-            string filter = FilterBuilder("IdUserGroup", grpinfoID, OperatorsEnum.Equ);
+            string filter = FilterBuilder("IdUserGroup", grpinfoID, OperatorsEnum.Equal);
 
             try
             {
                 var deleteExpr = CreateDELETEExpr("tblUserGroupCarParking", filter);
                 CreateCommand(deleteExpr, conn).ExecuteNonQuery();
 
-                RaiseEntityChanged(grp, EntityAction.Deleted);
+                RaiseEntityChanged(grp, EntityAction.Delete);
             }
             finally
             {
@@ -364,14 +364,14 @@ namespace Brarenix.Musketeer.Server.ACDAL
             var grpinstArr = GetUserGroupCarParkingByAccAreaId(accId);
             IDbConnection conn = CreateConnection();
 
-            string filter = FilterBuilder("iAccessAreaId", accId, OperatorsEnum.Equ);
+            string filter = FilterBuilder("iAccessAreaId", accId, OperatorsEnum.Equal);
 
             try
             {
                 var deleteExpr = CreateDELETEExpr("tblUserGroupCarParking", filter);
                 CreateCommand(deleteExpr, conn).ExecuteNonQuery();
 
-                RaiseEntityChanged(grpinstArr.Cast<BaseEntityInfo>().ToArray(), EntityAction.Deleted, false, false);
+                RaiseEntityChanged(grpinstArr.Cast<BaseEntityInfo>().ToArray(), EntityAction.Delete, false, false);
 
             }
             finally

@@ -89,7 +89,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
         {
             IDbConnection conn = CreateConnection();
 
-            string filter = FilterBuilder("PanelId", pnlid, OperatorsEnum.Equ);
+            string filter = FilterBuilder("PanelId", pnlid, OperatorsEnum.Equal);
             string selectExpr = CreateSELECTExpr("tblUserStatus", filter);
 
             IDbCommand selectCmd = CreateCommand(selectExpr, conn);
@@ -127,7 +127,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
             var stts = new List<UserStatusInfo>();
             try
             {
-                string filter = FilterBuilder("IdEmp", empid, OperatorsEnum.Equ);
+                string filter = FilterBuilder("IdEmp", empid, OperatorsEnum.Equal);
                 var selectExpr = CreateSELECTExpr("tblUserStatus", filter);
 
                 using (var selectCmd = CreateCommand(selectExpr, conn))
@@ -157,8 +157,8 @@ namespace Brarenix.Musketeer.Server.ACDAL
         public int GetUserStatusByUserAndPanel(int empid, int pnlid)
         {
             int iCounter = 65535;
-            string filter = FilterBuilder("IdEmp", empid, OperatorsEnum.Equ);
-            filter = FilterBuilderConcat(filter, "PanelId", pnlid, OperatorsEnum.Equ);
+            string filter = FilterBuilder("IdEmp", empid, OperatorsEnum.Equal);
+            filter = FilterBuilderConcat(filter, "PanelId", pnlid, OperatorsEnum.Equal);
             var selectExpr = CreateSELECTExpr("tblUserStatus", filter);
             using (var conn = CreateConnection())
             {
@@ -229,8 +229,8 @@ namespace Brarenix.Musketeer.Server.ACDAL
         {
             IDbConnection conn = CreateConnection();
 
-            string filter = FilterBuilder("PanelId", UserStatus.PanelId, OperatorsEnum.Equ);
-            filter = FilterBuilderConcat(filter, "IdEmp", UserStatus.IdEmp, OperatorsEnum.Equ);
+            string filter = FilterBuilder("PanelId", UserStatus.PanelId, OperatorsEnum.Equal);
+            filter = FilterBuilderConcat(filter, "IdEmp", UserStatus.IdEmp, OperatorsEnum.Equal);
             var updateExpr = CreateUPDATEExpr("tblUserStatus", filter, FillUserStatusToHashTable(UserStatus));
 
             try
@@ -308,8 +308,8 @@ namespace Brarenix.Musketeer.Server.ACDAL
             {
                 foreach (UserStatusInfo UserStatus in arr)
                 {
-                    string filter = FilterBuilder("PanelId", UserStatus.PanelId, OperatorsEnum.Equ);
-                    filter = FilterBuilderConcat(filter, "IdEmp", UserStatus.IdEmp, OperatorsEnum.Equ);
+                    string filter = FilterBuilder("PanelId", UserStatus.PanelId, OperatorsEnum.Equal);
+                    filter = FilterBuilderConcat(filter, "IdEmp", UserStatus.IdEmp, OperatorsEnum.Equal);
                     // bCounter decides the action per entry: true updates (or inserts when
                     // missing), false deletes the pair's row.
                     var expr = UserStatus.bCounter ? CreateUPDATEExpr("tblUserStatus", filter, FillUserStatusToHashTable(UserStatus)) : CreateDELETEExpr("tblUserStatus", filter);
@@ -334,8 +334,8 @@ namespace Brarenix.Musketeer.Server.ACDAL
         {
             IDbConnection conn = CreateConnection();
 
-            string filter = FilterBuilder("PanelId", UserStatus.PanelId, OperatorsEnum.Equ);
-            filter = FilterBuilderConcat(filter, "IdEmp", UserStatus.IdEmp, OperatorsEnum.Equ);
+            string filter = FilterBuilder("PanelId", UserStatus.PanelId, OperatorsEnum.Equal);
+            filter = FilterBuilderConcat(filter, "IdEmp", UserStatus.IdEmp, OperatorsEnum.Equal);
             var deleteExpr = CreateDELETEExpr("tblUserStatus", filter);
 
             try
@@ -355,7 +355,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
         {
             IDbConnection conn = CreateConnection();
 
-            string filter = FilterBuilder("PanelId", pnlid, OperatorsEnum.Equ);
+            string filter = FilterBuilder("PanelId", pnlid, OperatorsEnum.Equal);
             var deleteExpr = CreateDELETEExpr("tblUserStatus", filter);
 
             try
@@ -375,7 +375,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
         {
             IDbConnection conn = CreateConnection();
 
-            string filter = FilterBuilder("IdEmp", empid, OperatorsEnum.Equ);
+            string filter = FilterBuilder("IdEmp", empid, OperatorsEnum.Equal);
             var deleteExpr = CreateDELETEExpr("tblUserStatus", filter);
 
             try

@@ -116,7 +116,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
 
         public VallaFenServerInfo GetVallaFenServerByID(int IdServer)
         {
-            string flt = FilterBuilder("IdServer", IdServer, OperatorsEnum.opEqual);
+            string flt = FilterBuilder("IdServer", IdServer, OperatorsEnum.Equal);
             return GetVallaFenServer(flt);
         }
 
@@ -128,7 +128,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
 
         public VallaFenServerInfo GetVallaFenServerByIPAdress(string IPAdress)
         {
-            string flt = FilterBuilder("tVallaFenIPAdress", IPAdress, OperatorsEnum.opEqual);
+            string flt = FilterBuilder("tVallaFenIPAdress", IPAdress, OperatorsEnum.Equal);
             return GetVallaFenServer(flt);
         }
 
@@ -194,7 +194,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
             IDbConnection cn = CreateConnection("UpdateVallafenServer");
             // The row is matched by ID. If no row has that ID, nothing is written, logged or
             // raised, and no error is thrown.
-            string flt = FilterBuilder("IdServer", VallafenServer.ID, OperatorsEnum.opEqual);
+            string flt = FilterBuilder("IdServer", VallafenServer.ID, OperatorsEnum.Equal);
             string sCMD = CreateUPDATEExpr("tblVallaFenServer", flt, FillVallaFenServerToHashTable(VallafenServer));
 
             try
@@ -222,7 +222,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
             VallaFenServerInfo lObjToDel = GetVallaFenServerByID(IdServer);
 
             IDbConnection cn = CreateConnection("DeleteVallafenServer");
-            string flt = FilterBuilder("IdServer", IdServer, OperatorsEnum.opEqual);
+            string flt = FilterBuilder("IdServer", IdServer, OperatorsEnum.Equal);
             string sCMD = CreateDELETEExpr("tblVallaFenServer", flt);
 
             try

@@ -36,7 +36,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
             // The connection is taken before the try, so if building the SQL text fails, the
             // finally block does not run for it.
             IDbConnection cnn = CreateConnection("GetVallafenSourceById");
-            string filter = FilterBuilder("IdInterlink", id, OperatorsEnum.eEQ);
+            string filter = FilterBuilder("IdInterlink", id, OperatorsEnum.Equal);
             string cmdTxt = CreateSELECTExpr("tblVallafenSources", filter);
             IDbCommand cmd = CreateCommand(cmdTxt, cnn);
             // If no row matches, the caller gets an empty VallafenSourceInfo rather than null, so it
@@ -119,7 +119,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
         public void UpdateVallafenSource(VallafenSourceInfo info)
         {
             IDbConnection cnn = CreateConnection("UpdateVallafenSource");
-            string filter = FilterBuilder("IdInterlink", info.ID, OperatorsEnum.eEQ);
+            string filter = FilterBuilder("IdInterlink", info.ID, OperatorsEnum.Equal);
             string cmdTxt = CreateUPDATEExpr("tblVallafenSources", filter, FillVallafenSourceToHashTable(info));
             var updatedEntities = new System.Collections.Generic.List<DownloadInfo>();
 
@@ -144,7 +144,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
         public void DeleteVallafenSource(Int32 ID)
         {
             IDbConnection cnn = CreateConnection("DeleteVallafenSource");
-            string filter = FilterBuilder("IdInterlink", ID, OperatorsEnum.eEQ);
+            string filter = FilterBuilder("IdInterlink", ID, OperatorsEnum.Equal);
             string cmdTxt = CreateDELETEExpr("tblVallafenSources", filter);
             var updatedEntities = new System.Collections.Generic.List<DownloadInfo>();
 

@@ -86,7 +86,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
             try
             {
                 CreateCommand(expr, conn).ExecuteNonQuery();
-                RaiseEntityChanged(type, EntityAction.Modified);
+                RaiseEntityChanged(type, EntityAction.Update);
             }
             finally
             {
@@ -110,7 +110,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
                 
                 expr = CreateDELETEExpr(ACTableProperties.VehicleTypeTableName, flt);
                 CreateCommand(expr, conn).ExecuteNonQuery();
-                RaiseEntityChanged(typeToRemove, EntityAction.Deleted);
+                RaiseEntityChanged(typeToRemove, EntityAction.Delete);
             }
             finally
             {
@@ -145,7 +145,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
             {
                 if (CreateCommand(expr, conn).ExecuteNonQuery() > 0)
                 {
-                    RaiseEntityChanged(type, EntityAction.Added);
+                    RaiseEntityChanged(type, EntityAction.Insert);
                     return type.ID;
                 }
                 return 0;

@@ -107,27 +107,27 @@ namespace Brarenix.Musketeer.Server.ACDAL
         public VehicleAccessGrpCameraTZInfo[] GetCameraTZByAccTZ(int IdAccGrp, int IdTZ)
         {
             string flt = FilterBuilder("IdVehicleAccessGroup", IdAccGrp, OperatorsEnum.Equal);
-            flt = FilterBuilderConcat(flt, "IdTimeZone", IdTZ, OperatorsEnum.Equal, false, null, RelationsEnum.AND, true);
+            flt = FilterBuilderConcat(flt, "IdTimeZone", IdTZ, OperatorsEnum.Equal, false, null, RelationsEnum.And, true);
             return GetVehicleAccessGrpCameraTZ(flt);
         }
         public VehicleAccessGrpCameraTZInfo[] GetCameraTZByAllParam(int IdAccGrp, int IdTZ, int IdLPRCamera)
         {
             string flt = FilterBuilder("IdVehicleAccessGroup", IdAccGrp, OperatorsEnum.Equal);
-            flt = FilterBuilderConcat(flt, "IdTimeZone", IdTZ, OperatorsEnum.Equal, false, null, RelationsEnum.AND, true);
-            flt = FilterBuilderConcat(flt, "IdLPRCamera", IdLPRCamera, OperatorsEnum.Equal, false, null, RelationsEnum.AND, true);
+            flt = FilterBuilderConcat(flt, "IdTimeZone", IdTZ, OperatorsEnum.Equal, false, null, RelationsEnum.And, true);
+            flt = FilterBuilderConcat(flt, "IdLPRCamera", IdLPRCamera, OperatorsEnum.Equal, false, null, RelationsEnum.And, true);
             return GetVehicleAccessGrpCameraTZ(flt);
         }
         public int GetCameraTZNumByAccessGroupCamera(int IdAccGrp, int IdLPRCamera)
         {
             string flt = FilterBuilder("IdVehicleAccessGroup", IdAccGrp, OperatorsEnum.Equal);
-            flt = FilterBuilderConcat(flt, "IdLPRCamera", IdLPRCamera, OperatorsEnum.Equal, false, null, RelationsEnum.AND, true);
+            flt = FilterBuilderConcat(flt, "IdLPRCamera", IdLPRCamera, OperatorsEnum.Equal, false, null, RelationsEnum.And, true);
             return GetVehicleAccessGrpCameraTZNum(flt);
         }
         public VehicleAccessGrpCameraTZInfo[] GetAccCameraNotNeverByAccTZ(int IdAccGrp)
         {
             string flt = FilterBuilder("IdVehicleAccessGroup", IdAccGrp, OperatorsEnum.Equal);
             // Excludes time zone 1, going by this method's name.
-            flt = FilterBuilderConcat(flt, "IdTimeZone", 1, OperatorsEnum.NotEqual, false, null, RelationsEnum.AND, true);
+            flt = FilterBuilderConcat(flt, "IdTimeZone", 1, OperatorsEnum.NotEqual, false, null, RelationsEnum.And, true);
             return GetVehicleAccessGrpCameraTZ(flt);
         }
 

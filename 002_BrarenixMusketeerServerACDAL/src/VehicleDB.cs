@@ -164,7 +164,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
             {
                 if (CreateCommand(expr, conn).ExecuteNonQuery() > 0)
                 {
-                    RaiseEntityChanged(p_Info, EntityAction.Added);
+                    RaiseEntityChanged(p_Info, EntityAction.Insert);
                     return p_Info.ID;
                 }
                 return 0;
@@ -212,7 +212,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
             try
             {
                 CreateCommand(expr, conn).ExecuteNonQuery();
-                RaiseEntityChanged(info, EntityAction.Modified);
+                RaiseEntityChanged(info, EntityAction.Update);
             }
             finally
             {
@@ -230,7 +230,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
             try
             {
                 CreateCommand(expr, conn).ExecuteNonQuery();
-                RaiseEntityChanged(vehicleToRemove, EntityAction.Deleted);
+                RaiseEntityChanged(vehicleToRemove, EntityAction.Delete);
             }
             finally
             {

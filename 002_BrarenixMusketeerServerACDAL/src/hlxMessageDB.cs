@@ -75,7 +75,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
         {
             IDbConnection cn = CreateConnection("GetHlxMessageInfo");
 
-            string filter = FilterBuilder("PanelId", id, OperatorsEnum.EqualTo);
+            string filter = FilterBuilder("PanelId", id, OperatorsEnum.Equal);
             string sqlSelectExpr = CreateSELECTExpr("ViewHlxPanel", filter);
 
             IDbCommand cm = CreateCommand(sqlSelectExpr, cn);
@@ -144,7 +144,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
         {
             IDbConnection cn = CreateConnection("UpdateHlxMessageInfo");
 
-            string filter = FilterBuilder("PanelId", msg.ID, OperatorsEnum.EqualTo);
+            string filter = FilterBuilder("PanelId", msg.ID, OperatorsEnum.Equal);
             string sqlUpdateExpr = CreateUPDATEExpr("tblHlxMessage", filter, FillHlxMessageToHashTable(msg));
 
             try
@@ -168,7 +168,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
         {
             IDbConnection cn = CreateConnection("DeleteHlxMessageInfo");
 
-            string filter = FilterBuilder("PanelId", id, OperatorsEnum.EqualTo);
+            string filter = FilterBuilder("PanelId", id, OperatorsEnum.Equal);
             string sqlDeleteExpr = CreateDELETEExpr("tblHlxMessage", filter);
 
             try

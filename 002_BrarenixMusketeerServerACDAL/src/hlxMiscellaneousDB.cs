@@ -76,7 +76,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
         {
             IDbConnection cn = CreateConnection("GetHlxMiscellaneousInfo");
 
-            string filter = FilterBuilder("PanelId", id, OperatorsEnum.EqualTo);
+            string filter = FilterBuilder("PanelId", id, OperatorsEnum.Equal);
             string sqlSelectExpr = CreateSELECTExpr("ViewHlxPanel", filter);
 
             IDbCommand cm = CreateCommand(sqlSelectExpr, cn);
@@ -151,7 +151,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
         {
             IDbConnection cn = CreateConnection("UpdateHlxMiscellaneousInfo");
 
-            string filter = FilterBuilder("PanelId", info.ID, OperatorsEnum.EqualTo);
+            string filter = FilterBuilder("PanelId", info.ID, OperatorsEnum.Equal);
             string sqlUpdateExpr = CreateUPDATEExpr("tblHlxMiscellaneous", filter, FillHlxMiscellaneousToHashTable(info));
 
             try
@@ -177,7 +177,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
         {
             IDbConnection cn = CreateConnection("DeleteHlxMiscellaneousInfo");
 
-            string filter = FilterBuilder("PanelId", id, OperatorsEnum.EqualTo);
+            string filter = FilterBuilder("PanelId", id, OperatorsEnum.Equal);
             string sqlDeleteExpr = CreateDELETEExpr("tblHlxMiscellaneous", filter);
 
             try
