@@ -4,7 +4,8 @@ using Brarenix.Musketeer.Shared.ACEntities;
 namespace Brarenix.Musketeer.Shared.ACCSInterface
 {
     /// <summary>
-    /// Whether an entity (door, input, output, panel, reader) is named by an alarm link; the LastInterfaces value names its kind.
+    /// Whether an entity (door, input, output, panel, reader) is named by an alarm link; the
+    /// LastInterfaces value names its kind.
     /// </summary>
     public interface IHasAlarm
     {

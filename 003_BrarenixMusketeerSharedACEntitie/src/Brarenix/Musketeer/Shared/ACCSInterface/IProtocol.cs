@@ -4,7 +4,8 @@ using Brarenix.Musketeer.Shared.ACEntities;
 namespace Brarenix.Musketeer.Shared.ACCSInterface
 {
     /// <summary>
-    /// Calls the server answers itself rather than from storage: its version, time and address, the licence, the commands it sends to panels and cameras, and network search.
+    /// Calls the server answers itself rather than from storage: its version, time and address, the
+    /// licence and the commands it sends to panels and cameras.
     /// </summary>
     public interface IProtocol
     {

@@ -4,7 +4,8 @@ using Brarenix.Musketeer.Shared.ACEntities;
 namespace Brarenix.Musketeer.Shared.ACCSInterface
 {
     /// <summary>
-    /// The server's view of a connected client: whether its operator is logged in, its logout, its keep-alive, and its subscription to the server's events.
+    /// The server's view of a connected client: whether its operator is logged in, its logout, its
+    /// keep-alive, and its subscription to the server's events.
     /// </summary>
     public interface IServerStatusOperations
     {
