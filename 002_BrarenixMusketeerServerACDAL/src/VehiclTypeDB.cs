@@ -2,7 +2,6 @@ using System.Collections;
 using System.Collections.Generic;
 using Brarenix.Musketeer.Shared.ACCSInterface;
 using Brarenix.Musketeer.Shared.ACEntities;
-using Brarenix.Musketeer.Shared.Constants;
 using System.Data;
 
 namespace Brarenix.Musketeer.Server.ACDAL
@@ -18,13 +17,13 @@ namespace Brarenix.Musketeer.Server.ACDAL
 
         public int GetFreeID()
         {
-            return GetID(ACTableProperties.VehicleTypeTableName, ACTableProperties.VehicleTypeFields.VehicleType, MAX_VehicleTypes);
+            return GetID(VeicleTypeNames.VehicleTYpeTableName, VeicleTypeNames.VehicleTypeId, MAX_VehicleTypes);
         }
 
         public VehicleTypeInfo[] GetVehicleType()
         {
             IDbConnection conn = CreateConnection("GetVehicleType");
-            string expr = CreateSELECTExpr(ACTableProperties.VehicleTypeTableName);
+            string expr = CreateSELECTExpr(VeicleTypeNames.VehicleTYpeTableName);
             IDbCommand cmd = CreateCommand(expr, conn);
             List<VehicleTypeInfo> depts = new List<VehicleTypeInfo>();
             IDataReader dr = null;
@@ -47,8 +46,8 @@ namespace Brarenix.Musketeer.Server.ACDAL
         public VehicleTypeInfo GetVehicleTypeById(int Idytpe)
         {
             IDbConnection conn = CreateConnection("GetVehicleTypeById");
-            string flt = FilterBuilder(ACTableProperties.VehicleTypeFields.VehicleType, Idytpe, OperatorsEnum.Equal);
-            string expr = CreateSELECTExpr(ACTableProperties.VehicleTypeTableName, flt);
+            string flt = FilterBuilder(VeicleTypeNames.VehicleTypeId, Idytpe, OperatorsEnum.Equal);
+            string expr = CreateSELECTExpr(VeicleTypeNames.VehicleTYpeTableName, flt);
             IDbCommand cmd = CreateCommand(expr, conn);
             VehicleTypeInfo retType = new VehicleTypeInfo();
             IDataReader dr = null;
@@ -78,9 +77,9 @@ namespace Brarenix.Musketeer.Server.ACDAL
         public void UpdateVehicleType(VehicleTypeInfo type)
         {
             IDbConnection conn = CreateConnection("UpdateVehicleType");
-            string flt = FilterBuilder(ACTableProperties.VehicleTypeFields.VehicleType, type.ID, OperatorsEnum.Equal);
+            string flt = FilterBuilder(VeicleTypeNames.VehicleTypeId, type.ID, OperatorsEnum.Equal);
             string expr = CreateUPDATEExpr(
-                ACTableProperties.VehicleTypeTableName,
+                VeicleTypeNames.VehicleTYpeTableName,
                 flt,
                 FillTypeToHashTable(type));
             try
@@ -99,16 +98,16 @@ namespace Brarenix.Musketeer.Server.ACDAL
         {
             VehicleTypeInfo typeToRemove = GetVehicleTypeById(typeID);
             IDbConnection conn = CreateConnection("DeleteVehicleType");
-            string flt = FilterBuilder(ACTableProperties.VehicleFields.VehicleType, typeID, OperatorsEnum.Equal);
+            string flt = FilterBuilder(VehicleInfoNames.VehicleTypeId, typeID, OperatorsEnum.Equal);
             try
             {
-                string expr = CreateUPDATEExpr(ACTableProperties.VehicleTableName, flt,"VehicleTypeId=1");
+                string expr = CreateUPDATEExpr(VehicleInfoNames.VehicleTableName, flt,"VehicleTypeId=1");
                 CreateCommand(expr, conn).ExecuteNonQuery();
 
 
-                flt = FilterBuilder(ACTableProperties.VehicleTypeFields.VehicleType, typeID, OperatorsEnum.Equal);
+                flt = FilterBuilder(VeicleTypeNames.VehicleTypeId, typeID, OperatorsEnum.Equal);
                 
-                expr = CreateDELETEExpr(ACTableProperties.VehicleTypeTableName, flt);
+                expr = CreateDELETEExpr(VeicleTypeNames.VehicleTYpeTableName, flt);
                 CreateCommand(expr, conn).ExecuteNonQuery();
                 RaiseEntityChanged(typeToRemove, EntityAction.Delete);
             }
@@ -122,8 +121,8 @@ namespace Brarenix.Musketeer.Server.ACDAL
         {
             VehicleTypeInfo info = new VehicleTypeInfo
                                         {
-                                            ID = GetDataReaderItemGeneric(dr, ACTableProperties.VehicleTypeFields.VehicleType, 0),
-                                            tDesc = GetDataReaderItemGeneric(dr, ACTableProperties.VehicleTypeFields.Description, string.Empty)
+                                            ID = GetDataReaderItemGeneric(dr, VeicleTypeNames.VehicleTypeId, 0),
+                                            tDesc = GetDataReaderItemGeneric(dr, VeicleTypeNames.VehicleTypeDes, string.Empty)
                                         };
             info.LocalizeDescription();
             return info;
@@ -132,15 +131,15 @@ namespace Brarenix.Musketeer.Server.ACDAL
         private static Hashtable FillTypeToHashTable(BaseEntityInfo dep)
         {
             System.Collections.Hashtable ht = new System.Collections.Hashtable();
-            AddObj2Hash(ht, ACTableProperties.VehicleTypeFields.VehicleType, dep.ID);
-            AddObj2Hash(ht, ACTableProperties.VehicleTypeFields.Description, dep.tDesc);
+            AddObj2Hash(ht, VeicleTypeNames.VehicleTypeId, dep.ID);
+            AddObj2Hash(ht, VeicleTypeNames.VehicleTypeDes, dep.tDesc);
             return ht;
         }
 
         internal int InsertVehicleTypeWithID(VehicleTypeInfo type)
         {
             IDbConnection conn = CreateConnection("InsertVehicleTypeWithID");
-            string expr = CreateINSERTExpr(ACTableProperties.VehicleTypeTableName, FillTypeToHashTable(type), true);
+            string expr = CreateINSERTExpr(VeicleTypeNames.VehicleTYpeTableName, FillTypeToHashTable(type), true);
             try
             {
                 if (CreateCommand(expr, conn).ExecuteNonQuery() > 0)

@@ -3,7 +3,6 @@ using System.Data;
 using System.Linq;
 using Brarenix.Musketeer.Shared.ACCSInterface;
 using Brarenix.Musketeer.Shared.ACEntities;
-using Brarenix.Musketeer.Shared.Constants;
 
 namespace Brarenix.Musketeer.Server.ACDAL
 {
@@ -18,14 +17,14 @@ namespace Brarenix.Musketeer.Server.ACDAL
 
         public VehicleInfo GetVehicleById(int vhicle)
         {
-            string flt = FilterBuilder(ACTableProperties.VehicleFields.Vehicle, vhicle, OperatorsEnum.Equal);
+            string flt = FilterBuilder(VehicleInfoNames.VehicleIdName, vhicle, OperatorsEnum.Equal);
             return GetVehicle(flt);
         }
         public int GetVehiclesByVehicleAccessGroup(int id)
         {
             IDbConnection conn = CreateConnection("GetVehiclesByVehicleAccessGroup");
-            string filterGroup = FilterBuilder(ACTableProperties.VehicleFields.AccessGroup, id, OperatorsEnum.Equal);
-            string expr = CreateSELECTCOUNTExpr(ACTableProperties.VehicleTableName, filterGroup);
+            string filterGroup = FilterBuilder(VehicleInfoNames.VehicleAccessGroupId, id, OperatorsEnum.Equal);
+            string expr = CreateSELECTCOUNTExpr(VehicleInfoNames.VehicleTableName, filterGroup);
             IDbCommand cmd = CreateCommand(expr, conn);
             try
             {
@@ -41,8 +40,8 @@ namespace Brarenix.Musketeer.Server.ACDAL
         public VehicleInfo GetVehicleByPlateNumber(string plate)
         {
             IDbConnection conn = CreateConnection("GetVehicleByPlateNumber");
-            string filterGroup = FilterBuilder(ACTableProperties.VehicleFields.Plate, plate, OperatorsEnum.Equal);
-            string expr = CreateSELECTExpr(ACTableProperties.VehicleTableName, filterGroup);
+            string filterGroup = FilterBuilder(VehicleInfoNames.VehiclePlate, plate, OperatorsEnum.Equal);
+            string expr = CreateSELECTExpr(VehicleInfoNames.VehicleTableName, filterGroup);
             IDbCommand cmd = CreateCommand(expr, conn);
             IDataReader dr = null;
             VehicleInfo retVehicle = null;
@@ -73,8 +72,8 @@ namespace Brarenix.Musketeer.Server.ACDAL
         public bool GetIfVehicleInType(int id)
         {
             IDbConnection conn = CreateConnection("GetIfVehicleInType");
-            string filterLevelType = FilterBuilder(ACTableProperties.VehicleFields.VehicleType, id, OperatorsEnum.Equal);
-            string expr = CreateSELECTCOUNTExpr(ACTableProperties.VehicleTableName, filterLevelType);
+            string filterLevelType = FilterBuilder(VehicleInfoNames.VehicleTypeId, id, OperatorsEnum.Equal);
+            string expr = CreateSELECTCOUNTExpr(VehicleInfoNames.VehicleTableName, filterLevelType);
             IDbCommand cmd = CreateCommand(expr, conn);
             try
             {
@@ -89,8 +88,8 @@ namespace Brarenix.Musketeer.Server.ACDAL
         public VehicleInfo[] GetVehicleByType(int id)
         {
             IDbConnection conn = CreateConnection("GetVehicleByType");
-            string filterVehicle = FilterBuilder(ACTableProperties.VehicleFields.VehicleType, id, OperatorsEnum.Equal);
-            string expr = CreateSELECTExpr(ACTableProperties.VehicleTableName, filterVehicle);
+            string filterVehicle = FilterBuilder(VehicleInfoNames.VehicleTypeId, id, OperatorsEnum.Equal);
+            string expr = CreateSELECTExpr(VehicleInfoNames.VehicleTableName, filterVehicle);
             IDbCommand cmd = CreateCommand(expr, conn);
             List<VehicleInfo> vehicles = new List<VehicleInfo>();
             IDataReader dr = null;
@@ -131,7 +130,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
         private VehicleInfo GetVehicle(string flt)
         {
             IDbConnection conn = CreateConnection("GetVehicle");
-            string expr = CreateSELECTExpr(ACTableProperties.VehicleTableName, flt);
+            string expr = CreateSELECTExpr(VehicleInfoNames.VehicleTableName, flt);
             IDbCommand cmd = CreateCommand(expr, conn);
             IDataReader dr = null;
             try
@@ -159,7 +158,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
         internal int InsertVehicleWithID(VehicleInfo p_Info)
         {
             IDbConnection conn = CreateConnection("InsertVehicleWithID");
-            string expr = CreateINSERTExpr(ACTableProperties.VehicleTableName, FillVehicleToHashTable(p_Info), true);
+            string expr = CreateINSERTExpr(VehicleInfoNames.VehicleTableName, FillVehicleToHashTable(p_Info), true);
             try
             {
                 if (CreateCommand(expr, conn).ExecuteNonQuery() > 0)
@@ -178,15 +177,15 @@ namespace Brarenix.Musketeer.Server.ACDAL
         private static System.Collections.Hashtable FillVehicleToHashTable(VehicleInfo p_Info)
         {
             System.Collections.Hashtable ht = new System.Collections.Hashtable();
-            AddObj2Hash(ht, ACTableProperties.VehicleFields.Vehicle, p_Info.ID);
-            AddObj2Hash(ht, ACTableProperties.VehicleFields.Plate, p_Info.VehiclePlateInfo);
-            AddObj2Hash(ht, ACTableProperties.VehicleFields.Maker, p_Info.VehicleMakerInfo);
-            AddObj2Hash(ht, ACTableProperties.VehicleFields.Model, p_Info.VehicleModelInfo);
-            AddObj2Hash(ht, ACTableProperties.VehicleFields.Color, p_Info.VehicleColorInfo);
-            AddObj2Hash(ht, ACTableProperties.VehicleFields.AccessGroup, p_Info.AccessGroup);
-            AddObj2Hash(ht, ACTableProperties.VehicleFields.Year, p_Info.Year);
-            AddObj2Hash(ht, ACTableProperties.VehicleFields.VehicleType, p_Info.VehicleTypeId);
-            AddObj2Hash(ht, ACTableProperties.VehicleFields.Employee, p_Info.UserId);
+            AddObj2Hash(ht, VehicleInfoNames.VehicleIdName, p_Info.ID);
+            AddObj2Hash(ht, VehicleInfoNames.VehiclePlate, p_Info.VehiclePlateInfo);
+            AddObj2Hash(ht, VehicleInfoNames.VehicleMaker, p_Info.VehicleMakerInfo);
+            AddObj2Hash(ht, VehicleInfoNames.VehicleModel, p_Info.VehicleModelInfo);
+            AddObj2Hash(ht, VehicleInfoNames.VehicleColor, p_Info.VehicleColorInfo);
+            AddObj2Hash(ht, VehicleInfoNames.VehicleAccessGroupId, p_Info.AccessGroup);
+            AddObj2Hash(ht, VehicleInfoNames.VehicleProductionYear, p_Info.Year);
+            AddObj2Hash(ht, VehicleInfoNames.VehicleTypeId, p_Info.VehicleTypeId);
+            AddObj2Hash(ht, VehicleInfoNames.UserId, p_Info.UserId);
             return ht;
         }
 
@@ -197,18 +196,18 @@ namespace Brarenix.Musketeer.Server.ACDAL
 
         public int GetFreeID()
         {
-            return GetID(ACTableProperties.VehicleTableName, ACTableProperties.VehicleFields.Vehicle, MAX_Vehicle);
+            return GetID(VehicleInfoNames.VehicleTableName, VehicleInfoNames.VehicleIdName, MAX_Vehicle);
         }
         public int GetFreeIDSecond()
         {
-            return GetID(ACTableProperties.VehicleTableName, ACTableProperties.VehicleFields.Vehicle, MAX_Vehicle, "", true);
+            return GetID(VehicleInfoNames.VehicleTableName, VehicleInfoNames.VehicleIdName, MAX_Vehicle, "", true);
         }
 
         public void UpdateVehicle(VehicleInfo info)
         {
             IDbConnection conn = CreateConnection("UpdateVehicle");
-            string flt = FilterBuilder(ACTableProperties.VehicleFields.Vehicle, info.ID, OperatorsEnum.Equal);
-            string expr = CreateUPDATEExpr(ACTableProperties.VehicleTableName, flt, FillVehicleToHashTable(info));
+            string flt = FilterBuilder(VehicleInfoNames.VehicleIdName, info.ID, OperatorsEnum.Equal);
+            string expr = CreateUPDATEExpr(VehicleInfoNames.VehicleTableName, flt, FillVehicleToHashTable(info));
             try
             {
                 CreateCommand(expr, conn).ExecuteNonQuery();
@@ -225,8 +224,8 @@ namespace Brarenix.Musketeer.Server.ACDAL
         {
             VehicleInfo vehicleToRemove = GetVehicleById(p_id);
             IDbConnection conn = CreateConnection("DeleteVehicle");
-            string flt = FilterBuilder(ACTableProperties.VehicleFields.Vehicle, p_id, OperatorsEnum.Equal);
-            string expr = CreateDELETEExpr(ACTableProperties.VehicleTableName, flt);
+            string flt = FilterBuilder(VehicleInfoNames.VehicleIdName, p_id, OperatorsEnum.Equal);
+            string expr = CreateDELETEExpr(VehicleInfoNames.VehicleTableName, flt);
             try
             {
                 CreateCommand(expr, conn).ExecuteNonQuery();
@@ -241,7 +240,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
         internal VehicleInfo[] GetVehicles(string flt)
         {
             IDbConnection conn = CreateConnection("GetVehicles");
-            string expr = CreateSELECTExpr(ACTableProperties.VehicleTableName, "", flt, "ID", 0);
+            string expr = CreateSELECTExpr(VehicleInfoNames.VehicleTableName, "", flt, "ID", 0);
             IDbCommand cmd = CreateCommand(expr, conn);
             List<VehicleInfo> vehicles = new List<VehicleInfo>();
             IDataReader dr = null;
@@ -272,23 +271,23 @@ namespace Brarenix.Musketeer.Server.ACDAL
         {
             VehicleInfo info = new VehicleInfo
                                    {
-                                       ID = GetDataReaderItemGeneric(dr, ACTableProperties.VehicleFields.Vehicle, 0),
+                                       ID = GetDataReaderItemGeneric(dr, VehicleInfoNames.VehicleIdName, 0),
                                        VehiclePlateInfo =
-                                           GetDataReaderItemGeneric(dr, ACTableProperties.VehicleFields.Plate,
+                                           GetDataReaderItemGeneric(dr, VehicleInfoNames.VehiclePlate,
                                                                     string.Empty),
                                        VehicleMakerInfo =
-                                           GetDataReaderItemGeneric(dr, ACTableProperties.VehicleFields.Maker,
+                                           GetDataReaderItemGeneric(dr, VehicleInfoNames.VehicleMaker,
                                                                     string.Empty),
                                        VehicleModelInfo =
-                                           GetDataReaderItemGeneric(dr, ACTableProperties.VehicleFields.Model,
+                                           GetDataReaderItemGeneric(dr, VehicleInfoNames.VehicleModel,
                                                                     string.Empty),
                                        VehicleColorInfo =
-                                           GetDataReaderItemGeneric(dr, ACTableProperties.VehicleFields.Color,
+                                           GetDataReaderItemGeneric(dr, VehicleInfoNames.VehicleColor,
                                                                     string.Empty),
-                                       AccessGroup = GetDataReaderItemGeneric(dr, ACTableProperties.VehicleFields.AccessGroup, 0),
-                                       Year= GetDataReaderItemGeneric(dr, ACTableProperties.VehicleFields.Year, 0),
-                                       VehicleTypeId= GetDataReaderItemGeneric(dr, ACTableProperties.VehicleFields.VehicleType, 0),
-                                       UserId= GetDataReaderItemGeneric(dr, ACTableProperties.VehicleFields.Employee, 0),
+                                       AccessGroup = GetDataReaderItemGeneric(dr, VehicleInfoNames.VehicleAccessGroupId, 0),
+                                       Year= GetDataReaderItemGeneric(dr, VehicleInfoNames.VehicleProductionYear, 0),
+                                       VehicleTypeId= GetDataReaderItemGeneric(dr, VehicleInfoNames.VehicleTypeId, 0),
+                                       UserId= GetDataReaderItemGeneric(dr, VehicleInfoNames.UserId, 0),
                                    };
             if (info.UserId > 0)
                 info.tUserFullName = BaseDB<EmployeesDB>.Instance.GetEmployeeByNumber(info.UserId).tDesc;

@@ -2,7 +2,6 @@ using System.Collections;
 using System.Collections.Generic;
 using Brarenix.Musketeer.Shared.ACCSInterface;
 using Brarenix.Musketeer.Shared.ACEntities;
-using Brarenix.Musketeer.Shared.Constants;
 using System.Data;
 
 namespace Brarenix.Musketeer.Server.ACDAL
@@ -19,7 +18,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
 
         public int GetFreeID()
         {
-            return GetID(ACTableProperties.VehicleManufactureTableName, ACTableProperties.VehicleManufactorFields.Id, Max_Manugactors);
+            return GetID(VehileManufactorNames.ManufactorTableName, VehileManufactorNames.ManufactorVehicleId, Max_Manugactors);
         }
 
         public string[] GetManufactorsName()
@@ -29,7 +28,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
             List<string> manufactos = new List<string>();
             try
             {
-                string strCmd = CreateSELECTExpr(ACTableProperties.VehicleManufactureTableName);
+                string strCmd = CreateSELECTExpr(VehileManufactorNames.ManufactorTableName);
                 IDbCommand dbCmd = CreateCommand(strCmd, dbcon);
                 reader = dbCmd.ExecuteReader();
                 while (reader.Read())
@@ -52,9 +51,9 @@ namespace Brarenix.Musketeer.Server.ACDAL
         {
             IDbConnection dbcon = CreateConnection("GetManufactorByName");
 
-            string filter = FilterBuilder(ACTableProperties.VehicleManufactorFields.ManufactorName,
+            string filter = FilterBuilder(VehileManufactorNames.ManufactorVehicleName,
                                          pName, OperatorsEnum.Equal);
-            string strCmd = CreateSELECTExpr(ACTableProperties.VehicleManufactureTableName, filter);
+            string strCmd = CreateSELECTExpr(VehileManufactorNames.ManufactorTableName, filter);
             IDbCommand dbCmd = CreateCommand(strCmd, dbcon);
 
             IDataReader reader = null;
@@ -71,9 +70,9 @@ namespace Brarenix.Musketeer.Server.ACDAL
                 {
                     VehicleManufactorInfo info = FillVehicleManufactorWithDataReader(reader);
                     IDbCommand modelCmd1 = CreateCommand(
-                        CreateSELECTExpr(ACTableProperties.VehicleManufactureTableName,
-                            ACTableProperties.VehicleManufactorFields.ModelName,
-                            FilterBuilder(ACTableProperties.VehicleManufactorFields.ManufactorName,
+                        CreateSELECTExpr(VehileManufactorNames.ManufactorTableName,
+                            VehileManufactorNames.ManufactorVehicleModel,
+                            FilterBuilder(VehileManufactorNames.ManufactorVehicleName,
                                             info.ManufactorNameInfo, OperatorsEnum.Equal), "", 0),
                             dbcon1);
                     modelReader = modelCmd1.ExecuteReader();
@@ -110,7 +109,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
                 {
                     pManufactor.ID = GetFreeID();
                     IDbCommand dbCmd = CreateCommand(CreateINSERTExpr(
-                        ACTableProperties.VehicleManufactureTableName,
+                        VehileManufactorNames.ManufactorTableName,
                         FillVehicleManufactorToHashTable(pManufactor.ID, pManufactor.ManufactorNameInfo, model), true),
                                                      dbcon);
                     dbCmd.ExecuteNonQuery();
@@ -129,10 +128,10 @@ namespace Brarenix.Musketeer.Server.ACDAL
             IDbConnection dbcon = CreateConnection("DeleteManufactor");
             try
             {
-                string filter = FilterBuilder(ACTableProperties.VehicleManufactorFields.ManufactorName,
+                string filter = FilterBuilder(VehileManufactorNames.ManufactorVehicleName,
                                          pName, OperatorsEnum.Equal);
                 IDbCommand dbCmd = CreateCommand(
-                    CreateDELETEExpr(ACTableProperties.VehicleManufactureTableName, filter), dbcon);
+                    CreateDELETEExpr(VehileManufactorNames.ManufactorTableName, filter), dbcon);
                 dbCmd.ExecuteNonQuery();
             }
             finally
@@ -144,7 +143,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
         public void UpdateManufactor(VehicleManufactorInfo pManufactor)
         {
             IDbConnection dbcon = CreateConnection("UpdateManufactor");
-            string filter = FilterBuilder(ACTableProperties.VehicleManufactorFields.Id,
+            string filter = FilterBuilder(VehileManufactorNames.ManufactorVehicleId,
                                           pManufactor.ID, OperatorsEnum.Equal);
             try
             {
@@ -169,7 +168,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
         private void UpdateManufactor(VehicleManufactorInfo pManufactor, string flt, string model, IDbConnection con)
         {
             string expr = CreateUPDATEExpr(
-                ACTableProperties.VehicleManufactureTableName,
+                VehileManufactorNames.ManufactorTableName,
                 flt,
                 FillVehicleManufactorToHashTable(pManufactor.ID, pManufactor.ManufactorNameInfo, model));
             CreateCommand(expr, con).ExecuteNonQuery();
@@ -178,28 +177,28 @@ namespace Brarenix.Musketeer.Server.ACDAL
         private static Hashtable FillVehicleManufactorToHashTable(int pId, string pName, string pModel)
         {
             Hashtable ht = new Hashtable();
-            AddObj2Hash(ht, ACTableProperties.VehicleManufactorFields.Id, pId);
-            AddObj2Hash(ht, ACTableProperties.VehicleManufactorFields.ManufactorName, pName);
-            AddObj2Hash(ht, ACTableProperties.VehicleManufactorFields.ModelName, pModel);
+            AddObj2Hash(ht, VehileManufactorNames.ManufactorVehicleId, pId);
+            AddObj2Hash(ht, VehileManufactorNames.ManufactorVehicleName, pName);
+            AddObj2Hash(ht, VehileManufactorNames.ManufactorVehicleModel, pModel);
             return ht;
         }
         private static VehicleManufactorInfo FillVehicleManufactorWithDataReader(IDataReader dr)
         {
             VehicleManufactorInfo info = new VehicleManufactorInfo
             {
-                ID = GetDataReaderItemGeneric(dr, ACTableProperties.VehicleManufactorFields.Id, 0),
-                ManufactorNameInfo = GetDataReaderItemGeneric(dr, ACTableProperties.VehicleManufactorFields.ManufactorName, string.Empty)
+                ID = GetDataReaderItemGeneric(dr, VehileManufactorNames.ManufactorVehicleId, 0),
+                ManufactorNameInfo = GetDataReaderItemGeneric(dr, VehileManufactorNames.ManufactorVehicleName, string.Empty)
 
             };
             return info;
         }
         private static string FillManufactorNameWithDataReader(IDataReader dr)
         {
-            return GetDataReaderItemGeneric(dr, ACTableProperties.VehicleManufactorFields.ManufactorName, string.Empty);
+            return GetDataReaderItemGeneric(dr, VehileManufactorNames.ManufactorVehicleName, string.Empty);
         }
         private static string FillModelsWithDataReader(IDataReader dr)
         {
-            return GetDataReaderItemGeneric(dr, ACTableProperties.VehicleManufactorFields.ModelName, string.Empty);
+            return GetDataReaderItemGeneric(dr, VehileManufactorNames.ManufactorVehicleModel, string.Empty);
         }
     }
 }
