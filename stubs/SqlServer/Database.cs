@@ -62,7 +62,9 @@ namespace SqlServerStandIn
                     foreach (var batch in Regex.Split(File.ReadAllText(schemaFile), @"^\s*GO\s*$", RegexOptions.Multiline | RegexOptions.IgnoreCase))
                     {
                         if (batch.Trim().Length == 0) continue;
-                        var m = Regex.Match(batch, @"^\s*CREATE\s+PROC(?:EDURE)?\s+(?:\[?dbo\]?\.)?\[?(\w+)\]?(.*?)\bAS\b(.*)$", RegexOptions.Singleline | RegexOptions.IgnoreCase);
+                        if (Regex.IsMatch(batch, @"^(\s*--[^\n]*\n)*\s*CREATE\s+FUNCTION\b", RegexOptions.IgnoreCase))
+                            continue; // the stand-in has the schema's functions built in (Translator)
+                        var m = Regex.Match(batch, @"^(?:\s*--[^\n]*\n)*\s*CREATE\s+PROC(?:EDURE)?\s+(?:\[?dbo\]?\.)?\[?(\w+)\]?(.*?)\bAS\b(.*)$", RegexOptions.Singleline | RegexOptions.IgnoreCase);
                         if (m.Success)
                         {
                             s.Exec("INSERT INTO __standin_procs VALUES (@n, @p, @b)", "@n", m.Groups[1].Value, "@p", m.Groups[2].Value.Trim(), "@b", m.Groups[3].Value);

@@ -114,7 +114,7 @@ namespace SqlServerStandIn
                                 if (_fmtOnly) rows.Clear();
                                 w.ColMetadata(cols);
                                 foreach (var r in rows) w.Row(cols, r);
-                                w.Done(done, more | TokenWriter.DONE_COUNT, 0xC1, rows.Count);
+                                w.Done(done, more | TokenWriter.DONE_COUNT, s.CurCmd == 0 ? 0xC1 : s.CurCmd, rows.Count);
                             }
                             else
                                 w.Done(done, more | TokenWriter.DONE_COUNT, s.CurCmd, changes);

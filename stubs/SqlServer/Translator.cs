@@ -183,9 +183,12 @@ namespace SqlServerStandIn
         #endregion
 
         #region statements
+        [ThreadStatic] private static Dictionary<string, string> _declared;
+
         public static List<Stmt> Parse(string batch)
         {
             var toks = Tokenize(batch);
+            _declared = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
             int pos = 0;
             var list = new List<Stmt>();
             while (pos < toks.Count)
@@ -250,6 +253,8 @@ namespace SqlServerStandIn
                 {
                     string name = t[pos++].Text;
                     int st = pos, depth = 0;
+                    if (pos < t.Count && t[pos].Is("AS")) { pos++; st = pos; }
+                    if (pos < t.Count) _declared[name] = t[pos].Text + (pos + 1 < t.Count && t[pos + 1].Kind == TK.LParen ? Join(t.GetRange(pos + 1, CloseParen(t, pos + 1) - pos)) : "");
                     string init = null;
                     while (pos < t.Count)
                     {
@@ -496,8 +501,10 @@ namespace SqlServerStandIn
             var src = t.GetRange(join + 1, on - join - 1);
             int where = IndexOfWord(t, "WHERE", on);
             var cond = t.GetRange(on + 1, (where < 0 ? t.Count : where) - on - 1);
-            // cond: a . x = b . y (either side may be the target)
-            if (cond.Count != 7) return false;
+            // cond: a . x = b . y (either side may be the target), then AND conditions on the source
+            if (cond.Count < 7) return false;
+            var more = cond.GetRange(7, cond.Count - 7);
+            if (more.Count > 0 && more[0].Is("AND")) more.RemoveAt(0);
             string srcAlias = src[src.Count - 1].Name;
             Tok targetCol, srcCol;
             if (cond[0].Name == srcAlias) { srcCol = cond[2]; targetCol = cond[6]; }
@@ -505,6 +512,11 @@ namespace SqlServerStandIn
             var r = new List<Tok> { new Tok(TK.Word, "DELETE"), new Tok(TK.Word, "FROM"), new Tok(TK.Quoted, table), new Tok(TK.Word, "WHERE"), targetCol, new Tok(TK.Word, "IN"), new Tok(TK.LParen, "("), new Tok(TK.Word, "SELECT"), new Tok(TK.Word, srcAlias), new Tok(TK.Dot, "."), srcCol, new Tok(TK.Word, "FROM") };
             r.AddRange(src);
             if (where >= 0) r.AddRange(t.GetRange(where, t.Count - where));
+            if (more.Count > 0)
+            {
+                r.Add(new Tok(TK.Word, where >= 0 ? "AND" : "WHERE"));
+                r.AddRange(more);
+            }
             r.Add(new Tok(TK.RParen, ")"));
             if (o >= 0) r.AddRange(outp.GetRange(o, outp.Count - o));
             result = r;
@@ -575,6 +587,7 @@ namespace SqlServerStandIn
                     type = Join(args[0]);
                 }
                 else if (t[a].Is("COUNT") && b - a >= 3 && t[a + 1].Kind == TK.LParen) type = "int";
+                else if (t[a].Kind == TK.Var && _declared != null) _declared.TryGetValue(t[a].Text, out type);
                 if (type == null) continue;
                 string alias = null;
                 if (b - a >= 2 && t[b - 2].Is("AS")) alias = t[b - 1].Name;
@@ -684,6 +697,15 @@ namespace SqlServerStandIn
                     continue;
                 }
                 if (call && u == "ISNULL") { o.Add(new Tok(TK.Word, "IFNULL")); continue; }
+                if (call && u == "SPLITARRAYIDS")
+                {
+                    // The schema's table function: the ids of a comma separated list, as ArrayID.
+                    int close = CloseParen(t, i + 1);
+                    string arg = Join(Transform(t.GetRange(i + 2, close - i - 2)));
+                    o.Add(new Tok(TK.Raw, "(SELECT CAST(value AS INTEGER) AS ArrayID FROM json_each('[' || " + arg + " || ']'))"));
+                    i = close;
+                    continue;
+                }
                 if (call && u == "LEN") { o.Add(new Tok(TK.Word, "LENGTH")); continue; }
                 if (call && (u == "CONVERT" || u == "CAST"))
                 {

@@ -28,14 +28,12 @@ GO
 CREATE TABLE tblAccessArea (
     IdAccessArea int NOT NULL PRIMARY KEY,
     IdLevel int NULL DEFAULT 0,
-    IdPanel int NULL DEFAULT 0,
     IdParent int NULL DEFAULT 0,
     bCarParkingByGroup bit NULL DEFAULT 0,
     iCarParkingCurrCounter int NULL DEFAULT 0,
     iCarParkingMaxCounter int NULL DEFAULT 0,
     tDescAccessArea nvarchar(255) NULL,
-    tDescCarParking nvarchar(255) NULL,
-    wACType tinyint NULL DEFAULT 0
+    tDescCarParking nvarchar(255) NULL
 )
 GO
 
@@ -49,19 +47,9 @@ GO
 CREATE TABLE tblAccessTimeReader (
     ID bigint IDENTITY(1,1) NOT NULL PRIMARY KEY,
     IdAccessGroup int NULL DEFAULT 0,
-    IdCardNum int NULL DEFAULT 0,
-    IdCardSlot int NULL DEFAULT 0,
-    IdPanel int NULL DEFAULT 0,
     IdReader int NULL DEFAULT 0,
     IdTimeZone smallint NULL DEFAULT 0,
-    IdUserSlot int NULL DEFAULT 0,
-    bEnabledCount bit NULL DEFAULT 0,
-    eCardStatus tinyint NULL DEFAULT 0,
-    eCardType tinyint NULL DEFAULT 0,
-    iCounter int NULL DEFAULT 0,
-    iEmployeeNum int NULL DEFAULT 0,
-    tDescReader nvarchar(255) NULL,
-    tDescTimezone nvarchar(255) NULL
+    IdTimezoneAntipass int NULL DEFAULT 0
 )
 GO
 
@@ -74,14 +62,9 @@ CREATE TABLE tblAlarmRemarks (
 GO
 
 CREATE TABLE tblAreaReaders (
-    ID bigint IDENTITY(1,1) NOT NULL PRIMARY KEY,
     IdAccessArea int NULL DEFAULT 0,
-    IdLevel int NULL DEFAULT 0,
-    IdPanel int NULL DEFAULT 0,
     IdReader int NULL DEFAULT 0,
-    bExit bit NULL DEFAULT 0,
-    tDescAccessArea nvarchar(255) NULL,
-    tDescReader nvarchar(255) NULL
+    bExit bit NULL DEFAULT 0
 )
 GO
 
@@ -96,7 +79,6 @@ GO
 
 CREATE TABLE tblAutoOpenReaders (
     EmployeeID int NULL DEFAULT 0,
-    IdReaders int NULL DEFAULT 0,
     OutputGroupID int NULL DEFAULT 0,
     ReaderID int NULL DEFAULT 0,
     TimezoneID int NULL DEFAULT 0,
@@ -105,7 +87,6 @@ CREATE TABLE tblAutoOpenReaders (
 GO
 
 CREATE TABLE tblBioTerminal (
-    IdTerminal int IDENTITY(1,1) NOT NULL PRIMARY KEY,
     ACReaderId int NULL DEFAULT 0,
     CardFormat int NULL DEFAULT 0,
     Description nvarchar(255) NULL,
@@ -121,21 +102,16 @@ CREATE TABLE tblBioTerminal (
     Precision int NULL DEFAULT 0,
     Snapshot bit NULL DEFAULT 0,
     Status int NULL DEFAULT 0,
-    WiegandType int NULL DEFAULT 0,
-    tDescReader nvarchar(255) NULL
+    WiegandType int NULL DEFAULT 0
 )
 GO
 
 CREATE TABLE tblCameraSnapshot (
-    CameraId int NULL DEFAULT 0,
-    EventDate datetime NULL,
     IdAccessEvent int NULL DEFAULT 0,
     IdAutoSnap int NULL DEFAULT 0,
     IdCamera int NULL DEFAULT 0,
     IdEvent bigint NULL DEFAULT 0,
     IdHlxEvent bigint NULL DEFAULT 0,
-    dtEventReal datetime NULL,
-    iEventSource tinyint NULL DEFAULT 0,
     tCompName nvarchar(255) NULL,
     tSnapLocation nvarchar(255) NULL
 )
@@ -143,8 +119,6 @@ GO
 
 CREATE TABLE tblCameraVallaFen (
     IdCamera int NOT NULL PRIMARY KEY,
-    IdNetwork int NULL DEFAULT 0,
-    OperatorID int NULL DEFAULT 0,
     PanelId int NULL DEFAULT 0,
     ServerVallafenId int NULL DEFAULT 0,
     bAudioEnabledCamera bit NULL DEFAULT 0,
@@ -159,9 +133,7 @@ CREATE TABLE tblCameraVallaFen (
     dTimelapseRecordingFrameRate float NULL DEFAULT 0,
     dtRecordMotionTime datetime NULL,
     tCameraIdent nvarchar(255) NULL,
-    tDescPanel nvarchar(255) NULL,
     tDescription nvarchar(255) NULL,
-    tVallaFenIPAdress nvarchar(255) NULL,
     wAudioVolumeCamera smallint NULL DEFAULT 0,
     wStatus tinyint NULL DEFAULT 0
 )
@@ -184,89 +156,23 @@ GO
 
 CREATE TABLE tblCard (
     IdCardNum int NOT NULL PRIMARY KEY,
-    CardAutomationId int NULL DEFAULT 0,
     CardId int NULL DEFAULT 0,
     CredentialType int NULL DEFAULT 0,
-    DualAuthenticationForceTimezone tinyint NULL DEFAULT 0,
-    DualAuthenticationImmunityTimezone tinyint NULL DEFAULT 0,
-    DualAuthenticationTimezoneIsEnabled bit NULL DEFAULT 0,
-    EmpNumCompany int NULL DEFAULT 0,
-    IdAccessGroup int NULL DEFAULT 0,
     IdCardSlot int NULL DEFAULT 0,
-    IdDepartment int NULL DEFAULT 0,
-    IdDownload int NULL DEFAULT 0,
     IdEmpNum int NULL DEFAULT 0,
-    IdMassDownload bigint NULL DEFAULT 0,
-    IdOutputsGroup int NULL DEFAULT 0,
-    IdPanel int NULL DEFAULT 0,
-    IdTimeGroup int NULL DEFAULT 0,
-    IdTimeZone smallint NULL DEFAULT 0,
-    IdUserNum int NULL DEFAULT 0,
     IdUserSlot int NULL DEFAULT 0,
-    bAccessDenied bit NULL DEFAULT 0,
-    bColorA tinyint NULL DEFAULT 0,
-    bColorB tinyint NULL DEFAULT 0,
-    bColorG tinyint NULL DEFAULT 0,
-    bColorR tinyint NULL DEFAULT 0,
-    bEmailNotifications bit NULL DEFAULT 0,
-    bEnabledCount bit NULL DEFAULT 0,
-    bExtended bit NULL DEFAULT 0,
-    bHLXArm bit NULL DEFAULT 0,
-    bHandicap bit NULL DEFAULT 0,
-    bInterlockGroupImmunity bit NULL DEFAULT 0,
-    bMasterUser bit NULL DEFAULT 0,
-    bNewCounter bit NULL DEFAULT 0,
-    bValidDate bit NULL DEFAULT 0,
-    bVisitDate bit NULL DEFAULT 0,
-    dtEmpDate datetime NULL,
     dtLastUsed datetime NULL,
     dtSaved datetime NULL,
-    dtShownDate datetime NULL,
-    dtStartDate datetime NULL,
-    dtStopDate datetime NULL,
-    dtVisitDateTime datetime NULL,
     eCardStatus tinyint NULL DEFAULT 0,
     eCardType tinyint NULL DEFAULT 0,
-    eVisitorDisable tinyint NULL DEFAULT 0,
-    iAntipassbackImmunity int NULL DEFAULT 0,
     iCardCode nvarchar(255) NULL,
-    iCounter int NULL DEFAULT 0,
     iEmployeeNum int NULL DEFAULT 0,
     iFacilityCodeSecond int NULL DEFAULT 0,
     iIssueNumber int NULL DEFAULT 0,
     iSiteCode int NULL DEFAULT 0,
-    iVisitorDepartment int NULL DEFAULT 0,
-    iVisitorEnableArea int NULL DEFAULT 0,
-    iVisitorUser int NULL DEFAULT 0,
     imgPicture varbinary(max) NULL,
-    tAddress nvarchar(255) NULL,
-    tCar nvarchar(255) NULL,
-    tCodePIN nvarchar(255) NULL,
-    tCodePINDuress nvarchar(255) NULL,
-    tDescAccessGroup nvarchar(255) NULL,
     tDescCard nvarchar(255) NULL,
-    tDescDepartment nvarchar(255) NULL,
-    tEmail nvarchar(255) NULL,
-    tEmailAddress nvarchar(255) NULL,
-    tEmailMsg nvarchar(255) NULL,
-    tEmailSubject nvarchar(255) NULL,
-    tEmailTo nvarchar(255) NULL,
-    tFax nvarchar(255) NULL,
-    tFirstName nvarchar(255) NULL,
-    tHomeTel nvarchar(255) NULL,
-    tIdentification nvarchar(255) NULL,
-    tLastName nvarchar(255) NULL,
-    tMiddleName nvarchar(255) NULL,
-    tMobile nvarchar(255) NULL,
-    tNotes nvarchar(255) NULL,
-    tPhotoFile nvarchar(255) NULL,
-    tPosition nvarchar(255) NULL,
-    tTel nvarchar(255) NULL,
-    tVisitorSpecialID nvarchar(255) NULL,
-    tVisitorUser nvarchar(255) NULL,
-    wCardAndCardGroup tinyint NULL DEFAULT 0,
-    wParkingSubGroup tinyint NULL DEFAULT 0,
-    wReader tinyint NULL DEFAULT 0
+    tPhotoFile nvarchar(255) NULL
 )
 GO
 
@@ -283,25 +189,9 @@ GO
 CREATE TABLE tblCardAutomationShown (
     CardAutomationId int NULL DEFAULT 0,
     CardId int NULL DEFAULT 0,
-    CredentialType int NULL DEFAULT 0,
     IdCardNum int NULL DEFAULT 0,
-    IdCardSlot int NULL DEFAULT 0,
-    IdDownload int NULL DEFAULT 0,
-    IdEmpNum int NULL DEFAULT 0,
-    IdMassDownload bigint NULL DEFAULT 0,
-    IdUserSlot int NULL DEFAULT 0,
     dtLastUsed datetime NULL,
-    dtSaved datetime NULL,
-    dtShownDate datetime NULL,
-    eCardStatus tinyint NULL DEFAULT 0,
-    eCardType tinyint NULL DEFAULT 0,
-    iCardCode nvarchar(255) NULL,
-    iFacilityCodeSecond int NULL DEFAULT 0,
-    iIssueNumber int NULL DEFAULT 0,
-    iSiteCode int NULL DEFAULT 0,
-    tDescCard nvarchar(255) NULL,
-    tFirstName nvarchar(255) NULL,
-    tLastName nvarchar(255) NULL
+    dtShownDate datetime NULL
 )
 GO
 
@@ -449,7 +339,7 @@ CREATE TABLE tblCredentialType (
 GO
 
 CREATE TABLE tblDTEventCombinations (
-    IdDTWallet int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+    IdDTWallet int NOT NULL PRIMARY KEY,
     bIsActive bit NULL DEFAULT 0,
     eventName nvarchar(255) NULL,
     tDTDesc nvarchar(255) NULL,
@@ -511,7 +401,7 @@ CREATE TABLE tblDTNetworks (
 GO
 
 CREATE TABLE tblDTOperator (
-    IdDTOperator int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+    IdDTOperator int NOT NULL PRIMARY KEY,
     bMaster bit NULL DEFAULT 0,
     tDescOperator nvarchar(255) NULL,
     tPassword nvarchar(255) NULL
@@ -533,17 +423,11 @@ GO
 CREATE TABLE tblDTPatrolData (
     IdDTPatrol int IDENTITY(1,1) NOT NULL PRIMARY KEY,
     IdDTExpectedPatrol int NULL DEFAULT 0,
-    IdDTPatrolRoutine int NULL DEFAULT 0,
     IdDTReader int NULL DEFAULT 0,
     IdDTTag int NULL DEFAULT 0,
     IdDTTrack int NULL DEFAULT 0,
     IdDTUser int NULL DEFAULT 0,
-    bIsActive bit NULL DEFAULT 0,
-    dtAvailableFrom datetime NULL,
-    dtAvailableUntil datetime NULL,
-    dtPatrolDate datetime NULL,
-    dtReadTimeStamp datetime NULL,
-    tDescPatrol nvarchar(255) NULL
+    dtReadTimeStamp datetime NULL
 )
 GO
 
@@ -553,7 +437,6 @@ CREATE TABLE tblDTPatrollingPlan (
     IdDTTag int NULL DEFAULT 0,
     IdDTTrack int NULL DEFAULT 0,
     IdDTUser int NULL DEFAULT 0,
-    IdPatrollingPlan int NULL DEFAULT 0,
     dtRealTimeStamp datetime NULL,
     dtTimeStamp datetime NULL,
     tDescPatrollingPlan nvarchar(255) NULL
@@ -587,7 +470,7 @@ CREATE TABLE tblDTRoute (
 GO
 
 CREATE TABLE tblDTTag (
-    IdDTTag int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+    IdDTTag int NOT NULL PRIMARY KEY,
     DigitalTagID int NULL DEFAULT 0,
     IdDTTagType int NULL DEFAULT 0,
     IndexInWallet int NULL DEFAULT 0,
@@ -595,10 +478,7 @@ CREATE TABLE tblDTTag (
     bIsActive bit NULL DEFAULT 0,
     eventName nvarchar(255) NULL,
     iColor int NULL DEFAULT 0,
-    tDTDesc nvarchar(255) NULL,
-    tDTName nvarchar(255) NULL,
     tDTTagDesc nvarchar(255) NULL,
-    tDTWalletType nvarchar(255) NULL,
     tLocation nvarchar(255) NULL
 )
 GO
@@ -691,11 +571,8 @@ GO
 CREATE TABLE tblDoor (
     IdDoor int NOT NULL PRIMARY KEY,
     DoorStatus tinyint NULL DEFAULT 0,
-    IdNetwork int NULL DEFAULT 0,
     IdOutput int NULL DEFAULT 0,
     IdPanel int NULL DEFAULT 0,
-    IdReader int NULL DEFAULT 0,
-    OperatorID int NULL DEFAULT 0,
     bAnswerStatus bit NULL DEFAULT 0,
     bFirstDelay bit NULL DEFAULT 0,
     bForced bit NULL DEFAULT 0,
@@ -736,13 +613,9 @@ GO
 
 CREATE TABLE tblDownload (
     IdDownload bigint IDENTITY(1,1) NOT NULL PRIMARY KEY,
-    IdInfo int NULL DEFAULT 0,
-    IdInfos int NULL DEFAULT 0,
-    IdMassDownload bigint NULL DEFAULT 0,
     IdNetwork int NULL DEFAULT 0,
     IdPanel int NULL DEFAULT 0,
     IdRecord int NULL DEFAULT 0,
-    TotalDownloads int NULL DEFAULT 0,
     dtDate datetime NULL,
     eCommand tinyint NULL DEFAULT 0,
     iPriority smallint NULL DEFAULT 0,
@@ -762,32 +635,20 @@ GO
 
 CREATE TABLE tblEmployees (
     CardAutomationId int NULL DEFAULT 0,
-    CardId int NULL DEFAULT 0,
-    CredentialType int NULL DEFAULT 0,
     DualAuthenticationForceTimezone tinyint NULL DEFAULT 0,
     DualAuthenticationImmunityTimezone tinyint NULL DEFAULT 0,
     DualAuthenticationTimezoneIsEnabled bit NULL DEFAULT 0,
     EmpNumCompany int NULL DEFAULT 0,
     IdAccessGroup int NULL DEFAULT 0,
-    IdCardNum int NULL DEFAULT 0,
-    IdCardSlot int NULL DEFAULT 0,
     IdDepartment int NULL DEFAULT 0,
-    IdDownload int NULL DEFAULT 0,
-    IdEmpNum int NULL DEFAULT 0,
-    IdMassDownload bigint NULL DEFAULT 0,
     IdOutputsGroup int NULL DEFAULT 0,
-    IdPanel int NULL DEFAULT 0,
     IdTimeGroup int NULL DEFAULT 0,
-    IdTimeZone int NULL DEFAULT 0,
-    IdUserNum int NULL DEFAULT 0,
-    IdUserSlot int NULL DEFAULT 0,
     bAccessDenied bit NULL DEFAULT 0,
     bColorA tinyint NULL DEFAULT 0,
     bColorB tinyint NULL DEFAULT 0,
     bColorG tinyint NULL DEFAULT 0,
     bColorR tinyint NULL DEFAULT 0,
     bEmailNotifications bit NULL DEFAULT 0,
-    bEnabledAccessGroup bit NULL DEFAULT 0,
     bEnabledCount bit NULL DEFAULT 0,
     bExtended bit NULL DEFAULT 0,
     bHLXArm bit NULL DEFAULT 0,
@@ -799,21 +660,13 @@ CREATE TABLE tblEmployees (
     bVisitDate bit NULL DEFAULT 0,
     dtEmpDate datetime NULL,
     dtLastUsed datetime NULL,
-    dtSaved datetime NULL,
-    dtShownDate datetime NULL,
     dtStartDate datetime NULL,
     dtStopDate datetime NULL,
     dtVisitDateTime datetime NULL,
-    eCardStatus tinyint NULL DEFAULT 0,
-    eCardType tinyint NULL DEFAULT 0,
     eVisitorDisable tinyint NULL DEFAULT 0,
     iAntipassbackImmunity int NULL DEFAULT 0,
-    iCardCode nvarchar(255) NULL,
     iCounter int NULL DEFAULT 0,
     iEmployeeNum int NULL DEFAULT 0,
-    iFacilityCodeSecond int NULL DEFAULT 0,
-    iIssueNumber int NULL DEFAULT 0,
-    iSiteCode int NULL DEFAULT 0,
     iVisitorDepartment int NULL DEFAULT 0,
     iVisitorEnableArea int NULL DEFAULT 0,
     iVisitorUser int NULL DEFAULT 0,
@@ -822,10 +675,6 @@ CREATE TABLE tblEmployees (
     tCar nvarchar(255) NULL,
     tCodePIN nvarchar(255) NULL,
     tCodePINDuress nvarchar(255) NULL,
-    tDescAccessGroup nvarchar(255) NULL,
-    tDescCard nvarchar(255) NULL,
-    tDescDepartment nvarchar(255) NULL,
-    tDescTimegroup nvarchar(255) NULL,
     tEmail nvarchar(255) NULL,
     tEmailAddress nvarchar(255) NULL,
     tEmailMsg nvarchar(255) NULL,
@@ -845,8 +694,7 @@ CREATE TABLE tblEmployees (
     tVisitorSpecialID nvarchar(255) NULL,
     tVisitorUser nvarchar(255) NULL,
     wCardAndCardGroup tinyint NULL DEFAULT 0,
-    wParkingSubGroup tinyint NULL DEFAULT 0,
-    wReader tinyint NULL DEFAULT 0
+    wParkingSubGroup tinyint NULL DEFAULT 0
 )
 GO
 
@@ -870,22 +718,16 @@ CREATE TABLE tblEvents (
     IdReader int NULL DEFAULT 0,
     TerminalId int NULL DEFAULT 0,
     bCameraPopup bit NULL DEFAULT 0,
-    bMotionDetector bit NULL DEFAULT 0,
-    bMotionRecording bit NULL DEFAULT 0,
-    bMotionSnapshot bit NULL DEFAULT 0,
     dtEventReal datetime NULL,
     dtEventUpload datetime NULL,
-    dtRecordMotionTime datetime NULL,
     eAlarmHandler tinyint NULL DEFAULT 0,
     iCardCode nvarchar(255) NULL,
-    iChannel int NULL DEFAULT 0,
     iEventNum int NULL DEFAULT 0,
     iEventSource tinyint NULL DEFAULT 0,
     iEventSubType tinyint NULL DEFAULT 0,
     iEventType tinyint NULL DEFAULT 0,
     iSiteCode smallint NULL DEFAULT 0,
     iSiteCodeInt int NULL DEFAULT 0,
-    tCameraDesc nvarchar(255) NULL,
     tDesc nvarchar(255) NULL,
     tFullName nvarchar(255) NULL,
     wCarParkingSubGroup tinyint NULL DEFAULT 0
@@ -912,25 +754,18 @@ CREATE TABLE tblGlobalAntipGroup (
     IdGlobalAntip smallint NOT NULL PRIMARY KEY,
     IdAccessArea int NULL DEFAULT 0,
     IdTimeZone smallint NULL DEFAULT 0,
+    IdTimezoneAntipass int NULL DEFAULT 0,
     bSoft bit NULL DEFAULT 0,
-    tAntipDesc nvarchar(255) NULL,
-    tDescTimezone nvarchar(255) NULL
+    tAntipDesc nvarchar(255) NULL
 )
 GO
 
 CREATE TABLE tblGlobalAntipReader (
     IdAntipGroup int NULL DEFAULT 0,
     IdAutoAntip int NULL DEFAULT 0,
-    IdHardware int NULL DEFAULT 0,
-    IdNetwork int NULL DEFAULT 0,
     IdPanel smallint NULL DEFAULT 0,
     IdReader int NULL DEFAULT 0,
-    IdTimeZone smallint NULL DEFAULT 0,
-    IdUserNum int NULL DEFAULT 0,
-    IdUserSlot int NULL DEFAULT 0,
-    bSoft bit NULL DEFAULT 0,
-    wBlock tinyint NULL DEFAULT 0,
-    wReader tinyint NULL DEFAULT 0
+    wBlock tinyint NULL DEFAULT 0
 )
 GO
 
@@ -941,6 +776,7 @@ CREATE TABLE tblHLXACLink (
     HlxPanelId int NULL DEFAULT 0,
     IdNetwork int NULL DEFAULT 0,
     IdTimezone int NULL DEFAULT 0,
+    IdTimezoneAntipass int NULL DEFAULT 0,
     PanelId int NULL DEFAULT 0,
     ServerVallafenId int NULL DEFAULT 0,
     bEnabled bit NULL DEFAULT 0,
@@ -953,9 +789,15 @@ CREATE TABLE tblHLXACLink (
     eHLXACLinkDestinType smallint NULL DEFAULT 0,
     eHLXLinkDestinType smallint NULL DEFAULT 0,
     eHlxEventTypeLink smallint NULL DEFAULT 0,
-    tDescTimezone nvarchar(255) NULL,
     tEventDesc nvarchar(255) NULL,
     wOperation tinyint NULL DEFAULT 0
+)
+GO
+
+CREATE TABLE tblHLXACLinkVideoPopup (
+    IdHLXACLink int NULL DEFAULT 0,
+    IdPopup int NULL DEFAULT 0,
+    tPCName nvarchar(255) NULL
 )
 GO
 
@@ -963,23 +805,15 @@ CREATE TABLE tblHLXDoorFirstPerson (
     IdRow int NOT NULL PRIMARY KEY,
     DoorID int NULL DEFAULT 0,
     HLXId int NULL DEFAULT 0,
-    IdPanel int NULL DEFAULT 0,
-    eRemoteActivation tinyint NULL DEFAULT 0,
-    tDesc nvarchar(255) NULL,
-    tDescDoor nvarchar(255) NULL,
-    wDoorNumber tinyint NULL DEFAULT 0
+    eRemoteActivation tinyint NULL DEFAULT 0
 )
 GO
 
 CREATE TABLE tblHLXReaderAccess (
     IdRowAcc int NOT NULL PRIMARY KEY,
     HLXId int NULL DEFAULT 0,
-    IdPanel int NULL DEFAULT 0,
     ReaderID int NULL DEFAULT 0,
-    eRemoteActivation tinyint NULL DEFAULT 0,
-    tDesc nvarchar(255) NULL,
-    tDescReader nvarchar(255) NULL,
-    wReader tinyint NULL DEFAULT 0
+    eRemoteActivation tinyint NULL DEFAULT 0
 )
 GO
 
@@ -1019,6 +853,16 @@ CREATE TABLE tblHikVisionSources (
     IdInterlink int NULL DEFAULT 0,
     eEvent tinyint NULL DEFAULT 0,
     iCameraID int NULL DEFAULT 0
+)
+GO
+
+CREATE TABLE tblHlxAutoArming (
+    AutoarmingId bigint NULL DEFAULT 0,
+    AutoarmingNum tinyint NULL DEFAULT 0,
+    PanelId int NULL DEFAULT 0,
+    dtArmTime datetime NULL,
+    eArmMode tinyint NULL DEFAULT 0,
+    iArmDuration smallint NULL DEFAULT 0
 )
 GO
 
@@ -1069,6 +913,7 @@ CREATE TABLE tblHlxCSDetails (
 GO
 
 CREATE TABLE tblHlxCentralStation (
+    CsDetailsId bigint NULL DEFAULT 0,
     IsPrimary bit NULL DEFAULT 0,
     PanelId int NULL DEFAULT 0,
     bAlarms bit NULL DEFAULT 0,
@@ -1097,7 +942,6 @@ CREATE TABLE tblHlxCommunication (
     PanelId int NULL DEFAULT 0,
     bTwoWayVoice bit NULL DEFAULT 0,
     eDialingMethod tinyint NULL DEFAULT 0,
-    eHlxPanelType tinyint NULL DEFAULT 0,
     eVoiceTimeout tinyint NULL DEFAULT 0,
     tPanelPhone nvarchar(255) NULL
 )
@@ -1107,7 +951,6 @@ CREATE TABLE tblHlxDelays (
     PanelID int NOT NULL PRIMARY KEY,
     EntryDelay tinyint NULL DEFAULT 0,
     EntryDelay1 tinyint NULL DEFAULT 0,
-    eHlxPanelType tinyint NULL DEFAULT 0,
     wExitDelay tinyint NULL DEFAULT 0
 )
 GO
@@ -1121,6 +964,7 @@ GO
 
 CREATE TABLE tblHlxEnrollment (
     PanelId int NULL DEFAULT 0,
+    RFIDid bigint NULL DEFAULT 0,
     RFIDnum tinyint NULL DEFAULT 0,
     RFIDtype tinyint NULL DEFAULT 0,
     bDetectorState bit NULL DEFAULT 0,
@@ -1184,7 +1028,6 @@ CREATE TABLE tblHlxGeneralSecurity (
     bWireSounder bit NULL DEFAULT 0,
     eBacklightTime tinyint NULL DEFAULT 0,
     eBypassOption tinyint NULL DEFAULT 0,
-    eHlxPanelType tinyint NULL DEFAULT 0,
     eJammingDetection tinyint NULL DEFAULT 0,
     eLanguage tinyint NULL DEFAULT 0,
     eNoActivityTimer tinyint NULL DEFAULT 0,
@@ -1207,11 +1050,7 @@ CREATE TABLE tblHlxGprs (
     tAPN nvarchar(255) NULL,
     tPassword nvarchar(255) NULL,
     tUserName nvarchar(255) NULL,
-    wGprsIp tinyint NULL DEFAULT 0,
-    wGprsIp1 tinyint NULL DEFAULT 0,
-    wGprsIp2 tinyint NULL DEFAULT 0,
-    wGprsIp3 tinyint NULL DEFAULT 0,
-    wGprsIp4 tinyint NULL DEFAULT 0
+    wGprsIp tinyint NULL DEFAULT 0
 )
 GO
 
@@ -1228,7 +1067,6 @@ CREATE TABLE tblHlxMiscellaneous (
     PanelId int NULL DEFAULT 0,
     bFaxDefeat bit NULL DEFAULT 0,
     eCountryRegion tinyint NULL DEFAULT 0,
-    eHlxPanelType tinyint NULL DEFAULT 0,
     eTwoWayMode tinyint NULL DEFAULT 0,
     wNumberOfRings tinyint NULL DEFAULT 0
 )
@@ -1274,7 +1112,6 @@ CREATE TABLE tblHlxPgm (
     eArmAway tinyint NULL DEFAULT 0,
     eArmHome tinyint NULL DEFAULT 0,
     eDisarm tinyint NULL DEFAULT 0,
-    eHlxPanelType tinyint NULL DEFAULT 0,
     ePanic tinyint NULL DEFAULT 0,
     eTrouble tinyint NULL DEFAULT 0,
     iPulseTime int NULL DEFAULT 0,
@@ -1295,7 +1132,6 @@ CREATE TABLE tblHlxPgmTrigger (
     eArmAway tinyint NULL DEFAULT 0,
     eArmHome tinyint NULL DEFAULT 0,
     eDisarm tinyint NULL DEFAULT 0,
-    eHlxPanelType tinyint NULL DEFAULT 0,
     ePanic tinyint NULL DEFAULT 0,
     eTrouble tinyint NULL DEFAULT 0,
     iPulseTime int NULL DEFAULT 0,
@@ -1325,7 +1161,6 @@ CREATE TABLE tblHlxRFID (
     RFIDtype tinyint NULL DEFAULT 0,
     bDetectorState bit NULL DEFAULT 0,
     eDetectorType tinyint NULL DEFAULT 0,
-    eHlxPanelType tinyint NULL DEFAULT 0,
     eHomeButton tinyint NULL DEFAULT 0,
     eOffButton tinyint NULL DEFAULT 0,
     eOnButton tinyint NULL DEFAULT 0,
@@ -1355,14 +1190,13 @@ GO
 CREATE TABLE tblHlxZone (
     PanelId int NULL DEFAULT 0,
     ZoneId bigint NULL DEFAULT 0,
-    ZoneNum tinyint NULL DEFAULT 0,
+    ZoneNum int NULL DEFAULT 0,
     bAbortWindow bit NULL DEFAULT 0,
     bActivity bit NULL DEFAULT 0,
     bCamera bit NULL DEFAULT 0,
     bCommon bit NULL DEFAULT 0,
     bPartition tinyint NULL DEFAULT 0,
     eChimeType tinyint NULL DEFAULT 0,
-    eHlxPanelType tinyint NULL DEFAULT 0,
     eZoneDesc tinyint NULL DEFAULT 0,
     eZoneType tinyint NULL DEFAULT 0,
     wCrossTime tinyint NULL DEFAULT 0,
@@ -1398,7 +1232,6 @@ GO
 
 CREATE TABLE tblInputGroup (
     IdInputGroup int NOT NULL PRIMARY KEY,
-    IdPanel int NULL DEFAULT 0,
     tDescInputGroup nvarchar(255) NULL
 )
 GO
@@ -1407,7 +1240,6 @@ CREATE TABLE tblInputPanel (
     ID bigint IDENTITY(1,1) NOT NULL PRIMARY KEY,
     IdInput int NULL DEFAULT 0,
     IdInputGroup int NULL DEFAULT 0,
-    IdNetwork int NULL DEFAULT 0,
     IdPanel int NULL DEFAULT 0
 )
 GO
@@ -1431,7 +1263,7 @@ CREATE TABLE tblInterlockGroup (
 GO
 
 CREATE TABLE tblInterlockGroupDoor (
-    IdInterlockGroupDoor int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+    IdInterlockGroupDoor int NOT NULL PRIMARY KEY,
     DoorID int NULL DEFAULT 0,
     IdInterlockGroup int NULL DEFAULT 0,
     IdOutput int NULL DEFAULT 0
@@ -1454,7 +1286,6 @@ CREATE TABLE tblLPCredential (
     ACCardId int NULL DEFAULT 0,
     ConversionTableId int NULL DEFAULT 0,
     Description nvarchar(255) NULL,
-    TotalCredentials int NULL DEFAULT 0,
     UserId int NULL DEFAULT 0
 )
 GO
@@ -1488,49 +1319,28 @@ CREATE TABLE tblLinksPanel (
     DestinationPanelId int NULL DEFAULT 0,
     EntityID int NULL DEFAULT 0,
     IconSize int NULL DEFAULT 0,
-    IdHardware int NULL DEFAULT 0,
-    IdNetwork int NULL DEFAULT 0,
+    Id int NULL DEFAULT 0,
+    IdDoor int NULL DEFAULT 0,
     IdPanel smallint NULL DEFAULT 0,
+    IdReader int NULL DEFAULT 0,
     IdTimeZone smallint NULL DEFAULT 0,
     IdTimezoneAntipass int NULL DEFAULT 0,
     ItemMapID int NULL DEFAULT 0,
-    MCU_Type tinyint NULL DEFAULT 0,
     StatusMapID int NULL DEFAULT 0,
     bAlarm bit NULL DEFAULT 0,
-    bAnalog bit NULL DEFAULT 0,
-    bAnswerClock bit NULL DEFAULT 0,
-    bAntipassSoft bit NULL DEFAULT 0,
     bAntipassback bit NULL DEFAULT 0,
-    bAuxStatus bit NULL DEFAULT 0,
-    bBatteryStatus bit NULL DEFAULT 0,
     bByMonitor bit NULL DEFAULT 0,
-    bCaseTamper bit NULL DEFAULT 0,
     bColorA tinyint NULL DEFAULT 0,
     bColorB tinyint NULL DEFAULT 0,
     bColorG tinyint NULL DEFAULT 0,
     bColorR tinyint NULL DEFAULT 0,
-    bCurrentUserCount bit NULL DEFAULT 0,
-    bDayLight bit NULL DEFAULT 0,
-    bDoublePanel bit NULL DEFAULT 0,
     bEnabled bit NULL DEFAULT 0,
     bGlobalOutput bit NULL DEFAULT 0,
     bGlobalOutputManual bit NULL DEFAULT 0,
     bGlobalOutputManualClosed bit NULL DEFAULT 0,
-    bPTZpresetCamera1 tinyint NULL DEFAULT 0,
-    bPTZpresetCamera2 tinyint NULL DEFAULT 0,
-    bProtectEventNum bit NULL DEFAULT 0,
-    bReadersVoltage bit NULL DEFAULT 0,
     bSound bit NULL DEFAULT 0,
     bStatus bit NULL DEFAULT 0,
-    bTimeZoneManual bit NULL DEFAULT 0,
-    bVInStatus bit NULL DEFAULT 0,
-    bVOutStatus bit NULL DEFAULT 0,
-    bVersionOK bit NULL DEFAULT 0,
     dtCameraTimeClose datetime NULL,
-    dtCommunicationTimeout datetime NULL,
-    dtLastDate datetime NULL,
-    dtNotConnectRecord datetime NULL,
-    dtPanelClock datetime NULL,
     dtTime datetime NULL,
     dtVallafenRecording datetime NULL,
     eCameraCloseWindow tinyint NULL DEFAULT 0,
@@ -1540,61 +1350,28 @@ CREATE TABLE tblLinksPanel (
     eEvent tinyint NULL DEFAULT 0,
     eOperation tinyint NULL DEFAULT 0,
     eSourceType tinyint NULL DEFAULT 0,
-    eType tinyint NULL DEFAULT 0,
+    eType int NULL DEFAULT 0,
     iAngle int NULL DEFAULT 0,
     iCamera smallint NULL DEFAULT 0,
     iColor int NULL DEFAULT 0,
     iDelayTarget int NULL DEFAULT 0,
-    iEventNum int NULL DEFAULT 0,
-    iFullUploadNum int NULL DEFAULT 0,
     iPriority smallint NULL DEFAULT 0,
     iReport smallint NULL DEFAULT 0,
-    iTimeZoneLocation smallint NULL DEFAULT 0,
-    imgMapImage varbinary(max) NULL,
-    intMapID int NULL DEFAULT 0,
-    intParentMapID int NULL DEFAULT 0,
-    lTimespanTicks bigint NULL DEFAULT 0,
-    tBootloader nvarchar(255) NULL,
     tDesc nvarchar(255) NULL,
-    tDescPanel nvarchar(255) NULL,
-    tDescTimezone nvarchar(255) NULL,
     tEventDesc nvarchar(255) NULL,
-    tFirmware nvarchar(255) NULL,
     tFont varbinary(max) NULL,
     tHandleMsg nvarchar(255) NULL,
-    tMapDesc nvarchar(255) NULL,
     tPath nvarchar(255) NULL,
-    wACType tinyint NULL DEFAULT 0,
     wDestination tinyint NULL DEFAULT 0,
-    wEventFilter tinyint NULL DEFAULT 0,
-    wIODOBoardExist tinyint NULL DEFAULT 0,
     wPTZPresetPozition tinyint NULL DEFAULT 0,
-    wSounder tinyint NULL DEFAULT 0,
-    wSounderManual tinyint NULL DEFAULT 0,
     wSource tinyint NULL DEFAULT 0,
-    wStatus tinyint NULL DEFAULT 0,
-    wUSBAlarmRange tinyint NULL DEFAULT 0,
     xLocation int NULL DEFAULT 0,
     yLocation int NULL DEFAULT 0
 )
 GO
 
 CREATE TABLE tblLocalRun (
-    IdRun int NULL DEFAULT 0,
-    bExternalDatabase bit NULL DEFAULT 0,
-    bExternalPhotos bit NULL DEFAULT 0,
-    bHEXACardsPresentation bit NULL DEFAULT 0,
     bHideForeignMessages bit NULL DEFAULT 0,
-    bPopupOnCommunicationLost bit NULL DEFAULT 0,
-    bSavePanelFailedMessages bit NULL DEFAULT 0,
-    bShowdownloadSucceed bit NULL DEFAULT 0,
-    bTimeKeeper bit NULL DEFAULT 0,
-    dtValidFromTime datetime NULL,
-    dtValidUntilTime datetime NULL,
-    iLanguage int NULL DEFAULT 0,
-    iVersionDB int NULL DEFAULT 0,
-    iVersionServer int NULL DEFAULT 0,
-    tDBName nvarchar(255) NULL,
     tPCName nvarchar(255) NULL
 )
 GO
@@ -1625,6 +1402,7 @@ CREATE TABLE tblLprInputs (
 GO
 
 CREATE TABLE tblMassDownload (
+    IdMassDownload bigint IDENTITY(1,1) NOT NULL PRIMARY KEY,
     IdDownload int NULL DEFAULT 0,
     IdInfo int NULL DEFAULT 0,
     bFailed bit NULL DEFAULT 0
@@ -1650,47 +1428,10 @@ GO
 
 CREATE TABLE tblNetworks (
     IdNetwork int NOT NULL PRIMARY KEY,
-    IdCamera int NULL DEFAULT 0,
-    IdReader int NULL DEFAULT 0,
-    MACaddress1 tinyint NULL DEFAULT 0,
-    MACaddress2 tinyint NULL DEFAULT 0,
-    MACaddress3 tinyint NULL DEFAULT 0,
-    MACaddress4 tinyint NULL DEFAULT 0,
-    MACaddress5 tinyint NULL DEFAULT 0,
-    MACaddress6 tinyint NULL DEFAULT 0,
-    SiteID int NULL DEFAULT 0,
-    bControlModem bit NULL DEFAULT 0,
-    bDefDial bit NULL DEFAULT 0,
-    bEnabled bit NULL DEFAULT 0,
-    bUseDefPC bit NULL DEFAULT 0,
-    bUseDefPanel bit NULL DEFAULT 0,
-    dtConnected datetime NULL,
     eAcType tinyint NULL DEFAULT 0,
     iComPort tinyint NULL DEFAULT 0,
     iPort int NULL DEFAULT 0,
-    iSpeed int NULL DEFAULT 0,
     tDescNetwork nvarchar(255) NULL,
-    tInitStrPC nvarchar(255) NULL,
-    tInitStrPanel nvarchar(255) NULL,
-    tNetModDialStr nvarchar(255) NULL,
-    tNumPCModem nvarchar(255) NULL,
-    tPassword nvarchar(255) NULL,
-    tPhoneNumber nvarchar(255) NULL,
-    wCallInit tinyint NULL DEFAULT 0,
-    wComPortPanel tinyint NULL DEFAULT 0,
-    wDialRetMod tinyint NULL DEFAULT 0,
-    wIp1 tinyint NULL DEFAULT 0,
-    wIp2 tinyint NULL DEFAULT 0,
-    wIp3 tinyint NULL DEFAULT 0,
-    wIp4 tinyint NULL DEFAULT 0,
-    wModDisc tinyint NULL DEFAULT 0,
-    wModRetr tinyint NULL DEFAULT 0,
-    wNetRetr tinyint NULL DEFAULT 0,
-    wRemoteLan tinyint NULL DEFAULT 0,
-    wRetPC tinyint NULL DEFAULT 0,
-    wRetPanel tinyint NULL DEFAULT 0,
-    wStatus tinyint NULL DEFAULT 0,
-    wTimeZone tinyint NULL DEFAULT 0,
     wType tinyint NULL DEFAULT 0
 )
 GO
@@ -1714,74 +1455,23 @@ CREATE TABLE tblNetworksDaylight (
 GO
 
 CREATE TABLE tblOperatorLimitMaps (
-    AutoLogoutTimeoutInMinutes int NULL DEFAULT 0,
-    AxTime tinyint NULL DEFAULT 0,
-    Config tinyint NULL DEFAULT 0,
-    Events tinyint NULL DEFAULT 0,
-    GlobalStatusMaps tinyint NULL DEFAULT 0,
-    Groups tinyint NULL DEFAULT 0,
     IdOper smallint NULL DEFAULT 0,
-    Limited bit NULL DEFAULT 0,
-    LoginName nvarchar(255) NULL,
-    NetworkID int NULL DEFAULT 0,
-    Networks tinyint NULL DEFAULT 0,
     OperatorID int NULL DEFAULT 0,
-    Operators tinyint NULL DEFAULT 0,
-    Password nvarchar(255) NULL,
-    Reports tinyint NULL DEFAULT 0,
-    SiteID int NULL DEFAULT 0,
-    StatusMapID int NULL DEFAULT 0,
-    Timing tinyint NULL DEFAULT 0,
-    Users tinyint NULL DEFAULT 0,
-    Visitors tinyint NULL DEFAULT 0
+    StatusMapID int NULL DEFAULT 0
 )
 GO
 
 CREATE TABLE tblOperatorLimitNetworks (
-    AutoLogoutTimeoutInMinutes int NULL DEFAULT 0,
-    AxTime tinyint NULL DEFAULT 0,
-    Config tinyint NULL DEFAULT 0,
-    Events tinyint NULL DEFAULT 0,
-    GlobalStatusMaps tinyint NULL DEFAULT 0,
-    Groups tinyint NULL DEFAULT 0,
     IdOper smallint NULL DEFAULT 0,
-    Limited bit NULL DEFAULT 0,
-    LoginName nvarchar(255) NULL,
     NetworkID int NULL DEFAULT 0,
-    Networks tinyint NULL DEFAULT 0,
-    OperatorID int NULL DEFAULT 0,
-    Operators tinyint NULL DEFAULT 0,
-    Password nvarchar(255) NULL,
-    Reports tinyint NULL DEFAULT 0,
-    SiteID int NULL DEFAULT 0,
-    StatusMapID int NULL DEFAULT 0,
-    Timing tinyint NULL DEFAULT 0,
-    Users tinyint NULL DEFAULT 0,
-    Visitors tinyint NULL DEFAULT 0
+    OperatorID int NULL DEFAULT 0
 )
 GO
 
 CREATE TABLE tblOperatorLimitSites (
-    AutoLogoutTimeoutInMinutes int NULL DEFAULT 0,
-    AxTime tinyint NULL DEFAULT 0,
-    Config tinyint NULL DEFAULT 0,
-    Events tinyint NULL DEFAULT 0,
-    GlobalStatusMaps tinyint NULL DEFAULT 0,
-    Groups tinyint NULL DEFAULT 0,
     IdOper smallint NULL DEFAULT 0,
-    Limited bit NULL DEFAULT 0,
-    LoginName nvarchar(255) NULL,
-    NetworkID int NULL DEFAULT 0,
-    Networks tinyint NULL DEFAULT 0,
     OperatorID int NULL DEFAULT 0,
-    Operators tinyint NULL DEFAULT 0,
-    Password nvarchar(255) NULL,
-    Reports tinyint NULL DEFAULT 0,
-    SiteID int NULL DEFAULT 0,
-    StatusMapID int NULL DEFAULT 0,
-    Timing tinyint NULL DEFAULT 0,
-    Users tinyint NULL DEFAULT 0,
-    Visitors tinyint NULL DEFAULT 0
+    SiteID int NULL DEFAULT 0
 )
 GO
 
@@ -1795,14 +1485,10 @@ CREATE TABLE tblOperators (
     Groups tinyint NULL DEFAULT 0,
     Limited bit NULL DEFAULT 0,
     LoginName nvarchar(255) NULL,
-    NetworkID int NULL DEFAULT 0,
     Networks tinyint NULL DEFAULT 0,
-    OperatorID int NULL DEFAULT 0,
     Operators tinyint NULL DEFAULT 0,
     Password nvarchar(255) NULL,
     Reports tinyint NULL DEFAULT 0,
-    SiteID int NULL DEFAULT 0,
-    StatusMapID int NULL DEFAULT 0,
     Timing tinyint NULL DEFAULT 0,
     Users tinyint NULL DEFAULT 0,
     Visitors tinyint NULL DEFAULT 0
@@ -1811,15 +1497,11 @@ GO
 
 CREATE TABLE tblOutput (
     ID bigint IDENTITY(1,1) NOT NULL PRIMARY KEY,
-    IdNetwork int NULL DEFAULT 0,
     IdOutput int NULL DEFAULT 0,
-    IdOutputGroup int NULL DEFAULT 0,
     IdPanel int NULL DEFAULT 0,
-    PanelId int NULL DEFAULT 0,
     bIsNormallyClosed bit NULL DEFAULT 0,
     eType tinyint NULL DEFAULT 0,
     tDescOutput nvarchar(255) NULL,
-    wOtputSlot tinyint NULL DEFAULT 0,
     wOutStatus tinyint NULL DEFAULT 0,
     wOutStatusManual tinyint NULL DEFAULT 0
 )
@@ -1827,14 +1509,12 @@ GO
 
 CREATE TABLE tblOutputGroup (
     IdOutputGroup int NOT NULL PRIMARY KEY,
-    IdPanel int NULL DEFAULT 0,
     tDescOutputGroup nvarchar(255) NULL
 )
 GO
 
 CREATE TABLE tblOutputPanel (
     ID bigint IDENTITY(1,1) NOT NULL PRIMARY KEY,
-    IdNetwork int NULL DEFAULT 0,
     IdOutput int NULL DEFAULT 0,
     IdOutputGroup int NULL DEFAULT 0,
     IdPanel int NULL DEFAULT 0
@@ -1843,13 +1523,10 @@ GO
 
 CREATE TABLE tblPanel (
     IdPanel int NOT NULL PRIMARY KEY,
-    IdAccessGroup int NULL DEFAULT 0,
-    IdCardNum int NULL DEFAULT 0,
     IdHardware int NULL DEFAULT 0,
     IdNetwork int NULL DEFAULT 0,
     IdTimezone int NULL DEFAULT 0,
     IdTimezoneAntipass int NULL DEFAULT 0,
-    IdUserNum int NULL DEFAULT 0,
     MCU_Type tinyint NULL DEFAULT 0,
     bAnalog bit NULL DEFAULT 0,
     bAnswerClock bit NULL DEFAULT 0,
@@ -1873,32 +1550,25 @@ CREATE TABLE tblPanel (
     dtLastDate datetime NULL,
     dtNotConnectRecord datetime NULL,
     dtPanelClock datetime NULL,
-    eAcType tinyint NULL DEFAULT 0,
     iEventNum int NULL DEFAULT 0,
     iFullUploadNum int NULL DEFAULT 0,
     iTimeZoneLocation smallint NULL DEFAULT 0,
     lTimespanTicks bigint NULL DEFAULT 0,
     tBootloader nvarchar(255) NULL,
     tDescPanel nvarchar(255) NULL,
-    tDescTimezone nvarchar(255) NULL,
     tFirmware nvarchar(255) NULL,
     wACType tinyint NULL DEFAULT 0,
     wEventFilter tinyint NULL DEFAULT 0,
     wIODOBoardExist tinyint NULL DEFAULT 0,
     wSounder tinyint NULL DEFAULT 0,
     wSounderManual tinyint NULL DEFAULT 0,
-    wSource tinyint NULL DEFAULT 0,
     wStatus tinyint NULL DEFAULT 0,
     wUSBAlarmRange tinyint NULL DEFAULT 0
 )
 GO
 
 CREATE TABLE tblPanelsFilter (
-    AutoNum int NULL DEFAULT 0,
-    BitFilter tinyint NULL DEFAULT 0,
-    ByteFilter tinyint NULL DEFAULT 0,
-    IdFilter int NULL DEFAULT 0,
-    IdPanel smallint NULL DEFAULT 0
+    IdFilter int NULL DEFAULT 0
 )
 GO
 
@@ -1914,11 +1584,9 @@ CREATE TABLE tblReader (
     DualAuthenticationIsEnabled bit NULL DEFAULT 0,
     DualAuthenticationSession tinyint NULL DEFAULT 0,
     DualAuthenticationTimeout tinyint NULL DEFAULT 0,
-    GlobalAntipCounter nvarchar(255) NULL,
-    IdAccessGroup int NULL DEFAULT 0,
     IdDoor int NULL DEFAULT 0,
     IdPanel int NULL DEFAULT 0,
-    IdTimeZone smallint NULL DEFAULT 0,
+    IdTimezone tinyint NULL DEFAULT 0,
     IdTimezoneAntipass int NULL DEFAULT 0,
     bAntipassEnabled bit NULL DEFAULT 0,
     bAntipassSoft bit NULL DEFAULT 0,
@@ -1945,10 +1613,7 @@ CREATE TABLE tblReader (
     iCamera int NULL DEFAULT 0,
     iCameraOption int NULL DEFAULT 0,
     iTimeAntipassMinutes smallint NULL DEFAULT 0,
-    tDescAccessGroup nvarchar(255) NULL,
     tDescReader nvarchar(255) NULL,
-    tDescTimezone nvarchar(255) NULL,
-    wACType tinyint NULL DEFAULT 0,
     wReader tinyint NULL DEFAULT 0,
     wReaderStatus tinyint NULL DEFAULT 0,
     wReaderStatusManual tinyint NULL DEFAULT 0,
@@ -2028,7 +1693,6 @@ CREATE TABLE tblRun (
     bExternalDatabase bit NULL DEFAULT 0,
     bExternalPhotos bit NULL DEFAULT 0,
     bHEXACardsPresentation bit NULL DEFAULT 0,
-    bHideForeignMessages bit NULL DEFAULT 0,
     bPopupOnCommunicationLost bit NULL DEFAULT 0,
     bSavePanelFailedMessages bit NULL DEFAULT 0,
     bShowdownloadSucceed bit NULL DEFAULT 0,
@@ -2038,8 +1702,7 @@ CREATE TABLE tblRun (
     iLanguage int NULL DEFAULT 0,
     iVersionDB int NULL DEFAULT 0,
     iVersionServer int NULL DEFAULT 0,
-    tDBName nvarchar(255) NULL,
-    tPCName nvarchar(255) NULL
+    tDBName nvarchar(255) NULL
 )
 GO
 
@@ -2067,23 +1730,15 @@ CREATE TABLE tblSlotCard (
     ID bigint IDENTITY(1,1) NOT NULL PRIMARY KEY,
     IdCardNum int NULL DEFAULT 0,
     IdCardSlot int NULL DEFAULT 0,
-    IdPanel int NULL DEFAULT 0,
-    IdUserNum int NULL DEFAULT 0,
-    IdUserSlot int NULL DEFAULT 0,
-    Number int NULL DEFAULT 0,
-    iEmployeeNum int NULL DEFAULT 0
+    IdPanel int NULL DEFAULT 0
 )
 GO
 
 CREATE TABLE tblSlotUser (
     ID bigint IDENTITY(1,1) NOT NULL PRIMARY KEY,
-    IdCardNum int NULL DEFAULT 0,
-    IdCardSlot int NULL DEFAULT 0,
     IdPanel int NULL DEFAULT 0,
     IdUserNum int NULL DEFAULT 0,
-    IdUserSlot int NULL DEFAULT 0,
-    Number int NULL DEFAULT 0,
-    iEmployeeNum int NULL DEFAULT 0
+    IdUserSlot int NULL DEFAULT 0
 )
 GO
 
@@ -2091,35 +1746,10 @@ CREATE TABLE tblStatusMapItems (
     ItemMapID int NOT NULL PRIMARY KEY,
     EntityID int NULL DEFAULT 0,
     IconSize int NULL DEFAULT 0,
-    StatusMapID int NULL DEFAULT 0,
-    bAlarm bit NULL DEFAULT 0,
-    bAntipassback bit NULL DEFAULT 0,
-    bByMonitor bit NULL DEFAULT 0,
-    bStatus bit NULL DEFAULT 0,
-    eType tinyint NULL DEFAULT 0,
-    iAngle int NULL DEFAULT 0,
-    iColor int NULL DEFAULT 0,
-    imgMapImage varbinary(max) NULL,
-    intMapID int NULL DEFAULT 0,
-    intParentMapID int NULL DEFAULT 0,
-    tDesc nvarchar(255) NULL,
-    tFont varbinary(max) NULL,
-    tMapDesc nvarchar(255) NULL,
-    xLocation int NULL DEFAULT 0,
-    yLocation int NULL DEFAULT 0
-)
-GO
-
-CREATE TABLE tblStatusMaps (
-    intMapID int NOT NULL PRIMARY KEY,
-    EntityID int NULL DEFAULT 0,
-    IconSize int NULL DEFAULT 0,
     Id int NULL DEFAULT 0,
     IdDoor int NULL DEFAULT 0,
     IdPanel int NULL DEFAULT 0,
     IdReader int NULL DEFAULT 0,
-    ItemMapID int NULL DEFAULT 0,
-    OperatorID int NULL DEFAULT 0,
     StatusMapID int NULL DEFAULT 0,
     bAlarm bit NULL DEFAULT 0,
     bAntipassback bit NULL DEFAULT 0,
@@ -2128,14 +1758,19 @@ CREATE TABLE tblStatusMaps (
     eType int NULL DEFAULT 0,
     iAngle int NULL DEFAULT 0,
     iColor int NULL DEFAULT 0,
-    imgMapImage varbinary(max) NULL,
-    intParentMapID int NULL DEFAULT 0,
     tDesc nvarchar(255) NULL,
     tFont varbinary(max) NULL,
-    tMapDesc nvarchar(255) NULL,
     wSource tinyint NULL DEFAULT 0,
     xLocation int NULL DEFAULT 0,
     yLocation int NULL DEFAULT 0
+)
+GO
+
+CREATE TABLE tblStatusMaps (
+    intMapID int NOT NULL PRIMARY KEY,
+    imgMapImage varbinary(max) NULL,
+    intParentMapID int NULL DEFAULT 0,
+    tMapDesc nvarchar(255) NULL
 )
 GO
 
@@ -2152,7 +1787,6 @@ CREATE TABLE tblTABreak (
 GO
 
 CREATE TABLE tblTADays (
-    IdDay bigint NULL DEFAULT 0,
     IdSchedule int NULL DEFAULT 0,
     IdTimegroup int NULL DEFAULT 0,
     eDay smallint NULL DEFAULT 0
@@ -2222,8 +1856,6 @@ GO
 
 CREATE TABLE tblTAReport (
     ID int IDENTITY(1,1) NOT NULL PRIMARY KEY,
-    IdDepartment int NULL DEFAULT 0,
-    IdEmpNum int NULL DEFAULT 0,
     IdOperator int NULL DEFAULT 0,
     IdReport int NULL DEFAULT 0,
     dtFrom datetime NULL,
@@ -2234,13 +1866,8 @@ CREATE TABLE tblTAReport (
     eTADates tinyint NULL DEFAULT 0,
     eViewReport tinyint NULL DEFAULT 0,
     iDays smallint NULL DEFAULT 0,
-    iEmployeeNum int NULL DEFAULT 0,
     iMonths smallint NULL DEFAULT 0,
-    tDescDepartment nvarchar(255) NULL,
-    tDescReport nvarchar(255) NULL,
-    tFirstName nvarchar(255) NULL,
-    tFullName nvarchar(255) NULL,
-    tLastName nvarchar(255) NULL
+    tDescReport nvarchar(255) NULL
 )
 GO
 
@@ -2264,7 +1891,6 @@ CREATE TABLE tblTASchedule (
 GO
 
 CREATE TABLE tblTATimegroup (
-    IdDepartment int NULL DEFAULT 0,
     IdTimegroup int NULL DEFAULT 0,
     tDescTimegroup nvarchar(255) NULL
 )
@@ -2290,7 +1916,7 @@ GO
 
 CREATE TABLE tblTZPeriod (
     IdHourRange bigint NULL DEFAULT 0,
-    IdTimeZone smallint NULL DEFAULT 0,
+    IdTimezone smallint NULL DEFAULT 0,
     eDay smallint NULL DEFAULT 0,
     tEnd datetime NULL,
     tStart datetime NULL
@@ -2298,7 +1924,7 @@ CREATE TABLE tblTZPeriod (
 GO
 
 CREATE TABLE tblTZPeriodFull (
-    IdTimezone int NULL DEFAULT 0,
+    IdTimeZone smallint NULL DEFAULT 0,
     eDay smallint NULL DEFAULT 0,
     tEnd datetime NULL,
     tStart datetime NULL
@@ -2320,8 +1946,7 @@ CREATE TABLE tblTimeSchedule (
 GO
 
 CREATE TABLE tblTimezone (
-    IdTimeZone smallint NULL DEFAULT 0,
-    IdTimezoneAntipass int NULL DEFAULT 0,
+    IdTimeZone smallint NOT NULL PRIMARY KEY,
     tDescTimezone nvarchar(255) NULL
 )
 GO
@@ -2404,6 +2029,7 @@ GO
 
 CREATE TABLE tblVehiclType (
     IdVehiclTYpe int NOT NULL PRIMARY KEY,
+    VehicleTypeId int NULL DEFAULT 0,
     tdesVehiclTYpe nvarchar(255) NULL
 )
 GO
@@ -2412,6 +2038,7 @@ CREATE TABLE tblVehicle (
     IdVehicle int NOT NULL PRIMARY KEY,
     ColorVehicle nvarchar(255) NULL,
     IdAccGroup int NULL DEFAULT 0,
+    IdVehiclTYpe int NULL DEFAULT 0,
     MakerVehicle nvarchar(255) NULL,
     ModelVehicle nvarchar(255) NULL,
     PlateVehicle nvarchar(255) NULL,
@@ -2432,8 +2059,7 @@ CREATE TABLE tblVehicleAccessTimeLPR (
     ID bigint IDENTITY(1,1) NOT NULL PRIMARY KEY,
     IdLPRCamera int NULL DEFAULT 0,
     IdTimeZone smallint NULL DEFAULT 0,
-    IdVehicleAccessGroup int NULL DEFAULT 0,
-    tDescription nvarchar(255) NULL
+    IdVehicleAccessGroup int NULL DEFAULT 0
 )
 GO
 -- Views
