@@ -57,5 +57,6 @@ namespace Brarenix.Musketeer.Shared.ACEntities
         [EnumMember] f_Msg_Networking_Status = 45,
         [EnumMember] f_Msg_Panel_Idle = 46,
         [EnumMember] s900_Req_ExtensionSearch = 47,
+        [EnumMember] Event = 48,
     }
 }
