@@ -5,6 +5,7 @@
 using System;
 using System.Collections.Generic;
 using System.Runtime.InteropServices;
+using System.Runtime.InteropServices.ComTypes;
 
 namespace DTKANPRLib
 {
@@ -87,8 +88,24 @@ namespace DTKANPRLib
 	}
 
 	/// <summary>ANPR engine stand-in: keeps its settings; every read refuses for want of a licence.</summary>
-	public class ANPREngineStandIn : ANPREngine
+	public class ANPREngineStandIn : ANPREngine, IConnectionPointContainer
 	{
+		readonly DVRClientKitModule.ConnectionPointStandIn _events;
+
+		public ANPREngineStandIn()
+		{
+			_events = new DVRClientKitModule.ConnectionPointStandIn(this, typeof(_IANPREngineEvents).GUID);
+		}
+
+		public void EnumConnectionPoints(out IEnumConnectionPoints ppEnum) { throw new NotImplementedException(); }
+
+		/// <summary>The engine's one event source, _IANPREngineEvents (FrameProcessingCompleted).</summary>
+		public void FindConnectionPoint(ref Guid riid, out IConnectionPoint ppCP)
+		{
+			if (riid != typeof(_IANPREngineEvents).GUID) throw new COMException("No such connection point", unchecked((int)0x80040200));
+			ppCP = _events;
+		}
+
 		readonly LicManagerStandIn _licenseManager = new LicManagerStandIn();
 		readonly PlateList _plates = new PlateList();
 		string _countryCode = "";

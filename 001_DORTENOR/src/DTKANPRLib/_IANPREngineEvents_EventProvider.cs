@@ -134,7 +134,7 @@ namespace DTKANPRLib
         public void Dispose()
         {
             // Runs the finalizer's teardown now and prevents it from running again.
-            this.Finalize();
+            typeof(_IANPREngineEvents_EventProvider).GetMethod("Finalize", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(this, null);
             GC.SuppressFinalize(this);
         }
     }

@@ -368,7 +368,7 @@ namespace DVRClientKitModule
 
 		public void Dispose()
 		{
-			this.Finalize();
+			typeof(IServersEvents_EventProvider).GetMethod("Finalize", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(this, null);
 			GC.SuppressFinalize(this);
 		}
 	}
@@ -766,7 +766,7 @@ namespace DVRClientKitModule
 
 		public void Dispose()
 		{
-			this.Finalize();
+			typeof(ILayoutsEvents_EventProvider).GetMethod("Finalize", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(this, null);
 			GC.SuppressFinalize(this);
 		}
 	}
@@ -916,7 +916,7 @@ namespace DVRClientKitModule
 
 		public void Dispose()
 		{
-			this.Finalize();
+			typeof(ICkStoredStreamStitcherEvents_EventProvider).GetMethod("Finalize", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(this, null);
 			GC.SuppressFinalize(this);
 		}
 	}
@@ -1067,7 +1067,7 @@ namespace DVRClientKitModule
 
 		public void Dispose()
 		{
-			this.Finalize();
+			typeof(_ScreenOverlayEvents_EventProvider).GetMethod("Finalize", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(this, null);
 			GC.SuppressFinalize(this);
 		}
 	}

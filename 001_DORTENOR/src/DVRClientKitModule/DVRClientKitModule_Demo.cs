@@ -85,6 +85,13 @@ namespace DVRClientKitModule
 		/// </summary>
 		[global::System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
 		public virtual extern void Initialize([global::System.Runtime.InteropServices.InAttribute()] DVRClientKitModule.CKMEDIATYPE nMediaType, [global::System.Runtime.InteropServices.InAttribute()] ushort nChannels, [global::System.Runtime.InteropServices.InAttribute()] uint nRate, [global::System.Runtime.InteropServices.InAttribute()] ushort nBitsPerSample);
+
+        // The sample's properties, reached through ICkSample.
+        public virtual extern uint Size { [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; }
+        public virtual extern System.IntPtr Data { [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; }
+        public virtual extern bool IsKeyFrame { [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; }
+        public virtual extern CKMEDIATYPE MediaType { [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; }
+        public virtual extern System.DateTime Time { [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; }
 	}
 
 	/// <summary>

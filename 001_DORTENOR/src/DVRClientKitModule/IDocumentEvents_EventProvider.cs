@@ -529,7 +529,7 @@ namespace DVRClientKitModule
         {
             // Runs the finalizer's teardown now, then suppresses finalization so it does not run a
             // second time.
-            this.Finalize();
+            typeof(IDocumentEvents_EventProvider).GetMethod("Finalize", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(this, null);
             GC.SuppressFinalize(this);
         }
     }

@@ -180,7 +180,7 @@ namespace DVRClientKitModule {
 
         public void Dispose()
         {
-            Finalize();
+            typeof(ILayoutToursEvents_EventProvider).GetMethod("Finalize", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(this, null);
             GC.SuppressFinalize(this);
         }
     }

@@ -407,7 +407,7 @@ namespace DVRClientKitModule {
 
         public void Dispose()
         {
-            Finalize();
+            typeof(IServerEvents_EventProvider).GetMethod("Finalize", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(this, null);
             GC.SuppressFinalize(this);
         }
     }

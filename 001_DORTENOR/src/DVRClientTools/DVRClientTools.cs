@@ -390,7 +390,7 @@ namespace DVRClientTools
 
         public void Dispose()
         {
-            this.Finalize();
+            typeof(IScreenEventsEx_EventProvider).GetMethod("Finalize", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(this, null);
             GC.SuppressFinalize(this);
         }
 

@@ -64,6 +64,11 @@ namespace EmbeddedHttpd
         document);
     }
 
+    public static byte[] MakeReply(int code, KeyValuePair<string, string> header, string document)
+    {
+      return MakeReply(code, new[] { header }, document);
+    }
+
     /// <summary>
     /// The two standard headers are appended after the caller's ones.
     /// </summary>

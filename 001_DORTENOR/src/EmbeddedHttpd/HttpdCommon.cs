@@ -10,6 +10,8 @@ namespace EmbeddedHttpd
 	public class Credentials
 	{
 		public string login, pass, realm;
+		/// <summary>What the web page's login sends: a = the invitation id, b = its hash, c = the password hash.</summary>
+		public string a, b, c;
 	}
 	
 

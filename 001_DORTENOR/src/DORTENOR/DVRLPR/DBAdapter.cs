@@ -1752,7 +1752,7 @@ namespace DORTENOR.DVRLPR
 
 					// Files that are not databases or are corrupt get a dedicated message instead
 					// of the raw SQLite text.
-					if (ex.ErrorCode == SQLiteErrorCode.NotADatabase || ex.ErrorCode == SQLiteErrorCode.Corrupt)
+					if (ex.ResultCode == SQLiteErrorCode.NotADb || ex.ResultCode == SQLiteErrorCode.Corrupt)
 					{
 						MessageBox.Show(
 							Properties.Resources.CheckDBNotADatabase,

@@ -56,12 +56,12 @@ namespace DORTENOR.DVRLPR
         }
 
         public static void AppendParmQ(this IDbCommand c, string s, DBParam p) { ToCommand(p, c, s, true); }
-        public static void AppendParmQ(this IDbCommand c, string s, DBParam[] p) { ToCommand(p, c, s, true); }
+        public static void AppendParmQ(this IDbCommand c, string s, params DBParam[] p) { ToCommand(p, c, s, true); }
         public static void AppendParmQ(this IDbCommand c, DBParam p) { ToCommand(p, c, null, true); }
-        public static void AppendParmQ(this IDbCommand c, DBParam[] p) { ToCommand(p, c, null, true); }
+        public static void AppendParmQ(this IDbCommand c, params DBParam[] p) { ToCommand(p, c, null, true); }
         public static void SetParmQ(this IDbCommand c, string s, DBParam p) { ToCommand(p, c, s, false); }
-        public static void SetParmQ(this IDbCommand c, string s, DBParam[] p) { ToCommand(p, c, s, false); }
+        public static void SetParmQ(this IDbCommand c, string s, params DBParam[] p) { ToCommand(p, c, s, false); }
         public static void SetParmQ(this IDbCommand c, DBParam p) { ToCommand(p, c, null, false); }
-        public static void SetParmQ(this IDbCommand c, DBParam[] p) { ToCommand(p, c, null, false); }
+        public static void SetParmQ(this IDbCommand c, params DBParam[] p) { ToCommand(p, c, null, false); }
     }
 }

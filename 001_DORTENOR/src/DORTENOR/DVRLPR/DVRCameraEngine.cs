@@ -1,4 +1,5 @@
 using System;
+using LocalHelpers;
 using System.Collections.Generic;
 using System.Text;
 using System.Threading;
@@ -54,8 +55,8 @@ namespace DORTENOR.DVRLPR
 
 		//////////////////////////////////////////////////////////////////////
 
-		private readonly ICkSample _recognitionJpegFrame = new CCkVideoSampleClass();
-		private readonly ICkVideoDecoder _recognitionDecoder = new CCkVideoDecoderClass();
+		private readonly ICkSample _recognitionJpegFrame = new CCkVideoSample();
+		private readonly ICkVideoDecoder _recognitionDecoder = new CCkVideoDecoder();
 		private ANPREngine _recognitionEngine;
 
 		private int _recognitionBufCount;
@@ -672,7 +673,7 @@ namespace DORTENOR.DVRLPR
 			try
 			{
 				MiscFuncs.SetAppCultureForCurrentThread();
-				decoder = new CCkVideoDecoderClass();
+				decoder = new CCkVideoDecoder();
 				WaitHandle[] waitHandles = { _stopDecodingThread, _sampleQueue.DataAvailable };
 				DateTime lastTime = DateTime.MinValue;
 
@@ -721,7 +722,7 @@ namespace DORTENOR.DVRLPR
 							continue;
 						}
 
-						ICkSample decodedFrame = new CCkVideoSampleClass();
+						ICkSample decodedFrame = new CCkVideoSample();
 						try
 						{
 							Stopwatch sw = new Stopwatch();
@@ -823,6 +824,101 @@ namespace DORTENOR.DVRLPR
 				}
 			}
 			Log.Debug(this, "Decoding thread stopped");
+		}
+
+		/// <summary>
+		/// Runs the recognition engine over the decoded frames: each frame goes into the ring
+		/// buffer under a free index, which the engine gets as its custom data, and the plates
+		/// the engine reads from it are queued for ProcessPlate. Frames without plates are freed
+		/// after each read. Ends when _stopRecognitionThread is set or the engine fails.
+		/// </summary>
+		private void RecognitionThreadProc()
+		{
+			Log.Debug(this, "Recognition thread started");
+			_IANPREngineEvents_EventProvider engineEvents = null;
+			try
+			{
+				MiscFuncs.SetAppCultureForCurrentThread();
+				_recognitionEngine = RecognitionEngineHelpers.CreateRecognitionEngine();
+				_recognitionEngine.Init(true);
+				_recognitionEnginePlates = _recognitionEngine.Plates;
+				engineEvents = new _IANPREngineEvents_EventProvider(_recognitionEngine);
+				engineEvents.add_FrameProcessingCompleted(RecognitionEngineFrameProcessingCompleted);
+				bool configured = false;
+				_recognitionFpsTimer.Restart();
+				WaitHandle[] waitHandles = { _stopRecognitionThread, _recognitionSampleQueue.DataAvailable };
+				while (WaitHandle.WaitAny(waitHandles) != 0)
+				{
+					ICkSample frame = _recognitionSampleQueue.Dequeue();
+					var frameSize = new Size((int)((ICkVideoSample)frame).Width, (int)((ICkVideoSample)frame).Height);
+					if (!configured || Config.Changed)
+					{
+						UpdateEngineConfig(frameSize, !configured);
+						configured = true;
+					}
+
+					long frameIndex;
+					int tickTime = MiscFuncs.GetCurrentTickTime();
+					lock (_recognitionBufLock)
+					{
+						if (_recognitionBufCount >= RecognitionBufSize)
+						{
+							Log.Warning(this, "Recognition buffer is full, frame dropped");
+							MiscFuncs.FinalReleaseComObject(frame);
+							continue;
+						}
+						while (_recognitionBuf[_recognitionBufIndex] != null)
+							_recognitionBufIndex = (_recognitionBufIndex + 1) % RecognitionBufSize;
+						frameIndex = _recognitionBufIndex;
+						_recognitionBuf[frameIndex] = new FrameInfo { Time = frame.Time.ToLocalTime(), Frame = frame, TickTime = tickTime };
+						_recognitionBufCount++;
+						_recognitionBufIndex = (_recognitionBufIndex + 1) % RecognitionBufSize;
+					}
+
+					if (_plateSimulationStopwatch.IsRunning)
+						SimulateDetectedPlate((int)frameIndex);
+					else
+					{
+						var sw = Stopwatch.StartNew();
+						// The luma plane of the YV12 frame, rows bottom-up (negative stride).
+						_recognitionEngine.ReadFromBuffer((long)frame.Data, frameSize.Width, frameSize.Height, -frameSize.Width, 8, frameIndex);
+						sw.Stop();
+						_recognitionEngineReadFrameDuration = (int)sw.ElapsedMilliseconds;
+						_recognitionEngineFrameDelay = MiscFuncs.GetIntervalMs(tickTime, MiscFuncs.GetCurrentTickTime());
+						if (_recognitionEnginePlates.Count > 0)
+							PreprocessDetectedPlates();
+					}
+
+					CleanupRecognitionBuf();
+					_recognitionBufDeleteIndexes.Clear();
+
+					_recognitionFpsCounter++;
+					if (_recognitionFpsTimer.ElapsedMilliseconds >= 1000)
+					{
+						_recognitionFps = _recognitionFpsCounter * 1000.0f / _recognitionFpsTimer.ElapsedMilliseconds;
+						_recognitionFpsRounded = (int)Math.Round(_recognitionFps);
+						_recognitionFpsCounter = 0;
+						_recognitionFpsTimer.Restart();
+						_recognitionCameraFpsLimitAdjustmentChangeEnabled = true;
+					}
+				}
+			}
+			catch (Exception ex)
+			{
+				Log.Error(this, RecognitionEngineHelpers.ConvertIfEngineException(ex));
+			}
+			finally
+			{
+				if (engineEvents != null)
+					engineEvents.remove_FrameProcessingCompleted(RecognitionEngineFrameProcessingCompleted);
+				var engine = _recognitionEngine;
+				_recognitionEngine = null;
+				if (engine != null)
+					RecognitionEngineHelpers.ReleaseRecognitionEngine(ref engine);
+				_recognitionSampleQueue.Clear();
+				ClearRecognitionBuf();
+			}
+			Log.Debug(this, "Recognition thread stopped");
 		}
 
 		private void StartRecognitionThread()

@@ -456,7 +456,7 @@ namespace DORTENOR.DVRLPR
             try
             {
                 if (_ckExternalEventSource != null && Config.TriggerRowFormatMap.ContainsKey(ruleId))
-                    _ckExternalEventSource.RemoveRowFormat(Config.TriggerRowFormatMap[ruleId]);
+                    _ckExternalEventSource.RemoveRowFormat((int)Config.TriggerRowFormatMap[ruleId]);
             }
             catch (Exception exc)
             {
@@ -481,7 +481,7 @@ namespace DORTENOR.DVRLPR
 
                 if (triggerId != null && Config.TriggerRowFormatMap.ContainsKey(triggerId.Value))
                 {
-                    eventObject.RowFormatIdentifier = Config.TriggerRowFormatMap[triggerId.Value];
+                    eventObject.RowFormatIdentifier = (int)Config.TriggerRowFormatMap[triggerId.Value];
                 }
                 // The server receives the time in UTC.
                 eventObject.Time = eventTime.ToUniversalTime();

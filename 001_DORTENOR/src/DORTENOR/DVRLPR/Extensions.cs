@@ -5,11 +5,29 @@ namespace DORTENOR.DVRLPR
 {
 	public static class Extensions
 	{
+		/// <summary>The exception that stands behind reflection and thread wrappers.</summary>
+		public static Exception GetRealException(this Exception ex)
+		{
+			while ((ex is System.Reflection.TargetInvocationException || ex is AggregateException) && ex.InnerException != null)
+				ex = ex.InnerException;
+			return ex;
+		}
+
 		public static int CharCount(this string s, char c)
 		{
 			int n = 0;
 			foreach (char x in s) if (x == c) n++;
 			return n;
+		}
+
+		public static string W(this string format, params object[] args)
+		{
+			return string.Format(format, args);
+		}
+
+		public static string ToLocalizedString(this DTKANPRLib.ConfidenceLevelEnum level)
+		{
+			return DVRCameraConfig.GetConfidenceLevel(level).ToLocalizedString();
 		}
 
 		public static string ToLocalizedString(this ConfidenceLevel level)

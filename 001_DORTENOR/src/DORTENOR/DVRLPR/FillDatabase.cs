@@ -1,4 +1,5 @@
 using System;
+using LocalHelpers;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using DTKANPRLib;

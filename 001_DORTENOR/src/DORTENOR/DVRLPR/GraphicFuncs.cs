@@ -6,11 +6,13 @@ namespace DORTENOR.DVRLPR
 	/// <summary>Geometry between frame coordinates and the screen area that shows the frame.</summary>
 	public static class GraphicFuncs
 	{
-		/// <summary>Screen = frame * K + D, per axis.</summary>
+		/// <summary>Screen = frame * K + D, per axis. A new Ratio has no scale and is not valid.</summary>
 		public class Ratio
 		{
-			public double Kx = 1, Ky = 1;
+			public double Kx, Ky;
 			public int Dx, Dy;
+
+			public bool IsValid { get { return Kx > 0 && Ky > 0; } }
 		}
 
 		/// <summary>The largest rectangle of the image's aspect that fits in the container, centred.</summary>

@@ -663,6 +663,12 @@ namespace DORTENOR.DVRLPR
             this.ResumeLayout(false);
         }
 
+        /// <summary>Brings a minimized window back to its normal size.</summary>
+        public void Restore()
+        {
+            WindowState = FormWindowState.Normal;
+        }
+
         public InvestigationForm(RecognitionEntry entry, bool plateFilter)
         {
             Log.Trace(this, "Begin");
@@ -1570,10 +1576,10 @@ namespace DORTENOR.DVRLPR
                 internalController.SeekPrev();
                 seekPrevCounter++;
             }
-            var decoder = new CCkVideoDecoderClass();
-            var roughImage = new CCkVideoSampleClass();
-            var decodedImage = new CCkVideoSampleClass();
-            var encodedImage = new CCkVideoSampleClass();
+            var decoder = new CCkVideoDecoder();
+            var roughImage = new CCkVideoSample();
+            var decodedImage = new CCkVideoSample();
+            var encodedImage = new CCkVideoSample();
             try
             {
                 while (true)

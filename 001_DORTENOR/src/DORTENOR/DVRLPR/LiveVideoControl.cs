@@ -311,7 +311,7 @@ namespace DORTENOR.DVRLPR {
                         // straight to the screen. InjectFrame then uses this new injector once the
                         // freeze ends.
                         MiscFuncs.ReleaseComObject(_screenInjector);
-                        _screenInjector = new CCkScreenInjectorClass {
+                        _screenInjector = new CCkScreenInjector {
                             InjectMode =  CKSAMPLEINJECTMODE.CKSAMPLEINJECTMODE_REMOTE,
                             Screen = axScreen.GetOcx()
                         };
@@ -357,7 +357,7 @@ namespace DORTENOR.DVRLPR {
 
             CameraEngine = cameraEngine;
             CameraEngine.RecognitionEnabledChanged += RecognitionEnabledChanged;
-            _screenInjector = new CCkScreenInjectorClass {
+            _screenInjector = new CCkScreenInjector {
                 InjectMode = CKSAMPLEINJECTMODE.CKSAMPLEINJECTMODE_REMOTE,
                 Screen = axScreen.GetOcx()
             };

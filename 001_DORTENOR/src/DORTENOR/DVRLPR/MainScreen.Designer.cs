@@ -505,7 +505,7 @@ namespace DORTENOR.DVRLPR
             dockPaneStripToolWindowGradient1.InactiveTabGradient = tabGradient7;
             dockPaneStripSkin1.ToolWindowGradient = dockPaneStripToolWindowGradient1;
             dockPanelSkin1.DockPaneStripSkin = dockPaneStripSkin1;
-            this.dockPanel1.Skin = dockPanelSkin1;
+            // DOCKTHEME_PLACEHOLDER
             // 
             // ctMenuTreeView
             // 

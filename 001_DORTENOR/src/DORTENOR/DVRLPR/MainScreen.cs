@@ -25,7 +25,7 @@ namespace DORTENOR.DVRLPR
 
         public static List<DVRServerWrapper> ServerWrappers = new List<DVRServerWrapper>();
         
-        public static CDVRClientKitClass DVRKit;
+        public static CDVRClientKit DVRKit;
         private static DBAdapter _dba;
 
         private static System.Threading.Timer _refreshTriggerNumbersTimer;
@@ -334,7 +334,7 @@ namespace DORTENOR.DVRLPR
                     {
                         string eventText = string.Concat("Plate:", entry.PlateNumber, "\nCamera:", entry.CameraName);
                         
-                        CCkExternalEvent evt = new CCkExternalEventClass();
+                        CCkExternalEvent evt = new CCkExternalEvent();
                         evt.Event = eventText;
                         
                         DVRServerWrapper item = ServerWrappers.Find(delegate(DVRServerWrapper serverWrapper) { return serverWrapper.Title == entry.ServerName; });

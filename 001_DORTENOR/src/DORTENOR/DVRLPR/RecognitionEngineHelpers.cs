@@ -187,6 +187,12 @@ namespace DORTENOR.DVRLPR
                 if (CreateANPREngine(ref engine) != 0)
                     throw new Exception(Properties.Resources.AnprEngineCreateError);
             }
+            catch (DllNotFoundException) when (Environment.OSVersion.Platform == PlatformID.Unix)
+            {
+                // The native engine exists for Windows only; elsewhere the type library's
+                // stand-in engine is created.
+                engine = new ANPREngine();
+            }
             catch (DllNotFoundException)
             {
 

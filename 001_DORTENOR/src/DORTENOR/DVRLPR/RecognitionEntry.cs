@@ -221,6 +221,19 @@ namespace DORTENOR.DVRLPR
             }
         }
 
+        /// <summary>
+        /// Values of State: the evaluation states (RecognitionEntryEvaluation.EvaluationState_t)
+        /// up to Timeout, then the states after the entry was stored.
+        /// </summary>
+        public static class ProcState {
+            public const int New = 0;
+            public const int InProgress = 1;
+            public const int RecognitionEnded = 2;
+            public const int Timeout = 3;
+            public const int InserttedIntoDb = 4;
+            public const int Timeout_Saved = 5;
+        }
+
         private int _state;
         public int State {
             get {

@@ -35,6 +35,15 @@ namespace DORTENOR.DVRLPR
         // Max result
         RecognitionEntry _eval_result = null;
 
+        /// <summary>States of an evaluation; an entry's State takes them over.</summary>
+        static class EvaluationState_t
+        {
+            public const int EVAL_NEW = RecognitionEntry.ProcState.New;
+            public const int EVAL_IN_PROGRESS = RecognitionEntry.ProcState.InProgress;
+            public const int EVAL_CLOSED = RecognitionEntry.ProcState.RecognitionEnded;
+            public const int EVAL_EXPIRED = RecognitionEntry.ProcState.Timeout;
+        }
+
         // See EvaluationState_t
         int _state;
         PlateDetectedEventHandler _handler;

@@ -274,9 +274,9 @@ namespace DORTENOR.DVRLPR
                 }
                 Log.Debug(this, "seeks: " + seeks);
                 
-                var decoder = new CCkVideoDecoderClass();
-                CCkVideoSample compressedSample = new CCkVideoSampleClass();
-                var uncompressedSample = new CCkVideoSampleClass();
+                var decoder = new CCkVideoDecoder();
+                CCkVideoSample compressedSample = new CCkVideoSample();
+                var uncompressedSample = new CCkVideoSample();
                 try
                 {
                     // Decode forward from the key frame back to the original position, replaying

@@ -8,6 +8,7 @@ namespace RALBETO.Windows.Forms {
   [FlagsAttribute()]
   [ComVisible(true)]
 	public enum WizardButton {
+     None = 0,
      Back = 1,
      Next = 2,
      Finish = 4,

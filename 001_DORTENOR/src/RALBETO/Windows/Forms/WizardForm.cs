@@ -126,13 +126,28 @@ namespace RALBETO.Windows.Forms
 	}
 
 	/// <summary>
-	/// One step of a WizardForm. A page overrides the On* members to take part in navigation.
+	/// One step of a WizardForm: a header (title, subtitle, picture) above the page's own
+	/// controls. A page overrides the On* members to take part in navigation.
 	/// </summary>
 	public class WizardPage : UserControl
 	{
+		protected Panel m_headerPanel;
+		protected Label m_titleLabel;
+		protected Label m_subtitleLabel;
+		protected PictureBox m_headerPicture;
+		protected GroupBox m_headerSeparator;
+
 		public WizardPage()
 		{
 			Size = new Size(497, 312);
+			m_headerPanel = new Panel { Name = "m_headerPanel", Dock = DockStyle.Top, Height = 58, BackColor = Color.White };
+			m_titleLabel = new Label { Name = "m_titleLabel", Location = new Point(20, 10), Size = new Size(400, 16), Font = new Font(Font, FontStyle.Bold) };
+			m_subtitleLabel = new Label { Name = "m_subtitleLabel", Location = new Point(40, 28), Size = new Size(380, 28) };
+			m_headerPicture = new PictureBox { Name = "m_headerPicture", Location = new Point(440, 5), Size = new Size(48, 48), SizeMode = PictureBoxSizeMode.CenterImage };
+			m_headerSeparator = new GroupBox { Name = "m_headerSeparator", Height = 2, Dock = DockStyle.Top };
+			m_headerPanel.Controls.AddRange(new Control[] { m_titleLabel, m_subtitleLabel, m_headerPicture });
+			Controls.Add(m_headerSeparator);
+			Controls.Add(m_headerPanel);
 		}
 
 		/// <summary>The wizard that shows this page.</summary>
@@ -169,16 +184,30 @@ namespace RALBETO.Windows.Forms
 		}
 	}
 
-	/// <summary>A page with a title and a watermark picture on its left: the first and last steps.</summary>
+	/// <summary>A page of the middle steps: the header, with Back and Next.</summary>
+	public class InteriorWizardPage : WizardPage
+	{
+		protected internal override bool OnSetActive()
+		{
+			if (!base.OnSetActive()) return false;
+			Wizard.SetWizardButtons(WizardButton.Back | WizardButton.Next);
+			return true;
+		}
+	}
+
+	/// <summary>A page with a large title and a watermark picture on its left: the first and last steps.</summary>
 	public class ExteriorWizardPage : WizardPage
 	{
-		protected Label m_titleLabel;
 		protected PictureBox m_watermarkPicture;
 
 		public ExteriorWizardPage()
 		{
+			m_headerPanel.Visible = false;
+			m_headerSeparator.Visible = false;
+			m_headerPanel.Controls.Remove(m_titleLabel);
+			m_titleLabel.SetBounds(175, 13, 310, 48);
+			m_titleLabel.Font = new Font(Font.FontFamily, 12f, FontStyle.Bold);
 			m_watermarkPicture = new PictureBox { Name = "m_watermarkPicture", Dock = DockStyle.Left, Width = 164, SizeMode = PictureBoxSizeMode.StretchImage, BackColor = Color.White };
-			m_titleLabel = new Label { Name = "m_titleLabel", Location = new Point(175, 13), Size = new Size(310, 48), Font = new Font(Font.FontFamily, 12f, FontStyle.Bold) };
 			BackColor = Color.White;
 			Controls.Add(m_titleLabel);
 			Controls.Add(m_watermarkPicture);
@@ -192,35 +221,6 @@ namespace RALBETO.Windows.Forms
 		{
 			if (!base.OnSetActive()) return false;
 			Wizard.SetWizardButtons(WizardButton.Next);
-			return true;
-		}
-	}
-
-	/// <summary>A page with a header (title, subtitle, picture) above its own controls.</summary>
-	public class InteriorWizardPage : WizardPage
-	{
-		protected Panel m_headerPanel;
-		protected Label m_titleLabel;
-		protected Label m_subtitleLabel;
-		protected PictureBox m_headerPicture;
-		protected GroupBox m_headerSeparator;
-
-		public InteriorWizardPage()
-		{
-			m_headerPanel = new Panel { Name = "m_headerPanel", Dock = DockStyle.Top, Height = 58, BackColor = Color.White };
-			m_titleLabel = new Label { Name = "m_titleLabel", Location = new Point(20, 10), Size = new Size(400, 16), Font = new Font(Font, FontStyle.Bold) };
-			m_subtitleLabel = new Label { Name = "m_subtitleLabel", Location = new Point(40, 28), Size = new Size(380, 28) };
-			m_headerPicture = new PictureBox { Name = "m_headerPicture", Location = new Point(440, 5), Size = new Size(48, 48), SizeMode = PictureBoxSizeMode.CenterImage };
-			m_headerSeparator = new GroupBox { Name = "m_headerSeparator", Location = new Point(0, 56), Height = 2, Dock = DockStyle.Top };
-			m_headerPanel.Controls.AddRange(new Control[] { m_titleLabel, m_subtitleLabel, m_headerPicture });
-			Controls.Add(m_headerSeparator);
-			Controls.Add(m_headerPanel);
-		}
-
-		protected internal override bool OnSetActive()
-		{
-			if (!base.OnSetActive()) return false;
-			Wizard.SetWizardButtons(WizardButton.Back | WizardButton.Next);
 			return true;
 		}
 	}
