@@ -280,6 +280,18 @@ namespace Brarenix.Musketeer.Server.ACDAL
 
             return useDefValue && DBNull.Value.Equals(obj) ? defValue : obj;
         }
+        internal static object GetDataReaderItem(IDataReader dr, string fieldName, object defValue)
+        {
+            return GetDataReaderItem(dr, fieldName, defValue, true);
+        }
+        internal static object GetDataReaderItem(IDataReader dr, string fieldName)
+        {
+            return GetDataReaderItem(dr, fieldName, DBNull.Value, false);
+        }
+        internal static T GetDataReaderItemGeneric<T>(IDataReader dr, string fieldName, T defValue)
+        {
+            return GetDataReaderItemGeneric(dr, fieldName, defValue, true);
+        }
         internal static T GetDataReaderItemGeneric<T>(IDataReader dr, string fieldName, T defValue, bool useDefValue)
         {
             object obj = DBNull.Value;

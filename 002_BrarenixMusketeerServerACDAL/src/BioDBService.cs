@@ -11,15 +11,6 @@ using Task = System.Threading.Tasks.Task;
 // ReSharper disable once CheckNamespace
 namespace Brarenix.Musketeer.Server.ACDAL
 {
-    /// <summary>
-    /// Holds a table and field name pair.
-    /// </summary>
-    internal sealed class CommonMinIdRequest
-    {
-        public string Table { get; set; }
-        public string Field { get; set; }
-    }
-
     public class BioDBService : IBioDBService
     {
         public static BioDBService Instance { get; } = new BioDBService();

@@ -150,6 +150,18 @@ namespace Brarenix.Musketeer.Server.ACDAL
             return zones;
         }
         /// <summary>
+        /// The panel's zones read as the type of hlxInfo (HlxZone20Info or HlxZone40Info); only
+        /// hlxInfo's type is used.
+        /// </summary>
+        public HlxZoneInfo[] GetHlxZoneInfosByPanelId(HlxZoneInfo hlxInfo, int pnlid, int size)
+        {
+            if (hlxInfo is HlxZone40Info)
+                return GetHlxZoneInfosByPanelId<HlxZone40Info>(pnlid, size);
+            if (hlxInfo is HlxZone20Info)
+                return GetHlxZoneInfosByPanelId<HlxZone20Info>(pnlid, size);
+            return GetHlxZoneInfosByPanelId<HlxZoneInfo>(pnlid, size);
+        }
+        /// <summary>
         /// Gets the hlx zone info.
         /// </summary>
         /// <param name="id">The id.</param>

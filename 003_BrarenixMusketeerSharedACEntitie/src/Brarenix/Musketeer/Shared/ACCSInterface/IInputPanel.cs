@@ -12,5 +12,6 @@ namespace Brarenix.Musketeer.Shared.ACCSInterface
         InOutPanelInfo[] GetInputPanelByGroupPanel(int idPanel, int idInputGroup);
         void InsertInputPanel(InOutPanelInfo inputPanel);
         void ChangeInputPanels(InOutPanelInfo[] insert, InOutPanelInfo[] delete);
+        InOutPanelInfo[] GetInputPanel();
     }
 }

@@ -11,5 +11,7 @@ namespace Brarenix.Musketeer.Shared.ACCSInterface
         InOutPanelInfo[] GetOutputPanelByGroupPanel(int IdPanel, int idOutputGroup);
         InOutPanelInfo[] GetOutputPanelByGroup(int idOutputGroup);
         void ChangeOutputPanels(InOutPanelInfo[] insert, InOutPanelInfo[] delete);
+        InOutPanelInfo[] GetOutputPanel();
+        InOutPanelInfo[] GetOutputPanelByPanel(int idPanel);
     }
 }

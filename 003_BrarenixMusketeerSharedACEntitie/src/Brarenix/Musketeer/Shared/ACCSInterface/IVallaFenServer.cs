@@ -12,5 +12,7 @@ namespace Brarenix.Musketeer.Shared.ACCSInterface
         int InsertVallafenServer(VallaFenServerInfo VallafenServer);
         void UpdateVallafenServer(VallaFenServerInfo VallafenServer);
         void DeleteVallafenServer(int IdServer);
+        VallaFenServerInfo GetTraxServerByID(int IdServer);
+        VallaFenServerInfo GetTraxServerByIPAdress(string IPAdress);
     }
 }

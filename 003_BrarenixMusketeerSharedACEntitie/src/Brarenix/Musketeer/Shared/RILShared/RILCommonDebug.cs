@@ -28,6 +28,15 @@ namespace Brarenix.Musketeer.Shared.RILShared
         }
 
         /// <summary>
+        /// Logs msg like DBG(msg); an important entry (a connection made or lost, a limit
+        /// reached) is tagged INF so it stands out in the log.
+        /// </summary>
+        public static void DBG(string msg, bool important)
+        {
+            Write(important ? "INF" : "DBG", msg);
+        }
+
+        /// <summary>
         /// Logs the exception's message with its inner exceptions; withStack adds the stack trace,
         /// and function names the place it was caught.
         /// </summary>

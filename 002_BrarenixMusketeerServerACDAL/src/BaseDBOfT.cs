@@ -1,0 +1,276 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Data;
+using System.Linq;
+using System.Runtime.CompilerServices;
+using Brarenix.Musketeer.Shared.ACEntities;
+using Metrics;
+
+namespace Brarenix.Musketeer.Server.ACDAL
+{
+    /// <summary>
+    /// Reads and writes of one entity type through the table and id column its names give; the
+    /// generic operations of BaseDB&lt;T&gt; use it to reach the layer of another entity type.
+    /// </summary>
+    public interface IGenOperation
+    {
+        BaseEntityInfo FillWithDataReader(IDataReader dr);
+
+        Hashtable FillToHashTable(BaseEntityInfo info);
+    }
+
+    /// <summary>
+    /// One data layer class per entity: T is made once, on the first read of Instance, and is
+    /// listed in BaseDB.Instances. The generic operations work on any entity type whose layer has
+    /// registered its names and itself (names.AddDal) when it was made.
+    /// </summary>
+    public abstract class BaseDB<T> : BaseDB, IGenOperation where T : BaseDB<T>, new()
+    {
+        private static readonly object instanceLock = new object();
+        private static T instance;
+
+        static Meter FunctionalityMeter { get; } = Metric.Context("Database").Meter("Functionality", Unit.Requests);
+
+        public static T Instance
+        {
+            get
+            {
+                if (instance == null)
+                {
+                    lock (instanceLock)
+                    {
+                        if (instance == null)
+                        {
+                            var created = new T();
+                            lock (Instances)
+                            {
+                                Instances.Add(created);
+                            }
+                            instance = created;
+                            created.RaiseInstanceCreated();
+                        }
+                    }
+                }
+                return instance;
+            }
+        }
+
+        /// <summary>Table and id column of this layer's entity.</summary>
+        internal BaseNames names;
+
+        #region IGenOperation
+        public virtual BaseEntityInfo FillWithDataReader(IDataReader dr)
+        {
+            throw new NotSupportedException(typeof(T).Name + " has no generic row reader");
+        }
+
+        public virtual Hashtable FillToHashTable(BaseEntityInfo info)
+        {
+            throw new NotSupportedException(typeof(T).Name + " has no generic row writer");
+        }
+        #endregion
+
+        /// <summary>Counts a use of the calling operation in the database metrics.</summary>
+        protected void AddFunctionality([CallerMemberName] string membername = "")
+        {
+            FunctionalityMeter.Mark(typeof(T).Name + "." + membername);
+        }
+
+        #region Free ID
+        /// <summary>Highest ID the generic free-ID search may give.</summary>
+        protected virtual int GetMaxEntities()
+        {
+            return int.MaxValue;
+        }
+
+        public int GetFreeID()
+        {
+            return GetID(names.GetTableName(), names.GetIdName(), GetMaxEntities());
+        }
+
+        public int GetFreeID<E>() where E : BaseEntityInfo
+        {
+            BaseNames n = names.GetNameByType(typeof(E));
+            return GetID(n.GetTableName(), n.GetIdName(), GetMaxEntities());
+        }
+        #endregion
+
+        #region Entity events
+        private static EntityType TypeOf(BaseEntityInfo[] ents)
+        {
+            var first = ents?.FirstOrDefault(e => e != null);
+            return first == null ? EntityType.Unknown : first.eetEntityType;
+        }
+
+        protected void RaiseEntityChanged(BaseEntityInfo ent, EntityAction act)
+        {
+            RaiseEntityChanged(new[] { ent }, TypeOf(new[] { ent }), act);
+        }
+
+        protected void RaiseEntityChanged(BaseEntityInfo ent, EntityAction act, bool hidden)
+        {
+            RaiseEntityChanged(new[] { ent }, TypeOf(new[] { ent }), act, hidden);
+        }
+
+        protected void RaiseEntityChanged(BaseEntityInfo ent, EntityAction act, bool hidden, bool critical)
+        {
+            RaiseEntityChanged(new[] { ent }, TypeOf(new[] { ent }), act, critical, hidden);
+        }
+
+        protected void RaiseEntityChanged(BaseEntityInfo[] ents, EntityAction act)
+        {
+            RaiseEntityChanged(ents, TypeOf(ents), act);
+        }
+
+        protected void RaiseEntityChanged(BaseEntityInfo[] ents, EntityAction act, bool hidden)
+        {
+            RaiseEntityChanged(ents, TypeOf(ents), act, hidden);
+        }
+        #endregion
+
+        #region Generic operations
+        private BaseNames NamesOf<E>()
+        {
+            return names.GetNameByType(typeof(E));
+        }
+
+        private IGenOperation DalOf<E>()
+        {
+            return names.GetDalByType(typeof(E));
+        }
+
+        /// <summary>The rows of E, all of them or those whose field holds value (taken as a parameter).</summary>
+        private E[] Select<E>(string field, object value, string orderBy) where E : BaseEntityInfo
+        {
+            BaseNames n = NamesOf<E>();
+            IGenOperation dal = DalOf<E>();
+            var list = new List<E>();
+            using (IDbConnection con = CreateConnection())
+            using (IDbCommand cmd = CreateCommand(CreateSELECTExpr(n.GetTableName(), "*", field == null ? "" : field + "=@value", orderBy), con))
+            {
+                if (field != null)
+                    cmd.Parameters.Add(CreateParameter("@value", value));
+                using (IDataReader dr = cmd.ExecuteReader())
+                {
+                    while (dr.Read())
+                    {
+                        list.Add((E)dal.FillWithDataReader(dr));
+                    }
+                }
+            }
+            return list.ToArray();
+        }
+
+        /// <summary>Runs a statement whose "@value" stands for value.</summary>
+        private int Execute(string sql, object value)
+        {
+            using (IDbConnection con = CreateConnection())
+            using (IDbCommand cmd = CreateCommand(sql, con))
+            {
+                cmd.Parameters.Add(CreateParameter("@value", value));
+                return cmd.ExecuteNonQuery();
+            }
+        }
+
+        public E[] GetEntitys<E>() where E : BaseEntityInfo
+        {
+            return Select<E>(null, null, "");
+        }
+
+        public E GetEntityById<E>(int id) where E : BaseEntityInfo
+        {
+            return Select<E>(NamesOf<E>().GetIdName(), id, "").FirstOrDefault();
+        }
+
+        /// <summary>The rows of E whose column named as Other's id column holds otherId.</summary>
+        public E[] GetEntitiesByOtherEntityId<E, Other>(int otherId) where E : BaseEntityInfo where Other : BaseEntityInfo
+        {
+            return Select<E>(NamesOf<Other>().GetIdName(), otherId, "");
+        }
+
+        /// <summary>The rows of E whose field holds value, in orderBy order (none when empty).</summary>
+        public E[] GetEntitysByFieldSorted<E>(string field, string value, string orderBy) where E : BaseEntityInfo
+        {
+            return Select<E>(field, value, orderBy);
+        }
+
+        public int GetEntityCount<E>() where E : BaseEntityInfo
+        {
+            using (IDbConnection con = CreateConnection())
+            using (IDbCommand cmd = CreateCommand(CreateSELECTCOUNTExpr(NamesOf<E>().GetTableName(), ""), con))
+            {
+                return Convert.ToInt32(cmd.ExecuteScalar());
+            }
+        }
+
+        /// <summary>Inserts the entity and gives the id the database made for it.</summary>
+        public int InsertReturnId<E>(E entity) where E : BaseEntityInfo
+        {
+            BaseNames n = NamesOf<E>();
+            Hashtable hash = DalOf<E>().FillToHashTable(entity);
+            using (IDbConnection con = CreateConnection())
+            using (IDbCommand cmd = CreateCommand(CreateINSERTExpr(n.GetTableName(), hash) + "; SELECT CAST(SCOPE_IDENTITY() AS INT)", con))
+            {
+                object id = cmd.ExecuteScalar();
+                return id == null || id is DBNull ? entity.ID : Convert.ToInt32(id);
+            }
+        }
+
+        /// <summary>Inserts the entity and gives it back with the id the database made.</summary>
+        public E InsertReturnEntity<E>(E entity) where E : BaseEntityInfo
+        {
+            entity.ID = InsertReturnId(entity);
+            return entity;
+        }
+
+        public void InsertEntities<E>(IEnumerable<E> entities) where E : BaseEntityInfo
+        {
+            BaseNames n = NamesOf<E>();
+            IGenOperation dal = DalOf<E>();
+            foreach (E entity in entities)
+            {
+                using (IDbConnection con = CreateConnection())
+                using (IDbCommand cmd = CreateCommand(CreateINSERTExpr(n.GetTableName(), dal.FillToHashTable(entity)), con))
+                {
+                    cmd.ExecuteNonQuery();
+                }
+            }
+        }
+
+        /// <summary>Writes every column but the id onto the row with the entity's id.</summary>
+        public void UpdateEntity<E>(E entity) where E : BaseEntityInfo
+        {
+            BaseNames n = NamesOf<E>();
+            Hashtable hash = DalOf<E>().FillToHashTable(entity);
+            hash.Remove(n.GetIdName());
+            Execute(CreateUPDATEExpr(n.GetTableName(), n.GetIdName() + "=@value", hash), entity.ID);
+        }
+
+        public void UpdateEntities<E>(IEnumerable<E> entities) where E : BaseEntityInfo
+        {
+            foreach (E entity in entities)
+            {
+                UpdateEntity(entity);
+            }
+        }
+
+        public void DeleteEntity<E>(int id) where E : BaseEntityInfo
+        {
+            BaseNames n = NamesOf<E>();
+            Execute(CreateDELETEExpr(n.GetTableName(), n.GetIdName() + "=@value"), id);
+        }
+
+        public void DeleteEntitiesByField<E>(string field, string value, string table) where E : BaseEntityInfo
+        {
+            Execute(CreateDELETEExpr(table, field + "=@value"), value);
+        }
+
+        /// <summary>Deletes the rows of Child that point at the Parent row parentId.</summary>
+        public void DeleteChildEntities<Parent, Child>(int parentId) where Parent : BaseEntityInfo where Child : BaseEntityInfo
+        {
+            Execute(CreateDELETEExpr(NamesOf<Child>().GetTableName(), NamesOf<Parent>().GetIdName() + "=@value"), parentId);
+        }
+        #endregion
+    }
+}
