@@ -23,6 +23,8 @@ namespace SqlServerStandIn
         private bool _inTran;
         public string NewDatabase;
         private bool _fmtOnly;
+        private int _lastHandle;
+        private readonly Dictionary<int, string> _prepared = new Dictionary<int, string>();
         private string _bulkTable;
         public string LastError;
 
@@ -323,10 +325,46 @@ namespace SqlServerStandIn
             int firstValue = 0;
             string pname = (name ?? "").Trim('[', ']');
             if (pname.StartsWith("dbo.", StringComparison.OrdinalIgnoreCase)) pname = pname.Substring(4).Trim('[', ']');
+            int handleOut = -1;
             if (procId == 10 || pname.Equals("sp_executesql", StringComparison.OrdinalIgnoreCase))
             {
                 sql = (string)pars[0].Value;
                 firstValue = 2;
+            }
+            else if (procId == 11 || procId == 13 || pname.Equals("sp_prepare", StringComparison.OrdinalIgnoreCase) || pname.Equals("sp_prepexec", StringComparison.OrdinalIgnoreCase))
+            {
+                // sp_prepare / sp_prepexec: @handle OUTPUT, @params, @stmt[, values...]
+                sql = (string)pars[2].Value;
+                int handle = ++_lastHandle;
+                _prepared[handle] = sql;
+                pars[0].Value = (long)handle;
+                handleOut = 0;
+                firstValue = 3;
+                if (procId == 11 || pname.Equals("sp_prepare", StringComparison.OrdinalIgnoreCase))
+                {
+                    w.ReturnStatus(0);
+                    w.ReturnValue(0, pars[0].Name, ParamColumn(pars[0]), pars[0].Value);
+                    w.Done(TokenWriter.TOKEN_DONEPROC, 0, 0, 0);
+                    return;
+                }
+            }
+            else if (procId == 12 || pname.Equals("sp_execute", StringComparison.OrdinalIgnoreCase))
+            {
+                _prepared.TryGetValue(Convert.ToInt32(pars[0].Value), out sql);
+                if (sql == null)
+                {
+                    w.Error(8179, 16, "Could not find prepared statement with handle " + pars[0].Value + ".");
+                    w.Done(TokenWriter.TOKEN_DONEPROC, TokenWriter.DONE_ERROR, 0, 0);
+                    return;
+                }
+                firstValue = 1;
+            }
+            else if (procId == 15 || pname.Equals("sp_unprepare", StringComparison.OrdinalIgnoreCase))
+            {
+                _prepared.Remove(Convert.ToInt32(pars[0].Value));
+                w.ReturnStatus(0);
+                w.Done(TokenWriter.TOKEN_DONEPROC, 0, 0, 0);
+                return;
             }
             else
             {
@@ -347,6 +385,9 @@ namespace SqlServerStandIn
             for (int i = firstValue; i < pars.Count; i++)
                 if (!string.IsNullOrEmpty(pars[i].Name)) vars[pars[i].Name] = pars[i].Value;
             bool ok = ExecuteBatch(sql, vars, w, true);
+            w.ReturnStatus(ok ? 0 : -6);
+            if (handleOut >= 0)
+                w.ReturnValue(0, pars[0].Name, ParamColumn(pars[0]), pars[0].Value);
             for (int i = firstValue; i < pars.Count; i++)
             {
                 if (!pars[i].Output) continue;
@@ -354,7 +395,6 @@ namespace SqlServerStandIn
                 vars.TryGetValue(pars[i].Name, out v);
                 w.ReturnValue(i, pars[i].Name, ParamColumn(pars[i]), v);
             }
-            w.ReturnStatus(ok ? 0 : -6);
             w.Done(TokenWriter.TOKEN_DONEPROC, ok ? 0 : TokenWriter.DONE_ERROR, 0, 0);
         }
 

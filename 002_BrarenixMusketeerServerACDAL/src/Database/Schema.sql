@@ -48,8 +48,7 @@ CREATE TABLE tblAccessTimeReader (
     ID bigint IDENTITY(1,1) NOT NULL PRIMARY KEY,
     IdAccessGroup int NULL DEFAULT 0,
     IdReader int NULL DEFAULT 0,
-    IdTimeZone smallint NULL DEFAULT 0,
-    IdTimezoneAntipass int NULL DEFAULT 0
+    IdTimeZone smallint NULL DEFAULT 0
 )
 GO
 
@@ -156,23 +155,17 @@ GO
 
 CREATE TABLE tblCard (
     IdCardNum int NOT NULL PRIMARY KEY,
-    CardId int NULL DEFAULT 0,
     CredentialType int NULL DEFAULT 0,
-    IdCardSlot int NULL DEFAULT 0,
     IdEmpNum int NULL DEFAULT 0,
-    IdUserSlot int NULL DEFAULT 0,
     dtLastUsed datetime NULL,
     dtSaved datetime NULL,
     eCardStatus tinyint NULL DEFAULT 0,
     eCardType tinyint NULL DEFAULT 0,
     iCardCode nvarchar(255) NULL,
-    iEmployeeNum int NULL DEFAULT 0,
     iFacilityCodeSecond int NULL DEFAULT 0,
     iIssueNumber int NULL DEFAULT 0,
     iSiteCode int NULL DEFAULT 0,
-    imgPicture varbinary(max) NULL,
-    tDescCard nvarchar(255) NULL,
-    tPhotoFile nvarchar(255) NULL
+    tDescCard nvarchar(255) NULL
 )
 GO
 
@@ -189,8 +182,6 @@ GO
 CREATE TABLE tblCardAutomationShown (
     CardAutomationId int NULL DEFAULT 0,
     CardId int NULL DEFAULT 0,
-    IdCardNum int NULL DEFAULT 0,
-    dtLastUsed datetime NULL,
     dtShownDate datetime NULL
 )
 GO
@@ -634,7 +625,7 @@ CREATE TABLE tblEmployeeUserField (
 GO
 
 CREATE TABLE tblEmployees (
-    CardAutomationId int NULL DEFAULT 0,
+    iEmployeeNum int NOT NULL PRIMARY KEY,
     DualAuthenticationForceTimezone tinyint NULL DEFAULT 0,
     DualAuthenticationImmunityTimezone tinyint NULL DEFAULT 0,
     DualAuthenticationTimezoneIsEnabled bit NULL DEFAULT 0,
@@ -659,14 +650,12 @@ CREATE TABLE tblEmployees (
     bValidDate bit NULL DEFAULT 0,
     bVisitDate bit NULL DEFAULT 0,
     dtEmpDate datetime NULL,
-    dtLastUsed datetime NULL,
     dtStartDate datetime NULL,
     dtStopDate datetime NULL,
     dtVisitDateTime datetime NULL,
     eVisitorDisable tinyint NULL DEFAULT 0,
     iAntipassbackImmunity int NULL DEFAULT 0,
     iCounter int NULL DEFAULT 0,
-    iEmployeeNum int NULL DEFAULT 0,
     iVisitorDepartment int NULL DEFAULT 0,
     iVisitorEnableArea int NULL DEFAULT 0,
     iVisitorUser int NULL DEFAULT 0,
@@ -712,7 +701,6 @@ CREATE TABLE tblEvents (
     IdEmpNum int NULL DEFAULT 0,
     IdEmpSlot int NULL DEFAULT 0,
     IdInput int NULL DEFAULT 0,
-    IdNetwork int NULL DEFAULT 0,
     IdOutput int NULL DEFAULT 0,
     IdPanel int NULL DEFAULT 0,
     IdReader int NULL DEFAULT 0,
@@ -726,7 +714,6 @@ CREATE TABLE tblEvents (
     iEventSource tinyint NULL DEFAULT 0,
     iEventSubType tinyint NULL DEFAULT 0,
     iEventType tinyint NULL DEFAULT 0,
-    iSiteCode smallint NULL DEFAULT 0,
     iSiteCodeInt int NULL DEFAULT 0,
     tDesc nvarchar(255) NULL,
     tFullName nvarchar(255) NULL,
@@ -754,7 +741,6 @@ CREATE TABLE tblGlobalAntipGroup (
     IdGlobalAntip smallint NOT NULL PRIMARY KEY,
     IdAccessArea int NULL DEFAULT 0,
     IdTimeZone smallint NULL DEFAULT 0,
-    IdTimezoneAntipass int NULL DEFAULT 0,
     bSoft bit NULL DEFAULT 0,
     tAntipDesc nvarchar(255) NULL
 )
@@ -774,11 +760,8 @@ CREATE TABLE tblHLXACLink (
     DestinationId int NULL DEFAULT 0,
     DestinationSubId int NULL DEFAULT 0,
     HlxPanelId int NULL DEFAULT 0,
-    IdNetwork int NULL DEFAULT 0,
     IdTimezone int NULL DEFAULT 0,
-    IdTimezoneAntipass int NULL DEFAULT 0,
     PanelId int NULL DEFAULT 0,
-    ServerVallafenId int NULL DEFAULT 0,
     bEnabled bit NULL DEFAULT 0,
     dtCameraTimeClose datetime NULL,
     dtTime datetime NULL,
@@ -1218,7 +1201,6 @@ CREATE TABLE tblInput (
     ID bigint IDENTITY(1,1) NOT NULL PRIMARY KEY,
     IdInput int NULL DEFAULT 0,
     DoorId int NULL DEFAULT 0,
-    IdDoor int NULL DEFAULT 0,
     IdPanel int NULL DEFAULT 0,
     dtDelay datetime NULL,
     eType tinyint NULL DEFAULT 0,
@@ -1317,19 +1299,9 @@ GO
 CREATE TABLE tblLinksPanel (
     IdLink smallint NOT NULL PRIMARY KEY,
     DestinationPanelId int NULL DEFAULT 0,
-    EntityID int NULL DEFAULT 0,
-    IconSize int NULL DEFAULT 0,
-    Id int NULL DEFAULT 0,
-    IdDoor int NULL DEFAULT 0,
     IdPanel smallint NULL DEFAULT 0,
-    IdReader int NULL DEFAULT 0,
     IdTimeZone smallint NULL DEFAULT 0,
-    IdTimezoneAntipass int NULL DEFAULT 0,
-    ItemMapID int NULL DEFAULT 0,
-    StatusMapID int NULL DEFAULT 0,
     bAlarm bit NULL DEFAULT 0,
-    bAntipassback bit NULL DEFAULT 0,
-    bByMonitor bit NULL DEFAULT 0,
     bColorA tinyint NULL DEFAULT 0,
     bColorB tinyint NULL DEFAULT 0,
     bColorG tinyint NULL DEFAULT 0,
@@ -1339,7 +1311,6 @@ CREATE TABLE tblLinksPanel (
     bGlobalOutputManual bit NULL DEFAULT 0,
     bGlobalOutputManualClosed bit NULL DEFAULT 0,
     bSound bit NULL DEFAULT 0,
-    bStatus bit NULL DEFAULT 0,
     dtCameraTimeClose datetime NULL,
     dtTime datetime NULL,
     dtVallafenRecording datetime NULL,
@@ -1350,28 +1321,32 @@ CREATE TABLE tblLinksPanel (
     eEvent tinyint NULL DEFAULT 0,
     eOperation tinyint NULL DEFAULT 0,
     eSourceType tinyint NULL DEFAULT 0,
-    eType int NULL DEFAULT 0,
-    iAngle int NULL DEFAULT 0,
     iCamera smallint NULL DEFAULT 0,
-    iColor int NULL DEFAULT 0,
     iDelayTarget int NULL DEFAULT 0,
     iPriority smallint NULL DEFAULT 0,
     iReport smallint NULL DEFAULT 0,
-    tDesc nvarchar(255) NULL,
     tEventDesc nvarchar(255) NULL,
-    tFont varbinary(max) NULL,
     tHandleMsg nvarchar(255) NULL,
     tPath nvarchar(255) NULL,
     wDestination tinyint NULL DEFAULT 0,
     wPTZPresetPozition tinyint NULL DEFAULT 0,
-    wSource tinyint NULL DEFAULT 0,
-    xLocation int NULL DEFAULT 0,
-    yLocation int NULL DEFAULT 0
+    wSource tinyint NULL DEFAULT 0
 )
 GO
 
 CREATE TABLE tblLocalRun (
+    IdRun int NULL DEFAULT 0,
+    bExternalDatabase bit NULL DEFAULT 0,
+    bExternalPhotos bit NULL DEFAULT 0,
+    bHEXACardsPresentation bit NULL DEFAULT 0,
     bHideForeignMessages bit NULL DEFAULT 0,
+    bPopupOnCommunicationLost bit NULL DEFAULT 0,
+    bSavePanelFailedMessages bit NULL DEFAULT 0,
+    bShowdownloadSucceed bit NULL DEFAULT 0,
+    bTimeKeeper bit NULL DEFAULT 0,
+    dtValidFromTime datetime NULL,
+    dtValidUntilTime datetime NULL,
+    iLanguage int NULL DEFAULT 0,
     tPCName nvarchar(255) NULL
 )
 GO
@@ -1428,10 +1403,45 @@ GO
 
 CREATE TABLE tblNetworks (
     IdNetwork int NOT NULL PRIMARY KEY,
+    MACaddress1 tinyint NULL DEFAULT 0,
+    MACaddress2 tinyint NULL DEFAULT 0,
+    MACaddress3 tinyint NULL DEFAULT 0,
+    MACaddress4 tinyint NULL DEFAULT 0,
+    MACaddress5 tinyint NULL DEFAULT 0,
+    MACaddress6 tinyint NULL DEFAULT 0,
+    SiteID int NULL DEFAULT 0,
+    bControlModem bit NULL DEFAULT 0,
+    bDefDial bit NULL DEFAULT 0,
+    bEnabled bit NULL DEFAULT 0,
+    bUseDefPC bit NULL DEFAULT 0,
+    bUseDefPanel bit NULL DEFAULT 0,
+    dtConnected datetime NULL,
     eAcType tinyint NULL DEFAULT 0,
     iComPort tinyint NULL DEFAULT 0,
     iPort int NULL DEFAULT 0,
+    iSpeed int NULL DEFAULT 0,
     tDescNetwork nvarchar(255) NULL,
+    tInitStrPC nvarchar(255) NULL,
+    tInitStrPanel nvarchar(255) NULL,
+    tNetModDialStr nvarchar(255) NULL,
+    tNumPCModem nvarchar(255) NULL,
+    tPassword nvarchar(255) NULL,
+    tPhoneNumber nvarchar(255) NULL,
+    wCallInit tinyint NULL DEFAULT 0,
+    wComPortPanel tinyint NULL DEFAULT 0,
+    wDialRetMod tinyint NULL DEFAULT 0,
+    wIp1 tinyint NULL DEFAULT 0,
+    wIp2 tinyint NULL DEFAULT 0,
+    wIp3 tinyint NULL DEFAULT 0,
+    wIp4 tinyint NULL DEFAULT 0,
+    wModDisc tinyint NULL DEFAULT 0,
+    wModRetr tinyint NULL DEFAULT 0,
+    wNetRetr tinyint NULL DEFAULT 0,
+    wRemoteLan tinyint NULL DEFAULT 0,
+    wRetPC tinyint NULL DEFAULT 0,
+    wRetPanel tinyint NULL DEFAULT 0,
+    wStatus tinyint NULL DEFAULT 0,
+    wTimeZone tinyint NULL DEFAULT 0,
     wType tinyint NULL DEFAULT 0
 )
 GO
@@ -1455,21 +1465,18 @@ CREATE TABLE tblNetworksDaylight (
 GO
 
 CREATE TABLE tblOperatorLimitMaps (
-    IdOper smallint NULL DEFAULT 0,
     OperatorID int NULL DEFAULT 0,
     StatusMapID int NULL DEFAULT 0
 )
 GO
 
 CREATE TABLE tblOperatorLimitNetworks (
-    IdOper smallint NULL DEFAULT 0,
     NetworkID int NULL DEFAULT 0,
     OperatorID int NULL DEFAULT 0
 )
 GO
 
 CREATE TABLE tblOperatorLimitSites (
-    IdOper smallint NULL DEFAULT 0,
     OperatorID int NULL DEFAULT 0,
     SiteID int NULL DEFAULT 0
 )
@@ -1525,7 +1532,6 @@ CREATE TABLE tblPanel (
     IdPanel int NOT NULL PRIMARY KEY,
     IdHardware int NULL DEFAULT 0,
     IdNetwork int NULL DEFAULT 0,
-    IdTimezone int NULL DEFAULT 0,
     IdTimezoneAntipass int NULL DEFAULT 0,
     MCU_Type tinyint NULL DEFAULT 0,
     bAnalog bit NULL DEFAULT 0,
@@ -1550,6 +1556,7 @@ CREATE TABLE tblPanel (
     dtLastDate datetime NULL,
     dtNotConnectRecord datetime NULL,
     dtPanelClock datetime NULL,
+    eAcType tinyint NULL DEFAULT 0,
     iEventNum int NULL DEFAULT 0,
     iFullUploadNum int NULL DEFAULT 0,
     iTimeZoneLocation smallint NULL DEFAULT 0,
@@ -1746,10 +1753,6 @@ CREATE TABLE tblStatusMapItems (
     ItemMapID int NOT NULL PRIMARY KEY,
     EntityID int NULL DEFAULT 0,
     IconSize int NULL DEFAULT 0,
-    Id int NULL DEFAULT 0,
-    IdDoor int NULL DEFAULT 0,
-    IdPanel int NULL DEFAULT 0,
-    IdReader int NULL DEFAULT 0,
     StatusMapID int NULL DEFAULT 0,
     bAlarm bit NULL DEFAULT 0,
     bAntipassback bit NULL DEFAULT 0,
@@ -1760,7 +1763,6 @@ CREATE TABLE tblStatusMapItems (
     iColor int NULL DEFAULT 0,
     tDesc nvarchar(255) NULL,
     tFont varbinary(max) NULL,
-    wSource tinyint NULL DEFAULT 0,
     xLocation int NULL DEFAULT 0,
     yLocation int NULL DEFAULT 0
 )
@@ -1856,8 +1858,6 @@ GO
 
 CREATE TABLE tblTAReport (
     ID int IDENTITY(1,1) NOT NULL PRIMARY KEY,
-    IdOperator int NULL DEFAULT 0,
-    IdReport int NULL DEFAULT 0,
     dtFrom datetime NULL,
     dtMofidied datetime NULL,
     dtTo datetime NULL,
@@ -2029,7 +2029,6 @@ GO
 
 CREATE TABLE tblVehiclType (
     IdVehiclTYpe int NOT NULL PRIMARY KEY,
-    VehicleTypeId int NULL DEFAULT 0,
     tdesVehiclTYpe nvarchar(255) NULL
 )
 GO
@@ -2038,7 +2037,6 @@ CREATE TABLE tblVehicle (
     IdVehicle int NOT NULL PRIMARY KEY,
     ColorVehicle nvarchar(255) NULL,
     IdAccGroup int NULL DEFAULT 0,
-    IdVehiclTYpe int NULL DEFAULT 0,
     MakerVehicle nvarchar(255) NULL,
     ModelVehicle nvarchar(255) NULL,
     PlateVehicle nvarchar(255) NULL,
@@ -2062,10 +2060,491 @@ CREATE TABLE tblVehicleAccessTimeLPR (
     IdVehicleAccessGroup int NULL DEFAULT 0
 )
 GO
--- Views
+-- Views (each lists the columns the DB classes read from it)
+
+CREATE VIEW ViewAccReaderTZ AS
+SELECT a.ID, a.IdAccessGroup, r.IdPanel, a.IdReader, a.IdTimeZone, r.tDescReader
+FROM tblAccessTimeReader a INNER JOIN tblReader r ON r.IdReader = a.IdReader
+GO
+
+CREATE VIEW ViewAntipReader AS
+SELECT NULLIF(r.IdTimezoneAntipass, 0) AS IdTimezoneAntipass, (SELECT COUNT(*) FROM tblGlobalAntipReader g WHERE g.IdReader = r.IdReader) AS GlobalAntipCounter, r.IdReader, r.bAntipassEnabled
+FROM tblReader r
+GO
+
+CREATE VIEW ViewAreaReaders AS
+SELECT ar.IdAccessArea * 100000 + ar.IdReader AS ID, ar.IdAccessArea, aa.IdLevel, r.IdPanel, aa.IdParent, ar.IdReader, aa.bCarParkingByGroup, ar.bExit, aa.iCarParkingCurrCounter, aa.iCarParkingMaxCounter, aa.tDescAccessArea, aa.tDescCarParking, r.tDescReader, p.wACType
+FROM tblAreaReaders ar INNER JOIN tblAccessArea aa ON aa.IdAccessArea = ar.IdAccessArea INNER JOIN tblReader r ON r.IdReader = ar.IdReader INNER JOIN tblPanel p ON p.IdPanel = r.IdPanel
+GO
+
+CREATE VIEW ViewAvailableAreas AS
+SELECT aa.*
+FROM tblAccessArea aa
+WHERE NOT EXISTS (SELECT 1 FROM tblAccessArea c WHERE c.IdParent = aa.IdAccessArea)
+GO
+
+CREATE VIEW ViewCarParkingGroupByUser AS
+SELECT ug.iAccessAreaId AS IdAccessArea, e.iEmployeeNum AS iEmployeeNum, ug.IdUserGroup AS IdUserGroup
+FROM tblUserGroupCarParking ug INNER JOIN tblEmployees e ON e.wParkingSubGroup = ug.IdUserGroup
+GO
 
 CREATE VIEW ViewDepartmentsWithCards AS
-SELECT DISTINCT e.IdDepartment FROM tblEmployees e INNER JOIN tblCard c ON c.IdEmpNum = e.iEmployeeNum
+SELECT e.IdDepartment
+FROM tblEmployees e INNER JOIN tblCard c ON c.IdEmpNum = e.iEmployeeNum
+GROUP BY e.IdDepartment
+GO
+
+CREATE VIEW ViewDoorAvailable AS
+SELECT d.*
+FROM tblDoor d
+WHERE NOT EXISTS (SELECT 1 FROM tblInterlockGroupDoor i WHERE i.IdDoor = d.IdDoor)
+GO
+
+CREATE VIEW ViewDoorAvailableByOperator AS
+SELECT d.*, l.OperatorID
+FROM tblDoor d INNER JOIN tblPanel p ON p.IdPanel = d.IdPanel INNER JOIN tblOperatorLimitNetworks l ON l.NetworkID = p.IdNetwork
+GO
+
+CREATE VIEW ViewDoorAvailableByOperatorRenewed AS
+SELECT d.*, l.OperatorID
+FROM tblDoor d INNER JOIN tblPanel p ON p.IdPanel = d.IdPanel INNER JOIN tblOperatorLimitNetworks l ON l.NetworkID = p.IdNetwork
+GO
+
+CREATE VIEW ViewDoorByInputMonitor AS
+SELECT i.*, d.IdDoor AS IdDoor
+FROM tblInput i INNER JOIN tblDoor d ON d.IdDoor = i.DoorId
+GO
+
+CREATE VIEW ViewDoorLinksCount AS
+SELECT COUNT(l.IdLink) AS LinksCount, d.IdDoor AS IdDoor
+FROM tblDoor d LEFT JOIN tblLinksPanel l ON l.IdPanel = d.IdPanel AND l.wSource = d.wDoorNumber
+GROUP BY d.IdDoor
+GO
+
+CREATE VIEW ViewDoorOutputByReader AS
+SELECT d.IdOutput AS IdOutput, r.IdReader
+FROM tblReader r INNER JOIN tblDoor d ON d.IdDoor = r.IdDoor
+GO
+
+CREATE VIEW ViewDownloadsUnattached AS
+SELECT dl.IdDownload
+FROM tblDownload dl
+WHERE dl.eCommand IN (22, 23, 24, 25) AND NOT EXISTS (SELECT 1 FROM tblMassDownload m WHERE m.IdDownload = dl.IdDownload)
+GO
+
+CREATE VIEW ViewDuplicateDownloads AS
+SELECT m.IdDownload, m.IdMassDownload
+FROM tblMassDownload m
+WHERE m.IdMassDownload NOT IN (SELECT MIN(IdMassDownload) FROM tblMassDownload GROUP BY IdDownload, IdInfo, bFailed)
+GO
+
+CREATE VIEW ViewEmployeeByReaderRights AS
+SELECT e.*, a.IdReader, a.IdTimeZone
+FROM tblEmployees e INNER JOIN tblAccessTimeReader a ON a.IdAccessGroup = e.IdAccessGroup
+GO
+
+CREATE VIEW ViewEmployeeColor AS
+SELECT e.bColorA, e.bColorB, e.bColorG, e.bColorR, e.iEmployeeNum
+FROM tblEmployees e
+GO
+
+CREATE VIEW ViewEmployeesByPanel AS
+SELECT e.*, s.IdPanel AS IdPanel, s.IdUserSlot AS IdUserSlot
+FROM tblSlotUser s INNER JOIN tblEmployees e ON e.iEmployeeNum = s.IdUserNum LEFT JOIN tblDepartment dp ON dp.IdDepartment = e.IdDepartment LEFT JOIN tblAccessGroup g ON g.IdAccessGroup = e.IdAccessGroup
+GO
+
+CREATE VIEW ViewEmployeesExport_EmpNum AS
+SELECT e.*
+FROM tblEmployees e LEFT JOIN tblDepartment dp ON dp.IdDepartment = e.IdDepartment LEFT JOIN tblAccessGroup g ON g.IdAccessGroup = e.IdAccessGroup
+GO
+
+CREATE VIEW ViewEventNetworks AS
+SELECT e.*, e.iSiteCodeInt AS iSiteCode, p.IdNetwork, n.tDescNetwork
+FROM tblEvents e LEFT JOIN tblPanel p ON p.IdPanel = e.IdPanel LEFT JOIN tblNetworks n ON n.IdNetwork = p.IdNetwork
+GO
+
+CREATE VIEW ViewEventsBioTerminalSnapshot AS
+SELECT e.*, e.iSiteCodeInt AS iSiteCode, p.IdNetwork
+FROM tblEvents e INNER JOIN tblBioTerminal b ON b.IdTerminal = e.TerminalId LEFT JOIN tblPanel p ON p.IdPanel = e.IdPanel
+GO
+
+CREATE VIEW ViewEventsCameras AS
+SELECT e.*, e.iSiteCodeInt AS iSiteCode, p.IdNetwork
+FROM tblEvents e INNER JOIN tblCameraVallaFen c ON c.IdCamera = e.CameraId LEFT JOIN tblPanel p ON p.IdPanel = e.IdPanel
+GO
+
+CREATE VIEW ViewEventsCamerasDahua AS
+SELECT e.*, e.iSiteCodeInt AS iSiteCode, p.IdNetwork
+FROM tblEvents e INNER JOIN tblDahuaCameras c ON c.dahuaCameraid = e.CameraId LEFT JOIN tblPanel p ON p.IdPanel = e.IdPanel
+GO
+
+CREATE VIEW ViewEventsCamerasHikVision AS
+SELECT e.*, e.iSiteCodeInt AS iSiteCode, p.IdNetwork
+FROM tblEvents e INNER JOIN tblHikVisionCameras c ON c.IdHikVisionCamera = e.CameraId LEFT JOIN tblPanel p ON p.IdPanel = e.IdPanel
+GO
+
+CREATE VIEW ViewExtraSlotCard AS
+SELECT s.IdCardNum, s.IdCardSlot, s.IdPanel, s.ID
+FROM tblSlotCard s
+WHERE NOT EXISTS (SELECT 1 FROM tblCard c WHERE c.IdCardNum = s.IdCardNum) OR s.ID NOT IN (SELECT MIN(ID) FROM tblSlotCard GROUP BY IdPanel, IdCardNum)
+GO
+
+CREATE VIEW ViewExtraSlotInactiveCard AS
+SELECT s.IdCardNum, s.IdCardSlot, s.IdPanel, s.ID
+FROM tblSlotCard s INNER JOIN tblCard c ON c.IdCardNum = s.IdCardNum
+WHERE c.eCardStatus = 2
+GO
+
+CREATE VIEW ViewExtraSlotUser AS
+SELECT s.ID, s.IdPanel, s.IdUserNum, s.IdUserSlot
+FROM tblSlotUser s
+WHERE NOT EXISTS (SELECT 1 FROM tblEmployees e WHERE e.iEmployeeNum = s.IdUserNum) OR s.ID NOT IN (SELECT MIN(ID) FROM tblSlotUser GROUP BY IdPanel, IdUserNum)
+GO
+
+CREATE VIEW ViewFreePanel AS
+SELECT p.*, g.IdAccessGroup AS IdAccessGroup, g.IdReader AS IdReader
+FROM tblPanel p LEFT JOIN (SELECT DISTINCT r.IdPanel, r.IdReader, a.IdAccessGroup FROM tblAccessTimeReader a INNER JOIN tblReader r ON r.IdReader = a.IdReader) g ON g.IdPanel = p.IdPanel
+GO
+
+CREATE VIEW ViewGlobalAntipReaders AS
+SELECT gr.IdAntipGroup, p.IdHardware, p.IdNetwork, gr.IdPanel, gr.IdReader, g.IdTimeZone, s.IdUserNum, s.IdUserSlot, g.bSoft, gr.wBlock, r.wReader
+FROM tblGlobalAntipReader gr INNER JOIN tblGlobalAntipGroup g ON g.IdGlobalAntip = gr.IdAntipGroup INNER JOIN tblReader r ON r.IdReader = gr.IdReader INNER JOIN tblPanel p ON p.IdPanel = r.IdPanel LEFT JOIN tblSlotUser s ON s.IdPanel = r.IdPanel
+GO
+
+CREATE VIEW ViewGlobalAntipUserSlots AS
+SELECT gr.IdAntipGroup, p.IdHardware, p.IdNetwork, gr.IdReader, g.IdTimeZone, s.IdUserNum, s.IdUserSlot, gr.wBlock, r.wReader
+FROM tblGlobalAntipReader gr INNER JOIN tblGlobalAntipGroup g ON g.IdGlobalAntip = gr.IdAntipGroup INNER JOIN tblReader r ON r.IdReader = gr.IdReader INNER JOIN tblPanel p ON p.IdPanel = r.IdPanel INNER JOIN tblSlotUser s ON s.IdPanel = r.IdPanel
+GO
+
+CREATE VIEW ViewHLXACLink AS
+SELECT l.*
+FROM tblHLXACLink l
+WHERE l.eHLXACLinkDestinType <> 2
+GO
+
+CREATE VIEW ViewHLXCameraLink AS
+SELECT l.*
+FROM tblHLXACLink l
+WHERE l.eHLXACLinkDestinType = 2
+GO
+
+CREATE VIEW ViewHLXDoorFirstPersonByPanels AS
+SELECT d.IdPanel AS IdPanel, f.DoorID, f.HLXId, f.IdRow, f.eRemoteActivation, h.tDesc, d.tDescDoor, d.wDoorNumber
+FROM tblHLXDoorFirstPerson f INNER JOIN tblDoor d ON d.IdDoor = f.DoorID INNER JOIN tblHlxPanel h ON h.PanelId = f.HLXId
+GO
+
+CREATE VIEW ViewHLXReaderAccessByPanels AS
+SELECT r.IdPanel AS IdPanel, ra.HLXId, ra.IdRowAcc, ra.ReaderID, ra.eRemoteActivation, h.tDesc, r.tDescReader, r.wReader
+FROM tblHLXReaderAccess ra INNER JOIN tblReader r ON r.IdReader = ra.ReaderID INNER JOIN tblHlxPanel h ON h.PanelId = ra.HLXId
+GO
+
+CREATE VIEW ViewHlxPanel AS
+SELECT h.AuthCode, x7.CustomDescription, x2.EntryDelay, x2.EntryDelay1, x7.HouseName, h.PanelId, h.SiteId, x0.bAbortAnnunciation, x1.bAccessArmInstant, x1.bAccessMemory, x1.bAccessSystemStatus, cs.bBitmapFullDuplex, x0.bCPO1Enabled, x0.bCancelAnnunciation, en.bDetectorState, x1.bDialerFail, h.bEnabled, x6.bFaxDefeat, x0.bFireAlert, x0.bFireVerification, x0.bHideDisplay, x0.bInstantArm, x3.bInternalSiren, x0.bKeyBeeps, x1.bLineFail, x1.bLowBattery, x0.bMedicalAlert, x7.bPanelKeypadMute, au.bPanelKeypadPGM, x0.bPanelTamper, x1.bPanic, h.bPooling, x1.bPowerFail, x0.bQuickArm, x0.bRestartExit, x0.bSQUAWKbuzzer, x0.bSQUAWKsiren, x0.bSilentExitEntry, x1.bStandardCEN, x1.bSupervision, x1.bTamper, x4.bTwoWayVoice, x0.bUnvacatedPremises, x7.bVoiceMute, x0.bWireSounder, x3.bWiredSiren, h.bWithCP01, cs.dtLineTest, x0.eBacklightTime, x0.eBypassOption, cs.eCSConnection, x6.eCountryRegion, h.eDateFormat, x4.eDialingMethod, h.eHLXPanelType, x0.eJammingDetection, x0.eLanguage, x0.eNoActivityTimer, x0.ePanicButton, cs.eProtocol, x3.eSirenMode, x3.eSirenRelay, x0.eSupervisionTime, h.eTimeFormat, x0.eTroubleBeeps, x6.eTwoWayMode, x4.eVoiceTimeout, h.fDBVersion, x0.iAlarmAbortSeconds, x0.iAlarmCancelMinutes, x1.iEventFilterCount, x5.iListenPort, x0.iPartitionNumber, h.iPort, x5.iServerPort, x3.iSirenMinutes, h.iSpeed, x5.tAPN, h.tDesc, x0.tDuressCode, h.tFWVersion, h.tInstallerCode, h.tInstallerCodeOld, h.tOwnerAddress, h.tOwnerMobile, h.tOwnerName, h.tOwnerPhone, x4.tPanelPhone, x5.tPassword, x5.tUserName, cs.wACFailMinutes, cs.wDaysLineTest, cs.wDialingAttempts, x2.wExitDelay, h.wIp, x6.wNumberOfRings, x0.wRecentCloseTime, h.wStatus, x0.wSwingerShutdownTime, h.wType
+FROM tblHlxPanel h LEFT JOIN tblHlxGeneralSecurity x0 ON x0.PanelId = h.PanelId LEFT JOIN tblHlxExtendedOptions x1 ON x1.PanelId = h.PanelId LEFT JOIN tblHlxDelays x2 ON x2.PanelId = h.PanelId LEFT JOIN tblHlxSirens x3 ON x3.PanelId = h.PanelId LEFT JOIN tblHlxCommunication x4 ON x4.PanelId = h.PanelId LEFT JOIN tblHlxGprs x5 ON x5.PanelId = h.PanelId LEFT JOIN tblHlxMiscellaneous x6 ON x6.PanelId = h.PanelId LEFT JOIN tblHlxMessage x7 ON x7.PanelId = h.PanelId LEFT JOIN (SELECT * FROM tblHlxCentralStation WHERE IsPrimary = 1) cs ON cs.PanelId = h.PanelId LEFT JOIN tblHlxEnrollment en ON 1 = 0 LEFT JOIN tblHlxAutomationSettings au ON 1 = 0
+GO
+
+CREATE VIEW ViewHlxSnapshotByDateAndCamera AS
+SELECT s.IdCamera AS CameraId, e.EventDate AS dtEventReal, e.EventType AS iEventSource, e.EventDate, s.IdAccessEvent, s.IdAutoSnap, s.IdCamera, s.IdEvent, s.IdHlxEvent, s.tCompName, s.tSnapLocation
+FROM tblCameraSnapshot s INNER JOIN tblHlxEvents e ON e.EventId = s.IdHlxEvent
+GO
+
+CREATE VIEW ViewHlxZone AS
+SELECT z.*, h.eHLXPanelType AS eHlxPanelType
+FROM tblHlxZone z INNER JOIN tblHlxPanel h ON h.PanelId = z.PanelId
+GO
+
+CREATE VIEW ViewIdNumbers AS
+SELECT d1.n + 10 * d2.n + 100 * d3.n + 1000 * d4.n + 10000 * d5.n + 1 AS Number
+FROM (SELECT 0 AS n UNION ALL SELECT 1 UNION ALL SELECT 2 UNION ALL SELECT 3 UNION ALL SELECT 4 UNION ALL SELECT 5 UNION ALL SELECT 6 UNION ALL SELECT 7 UNION ALL SELECT 8 UNION ALL SELECT 9) d1 CROSS JOIN (SELECT 0 AS n UNION ALL SELECT 1 UNION ALL SELECT 2 UNION ALL SELECT 3 UNION ALL SELECT 4 UNION ALL SELECT 5 UNION ALL SELECT 6 UNION ALL SELECT 7 UNION ALL SELECT 8 UNION ALL SELECT 9) d2 CROSS JOIN (SELECT 0 AS n UNION ALL SELECT 1 UNION ALL SELECT 2 UNION ALL SELECT 3 UNION ALL SELECT 4 UNION ALL SELECT 5 UNION ALL SELECT 6 UNION ALL SELECT 7 UNION ALL SELECT 8 UNION ALL SELECT 9) d3 CROSS JOIN (SELECT 0 AS n UNION ALL SELECT 1 UNION ALL SELECT 2 UNION ALL SELECT 3 UNION ALL SELECT 4 UNION ALL SELECT 5 UNION ALL SELECT 6 UNION ALL SELECT 7 UNION ALL SELECT 8 UNION ALL SELECT 9) d4 CROSS JOIN (SELECT 0 AS n UNION ALL SELECT 1 UNION ALL SELECT 2 UNION ALL SELECT 3 UNION ALL SELECT 4 UNION ALL SELECT 5 UNION ALL SELECT 6 UNION ALL SELECT 7 UNION ALL SELECT 8 UNION ALL SELECT 9) d5
+GO
+
+CREATE VIEW ViewInputLinksCount AS
+SELECT COUNT(l.IdLink) AS LinksCount, i.ID AS Id
+FROM tblInput i LEFT JOIN tblLinksPanel l ON l.IdPanel = i.IdPanel AND l.wSource = i.IdInput
+GROUP BY i.ID
+GO
+
+CREATE VIEW ViewInputPanel AS
+SELECT i.*
+FROM tblInput i INNER JOIN tblPanel p ON p.IdPanel = i.IdPanel
+GO
+
+CREATE VIEW ViewInputPanelByNetwork AS
+SELECT ip.*, p.IdNetwork
+FROM tblInputPanel ip INNER JOIN tblPanel p ON p.IdPanel = ip.IdPanel
+GO
+
+CREATE VIEW ViewInputs425Monitor AS
+SELECT i.*
+FROM tblInput i INNER JOIN tblPanel p ON p.IdPanel = i.IdPanel
+WHERE i.eTypeFunction <> 0
+GO
+
+CREATE VIEW ViewMissingSlotCard AS
+SELECT s.IdPanel AS IdPanel, c.IdCardNum AS IdCardNum
+FROM tblCard c INNER JOIN tblSlotUser s ON s.IdUserNum = c.IdEmpNum
+WHERE NOT EXISTS (SELECT 1 FROM tblSlotCard sc WHERE sc.IdPanel = s.IdPanel AND sc.IdCardNum = c.IdCardNum) GROUP BY s.IdPanel, c.IdCardNum
+GO
+
+CREATE VIEW ViewMissingSlotUser AS
+SELECT r.IdPanel AS IdPanel, e.iEmployeeNum AS iEmployeeNum
+FROM tblEmployees e INNER JOIN tblAccessTimeReader a ON a.IdAccessGroup = e.IdAccessGroup INNER JOIN tblReader r ON r.IdReader = a.IdReader
+WHERE NOT EXISTS (SELECT 1 FROM tblSlotUser s WHERE s.IdPanel = r.IdPanel AND s.IdUserNum = e.iEmployeeNum) GROUP BY r.IdPanel, e.iEmployeeNum
+GO
+
+CREATE VIEW ViewNetworkByCamera AS
+SELECT n.*, c.IdCamera
+FROM tblNetworks n INNER JOIN tblPanel p ON p.IdNetwork = n.IdNetwork INNER JOIN tblCameraVallaFen c ON c.PanelId = p.IdPanel
+GO
+
+CREATE VIEW ViewNetworkReader AS
+SELECT d.DoorStatus, r.DualAuthenticationIsEnabled, r.DualAuthenticationSession, r.DualAuthenticationTimeout, r.IdDoor, p.IdNetwork, d.IdOutput, r.IdPanel, r.IdReader, r.IdTimezone, r.IdTimezoneAntipass, d.bAnswerStatus, r.bAntipassEnabled, r.bAntipassSoft, r.bCameraDenied, r.bCameraGranted, r.bCameraLogged, r.bCameraRecorded, r.bCheckSite, r.bCounter, r.bFingerprint, d.bFirstDelay, d.bForced, d.bHeldAlert, d.bInterlock, d.bMonitor, r.bMuster, d.bOnline, r.bOpenDoor, d.bPolarity, r.bRLed, r.bReaderOut, d.bRex, d.bSetRecordCameraA, d.bSetRecordCameraB, r.dTimeAntipDelay, d.dtForced, d.dtHeldAlert, d.dtStrike, d.dtStrikeExtended, r.dtVallafenRecording, r.eCameraType, r.eCardAndCardUser, r.eKeypad, r.eOperation, r.eOperationTZ, r.eReader, r.eReader2, r.iCamera, r.iCameraOption, d.tDescDoor, r.tDescReader, d.wAutoRelock, d.wDoorNumber, d.wDoorStatus, d.wDoorStatusCamera, d.wDoorStatusManual, r.wReader, r.wReaderStatus, r.wReaderStatusManual, r.wTK_AccessControl, r.wTK_TimeAttendance
+FROM tblReader r INNER JOIN tblPanel p ON p.IdPanel = r.IdPanel LEFT JOIN tblDoor d ON d.IdDoor = r.IdDoor
+GO
+
+CREATE VIEW ViewOutputByNetwork AS
+SELECT o.*, p.IdNetwork
+FROM tblOutput o INNER JOIN tblPanel p ON p.IdPanel = o.IdPanel
+GO
+
+CREATE VIEW ViewOutputLinksCount AS
+SELECT COUNT(l.IdLink) AS LinksCount, o.ID AS Id
+FROM tblOutput o LEFT JOIN tblLinksPanel l ON l.IdPanel = o.IdPanel AND l.wSource = o.IdOutput
+GROUP BY o.ID
+GO
+
+CREATE VIEW ViewOutputPanel AS
+SELECT o.*, op.IdOutputGroup
+FROM tblOutput o LEFT JOIN tblOutputPanel op ON op.IdOutput = o.IdOutput AND op.IdPanel = o.IdPanel
+GO
+
+CREATE VIEW ViewOutputPanelByNetwork AS
+SELECT op.*, p.IdNetwork
+FROM tblOutputPanel op INNER JOIN tblPanel p ON p.IdPanel = op.IdPanel
+GO
+
+CREATE VIEW ViewPanelByCardOnly AS
+SELECT p.*, s.IdCardNum
+FROM tblSlotCard s INNER JOIN tblPanel p ON p.IdPanel = s.IdPanel
+GO
+
+CREATE VIEW ViewPanelByUserOnly AS
+SELECT p.*, s.IdUserNum
+FROM tblSlotUser s INNER JOIN tblPanel p ON p.IdPanel = s.IdPanel
+GO
+
+CREATE VIEW ViewPanelCardSlot AS
+SELECT c.*, s.IdPanel AS IdPanel, s.IdCardSlot, u.IdUserSlot
+FROM tblSlotCard s INNER JOIN tblCard c ON c.IdCardNum = s.IdCardNum LEFT JOIN tblSlotUser u ON u.IdPanel = s.IdPanel AND u.IdUserNum = c.IdEmpNum
+GO
+
+CREATE VIEW ViewPanelLinksByNetwork AS
+SELECT l.*, p.IdNetwork
+FROM tblLinksPanel l INNER JOIN tblPanel p ON p.IdPanel = l.IdPanel
+GO
+
+CREATE VIEW ViewPanelUserSlot AS
+SELECT e.*, s.IdPanel AS IdPanel, s.IdUserSlot, g.tDescAccessGroup, dp.tDescDepartment
+FROM tblSlotUser s INNER JOIN tblEmployees e ON e.iEmployeeNum = s.IdUserNum LEFT JOIN tblDepartment dp ON dp.IdDepartment = e.IdDepartment LEFT JOIN tblAccessGroup g ON g.IdAccessGroup = e.IdAccessGroup
+GO
+
+CREATE VIEW ViewReaderByPanelType AS
+SELECT r.DualAuthenticationIsEnabled, r.DualAuthenticationSession, r.DualAuthenticationTimeout, r.IdDoor, r.IdPanel, r.IdReader, r.IdTimezone, r.IdTimezoneAntipass, r.bAntipassEnabled, r.bAntipassSoft, r.bCameraDenied, r.bCameraGranted, r.bCameraLogged, r.bCameraRecorded, r.bCheckSite, r.bCounter, r.bFingerprint, r.bMuster, r.bOpenDoor, r.bRLed, r.bReaderOut, r.dTimeAntipDelay, r.dtVallafenRecording, r.eCameraType, r.eCardAndCardUser, r.eKeypad, r.eOperation, r.eOperationTZ, r.eReader, r.eReader2, r.iCamera, r.iCameraOption, r.tDescReader, p.wACType, r.wReader, r.wReaderStatus, r.wReaderStatusManual, r.wTK_AccessControl, r.wTK_TimeAttendance
+FROM tblReader r INNER JOIN tblPanel p ON p.IdPanel = r.IdPanel
+GO
+
+CREATE VIEW ViewReaderLinksCount AS
+SELECT COUNT(l.IdLink) AS LinksCount, r.IdReader AS IdReader
+FROM tblReader r LEFT JOIN tblLinksPanel l ON l.IdPanel = r.IdPanel AND l.wSource = r.wReader
+GROUP BY r.IdReader
+GO
+
+CREATE VIEW ViewSiteIdByPanel AS
+SELECT p.IdPanel AS IDPanel, n.SiteID AS SiteID
+FROM tblPanel p INNER JOIN tblNetworks n ON n.IdNetwork = p.IdNetwork
+GO
+
+CREATE VIEW ViewSnapshotByDateAndCamera AS
+SELECT s.IdCamera AS CameraId, e.dtEventReal AS EventDate, s.IdAccessEvent, s.IdAutoSnap, s.IdCamera, s.IdEvent, s.IdHlxEvent, e.dtEventReal, e.iEventSource, s.tCompName, s.tSnapLocation
+FROM tblCameraSnapshot s INNER JOIN tblEvents e ON e.IdAutoEvents = s.IdEvent
+GO
+
+CREATE VIEW ViewStatusMapByOperator AS
+SELECT m.*, l.OperatorID
+FROM tblStatusMaps m INNER JOIN tblOperatorLimitMaps l ON l.StatusMapID = m.intMapID
+GO
+
+CREATE VIEW ViewStatusMapByOperatorRenewed AS
+SELECT m.*, l.OperatorID
+FROM tblStatusMaps m INNER JOIN tblOperatorLimitMaps l ON l.StatusMapID = m.intMapID
+GO
+
+CREATE VIEW ViewTAPreview AS
+SELECT t.*
+FROM tblTAPreview t
+GO
+
+CREATE VIEW ViewTAUsersGroup AS
+SELECT e.*, tg.tDescTimegroup, dp.tDescDepartment
+FROM tblEmployees e LEFT JOIN tblTATimegroup tg ON tg.IdTimegroup = e.IdTimeGroup LEFT JOIN tblDepartment dp ON dp.IdDepartment = e.IdDepartment
+GO
+
+CREATE VIEW ViewTimezoneReader AS
+SELECT r.IdPanel AS IdPanel, a.IdTimeZone AS IdTimeZone, e.IdAccessGroup, e.iEmployeeNum, r.wReader, a.IdReader
+FROM tblEmployees e INNER JOIN tblAccessTimeReader a ON a.IdAccessGroup = e.IdAccessGroup INNER JOIN tblReader r ON r.IdReader = a.IdReader
+GO
+
+CREATE VIEW ViewUserCounterPanels AS
+SELECT u.IdEmp, u.PanelId, u.iCounter
+FROM tblUserStatus u
+GO
+
+CREATE VIEW ViewUserDetails AS
+SELECT e.*, g.tDescAccessGroup, dp.tDescDepartment
+FROM tblEmployees e LEFT JOIN tblDepartment dp ON dp.IdDepartment = e.IdDepartment LEFT JOIN tblAccessGroup g ON g.IdAccessGroup = e.IdAccessGroup
+GO
+
+CREATE VIEW ViewVallaFenServerCameraPanelNetwork AS
+SELECT c.IdCamera, p.IdNetwork, c.PanelId, c.ServerVallafenId, c.bAudioEnabledCamera, c.bChanelB, c.bContinuous, c.bLPREnabled, c.bMotionDetector, c.bMotionSnapshot, c.bRecordMotion, c.bTimelapse, c.dOpenDelay, c.dTimelapseRecordingFrameRate, c.dtRecordMotionTime, c.tCameraIdent, p.tDescPanel, c.tDescription, s.tVallaFenIPAdress, c.wAudioVolumeCamera, c.wStatus
+FROM tblCameraVallaFen c INNER JOIN tblPanel p ON p.IdPanel = c.PanelId LEFT JOIN tblVallaFenServer s ON s.IdServer = c.ServerVallafenId
+GO
+
+CREATE VIEW ViewVallaFenServerCameraPanelNetworkByOperator AS
+SELECT c.IdCamera, p.IdNetwork, l.OperatorID, c.PanelId, c.ServerVallafenId, c.bAudioEnabledCamera, c.bChanelB, c.bContinuous, c.bLPREnabled, c.bMotionDetector, c.bMotionSnapshot, c.bRecordMotion, c.bTimelapse, c.dOpenDelay, c.dTimelapseRecordingFrameRate, c.dtRecordMotionTime, c.tCameraIdent, p.tDescPanel, c.tDescription, s.tVallaFenIPAdress, c.wAudioVolumeCamera, c.wStatus
+FROM tblCameraVallaFen c INNER JOIN tblPanel p ON p.IdPanel = c.PanelId LEFT JOIN tblVallaFenServer s ON s.IdServer = c.ServerVallafenId INNER JOIN tblOperatorLimitNetworks l ON l.NetworkID = p.IdNetwork
+GO
+
+CREATE VIEW ViewVallaFenServerCameraPanelNetworkByOperatorRenewed AS
+SELECT c.IdCamera, p.IdNetwork, l.OperatorID, c.PanelId, c.ServerVallafenId, c.bAudioEnabledCamera, c.bChanelB, c.bContinuous, c.bLPREnabled, c.bMotionDetector, c.bMotionSnapshot, c.bRecordMotion, c.bTimelapse, c.dOpenDelay, c.dTimelapseRecordingFrameRate, c.dtRecordMotionTime, c.tCameraIdent, p.tDescPanel, c.tDescription, s.tVallaFenIPAdress, c.wAudioVolumeCamera, c.wStatus
+FROM tblCameraVallaFen c INNER JOIN tblPanel p ON p.IdPanel = c.PanelId LEFT JOIN tblVallaFenServer s ON s.IdServer = c.ServerVallafenId INNER JOIN tblOperatorLimitNetworks l ON l.NetworkID = p.IdNetwork
+GO
+
+CREATE VIEW ViewVehicleAccTimeLPRCamera AS
+SELECT v.ID, v.IdLPRCamera, v.IdTimeZone, v.IdVehicleAccessGroup, c.tDescription
+FROM tblVehicleAccessTimeLPR v INNER JOIN tblCameraVallaFen c ON c.IdCamera = v.IdLPRCamera
+GO
+
+CREATE VIEW ViewVehicleAccessGrpCameraTZ AS
+SELECT v.*
+FROM tblVehicleAccessTimeLPR v INNER JOIN tblVehicleAccessGroup g ON g.IdVehicleAccessGroup = v.IdVehicleAccessGroup
+GO
+-- Functions and stored procedures the DB classes call
+
+CREATE FUNCTION dbo.SplitArrayIDs (@list nvarchar(max))
+RETURNS @ids TABLE (ArrayID int)
+AS
+BEGIN
+    DECLARE @pos int = CHARINDEX(',', @list)
+    WHILE @pos > 0
+    BEGIN
+        INSERT INTO @ids VALUES (CAST(LEFT(@list, @pos - 1) AS int))
+        SET @list = SUBSTRING(@list, @pos + 1, LEN(@list))
+        SET @pos = CHARINDEX(',', @list)
+    END
+    IF LEN(@list) > 0
+        INSERT INTO @ids VALUES (CAST(@list AS int))
+    RETURN
+END
+GO
+
+CREATE PROCEDURE spUpdateNetworkStatus @IdNetwork int, @wStatus tinyint
+AS
+UPDATE tblNetworks SET wStatus = @wStatus WHERE IdNetwork = @IdNetwork
+GO
+
+CREATE PROCEDURE spUpdatePanelStatus @IdPanel int, @wStatus tinyint, @wSounder tinyint, @wSounderManual tinyint, @bEnabled bit,
+    @bAuxStatus bit, @bBatteryStatus bit, @bCaseTamper bit, @bVInStatus bit, @bVOutStatus bit, @bReadersVoltage bit
+AS
+UPDATE tblPanel SET wStatus = @wStatus, wSounder = @wSounder, wSounderManual = @wSounderManual, bEnabled = @bEnabled,
+    bAuxStatus = @bAuxStatus, bBatteryStatus = @bBatteryStatus, bCaseTamper = @bCaseTamper, bVInStatus = @bVInStatus,
+    bVOutStatus = @bVOutStatus, bReadersVoltage = @bReadersVoltage
+WHERE IdPanel = @IdPanel
+GO
+
+CREATE PROCEDURE spUpdatePanelCurrentUserCount @IdPanel int, @bCurrentUserCount bit
+AS
+UPDATE tblPanel SET bCurrentUserCount = @bCurrentUserCount WHERE IdPanel = @IdPanel
+GO
+
+CREATE PROCEDURE spUpdatePanelEventNum @IdPanel int, @iEventNum int, @iFullUpload int
+AS
+UPDATE tblPanel SET iEventNum = @iEventNum, iFullUploadNum = CASE WHEN @iFullUpload > 0 THEN @iFullUpload ELSE iFullUploadNum END
+WHERE IdPanel = @IdPanel
+GO
+
+CREATE PROCEDURE spStatusMapImageUpdate @intMapID int, @imgMapImage varbinary(max)
+AS
+UPDATE tblStatusMaps SET imgMapImage = @imgMapImage WHERE intMapID = @intMapID
+GO
+
+CREATE PROCEDURE spGetReadersFreeByAcc @AccGroup int
+AS
+SELECT r.* FROM tblReader r
+WHERE r.IdReader NOT IN (SELECT a.IdReader FROM tblAccessTimeReader a WHERE a.IdAccessGroup = @AccGroup)
+ORDER BY r.IdReader
+GO
+
+CREATE PROCEDURE spCardsByPanelDownloadIds @bFailed bit, @IdPanel int
+AS
+SELECT m.IdDownload, m.IdMassDownload, c.*, sc.IdCardSlot, su.IdUserSlot, e.tFirstName, e.tLastName
+FROM tblDownload d
+INNER JOIN tblMassDownload m ON m.IdDownload = d.IdDownload AND m.bFailed = @bFailed
+INNER JOIN tblCard c ON c.IdCardNum = m.IdInfo
+LEFT JOIN tblSlotCard sc ON sc.IdCardNum = c.IdCardNum AND sc.IdPanel = d.IdPanel
+LEFT JOIN tblSlotUser su ON su.IdUserNum = c.IdEmpNum AND su.IdPanel = d.IdPanel
+LEFT JOIN tblEmployees e ON e.iEmployeeNum = c.IdEmpNum
+WHERE d.IdPanel = @IdPanel
+ORDER BY m.IdDownload, c.IdCardNum
+GO
+
+CREATE PROCEDURE spCardsByDownloadId @bFailed bit, @IdDownload int, @IdPanel int
+AS
+SELECT m.IdDownload, m.IdMassDownload, c.*, sc.IdCardSlot, su.IdUserSlot, e.tFirstName, e.tLastName
+FROM tblMassDownload m
+INNER JOIN tblCard c ON c.IdCardNum = m.IdInfo
+LEFT JOIN tblSlotCard sc ON sc.IdCardNum = c.IdCardNum AND sc.IdPanel = @IdPanel
+LEFT JOIN tblSlotUser su ON su.IdUserNum = c.IdEmpNum AND su.IdPanel = @IdPanel
+LEFT JOIN tblEmployees e ON e.iEmployeeNum = c.IdEmpNum
+WHERE m.IdDownload = @IdDownload AND m.bFailed = @bFailed
+ORDER BY c.IdCardNum
+GO
+
+CREATE PROCEDURE spEmployeesByPanelDownloadIds @bFailed bit, @IdPanel int
+AS
+SELECT m.IdDownload, m.IdMassDownload, su.IdUserSlot, e.*
+FROM tblDownload d
+INNER JOIN tblMassDownload m ON m.IdDownload = d.IdDownload AND m.bFailed = @bFailed
+INNER JOIN tblEmployees e ON e.iEmployeeNum = m.IdInfo
+LEFT JOIN tblSlotUser su ON su.IdUserNum = e.iEmployeeNum AND su.IdPanel = d.IdPanel
+WHERE d.IdPanel = @IdPanel
+ORDER BY m.IdDownload, e.iEmployeeNum
+GO
+
+CREATE PROCEDURE spEmployeesByDownloadId @bFailed bit, @IdDownload int, @IdPanel int
+AS
+SELECT m.IdDownload, m.IdMassDownload, su.IdUserSlot, e.*
+FROM tblMassDownload m
+INNER JOIN tblEmployees e ON e.iEmployeeNum = m.IdInfo
+LEFT JOIN tblSlotUser su ON su.IdUserNum = e.iEmployeeNum AND su.IdPanel = @IdPanel
+WHERE m.IdDownload = @IdDownload AND m.bFailed = @bFailed
+ORDER BY e.iEmployeeNum
+GO
+
+CREATE PROCEDURE spReportAttendanceEvents @listUserId nvarchar(max), @listReadersId nvarchar(max), @dateFrom datetime, @dateTo datetime
+AS
+SELECT e.dtEventReal, e.IdEmpNum, e.IdReader, r.tDescReader, r.bReaderOut
+FROM tblEvents e INNER JOIN tblReader r ON r.IdReader = e.IdReader
+WHERE e.IdEmpNum IN (SELECT ArrayID FROM dbo.SplitArrayIDs(@listUserId))
+    AND e.IdReader IN (SELECT ArrayID FROM dbo.SplitArrayIDs(@listReadersId))
+    AND e.dtEventReal >= @dateFrom AND e.dtEventReal <= @dateTo
+ORDER BY e.dtEventReal
+GO
+
+CREATE PROCEDURE spReportUsersByIDs @listUserId nvarchar(max)
+AS
+SELECT e.iEmployeeNum, dp.tDescDepartment, e.IdDepartment, e.tFirstName, e.tLastName, e.EmpNumCompany
+FROM tblEmployees e LEFT JOIN tblDepartment dp ON dp.IdDepartment = e.IdDepartment
+WHERE e.iEmployeeNum IN (SELECT ArrayID FROM dbo.SplitArrayIDs(@listUserId))
 GO
 
 -- Rows the server needs to start: the run settings (one row, IdRun = 1), the first department
