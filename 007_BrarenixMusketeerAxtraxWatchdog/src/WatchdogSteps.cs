@@ -4,7 +4,8 @@ namespace Brarenix.Musketeer.AxtraxWatchdog
 {
     /// <summary>
     /// Steps of bringing an earlier database up to date, as the monitor shows them (0..7, the
-    /// range of its step bar). The monitor's own, so it stands before the shared import steps.
+    /// range of its step bar). Declared in the monitor's namespace, it is the one the monitor's
+    /// files find, not ACEntities.ImportOldDbStep, the steps of importing an earlier system.
     /// </summary>
     [DataContract]
     public enum ImportOldDbStep
