@@ -40,7 +40,7 @@ namespace Brarenix.Musketeer.Shared.RILShared
         /// Logs the exception's message with its inner exceptions; withStack adds the stack trace,
         /// and function names the place it was caught.
         /// </summary>
-        public static void ErrorLog(Exception ex, bool withStack = false, string function = null)
+        public static void ErrorLog(this Exception ex, bool withStack = false, string function = null)
         {
             if (ex == null)
                 return;
