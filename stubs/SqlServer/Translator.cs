@@ -486,41 +486,32 @@ namespace SqlServerStandIn
         }
 
         /// <summary>
-        /// DELETE a FROM tbl a INNER JOIN src b ON a.x = b.y [WHERE ...]
-        /// becomes DELETE FROM tbl WHERE x IN (SELECT b.y FROM src b [WHERE ...]).
+        /// DELETE a [OUTPUT ...] FROM tbl a INNER JOIN src b ON ... [WHERE ...]
+        /// becomes DELETE FROM tbl WHERE rowid IN (SELECT a.rowid FROM tbl a INNER JOIN src b ON ... [WHERE ...]) [OUTPUT ...].
         /// </summary>
         private static bool JoinDelete(List<Tok> t, int from, out List<Tok> result)
         {
             result = null;
-            int join = IndexOfWord(t, "JOIN", from);
-            int on = IndexOfWord(t, "ON", from);
-            if (join < 0 || on < 0) return false;
-            var outp = t.GetRange(1, from - 1).Where(x => true).ToList();
-            int o = outp.FindIndex(x => x.Is("OUTPUT"));
-            string table = t[from + 1].Name;
-            var src = t.GetRange(join + 1, on - join - 1);
-            int where = IndexOfWord(t, "WHERE", on);
-            var cond = t.GetRange(on + 1, (where < 0 ? t.Count : where) - on - 1);
-            // cond: a . x = b . y (either side may be the target), then AND conditions on the source
-            if (cond.Count < 7) return false;
-            var more = cond.GetRange(7, cond.Count - 7);
-            if (more.Count > 0 && more[0].Is("AND")) more.RemoveAt(0);
-            string srcAlias = src[src.Count - 1].Name;
-            Tok targetCol, srcCol;
-            if (cond[0].Name == srcAlias) { srcCol = cond[2]; targetCol = cond[6]; }
-            else { targetCol = cond[2]; srcCol = cond[6]; }
-            var r = new List<Tok> { new Tok(TK.Word, "DELETE"), new Tok(TK.Word, "FROM"), new Tok(TK.Quoted, table), new Tok(TK.Word, "WHERE"), targetCol, new Tok(TK.Word, "IN"), new Tok(TK.LParen, "("), new Tok(TK.Word, "SELECT"), new Tok(TK.Word, srcAlias), new Tok(TK.Dot, "."), srcCol, new Tok(TK.Word, "FROM") };
-            r.AddRange(src);
-            if (where >= 0) r.AddRange(t.GetRange(where, t.Count - where));
-            if (more.Count > 0)
-            {
-                r.Add(new Tok(TK.Word, where >= 0 ? "AND" : "WHERE"));
-                r.AddRange(more);
-            }
+            string target = t[1].Name;
+            int p = from + 1;
+            SkipDbo(t, p);
+            if (target == null || p >= t.Count) return false;
+            Tok table = t[p];
+            Tok alias = p + 1 < t.Count && (t[p + 1].Kind == TK.Word || t[p + 1].Kind == TK.Quoted) && !IsClauseWord(t[p + 1]) ? t[p + 1] : null;
+            if (!string.Equals(target, table.Name, StringComparison.OrdinalIgnoreCase) && !(alias != null && string.Equals(target, alias.Name, StringComparison.OrdinalIgnoreCase)))
+                return false;
+            var outp = t.GetRange(2, from - 2);
+            var r = new List<Tok> { new Tok(TK.Word, "DELETE"), new Tok(TK.Word, "FROM"), table, new Tok(TK.Word, "WHERE"), new Tok(TK.Word, "rowid"), new Tok(TK.Word, "IN"), new Tok(TK.LParen, "("), new Tok(TK.Word, "SELECT"), new Tok(TK.Quoted, target), new Tok(TK.Dot, "."), new Tok(TK.Word, "rowid") };
+            r.AddRange(t.GetRange(from, t.Count - from));
             r.Add(new Tok(TK.RParen, ")"));
-            if (o >= 0) r.AddRange(outp.GetRange(o, outp.Count - o));
+            r.AddRange(outp);
             result = r;
             return true;
+        }
+
+        private static bool IsClauseWord(Tok x)
+        {
+            return x.Is("INNER") || x.Is("LEFT") || x.Is("RIGHT") || x.Is("JOIN") || x.Is("WHERE") || x.Is("ON") || x.Is("CROSS") || x.Is("OUTER") || x.Is("OUTPUT");
         }
 
         private static string FromTable(List<Tok> t)

@@ -86,6 +86,7 @@ CREATE TABLE tblAutoOpenReaders (
 GO
 
 CREATE TABLE tblBioTerminal (
+    IdTerminal int IDENTITY(1,1) NOT NULL PRIMARY KEY,
     ACReaderId int NULL DEFAULT 0,
     CardFormat int NULL DEFAULT 0,
     Description nvarchar(255) NULL,
@@ -1281,6 +1282,7 @@ CREATE TABLE tblLPROutputs (
 GO
 
 CREATE TABLE tblLPReadersConversionTable (
+    Id int IDENTITY(1,1) NOT NULL PRIMARY KEY,
     ConversionTableId int NULL DEFAULT 0,
     ReaderId int NULL DEFAULT 0
 )
