@@ -51,32 +51,48 @@ namespace SqlServerStandIn
             bool fresh = !File.Exists(file) || new FileInfo(file).Length == 0;
             if (fresh && (schemaFile == null || !File.Exists(schemaFile)))
                 throw new FileNotFoundException("schema script not found (third argument)", schemaFile ?? "Schema.sql");
+            if (fresh)
+            {
+                try
+                {
+                    Create(file, schemaFile);
+                }
+                catch
+                {
+                    // A half-built file would be taken as built on the next start.
+                    foreach (var f in new[] { file, file + "-wal", file + "-shm" })
+                        if (File.Exists(f)) File.Delete(f);
+                    throw;
+                }
+            }
+            using (var s = new Session(file))
+                Load(s);
+        }
+
+        private static void Create(string file, string schemaFile)
+        {
             using (var s = new Session(file))
             {
-                if (fresh)
+                raw.sqlite3_exec(s.Db, "PRAGMA journal_mode=WAL");
+                raw.sqlite3_exec(s.Db, "CREATE TABLE __standin_columns (tbl TEXT, col TEXT, type TEXT, ident INTEGER, PRIMARY KEY (tbl, col))");
+                raw.sqlite3_exec(s.Db, "CREATE TABLE __standin_procs (name TEXT PRIMARY KEY, params TEXT, body TEXT)");
+                raw.sqlite3_exec(s.Db, "BEGIN");
+                foreach (var batch in Regex.Split(File.ReadAllText(schemaFile), @"^\s*GO\s*$", RegexOptions.Multiline | RegexOptions.IgnoreCase))
                 {
-                    raw.sqlite3_exec(s.Db, "PRAGMA journal_mode=WAL");
-                    raw.sqlite3_exec(s.Db, "CREATE TABLE __standin_columns (tbl TEXT, col TEXT, type TEXT, ident INTEGER, PRIMARY KEY (tbl, col))");
-                    raw.sqlite3_exec(s.Db, "CREATE TABLE __standin_procs (name TEXT PRIMARY KEY, params TEXT, body TEXT)");
-                    raw.sqlite3_exec(s.Db, "BEGIN");
-                    foreach (var batch in Regex.Split(File.ReadAllText(schemaFile), @"^\s*GO\s*$", RegexOptions.Multiline | RegexOptions.IgnoreCase))
+                    if (batch.Trim().Length == 0) continue;
+                    if (Regex.IsMatch(batch, @"^(\s*--[^\n]*\n)*\s*CREATE\s+FUNCTION\b", RegexOptions.IgnoreCase))
+                        continue; // the stand-in has the schema's functions built in (Translator)
+                    var m = Regex.Match(batch, @"^(?:\s*--[^\n]*\n)*\s*CREATE\s+PROC(?:EDURE)?\s+(?:\[?dbo\]?\.)?\[?(\w+)\]?(.*?)\bAS\b(.*)$", RegexOptions.Singleline | RegexOptions.IgnoreCase);
+                    if (m.Success)
                     {
-                        if (batch.Trim().Length == 0) continue;
-                        if (Regex.IsMatch(batch, @"^(\s*--[^\n]*\n)*\s*CREATE\s+FUNCTION\b", RegexOptions.IgnoreCase))
-                            continue; // the stand-in has the schema's functions built in (Translator)
-                        var m = Regex.Match(batch, @"^(?:\s*--[^\n]*\n)*\s*CREATE\s+PROC(?:EDURE)?\s+(?:\[?dbo\]?\.)?\[?(\w+)\]?(.*?)\bAS\b(.*)$", RegexOptions.Singleline | RegexOptions.IgnoreCase);
-                        if (m.Success)
-                        {
-                            s.Exec("INSERT INTO __standin_procs VALUES (@n, @p, @b)", "@n", m.Groups[1].Value, "@p", m.Groups[2].Value.Trim(), "@b", m.Groups[3].Value);
-                            continue;
-                        }
-                        var w = new TokenWriter();
-                        if (!s.ExecuteBatch(batch, null, w, false))
-                            throw new InvalidOperationException("schema script failed: " + s.LastError + "\n" + batch);
+                        s.Exec("INSERT INTO __standin_procs VALUES (@n, @p, @b)", "@n", m.Groups[1].Value, "@p", m.Groups[2].Value.Trim(), "@b", m.Groups[3].Value);
+                        continue;
                     }
-                    raw.sqlite3_exec(s.Db, "COMMIT");
+                    var w = new TokenWriter();
+                    if (!s.ExecuteBatch(batch, null, w, false))
+                        throw new InvalidOperationException("schema script failed: " + s.LastError + "\n" + batch);
                 }
-                Load(s);
+                raw.sqlite3_exec(s.Db, "COMMIT");
             }
         }
 
