@@ -291,9 +291,9 @@ namespace Brarenix.Musketeer.Server.ACDAL
                     // status changes. The cancel is only written to the debug log.
                     switch (status)
                     {
-                        case ePanelStatus.PHERIPHERAL_MODIFIED:
+                        case ePanelStatus.PERIPHERAL_MODIFIED:
                         case ePanelStatus.PANEL_MODIFIED:
-                        case ePanelStatus.NETWROK_MODIFIED:
+                        case ePanelStatus.NETWORK_MODIFIED:
                             RILCommonDebug.DBG(string.Format("{0} to {1} was canceled, panel status is {2}", dwn.eCommand, Panel.tDesc, status));
                             return;
                     }
@@ -643,10 +643,10 @@ namespace Brarenix.Musketeer.Server.ACDAL
                 var GetNetType = BaseDB<NetworksDB>.Instance.GetAcNetTypeByNetworkId(down.IdNetwork);
                 switch (GetNetType)
                 {
-                    case eAcNetType.NET_TYPE_LEGACY:
+                    case eAcNetType.AC:
                         mpr = MessagesPriorityLegacy;
                         break;
-                    case eAcNetType.NET_TYPE_825:
+                    case eAcNetType.AC825:
                         mpr = MessagesPriorityAC825;
                         break;
                     default:
@@ -670,7 +670,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
                     case AC215Commands.CmdRequestFirmwareParameters: //msgid 86
                         // Firmware parameters use the command table on legacy networks and the
                         // get-panel-settings linked message otherwise.
-                        down.iPriority = (int)(GetNetType == eAcNetType.NET_TYPE_LEGACY ?
+                        down.iPriority = (int)(GetNetType == eAcNetType.AC ?
                                     mpr.PriotityByCommand(down.eCommand) : mpr.LinkedMessagePriority(eLinkedMessages.LnkMessageGetPanelSettings));
                         break;
                     default:

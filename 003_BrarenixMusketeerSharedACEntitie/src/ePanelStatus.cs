@@ -41,6 +41,35 @@ namespace Brarenix.Musketeer.Shared.ACEntities
         FullUpload,
 
         [EnumMember]
-        ProgramExtension
+        ProgramExtension,
+
+        /// <summary>
+        /// The states the server gives a panel itself: switched off or over the licence limit,
+        /// on a network that is off, not yet downloaded, newly added, replaced by another unit,
+        /// and changed (its peripherals, itself or its network) while its downloads wait.
+        /// </summary>
+        [EnumMember]
+        Disabled,
+
+        [EnumMember]
+        UnAssigned,
+
+        [EnumMember]
+        UnDownloaded,
+
+        [EnumMember]
+        New,
+
+        [EnumMember]
+        Replaced,
+
+        [EnumMember]
+        PERIPHERAL_MODIFIED,
+
+        [EnumMember]
+        PANEL_MODIFIED,
+
+        [EnumMember]
+        NETWORK_MODIFIED
     }
 }
