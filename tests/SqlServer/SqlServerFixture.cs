@@ -10,6 +10,10 @@ using System.Net.Sockets;
 
 namespace Brarenix.Tests.SqlServer
 {
+    /// <summary>The test classes that share one stand-in, one after the other.</summary>
+    [Xunit.CollectionDefinition("SqlServer")]
+    public sealed class SqlServerCollection : Xunit.ICollectionFixture<SqlServerFixture> { }
+
     public sealed class SqlServerFixture : IDisposable
     {
         private readonly Process _process;

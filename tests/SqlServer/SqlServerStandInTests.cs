@@ -9,7 +9,8 @@ namespace Brarenix.Tests.SqlServer
     /// The statements the server's data layer sends, through System.Data.SqlClient to the SQL Server
     /// stand-in over a database built from 002's schema script.
     /// </summary>
-    public class SqlServerStandInTests : IClassFixture<SqlServerFixture>
+    [Collection("SqlServer")]
+    public class SqlServerStandInTests
     {
         private readonly SqlServerFixture _db;
 
