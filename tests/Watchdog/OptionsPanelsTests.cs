@@ -10,6 +10,9 @@ namespace Brarenix.Tests.Watchdog
     /// <summary>
     /// The option panels read the server's settings file into their controls and write them back.
     /// </summary>
+    // Mono's WinForms is not safe to use from two threads at once: the monitor's windows are
+    // made in one collection, one test after the other.
+    [Collection("Remoting")]
     public class OptionsPanelsTests : IDisposable
     {
         private readonly string file = Path.Combine(Path.GetTempPath(), "wdini-" + Guid.NewGuid().ToString("N") + ".ini");

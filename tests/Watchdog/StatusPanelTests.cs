@@ -8,6 +8,9 @@ using Xunit;
 
 namespace Brarenix.Tests.Watchdog
 {
+    // Mono's WinForms is not safe to use from two threads at once: the monitor's windows are
+    // made in one collection, one test after the other.
+    [Collection("Remoting")]
     public class StatusPanelTests
     {
         private static T Find<T>(Control parent, string name) where T : Control

@@ -10,6 +10,9 @@ namespace Brarenix.Tests.Watchdog
     /// <summary>
     /// The monitor's dialogs refuse what they cannot use with a warning and stay as they are.
     /// </summary>
+    // Mono's WinForms is not safe to use from two threads at once: the monitor's windows are
+    // made in one collection, one test after the other.
+    [Collection("Remoting")]
     public class ValidationTests
     {
         private static T Find<T>(Control parent, string name) where T : Control
