@@ -75,7 +75,7 @@ namespace SqlServerStandIn
                 ok = false;
                 var se = ex as SqlError;
                 LastError = ex.Message;
-                if (!(ex is SqlError)) Console.Error.WriteLine("stand-in: " + ex.Message + "\n  in: " + sql);
+                Console.Error.WriteLine("stand-in: " + ex.Message + (ex is SqlError ? "" : "\n  in: " + sql));
                 w.Error(se != null ? se.Number : 50000, 16, ex.Message);
                 w.Done(done, TokenWriter.DONE_ERROR | (_inTran ? TokenWriter.DONE_INXACT : 0), 0, 0);
             }
