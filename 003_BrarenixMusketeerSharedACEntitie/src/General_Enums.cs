@@ -855,17 +855,11 @@ namespace Brarenix.Musketeer.Shared.ACEntities
         VoltageOK,
         #endregion
         #region Access groups read by EventPanelInfo (granted/denied name the panel's own codes)
-        [EnumMember]
         AccessGranted_Card = AccessGrantedCodeWithFacility,
-        [EnumMember]
         AccessGranted_Card_Pin = AccessGrantedCode,
-        [EnumMember]
         AccessGranted_Pin = AccessGrantedPINCode,
-        [EnumMember]
         AccessDenied_Unrecognized = AccessDeniedCodeWithFacility,
-        [EnumMember]
         AccessDenied_Anti_Passback = AccessDeniedCode,
-        [EnumMember]
         AccessDenied_InterlockMode = AccessDeniedPINCode,
         [EnumMember]
         AccessGranted_Manual = 0x14,
