@@ -5,7 +5,7 @@ namespace Brarenix.Musketeer.Shared.ACCSInterface
 {
     /// <summary>
     /// Calls the server answers itself rather than from storage: its version, time and address, the
-    /// licence and the commands it sends to panels and cameras.
+    /// licence, the commands it sends to panels and cameras, and the search for network modules.
     /// </summary>
     public interface IProtocol
     {
@@ -39,5 +39,7 @@ namespace Brarenix.Musketeer.Shared.ACCSInterface
         BaseEntityInfo GetCameraByTypeAndID(eCameraType eCameraType, int cameraId);
         bool IsPortFree(int id, int port);
         string[] GetFirmwareFiles(string fwFile);
+        BaseNonDBNetworkInfo[] SearchNetworks(eAcNetType type);
+        bool SetWiznetNetwork(BaseNonDBNetworkInfo nInfo);
     }
 }
