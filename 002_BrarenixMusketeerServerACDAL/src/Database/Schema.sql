@@ -935,6 +935,7 @@ CREATE TABLE tblHlxDelays (
     PanelID int NOT NULL PRIMARY KEY,
     EntryDelay tinyint NULL DEFAULT 0,
     EntryDelay1 tinyint NULL DEFAULT 0,
+    EntryDelay2 nvarchar(255) NULL,
     wExitDelay tinyint NULL DEFAULT 0
 )
 GO
@@ -1034,12 +1035,19 @@ CREATE TABLE tblHlxGprs (
     tAPN nvarchar(255) NULL,
     tPassword nvarchar(255) NULL,
     tUserName nvarchar(255) NULL,
-    wGprsIp tinyint NULL DEFAULT 0
+    wGprsIp1 tinyint NULL DEFAULT 0,
+    wGprsIp2 tinyint NULL DEFAULT 0,
+    wGprsIp3 tinyint NULL DEFAULT 0,
+    wGprsIp4 tinyint NULL DEFAULT 0
 )
 GO
 
 CREATE TABLE tblHlxMessage (
-    CustomDescription nvarchar(255) NULL,
+    CustomDescription1 nvarchar(255) NULL,
+    CustomDescription2 nvarchar(255) NULL,
+    CustomDescription3 nvarchar(255) NULL,
+    CustomDescription4 nvarchar(255) NULL,
+    CustomDescription5 nvarchar(255) NULL,
     HouseName nvarchar(255) NULL,
     PanelId int NULL DEFAULT 0,
     bPanelKeypadMute bit NULL DEFAULT 0,
@@ -1077,7 +1085,10 @@ CREATE TABLE tblHlxPanel (
     tOwnerMobile nvarchar(255) NULL,
     tOwnerName nvarchar(255) NULL,
     tOwnerPhone nvarchar(255) NULL,
-    wIp tinyint NULL DEFAULT 0,
+    wIp1 tinyint NULL DEFAULT 0,
+    wIp2 tinyint NULL DEFAULT 0,
+    wIp3 tinyint NULL DEFAULT 0,
+    wIp4 tinyint NULL DEFAULT 0,
     wStatus tinyint NULL DEFAULT 0,
     wType tinyint NULL DEFAULT 0
 )
@@ -1125,7 +1136,10 @@ GO
 
 CREATE TABLE tblHlxPrivateReporting (
     PanelId int NULL DEFAULT 0,
-    PhoneNumber nvarchar(255) NULL,
+    PhoneNumber1 nvarchar(255) NULL,
+    PhoneNumber2 nvarchar(255) NULL,
+    PhoneNumber3 nvarchar(255) NULL,
+    PhoneNumber4 nvarchar(255) NULL,
     eAlarms tinyint NULL DEFAULT 0,
     eAlerts tinyint NULL DEFAULT 0,
     eArmDisarm tinyint NULL DEFAULT 0,
@@ -1687,6 +1701,21 @@ CREATE TABLE tblReaderPanel (
 )
 GO
 
+CREATE TABLE tblReaderRuleData (
+    IdRuleData int NOT NULL PRIMARY KEY,
+    eRuleType tinyint NULL DEFAULT 0,
+    iFormatRuleId int NULL DEFAULT 0,
+    wByte1 tinyint NULL DEFAULT 0,
+    wByte2 tinyint NULL DEFAULT 0,
+    wByte3 tinyint NULL DEFAULT 0,
+    wByte4 tinyint NULL DEFAULT 0,
+    wByte5 tinyint NULL DEFAULT 0,
+    wByte6 tinyint NULL DEFAULT 0,
+    wByte7 tinyint NULL DEFAULT 0,
+    wByte8 tinyint NULL DEFAULT 0
+)
+GO
+
 CREATE TABLE tblReportAuto (
     IdReport int NULL DEFAULT 0,
     dtLastProduce datetime NULL,
@@ -2023,7 +2052,7 @@ CREATE TABLE tblVallafenSources (
 GO
 
 CREATE TABLE tblVehiclManufactor (
-    IdManufactor int NULL DEFAULT 0,
+    IdManufactor int NOT NULL PRIMARY KEY,
     ManufactorName nvarchar(255) NULL,
     ModelName nvarchar(255) NULL
 )
@@ -2241,7 +2270,7 @@ FROM tblHLXReaderAccess ra INNER JOIN tblReader r ON r.IdReader = ra.ReaderID IN
 GO
 
 CREATE VIEW ViewHlxPanel AS
-SELECT h.AuthCode, x7.CustomDescription, x2.EntryDelay, x2.EntryDelay1, x7.HouseName, h.PanelId, h.SiteId, x0.bAbortAnnunciation, x1.bAccessArmInstant, x1.bAccessMemory, x1.bAccessSystemStatus, cs.bBitmapFullDuplex, x0.bCPO1Enabled, x0.bCancelAnnunciation, en.bDetectorState, x1.bDialerFail, h.bEnabled, x6.bFaxDefeat, x0.bFireAlert, x0.bFireVerification, x0.bHideDisplay, x0.bInstantArm, x3.bInternalSiren, x0.bKeyBeeps, x1.bLineFail, x1.bLowBattery, x0.bMedicalAlert, x7.bPanelKeypadMute, au.bPanelKeypadPGM, x0.bPanelTamper, x1.bPanic, h.bPooling, x1.bPowerFail, x0.bQuickArm, x0.bRestartExit, x0.bSQUAWKbuzzer, x0.bSQUAWKsiren, x0.bSilentExitEntry, x1.bStandardCEN, x1.bSupervision, x1.bTamper, x4.bTwoWayVoice, x0.bUnvacatedPremises, x7.bVoiceMute, x0.bWireSounder, x3.bWiredSiren, h.bWithCP01, cs.dtLineTest, x0.eBacklightTime, x0.eBypassOption, cs.eCSConnection, x6.eCountryRegion, h.eDateFormat, x4.eDialingMethod, h.eHLXPanelType, x0.eJammingDetection, x0.eLanguage, x0.eNoActivityTimer, x0.ePanicButton, cs.eProtocol, x3.eSirenMode, x3.eSirenRelay, x0.eSupervisionTime, h.eTimeFormat, x0.eTroubleBeeps, x6.eTwoWayMode, x4.eVoiceTimeout, h.fDBVersion, x0.iAlarmAbortSeconds, x0.iAlarmCancelMinutes, x1.iEventFilterCount, x5.iListenPort, x0.iPartitionNumber, h.iPort, x5.iServerPort, x3.iSirenMinutes, h.iSpeed, x5.tAPN, h.tDesc, x0.tDuressCode, h.tFWVersion, h.tInstallerCode, h.tInstallerCodeOld, h.tOwnerAddress, h.tOwnerMobile, h.tOwnerName, h.tOwnerPhone, x4.tPanelPhone, x5.tPassword, x5.tUserName, cs.wACFailMinutes, cs.wDaysLineTest, cs.wDialingAttempts, x2.wExitDelay, h.wIp, x6.wNumberOfRings, x0.wRecentCloseTime, h.wStatus, x0.wSwingerShutdownTime, h.wType
+SELECT h.AuthCode, x2.EntryDelay, x2.EntryDelay1, x7.HouseName, h.PanelId, h.SiteId, x0.bAbortAnnunciation, x1.bAccessArmInstant, x1.bAccessMemory, x1.bAccessSystemStatus, cs.bBitmapFullDuplex, x0.bCPO1Enabled, x0.bCancelAnnunciation, en.bDetectorState, x1.bDialerFail, h.bEnabled, x6.bFaxDefeat, x0.bFireAlert, x0.bFireVerification, x0.bHideDisplay, x0.bInstantArm, x3.bInternalSiren, x0.bKeyBeeps, x1.bLineFail, x1.bLowBattery, x0.bMedicalAlert, x7.bPanelKeypadMute, au.bPanelKeypadPGM, x0.bPanelTamper, x1.bPanic, h.bPooling, x1.bPowerFail, x0.bQuickArm, x0.bRestartExit, x0.bSQUAWKbuzzer, x0.bSQUAWKsiren, x0.bSilentExitEntry, x1.bStandardCEN, x1.bSupervision, x1.bTamper, x4.bTwoWayVoice, x0.bUnvacatedPremises, x7.bVoiceMute, x0.bWireSounder, x3.bWiredSiren, h.bWithCP01, cs.dtLineTest, x0.eBacklightTime, x0.eBypassOption, cs.eCSConnection, x6.eCountryRegion, h.eDateFormat, x4.eDialingMethod, h.eHLXPanelType, x0.eJammingDetection, x0.eLanguage, x0.eNoActivityTimer, x0.ePanicButton, cs.eProtocol, x3.eSirenMode, x3.eSirenRelay, x0.eSupervisionTime, h.eTimeFormat, x0.eTroubleBeeps, x6.eTwoWayMode, x4.eVoiceTimeout, h.fDBVersion, x0.iAlarmAbortSeconds, x0.iAlarmCancelMinutes, x1.iEventFilterCount, x5.iListenPort, x0.iPartitionNumber, h.iPort, x5.iServerPort, x3.iSirenMinutes, h.iSpeed, x5.tAPN, h.tDesc, x0.tDuressCode, h.tFWVersion, h.tInstallerCode, h.tInstallerCodeOld, h.tOwnerAddress, h.tOwnerMobile, h.tOwnerName, h.tOwnerPhone, x4.tPanelPhone, x5.tPassword, x5.tUserName, cs.wACFailMinutes, cs.wDaysLineTest, cs.wDialingAttempts, x2.wExitDelay, x5.wGprsIp1, x5.wGprsIp2, x5.wGprsIp3, x5.wGprsIp4, x6.wNumberOfRings, x0.wRecentCloseTime, h.wStatus, x0.wSwingerShutdownTime, h.wType, h.wIp1, h.wIp2, h.wIp3, h.wIp4, x7.CustomDescription1, x7.CustomDescription2, x7.CustomDescription3, x7.CustomDescription4, x7.CustomDescription5
 FROM tblHlxPanel h LEFT JOIN tblHlxGeneralSecurity x0 ON x0.PanelId = h.PanelId LEFT JOIN tblHlxExtendedOptions x1 ON x1.PanelId = h.PanelId LEFT JOIN tblHlxDelays x2 ON x2.PanelId = h.PanelId LEFT JOIN tblHlxSirens x3 ON x3.PanelId = h.PanelId LEFT JOIN tblHlxCommunication x4 ON x4.PanelId = h.PanelId LEFT JOIN tblHlxGprs x5 ON x5.PanelId = h.PanelId LEFT JOIN tblHlxMiscellaneous x6 ON x6.PanelId = h.PanelId LEFT JOIN tblHlxMessage x7 ON x7.PanelId = h.PanelId LEFT JOIN (SELECT * FROM tblHlxCentralStation WHERE IsPrimary = 1) cs ON cs.PanelId = h.PanelId LEFT JOIN tblHlxEnrollment en ON 1 = 0 LEFT JOIN tblHlxAutomationSettings au ON 1 = 0
 GO
 
@@ -2429,6 +2458,11 @@ GO
 CREATE VIEW ViewVehicleAccessGrpCameraTZ AS
 SELECT v.*
 FROM tblVehicleAccessTimeLPR v INNER JOIN tblVehicleAccessGroup g ON g.IdVehicleAccessGroup = v.IdVehicleAccessGroup
+GO
+
+CREATE VIEW ViewlReaderFormatRuleData AS
+SELECT d.*, r.iReaderFormatId AS IdReaderFormat
+FROM tblReaderRuleData d INNER JOIN tblReaderFormatRule r ON r.IdFormatRule = d.iFormatRuleId
 GO
 -- Functions and stored procedures the DB classes call
 
