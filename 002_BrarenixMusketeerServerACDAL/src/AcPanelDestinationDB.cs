@@ -17,12 +17,12 @@ namespace Brarenix.Musketeer.Server.ACDAL
             AcPanelDestinationInfo info = new AcPanelDestinationInfo
                     {
                         ID = (int)GetDataReaderItem(dr, "IdInterlink", 0),
-                        eDestinationType = (eDeviceType)(byte)GetDataReaderItem(dr, "eDestinationType", (byte)eDeviceType.In),
+                        eDestinationType = (eDeviceType)(byte)GetDataReaderItem(dr, "eDestinationType", (byte)eDeviceType.Inputs),
                         NetworkId = (int)GetDataReaderItem(dr, "NetworkId", 0),
                         PanelId = (int)GetDataReaderItem(dr, "PanelId", 0),
                         DestinationId = (int)GetDataReaderItem(dr, "DestinationId", 0),
                         dtTime = (DateTime)GetDataReaderItem(dr, "dtTime", BaseEntityInfo.DEFAULT_DATE),
-                        eOperation = (eOperationLink)(byte)GetDataReaderItem(dr, "eOperation", (byte)eOperationLink.EnableDevice),
+                        eOperation = (eOperationLink)(byte)GetDataReaderItem(dr, "eOperation", (byte)eOperationLink.None),
                     };
             return info;
         }
@@ -67,30 +67,30 @@ namespace Brarenix.Musketeer.Server.ACDAL
                     // table by DestinationId.
                     switch (aci.eDestinationType)
                     {
-                        case eDeviceType.Door:
+                        case eDeviceType.Doors:
                             aci.tDesc = BaseDB<DoorsDB>.Instance.GetDoorById(aci.DestinationId).tDesc;
                             break;
                         case eDeviceType.InputGroup:
                             aci.tDesc = BaseDB<InputGroupDB>.Instance.GetInputGroupsByID(aci.DestinationId).tDesc;
                             break;
-                        case eDeviceType.In:
+                        case eDeviceType.Inputs:
                             aci.tDesc = BaseDB<InputDB>.Instance.GetInputById(aci.DestinationId).tDesc;
                             break;
                         // AccessDenied falls through to OutputGroup, so its DestinationId is
                         // treated as an output group id.
-                        case eDeviceType.AccessDenied:
+                        case eDeviceType.UserOutputGroup:
                         case eDeviceType.OutputGroup:
                             aci.tDesc = BaseDB<OutputGroupDB>.Instance.GetOutputGroupsByID(aci.DestinationId).tDesc;
                             break;
-                        case eDeviceType.Output:
+                        case eDeviceType.Outputs:
                             aci.tDesc = BaseDB<OutputDB>.Instance.GetOutputById(aci.DestinationId).tDesc;
                             break;
-                        case eDeviceType.Expander:
+                        case eDeviceType.Panel:
                             // Expander destinations are panels, so the description comes from
                             // PanelsDB.
                             aci.tDesc = BaseDB<PanelsDB>.Instance.GetPanelsById(aci.DestinationId).tDesc;
                             break;
-                        case eDeviceType.Reader:
+                        case eDeviceType.Readers:
                             aci.tDesc = BaseDB<ReaderDB>.Instance.GetReaderById(aci.DestinationId).tDesc;
                             // Types not listed leave tDesc unset.
                             break;

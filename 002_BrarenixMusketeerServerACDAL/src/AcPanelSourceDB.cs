@@ -21,7 +21,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
             AcPanelSourceInfo idb = new AcPanelSourceInfo
             {
                 ID = (int)GetDataReaderItem(dr, "IdInterlink", 0, true),
-                eSourceType = (eLinkSorce)(byte)GetDataReaderItem(dr, "eSourceType", (byte)eLinkSorce.eSouceTypeError, true),
+                eSourceType = (eLinkSorce)(byte)GetDataReaderItem(dr, "eSourceType", (byte)eLinkSorce.None, true),
                 NetworkId = (int)GetDataReaderItem(dr, "NetworkId", 0, true),
                 PanelId = (int)GetDataReaderItem(dr, "PanelId", 0, true),
                 SourceId = (int)GetDataReaderItem(dr, "SourceId", 0, true)
@@ -69,24 +69,24 @@ namespace Brarenix.Musketeer.Server.ACDAL
 					// the error fallback, leaves tDesc as constructed.
 					switch (idb.eSourceType)
 					{
-						case eLinkSorce.eSouceTypeInput:
+						case eLinkSorce.Input:
                             // Each lookup runs while this reader is still open, so the linked DB
                             // class opens its own connection rather than sharing pConn.
                             idb.tDesc = BaseDB<InputDB>.Instance.GetInputById(idb.SourceId).tDesc;
 							break;
-						case eLinkSorce.eSouceTypeOutput:
+						case eLinkSorce.Output:
                             idb.tDesc = BaseDB<OutputDB>.Instance.GetOutputById(idb.SourceId).tDesc;
 							break;
-						case eLinkSorce.eSouceTypeReader:
+						case eLinkSorce.Reader:
                             idb.tDesc = BaseDB<ReaderDB>.Instance.GetReaderById(idb.SourceId).tDesc;
 							break;
-						case eLinkSorce.eSouceTypeDoor:
+						case eLinkSorce.Door:
                             idb.tDesc = BaseDB<DoorsDB>.Instance.GetDoorById(idb.SourceId).tDesc;
 							break;
-						case eLinkSorce.eSouceTypePanel:
+						case eLinkSorce.Panel:
                             idb.tDesc = BaseDB<PanelsDB>.Instance.GetPanelsById(idb.SourceId).tDesc;
 							break;
-						case eLinkSorce.eSouceTypeUGC:
+						case eLinkSorce.CarParking:
                             idb.tDesc = BaseDB<UserGroupCarParkingDB>.Instance.GetUserGroupCarParkingById(idb.SourceId).tDesc;
 							break;
 

@@ -449,7 +449,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
             try
             {
                 CreateCommand(strSQL, conn).ExecuteNonQuery();
-                RaiseEntityChanged(dep, EntityType.AccArea, EntityAction.Update, hidden);
+                RaiseEntityChanged(dep, EntityType.AccessArea, EntityAction.Update, hidden);
             }
             finally
             {

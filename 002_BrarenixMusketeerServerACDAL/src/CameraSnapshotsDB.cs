@@ -464,7 +464,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
                 case eCameraType.NonSelectedCamera: //All cameras except Vallafen - hardware camera
                     flt += " AND (iEventSource = 225 OR iEventSource = 226 OR iEventSource = 227)";
                     break;
-                case eCameraType.VallafenCamera:
+                case eCameraType.Vallafen:
                     flt = FilterBuilderConcat(flt, "iEventSource", (int)eEventSource.CSE_VIDEO_RECORDING, OperatorsEnum.Equal);
                     break;
             }

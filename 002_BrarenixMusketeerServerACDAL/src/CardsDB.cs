@@ -715,7 +715,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
 
         internal IEnumerable<int> GetInactiveCards()
         {
-            string flt = FilterBuilder("eCardStatus", eCardStatus.opInactive, OperatorsEnum.Equal);
+            string flt = FilterBuilder("eCardStatus", eCardStatus.Inactive, OperatorsEnum.Equal);
             return GetCards(flt).Select(c => c.ID);
         }
 
@@ -1061,7 +1061,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
         {
             // Only active cards that belong to a user get slots. The panels come from the user's
             // access group.
-            if (Card.IdEmpNum > 0 && Card.wStatus == (byte)eCardStatus.opActive)
+            if (Card.IdEmpNum > 0 && Card.wStatus == (byte)eCardStatus.Active)
             {
                 EmployeeInfo emp = BaseDB<EmployeesDB>.Instance.GetEmployeeByNumber(Card.IdEmpNum, false);
                 IEnumerable<BasePanelInfo> pnls = BaseDB<PanelsDB>.Instance.GetPanelsByAccGrp(emp.UserAccGrp.ID);
@@ -1077,7 +1077,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
             // FF_26_37_34 cards are never placed on PanelInfo panels.
             if (Card.eCardType == (byte)eReaderFormatType.FF_26_37_34 && Panel is PanelInfo)
                 return;
-            if (Card.IdEmpNum > 0 && Card.wStatus == (byte)eCardStatus.opActive)
+            if (Card.IdEmpNum > 0 && Card.wStatus == (byte)eCardStatus.Active)
             {
                 SlotInfo slot = new SlotInfo
                 {

@@ -25,7 +25,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
             {
                 ID = (int)GetDataReaderItem(dr, "IdColor", 1, true),
                 eUserKnown = (eUserKnownColor)(int)GetDataReaderItem(dr, "eUserKnown", 1, true),
-                eAlarmColor = (eAlarmColor)(int)GetDataReaderItem(dr, "eAlarmColor", (int)eAlarmColor.os, true),
+                eAlarmColor = (eAlarmColor)(int)GetDataReaderItem(dr, "eAlarmColor", (int)eAlarmColor.None, true),
                 cAlarmColor = System.Drawing.Color.FromArgb((byte)GetDataReaderItem(dr, "wAlarmColorA", (byte)255, true), (byte)GetDataReaderItem(dr, "wAlarmColorR", (byte)0, true), (byte)GetDataReaderItem(dr, "wAlarmColorG", (byte)0, true), (byte)GetDataReaderItem(dr, "wAlarmColorB", (byte)0, true)),
                 cNetworkFailedColor = System.Drawing.Color.FromArgb((byte)GetDataReaderItem(dr, "wNetworkFailedColorA", (byte)255, true), (byte)GetDataReaderItem(dr, "wNetworkFailedColorR", (byte)0, true), (byte)GetDataReaderItem(dr, "wNetworkFailedColorG", (byte)0, true), (byte)GetDataReaderItem(dr, "wNetworkFailedColorB", (byte)0, true)),
                 cPanelFailedColor = System.Drawing.Color.FromArgb((byte)GetDataReaderItem(dr, "wPanelFailedColorA", (byte)255, true), (byte)GetDataReaderItem(dr, "wPanelFailedColorR", (byte)0, true), (byte)GetDataReaderItem(dr, "wPanelFailedColorG", (byte)0, true), (byte)GetDataReaderItem(dr, "wPanelFailedColorB", (byte)0, true)),

@@ -27,7 +27,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
             DTNetworkInfo.tDesc = GetDataReaderItemGeneric<string>(dr, "tDescNetwork", string.Empty);
             // The column is read as a byte first and then cast to the enum, so the fallback is
             // also given as a boxed byte for the cast to match.
-            DTNetworkInfo.wType = (eNetworkType)(byte)GetDataReaderItem(dr, "wType", (byte)eNetworkType.ipv4);
+            DTNetworkInfo.wType = (eNetworkType)(byte)GetDataReaderItem(dr, "wType", (byte)eNetworkType.TCPIP);
             DTNetworkInfo.iPort = (int)GetDataReaderItem(dr, "iPort", (int)20011); 
             DTNetworkInfo.wIp1 = (byte)GetDataReaderItem(dr, "wIp1", (byte)192);
             DTNetworkInfo.wIp2 = (byte)GetDataReaderItem(dr, "wIp2", (byte)168);

@@ -339,34 +339,34 @@ namespace Brarenix.Musketeer.Server.ACDAL
                 if (patrollingPlanArrayWithHistory.Length != 0
                     && patrollingPlanArray.Length != 0)
                 {
-                    return DTEntityStatus.Partially;
+                    return DTEntityStatus.InBothMode;
                 }
 
                 if (patrollingPlanArrayWithHistory.Length != 0
                     && patrollingPlanArray.Length == 0)
                 {
-                    return DTEntityStatus.Full;
+                    return DTEntityStatus.InReportMode;
                 }
 
                 if (patrollingPlanArrayWithHistory.Length == 0
                     && patrollingPlanArray.Length != 0)
                 {
-                    return DTEntityStatus.None;
+                    return DTEntityStatus.InPlanMode;
                 }
 
                 if (patrollingPlanArrayWithHistory.Length == 0
                     && patrollingPlanArray.Length == 0)
                 {
-                    return DTEntityStatus.Nothing;
+                    return DTEntityStatus.InNoMode;
                 }
 
             }
             catch (Exception)
             {
-                return DTEntityStatus.Error;
+                return DTEntityStatus.NONE;
             }
 
-            return DTEntityStatus.Error;
+            return DTEntityStatus.NONE;
         }
 
         internal int[] GetPatrolingDataExpected(int id)

@@ -50,16 +50,16 @@ namespace Brarenix.Musketeer.Server.ACDAL {
             {
                 DTPatrolDataInfo[] patrolAsArray = GetEntitiesByOtherEntityId<DTPatrolDataInfo, DTReaderInfo>(readerInfo.ID);
 
-                if(patrolAsArray.Length != 0) return DTEntityStatus.IsPatrolled;
-                if (patrolAsArray.Length == 0) return DTEntityStatus.IsNotPatrolled;          
+                if(patrolAsArray.Length != 0) return DTEntityStatus.InReportMode;
+                if (patrolAsArray.Length == 0) return DTEntityStatus.InNoMode;          
 
                 else
-                    return DTEntityStatus.Failed;
+                    return DTEntityStatus.NONE;
             }
 
             catch (Exception)
             {                
-                return DTEntityStatus.Failed;
+                return DTEntityStatus.NONE;
             }
         }
 

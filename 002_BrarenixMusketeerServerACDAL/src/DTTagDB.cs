@@ -62,25 +62,25 @@ namespace Brarenix.Musketeer.Server.ACDAL {
                                 
 
                 if (patrolAsArray.Length != 0 && patrolPlanAsArray.Length != 0)
-                    return DTEntityStatus.IsPatrolledAndInPlan;
+                    return DTEntityStatus.InBothMode;
 
                 if (patrolAsArray.Length != 0 && patrolPlanAsArray.Length == 0)
-                    return DTEntityStatus.IsPatrolled;
+                    return DTEntityStatus.InReportMode;
 
                 if (patrolAsArray.Length == 0 && patrolPlanAsArray.Length != 0)
-                    return DTEntityStatus.IsWithatrolPlan;
+                    return DTEntityStatus.InPlanMode;
 
                 if (patrolAsArray.Length == 0 && patrolPlanAsArray.Length == 0)
-                    return DTEntityStatus.IsNotPatrolled;
+                    return DTEntityStatus.InNoMode;
                 
                 else
-                    return DTEntityStatus.Failed;
+                    return DTEntityStatus.NONE;
 
             }
 
             catch (Exception)
             {                
-                return DTEntityStatus.Failed;
+                return DTEntityStatus.NONE;
             }
         }
 

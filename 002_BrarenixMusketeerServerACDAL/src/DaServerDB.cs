@@ -30,7 +30,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
 			AddFunctionality();
 			var ipAdd = info.Address.Split('.').Select(byte.Parse).ToArray();
 			return IsAddressUnique(info.ID, info.Address, info.Port) &&
-				BaseDB<HlxPanelDB>.Instance.IsAddressUnique(0, eHlxNetworkType.eUDP, 0, info.Port, ipAdd, false) && BaseDB<NetworksDB>.Instance.IsAddressUnique(0, eNetworkType.UDP, 0, info.Port, ipAdd, false);
+				BaseDB<HlxPanelDB>.Instance.IsAddressUnique(0, eHlxNetworkType.TCPIP, 0, info.Port, ipAdd, false) && BaseDB<NetworksDB>.Instance.IsAddressUnique(0, eNetworkType.TCPIP, 0, info.Port, ipAdd, false);
 		}
 		
 		/// <summary>
@@ -40,7 +40,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
 		internal bool IsAddressUnique(int id, System.Collections.Generic.IEnumerable<byte> ip, int iTCPPort)
 		{
 			var address = string.Join(".", ip.Select(i => i.ToString(CultureInfo.InvariantCulture)).ToArray());
-			return IsAddressUnique(id, address, iTCPPort) && BaseDB<HlxPanelDB>.Instance.IsAddressUnique(0, eHlxNetworkType.eUDP, 0, iTCPPort, ip.ToArray(), false) && BaseDB<NetworksDB>.Instance.IsAddressUnique(0, eNetworkType.UDP, 0, iTCPPort, ip.ToArray(), false);
+			return IsAddressUnique(id, address, iTCPPort) && BaseDB<HlxPanelDB>.Instance.IsAddressUnique(0, eHlxNetworkType.TCPIP, 0, iTCPPort, ip.ToArray(), false) && BaseDB<NetworksDB>.Instance.IsAddressUnique(0, eNetworkType.TCPIP, 0, iTCPPort, ip.ToArray(), false);
 		}
 		
 		/// <summary>
@@ -70,7 +70,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
 		public override BaseEntityInfo FillWithDataReader(IDataReader dr)
 		{
 			//Handle default value for other video types
-			string defV = Convert.ToString(eHikVisionDVRChanels.chanel16);
+			string defV = Convert.ToString(eHikVisionDVRChanels.Sixteen);
 			var serverInfo = new DahuaServerInfo
 			{
 				ID = GetDataReaderItemGeneric(dr, DahuaServerNames.Instance.GetIdName(), 0),

@@ -640,7 +640,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
 				if (CreateCommand(delcom, con).ExecuteNonQuery() > 0)
 				{
 					//Update Status maps
-					StatusMapsDB.Instance.DeleteStatusMapItem(doorNum, eEntityType.Doors);
+					StatusMapsDB.Instance.DeleteStatusMapItem(doorNum, eEntityType.SmItemDoor);
 					// remove doors from Door Warning
 					DoorWarningDB.Instance.DeleteDoorWarningByDoor(doorNum);
 					//remove it from all groups
@@ -684,7 +684,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
 			foreach (var door in doors)
 			{				
 				//Update Status maps
-				StatusMapsDB.Instance.DeleteStatusMapItem(door.ID, eEntityType.Doors);
+				StatusMapsDB.Instance.DeleteStatusMapItem(door.ID, eEntityType.SmItemDoor);
 				// remove doors from Door Warning
 				DoorWarningDB.Instance.DeleteDoorWarningByDoor(door.ID);
 				//remove it from all groups
@@ -722,7 +722,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
 				foreach (var door in doors)
 				{					
 					//Update Status maps
-					StatusMapsDB.Instance.DeleteStatusMapItem(door.ID, eEntityType.Doors);
+					StatusMapsDB.Instance.DeleteStatusMapItem(door.ID, eEntityType.SmItemDoor);
 					// remove doors from Door Warning
 					DoorWarningDB.Instance.DeleteDoorWarningByDoor(door.ID);
 					//remove it from all groups
@@ -732,7 +732,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
 				}
 
 				// delete all the Legacy door links
-				BaseDB<LinksPanelDB>.Instance.DeleteLegacyLinkByComponentType(panelInfo.ID, lenAC215andLegacy, eDeviceType.DOOR);
+				BaseDB<LinksPanelDB>.Instance.DeleteLegacyLinkByComponentType(panelInfo.ID, lenAC215andLegacy, eDeviceType.Doors);
 				//TraxOnline end
 
 				RILCommonDebug.DBG(string.Format("Delete Doors Board from {1} #{0} complete", panelInfo.ID, panelInfo.tDesc), false);

@@ -721,11 +721,11 @@ namespace Brarenix.Musketeer.Server.ACDAL
 
             switch (UserFilter)
             {
-                case eUserFilter.Visitors:
+                case eUserFilter.VisitOnly:
                     flt = FilterBuilderConcat(flt, ColNames.IdDepartment, 10000, OperatorsEnum.GreaterThanOrEqual, false, null,RelationsEnum.And, true);
                     break;
 
-                case eUserFilter.Users:
+                case eUserFilter.UserOnly:
                     flt = FilterBuilderConcat(flt, ColNames.IdDepartment, 10000, rel);
                     break;
 

@@ -273,7 +273,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
                         evnt_pnl.IdInput = input.ID;
                         evnt_pnl.tDesc = input.tDesc;
                         input.IdInOut = slot;
-                        input.eTypeFunction = eInOutType.Input;
+                        input.eTypeFunction = eInOutType.General;
                         return input;
 
                     case eEventLocation.Activity_AuxIn1_input_is_closed:
@@ -323,7 +323,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
                         }
                         // The type and slot are set in both branches, so the caller always
                         // receives an output entity, even when the description came from a door.
-                        output.eTypeFunction = eInOutType.Output;
+                        output.eTypeFunction = eInOutType.General;
                         output.IdInOut = slot;
                         return output;
 

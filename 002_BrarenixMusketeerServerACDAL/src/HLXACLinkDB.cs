@@ -219,7 +219,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
         private void GetHLXACLinkInfosCameraHikVision(ICollection<HLXACLinkInfo> lst, string flt)
         {
             var conn = CreateConnection();
-            string filter = FilterBuilderConcat(flt, "eCameraType", (int)eCameraType.eCameraIP_HikVision, OperatorsEnum.Equal);
+            string filter = FilterBuilderConcat(flt, "eCameraType", (int)eCameraType.HikVision, OperatorsEnum.Equal);
             var sql = CreateSELECTExpr("tblHLXACLink", filter);
             var coll = CreateCommand(sql, conn);
             IDataReader re = null;

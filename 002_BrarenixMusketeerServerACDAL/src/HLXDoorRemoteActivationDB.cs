@@ -22,7 +22,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
                 {
                     HLXId = (int)GetDataReaderItem(dr, "HLXId", 0, true),
                     DoorID = (int)GetDataReaderItem(dr, "DoorID", 0, true),
-                    eRemoteActivation = (eRemoteActivationType)(Int32)(Byte)GetDataReaderItem(dr, "eRemoteActivation", eRemoteActivationType.RemoteActivationDisabled, true),
+                    eRemoteActivation = (eRemoteActivationType)(Int32)(Byte)GetDataReaderItem(dr, "eRemoteActivation", eRemoteActivationType.NoAction, true),
                     ID = (int)GetDataReaderItem(dr, "IdRow", 0, true),
 
                     
@@ -43,7 +43,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
                 wSlot = (Byte)GetDataReaderItem(dr, "wDoorNumber", (Byte)0, true),
                 PanelACId = (int)GetDataReaderItem(dr, "IdPanel", 0, true),
                 baseEntity = FillHLXDoorRemoteActivationWithDataReader(dr),
-                eACHLXLinkType = eACHLXLinkType.Door,
+                eACHLXLinkType = eACHLXLinkType.DoorRemoteActivation,
                 tACPanelEvent = Resources.EventStrings.str1_07
             };
 

@@ -43,7 +43,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
                         (eRemoteActivationType)(byte)GetDataReaderItem(
                             dr, 
                             "eRemoteActivation", 
-                            eRemoteActivationType.Default), 
+                            eRemoteActivationType.NoAction), 
                     ID = (int)GetDataReaderItem(dr, "IdRowAcc", default(int))
                 };
             return info;

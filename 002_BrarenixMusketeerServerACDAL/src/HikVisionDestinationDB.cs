@@ -19,7 +19,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
             {
                 ID = (int)GetDataReaderItem(dr, "IdInterlink", 0, true),
                 iCameraID = (int)GetDataReaderItem(dr, "iCameraID", 0, true),
-                Action = (eVideoAction)(byte)GetDataReaderItem(dr, "Action", (byte)eVideoAction.eRecordStop, true),
+                Action = (eVideoAction)(byte)GetDataReaderItem(dr, "Action", (byte)eVideoAction.RecordingStop, true),
                 dtRecordPeriod = (DateTime)GetDataReaderItem(dr, "dtRecordPeriod", BaseEntityInfo.DEFAULT_DATE, true)
             };
             return idb;

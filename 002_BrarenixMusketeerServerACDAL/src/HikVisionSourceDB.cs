@@ -17,7 +17,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
             HikVisionSourceInfo idb = new HikVisionSourceInfo
             {
                 ID = (int)GetDataReaderItem(dr, "IdInterlink", 0, true),
-                eEvent = (eHikVisionEvent)(byte)GetDataReaderItem(dr, "eEvent", (byte)eHikVisionEvent.eDummy, true),
+                eEvent = (eHikVisionEvent)(byte)GetDataReaderItem(dr, "eEvent", (byte)eHikVisionEvent.Connected, true),
                 iCameraID = (int)GetDataReaderItem(dr, "iCameraID", 0, true)
             };
             return idb;

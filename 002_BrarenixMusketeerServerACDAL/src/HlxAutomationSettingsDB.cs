@@ -62,12 +62,12 @@ namespace Brarenix.Musketeer.Server.ACDAL
                             ID = (int)((long)BaseDB.GetDataReaderItem(dr, "PgmId", 0, true)),
                             PanelId = (int)BaseDB.GetDataReaderItem(dr, "PanelId", 0, true),
                             iPulseTime = (int)BaseDB.GetDataReaderItem(dr, "iPulseTime", 5, true),
-                            eArmAway = (ePGMArm)(byte)BaseDB.GetDataReaderItem(dr, "eArmAway", (byte)ePGMArm.DonotActivate, true),
-                            eArmHome = (ePGMArm)(byte)BaseDB.GetDataReaderItem(dr, "eArmHome", (byte)ePGMArm.DonotActivate, true),
-                            eDisarm = (ePGMArm)(byte)BaseDB.GetDataReaderItem(dr, "eDisarm", (byte)ePGMArm.DonotActivate, true),
+                            eArmAway = (ePGMArm)(byte)BaseDB.GetDataReaderItem(dr, "eArmAway", (byte)ePGMArm.Ignore, true),
+                            eArmHome = (ePGMArm)(byte)BaseDB.GetDataReaderItem(dr, "eArmHome", (byte)ePGMArm.Ignore, true),
+                            eDisarm = (ePGMArm)(byte)BaseDB.GetDataReaderItem(dr, "eDisarm", (byte)ePGMArm.Ignore, true),
                             bAlarm = (bool)BaseDB.GetDataReaderItem(dr, "bAlarm", false, true),
-                            ePanic = (ePGMAction)(byte)BaseDB.GetDataReaderItem(dr, "ePanic", (byte)ePGMAction.DonotActivate, true),
-                            eTrouble = (ePGMAction)(byte)BaseDB.GetDataReaderItem(dr, "eTrouble", (byte)ePGMAction.DonotActivate, true),
+                            ePanic = (ePGMAction)(byte)BaseDB.GetDataReaderItem(dr, "ePanic", (byte)ePGMAction.Ignore, true),
+                            eTrouble = (ePGMAction)(byte)BaseDB.GetDataReaderItem(dr, "eTrouble", (byte)ePGMAction.Ignore, true),
                             bAcLoss = (bool)BaseDB.GetDataReaderItem(dr, "bAcLoss", false, true),
                             wExitEntryAnnunciation = (byte)BaseDB.GetDataReaderItem(dr, "wExitEntryAnnunciation", (byte)0, true)
                         };
@@ -106,7 +106,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
         /// </summary>
         private static ePGMTrigger FillHlxPGMTriggerWithDataReader(IDataReader dr)
             {
-                ePGMTrigger PGM = (ePGMTrigger)(byte)BaseDB.GetDataReaderItem(dr, "TriggerValue", (byte)ePGMTrigger.Ignored, true);
+                ePGMTrigger PGM = (ePGMTrigger)(byte)BaseDB.GetDataReaderItem(dr, "TriggerValue", (byte)ePGMTrigger.Ignore, true);
                 return PGM;
             }
 

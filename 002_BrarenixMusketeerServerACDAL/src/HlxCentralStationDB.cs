@@ -30,12 +30,12 @@ namespace Brarenix.Musketeer.Server.ACDAL
                     new HlxCentralStationInfo
                         {
                             ID = (int)BaseDB.GetDataReaderItem(dr, "PanelId", 0, true),
-                            eCSConnection = (eCSConnection)(byte)BaseDB.GetDataReaderItem(dr, "eCSConnection", (byte)eCSConnection.Dedicated, true),
+                            eCSConnection = (eCSConnection)(byte)BaseDB.GetDataReaderItem(dr, "eCSConnection", (byte)eCSConnection.PrimaryOnly, true),
                             wDialingAttempts = (byte)BaseDB.GetDataReaderItem(dr, "wDialingAttempts", (byte)3, true),
                             wDaysLineTest = (byte)BaseDB.GetDataReaderItem(dr, "wDaysLineTest", (byte)7, true),
                             dtLineTest = (DateTime)BaseDB.GetDataReaderItem(dr, "dtLineTest", BaseEntityInfo.DEFAULT_DATE, true) - BaseEntityInfo.DEFAULT_DATE,
                             wACFailMinutes = (byte)BaseDB.GetDataReaderItem(dr, "wACFailMinutes", (byte)0, true),
-                            eProtocol = (eHlxCSProtocol)(byte)BaseDB.GetDataReaderItem(dr, "eProtocol", (byte)eHlxCSProtocol.FastFormatBcd, true),
+                            eProtocol = (eHlxCSProtocol)(byte)BaseDB.GetDataReaderItem(dr, "eProtocol", (byte)eHlxCSProtocol.CID, true),
                             bBitmapFullDuplex = (bool)BaseDB.GetDataReaderItem(dr, "bBitmapFullDuplex", true, true)
                         };
                 return centralstationinfo;
@@ -81,7 +81,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
                             bBypass = (bool)BaseDB.GetDataReaderItem(dr, "bBypass", false, true),
                             bArmDisarm = (bool)BaseDB.GetDataReaderItem(dr, "bArmDisarm", false, true),
                             bRestore = (bool)BaseDB.GetDataReaderItem(dr, "bRestore", false, true),
-                            eLinkType = (eLinkType)(byte)BaseDB.GetDataReaderItem(dr, "eLinkType", (byte)eLinkType.Broadband1, true),
+                            eLinkType = (eLinkType)(byte)BaseDB.GetDataReaderItem(dr, "eLinkType", (byte)eLinkType.PSTN, true),
                             bBitmapCallWaitCancel = (bool)BaseDB.GetDataReaderItem(dr, "bBitmapCallWaitCancel", false, true),
                             iAcknowlegeTimeout = (int)BaseDB.GetDataReaderItem(dr, "iAcknowlegeTimeout",30, true),
                             iSignalGain = (int)BaseDB.GetDataReaderItem(dr,"iSignalGain", 1000, true)

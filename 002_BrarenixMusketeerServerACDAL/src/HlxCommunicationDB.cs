@@ -38,9 +38,9 @@ namespace Brarenix.Musketeer.Server.ACDAL
             info.tPanelPhone = (String)GetDataReaderItem(dr, "tPanelPhone", String.Empty, true);
             // The column is read as a byte and widened to Int32 before the enum cast. Unboxing
             // straight to the enum type would fail on a boxed byte.
-            info.eVoiceTimeout = (eVoiceTimeout)(Int32)(Byte)GetDataReaderItem(dr, "eVoiceTimeout", (Byte)eVoiceTimeout.OFF_0Rings, true);
+            info.eVoiceTimeout = (eVoiceTimeout)(Int32)(Byte)GetDataReaderItem(dr, "eVoiceTimeout", (Byte)eVoiceTimeout.S30, true);
             info.bTwoWayVoice = (Boolean)GetDataReaderItem(dr, "bTwoWayVoice", false, true);
-            info.eDialingMethod = (eHlxDialingMethod)(Int32)(Byte)GetDataReaderItem(dr, "eDialingMethod", (Byte)eHlxDialingMethod.eToneOrPulse, true);
+            info.eDialingMethod = (eHlxDialingMethod)(Int32)(Byte)GetDataReaderItem(dr, "eDialingMethod", (Byte)eHlxDialingMethod.Tone, true);
 
             return info;
 
@@ -85,8 +85,8 @@ namespace Brarenix.Musketeer.Server.ACDAL
                     myInfo.GPRSSettings = HlxGprsDB.Instance.GetHlxGprsInfo(id);
                     // Private and pager reporting share one table and are told apart by reporting
                     // type.
-                    myInfo.PrivateReporting = HlxPrivateReportingDB.Instance.GetHlxPrivateReportingInfo(id, eHlxReportingType.ePrivateReporting);
-                    myInfo.PagerReporting = HlxPrivateReportingDB.Instance.GetHlxPrivateReportingInfo(id, eHlxReportingType.eTelocatorReporting);
+                    myInfo.PrivateReporting = HlxPrivateReportingDB.Instance.GetHlxPrivateReportingInfo(id, eHlxReportingType.Private);
+                    myInfo.PagerReporting = HlxPrivateReportingDB.Instance.GetHlxPrivateReportingInfo(id, eHlxReportingType.Pager);
                     // Miscellaneous settings come from the same ViewHlxPanel row. That is why they
                     // are filled while the reader is still open.
                     if (myInfo is HlxCommunicationInfo)
@@ -153,8 +153,8 @@ namespace Brarenix.Musketeer.Server.ACDAL
 
             HlxCentralStationDB.Instance.UpdateHlxCentralStationInfo(info.CentralStation);
             HlxGprsDB.Instance.UpdateHlxGprsInfo(info.GPRSSettings);
-            HlxPrivateReportingDB.Instance.UpdateHlxPrivateReportingInfo(info.PrivateReporting, eHlxReportingType.ePrivateReporting);
-            HlxPrivateReportingDB.Instance.UpdateHlxPrivateReportingInfo(info.PagerReporting, eHlxReportingType.eTelocatorReporting);
+            HlxPrivateReportingDB.Instance.UpdateHlxPrivateReportingInfo(info.PrivateReporting, eHlxReportingType.Private);
+            HlxPrivateReportingDB.Instance.UpdateHlxPrivateReportingInfo(info.PagerReporting, eHlxReportingType.Pager);
             // The cast throws InvalidCastException if info is any other
             // AbstractHlxCommunicationInfo subtype.
             HlxMiscellaneousDB.Instance.UpdateHlxMiscellaneousInfo(((HlxCommunicationInfo)info).Miscellaneous);

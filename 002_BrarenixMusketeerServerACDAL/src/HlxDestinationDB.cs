@@ -19,7 +19,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
             {
                 ID = (int)GetDataReaderItem(dr, "IdInterlink", 0, true),
                 iHlxID = (int)(short)GetDataReaderItem(dr, "iHlxID", (short)-1, true),
-                Action = (eRemoteActivationType)(byte)GetDataReaderItem(dr, "Action", (byte)eRemoteActivationType.eRemote_Close, true)
+                Action = (eRemoteActivationType)(byte)GetDataReaderItem(dr, "Action", (byte)eRemoteActivationType.NoAction, true)
             };
             return idb;
         }

@@ -68,7 +68,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
             ret.PanelId = (int)GetDataReaderItem(dr, "PanelId", (int)0);
             ret.ID = (int)(long)GetDataReaderItem(dr, "RFIDid", (long)0);
             ret.iRFID = (int)GetDataReaderItem(dr, "iRFID", (int)0);
-            ret.eDetectorType = (eDetectorType)(byte)GetDataReaderItem(dr, "eDetectorType", (byte)eDetectorType.NONE);
+            ret.eDetectorType = (eDetectorType)(byte)GetDataReaderItem(dr, "eDetectorType", (byte)eDetectorType.None);
             return ret;
         }
 
@@ -91,11 +91,11 @@ namespace Brarenix.Musketeer.Server.ACDAL
             ret.PanelId = (int)GetDataReaderItem(dr, "PanelId", (int)0);
             ret.ID = (int)(long)GetDataReaderItem(dr, "RFIDid", (long)0);
             ret.iRFID = (int)GetDataReaderItem(dr, "iRFID", (int)0);
-            ret.ePanicButton = (eRemoteFunction)(int)(byte)GetDataReaderItem(dr, "ePanicButton", (byte)eRemoteFunction.NONE);
-            ret.eOffButton = (eRemoteFunction)(int)(byte)GetDataReaderItem(dr, "eOffButton", (byte)eRemoteFunction.NONE);
-            ret.eOnButton = (eRemoteFunction)(int)(byte)GetDataReaderItem(dr, "eOnButton", (byte)eRemoteFunction.NONE);
-            ret.eHomeButton = (eRemoteFunction)(int)(byte)GetDataReaderItem(dr, "eHomeButton", (byte)eRemoteFunction.NONE);
-            ret.eStatusButton = (eStatusFunction)(int)(byte)GetDataReaderItem(dr, "eStatusButton", (byte)eStatusFunction.NONE);
+            ret.ePanicButton = (eRemoteFunction)(int)(byte)GetDataReaderItem(dr, "ePanicButton", (byte)eRemoteFunction.Default);
+            ret.eOffButton = (eRemoteFunction)(int)(byte)GetDataReaderItem(dr, "eOffButton", (byte)eRemoteFunction.Default);
+            ret.eOnButton = (eRemoteFunction)(int)(byte)GetDataReaderItem(dr, "eOnButton", (byte)eRemoteFunction.Default);
+            ret.eHomeButton = (eRemoteFunction)(int)(byte)GetDataReaderItem(dr, "eHomeButton", (byte)eRemoteFunction.Default);
+            ret.eStatusButton = (eStatusFunction)(int)(byte)GetDataReaderItem(dr, "eStatusButton", (byte)eStatusFunction.Default);
             
             return ret;
         }

@@ -27,11 +27,11 @@ namespace Brarenix.Musketeer.Server.ACDAL
     {
       HlxGeneralSecurityInfo info = null;
 
-      switch ((eHLXPanelType)(byte)GetDataReaderItem(dr, "eHlxPanelType", (byte)eHLXPanelType.Hlx20))
+      switch ((eHLXPanelType)(byte)GetDataReaderItem(dr, "eHlxPanelType", (byte)eHLXPanelType.HLX20))
       {
         // Only Hlx20 rows get the partition, medical, fire and wire sounder fields, through the
         // HlxGeneralSecurity20Info subclass.
-        case eHLXPanelType.Hlx20:
+        case eHLXPanelType.HLX20:
           info = new HlxGeneralSecurity20Info();
           (info as HlxGeneralSecurity20Info).iPartitionNumber = (int)GetDataReaderItem(dr, "iPartitionNumber", 0);
           (info as HlxGeneralSecurity20Info).bMedicalAlert = (bool)GetDataReaderItem(dr, "bMedicalAlert", false);
@@ -39,7 +39,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
           (info as HlxGeneralSecurity20Info).bWireSounder = (bool)GetDataReaderItem(dr, "bWireSounder", false);
           break;
 
-        case eHLXPanelType.Hlx464:
+        case eHLXPanelType.HLX40:
           info = new HlxGeneralSecurityInfo();
           (info as HlxGeneralSecurityInfo).bRestartExit = (bool)GetDataReaderItem(dr, "bRestartExit", true);
           (info as HlxGeneralSecurityInfo).bUnvacatedPremises = (bool)GetDataReaderItem(dr, "bUnvacatedPremises", false);
@@ -53,21 +53,21 @@ namespace Brarenix.Musketeer.Server.ACDAL
       // Enum columns are stored as bytes. The boxed value is unboxed as byte first, then widened
       // to int and cast to the enum, because unboxing straight to the enum type would need the
       // exact boxed type.
-      info.eSupervisionTime = (eSupervisionTime)(int)(byte)GetDataReaderItem(dr, "eSupervisionTime", (byte)eSupervisionTime.Non24Hours);
-      info.eJammingDetection = (eJammingDetection)(int)(byte)GetDataReaderItem(dr, "eJammingDetection", (byte)eJammingDetection.NoVerification);
-      info.eNoActivityTimer = (eNoActivityTimer)(int)(byte)GetDataReaderItem(dr, "eNoActivityTimer", (byte)eNoActivityTimer.OFF);
-      info.eTroubleBeeps = (eTroubleBeeps)(int)(byte)GetDataReaderItem(dr, "eTroubleBeeps", (byte)eTroubleBeeps.NotSilenced);
+      info.eSupervisionTime = (eSupervisionTime)(int)(byte)GetDataReaderItem(dr, "eSupervisionTime", (byte)eSupervisionTime.H24);
+      info.eJammingDetection = (eJammingDetection)(int)(byte)GetDataReaderItem(dr, "eJammingDetection", (byte)eJammingDetection.Disabled);
+      info.eNoActivityTimer = (eNoActivityTimer)(int)(byte)GetDataReaderItem(dr, "eNoActivityTimer", (byte)eNoActivityTimer.Disabled);
+      info.eTroubleBeeps = (eTroubleBeeps)(int)(byte)GetDataReaderItem(dr, "eTroubleBeeps", (byte)eTroubleBeeps.Disabled);
       // The column name differs from the property name: bCPO1Enabled maps to bStandardCPO1. The
       // write in FillHlxGeneralSecurityToHashTable must use the same pairing.
       info.bStandardCPO1 = (bool)GetDataReaderItem(dr, "bCPO1Enabled", false);
-      info.eBypassOption = (eBypassOption)(int)(byte)GetDataReaderItem(dr, "eBypassOption", (byte)eBypassOption.Disabled);
+      info.eBypassOption = (eBypassOption)(int)(byte)GetDataReaderItem(dr, "eBypassOption", (byte)eBypassOption.Off);
       info.bQuickArm = (bool)GetDataReaderItem(dr, "bQuickArm", false);
       info.bPanelTamper = (bool)GetDataReaderItem(dr, "bPanelTamper", false);
-      info.ePanicButton = (ePanicButton)(int)(byte)GetDataReaderItem(dr, "ePanicButton", (byte)ePanicButton.AudibleOnHold);
+      info.ePanicButton = (ePanicButton)(int)(byte)GetDataReaderItem(dr, "ePanicButton", (byte)ePanicButton.Audible);
       info.tDuressCode = (string)GetDataReaderItem(dr, "tDuressCode", string.Empty);
       info.iAlarmCancelMinutes = (byte)GetDataReaderItem(dr, "iAlarmCancelMinutes", (byte)0);
       info.iAlarmAbortSeconds = (byte)GetDataReaderItem(dr, "iAlarmAbortSeconds", (byte)0);
-      info.eBacklightTime = (eBacklightTime)(int)(byte)GetDataReaderItem(dr, "eBacklightTime", (byte)eBacklightTime._15sec);
+      info.eBacklightTime = (eBacklightTime)(int)(byte)GetDataReaderItem(dr, "eBacklightTime", (byte)eBacklightTime.S15);
       info.bHideDisplay = (bool)GetDataReaderItem(dr, "bHideDisplay", false);
       info.bKeyBeeps = (bool)GetDataReaderItem(dr, "bKeyBeeps", true);
       info.bInstantArm = (bool)GetDataReaderItem(dr, "bInstantArm", false);

@@ -21,12 +21,12 @@ namespace Brarenix.Musketeer.Server.ACDAL
             AbstractHlxPanelInfo info;
             // The stored panel type picks the concrete class. An unrecognised type yields null
             // instead of a partial object, so callers of this method must handle null.
-            switch ((eHLXPanelType)(byte)GetDataReaderItem(dr, "eHlxPanelType", (byte)eHLXPanelType.ePanel20, true))
+            switch ((eHLXPanelType)(byte)GetDataReaderItem(dr, "eHlxPanelType", (byte)eHLXPanelType.HLX20, true))
             {
-                case eHLXPanelType.ePanel20:
+                case eHLXPanelType.HLX20:
                     info = new HLX20PanelInfo();
                     break;
-                case eHLXPanelType.ePanel40:
+                case eHLXPanelType.HLX40:
                     // bWithCP01 exists only on the 40 model, so it is read only for that type. It
                     // is written back only for that type too.
                     info = new HLX40PanelInfo() { bWithCP01 = (bool)GetDataReaderItem(dr, "bWithCP01", false, true) };
@@ -35,7 +35,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
                     return null;
             }
             info.ID = (int)GetDataReaderItem(dr, "PanelId", 0, true);
-            info.eHLXPanelType = (eHLXPanelType)(byte)GetDataReaderItem(dr, "eHlxPanelType", (byte)eHLXPanelType.ePanel20, true);
+            info.eHLXPanelType = (eHLXPanelType)(byte)GetDataReaderItem(dr, "eHlxPanelType", (byte)eHLXPanelType.HLX20, true);
             info.tDesc = (string)GetDataReaderItem(dr, "tDesc", string.Empty, true);
             info.tOwnerName = (string)GetDataReaderItem(dr, "tOwnerName", string.Empty, true);
             info.tOwnerPhone = (string)GetDataReaderItem(dr, "tOwnerPhone", string.Empty, true);
@@ -51,11 +51,11 @@ namespace Brarenix.Musketeer.Server.ACDAL
             {
                 (info as HLX40PanelInfo).securityInfo.Localization = info.Localization;
             }
-            info.eDateFormat = (eDateFormat)(byte)GetDataReaderItem(dr, "eDateFormat", (byte)eDateFormat.DateFormatDDMMYY, true);
-            info.eTimeFormat = (eTimeFormat)(byte)GetDataReaderItem(dr, "eTimeFormat", (byte)eTimeFormat.TimeFormatHH12, true);
+            info.eDateFormat = (eDateFormat)(byte)GetDataReaderItem(dr, "eDateFormat", (byte)eDateFormat.DD_MM_YY, true);
+            info.eTimeFormat = (eTimeFormat)(byte)GetDataReaderItem(dr, "eTimeFormat", (byte)eTimeFormat.AM_PM, true);
             info.tInstallerCode = (string)GetDataReaderItem(dr, "tInstallerCode", string.Empty, true);
             info.tInstallerCodeOld = (string)GetDataReaderItem(dr, "tInstallerCodeOld", string.Empty, true);
-            info.wType = (eHlxNetworkType)(byte)GetDataReaderItem(dr, "wType", (byte)eHlxNetworkType.RS485, true);
+            info.wType = (eHlxNetworkType)(byte)GetDataReaderItem(dr, "wType", (byte)eHlxNetworkType.Serial, true);
             // The reader's column count follows the list length: a four-item list reads wIp1
             // through wIp4.
             for (int i = 0; i < info.wIp.Count; i++)
@@ -284,14 +284,10 @@ namespace Brarenix.Musketeer.Server.ACDAL
             {
                 case eHlxNetworkType.Serial:
                     sqlfilter = FilterBuilderConcat(sqlfilter, "iPort", comport, OperatorsEnum.Equal);
-                    sqlfilter = FilterBuilderConcat(sqlfilter, "wType", eHlxNetworkType.RS485, OperatorsEnum.Equal);
+                    sqlfilter = FilterBuilderConcat(sqlfilter, "wType", eHlxNetworkType.Serial, OperatorsEnum.Equal);
                     break;
-                case eHlxNetworkType.RS485:
-                    sqlfilter = FilterBuilderConcat(sqlfilter, "iPort", comport, OperatorsEnum.Equal);
-                    sqlfilter = FilterBuilderConcat(sqlfilter, "wType", eHlxNetworkType.RS485, OperatorsEnum.Equal);
-                    break;
-                case eHlxNetworkType.Direct:
-                    sqlfilter = FilterBuilderConcat(sqlfilter, "wType", eHlxNetworkType.Direct, OperatorsEnum.Equal);
+                case eHlxNetworkType.TCPIP:
+                    sqlfilter = FilterBuilderConcat(sqlfilter, "wType", eHlxNetworkType.TCPIP, OperatorsEnum.Equal);
                     for (int i = 0; i < ip.Length; i++)
                     {
                         sqlfilter = FilterBuilderConcat(sqlfilter, "wIp" + (i + 1).ToString(), ip[i], OperatorsEnum.Equal);

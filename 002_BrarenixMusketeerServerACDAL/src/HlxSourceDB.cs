@@ -18,7 +18,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
             {
                 ID = (int)GetDataReaderItem(dr, "IdInterlink", 0, true),
                 iHlxID = (int)(short)GetDataReaderItem(dr, "iHlxID", (short)-1, true),
-                eEvent = (eHlxEventType)(byte)GetDataReaderItem(dr, "eEvent", (byte)eHlxEventType.eHlxInput1Open, true)
+                eEvent = (eHlxEventType)(byte)GetDataReaderItem(dr, "eEvent", (byte)eHlxEventType.NotUsed, true)
             };
             return idb;
         }

@@ -17,14 +17,14 @@ namespace Brarenix.Musketeer.Server.ACDAL
             HlxZoneInfo res = null;
             // A missing panel type is read as ePanel20. Any value other than ePanel20 or ePanel40
             // leaves res null, and the method returns null without filling the common fields.
-            switch ((eHLXPanelType)(byte)GetDataReaderItem(dr, "eHlxPanelType", (byte)eHLXPanelType.ePanel20, true))
+            switch ((eHLXPanelType)(byte)GetDataReaderItem(dr, "eHlxPanelType", (byte)eHLXPanelType.HLX20, true))
             {
-                case eHLXPanelType.ePanel20:
+                case eHLXPanelType.HLX20:
                     res = new HlxZone20Info()
                     {
-                        eZoneType = (eZoneType)(byte)GetDataReaderItem(dr, "eZoneType", (Byte)eZoneType.eSecurity, true),
+                        eZoneType = (eZoneType)(byte)GetDataReaderItem(dr, "eZoneType", (Byte)eZoneType.Interior, true),
                         eChimeType =
-                              (eChimeType)(byte)GetDataReaderItem(dr, "eChimeType", (Byte)eChimeType.eNoChime, true),
+                              (eChimeType)(byte)GetDataReaderItem(dr, "eChimeType", (Byte)eChimeType.NoChime, true),
                         bCommon = (Boolean)GetDataReaderItem(dr, "bCommon", false, true),
                         bCamera = (Boolean)GetDataReaderItem(dr, "bCamera", false, true),
                     };
@@ -36,10 +36,10 @@ namespace Brarenix.Musketeer.Server.ACDAL
                         ((HlxZone20Info)res).bPartition[i] = (partTemp & (1 << i)) != 0;
                     }
                     break;
-                case eHLXPanelType.ePanel40:
+                case eHLXPanelType.HLX40:
                     res = new HlxZone40Info()
                     {
-                        eZoneType = (eZoneType)(byte)GetDataReaderItem(dr, "eZoneType", (Byte)eZoneType.eSecurity, true),
+                        eZoneType = (eZoneType)(byte)GetDataReaderItem(dr, "eZoneType", (Byte)eZoneType.Interior, true),
                         eChimeType =
                               (eChimeType)(byte)GetDataReaderItem(dr, "eChimeType", (Byte)0, true),
                         wSwingerTrips = (byte)GetDataReaderItem(dr, "wSwingerTrips", (Byte)2, true),
@@ -54,7 +54,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
                 // to Int64 must happen before the cast.
                 res.ID = (Int32)(Int64)GetDataReaderItem(dr, "ZoneId", 0L, true);
                 res.PanelId = (Int32)GetDataReaderItem(dr, "PanelId", 0, true);
-                res.eZoneDesc = (eZoneDesc)(byte)GetDataReaderItem(dr, "eZoneDesc", (Byte)eZoneDesc.eNoDesc, true);
+                res.eZoneDesc = (eZoneDesc)(byte)GetDataReaderItem(dr, "eZoneDesc", (Byte)eZoneDesc.Attic, true);
                 res.bActivity = (Boolean)GetDataReaderItem(dr, "bActivity", false, true);
                 res.bAbortWindow = (Boolean)GetDataReaderItem(dr, "bAbortWindow", false, true);
             }

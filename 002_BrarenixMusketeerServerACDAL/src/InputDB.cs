@@ -454,7 +454,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
                     if (door.Panel.bDoublePanel)
                     {
                         flt = FilterBuilder("IdInput", door.IdOutput);
-                        flt = FilterBuilderConcat(flt, "eTypeFunction", (int)eInOutType.DoorStatus);
+                        flt = FilterBuilderConcat(flt, "eTypeFunction", (int)eInOutType.Door);
                         flt = FilterBuilderConcat(flt, "IdPanel", door.IdPanel);
                         strQuery = CreateSELECTExpr("tblInput", flt);
                     }
@@ -481,7 +481,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
                     // These models match on the door number stored in DoorId, not on the door's
                     // table ID.
                     flt = FilterBuilder("DoorId", door.wDoorNumber);
-                    flt = FilterBuilderConcat(flt, "eTypeFunction", (int)eInOutType.DoorStatus);
+                    flt = FilterBuilderConcat(flt, "eTypeFunction", (int)eInOutType.Door);
                     flt = FilterBuilderConcat(flt, "IdPanel", door.IdPanel);
                     strQuery = CreateSELECTExpr("tblInput", flt);
                     break;
@@ -516,7 +516,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
         internal InOutInfo[] GetInputREXByPanel(int idPanel)
         {
             string flt = FilterBuilder("IdPanel", idPanel);
-            flt = FilterBuilderConcat(flt, "eTypeFunction", (eInOutType.Rex));
+            flt = FilterBuilderConcat(flt, "eTypeFunction", (eInOutType.REX));
             return GetInputsFilter(flt);
         }
 
@@ -633,7 +633,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
                             // is cleared first, and UpdateDoor runs only if clearing it returns
                             // false. When the input becomes a door status input, the door is
                             // always updated.
-                            if (input.eTypeFunction != eInOutType.DoorStatus)
+                            if (input.eTypeFunction != eInOutType.Door)
                             {
                                 if (!DoorsDB.Instance.UpdateDoorInterlock(DoorOut.wDoorNumber, input.IdPanel, false, null))
                                     DoorsDB.Instance.UpdateDoor(DoorOut);
@@ -721,7 +721,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
                 // missing input is a no-op.
                 if (CreateCommand(strQuery, dbConnection).ExecuteNonQuery() > 0)
                 {
-                    StatusMapsDB.Instance.DeleteStatusMapItem(inaddel.ID, eEntityType.Input);
+                    StatusMapsDB.Instance.DeleteStatusMapItem(inaddel.ID, eEntityType.SmItemInput);
                     RaiseEntityChanged(inaddel, EntityAction.Delete, false);
                 }
             }
@@ -755,7 +755,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
                 }
                 foreach (var input in allInputs)
                 {
-                    StatusMapsDB.Instance.DeleteStatusMapItem(input.ID, eEntityType.Input);
+                    StatusMapsDB.Instance.DeleteStatusMapItem(input.ID, eEntityType.SmItemInput);
 
                 }
             }
@@ -793,7 +793,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
 
                 foreach (var input in allInputs)
                 {
-                    StatusMapsDB.Instance.DeleteStatusMapItem(input.ID, eEntityType.Input);
+                    StatusMapsDB.Instance.DeleteStatusMapItem(input.ID, eEntityType.SmItemInput);
 
                 }
 
@@ -805,7 +805,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
                     OperatorsEnum.GreaterThan);
                 InputPanelDB.Instance.DeleteInputPanelByFilter(flt);
 
-                LinksPanelDB.Instance.DeleteLegacyLinkByComponentType(panelInfo.ID, intFirstDIOUT, eDeviceType.Input);
+                LinksPanelDB.Instance.DeleteLegacyLinkByComponentType(panelInfo.ID, intFirstDIOUT, eDeviceType.Inputs);
 
                 PanelFilterDB.Instance.DeleteInputBoordFilter(panelInfo.ID, intFirstDIOUT);
 

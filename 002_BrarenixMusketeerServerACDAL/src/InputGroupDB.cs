@@ -13,13 +13,13 @@ namespace Brarenix.Musketeer.Server.ACDAL
 
         private static GroupInfo FillInputGroupWithDataReader(IDataReader dr)
         {
-            // Every group read here is tagged as eInfoType.ac880. Null or missing columns fall
+            // Every group read here is tagged as eInfoType.Input. Null or missing columns fall
             // back to 0 and an empty description.
             GroupInfo inputGroup = new GroupInfo
                                    {
                                        ID = (int)GetDataReaderItem(dr, "IdInputGroup", 0),
                                        tDesc = (string)GetDataReaderItem(dr, "tDescInputGroup", string.Empty),
-                                       eInfType=eInfoType.ac880
+                                       eInfType=eInfoType.Input
                                    };
 
             return inputGroup;

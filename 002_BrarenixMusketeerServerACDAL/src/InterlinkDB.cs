@@ -67,16 +67,16 @@ namespace Brarenix.Musketeer.Server.ACDAL
             // it is non-null.
             switch (info.eSourceType)
             {
-                case eInterlinkSource.ePanel:
+                case eInterlinkSource.AcPanel:
                     info.Source = AcPanelSourceDB.Instance.GetAcPanelSourceById(info.ID);
                 break;
-                case eInterlinkSource.eVallafen:
+                case eInterlinkSource.Vallafen:
                     info.Source = VallafenSourceDB.Instance.GetVallafenSourceById(info.ID);
                 break;
-                case eInterlinkSource.eHlx:
+                case eInterlinkSource.HLX:
                     info.Source = HlxSourceDB.Instance.GetHlxSourceById(info.ID);
                     break;
-                case eInterlinkSource.eHikVision:
+                case eInterlinkSource.HikVision:
                     info.Source = HikVisionSourceDB.Instance.GetHikVisionSourceById(info.ID);
                     break;
             }
@@ -84,16 +84,16 @@ namespace Brarenix.Musketeer.Server.ACDAL
             // Same rule as for the source: an unmatched destination type leaves Destination unset.
             switch (info.eDestinationType)
             {
-                case eInterlinkDestination.ePanel:
+                case eInterlinkDestination.AcPanel:
                     info.Destination = AcPanelDestinationDB.Instance.GetAcPanelDestinationById(info.ID);
                     break;
-                case eInterlinkDestination.eVallafen:
+                case eInterlinkDestination.Vallafen:
                     info.Destination = VallafenDestinationDB.Instance.GetVallafenDestinationById(info.ID);
                 break;
-                case eInterlinkDestination.eHlx:
+                case eInterlinkDestination.HLX:
                     info.Destination = HlxDestinationDB.Instance.GetHlxDestinationById(info.ID);
                     break;
-                case eInterlinkDestination.eHikVision:
+                case eInterlinkDestination.HikVision:
                     info.Destination = HikVisionDestinationDB.Instance.GetHikVisionDestinationById(info.ID);
                     break;
             }
@@ -241,32 +241,32 @@ namespace Brarenix.Musketeer.Server.ACDAL
                     // A mismatch throws InvalidCastException after the parent row already exists.
                     switch (info.eSourceType)
                     {
-                        case eInterlinkSource.ePanel:
+                        case eInterlinkSource.AcPanel:
                             AcPanelSourceDB.Instance.InsertAcPanelSource((AcPanelSourceInfo)info.Source);
                             break;
-                        case eInterlinkSource.eVallafen:
+                        case eInterlinkSource.Vallafen:
                             VallafenSourceDB.Instance.InsertVallafenSource((VallafenSourceInfo)info.Source);
                             break;
-                        case eInterlinkSource.eHlx:
+                        case eInterlinkSource.HLX:
                             HlxSourceDB.Instance.InsertHlxSource((HlxSourceInfo)info.Source);
                         break;
-                        case eInterlinkSource.eHikVision:
+                        case eInterlinkSource.HikVision:
                             HikVisionSourceDB.Instance.InsertHikVisionSource((HikVisionSourceInfo)info.Source);
                         break;
                     }
 
                     switch (info.eDestinationType)
                     {
-                        case eInterlinkDestination.ePanel:
+                        case eInterlinkDestination.AcPanel:
                             AcPanelDestinationDB.Instance.InsertAcPanelDestination((AcPanelDestinationInfo)info.Destination);
                             break;
-                        case eInterlinkDestination.eVallafen:
+                        case eInterlinkDestination.Vallafen:
                             VallafenDestinationDB.Instance.InsertVallafenDestination((VallafenDestinationInfo)info.Destination);
                             break;
-                        case eInterlinkDestination.eHlx:
+                        case eInterlinkDestination.HLX:
                             HlxDestinationDB.Instance.InsertHlxDestination((HlxDestinationInfo)info.Destination);
                             break;
-                        case eInterlinkDestination.eHikVision:
+                        case eInterlinkDestination.HikVision:
                             HikVisionDestinationDB.Instance.InsertHikVisionDestination((HikVisionDestinationInfo)info.Destination);
                         break;
                     }
@@ -318,7 +318,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
                     switch (info.eSourceType)
                     {
 
-                        case eInterlinkSource.ePanel:
+                        case eInterlinkSource.AcPanel:
                             // An unchanged source is updated in place under the same IdInterlink.
                             if (!Equals(tmp.Source, info.Source))
                             {
@@ -330,7 +330,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
                                 AcPanelSourceDB.Instance.UpdateAcPanelSource((AcPanelSourceInfo)info.Source);
                             }
                             break;
-                        case eInterlinkSource.eVallafen:
+                        case eInterlinkSource.Vallafen:
                             if (!Equals(tmp.Source, info.Source))
                             {
                                 DeleteLinkSource(tmp);
@@ -341,7 +341,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
                                 VallafenSourceDB.Instance.UpdateVallafenSource((VallafenSourceInfo)info.Source);
                             }
                             break;
-                        case eInterlinkSource.eHlx:
+                        case eInterlinkSource.HLX:
                             if (!Equals(tmp.Source, info.Source))
                             {
                                 DeleteLinkSource(tmp);
@@ -352,7 +352,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
                                 HlxSourceDB.Instance.UpdateHlxSource((HlxSourceInfo)info.Source);
                             }
                             break;
-                        case eInterlinkSource.eHikVision:
+                        case eInterlinkSource.HikVision:
                             if (!Equals(tmp.Source, info.Source))
                             {
                                 DeleteLinkSource(tmp);
@@ -367,7 +367,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
 
                     switch (info.eDestinationType)
                     {
-                        case eInterlinkDestination.ePanel:
+                        case eInterlinkDestination.AcPanel:
                             if (!Equals(tmp.Source, info.Source))
                             {
                                 DeleteLinkDestination(tmp);
@@ -378,7 +378,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
                                 AcPanelDestinationDB.Instance.InsertAcPanelDestination((AcPanelDestinationInfo)info.Destination);
                             }
                             break;
-                        case eInterlinkDestination.eVallafen:
+                        case eInterlinkDestination.Vallafen:
                             if (!Equals(tmp.Source, info.Source))
                             {
                                 DeleteLinkDestination(tmp);
@@ -389,7 +389,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
                                 VallafenDestinationDB.Instance.InsertVallafenDestination((VallafenDestinationInfo)info.Destination);
                             }
                             break;
-                        case eInterlinkDestination.eHlx:
+                        case eInterlinkDestination.HLX:
                             if (!Equals(tmp.Source, info.Source))
                             {
                                 DeleteLinkDestination(tmp);
@@ -400,7 +400,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
                                 HlxDestinationDB.Instance.InsertHlxDestination((HlxDestinationInfo)info.Destination);
                             }
                             break;
-                        case eInterlinkDestination.eHikVision:
+                        case eInterlinkDestination.HikVision:
                             if (!Equals(tmp.Source, info.Source))
                             {
                                 DeleteLinkDestination(tmp);
@@ -469,16 +469,16 @@ namespace Brarenix.Musketeer.Server.ACDAL
         {
             switch (info.eDestinationType)
             {
-                case eInterlinkDestination.ePanel:
+                case eInterlinkDestination.AcPanel:
                     AcPanelDestinationDB.Instance.DeleteAcPanelDestination(info.ID);
                     break;
-                case eInterlinkDestination.eVallafen:
+                case eInterlinkDestination.Vallafen:
                     VallafenDestinationDB.Instance.DeleteVallafenDestination(info.ID);
                     break;
-                case eInterlinkDestination.eHlx:
+                case eInterlinkDestination.HLX:
                     HlxDestinationDB.Instance.DeleteHlxDestination(info.ID);
                     break;
-                case eInterlinkDestination.eHikVision:
+                case eInterlinkDestination.HikVision:
                     HikVisionDestinationDB.Instance.DeleteHikVisionDestination(info.ID);
                 break;
             }
@@ -493,16 +493,16 @@ namespace Brarenix.Musketeer.Server.ACDAL
             switch (info.eSourceType)
             {
 
-                case eInterlinkSource.ePanel:
+                case eInterlinkSource.AcPanel:
                     AcPanelSourceDB.Instance.DeleteAcPanelSource(info.ID);
                         break;
-                case eInterlinkSource.eVallafen:
+                case eInterlinkSource.Vallafen:
                     VallafenSourceDB.Instance.DeleteVallafenSource(info.ID);
                         break;
-                case eInterlinkSource.eHlx:
+                case eInterlinkSource.HLX:
                     HlxSourceDB.Instance.DeleteHlxSource(info.ID);
                         break;
-                case eInterlinkSource.eHikVision:
+                case eInterlinkSource.HikVision:
                     HikVisionSourceDB.Instance.DeleteHikVisionSource(info.ID);
                     break;
             }

@@ -39,12 +39,12 @@ namespace Brarenix.Musketeer.Server.ACDAL
                                      dtTime = (DateTime) GetDataReaderItem(dr, "dtTime", default(DateTime)),
                                      eDestinationType = (eDeviceType) (byte) GetDataReaderItem(dr, "eDestinationType", (byte) 0),
                                      wDestination = (byte) GetDataReaderItem(dr, "wDestination", (byte) 0),
-                                     eEvent = (eEventType) (byte) GetDataReaderItem(dr, "eEvent", (byte) eEventType.NO_EVENT),
+                                     eEvent = (eEventType) (byte) GetDataReaderItem(dr, "eEvent", (byte) eEventType.None),
                                      eOperation = (eOperationLink) (byte) GetDataReaderItem(dr, "eOperation", (byte) 0),
                                      iPriority = (byte) (short) GetDataReaderItem(dr, "iPriority", (short) 0),
                                      iReport = (byte) (short) GetDataReaderItem(dr, "iReport", (short) 0),
                                      wSource = (byte) GetDataReaderItem(dr, "wSource", (byte) 33),
-                                     eSourceType = (eLinkSorce) (byte) GetDataReaderItem(dr, "eSourceType", (byte) eLinkSorce.ANTIPASSBACK),
+                                     eSourceType = (eLinkSorce) (byte) GetDataReaderItem(dr, "eSourceType", (byte) eLinkSorce.None),
                                      IdTimeZone = (short) GetDataReaderItem(dr, "IdTimeZone", (short) 2),		// ALWAYS 24x7 (2) for backwards compatibility
                                      tEventDesc = (string) GetDataReaderItem(dr, "tEventDesc", string.Empty),
                                      cColor = Color.FromArgb((byte) GetDataReaderItem(dr, "bColorA", (byte) 255), (byte) GetDataReaderItem(dr, "bColorR", (byte) 0), (byte) GetDataReaderItem(dr, "bColorG", (byte) 0), (byte) GetDataReaderItem(dr, "bColorB", (byte) 0)),
@@ -326,7 +326,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
                         LinksPanelInfo linkPanel = FillLinksPanelWithDataReader(dr);
                         switch (linkPanel.eDestinationType)
                         {
-                            case eDeviceType.Output:
+                            case eDeviceType.Outputs:
                                 linkPanel.DestinationDesc = OutputDB.Instance.GetOutputDescById(linkPanel.wDestination, alarm.IdPanel);
                                 // An output slot without its own description falls back to the
                                 // description of the door that uses that slot.
@@ -335,14 +335,13 @@ namespace Brarenix.Musketeer.Server.ACDAL
                                     linkPanel.DestinationDesc = DoorsDB.Instance.GetDoorBySlot(linkPanel.wDestination, alarm.IdPanel).tDesc;
                                 }
                                 break;
-                            case eDeviceType.Input:
+                            case eDeviceType.Inputs:
                                 linkPanel.DestinationDesc = InputDB.Instance.GetInputDescById(linkPanel.wDestination, alarm.IdPanel);
                                 break;
-                            case eDeviceType.Reader:
+                            case eDeviceType.Readers:
                                 linkPanel.DestinationDesc = ReaderDB.Instance.GetReaderBySlot(linkPanel.wDestination, alarm.IdPanel).tDesc;
                                 break;
                             case eDeviceType.OutputGroup:
-                            case eDeviceType.ANTIPASSBACKOutputGroup:
                                 linkPanel.DestinationDesc = OutputGroupDB.Instance.GetOutputGroupsByID(linkPanel.wDestination).tDesc;
                                 break;
                             case eDeviceType.InputGroup:
@@ -384,10 +383,10 @@ namespace Brarenix.Musketeer.Server.ACDAL
             var name = "";
             switch (eDeviceType)
             {
-                case eDeviceType.NA:
+                case eDeviceType.None:
                     name = Strings.strNone;
                     break;
-                case eDeviceType.Output:
+                case eDeviceType.Outputs:
                     name = OutputDB.Instance.GetOutputDescById(wDestination, idPanel);
                     if (string.IsNullOrEmpty(name))
                     {
@@ -396,13 +395,13 @@ namespace Brarenix.Musketeer.Server.ACDAL
                         name = DoorsDB.Instance.GetDoorByOutputId(wDestination, idPanel).tDesc;
                     }
                     break;
-                case eDeviceType.Input:
+                case eDeviceType.Inputs:
                     name = InputDB.Instance.GetInputDescById(wDestination, idPanel);
                     break;
-                case eDeviceType.Reader:
+                case eDeviceType.Readers:
                     name = ReaderDB.Instance.GetReaderBySlot(wDestination, idPanel).tDesc;
                     break;
-                case eDeviceType.CamerasGroup:
+                case eDeviceType.Sounder:
                     switch (wDestination)
                     {
                         case 2:
@@ -417,7 +416,6 @@ namespace Brarenix.Musketeer.Server.ACDAL
                     }
                     break;
                 case eDeviceType.OutputGroup:
-                case eDeviceType.ANTIPASSBACKOutputGroup:
                     name = OutputGroupDB.Instance.GetOutputGroupsByID(wDestination).tDesc;
                     break;
                 case eDeviceType.InputGroup:
@@ -900,16 +898,16 @@ namespace Brarenix.Musketeer.Server.ACDAL
             var wDestinationEncoding = 0;
             switch (deviceType)
             {
-                case eDeviceType.Output:
+                case eDeviceType.Outputs:
                     wDestinationEncoding = 16;
                     break;
-                case eDeviceType.Input:
+                case eDeviceType.Inputs:
                     wDestinationEncoding = 32;
                     break;
-                case eDeviceType.Reader:
+                case eDeviceType.Readers:
                     wDestinationEncoding = 64;
                     break;
-                case eDeviceType.Camera:
+                case eDeviceType.DVRRecording:
                     wDestinationEncoding = 96;
                     break;
             }

@@ -134,7 +134,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
             // This writes eAcType as AC215. FillBaseNetworkWithDataReader reads it back as zero,
             // so the row round-trips as a NetworkInfo. That holds as long as AC215 is stored as
             // zero.
-            AddObj2Hash(table, "eAcType", eAcNetType.AC215);
+            AddObj2Hash(table, "eAcType", eAcNetType.AC);
             return table;
         }
 
@@ -158,7 +158,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
                 iPort = (int)GetDataReaderItem(dr, "iPort", int.MinValue),
                 dtConnected = (DateTime)GetDataReaderItem(dr, "dtConnected", new DateTime(0)),
                 SiteID = (int)GetDataReaderItem(dr, "SiteID", (int)1),
-                wType = eNetworkType.Ip,
+                wType = eNetworkType.TCPIP,
             };
 
             info.NetworkDaylight = BaseDB<NetworksDaylightDB>.Instance.GetNetworksDaylightById(info.ID);
@@ -195,7 +195,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
             AddObj2Hash(table, "dtConnected", net.dtConnected);
             AddObj2Hash(table, "SiteID", net.SiteID);
             // AC825 networks are always stored as IP type, whatever wType holds on the object.
-            AddObj2Hash(table, "wType", eNetworkType.Ip);
+            AddObj2Hash(table, "wType", eNetworkType.TCPIP);
             AddObj2Hash(table, "eAcType", eAcNetType.AC825);
             AddObj2Hash(table, "MACaddress1", net.MACaddress[0]);
             AddObj2Hash(table, "MACaddress2", net.MACaddress[1]);
@@ -307,7 +307,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
         public BaseNetworkInfo[] GetNetworksEnabled()
         {
             // Only AC215 networks are returned here, not all types.
-            return GetNetworksEnabled(eAcNetType.AC215).ToArray();
+            return GetNetworksEnabled(eAcNetType.AC).ToArray();
         }
 
         IEnumerable<BaseNetworkInfo> GetNetworksEnabled(eAcNetType type)
@@ -337,7 +337,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
             string flt = FilterBuilder("wType", (byte)wType, OperatorsEnum.Equal);
             flt = FilterBuilderConcat(flt, "bEnabled", true, OperatorsEnum.Equal);
             // Only AC215 networks are included.
-            flt = FilterBuilderConcat(flt, "eAcType", (int)eAcNetType.AC215, OperatorsEnum.Equal);
+            flt = FilterBuilderConcat(flt, "eAcType", (int)eAcNetType.AC, OperatorsEnum.Equal);
 
             return GetNetworks(flt, false).ToArray();
         }
@@ -488,18 +488,18 @@ namespace Brarenix.Musketeer.Server.ACDAL
             switch (info.wType)
             {
                 case eNetworkType.Modem:
-                case eNetworkType.Rs232: // there should be a separate check for rs-485
+                case eNetworkType.Serial: // there should be a separate check for rs-485
                     // Serial and modem networks are unique by COM port and type only. The cast
                     // assumes such a network is always a NetworkInfo, because AC825 networks are
                     // always of IP type.
                     return IsAddressUnique(info.ID, info.wType, ((NetworkInfo)info).iComPort, info.iPort,
                         new[] { info.wIp1, info.wIp2, info.wIp3, info.wIp4 });
-                case eNetworkType.Ip:
+                case eNetworkType.TCPIP:
                     {
                         // Both addresses must be IP networks with the same four octets as this
                         // one, and the network being edited is left out by its own ID. If none
                         // match, the address is unique whatever the port.
-                        var existed = (from net in GetNetworksByType(eNetworkType.Ip)
+                        var existed = (from net in GetNetworksByType(eNetworkType.TCPIP)
                                        where net.wIp1 == info.wIp1 && net.wIp2 == info.wIp2 && net.wIp3 == info.wIp3 && net.wIp4 == info.wIp4 && net.ID != info.ID
                                        select net).ToArray();
 
@@ -543,13 +543,13 @@ namespace Brarenix.Musketeer.Server.ACDAL
             switch (nettype)
             {
                 case eNetworkType.Modem:
-                case eNetworkType.Rs232:
+                case eNetworkType.Serial:
                     {
                         flt = FilterBuilderConcat(flt, "iComPort", comport, OperatorsEnum.Equal);
                         flt = FilterBuilderConcat(flt, "wType", (byte)nettype, OperatorsEnum.Equal);
                         break;
                     }
-                case eNetworkType.Ip:
+                case eNetworkType.TCPIP:
                     {
                         flt = FilterBuilderConcat(flt, "wType", (byte)nettype, OperatorsEnum.Equal);
                         // Adds one wIpN column per octet. ip is expected to hold four bytes in
@@ -1034,7 +1034,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
                                           {
                                               ID = iNetwork.ID,
                                               tDesc = iNetwork.tDesc,
-                                              wType = eNetworkType.Rs232,
+                                              wType = eNetworkType.Serial,
                                               iComPort = ((NetworkInfo)iNetwork).iComPort,
                                               iSpeed = ((NetworkInfo)iNetwork).iSpeed,
                                               SiteID = iNetwork.SiteID

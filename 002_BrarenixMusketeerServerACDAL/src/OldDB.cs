@@ -43,17 +43,17 @@ namespace Brarenix.Musketeer.Server.ACDAL
             switch (wType)
             {
                 case 0: //COM Port
-                    net.wType = eNetworkType.RS232;
+                    net.wType = eNetworkType.Serial;
                     net.bEnabled = false;
                     break;
 
                 case 1: //COM Port
-                    net.wType = eNetworkType.RS232;
+                    net.wType = eNetworkType.Serial;
                     net.bEnabled = true;
                     break;
 
                 case 2: //TCP
-                    net.wType = eNetworkType.TCP;
+                    net.wType = eNetworkType.TCPIP;
                     net.bEnabled = true;
                     break;
 
@@ -64,13 +64,13 @@ namespace Brarenix.Musketeer.Server.ACDAL
             }
             switch (net.wType)
             {
-                case eNetworkType.RS232:
+                case eNetworkType.Serial:
                     // For a COM port the port number is the network ID itself, narrowed to a byte.
                     // An IdNet above 255 wraps.
                     net.iComPort = (byte)(Int16)BaseDB.GetDataReaderItem(dr, "IdNet", (Int16)0);
                     break;
 
-                case eNetworkType.TCP:
+                case eNetworkType.TCPIP:
                     {
                         net.iPort = (int)BaseDB.GetDataReaderItem(dr, "iPort", 0);
                         net.wIp1 = (byte)BaseDB.GetDataReaderItem(dr, "tIp1", (byte)0);

@@ -42,7 +42,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
             objTemp.wStatusManual		    = (byte)GetDataReaderItem(dr, "wOutStatusManual"		, (byte)0			);
             objTemp.bIsNormallyClosed       = (bool)GetDataReaderItem(dr, "bIsNormallyClosed"		, false				);
             
-            objTemp.eInfType                = eInfoType.inOutput;
+            objTemp.eInfType                = eInfoType.Output;
             
             // A record freshly loaded from the database starts with no pending time-based changes.
             objTemp.bTimeBasedDirty         = false;
@@ -407,7 +407,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
                 // Cleanup and the removal event run only when a row was deleted.
                 if (CreateCommand(strSQL, idb).ExecuteNonQuery() > 0)
                 {
-                    BaseDB<StatusMapsDB>.Instance.DeleteStatusMapItem(output.ID, eEntityType.Output);
+                    BaseDB<StatusMapsDB>.Instance.DeleteStatusMapItem(output.ID, eEntityType.SmItemOutput);
                     BaseDB<InterlockGroupDoorDB>.Instance.DeleteOutput(output.ID);
 
                     RaiseEntityChanged(output, EntityAction.Delete);
@@ -437,7 +437,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
                 CreateCommand(strSQL, idb).ExecuteNonQuery();
                 foreach (InOutInfo info in output)
                 {
-                    BaseDB<StatusMapsDB>.Instance.DeleteStatusMapItem(info.ID, eEntityType.Output);
+                    BaseDB<StatusMapsDB>.Instance.DeleteStatusMapItem(info.ID, eEntityType.SmItemOutput);
                 }
                 RaiseEntityChanged(output, EntityAction.Delete);
             }
@@ -467,14 +467,14 @@ namespace Brarenix.Musketeer.Server.ACDAL
 
                 foreach (InOutInfo info in inoutInfos)
                 {
-                    BaseDB<StatusMapsDB>.Instance.DeleteStatusMapItem(info.ID, eEntityType.Output);
+                    BaseDB<StatusMapsDB>.Instance.DeleteStatusMapItem(info.ID, eEntityType.SmItemOutput);
                     BaseDB<InterlockGroupDoorDB>.Instance.DeleteOutput(info.ID);
                 }
 
                 flt = FilterBuilder("IdPanel", panelInfo.ID);
                 flt = FilterBuilderConcat(flt, "IdOutput", startID, OperatorsEnum.GreaterThan, false, null, RelationsEnum.And, true);
                 BaseDB<OutputPanelDB>.Instance.DeleteOutputPanelByFilter(flt);
-                BaseDB<LinksPanelDB>.Instance.DeleteLegacyLinkByComponentType(panelInfo.ID, startID, eDeviceType.DEVICE_TYPE_OUTPUT);
+                BaseDB<LinksPanelDB>.Instance.DeleteLegacyLinkByComponentType(panelInfo.ID, startID, eDeviceType.Outputs);
 
                 flt = FilterBuilder("PanelId", panelInfo.ID);
                 // The LPR table names the panel and slot columns differently, so the filter is

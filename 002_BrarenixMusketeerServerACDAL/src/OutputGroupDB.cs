@@ -25,7 +25,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
             {
                 ID = (int)GetDataReaderItem(dr, "IdOutputGroup", 0),
                 tDesc = (string)GetDataReaderItem(dr, "tDescOutputGroup", string.Empty),
-                eInfType = eInfoType.OutputGroup
+                eInfType = eInfoType.Output
             };
             
             return outputGroup;

@@ -62,7 +62,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
             pnl.bDoublePanel = (bool)GetDataReaderItem(dr, "bDoublePanel", false);
             pnl.tDesc = (string)GetDataReaderItem(dr, "tDescPanel", string.Empty);
             pnl.bEnabled = (bool)GetDataReaderItem(dr, "bEnabled", false);
-            pnl.wIODOBoardExist = (eACIODOBoardExist)(byte)GetDataReaderItem(dr, "wIODOBoardExist", (byte)eACIODOBoardExist.NotExist);
+            pnl.wIODOBoardExist = (eACIODOBoardExist)(byte)GetDataReaderItem(dr, "wIODOBoardExist", (byte)eACIODOBoardExist.None);
             pnl.bAntipassSoft = (bool)GetDataReaderItem(dr, "bAntipassSoft", false);
             pnl.IdTimezoneAntipass = (int)GetDataReaderItem(dr, "IdTimezoneAntipass", 1);
             pnl.wEventFilter = (byte)GetDataReaderItem(dr, "wEventFilter", (byte)0);
@@ -141,7 +141,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
             AddObj2Hash(ht, "bCurrentUserCount", pnl.bCurrentUserCount);
             // Each hashtable overload writes the network family into eAcType. AC215 is used here,
             // and AC825 is used for both the 825 and the extension classes.
-            AddObj2Hash(ht, "eAcType", eAcNetType.AC215);
+            AddObj2Hash(ht, "eAcType", eAcNetType.AC);
             return ht;
         }
 
@@ -178,9 +178,9 @@ namespace Brarenix.Musketeer.Server.ACDAL
             pnl.bBatteryStatus = (bool)GetDataReaderItem(dr, "bBatteryStatus", false);
             pnl.bAuxStatus = (bool)GetDataReaderItem(dr, "bAuxStatus", false);
             pnl.bReadersVoltage = (bool)GetDataReaderItem(dr, "bReadersVoltage", false);
-            pnl.wIODOBoardExist = (eACIODOBoardExist)(byte)GetDataReaderItem(dr, "wIODOBoardExist", (byte)eACIODOBoardExist.NotExist);
+            pnl.wIODOBoardExist = (eACIODOBoardExist)(byte)GetDataReaderItem(dr, "wIODOBoardExist", (byte)eACIODOBoardExist.None);
             pnl.wACType = (eACType)(byte)GetDataReaderItem(dr, "wACType", (byte)eACType.c825IP);
-            pnl.MCU_Type = (MCU_Type_AC825)(Byte)GetDataReaderItem(dr, "MCU_Type", (Byte)MCU_Type_AC825.MCU_Type_Undefined);
+            pnl.MCU_Type = (MCU_Type_AC825)(Byte)GetDataReaderItem(dr, "MCU_Type", (Byte)MCU_Type_AC825.Unknown);
             switch ((ePanelStatus)pnl.wStatus)
             {
                 case ePanelStatus.Replaced:
@@ -399,7 +399,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
             {
                 cnt[0] = cp825t1.Count();
             }
-            cp825t1 = p825.Where((p) => ((Ac825PanelInfo)p).MCU_Type == MCU_Type_AC825.MCU_Type_Undefined);
+            cp825t1 = p825.Where((p) => ((Ac825PanelInfo)p).MCU_Type == MCU_Type_AC825.Unknown);
             if (cp825t1.Any())
             {
                 cnt[1] = cp825t1.Count();
@@ -549,7 +549,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
         {
             string tflt = FilterBuilder("IdNetwork", idNet, OperatorsEnum.Equal);
             // Only Regular and NotNormalClosed outputs are loaded.
-            eInOutType[] eInOutTypes = new eInOutType[] { eInOutType.Regular, eInOutType.NotNormalClosed };
+            eInOutType[] eInOutTypes = new eInOutType[] { eInOutType.General, eInOutType.General };
             BasePanelInfo[] pnls = GetPanels(tflt);
 
             foreach (BasePanelInfo pnl in pnls)
@@ -612,7 +612,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
         {
             // Id 0 is never looked up and yields null. An unknown id also yields null.
             if (id == 0) return null;
-            eInOutType[] eInOutTypes = new eInOutType[] { eInOutType.Regular, eInOutType.NotNormalClosed };
+            eInOutType[] eInOutTypes = new eInOutType[] { eInOutType.General, eInOutType.General };
             var pnl = GetPanelsById(id);
             if (pnl == null) return null;
             pnl.Doors = BaseDB<DoorsDB>.Instance.GetDoorsByPanel(pnl.ID);
@@ -958,7 +958,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
                 {
                     BaseDB<ReaderDB>.Instance.UpdateDoorsAntipassEnabled(panel.ID, antip, lstdwns);
                 }
-                eInOutType[] eInOutTypes = new eInOutType[] { eInOutType.Regular, eInOutType.NotNormalClosed };
+                eInOutType[] eInOutTypes = new eInOutType[] { eInOutType.General, eInOutType.General };
                 panel.Doors = BaseDB<DoorsDB>.Instance.GetDoorsByPanel(panel.ID);
                 panel.Inputs = BaseDB<InputDB>.Instance.GetInputsByPanel(panel.ID);
                 panel.Outputs = BaseDB<OutputDB>.Instance.GetOutputsByType(eInOutTypes, panel.ID);
@@ -1034,7 +1034,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
 
                 pnl.Doors = BaseDB<DoorsDB>.Instance.GetDoorsByPanel(pnl.ID);
                 pnl.Inputs = BaseDB<InputDB>.Instance.GetInputsByPanel(pnl.ID);
-                eInOutType[] eInOutTypes = new eInOutType[] { eInOutType.Regular, eInOutType.NotNormalClosed };
+                eInOutType[] eInOutTypes = new eInOutType[] { eInOutType.General, eInOutType.General };
                 pnl.Outputs = BaseDB<OutputDB>.Instance.GetOutputsByType(eInOutTypes, pnl.ID);
                 pnl.Readers = BaseDB<ReaderDB>.Instance.GetReadersByPanel(pnl.ID);
                 pnl.Links = BaseDB<LinksPanelDB>.Instance.GetLinksPanelByPanel(pnl.ID);
@@ -1078,7 +1078,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
             try
             {
                 BasePanelInfo prevpanel = GetPanelsById(panel.ID);
-                if (prevpanel.wIODOBoardExist == eACIODOBoardExist.NotExist)
+                if (prevpanel.wIODOBoardExist == eACIODOBoardExist.None)
                 {
                     prevpanel.wACType = panel.wACType;
                     prevpanel.wIODOBoardExist = panel.wIODOBoardExist;
@@ -1088,12 +1088,12 @@ namespace Brarenix.Musketeer.Server.ACDAL
                     BaseDB<DownloadDB>.Instance.InsertDownload(new DownloadInfo(0, panel.ID, AC215Commands.ac215BoardDownload, panel.ID, 0, 0), lstdwns, panel);
                     // AC225 boards use the 825/805 layout starting after the base doors. MDD02 and
                     // EDD01 boards use the legacy layout in board-only mode.
-                    if (panel.wIODOBoardExist == eACIODOBoardExist.AC225)
+                    if (panel.wIODOBoardExist == eACIODOBoardExist.MDIO84)
                     {
                         AddDoorsReadersAC825_805(panel, lstdwns, true);
                     }
                     else if (panel.wIODOBoardExist == eACIODOBoardExist.MDD02 ||
-                        panel.wIODOBoardExist == eACIODOBoardExist.EDD01)
+                        panel.wIODOBoardExist == eACIODOBoardExist.MDD04)
                     {
                         AddDoorsReadersAC215to525(panel, true);
                     }
@@ -1187,7 +1187,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
                     // An EDD01 board doubles the range to 8. boardOnly starts at 5, so only the
                     // board's positions are added. Without EDD01 the range ends at 4, and a
                     // board-only call then adds nothing here.
-                    int len = panel.wIODOBoardExist == eACIODOBoardExist.EDD01 ? 8 : 4;
+                    int len = panel.wIODOBoardExist == eACIODOBoardExist.MDD04 ? 8 : 4;
                     int start = boardOnly ? 5 : 1;
                     if (!panel.bDoublePanel)
                     {
@@ -1270,7 +1270,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
                             door.IdPanel = panel.ID;
                             door.wDoorNumber = (byte)i;
                             door.IdOutput = i;
-                            door.wAutoRelock = eAutoRelock.Disabled;
+                            door.wAutoRelock = eAutoRelock.None;
                             BaseDB<DoorsDB>.Instance.InsertDoor(door);
                             rdr.tDesc = panel.tDesc + "\\" + Strings.strReader + " " + i;
                             rdr.IdDoor = door.ID; ;
@@ -1982,7 +1982,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
                 }
             }
             BasePanelInfo pnl = GetPanelsById(pnlid);
-            base.RaiseEntityChanged(pnl, EntityType.Event, EntityAction.Update, true);
+            base.RaiseEntityChanged(pnl, EntityType.EventNum, EntityAction.Update, true);
         }
 
         internal void UpdatePreserveEventNumberTrue()
@@ -2052,7 +2052,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
             }
 
             BasePanelInfo pnl = GetPanelsById(pnlid);
-            base.RaiseEntityChanged(pnl, EntityType.Event, EntityAction.Update, true);
+            base.RaiseEntityChanged(pnl, EntityType.EventNum, EntityAction.Update, true);
         }
 
         /// <summary>
@@ -2091,7 +2091,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
             {
                 foreach (var pnl in pnls)
                 {
-                    base.RaiseEntityChanged(pnl, EntityType.Event, EntityAction.Update, true);
+                    base.RaiseEntityChanged(pnl, EntityType.EventNum, EntityAction.Update, true);
                 }
             }
         }
@@ -2108,7 +2108,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
                 }
             }
             BasePanelInfo pnl = GetPanelsById(pnlid);
-            base.RaiseEntityChanged(pnl, EntityType.Event, EntityAction.Update, true);
+            base.RaiseEntityChanged(pnl, EntityType.EventNum, EntityAction.Update, true);
         }
 
         public void UpdatePanelClock(int pnlid, DateTime dtPanelClock)
@@ -2200,7 +2200,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
                 BaseDB<DownloadDB>.Instance.DeleteDownloadByPanel(panel.ID);
                 BaseDB<CameraVallaFenDB>.Instance.DeleteCameraVallaFenByPanel(panel.ID);
                 BaseDB<EventFilterDB>.Instance.DeleteEventFilterByPanel(panel.ID);
-                BaseDB<StatusMapsDB>.Instance.DeleteStatusMapItem(panel.ID, eEntityType.PanelGraphic);
+                BaseDB<StatusMapsDB>.Instance.DeleteStatusMapItem(panel.ID, eEntityType.SmItemPanel);
                 BaseDB<GlobalAntipReaderDB>.Instance.DeleteReadersByPanel(panel.ID);
                 BaseDB<SlotDB>.Instance.DeleteSlotCardByPanel(panel.ID);
                 BaseDB<SlotDB>.Instance.DeleteSlotUserByPanel(panel.ID);

@@ -509,7 +509,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
                 wTK_TimeAttendance = (byte)GetDataReaderItem(dr, "wTK_TimeAttendance", (byte)0, true),
                 eCameraType = (eCameraType)(byte)GetDataReaderItem(dr, "eCameraType", (byte)0, true),
                 bRLed = (bool)GetDataReaderItem(dr, "bRLed", false, true),
-                eCardAndCardUser = (eCardAndCardUsers)(byte)GetDataReaderItem(dr, "eCardAndCardUser", (byte)eCardAndCardUsers.CardOrCardUser, true),
+                eCardAndCardUser = (eCardAndCardUsers)(byte)GetDataReaderItem(dr, "eCardAndCardUser", (byte)eCardAndCardUsers.None, true),
                 bIsMuster = (bool)GetDataReaderItem(dr, "bMuster", false, true),
                 dTimeAntipDelay = Convert.ToDouble((decimal)GetDataReaderItem(dr, "dTimeAntipDelay", decimal.One, true)),
                 DualAuthenticationSession = (byte)GetDataReaderItem(dr, "DualAuthenticationSession", (byte)0, true),
@@ -899,7 +899,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
                     cmd.ExecuteNonQuery();
                     foreach (ReaderInfo item in readers)
                     {
-                        StatusMapsDB.Instance.DeleteStatusMapItem(item.ID, eEntityType.etReader);
+                        StatusMapsDB.Instance.DeleteStatusMapItem(item.ID, eEntityType.SmItemReader);
                         ReaderAccessDB.Instance.DeleteReaderAccessByReader(item.ID);
                         AccAreaReaderDB.Instance.DeleteAreaReaderByReaderID(item.ID);
                         HLXReaderRemoteActivationDB.Instance.DeleteHLXReaderRemoteActivationInfoReaderId(item.ID);
@@ -936,13 +936,13 @@ namespace Brarenix.Musketeer.Server.ACDAL
 
                 foreach (ReaderInfo item in extraReaders)
                 {
-                    StatusMapsDB.Instance.DeleteStatusMapItem(item.ID, eEntityType.etReader);
+                    StatusMapsDB.Instance.DeleteStatusMapItem(item.ID, eEntityType.SmItemReader);
                     AutoOpenDB.Instance.DeleteAutoOpenByReader(item.ID);
                 }
 
                 AccAreaReaderDB.Instance.ClearInvalidAreaReader();
 
-                LinksPanelDB.Instance.DeleteLegacyLinkByComponentType(panelInfo.ID, maxSlot, eDeviceType.Reader2);
+                LinksPanelDB.Instance.DeleteLegacyLinkByComponentType(panelInfo.ID, maxSlot, eDeviceType.Readers);
 
 
                 // Counting is tied to the panel. If only readers on the removed board counted, the

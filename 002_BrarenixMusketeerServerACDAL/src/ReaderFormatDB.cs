@@ -25,7 +25,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
                 ID = (int)GetDataReaderItem(dr, "IdReaderFormat", 0),
                 tDesc = (string)GetDataReaderItem(dr, "tFormatDesc", string.Empty),
                 bDefault = (bool)GetDataReaderItem(dr, "bDefault", false),
-                eAuxType = (eAuxTypeReaderFormat)(byte)GetDataReaderItem(dr, "eAuxType", (byte)eAuxTypeReaderFormat.eReserved),
+                eAuxType = (eAuxTypeReaderFormat)(byte)GetDataReaderItem(dr, "eAuxType", (byte)eAuxTypeReaderFormat.None),
                 wNumberOfBytes = (byte)GetDataReaderItem(dr, "wNumberOfBytes", (byte)26),
                 bUnchangeable = (bool)GetDataReaderItem(dr, "bUnchangeable", false),
                 bFasility = (bool)GetDataReaderItem(dr, "bFasility", false),

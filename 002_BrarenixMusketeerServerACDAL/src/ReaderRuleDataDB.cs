@@ -18,7 +18,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
             info.ID = ((int)GetDataReaderItem(dr, "IdRuleData", 0));
             // The stored column is read as a byte and cast to the enum. A missing value falls back
             // to type D, which places the rule in group 4 of GetRuleOrder.
-            info.eRuleType = ((eRuleTypeRederFormat)((byte)GetDataReaderItem(dr, "eRuleType", (byte)eRuleTypeRederFormat.D)));
+            info.eRuleType = ((eRuleTypeRederFormat)((byte)GetDataReaderItem(dr, "eRuleType", (byte)eRuleTypeRederFormat.D_id_data)));
             info.iFormatRuleId = ((int)GetDataReaderItem(dr, "iFormatRuleId", 0));
             // The column names are one-based while the array is zero-based: wByte[0] is read from
             // column wByte1. The array length decides how many columns are read, so it must not
@@ -117,20 +117,20 @@ namespace Brarenix.Musketeer.Server.ACDAL
         {
             switch (info.eRuleType)
             {
-                case eRuleTypeRederFormat.E:
-                case eRuleTypeRederFormat.O:
+                case eRuleTypeRederFormat.E_even_parity:
+                case eRuleTypeRederFormat.O_odd_parity:
                     return 1;
-                case eRuleTypeRederFormat.S:
-                case eRuleTypeRederFormat.X:
+                case eRuleTypeRederFormat.S_checksum:
+                case eRuleTypeRederFormat.X_checkxor:
                     return 2;
-                case eRuleTypeRederFormat.W:
+                case eRuleTypeRederFormat.W_where_for_checksum_checkxor:
                     return 3;
-                case eRuleTypeRederFormat.B:
-                case eRuleTypeRederFormat.D:
-                case eRuleTypeRederFormat.R:
-                case eRuleTypeRederFormat.Z:
+                case eRuleTypeRederFormat.B_bcd_data:
+                case eRuleTypeRederFormat.D_id_data:
+                case eRuleTypeRederFormat.R_all_bytes_of_data_reversed:
+                case eRuleTypeRederFormat.Z_data_reverse_bit:
                     return 4;
-                case eRuleTypeRederFormat.F:
+                case eRuleTypeRederFormat.F_facility_code_data:
                     return 5;
                 default:
                     return 6;

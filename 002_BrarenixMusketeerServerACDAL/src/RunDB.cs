@@ -107,7 +107,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
             }
 
             //prevents Language=NotSet
-            if (run.iLanguage == eLanguage.eUndefined)
+            if (run.iLanguage == eLanguage.ByWindowsDefinition)
             {
                 // An undefined language is replaced by the Windows one and saved. Without an
                 // IdRun=1 row, that UPDATE changes nothing, so the replacement happens again on

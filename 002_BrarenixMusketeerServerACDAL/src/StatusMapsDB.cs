@@ -49,13 +49,13 @@ namespace Brarenix.Musketeer.Server.ACDAL
                 StatusMapID = (int)GetDataReaderItem(dr, "StatusMapID", 0),
                 tFont = (byte[])GetDataReaderItem(dr, "tFont", new byte[0]),
                 iColor = (int)GetDataReaderItem(dr, "iColor", Color.Black.ToArgb()),
-                eType = (eEntityType)(int)GetDataReaderItem(dr, "eType", (int)eEntityType.eDoor),
+                eType = (eEntityType)(int)GetDataReaderItem(dr, "eType", (int)eEntityType.SmItemDoor),
                 EntityID = (int)GetDataReaderItem(dr, "EntityID", 0),
                 tDesc = (string)GetDataReaderItem(dr, "tDesc", string.Empty),
                 ByMonitor = (bool)GetDataReaderItem(dr, "bByMonitor", false),
-                Alarm = (bool)GetDataReaderItem(dr, "bAlarm", false) ? ShowOnMapStatus.ShowGreen : ShowOnMapStatus.Invisible,
-                Antipassback = (bool)GetDataReaderItem(dr, "bAntipassback", false) ? ShowOnMapStatus.ShowGreen : ShowOnMapStatus.Invisible,
-                Status = (bool)GetDataReaderItem(dr, "bStatus", false) ? ShowOnMapStatus.ShowGreen : ShowOnMapStatus.Invisible
+                Alarm = (bool)GetDataReaderItem(dr, "bAlarm", false) ? ShowOnMapStatus.Checked : ShowOnMapStatus.Disable,
+                Antipassback = (bool)GetDataReaderItem(dr, "bAntipassback", false) ? ShowOnMapStatus.Checked : ShowOnMapStatus.Disable,
+                Status = (bool)GetDataReaderItem(dr, "bStatus", false) ? ShowOnMapStatus.Checked : ShowOnMapStatus.Disable
             };
             return info;
         }
@@ -93,9 +93,9 @@ namespace Brarenix.Musketeer.Server.ACDAL
             AddObj2Hash(hashtable, "EntityID", ent.EntityID);
             AddObj2Hash(hashtable, "tDesc", ent.tDesc);
             // Only ShowGreen is saved as true. Invisible and Disabled are both saved as false.
-            AddObj2Hash(hashtable, "bAlarm", ent.Alarm == ShowOnMapStatus.ShowGreen);
-            AddObj2Hash(hashtable, "bAntipassback", ent.Antipassback == ShowOnMapStatus.ShowGreen);
-            AddObj2Hash(hashtable, "bStatus", ent.Status == ShowOnMapStatus.ShowGreen);
+            AddObj2Hash(hashtable, "bAlarm", ent.Alarm == ShowOnMapStatus.Checked);
+            AddObj2Hash(hashtable, "bAntipassback", ent.Antipassback == ShowOnMapStatus.Checked);
+            AddObj2Hash(hashtable, "bStatus", ent.Status == ShowOnMapStatus.Checked);
             AddObj2Hash(hashtable, "bByMonitor", ent.ByMonitor);
             return hashtable;
         }
@@ -397,8 +397,8 @@ namespace Brarenix.Musketeer.Server.ACDAL
             {
                 switch (item.eType)
                 {
-                    case eEntityType.eDoor:
-                        if (item.Status == ShowOnMapStatus.ShowGreen)
+                    case eEntityType.SmItemDoor:
+                        if (item.Status == ShowOnMapStatus.Checked)
                         {
                             if (item.ByMonitor)
                             {
@@ -413,11 +413,11 @@ namespace Brarenix.Musketeer.Server.ACDAL
                         }
                         break;
 
-                    case eEntityType.eInput:
+                    case eEntityType.SmItemInput:
                         retVal.Add(((BaseEntityInfo)item).ID, (eInOutStatus)BaseDB<InputDB>.Instance.GetInputById(item.EntityID).wStatus);
                         break;
 
-                    case eEntityType.eOutput:
+                    case eEntityType.SmItemOutput:
                         retVal.Add(((BaseEntityInfo)item).ID, (eInOutStatus)BaseDB<OutputDB>.Instance.GetOutputById(item.EntityID).wStatus);
                         break;
                 }
@@ -451,24 +451,24 @@ namespace Brarenix.Musketeer.Server.ACDAL
                     string cmdCount;
                     switch (tmp.eType)
                     {
-                        case eEntityType.eDoor:
+                        case eEntityType.SmItemDoor:
                             // Door, input and output items never show antipassback, whatever the
                             // stored flag says.
-                            tmp.Antipassback = ShowOnMapStatus.Disabled;
+                            tmp.Antipassback = ShowOnMapStatus.Disable;
                             tmp.tDesc = BaseDB<DoorsDB>.Instance.GetDoorById(tmp.EntityID).tDesc;
                             filter = FilterBuilder("IdDoor", tmp.EntityID, OperatorsEnum.Equal);
                             cmdCount = CreateSELECTExpr("ViewDoorLinksCount", filter);
                             break;
 
-                        case eEntityType.eInput:
-                            tmp.Antipassback = ShowOnMapStatus.Disabled;
+                        case eEntityType.SmItemInput:
+                            tmp.Antipassback = ShowOnMapStatus.Disable;
                             tmp.tDesc = BaseDB<InputDB>.Instance.GetInputById(tmp.EntityID).tDesc;
                             filter = FilterBuilder("Id", tmp.EntityID, OperatorsEnum.Equal);
                             cmdCount = CreateSELECTExpr("ViewInputLinksCount", filter);
                             break;
 
-                        case eEntityType.eOutput:
-                            tmp.Antipassback = ShowOnMapStatus.Disabled;
+                        case eEntityType.SmItemOutput:
+                            tmp.Antipassback = ShowOnMapStatus.Disable;
                             tmp.tDesc = BaseDB<OutputDB>.Instance.GetOutputById(tmp.EntityID).tDesc;
                             filter = FilterBuilder("Id", tmp.EntityID, OperatorsEnum.Equal);
                             cmdCount = CreateSELECTExpr("ViewOutputLinksCount", filter);
@@ -476,9 +476,9 @@ namespace Brarenix.Musketeer.Server.ACDAL
 
                         // Panels show only an alarm indicator, and only when the panel has
                         // timezone-sourced links.
-                        case eEntityType.ePanel:
-                            tmp.Antipassback = ShowOnMapStatus.Disabled;
-                            tmp.Status = ShowOnMapStatus.Disabled;
+                        case eEntityType.SmItemPanel:
+                            tmp.Antipassback = ShowOnMapStatus.Disable;
+                            tmp.Status = ShowOnMapStatus.Disable;
                             tmp.tDesc = BaseDB<PanelsDB>.Instance.GetPanelsById(tmp.EntityID).tDesc;
                             filter = FilterBuilder("IdPanel", tmp.EntityID, OperatorsEnum.Equal);
                             filter = FilterBuilderConcat(filter, "wSource", (int)enSource.eSourcePanelTimezone, OperatorsEnum.Equal);
@@ -487,12 +487,12 @@ namespace Brarenix.Musketeer.Server.ACDAL
 
                         // Readers show no status. Antipassback stays as stored only when the
                         // reader actually has antipassback configured.
-                        case eEntityType.eReader:
-                            tmp.Status = ShowOnMapStatus.Disabled;
+                        case eEntityType.SmItemReader:
+                            tmp.Status = ShowOnMapStatus.Disable;
                             tmp.tDesc = BaseDB<ReaderDB>.Instance.GetReaderById(tmp.EntityID).tDesc;
                             if (!BaseDB<ReaderDB>.Instance.HasAntipass(tmp.EntityID))
                             {
-                                tmp.Antipassback = ShowOnMapStatus.Disabled;
+                                tmp.Antipassback = ShowOnMapStatus.Disable;
                             }
                             filter = FilterBuilder("IdReader", tmp.EntityID, OperatorsEnum.Equal);
                             cmdCount = CreateSELECTExpr("ViewReaderLinksCount", filter);
@@ -500,18 +500,18 @@ namespace Brarenix.Musketeer.Server.ACDAL
 
                         // With cmdCount left empty, the link count below is skipped, so the
                         // camera's stored Alarm flag is not re-checked here.
-                        case eEntityType.eCameraVallaFen:
-                            tmp.Alarm = ShowOnMapStatus.Disabled;
-                            tmp.Antipassback = ShowOnMapStatus.Disabled;
+                        case eEntityType.SmItemCamera:
+                            tmp.Alarm = ShowOnMapStatus.Disable;
+                            tmp.Antipassback = ShowOnMapStatus.Disable;
                             tmp.tDesc = BaseDB<CameraVallaFenDB>.Instance.GetCameraVallaFenById(tmp.EntityID).tDesc;
                             cmdCount = string.Empty;
                             break;
 
                         // An item that points to another map shows no status and takes its text
                         // from that map's description.
-                        case eEntityType.eStatusMap:
+                        case eEntityType.SmItemStatusMap:
                             cmdCount = "";
-                            tmp.Status = ShowOnMapStatus.Disabled;
+                            tmp.Status = ShowOnMapStatus.Disable;
                             tmp.tDesc = GetStatusMapsByID(tmp.EntityID).tDesc;
                             if (recursive)
                             {
@@ -533,9 +533,9 @@ namespace Brarenix.Musketeer.Server.ACDAL
 
                         default:
                             cmdCount = "";
-                            tmp.Status = ShowOnMapStatus.Disabled;
-                            tmp.Alarm = ShowOnMapStatus.Disabled;
-                            tmp.Antipassback = ShowOnMapStatus.Disabled;
+                            tmp.Status = ShowOnMapStatus.Disable;
+                            tmp.Alarm = ShowOnMapStatus.Disable;
+                            tmp.Antipassback = ShowOnMapStatus.Disable;
                             break;
                     }
                     // Alarm is shown only if the entity has at least one link. A null scalar
@@ -544,7 +544,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
                     {
                         if ((int)(CreateCommand(cmdCount, cn2).ExecuteScalar() ?? 0) == 0)
                         {
-                            tmp.Alarm = ShowOnMapStatus.Disabled;
+                            tmp.Alarm = ShowOnMapStatus.Disable;
                         }
                     }
 
@@ -769,7 +769,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
                 if (CreateCommand(exp, cn).ExecuteNonQuery() > 0)
                 {
                     DeleteStatusMapItemsByStatusMapID(((BaseEntityInfo)map).ID);
-                    DeleteStatusMapItem(((BaseEntityInfo)map).ID, eEntityType.eStatusMap);
+                    DeleteStatusMapItem(((BaseEntityInfo)map).ID, eEntityType.SmItemStatusMap);
                     BaseDB<OperatorsDB>.Instance.DeleteOperatorLimitByStatusMap(((BaseEntityInfo)map).ID);
                     BaseDB<MessagesDB>.Instance.InsertMessageForm(Strings.strDelete, Strings.GetEngByName("strDelete"),
                         Strings.strStatusMap, Strings.GetEngByName("strStatusMap"), ((BaseEntityInfo)map).tDesc, ((BaseEntityInfo)map).tDesc, 0);

@@ -188,7 +188,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
         internal IEnumerable<TAPaymentInfo> GetPaymentByMinStart()
         {
             string _flt = FilterBuilder("bMinStart", true, OperatorsEnum.Equal);
-            _flt = FilterBuilderConcat(_flt, "eLevel", eTAHourLevel.Level1, OperatorsEnum.Equal, false, null, RelationsEnum.And, true);
+            _flt = FilterBuilderConcat(_flt, "eLevel", eTAHourLevel.RegularHours, OperatorsEnum.Equal, false, null, RelationsEnum.And, true);
             return GetPayments(_flt);
         }
 

@@ -305,7 +305,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
 
             // Keeps only the non-working days of the report, such as rest days or holidays whose
             // schedule has a non-working shift.
-            flt = FilterBuilderConcat(flt, "eShiftType", eTAShiftType.stNonWorking, OperatorsEnum.Equal, EnclosedInParenthesis: true);
+            flt = FilterBuilderConcat(flt, "eShiftType", eTAShiftType.NonWorkingDay, OperatorsEnum.Equal, EnclosedInParenthesis: true);
 
             return GetPreviews(flt);
         }
@@ -315,7 +315,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
             string flt = FilterBuilder("IdReport", IdReport);
 
             // Working days that are not marked as leave are the candidates for absence.
-            flt = FilterBuilderConcat(flt, "eShiftType", eTAShiftType.stWorking, OperatorsEnum.Equal, EnclosedInParenthesis: true);
+            flt = FilterBuilderConcat(flt, "eShiftType", eTAShiftType.WorkingDay, OperatorsEnum.Equal, EnclosedInParenthesis: true);
             flt = FilterBuilderConcat(flt, "bLeaveDay", false, OperatorsEnum.Equal, EnclosedInParenthesis: true);
 
             return GetPreviews(flt);
@@ -326,7 +326,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
             string flt = FilterBuilder("IdReport", IdReport);
 
             // Non-working days that are already flagged as missing.
-            flt = FilterBuilderConcat(flt, "eShiftType", eTAShiftType.stNonWorking, OperatorsEnum.Equal, EnclosedInParenthesis: true);
+            flt = FilterBuilderConcat(flt, "eShiftType", eTAShiftType.NonWorkingDay, OperatorsEnum.Equal, EnclosedInParenthesis: true);
             flt = FilterBuilderConcat(flt, "bMissingDay", true, OperatorsEnum.Equal, EnclosedInParenthesis: true);
 
             return GetPreviews(flt);
@@ -387,7 +387,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
             // The report is read here to pick the filter. For a missing-days report, only rows
             // flagged bMissingDay are shown.
             var rep = TAReportDB.Instance.GetTAReportById(IdReport);
-            if (rep.eReportType == eTAReportType.eMissing)
+            if (rep.eReportType == eTAReportType.Absence)
                 flt = FilterBuilderConcat(flt, "bMissingDay", true, OperatorsEnum.Equal, EnclosedInParenthesis: true);
             // The sort order is ID, then date, then line, so the report renders per preview row
             // with its lines together.

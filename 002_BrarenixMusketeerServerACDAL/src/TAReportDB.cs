@@ -60,10 +60,10 @@ namespace Brarenix.Musketeer.Server.ACDAL
             {
                 ID = (int)GetDataReaderItem(dr, "ID", 0, true),
                 tDesc = (string)GetDataReaderItem(dr, "tDescReport", string.Empty, true),
-                eReportType = (eTAReportType)(byte)GetDataReaderItem(dr, "eReportType", (byte)eTAReportType.Standard, true),
-                eViewReport = (eTAViewReport)(byte)GetDataReaderItem(dr, "eViewReport", (byte)eTAViewReport.Detailed, true),
-                eSortReport = (eTASortReport)(byte)GetDataReaderItem(dr, "eSortReport", (byte)eTASortReport.AlphaAscending, true),
-                eTADates = (eTADates)(byte)GetDataReaderItem(dr, "eTADates", (byte)eTADates.Today, true),
+                eReportType = (eTAReportType)(byte)GetDataReaderItem(dr, "eReportType", (byte)eTAReportType.TimeAttend, true),
+                eViewReport = (eTAViewReport)(byte)GetDataReaderItem(dr, "eViewReport", (byte)eTAViewReport.Details, true),
+                eSortReport = (eTASortReport)(byte)GetDataReaderItem(dr, "eSortReport", (byte)eTASortReport.User, true),
+                eTADates = (eTADates)(byte)GetDataReaderItem(dr, "eTADates", (byte)eTADates.ByDays, true),
                 iDays = (short)GetDataReaderItem(dr, "iDays", (short)7, true),
                 iMonths = (short)GetDataReaderItem(dr, "iMonths", (short)1, true),
                 IdOperator = (int)GetDataReaderItem(dr, "IdOperator", 1, true),
@@ -99,7 +99,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
         public TAReportInfo[] GetTAReports()
         {
             string flt;
-            flt = FilterBuilder("eReportType", eTAReportType.Standard, OperatorsEnum.Equal);
+            flt = FilterBuilder("eReportType", eTAReportType.TimeAttend, OperatorsEnum.Equal);
             return GetReports(flt);
         }
         /// <summary>

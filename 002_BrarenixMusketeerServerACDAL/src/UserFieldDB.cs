@@ -26,7 +26,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
             UserFieldInfo UserFieldInfo = new UserFieldInfo
                                    {
                                        ID = (int)GetDataReaderItem(dr, "IdField", 0),
-                                       eUserFieldType = (eUserFields)(int)GetDataReaderItem(dr, "eUserFieldType", eUserFields.ufNone),
+                                       eUserFieldType = (eUserFields)(int)GetDataReaderItem(dr, "eUserFieldType", eUserFields.Text),
                                        tDesc = (string)GetDataReaderItem(dr, "tDescription", String.Empty)
                                    };
             return UserFieldInfo;
@@ -67,7 +67,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
                 {
                     UserFieldInfo userfieldInfo = FillUserFieldWithDataReader(dr);
 
-                    if(userfieldInfo.eUserFieldType == eUserFields.ufList)
+                    if(userfieldInfo.eUserFieldType == eUserFields.List)
                     {
                         // Only list-type fields get their items. Other fields keep whatever
                         // FieldList the entity defaults to, and callers should not rely on it
@@ -139,7 +139,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
                 // the field's new identifier as its FieldId.
                 if (CreateCommand(sql, dbConnection).ExecuteNonQuery() > 0)
                 {
-                    if (userField.eUserFieldType == eUserFields.ufList)
+                    if (userField.eUserFieldType == eUserFields.List)
                     {
                         // FieldList must be non-null for list fields, or this loop throws after
                         // the field row is already inserted.
@@ -183,7 +183,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
                 // the incoming list are deleted. For example, with stored {10001, 10002} and
                 // incoming {10002, 0}: 10002 is updated, a new item is inserted and 10001 is
                 // deleted.
-                if (userField.eUserFieldType == eUserFields.ufList)
+                if (userField.eUserFieldType == eUserFields.List)
                 {
                     //get current user field list
                     UserFieldListInfo[] userFieldLists = BaseDB<UserFieldListDB>.Instance.GetUserFieldListByField(userField.ID);
@@ -248,7 +248,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
                     // affects no rows, the items are skipped silently.
                     if (CreateCommand(sql, dbConnection).ExecuteNonQuery() > 0)
                     {
-                        if (userField.eUserFieldType == eUserFields.ufList)
+                        if (userField.eUserFieldType == eUserFields.List)
                         {
                             foreach (UserFieldListInfo userFieldList in userField.FieldList)
                             {
@@ -270,7 +270,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
                     CreateCommand(sql, dbConnection).ExecuteNonQuery();
                     //// END:Execute update
 
-                    if (userField.eUserFieldType == eUserFields.ufList)
+                    if (userField.eUserFieldType == eUserFields.List)
                     {
                         //get current user field list
                         UserFieldListInfo[] userFieldLists = BaseDB<UserFieldListDB>.Instance.GetUserFieldListByField(userField.ID);

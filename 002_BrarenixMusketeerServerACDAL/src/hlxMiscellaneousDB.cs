@@ -19,17 +19,17 @@ namespace Brarenix.Musketeer.Server.ACDAL
         {
             HlxMiscellaneousInfo info = null;
 
-            switch (((eHLXPanelType)(byte)GetDataReaderItem(dr, "eHlxPanelType", (byte)eHLXPanelType.Basic)))
+            switch (((eHLXPanelType)(byte)GetDataReaderItem(dr, "eHlxPanelType", (byte)eHLXPanelType.HLX20)))
             {
                 // A type value outside these two cases leaves info null, so the assignment to
                 // info.ID below throws.
-                case eHLXPanelType.Basic:
+                case eHLXPanelType.HLX20:
                     info = new HlxMiscellaneousInfo();
                     break;
-                case eHLXPanelType.S2040:
+                case eHLXPanelType.HLX40:
                     info = new HlxMiscellaneous40Info()
                     {
-                        eTwoWayMode = (eTwoWayMode)((byte)GetDataReaderItem(dr, "eTwoWayMode", (byte)eTwoWayMode.Standard))
+                        eTwoWayMode = (eTwoWayMode)((byte)GetDataReaderItem(dr, "eTwoWayMode", (byte)eTwoWayMode.HalfDuplex))
                     };
                     break;
             }

@@ -24,7 +24,7 @@ namespace Brarenix.Musketeer.Server.ACDAL.Reporting
 
         public static string ToLocalDateString(this DateTime dt, string format, eLanguage aLanguage)
         {
-            if (aLanguage == eLanguage.Persian)
+            if (aLanguage == eLanguage.Farsi)
                 return dt.ToPersianDate().ToString(format);
             else
                 return dt.ToString(format);
@@ -32,7 +32,7 @@ namespace Brarenix.Musketeer.Server.ACDAL.Reporting
 
         public static string ToLocalDateString(this DateTime dt, eLanguage aLanguage)
         {
-            if (aLanguage == eLanguage.Persian)
+            if (aLanguage == eLanguage.Farsi)
                 return dt.ToPersianDate().ToString();
             else
                 return dt.ToString(CultureInfo.InvariantCulture);
@@ -43,7 +43,7 @@ namespace Brarenix.Musketeer.Server.ACDAL.Reporting
             DateTime date = dt;
             // For Persian, the value is converted to a Persian date and cast back to DateTime,
             // then formatted with the current culture's short date and short time patterns.
-            if (aLanguage == eLanguage.Persian)
+            if (aLanguage == eLanguage.Farsi)
                 date = (DateTime)dt.ToPersianDate();
             return string.Format("{0} {1}", date.ToString("d"), date.ToString("t"));
         }

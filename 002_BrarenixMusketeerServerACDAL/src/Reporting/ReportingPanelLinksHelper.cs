@@ -80,19 +80,19 @@ namespace Brarenix.Musketeer.Server.ACDAL.Reporting
             return new Dictionary<eDeviceType, string>
             {
                 [eDeviceType.None] = Strings.strNone,
-                [eDeviceType.Output] = Strings.strOutputs,
-                [eDeviceType.Input] = Strings.strInputs,
-                [eDeviceType.Reader] = Strings.strReaders,
-                [eDeviceType.Door] = Strings.strDoors,
+                [eDeviceType.Outputs] = Strings.strOutputs,
+                [eDeviceType.Inputs] = Strings.strInputs,
+                [eDeviceType.Readers] = Strings.strReaders,
+                [eDeviceType.Doors] = Strings.strDoors,
                 [eDeviceType.Panel] = Strings.strPanel,
                 [eDeviceType.Sounder] = Strings.strSounder,
                 [eDeviceType.OutputGroup] = Strings.strOutputGroup,
-                [eDeviceType.UsersOutputGroup] = Strings.strUsersOutputGroup,
+                [eDeviceType.UserOutputGroup] = Strings.strUsersOutputGroup,
                 [eDeviceType.InputGroup] = Strings.strInputGroup,
                 [eDeviceType.LocalRecording] = Strings.strLocalRecording,
                 [eDeviceType.DVRRecording] = Strings.strDVRRecording,
-                [eDeviceType.CameraPTZPreset] = Strings.strPTZCameraPreset,
-                [eDeviceType.Buzzer] = Strings.strBuzzer,
+                [eDeviceType.PTZCameraPreset] = Strings.strPTZCameraPreset,
+                [eDeviceType.BuzzerControl] = Strings.strBuzzer,
             };
         }
 
@@ -124,44 +124,44 @@ namespace Brarenix.Musketeer.Server.ACDAL.Reporting
         {
             return new Dictionary<eEventType, string>
             {
-                [eEventType.Output_None] = Strings.strNone,
-                [eEventType.Output_Active] = Strings.strOutputActive,
-                [eEventType.Output_Idle] = Strings.strOutputIdle,
-                [eEventType.Input_Arm] = Strings.strInputArm,
-                [eEventType.Input_Disarm] = Strings.strInputDisarm,
-                [eEventType.Input_Trouble] = Strings.strInputTrouble,
-                [eEventType.Reader_AccessGranted] = Strings.strAccessGrantedAnyUser,
-                [eEventType.Reader_AccessDenied] = Strings.strAccessDeniedAnyCode,
-                [eEventType.Reader_BellButton] = Strings.strBellButton,
-                [eEventType.Reader_Tamper] = Strings.strReaderTamper,
-                [eEventType.Reader_SelectedUsers_AccessDenied] = Strings.strAccessDeniedSelectedUser,
-                [eEventType.Reader_Handicap] = Strings.strHandicap,
-                [eEventType.Reader_SelectedUsers_AccessGranted] = Strings.strAccessGrantedSelectedUser,
-                [eEventType.Reader_UsersGroup_AccessGranted] = Strings.strUsersOutputGroup,
-                [eEventType.Reader_TimedAntipassback] = Strings.strTimedAntipassback,
-                [eEventType.Reader_DoorAntipassback] = Strings.strDoorAntipassback,
-                [eEventType.Reader_GlobalAntipassback] = Strings.strGlobalAntipassback,
-                [eEventType.Reader_SecureMode] = Strings.strSecureMode,
-                [eEventType.Reader_Duress_Code] = Strings.strDuressCode,
-                [eEventType.Reader_CardAndCard_Mode] = Strings.strCardAndCardMode,
-                [eEventType.Door_ForcedOpen] = Strings.strDoorForcedOpen,
-                [eEventType.Door_HeldOpen_WarningCondition] = Strings.strDoorHeldOpen + " " + Strings.strWarningCondition,
-                [eEventType.Door_HeldOpen_AlarmCondition] = Strings.strDoorHeldOpen,
-                [eEventType.Panel_MemoryFull] = Strings.strMemoryFull,
-                [eEventType.Panel_MemoryLowLevel] = Strings.strMemoryLowLevel,
-                [eEventType.Panel_MemoryAtNormalLevel] = Strings.strNormal,
-                [eEventType.Panel_ACFail] = Strings.strACPowerFail,
-                [eEventType.Panel_LowBattery] = Strings.strLowBattery,
-                [eEventType.Panel_USBDiskInserted] =Strings.strUSBDiskInserted,
-                [eEventType.Panel_USBDiskRemoved] = Strings.strUSBDiskRemoved,
-                [eEventType.Panel_USBDiskNormalLevel] = Strings.strUSBDiskNormalLevel,
-                [eEventType.Panel_USBDiskLowLevel] = Strings.strUSBDiskLowLevel,
-                [eEventType.Panel_TimeZone] = Strings.strTimeZone,
-                [eEventType.Reader_Entry_Accepted] = Strings.strEnter_to_Full_area_state,
-                [eEventType.Reader_Exit_Accepted] = Strings.strExit_from_Full_area_state,
-                [eEventType.Reader_IllegalEntry_Accepted] = Strings.strAccessDeniedFull_area,
-                [eEventType.Panel_ControlPanelMessage_Info] = EventStrings.strB0,
-                [eEventType.Panel_ControlPanelMessage_Trouble] = EventStrings.strB1
+                [eEventType.None] = Strings.strNone,
+                [eEventType.OutOn] = Strings.strOutputActive,
+                [eEventType.OutOff] = Strings.strOutputIdle,
+                [eEventType.InputActive] = Strings.strInputArm,
+                [eEventType.InputIdle] = Strings.strInputDisarm,
+                [eEventType.InputTrouble] = Strings.strInputTrouble,
+                [eEventType.AccessGranted] = Strings.strAccessGrantedAnyUser,
+                [eEventType.AccessDenied] = Strings.strAccessDeniedAnyCode,
+                [eEventType.BellButton] = Strings.strBellButton,
+                [eEventType.ReaderTamper] = Strings.strReaderTamper,
+                [eEventType.AccessDeniedSelectedUser] = Strings.strAccessDeniedSelectedUser,
+                [eEventType.Handicap] = Strings.strHandicap,
+                [eEventType.AccessGrantedSelectedUser] = Strings.strAccessGrantedSelectedUser,
+                [eEventType.UserOutputGroup] = Strings.strUsersOutputGroup,
+                [eEventType.TimedAntipassback] = Strings.strTimedAntipassback,
+                [eEventType.DoorAntipassback] = Strings.strDoorAntipassback,
+                [eEventType.GlobalAntipassback] = Strings.strGlobalAntipassback,
+                [eEventType.SecureMode] = Strings.strSecureMode,
+                [eEventType.DuressCode] = Strings.strDuressCode,
+                [eEventType.CardAndCardMode] = Strings.strCardAndCardMode,
+                [eEventType.DoorForcedOpen] = Strings.strDoorForcedOpen,
+                [eEventType.DoorHeldOpenWarning] = Strings.strDoorHeldOpen + " " + Strings.strWarningCondition,
+                [eEventType.DoorHeldOpen] = Strings.strDoorHeldOpen,
+                [eEventType.EventsMemoryFull] = Strings.strMemoryFull,
+                [eEventType.EventsMemoryLow] = Strings.strMemoryLowLevel,
+                [eEventType.EventsMemoryNormal] = Strings.strNormal,
+                [eEventType.ACPowerFail] = Strings.strACPowerFail,
+                [eEventType.LowBattery] = Strings.strLowBattery,
+                [eEventType.USBDiskInserted] =Strings.strUSBDiskInserted,
+                [eEventType.USBDiskRemoved] = Strings.strUSBDiskRemoved,
+                [eEventType.USBDiskNormalLevel] = Strings.strUSBDiskNormalLevel,
+                [eEventType.USBDiskLowLevel] = Strings.strUSBDiskLowLevel,
+                [eEventType.Timezone] = Strings.strTimeZone,
+                [eEventType.EnterFullArea] = Strings.strEnter_to_Full_area_state,
+                [eEventType.ExitFullArea] = Strings.strExit_from_Full_area_state,
+                [eEventType.AccessDeniedFullArea] = Strings.strAccessDeniedFull_area,
+                [eEventType.AreaIsFull] = EventStrings.strB0,
+                [eEventType.AreaIsNotFull] = EventStrings.strB1
             };
         }
 
@@ -172,7 +172,7 @@ namespace Brarenix.Musketeer.Server.ACDAL.Reporting
         {
             // Output_None is the fallback, so an undefined event code shows the same "None" text
             // as a real Output_None event.
-            var eventValue = eEventType.Output_None;
+            var eventValue = eEventType.None;
             if (Enum.IsDefined(typeof(eEventType), eventType))
             {
                 eventValue = (eEventType) eventType;
@@ -189,38 +189,38 @@ namespace Brarenix.Musketeer.Server.ACDAL.Reporting
             // strings, so they stay untranslated in every language.
             return new Dictionary<eOperationLink, string>
             {
-                [eOperationLink.Output_None] = Strings.strNone,
-                [eOperationLink.Output_Active] = Strings.strActive,
-                [eOperationLink.Output_SlowBeep] = Strings.strSlowBeep,
-                [eOperationLink.Output_ActiveTimer] = Strings.strActiveTimer,
-                [eOperationLink.Output_SpeedBeepTimer] = "Beep Timer",
-                [eOperationLink.Output_SpeedBeep] = Strings.strSpeedBeep,
-                [eOperationLink.Output_Follow] = Strings.strFollow,
-                [eOperationLink.Output_FollowNegative] = Strings.strFollowNegative,
-                [eOperationLink.Output_Toggle] = Strings.strToggle,
-                [eOperationLink.Output_Timer] = Strings.strTimer,
-                [eOperationLink.Input_Active] = Strings.strActive,
-                [eOperationLink.Input_Idle] = Strings.strIdle,
-                [eOperationLink.Input_TimerIdle] = Strings.strTimerIdle,
-                [eOperationLink.Input_Arm] = Strings.strInputArm,
-                [eOperationLink.Input_Disarm] = Strings.strInputDisarm,
-                [eOperationLink.Input_Operation_ToggleArmDisarm] = Strings.strToggleArm,
-                [eOperationLink.Input_Operation_TimerArm] = Strings.strTimerArm,
-                [eOperationLink.Input_Operation_TimerAutomaticOp] = Strings.strAutomaticOperation,
-                [eOperationLink.Input_Operation_TimerDisArm] = Strings.strTimerDisArm,
-                [eOperationLink.Reader_Operation_SecureMode_Enter] = Strings.strEnterSecureMode,
-                [eOperationLink.Reader_Operation_SecureMode_Exit] = Strings.strExitSecureMode,
-                [eOperationLink.Reader_Operation_NoAccess_Enter] = Strings.strEnterNoAccessMode,
-                [eOperationLink.Reader_Operation_NoAccess_Exit] = Strings.strExitNoAccessMode,
-                [eOperationLink.Reader_Operation_CardAndCard_Enter] = Strings.strEnterCardandCard_mode,
-                [eOperationLink.Reader_Operation_CardAndCard_Exit] = Strings.strExitCardandCard_mode,
-                [eOperationLink.Door_Lock] = Strings.strLock,
-                [eOperationLink.Door_Unlock] = Strings.strUnlock,
-                [eOperationLink.Buzzer_On] = Strings.strSounderOn,
-                [eOperationLink.Buzzer_Off] = Strings.strSounderOff,
-                [eOperationLink.Buzzer_Null] = "Sounder Null",
-                [eOperationLink.Buzzer_OnTimer] = Strings.strSounderTimer,
-                [eOperationLink.CameraPTZPreset_Send] = Strings.strSendPreset,
+                [eOperationLink.None] = Strings.strNone,
+                [eOperationLink.ActiveBuzzer] = Strings.strActive,
+                [eOperationLink.SlowBeepBuzzer] = Strings.strSlowBeep,
+                [eOperationLink.ActiveTimerBuzzer] = Strings.strActiveTimer,
+                [eOperationLink.BeepTimerBuzzer] = "Beep Timer",
+                [eOperationLink.SpeedBeepBuzzer] = Strings.strSpeedBeep,
+                [eOperationLink.Follow] = Strings.strFollow,
+                [eOperationLink.FollowNegative] = Strings.strFollowNegative,
+                [eOperationLink.Toggle] = Strings.strToggle,
+                [eOperationLink.Timer] = Strings.strTimer,
+                [eOperationLink.Active] = Strings.strActive,
+                [eOperationLink.Idle] = Strings.strIdle,
+                [eOperationLink.TimerIdle] = Strings.strTimerIdle,
+                [eOperationLink.Arm] = Strings.strInputArm,
+                [eOperationLink.Disarm] = Strings.strInputDisarm,
+                [eOperationLink.ToggleArm] = Strings.strToggleArm,
+                [eOperationLink.TimerArm] = Strings.strTimerArm,
+                [eOperationLink.AutomaticOperation] = Strings.strAutomaticOperation,
+                [eOperationLink.TimerDisArm] = Strings.strTimerDisArm,
+                [eOperationLink.EnterSecureMode] = Strings.strEnterSecureMode,
+                [eOperationLink.ExitSecureMode] = Strings.strExitSecureMode,
+                [eOperationLink.EnterNoAccessMode] = Strings.strEnterNoAccessMode,
+                [eOperationLink.ExitNoAccessMode] = Strings.strExitNoAccessMode,
+                [eOperationLink.EnterCardCardMode] = Strings.strEnterCardandCard_mode,
+                [eOperationLink.ExitCardCardMode] = Strings.strExitCardandCard_mode,
+                [eOperationLink.DoorLock] = Strings.strLock,
+                [eOperationLink.DoorUnlock] = Strings.strUnlock,
+                [eOperationLink.SounderOn] = Strings.strSounderOn,
+                [eOperationLink.SounderOff] = Strings.strSounderOff,
+                [eOperationLink.SounderNull] = "Sounder Null",
+                [eOperationLink.SounderTimer] = Strings.strSounderTimer,
+                [eOperationLink.SendPreset] = Strings.strSendPreset,
             };
         }
 
@@ -231,7 +231,7 @@ namespace Brarenix.Musketeer.Server.ACDAL.Reporting
         {
             // Undefined operation codes fall back to Output_None and show as "None". A defined
             // member left out of the table throws on lookup.
-            var opValue = eOperationLink.Output_None;
+            var opValue = eOperationLink.None;
             if (Enum.IsDefined(typeof(eOperationLink), operationType))
             {
                 opValue = (eOperationLink) operationType;
