@@ -12,14 +12,4 @@ namespace Brarenix.Bio.Data
         public String IPAddress { get; set; }
         public Int32 Port { get; set; }
     }
-
-    /// <summary>
-    /// OpenResult tells whether the terminal could be reached; Template holds what it captured.
-    /// </summary>
-    [Serializable]
-    public class EnrollmentResult
-    {
-        public Byte[] Template { get; set; }
-        public Boolean OpenResult { get; set; }
-    }
 }

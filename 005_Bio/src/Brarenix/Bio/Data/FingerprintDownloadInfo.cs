@@ -13,16 +13,4 @@ namespace Brarenix.Bio.Data
         public String UserName { get; set; }
         public String TerminalName { get; set; }
     }
-
-    /// <summary>
-    /// A queued face download with what it loads and the names for the journal.
-    /// </summary>
-    [Serializable]
-    public class FaceDownloadInfo
-    {
-        public BioFaceDownloadInfo Download { get; set; }
-        public FaceInfo Face { get; set; }
-        public String UserName { get; set; }
-        public String TerminalName { get; set; }
-    }
 }
