@@ -505,7 +505,7 @@ namespace DORTENOR.DVRLPR
             dockPaneStripToolWindowGradient1.InactiveTabGradient = tabGradient7;
             dockPaneStripSkin1.ToolWindowGradient = dockPaneStripToolWindowGradient1;
             dockPanelSkin1.DockPaneStripSkin = dockPaneStripSkin1;
-            // DOCKTHEME_PLACEHOLDER
+            this.dockPanel1.Theme = new WeifenLuo.WinFormsUI.Docking.SkinTheme(dockPanelSkin1);
             // 
             // ctMenuTreeView
             // 

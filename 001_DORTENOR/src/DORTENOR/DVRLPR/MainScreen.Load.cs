@@ -1,6 +1,7 @@
 using System;
 using System.Drawing;
 using System.IO;
+using System.Linq;
 using System.Text;
 using System.Windows.Forms;
 using DVRClientKitModule;
@@ -22,6 +23,13 @@ namespace DORTENOR.DVRLPR
 		{
 			Log.Trace(this, "Begin");
 			var settings = Properties.Settings.Default;
+			// The dock panel fills what the tool strips leave; the strips' panel is as high as all
+			// its rows (not every ToolStripPanel sums them itself).
+			dockPanel1.BringToFront();
+			var stripPanel = tscDumy.TopToolStripPanel;
+			stripPanel.AutoSize = false;
+			stripPanel.Height = stripPanel.Rows.Sum(row => row.Bounds.Height);
+			tscDumy.Height = stripPanel.Height;
 			if (settings.MainScreenBounds.Width > 0 && settings.MainScreenBounds.Height > 0)
 				Bounds = settings.MainScreenBounds;
 			if (settings.MainScreenWindowState != FormWindowState.Minimized)

@@ -164,8 +164,8 @@ namespace DORTENOR.DVRLPR {
             this.lvCameras.Columns.AddRange(new System.Windows.Forms.ColumnHeader[] {
             this.columnHeader1});
             this.lvCameras.Groups.AddRange(new System.Windows.Forms.ListViewGroup[] {
-            ((System.Windows.Forms.ListViewGroup)(resources.GetObject("lvCameras.Groups"))),
-            ((System.Windows.Forms.ListViewGroup)(resources.GetObject("lvCameras.Groups1")))});
+            new System.Windows.Forms.ListViewGroup("lvCameras.Groups", "New cameras"),
+            new System.Windows.Forms.ListViewGroup("lvCameras.Groups1", "Cameras already set up")});
             resources.ApplyResources(this.lvCameras, "lvCameras");
             this.lvCameras.MultiSelect = false;
             this.lvCameras.Name = "lvCameras";

@@ -396,6 +396,7 @@ namespace DORTENOR.DVRLPR.Properties
 		}
 
 		[global::System.Configuration.UserScopedSetting()]
+		[global::System.Configuration.DefaultSettingValue("<ArrayOfTriggerActionRule />")]
 		public string TriggerActionRules
 		{
 			get { return (string)this["TriggerActionRules"]; }
@@ -419,7 +420,7 @@ namespace DORTENOR.DVRLPR.Properties
 		}
 
 		[global::System.Configuration.UserScopedSetting()]
-		[global::System.Configuration.DefaultSettingValue("60")]
+		[global::System.Configuration.DefaultSettingValue("0")]
 		public int TriggerRefreshPeriod
 		{
 			get { return (int)this["TriggerRefreshPeriod"]; }
