@@ -72,7 +72,13 @@ namespace Brarenix.Musketeer.Shared.ACEntities
         [EnumMember]
         AC825 = 1,
         [EnumMember]
-        DigiTool = 2
+        DigiTool = 2,
+        /// <summary>
+        /// AcNone and None ask for every network; AC325 is a legacy AC network.
+        /// </summary>
+        AC325 = AC,
+        AcNone = All,
+        None = All,
     }
 
     [Serializable]
@@ -162,7 +168,8 @@ namespace Brarenix.Musketeer.Shared.ACEntities
         [EnumMember]
         ClearAlarm = 2,
         [EnumMember]
-        ForgiveAntipassback = 3
+        ForgiveAntipassback = 3,
+        AckItem = Handle,
     }
 
     /// <summary>
@@ -211,7 +218,9 @@ namespace Brarenix.Musketeer.Shared.ACEntities
         [EnumMember]
         Finished = 1,
         [EnumMember]
-        Failed = 2
+        Failed = 2,
+        NOT_FIND = Failed,
+        SUCCESSFUL = Finished,
     }
     [Serializable]
     [DataContract]
@@ -381,7 +390,11 @@ namespace Brarenix.Musketeer.Shared.ACEntities
         [EnumMember]
         NotifyByEmail = 3,
         [EnumMember]
-        WriteToLogOnly = 4
+        WriteToLogOnly = 4,
+        Delete = DeleteAutomatically,
+        ShowReturnConfirmation = DeleteByRequest,
+        SendMail = NotifyByEmail,
+        SaveToMessageLog = WriteToLogOnly,
     }
     [Serializable]
     [DataContract]
@@ -412,7 +425,18 @@ namespace Brarenix.Musketeer.Shared.ACEntities
         [EnumMember]
         Dahua = 229,
         [EnumMember]
-        LuxLpr = 230
+        LuxLpr = 230,
+        /// <summary>
+        /// No camera chosen.
+        /// </summary>
+        [EnumMember]
+        NonSelectedCamera = 255,
+        eNone = NonSelectedCamera,
+        CameraVallaFen = Vallafen,
+        DahuaCamera = Dahua,
+        HikVisionCamera = HikVision,
+        eDahua = Dahua,
+        eHikVision = HikVision,
     }
 
     [Serializable]
@@ -422,7 +446,11 @@ namespace Brarenix.Musketeer.Shared.ACEntities
         [EnumMember]
         Manualy = 0,
         [EnumMember]
-        Timer = 1
+        Timer = 1,
+        Manually = Manualy,
+        Closable = Manualy,
+        Automatic = Timer,
+        TimeClose = Timer,
     }
     [Serializable]
     [DataContract]
@@ -433,7 +461,21 @@ namespace Brarenix.Musketeer.Shared.ACEntities
         [EnumMember]
         ShowSnapshotAndSave = 1,
         [EnumMember]
-        Recording = 2
+        Recording = 2,
+        /// <summary>
+        /// The popup kinds under the names of the reader, door and link screens: live video, a
+        /// snapshot, or live video that is also recorded.
+        /// </summary>
+        LiveView = PopupLiveWideo,
+        One_Alarm_Camera = PopupLiveWideo,
+        VallafenPictures = PopupLiveWideo,
+        SnapshotAndSaveToArchive = ShowSnapshotAndSave,
+        Static = ShowSnapshotAndSave,
+        EntranceSnapshot = ShowSnapshotAndSave,
+        LiveViewAndSaveToArchive = Recording,
+        Multiple_Alarm_Cameras = Recording,
+        VallafenVideo = Recording,
+        StartRecord = Recording,
     }
 
     [Serializable]
@@ -476,7 +518,14 @@ namespace Brarenix.Musketeer.Shared.ACEntities
         [EnumMember]
         Landscape = 0,
         [EnumMember]
-        Portrait = 1
+        Portrait = 1,
+        /// <summary>
+        /// Vertical designs are drawn with width and height swapped.
+        /// </summary>
+        Horizontal = Landscape,
+        rcdoLandscape = Landscape,
+        eDesign_Orient_Landscape = Landscape,
+        Vertical = Portrait,
     }
 
     [Serializable]
@@ -510,7 +559,10 @@ namespace Brarenix.Musketeer.Shared.ACEntities
         [EnumMember]
         BackgroudTransparent = 1,
         [EnumMember]
-        BackgroudImage = 2
+        BackgroudImage = 2,
+        Color = BackgroudColor,
+        None = BackgroudTransparent,
+        Image = BackgroudImage,
     }
 
     [Serializable]
@@ -522,7 +574,10 @@ namespace Brarenix.Musketeer.Shared.ACEntities
         [EnumMember]
         CenterAlignment = 1,
         [EnumMember]
-        RightAlignment = 2
+        RightAlignment = 2,
+        Left = LeftAlignment,
+        Center = CenterAlignment,
+        Right = RightAlignment,
     }
     /// <summary>
     /// There is no member with value 1; the values are the counts themselves, two or three, or
@@ -546,6 +601,8 @@ namespace Brarenix.Musketeer.Shared.ACEntities
         DoorRemoteActivation = 0,
         [EnumMember]
         ReaderRemoteActivation = 1,
+        Door = DoorRemoteActivation,
+        Reader = ReaderRemoteActivation,
     }
     [Serializable]
     [DataContract]

@@ -29,7 +29,14 @@ namespace Brarenix.Musketeer.Shared.ACEntities
         [EnumMember]
         Title,
         [EnumMember]
-        Barcode
+        Barcode,
+        CardCode = CardNumber,
+        USER_NUMBER = UserNumber,
+        LAST_NAME = LastName,
+        FIRST_NAME = FirstName,
+        DEPARTMENT = Department,
+        TITLE = Title,
+        BARCODE = Barcode,
     }
 
     /// <summary>
@@ -56,7 +63,12 @@ namespace Brarenix.Musketeer.Shared.ACEntities
         [EnumMember]
         Inactive,
         [EnumMember]
-        Expired
+        Expired,
+        /// <summary>
+        /// A card given to a user.
+        /// </summary>
+        ActiveUser = Active,
+        Assigned = Active,
     }
 
     /// <summary>
@@ -550,7 +562,9 @@ namespace Brarenix.Musketeer.Shared.ACEntities
         [EnumMember]
         Off = 0,
         [EnumMember]
-        On
+        On,
+        StaticIP = Off,
+        DHCPEnable = On,
     }
 
     /// <summary>
@@ -598,7 +612,8 @@ namespace Brarenix.Musketeer.Shared.ACEntities
         [EnumMember]
         Disable,
         [EnumMember]
-        NotAvailable
+        NotAvailable,
+        NA = NotAvailable,
     }
 
     /// <summary>

@@ -180,7 +180,32 @@ namespace Brarenix.Musketeer.Shared.ACEntities
         [EnumMember]
         InterlockGroupDoor,
         [EnumMember]
-        Network
+        Network,
+        /// <summary>
+        /// Kinds the client's refresh switch tells apart from Panel, Reader, AccessArea and
+        /// Network.
+        /// </summary>
+        [EnumMember]
+        BasePanel,
+        [EnumMember]
+        ControlCenter,
+        [EnumMember]
+        GroupLink,
+        [EnumMember]
+        Keypad,
+        [EnumMember]
+        Lock,
+        [EnumMember]
+        NetworkHierarchyMap,
+        [EnumMember]
+        SubNetwork,
+        /// <summary>
+        /// The same kinds under the names the client uses.
+        /// </summary>
+        Map = StatusMap,
+        RunInfo = Run,
+        ServerVallafen = VallafenServer,
+        CameraVallaFen = Camera,
     }
     /// <summary>
     /// Hol follows Sat, so Sun to Sat are 0 to 6 and Hol is 7.
@@ -314,6 +339,13 @@ namespace Brarenix.Musketeer.Shared.ACEntities
         Visible = 1,
         [EnumMember]
         Checked = 2,
+        /// <summary>
+        /// None: not shown; Off: shown and not set; On and eStatusFull: shown and set.
+        /// </summary>
+        None = Disable,
+        Off = Visible,
+        On = Checked,
+        eStatusFull = Checked,
     }
 
     [DataContract, Serializable]
@@ -397,8 +429,8 @@ namespace Brarenix.Musketeer.Shared.ACEntities
         [EnumMember]
         Alarms = 0x00000010,
         [EnumMember]
-        PanelConnectionIssues = 0x00000020
-
+        PanelConnectionIssues = 0x00000020,
+        PanelIssues = PanelConnectionIssues,
     }
 
     [DataContract]

@@ -17,5 +17,6 @@ namespace Brarenix.Musketeer.Shared.ACEntities
         Warning = 2,
         [EnumMember]
         Error = 3,
+        PING_ERROR = Error,
     }
 }

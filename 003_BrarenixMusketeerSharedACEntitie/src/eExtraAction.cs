@@ -12,5 +12,6 @@ namespace Brarenix.Musketeer.Shared.ACEntities
         /// </summary>
         [EnumMember] None = 0,
         [EnumMember] ImportVisitors = 1,
+        ImportUserData = ImportVisitors,
     }
 }

@@ -16,5 +16,9 @@ namespace Brarenix.Musketeer.Shared.ACEntities
         Sounders = 1,
         [EnumMember]
         Cameras = 2,
+        /// <summary>
+        /// A destination named by its id only, with no network or panel.
+        /// </summary>
+        ID = Cameras,
     }
 }

@@ -14,5 +14,8 @@ namespace Brarenix.Musketeer.Shared.ACEntities
         HLX20 = 0x01,
         [EnumMember]
         HLX40 = 0x10,
+        HLX20Panel = HLX20,
+        HLX_20 = HLX20,
+        HLX40Panel = HLX40,
     }
 }

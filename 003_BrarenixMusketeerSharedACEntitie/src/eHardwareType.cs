@@ -15,5 +15,12 @@ namespace Brarenix.Musketeer.Shared.ACEntities
         [EnumMember]MDIP32 = 3,
         [EnumMember]HLX20 = 4,
         [EnumMember]AC825 = 5 ,
+        /// <summary>
+        /// The converter names of the network configuration screen.
+        /// </summary>
+        ACManager_MDN32 = MDN32,
+        MCRL03 = MDIP32,
+        Attaz525Type = AC525,
+        HLXM10 = HLX20,
     }
 }

@@ -19,6 +19,10 @@ namespace Brarenix.Musketeer.Shared.ACEntities
         StartRecording = 2,
         [EnumMember]
         StopRecording = 3,
+        SetMotionDetector = StartMotionDetection,
+        KillMotionControl = StopMotionDetection,
+        StartRecord = StartRecording,
+        StopRecord = StopRecording,
     }
 
 }

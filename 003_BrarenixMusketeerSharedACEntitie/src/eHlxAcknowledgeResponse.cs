@@ -39,5 +39,6 @@ namespace Brarenix.Musketeer.Shared.ACEntities
         ChecsumError = 0x0C,
         [EnumMember]
         GeneralFailure = 0xFF,
+        SUCCESS = CompletedSuccessfully,
     }
 }

@@ -16,5 +16,11 @@ namespace Brarenix.Musketeer.Shared.ACEntities
         TCPIP = 1,
         [EnumMember]
         Modem = 2,
+        /// <summary>
+        /// An HLX panel on a PC's USB port.
+        /// </summary>
+        RS232 = Serial,
+        [EnumMember]
+        USB = 3,
     }
 }

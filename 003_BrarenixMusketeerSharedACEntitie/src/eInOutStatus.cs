@@ -16,5 +16,8 @@ namespace Brarenix.Musketeer.Shared.ACEntities
         Open = 1,
         [EnumMember]
         Trouble = 2,
+        eClosed = Closed,
+        eOpen = Open,
+        eTroubleAlarm = Trouble,
     }
 }

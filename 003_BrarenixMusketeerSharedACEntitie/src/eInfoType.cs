@@ -16,5 +16,6 @@ namespace Brarenix.Musketeer.Shared.ACEntities
         Input,
         [EnumMember]
         Output,
+        ieINPUT = Input,
     }
 }

@@ -21,6 +21,10 @@ namespace Brarenix.Musketeer.Shared.ACEntities
         [EnumMember]
         ForgiveAntipassback = 0x26,
         [EnumMember]
-        PanelReset = 0x64
+        PanelReset = 0x64,
+        OutputOperation = Outputs,
+        InputOperation = Inputs,
+        ReaderOperation = Readers,
+        Antipass = ForgiveAntipassback,
     }
 }

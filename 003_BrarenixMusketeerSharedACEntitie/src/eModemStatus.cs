@@ -34,5 +34,14 @@ namespace Brarenix.Musketeer.Shared.ACEntities
 
         [EnumMember]
         DisconnectionFailed,
+        MODEM_START_INIT = StartInitialize,
+        MODEM_END_INIT = EndInitialize,
+        MODEM_INIT_FAILED = InitializationFailed,
+        MODEM_START_CONNECTION = StartConnect,
+        MODEM_END_CONNECTION = EndConnect,
+        MODEM_CONNECTION_FAILED = ConnectionFailed,
+        MODEM_START_DISCONNECTION = StartDisconnect,
+        MODEM_END_DISCONNECTION = EndDisconnect,
+        MODEM_DISCONNECTION_FAILED = DisconnectionFailed,
     }
 }

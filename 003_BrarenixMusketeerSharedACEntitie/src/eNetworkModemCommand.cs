@@ -24,6 +24,10 @@ namespace Brarenix.Musketeer.Shared.ACEntities
         [EnumMember]
         Connct,
         [EnumMember]
-        Disconnect
+        Disconnect,
+        PC = InitPCModem,
+        Panel = InitPanelModem,
+        MODEM_CONNECT = Connct,
+        MODEM_DISCONNECT = Disconnect,
     }
 }

@@ -17,6 +17,8 @@ namespace Brarenix.Musketeer.Shared.ACEntities
         TCPIP,
 
         [EnumMember]
-        Modem
+        Modem,
+        Tcpip = TCPIP,
+        MODEM = Modem,
     }
 }

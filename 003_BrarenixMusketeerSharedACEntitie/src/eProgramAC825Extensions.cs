@@ -17,6 +17,10 @@ namespace Brarenix.Musketeer.Shared.ACEntities
         FailedTryAgain,
 
         [EnumMember]
-        TimeOut
+        TimeOut,
+        Succeed = UpdatedOK,
+        Fail = FailedReset,
+        CommunicationProblem = FailedTryAgain,
+        NoAnswer = TimeOut,
     }
 }

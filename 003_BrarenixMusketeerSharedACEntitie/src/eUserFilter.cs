@@ -17,6 +17,9 @@ namespace Brarenix.Musketeer.Shared.ACEntities
         UserOnly,
 
         [EnumMember]
-        VisitOnly
+        VisitOnly,
+        None = All,
+        NoVisitor = UserOnly,
+        OnlyVisitor = VisitOnly,
     }
 }

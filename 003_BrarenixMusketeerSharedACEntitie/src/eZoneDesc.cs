@@ -57,6 +57,11 @@ namespace Brarenix.Musketeer.Shared.ACEntities
         [EnumMember] Custome2,
         [EnumMember] Custome3,
         [EnumMember] Custome4,
-        [EnumMember] Custome5
+        [EnumMember] Custome5,
+        Custom1 = Custome1,
+        Custom2 = Custome2,
+        Custom3 = Custome3,
+        Custom4 = Custome4,
+        Custom5 = Custome5,
     }
 }
