@@ -416,7 +416,12 @@ namespace Brarenix.Musketeer.Shared.ACEntities
         /// actions non-negative so they never collide with it.
         /// </summary>
         [EnumMember]
-        NoDbWork = -1
+        NoDbWork = -1,
+
+        /// <summary>
+        /// The server lost its database connection: the client's name for DBDisconnect.
+        /// </summary>
+        LostConnection = DBDisconnect,
     }
     
     [DataContract]
