@@ -126,7 +126,7 @@ namespace Brarenix.Musketeer.AxtraxWatchdog
                 if (written.Add(pair.Key))
                     lines.Add(pair.Key + "=" + pair.Value);
             }
-            File.WriteAllLines(FileName, lines.ToArray(), Encoding.UTF8);
+            File.WriteAllLines(FileName, lines.ToArray(), new UTF8Encoding(false));
         }
 
         private Dictionary<string, string> ReadFile()
