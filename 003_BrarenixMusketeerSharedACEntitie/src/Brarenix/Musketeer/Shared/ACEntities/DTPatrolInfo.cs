@@ -10,7 +10,7 @@ namespace Brarenix.Musketeer.Shared.ACEntities
         [DataMember]
         public DTPatrolingRoutine IdDTPatrolRoutine { get; set; }
         [DataMember]
-        public int IdDTTrack { get; set; }
+        public DTTrackInfo IdDTTrack { get; set; }
         [DataMember]
         public bool IsActive { get; set; }
         [DataMember]

@@ -9,9 +9,9 @@ namespace Brarenix.Musketeer.Shared.ACEntities
     public class StatusMapItemInfo : BaseEntityInfo
     {
         [DataMember]
-        public bool Alarm { get; set; }
+        public ShowOnMapStatus Alarm { get; set; }
         [DataMember]
-        public bool Antipassback { get; set; }
+        public ShowOnMapStatus Antipassback { get; set; }
         [DataMember]
         public bool ByMonitor { get; set; }
         [DataMember]
@@ -21,7 +21,7 @@ namespace Brarenix.Musketeer.Shared.ACEntities
         [DataMember]
         public Point Location { get; set; }
         [DataMember]
-        public bool Status { get; set; }
+        public ShowOnMapStatus Status { get; set; }
         [DataMember]
         public int StatusMapID { get; set; }
         [DataMember]
