@@ -374,9 +374,9 @@ namespace Brarenix.Musketeer.Client
 
         /// <summary>
         /// The service returns the map's statuses as a dictionary keyed by int, with values of type
-        /// global::eInOutStatus.
+        /// eInOutStatus.
         /// </summary>
-        public static System.Collections.Generic.Dictionary<int, global::eInOutStatus> StatusMaps_GetStatusMapStatuses(int id)
+        public static System.Collections.Generic.Dictionary<int, eInOutStatus> StatusMaps_GetStatusMapStatuses(int id)
         {
             using (frmServerRequest frm = new frmServerRequest())
             {
@@ -388,7 +388,7 @@ namespace Brarenix.Musketeer.Client
                 ShowOwnedDialog(frm);
                 // The cast has to name the exact generic type the service returned, or it throws
                 // InvalidCastException.
-                return (System.Collections.Generic.Dictionary<int, global::eInOutStatus>)frm.objResult;
+                return (System.Collections.Generic.Dictionary<int, eInOutStatus>)frm.objResult;
             }
         }
 

@@ -2,18 +2,12 @@ using System;
 using System.Windows.Forms;
 using System.Xml.Serialization;
 
-using RoundRect;
-using PCSC;
 using ServiceConsumptionObject;
 
 using Brarenix.Musketeer.Shared.ACCSInterface;
 using Brarenix.Musketeer.Shared.ACEntities;
 
-using ClientLib;
-using Brarenix.Musketeer.Shared.Resources;
-using Brarenix.Musketeer.Shared.SpecialTypes;
 using Brarenix.Musketeer.Shared;
-using HikVisionLib;
 
 namespace Brarenix.Musketeer.Client
 {

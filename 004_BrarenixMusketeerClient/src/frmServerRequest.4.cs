@@ -367,9 +367,10 @@ namespace Brarenix.Musketeer.Client
                 frmsr.dlgRequest =
                     delegate()
                     {
-                        // The bool result is boxed here and unboxed after the dialog; a null
-                        // result throws on the cast below.
-                        return (object)((IEmployees)ServiceConsumptionObject.PoolingServiceHandling.Instance._service).ImportEmloyees(lstEmployees, lstDepartments, lstAccessGroups, lstCardInfo, lstCardCard);
+                        // The server's import returns nothing; a failed import throws to the
+                        // caller, so an ended call is a done import.
+                        ((IEmployees)ServiceConsumptionObject.PoolingServiceHandling.Instance._service).ImportEmloyees(lstEmployees, lstDepartments, lstAccessGroups, lstCardInfo, lstCardCard);
+                        return true;
                     };
 
                 ShowOwnedDialog(frmsr);

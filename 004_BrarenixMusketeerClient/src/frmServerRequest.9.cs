@@ -1,10 +1,8 @@
 using System;
 using System.Windows.Forms;
 
-using CommonHelpers;
 using ServiceConsumptionObject;
 using Brarenix.Musketeer.Shared;
-using Brarenix.Musketeer.Shared.Enumeration;
 using Brarenix.Musketeer.Shared.ACCSInterface;
 using Brarenix.Musketeer.Shared.ACEntities;
 
