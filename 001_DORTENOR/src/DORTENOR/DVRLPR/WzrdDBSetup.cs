@@ -182,13 +182,15 @@ namespace DORTENOR.DVRLPR
 	/// <summary>Step of the server wizard with the server's properties; Next creates the server.</summary>
 	public class WzrdServerProp : InteriorWizardPage
 	{
-		readonly ServerProperties _properties = new ServerProperties { Location = new Point(0, 60) };
+		readonly ServerProperties _properties = new ServerProperties { AutoScroll = true };
 		readonly DVRServerConfig _config = new DVRServerConfig();
 
 		public WzrdServerProp()
 		{
 			m_titleLabel.Text = "Server properties";
 			m_subtitleLabel.Text = "Address and account of the DVR server.";
+			_properties.SetBounds(0, 62, Width, Height - 62);
+			_properties.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
 			Controls.Add(_properties);
 		}
 
@@ -216,7 +218,7 @@ namespace DORTENOR.DVRLPR
 	public class ServerPropertiesDlg : Form
 	{
 		readonly DVRServerWrapper _server;
-		readonly ServerProperties _properties = new ServerProperties { Dock = DockStyle.Fill };
+		readonly ServerProperties _properties = new ServerProperties { Dock = DockStyle.Fill, AutoScroll = true };
 
 		public ServerPropertiesDlg(DVRServerWrapper server)
 		{
@@ -226,7 +228,7 @@ namespace DORTENOR.DVRLPR
 			FormBorderStyle = FormBorderStyle.FixedDialog;
 			MaximizeBox = MinimizeBox = false;
 			StartPosition = FormStartPosition.CenterParent;
-			ClientSize = new Size(420, 380);
+			ClientSize = new Size(460, 420);
 			var buttons = new FlowLayoutPanel { Dock = DockStyle.Bottom, FlowDirection = FlowDirection.RightToLeft, Height = 36 };
 			var cancel = new Button { Text = "Cancel", DialogResult = DialogResult.Cancel };
 			var ok = new Button { Text = "OK" };

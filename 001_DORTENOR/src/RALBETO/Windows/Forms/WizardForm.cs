@@ -33,7 +33,7 @@ namespace RALBETO.Windows.Forms
 			MinimizeBox = false;
 			ShowInTaskbar = false;
 			StartPosition = FormStartPosition.CenterParent;
-			ClientSize = new Size(497, 360);
+			ClientSize = new Size(560, 460);
 			CancelButton = m_cancelButton;
 			Controls.AddRange(new Control[] { m_backButton, m_nextButton, m_cancelButton, m_separator });
 			LayoutButtons();
@@ -139,13 +139,17 @@ namespace RALBETO.Windows.Forms
 
 		public WizardPage()
 		{
-			Size = new Size(497, 312);
-			m_headerPanel = new Panel { Name = "m_headerPanel", Dock = DockStyle.Top, Height = 58, BackColor = Color.White };
-			m_titleLabel = new Label { Name = "m_titleLabel", Location = new Point(20, 10), Size = new Size(400, 16), Font = new Font(Font, FontStyle.Bold) };
-			m_subtitleLabel = new Label { Name = "m_subtitleLabel", Location = new Point(40, 28), Size = new Size(380, 28) };
-			m_headerPicture = new PictureBox { Name = "m_headerPicture", Location = new Point(440, 5), Size = new Size(48, 48), SizeMode = PictureBoxSizeMode.CenterImage };
-			m_headerSeparator = new GroupBox { Name = "m_headerSeparator", Height = 2, Dock = DockStyle.Top };
-			m_headerPanel.Controls.AddRange(new Control[] { m_titleLabel, m_subtitleLabel, m_headerPicture });
+			Size = new Size(560, 412);
+			// All parts of the header are children of the page itself, the panel behind the
+			// others, so that a page's designer code can order them.
+			m_headerPanel = new Panel { Name = "m_headerPanel", Bounds = new Rectangle(0, 0, 560, 58), Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right, BackColor = Color.White };
+			m_headerSeparator = new GroupBox { Name = "m_headerSeparator", Bounds = new Rectangle(0, 58, 560, 2), Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right };
+			m_titleLabel = new Label { Name = "m_titleLabel", Location = new Point(20, 10), Size = new Size(400, 16), BackColor = Color.White, Font = new Font(Font, FontStyle.Bold) };
+			m_subtitleLabel = new Label { Name = "m_subtitleLabel", Location = new Point(40, 28), Size = new Size(380, 28), BackColor = Color.White };
+			m_headerPicture = new PictureBox { Name = "m_headerPicture", Location = new Point(503, 5), Size = new Size(48, 48), BackColor = Color.White, SizeMode = PictureBoxSizeMode.CenterImage, Anchor = AnchorStyles.Top | AnchorStyles.Right };
+			Controls.Add(m_headerPicture);
+			Controls.Add(m_subtitleLabel);
+			Controls.Add(m_titleLabel);
 			Controls.Add(m_headerSeparator);
 			Controls.Add(m_headerPanel);
 		}
@@ -204,12 +208,12 @@ namespace RALBETO.Windows.Forms
 		{
 			m_headerPanel.Visible = false;
 			m_headerSeparator.Visible = false;
-			m_headerPanel.Controls.Remove(m_titleLabel);
+			m_subtitleLabel.Visible = false;
+			m_headerPicture.Visible = false;
 			m_titleLabel.SetBounds(175, 13, 310, 48);
 			m_titleLabel.Font = new Font(Font.FontFamily, 12f, FontStyle.Bold);
 			m_watermarkPicture = new PictureBox { Name = "m_watermarkPicture", Dock = DockStyle.Left, Width = 164, SizeMode = PictureBoxSizeMode.StretchImage, BackColor = Color.White };
 			BackColor = Color.White;
-			Controls.Add(m_titleLabel);
 			Controls.Add(m_watermarkPicture);
 		}
 	}
