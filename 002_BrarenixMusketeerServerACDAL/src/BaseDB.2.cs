@@ -245,7 +245,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
         {
             return FilterConcat(prevClause, FilterBuilder(fieldName, fieldValue, op, isTimeOnly, type, false), relation, addParenthesis);
         }
-        internal static string FilterConcat(string prevClause, string nextClause, RelationsEnum relation, bool addParenthesis)
+        internal static string FilterConcat(string prevClause, string nextClause, RelationsEnum relation = RelationsEnum.And, bool addParenthesis = true)
         {
             if (Standards.IsEmpty(prevClause))
             {

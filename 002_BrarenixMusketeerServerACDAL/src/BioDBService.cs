@@ -7,6 +7,7 @@ using Brarenix.Musketeer.Server.Licensing;
 using Brarenix.Musketeer.Shared.RILShared;
 using Brarenix.Musketeer.Shared.SharedResources;
 using Task = System.Threading.Tasks.Task;
+using SharedResources = Brarenix.Musketeer.Shared.SharedResources;
 
 // ReSharper disable once CheckNamespace
 namespace Brarenix.Musketeer.Server.ACDAL

@@ -94,4 +94,25 @@ namespace Brarenix.Musketeer.Server.ACDAL
         internal const string ViewTimezoneReader = "ViewTimezoneReader";
         internal const string ViewUserDetails = "ViewUserDetails";
     }
+
+    /// <summary>
+    /// Parameter names of EmployeesDB's commands and stored procedures.
+    /// </summary>
+    internal static class ParamNames
+    {
+        internal const string IdDownload = "@IdDownload";
+        internal const string IdPanel = "@IdPanel";
+        internal const string Ids = "@Ids";
+        internal const string bFailed = "@bFailed";
+        internal const string iEmployeeNum = "@iEmployeeNum";
+    }
+
+    /// <summary>
+    /// Stored procedures EmployeesDB reads the users of mass downloads through.
+    /// </summary>
+    internal static class StoredProcedureNames
+    {
+        internal const string spEmployeesByDownloadId = "spEmployeesByDownloadId";
+        internal const string spEmployeesByPanelDownloadIds = "spEmployeesByPanelDownloadIds";
+    }
 }

@@ -110,9 +110,9 @@ namespace Brarenix.Musketeer.Server.ACDAL
 
 		public DoorInfo[] GetDoors()
 		{
-			IDbConnection con = BaseDB.CreateConnection("GetDoors");
+			IDbConnection con = CreateConnection("GetDoors");
 			string selectcmd = BaseDB.CreateSELECTExpr("tblDoor", "", "", "IdDoor");
-			IDbCommand cmd = BaseDB.CreateCommand(selectcmd, con);
+			IDbCommand cmd = CreateCommand(selectcmd, con);
 			List<DoorInfo> doors = new List<DoorInfo>();
 			IDataReader dr = null;
 			try
@@ -127,16 +127,16 @@ namespace Brarenix.Musketeer.Server.ACDAL
 			{
 				if (dr != null)
 					dr.Close();
-				BaseDB.FreeConnection(con);
+				FreeConnection(con);
 			}
 			return doors.ToArray();
 		}
 
 		public DoorInfo[] GetDoorAvailable()
 		{
-			IDbConnection con = BaseDB.CreateConnection("GetDoorAvailable");
+			IDbConnection con = CreateConnection("GetDoorAvailable");
 			string selectcmd = BaseDB.CreateSELECTExpr("ViewDoorAvailable", "", "", "IdDoor");
-			IDbCommand cmd = BaseDB.CreateCommand(selectcmd, con);
+			IDbCommand cmd = CreateCommand(selectcmd, con);
 			List<DoorInfo> doors = new List<DoorInfo>();
 			IDataReader dr = null;
 			try
@@ -154,7 +154,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
 			{
 				if (dr != null)
 					dr.Close();
-				BaseDB.FreeConnection(con);
+				FreeConnection(con);
 			}
 			return doors.ToArray();
 		}
@@ -162,10 +162,10 @@ namespace Brarenix.Musketeer.Server.ACDAL
 		//TraxOnline GetDoorAvailableByOperator
 		public DoorInfo[] GetDoorAvailableByOperator(int operID)
 		{
-			IDbConnection con = BaseDB.CreateConnection("GetDoorAvailableByOperator");
+			IDbConnection con = CreateConnection("GetDoorAvailableByOperator");
 			string flt = BaseDB.FilterBuilder("OperatorID", operID, OperatorsEnum.Equal);
 			string selectcmd = BaseDB.CreateSELECTExpr("ViewDoorAvailableByOperator", "", flt, "IdDoor");
-			IDbCommand cmd = BaseDB.CreateCommand(selectcmd, con);
+			IDbCommand cmd = CreateCommand(selectcmd, con);
 			Dictionary<int, DoorInfo> allDors = new Dictionary<int, DoorInfo>();
 			IDataReader dr = null;
 			try
@@ -189,7 +189,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
 			{
 				if (dr != null)
 					dr.Close();
-				BaseDB.FreeConnection(con);
+				FreeConnection(con);
 			}
 			return allDors.Values.ToArray();
 		}
@@ -202,10 +202,10 @@ namespace Brarenix.Musketeer.Server.ACDAL
         /// <returns></returns>
         public DoorInfo[] GetDoorAvailableByOperatorRenewed(int operID)
 		{
-			IDbConnection con = BaseDB.CreateConnection("GetDoorAvailableByOperatorRenewed");
+			IDbConnection con = CreateConnection("GetDoorAvailableByOperatorRenewed");
 			string flt = BaseDB.FilterBuilder("OperatorID", operID, OperatorsEnum.Equal);
 			string selectcmd = BaseDB.CreateSELECTExpr("ViewDoorAvailableByOperatorRenewed", "", flt, "IdDoor");
-			IDbCommand cmd = BaseDB.CreateCommand(selectcmd, con);
+			IDbCommand cmd = CreateCommand(selectcmd, con);
 			Dictionary<int, DoorInfo> allDors = new Dictionary<int, DoorInfo>();
 			IDataReader dr = null;
 			try
@@ -229,17 +229,17 @@ namespace Brarenix.Musketeer.Server.ACDAL
 			{
 				if (dr != null)
 					dr.Close();
-				BaseDB.FreeConnection(con);
+				FreeConnection(con);
 			}
 			return allDors.Values.ToArray();
 		}
 
 		private DoorInfo[] GetDoorsByFilter(string flt)
 		{
-			IDbConnection con = BaseDB.CreateConnection("GetDoorsByFilter");
+			IDbConnection con = CreateConnection("GetDoorsByFilter");
 			// Ordered by slot number, whereas GetDoors orders by IdDoor.
 			string selectcmd = BaseDB.CreateSELECTExpr("tblDoor", "", flt, "wDoorNumber");
-			IDbCommand cmd = BaseDB.CreateCommand(selectcmd, con);
+			IDbCommand cmd = CreateCommand(selectcmd, con);
 			List<DoorInfo> doors = new List<DoorInfo>();
 			IDataReader dr = null;
 			try
@@ -254,7 +254,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
 			{
 				if (dr != null)
 					dr.Close();
-				BaseDB.FreeConnection(con);
+				FreeConnection(con);
 			}
 			return doors.ToArray();
 		}
@@ -283,7 +283,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
 			string filter = BaseDB.FilterBuilder("IdPanel", idPanel, OperatorsEnum.Equal);
 			string selectcmd = BaseDB.CreateSELECTExpr("tblDoor", "",
 				filter, "wDoorNumber");
-			IDbCommand cmd = BaseDB.CreateCommand(selectcmd, con);
+			IDbCommand cmd = CreateCommand(selectcmd, con);
 			List<DoorInfo> doors = new List<DoorInfo>();
 			IDataReader dr = null;
 			try
@@ -321,9 +321,9 @@ namespace Brarenix.Musketeer.Server.ACDAL
 		/// <returns></returns>
 		DoorInfo GetDoor(string flt, bool bInput425Monitor = true)
 		{
-			IDbConnection con = BaseDB.CreateConnection("GetDoor");
+			IDbConnection con = CreateConnection("GetDoor");
 			string selectcmd = BaseDB.CreateSELECTExpr("tblDoor", "TOP 1 *", flt, "IDDoor");
-			IDbCommand cmd = BaseDB.CreateCommand(selectcmd, con);
+			IDbCommand cmd = CreateCommand(selectcmd, con);
 			// When no row matches, an empty DoorInfo is returned, not null. Callers test ID for 0
 			// to tell "not found".
 			DoorInfo door = new DoorInfo();
@@ -346,7 +346,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
 			{
 				if (dr != null)
 					dr.Close();
-				BaseDB.FreeConnection(con);
+				FreeConnection(con);
 			}
 			return door;
 		}
@@ -380,18 +380,18 @@ namespace Brarenix.Musketeer.Server.ACDAL
 
 		public bool HasAlarms(long id)
 		{
-			IDbConnection con = BaseDB.CreateConnection("HasAlarms");
+			IDbConnection con = CreateConnection("HasAlarms");
 			string flt = BaseDB.FilterBuilder("IdDoor", id, OperatorsEnum.Equal);
 			string cmdSelect = BaseDB.CreateSELECTExpr("ViewDoorLinksCount", flt);
 			try
 			{
 				// ExecuteScalar gives null when the view has no row for the door, and that counts
 				// as 0 links, so it returns false.
-				return ((int)(BaseDB.CreateCommand(cmdSelect, con).ExecuteScalar() ?? 0)) > 0;
+				return ((int)(CreateCommand(cmdSelect, con).ExecuteScalar() ?? 0)) > 0;
 			}
 			finally
 			{
-				BaseDB.FreeConnection(con);
+				FreeConnection(con);
 			}
 		}
 		#endregion
@@ -419,7 +419,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
 		/// <returns></returns>
 		internal int InsertDoorWithID(DoorInfo door)
 		{
-			IDbConnection con = BaseDB.CreateConnection("InsertDoorWithID");
+			IDbConnection con = CreateConnection("InsertDoorWithID");
             string inscom = BaseDB.CreateINSERTExpr("tblDoor", FillDoorToHashTable(door),false);
 			try
 			{
@@ -433,7 +433,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
 			}
 			finally
 			{
-				BaseDB.FreeConnection(con);
+				FreeConnection(con);
 			}
 		}
 
@@ -483,7 +483,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
 				// for other panels it stays false and is never compared.
 				bPolOld = GetDoorById(door.ID).bPolarity;
 			}
-			IDbConnection con = BaseDB.CreateConnection("UpdateDoor");
+			IDbConnection con = CreateConnection("UpdateDoor");
 			// Loaded before the UPDATE, so it holds the pre-edit row.
 			DoorInfo oldDoor = GetDoorById(door.ID);
 			string flt = BaseDB.FilterBuilder("IDDoor", door.ID, OperatorsEnum.Equal);
@@ -514,7 +514,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
 			}
 			finally
 			{
-				BaseDB.FreeConnection(con);
+				FreeConnection(con);
 			}
 		}
 
@@ -523,9 +523,9 @@ namespace Brarenix.Musketeer.Server.ACDAL
 			string flt = BaseDB.FilterBuilder("IdNetwork", idnet, OperatorsEnum.Equal);
 			Dictionary<long, DoorInfo> doors = new Dictionary<long, DoorInfo>();
 			string selectcmd = BaseDB.CreateSELECTExpr("ViewNetworkReader", "", flt, "wDoorNumber");
-            using (IDbConnection con = BaseDB.CreateConnection("GetDoorsByNetwork"))
+            using (IDbConnection con = CreateConnection("GetDoorsByNetwork"))
             {
-                using (IDbCommand cmd = BaseDB.CreateCommand(selectcmd, con))
+                using (IDbCommand cmd = CreateCommand(selectcmd, con))
                 {
                     using (IDataReader dr = cmd.ExecuteReader()) 
                     {
@@ -547,7 +547,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
 
 		public void UpdateDoorStatus(DoorInfo door)
 		{
-			IDbConnection con = BaseDB.CreateConnection("UpdateDoorStatus");
+			IDbConnection con = CreateConnection("UpdateDoorStatus");
 			string flt = BaseDB.FilterBuilder("IDDoor", door.ID, OperatorsEnum.Equal);
 			Hashtable hstable = new Hashtable();
 			AddObj2Hash(hstable, "wDoorStatus", door.wStatus);
@@ -560,7 +560,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
 			}
 			finally
 			{
-				BaseDB.FreeConnection(con);
+				FreeConnection(con);
 			}
 		}
 
@@ -579,7 +579,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
 			// an unchanged flag both do nothing and return false.
 			if (door.bInterlock != bInterlock && door.ID!=0)
 			{
-				IDbConnection con = BaseDB.CreateConnection("UpdateDoorInterlock");
+				IDbConnection con = CreateConnection("UpdateDoorInterlock");
 				// Split the filter because Access was using an old query
 				string flt = BaseDB.FilterBuilder("wDoorNumber", wDoorNumber, OperatorsEnum.Equal);
 				flt = BaseDB.FilterBuilderConcat(flt, "IdPanel", idPanel, OperatorsEnum.Equal);
@@ -593,7 +593,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
 				}
 				finally
 				{
-					BaseDB.FreeConnection(con);
+					FreeConnection(con);
 				}
 				//run a download
 				DownloadDB.Instance.InsertDownload( new DownloadInfo( 0, door.IdPanel,AC215Commands.CARD_DEFINITION_DOOR, door.ID), lstdwns);
@@ -629,7 +629,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
 		#region Delete
 		public void DeleteDoor(int doorNum)
 		{
-			IDbConnection con = BaseDB.CreateConnection("DeleteDoor");
+			IDbConnection con = CreateConnection("DeleteDoor");
 			// Read before the DELETE so the Deleted event can still carry the door's data.
 			DoorInfo door = GetDoorById(doorNum);
 			string flt = BaseDB.FilterBuilder("IDDoor", doorNum, OperatorsEnum.Equal);		
@@ -654,7 +654,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
 			}
 			finally
 			{
-				BaseDB.FreeConnection(con);
+				FreeConnection(con);
 			}
 			// Remote-activation records are removed after the connection is freed, and whether or
 			// not a door row was deleted.
@@ -670,7 +670,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
 
 		internal void DeleteDoorByPanel( IEnumerable<DoorInfo> doors, int panelNum)
 		{
-			IDbConnection con = BaseDB.CreateConnection("DeleteDoorByPanel");
+			IDbConnection con = CreateConnection("DeleteDoorByPanel");
 			string flt = BaseDB.FilterBuilder("IdPanel", panelNum, OperatorsEnum.Equal);
 			string delcom = BaseDB.CreateDELETEExpr("tblDoor", flt);
 			// Readers of the panel are removed only when at least one door row was deleted.
@@ -746,9 +746,9 @@ namespace Brarenix.Musketeer.Server.ACDAL
 		public void DeleteDoorsByFilter(String flt)
 		{
 			string delcom = BaseDB.CreateDELETEExpr("tblDoor", flt);
-			using (IDbConnection con = BaseDB.CreateConnection("DeleteDoorsByFilter"))
+			using (IDbConnection con = CreateConnection("DeleteDoorsByFilter"))
 			{
-				using (IDbCommand cmd = BaseDB.CreateCommand(delcom, con))
+				using (IDbCommand cmd = CreateCommand(delcom, con))
 				{
 					cmd.ExecuteNonQuery();
 				}
@@ -769,10 +769,10 @@ namespace Brarenix.Musketeer.Server.ACDAL
 		public int GetDoorOutputByReader(int readid)
 		{
 			int retVal = 0;
-			IDbConnection con = BaseDB.CreateConnection("GetDoorOutputByReader");
+			IDbConnection con = CreateConnection("GetDoorOutputByReader");
 			string flt = BaseDB.FilterBuilder("IdReader", readid, OperatorsEnum.Equal);
 			string selectcmd = BaseDB.CreateSELECTExpr("ViewDoorOutputByReader", "TOP 1 *", flt, "IdReader");
-			IDbCommand cmd = BaseDB.CreateCommand(selectcmd, con);
+			IDbCommand cmd = CreateCommand(selectcmd, con);
 			IDataReader dr = null;
 			try
 			{
@@ -786,7 +786,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
 			}
 			finally
 			{
-				BaseDB.FreeConnection(con);
+				FreeConnection(con);
 			}
 			return retVal;
 		}

@@ -268,7 +268,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
 
             // Fill data
             string flt = FilterBuilder(ColNames.IdDepartment, IdDep, OperatorsEnum.Equal);
-            string sqlCmd = CreateSELECTCOUNTExpr(DBTableNames.tblEmployees, flt);
+            string sqlCmd = CreateSELECTCOUNTExpr(TableName.tblEmployees, flt);
             IDbCommand dbCommand = CreateCommand(sqlCmd, dbCon);
 
             try
@@ -697,7 +697,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
                 flt = FilterBuilderConcat(flt, ColNames.EmpNumCompany, UserNumber, rel);
 
             if (CardNumber != 0)
-                flt = FilterConcat(flt, ColNames.iEmployeeNum + " IN (SELECT "+ColNames.IdEmpNum+" FROM "+DBTableNames.tblCard
+                flt = FilterConcat(flt, ColNames.iEmployeeNum + " IN (SELECT "+ColNames.IdEmpNum+" FROM "+TableName.tblCard
                     +" WHERE "+ColNames.iCardCode + "=N'" + CardNumber.ToString() + "')", rel);
 
             if (AccessGroup != 0)
@@ -747,7 +747,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
         
         public int GetFreeID()
         {
-            return GetID(DBTableNames.tblEmployees, ColNames.iEmployeeNum, MAX_EMPLOYEES);
+            return GetID(TableName.tblEmployees, ColNames.iEmployeeNum, MAX_EMPLOYEES);
         }
 
         /// <summary>
@@ -756,12 +756,12 @@ namespace Brarenix.Musketeer.Server.ACDAL
         /// <returns></returns>
         public int GetFreeEmpCompany()
         {
-            return GetID(DBTableNames.tblEmployees, ColNames.EmpNumCompany, MAX_COMPANY);
+            return GetID(TableName.tblEmployees, ColNames.EmpNumCompany, MAX_COMPANY);
         }
 
         public int GetFreeEmpCompanySecond()
         {
-            return GetID(DBTableNames.tblEmployees, ColNames.EmpNumCompany, MAX_COMPANY, "", true);
+            return GetID(TableName.tblEmployees, ColNames.EmpNumCompany, MAX_COMPANY, "", true);
         }
 
         /// <summary>
@@ -771,7 +771,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
         /// <returns></returns>
         public int GetMinEmpCompanyFree(int StartID)
         {
-            return GetMinIdFree(StartID, DBTableNames.tblEmployees, ColNames.EmpNumCompany, MAX_COMPANY);
+            return GetMinIdFree(StartID, TableName.tblEmployees, ColNames.EmpNumCompany, MAX_COMPANY);
         }
 
         /// <summary>
@@ -802,7 +802,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
             string flt = FilterBuilder("CAST(iCardCode AS NUMERIC(20,0))", iCardCode, OperatorsEnum.Equal);
             flt = FilterBuilderConcat(flt, ColNames.iSiteCode, iSiteCode, OperatorsEnum.Equal, false, null, RelationsEnum.And, true);
 
-            string sqlCmd = CreateSELECTExpr(DBTableNames.tblCard, " TOP 1 *", flt);
+            string sqlCmd = CreateSELECTExpr(TableName.tblCard, " TOP 1 *", flt);
 
             IDbCommand dbCommand = CreateCommand(sqlCmd, dbCon);
             IDataReader dr = null;
@@ -947,7 +947,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
                                                         String.Join(",", thousand),
                                                         OperatorsEnum.In);
 
-                                string sqlCmd = CreateDELETEExpr(DBTableNames.tblMassDownload, massDownflt);
+                                string sqlCmd = CreateDELETEExpr(TableName.tblMassDownload, massDownflt);
                                 using (IDbConnection dbCon = CreateConnection())
                                 using (IDbCommand dbCommand = CreateCommand(sqlCmd, dbCon))
                                     dbCommand.ExecuteNonQuery();
@@ -1039,7 +1039,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
                                                 String.Join(",", thousand),
                                                 OperatorsEnum.In);
 
-                        string sqlCmd = CreateDELETEExpr(DBTableNames.tblMassDownload, massDownflt);
+                        string sqlCmd = CreateDELETEExpr(TableName.tblMassDownload, massDownflt);
                         using (IDbConnection dbCon = CreateConnection())
                         using (IDbCommand dbCommand = CreateCommand(sqlCmd, dbCon))
                             dbCommand.ExecuteNonQuery();
@@ -1088,7 +1088,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
 
             // Fill data
             string flt = FilterBuilder(ColNames.EmpNumCompany, iEmpNum, OperatorsEnum.Equal);
-            string sqlCmd = CreateSELECTExpr(DBTableNames.tblEmployees, flt);
+            string sqlCmd = CreateSELECTExpr(TableName.tblEmployees, flt);
 
             IDbCommand dbCommand = CreateCommand(sqlCmd, dbCon);
             IDataReader dr = null;
@@ -1111,7 +1111,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
 
             // Fill data
             string flt = FilterBuilder(ColNames.iEmployeeNum, iEmpNum, OperatorsEnum.Equal);
-            string sqlCmd = CreateSELECTExpr(DBTableNames.tblEmployees, flt);
+            string sqlCmd = CreateSELECTExpr(TableName.tblEmployees, flt);
 
             IDbCommand dbCommand = CreateCommand(sqlCmd, dbCon);
             IDataReader dr = null;
@@ -1208,7 +1208,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
             using (IDbConnection dbCon = CreateConnection())
             using (IDbCommand dbCommand = dbCon.CreateCommand())
             {
-                dbCommand.CommandText = CreateINSERTExpr(DBTableNames.tblEmployees, FillEmployeeToHashTable(employee), false);
+                dbCommand.CommandText = CreateINSERTExpr(TableName.tblEmployees, FillEmployeeToHashTable(employee), false);
                 dbCommand.CommandTimeout = MaxDefaultCommandTimeout;
                 if (dbCommand.ExecuteNonQuery() < 1)
                     return 0;
@@ -1250,7 +1250,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
                         int inowcount = 0;
                         foreach (EmployeeInfo emp in thousand)
                         {
-                            cmd.AppendFormat("{0};", CreateINSERTExpr(DBTableNames.tblEmployees, FillEmployeeToHashTable(emp),true));
+                            cmd.AppendFormat("{0};", CreateINSERTExpr(TableName.tblEmployees, FillEmployeeToHashTable(emp),true));
                             inowcount++;
                         }
                         dbCom.CommandText = cmd.ToString();
@@ -1303,7 +1303,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
                 }
 
                 using (IDbConnection dbCon = CreateConnection())
-                using (IDbCommand dbCommand = CreateCommand(CreateINSERTExpr(DBTableNames.tblEmployees, FillEmployeeToHashTable(emp), true), dbCon))
+                using (IDbCommand dbCommand = CreateCommand(CreateINSERTExpr(TableName.tblEmployees, FillEmployeeToHashTable(emp), true), dbCon))
                 {
                     if (dbCommand.ExecuteNonQuery() > 0)
                     {
@@ -1513,7 +1513,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
                 employee.bNewCounter = true;    
 
             string flt = FilterBuilder(ColNames.iEmployeeNum, employee.ID, OperatorsEnum.Equal);
-            string sqlCmd = CreateUPDATEExpr(DBTableNames.tblEmployees, flt, FillEmployeeToHashTable(employee,true));
+            string sqlCmd = CreateUPDATEExpr(TableName.tblEmployees, flt, FillEmployeeToHashTable(employee,true));
 
             using (IDbConnection dbCon = CreateConnection())
             using (IDbCommand dbCommand = CreateCommand(sqlCmd, dbCon))
@@ -1660,7 +1660,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
             }
 
             string flt = FilterBuilder(ColNames.iEmployeeNum, emp.ID, OperatorsEnum.Equal);
-            string sqlCmd = CreateUPDATEExpr(DBTableNames.tblEmployees, flt, FillEmployeePictureToHashTable(bytePic));
+            string sqlCmd = CreateUPDATEExpr(TableName.tblEmployees, flt, FillEmployeePictureToHashTable(bytePic));
 
             using (IDbConnection dbCon = CreateConnection())
             using (IDbCommand dbCommand = CreateCommand(sqlCmd, dbCon))
@@ -1679,7 +1679,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
                 AddObj2Hash(h, ColNames.tPhotoFile, emp.tPhotoFile);
 
                 string flt = FilterBuilder(ColNames.iEmployeeNum, emp.ID, OperatorsEnum.Equal);
-                string sqlCmd = CreateUPDATEExpr(DBTableNames.tblEmployees, flt, h);
+                string sqlCmd = CreateUPDATEExpr(TableName.tblEmployees, flt, h);
                 CreateCommand(sqlCmd, dbCon).ExecuteNonQuery();
             }
             finally
@@ -1843,7 +1843,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
                     if (emp.tPhotoFile == string.Empty)
                         UpdatePhotoPath(emp);   //generate new media path
 
-                    String sqlCmd = CreateSELECTExpr(DBTableNames.tblEmployees, "iEmployeeNum, imgPicture", FilterBuilder(ColNames.iEmployeeNum, emp.ID, OperatorsEnum.Equal));
+                    String sqlCmd = CreateSELECTExpr(TableName.tblEmployees, "iEmployeeNum, imgPicture", FilterBuilder(ColNames.iEmployeeNum, emp.ID, OperatorsEnum.Equal));
                     IDbCommand dbCommand = CreateCommand(sqlCmd, dbCon);
                     dr = dbCommand.ExecuteReader();
                     if ((dr.Read()) && (dr[ColNames.imgPicture] is byte[]))
@@ -1905,7 +1905,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
                             continue;
                         var EmployeeNum = Int32.Parse(codcard[0]);
                         string flt = FilterBuilder(ColNames.EmpNumCompany, EmployeeNum, OperatorsEnum.Equal);
-                        IDbCommand dbCommand = CreateCommand(CreateSELECTCOUNTExpr(DBTableNames.tblEmployees, flt), dbCon);
+                        IDbCommand dbCommand = CreateCommand(CreateSELECTCOUNTExpr(TableName.tblEmployees, flt), dbCon);
 
                         EmployeeInfo emp;
                         bool bNewone = false;
@@ -1997,16 +1997,16 @@ namespace Brarenix.Musketeer.Server.ACDAL
                 using (IDbCommand dbCommand = dbCon.CreateCommand())
                 {
                     dbCommand.CommandText =
-                        "DELETE FROM " + DBTableNames.tblEmployees +
+                        "DELETE FROM " + TableName.tblEmployees +
                         " WHERE " + ColNames.iEmployeeNum + "=@" + ColNames.iEmployeeNum + ";" +
-                        " DELETE FROM " + DBTableNames.tblEmployeeUserField +
+                        " DELETE FROM " + TableName.tblEmployeeUserField +
                         " WHERE " + ColNames.iUserId + "=@" + ColNames.iEmployeeNum + ";"
                         ;
                     dbCommand.Parameters.Add(CreateParameter("@" + ColNames.iEmployeeNum, employeeID));
                     dbCommand.ExecuteNonQuery();
                     try
                     {
-                        dbCommand.CommandText = "DELETE FROM " + DBTableNames.tblEvents + " WHERE IdEmpNum=@" + ColNames.iEmployeeNum + ";";
+                        dbCommand.CommandText = "DELETE FROM " + TableName.tblEvents + " WHERE IdEmpNum=@" + ColNames.iEmployeeNum + ";";
                         dbCommand.CommandTimeout = 60;
                         dbCommand.ExecuteNonQuery();
                     }
@@ -2029,7 +2029,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
             for (long i = FromPinCode; i <= ToPinCode; i++)
             {
                 string flt = FilterBuilder(ColNames.tCodePIN, i.ToString(CultureInfo.InvariantCulture), OperatorsEnum.Equal);
-                if (RangeExist(flt, DBTableNames.tblEmployees))
+                if (RangeExist(flt, TableName.tblEmployees))
                     return true;
             }
             return false;
@@ -2040,7 +2040,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
             for (long i = FromCode; i <= ToCode; i++)
             {
                 string flt = FilterBuilder(ColNames.EmpNumCompany, i.ToString(CultureInfo.InvariantCulture), OperatorsEnum.Equal);
-                if (RangeExist(flt, DBTableNames.tblEmployees))
+                if (RangeExist(flt, TableName.tblEmployees))
                     return true;
             }
             return false;

@@ -5,6 +5,7 @@ using Brarenix.Musketeer.Shared.ACEntities;
 using System.Collections;
 using System.Collections.Generic;
 using Brarenix.Musketeer.Shared.ACCSInterface;
+using Resources = Brarenix.Musketeer.Shared.SharedResources.Resources;
 
 namespace Brarenix.Musketeer.Server.ACDAL
 {

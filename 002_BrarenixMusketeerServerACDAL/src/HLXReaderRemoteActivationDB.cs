@@ -12,6 +12,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
     using Brarenix.Musketeer.Shared.ACCSInterface;
 
     using System.Collections.Generic;
+    using Resources = Brarenix.Musketeer.Shared.SharedResources.Resources;
 
     /// <summary>
     /// The HLX reader remote activation db.

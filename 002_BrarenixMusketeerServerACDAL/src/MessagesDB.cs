@@ -128,7 +128,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
                                      string tEntityEng,
                                      string tDesc,
                                      string tDescEng,
-                                     int IdPanel)
+                                     int IdPanel = 0)
         {
             // Edits to camera, network or panel entities are not logged through this overload; all
             // other actions are.

@@ -8,6 +8,7 @@ using Brarenix.Musketeer.Shared.ACCSInterface;
 using Brarenix.Musketeer.Shared.SharedResources.Resources;
 using Brarenix.Musketeer.Shared.BrarenixSystemEventArgs;
 using Brarenix.Musketeer.Shared.RILShared;
+using SharedResources = Brarenix.Musketeer.Shared.SharedResources;
 
 namespace Brarenix.Musketeer.Server.ACDAL
 {    

@@ -52,7 +52,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
             IDbConnection conn = CreateConnection(LastFunctionCalled.GetReaderRules.ToString());
 
             string sqlExpr =
-                CreateSELECTExpr(AppDefinitions.TableName.tblReaderRuleData);
+                CreateSELECTExpr(TableName.tblReaderRuleData);
 
             IDbCommand cmd = CreateCommand(sqlExpr, conn);
             IDataReader dr = null;
@@ -85,7 +85,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
                 = FilterBuilder("IdReaderFormat", formatid, OperatorsEnum.Equal);
 
           string sqlExpr
-                = CreateSELECTExpr(AppDefinitions.TableName.ViewlReaderFormatRuleData, filter);
+                = CreateSELECTExpr(TableName.ViewlReaderFormatRuleData, filter);
 
             IDbCommand cmd = CreateCommand(sqlExpr, conn);
             IDataReader dr = null;
@@ -150,7 +150,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
                 = FilterBuilder("IdRuleData", ID, OperatorsEnum.Equal);
 
             string sqlExpr
-                = CreateSELECTExpr(AppDefinitions.TableName.tblReaderRuleData, filter);
+                = CreateSELECTExpr(TableName.tblReaderRuleData, filter);
 
             IDbCommand cmd = CreateCommand(sqlExpr, conn);
             IDataReader dr = null;
@@ -182,7 +182,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
                 = FilterBuilder("iFormatRuleId", iFormatRuleId, OperatorsEnum.Equal);
 
             string sqlExpr
-                = CreateSELECTExpr(AppDefinitions.TableName.tblReaderRuleData, filter);
+                = CreateSELECTExpr(TableName.tblReaderRuleData, filter);
 
             IDbCommand cmd = CreateCommand(sqlExpr, conn);
             IDataReader dr = null;
@@ -213,7 +213,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
 
         public int GetFreeID()
         {
-            return GetID(AppDefinitions.TableName.tblReaderRuleData, "IdRuleData", int.MaxValue, "", false);
+            return GetID(TableName.tblReaderRuleData, "IdRuleData", int.MaxValue, "", false);
         }
 
         /// <summary>
@@ -234,7 +234,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
                     // is already written when the next free id is asked for.
                     r.ID = GetFreeID();
                     string sqlExpr = CreateINSERTExpr(
-                        AppDefinitions.TableName.tblReaderRuleData, FillReaderRuleToHashTable(r), true);
+                        TableName.tblReaderRuleData, FillReaderRuleToHashTable(r), true);
 
                     IDbCommand cmd = CreateCommand(sqlExpr, conn);
                     cmd.ExecuteNonQuery();
@@ -260,7 +260,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
                 "IdRuleData", ReaderRule.ID, OperatorsEnum.Equal);
 
             string sqlExpr = CreateUPDATEExpr(
-                AppDefinitions.TableName.tblReaderRuleData, filter,
+                TableName.tblReaderRuleData, filter,
                 FillReaderRuleToHashTable(ReaderRule));
 
             try
@@ -286,7 +286,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
                 "IdRuleData", idReaderRule, OperatorsEnum.Equal);
 
             string sqlExpr = CreateDELETEExpr(
-                AppDefinitions.TableName.tblReaderRuleData, filter);
+                TableName.tblReaderRuleData, filter);
 
             try
             {
@@ -311,7 +311,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
                 "iFormatRuleId", iFormatRuleId, OperatorsEnum.Equal);
 
             string sqlExpr = CreateDELETEExpr(
-                AppDefinitions.TableName.tblReaderRuleData, filter);
+                TableName.tblReaderRuleData, filter);
 
             try
             {

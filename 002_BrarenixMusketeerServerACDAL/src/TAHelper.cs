@@ -1,6 +1,7 @@
 using System;
 using Brarenix.Musketeer.Shared.ACEntities;
 using Brarenix.Musketeer.Shared.RILShared;
+using SharedResources = Brarenix.Musketeer.Shared.SharedResources;
 
 namespace Brarenix.Musketeer.Server.ACDAL
 {

@@ -20,7 +20,7 @@ namespace Brarenix.Musketeer.Shared.ACEntities
         /// Chains to the parameterless constructor, so MassIds is empty and dtDate is the current
         /// time.
         /// </summary>
-        public DownloadInfo(int IdNetwork, int IdPanel, AC215Commands eCommand, int IdRecord, int iTemp1, int iPriority)
+        public DownloadInfo(int IdNetwork, int IdPanel, AC215Commands eCommand, int IdRecord = 0, int iTemp1 = 0, int iPriority = 0)
             : this()
         {
             this.eCommand = eCommand;

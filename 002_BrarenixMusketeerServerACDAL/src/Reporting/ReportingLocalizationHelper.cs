@@ -4,6 +4,7 @@ using Brarenix.Reporting.Data;
 using Brarenix.Musketeer.Shared.SharedResources;
 using FarsiLibrary.Utils;
 using Brarenix.Musketeer.Shared.ACEntities;
+using Resources = Brarenix.Musketeer.Shared.SharedResources.Resources;
 
 namespace Brarenix.Musketeer.Server.ACDAL.Reporting
 {
