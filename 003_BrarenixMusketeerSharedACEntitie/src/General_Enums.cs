@@ -37,6 +37,16 @@ namespace Brarenix.Musketeer.Shared.ACEntities
         DEPARTMENT = Department,
         TITLE = Title,
         BARCODE = Barcode,
+        /// <summary>
+        /// The user's photo; OTHER is a field with no data of its own; the company number is the
+        /// user number, the position the title; the card image is drawn from the card code.
+        /// </summary>
+        [EnumMember]
+        PICTURE = 8,
+        OTHER = NoSubType,
+        CompanyNumber = UserNumber,
+        Position = Title,
+        Cst_Photo_BGPhoto1 = Barcode,
     }
 
     /// <summary>
@@ -49,7 +59,14 @@ namespace Brarenix.Musketeer.Shared.ACEntities
         [EnumMember]
         DBType = 0,
         [EnumMember]
-        StaticType
+        StaticType,
+        /// <summary>
+        /// Fields filled from the user or card record (text or picture), and fixed text.
+        /// </summary>
+        TEXTFIELD = DBType,
+        Picture = DBType,
+        Ctf_Image = DBType,
+        Field = StaticType,
     }
 
     [DataContract]
@@ -555,7 +572,19 @@ namespace Brarenix.Musketeer.Shared.ACEntities
         PTZCameraPreset = 210, 
 
         [EnumMember]
-        BuzzerControl = 224
+        BuzzerControl = 224,
+        /// <summary>
+        /// Destination kinds under the names of the alarm screen; a function group is a user output
+        /// group.
+        /// </summary>
+        eDTNone = None,
+        eDTRelay = Outputs,
+        eDTInput = Inputs,
+        eDTReader = Readers,
+        eDTSounder = Sounder,
+        eDTOutputGroup = OutputGroup,
+        eDTOutputFunGroup = UserOutputGroup,
+        eDTInputGroup = InputGroup,
     }
 
     /// <summary>
@@ -888,6 +917,22 @@ namespace Brarenix.Musketeer.Shared.ACEntities
         [EnumMember]
         AccessGranted_Manual_By_Reader = 0x16,
         #endregion
+        #region Access groups read by the client's access popups
+        /// <summary>
+        /// Granted: the three accepted-code events; logged: the three intermediate-authority
+        /// events; a regular request: a recorded access; denied: the first two rejected-code
+        /// events.
+        /// </summary>
+        AccessGranted = AccessGrantedCodeWithFacility,
+        LiveCheckGranted = AccessGrantedCode,
+        EscortingGranted = AccessGrantedPINCode,
+        AccessLogged = IntermediateIdCodeWithFacilityOrSite,
+        LiveCheckLogged = IntermediateIdCobe,
+        EscortingLogged = IntermediatePINOnly,
+        RegularAccessRequest = AccessRecorded,
+        AccessDenied = AccessDeniedCodeWithFacility,
+        LiveCheckDenied = AccessDeniedCode,
+        #endregion
 
     }
 
@@ -998,8 +1043,14 @@ namespace Brarenix.Musketeer.Shared.ACEntities
         [EnumMember]
         UnknownInPanel,
         [EnumMember]
-        CardInactive
+        CardInactive,
         #endregion
+        /// <summary>
+        /// The antipassback denials under the client's names.
+        /// </summary>
+        ApbDenied = TimedAntipassbackHard,
+        HardwareAntipassback = DoorAntipassbackHard,
+        SoftwareAntipassback = GlobalAntipassbackHard,
     }
 
 	/// <summary>

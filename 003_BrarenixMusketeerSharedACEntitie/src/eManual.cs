@@ -26,5 +26,21 @@ namespace Brarenix.Musketeer.Shared.ACEntities
         InputOperation = Inputs,
         ReaderOperation = Readers,
         Antipass = ForgiveAntipassback,
+        /// <summary>
+        /// Manual operations answered per panel: relock (or open) every door, an output group,
+        /// closing an event. The clear operations of the alarm screen act on the item kinds above.
+        /// </summary>
+        [EnumMember]
+        RelockAll = 0x27,
+        [EnumMember]
+        GroupOutputs = 0x28,
+        [EnumMember]
+        EventClose = 0x29,
+        eMan_DoorOpenClose = RelockAll,
+        eManualGlobalOutputCtrl = GroupOutputs,
+        amcClearOutput = Outputs,
+        amcClearInput = Inputs,
+        amcClearReader = Readers,
+        amcClearSounder = Sounder,
     }
 }
