@@ -674,7 +674,23 @@ namespace Brarenix.Musketeer.Shared.ACEntities
         [EnumMember]
         SmItemStatusMap,
         [EnumMember]
-        SmItemCamera
+        SmItemCamera,
+        /// <summary>
+        /// The status-map item kinds under the names of the map screens.
+        /// </summary>
+        etCAMERA = SmItemCamera,
+        etDOOR = SmItemDoor,
+        etINPUT = SmItemInput,
+        etOUTPUT = SmItemOutput,
+        etPANEL = SmItemPanel,
+        etREADER = SmItemReader,
+        etSTATUS_MAP = SmItemStatusMap,
+        eCamera = SmItemCamera,
+        eInOutDoor = SmItemDoor,
+        eInOutInput = SmItemInput,
+        eInOutOutput = SmItemOutput,
+        eInOutReader = SmItemReader,
+        ePanel = SmItemPanel,
     }
     
     /// <summary>

@@ -71,5 +71,11 @@ namespace Brarenix.Musketeer.Shared.ACEntities
         public int iSiteCode { get; set; }
         [DataMember]
         public string tFullName { get; set; }
+
+        /// <summary>
+        /// The records of where the card was shown; empty, never null, once loaded.
+        /// </summary>
+        [DataMember]
+        public CardShownInfo[] CardShown { get; set; }
     }
 }

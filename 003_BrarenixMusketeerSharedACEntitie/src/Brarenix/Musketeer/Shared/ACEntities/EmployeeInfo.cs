@@ -151,5 +151,8 @@ namespace Brarenix.Musketeer.Shared.ACEntities
         public byte wCardAndCardGroup { get; set; }
         [DataMember]
         public byte wParkingSubGroup { get; set; }
+
+        [DataMember]
+        public EmployeeUserFieldInfo[] EmployeeUserFields { get; set; }
     }
 }

@@ -14,6 +14,9 @@ namespace Brarenix.Musketeer.Shared.ACEntities
         [EnumMember]
         Update,
         [EnumMember]
-        Delete
+        Delete,
+        INSERT = Insert,
+        UPDATE = Update,
+        DELETE = Delete,
     }
 }

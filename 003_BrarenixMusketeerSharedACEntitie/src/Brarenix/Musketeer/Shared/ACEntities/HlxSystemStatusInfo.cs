@@ -7,5 +7,11 @@ namespace Brarenix.Musketeer.Shared.ACEntities
     [DataContract]
     public class HlxSystemStatusInfo : BaseEntityInfo
     {
+
+        /// <summary>
+        /// The panel's own clock as it reported it.
+        /// </summary>
+        [DataMember]
+        public DateTime PanelTime { get; set; }
     }
 }
