@@ -7,7 +7,6 @@ namespace Brarenix.Musketeer.Shared.ACEntities
     [DataContract]
     public class HlxSystemStatusInfo : BaseEntityInfo
     {
-
         /// <summary>
         /// The panel's own clock as it reported it.
         /// </summary>
