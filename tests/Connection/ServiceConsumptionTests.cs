@@ -3,6 +3,7 @@ using System.Collections;
 using System.Runtime.Remoting;
 using System.Runtime.Remoting.Channels;
 using System.Runtime.Remoting.Channels.Tcp;
+using System.Runtime.Remoting.Messaging;
 using System.Runtime.Serialization.Formatters;
 using System.Threading;
 using Brarenix.Musketeer.Shared.ACCSInterface;
@@ -57,6 +58,7 @@ namespace Brarenix.Tests.Connection
     public sealed class TestServer : MarshalByRefObject, IRun, IServerStatusOperations
     {
         public int AliveCalls;
+        public object AliveCaller;
         public string Subscriber;
         public SubsciberListEnum SubscriberType;
         public IACCSCallback Callback;
@@ -71,7 +73,11 @@ namespace Brarenix.Tests.Connection
 
         public bool isLogin(string consumerName) { return consumerName == Subscriber; }
         public void DisConnectOperator(string consumerName) { }
-        public void ShowThatAlive() { Interlocked.Increment(ref AliveCalls); }
+        public void ShowThatAlive()
+        {
+            AliveCaller = CallContext.LogicalGetData(AbsServiceHandling.ConsumerKey);
+            Interlocked.Increment(ref AliveCalls);
+        }
 
         public void Subscribe(string consumerName, SubsciberListEnum type, IACCSCallback callback)
         {
@@ -106,11 +112,15 @@ namespace Brarenix.Tests.Connection
             Assert.Equal(eLanguage.Hebrew, run.iLanguage);
             ((IServerStatusOperations)PoolingServiceHandling.Instance._service).ShowThatAlive();
             Assert.True(fixture.Server.AliveCalls > 0);
+            // The server knows which consumer calls.
+            Assert.Equal(PoolingServiceHandling.Instance.ConsumerName, fixture.Server.AliveCaller);
         }
 
         [Fact]
-        public void PoolingService_TellsWhenTheServerStopsAnsweringAndWhenItAnswersAgain()
+        public void PoolingService_TellsWhenTheServerStopsAnsweringAndWhenItAnswersAgain_AndTheCallbackSubscribesAgain()
         {
+            CallBackServiceHandling.Instance.SetSubsciberType(SubsciberListEnum.Visual);
+            fixture.Server.Subscriber = null;
             AutoResetEvent changed = new AutoResetEvent(false);
             bool last = true;
             Action<bool> onStatus = up => { last = up; changed.Set(); };
@@ -124,6 +134,7 @@ namespace Brarenix.Tests.Connection
                 fixture.Publish();
                 Assert.True(changed.WaitOne(15000));
                 Assert.True(last);
+                Assert.Equal(PoolingServiceHandling.Instance.ConsumerName, fixture.Server.Subscriber);
             }
             finally
             {

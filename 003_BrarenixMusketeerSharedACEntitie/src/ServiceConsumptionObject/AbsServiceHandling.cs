@@ -1,9 +1,13 @@
 using System;
 using System.Collections;
 using System.Configuration;
+using System.Reflection;
 using System.Runtime.Remoting.Channels;
 using System.Runtime.Remoting.Channels.Tcp;
+using System.Runtime.Remoting.Messaging;
+using System.Runtime.Remoting.Proxies;
 using System.Runtime.Serialization.Formatters;
+using IMessage = System.Runtime.Remoting.Messaging.IMessage;
 using Brarenix.Musketeer.Shared.ACCSInterface;
 
 namespace ServiceConsumptionObject
@@ -22,6 +26,11 @@ namespace ServiceConsumptionObject
         public const int DefaultPort = 8093;
         public const string AddressKey = "ServerAddress";
         public const string PortKey = "ServerPort";
+        /// <summary>
+        /// The call-context entry that carries ConsumerName with every call, so the server knows
+        /// which consumer calls (for example whose operator logs on).
+        /// </summary>
+        public const string ConsumerKey = "ConsumerName";
 
         private static readonly object channelLock = new object();
         private static TcpChannel channel;
@@ -52,7 +61,8 @@ namespace ServiceConsumptionObject
         protected AbsServiceHandling()
         {
             RegisterChannel(0);
-            _service = (IACCSService)Activator.GetObject(typeof(IACCSService), ServiceUrl);
+            object server = Activator.GetObject(typeof(IACCSService), ServiceUrl);
+            _service = (IACCSService)new ConsumerProxy(server).GetTransparentProxy();
         }
 
         /// <summary>
@@ -103,6 +113,35 @@ namespace ServiceConsumptionObject
         public virtual void Dispose()
         {
             Disposed = true;
+        }
+
+        /// <summary>
+        /// Hands each call on to the server's object with ConsumerName in the call context.
+        /// </summary>
+        private sealed class ConsumerProxy : RealProxy
+        {
+            private readonly object server;
+
+            public ConsumerProxy(object server)
+                : base(typeof(IACCSService))
+            {
+                this.server = server;
+            }
+
+            public override IMessage Invoke(IMessage msg)
+            {
+                IMethodCallMessage call = (IMethodCallMessage)msg;
+                CallContext.LogicalSetData(ConsumerKey, consumerName);
+                try
+                {
+                    object result = call.MethodBase.Invoke(server, call.Args);
+                    return new ReturnMessage(result, null, 0, call.LogicalCallContext, call);
+                }
+                catch (TargetInvocationException ex)
+                {
+                    return new ReturnMessage(ex.InnerException, call);
+                }
+            }
         }
     }
 }

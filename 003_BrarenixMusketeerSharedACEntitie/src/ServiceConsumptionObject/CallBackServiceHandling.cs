@@ -24,10 +24,13 @@ namespace ServiceConsumptionObject
 
         private readonly Callback callback;
         private bool subscribed;
+        private SubsciberListEnum subscriberType;
 
         private CallBackServiceHandling()
         {
             callback = new Callback(this);
+            // A restarted server has lost the subscription: it is made again once it answers.
+            PoolingServiceHandling.Instance.ConnectionStatus += Resubscribe;
         }
 
         /// <summary>
@@ -37,11 +40,27 @@ namespace ServiceConsumptionObject
         public void SetSubsciberType(SubsciberListEnum type)
         {
             ((IServerStatusOperations)_service).Subscribe(ConsumerName, type, callback);
+            subscriberType = type;
             subscribed = true;
+        }
+
+        private void Resubscribe(bool connected)
+        {
+            if (!connected || !subscribed)
+                return;
+            try
+            {
+                ((IServerStatusOperations)_service).Subscribe(ConsumerName, subscriberType, callback);
+            }
+            catch (Exception)
+            {
+                // The next time the server answers again brings the next try.
+            }
         }
 
         public override void Dispose()
         {
+            PoolingServiceHandling.Instance.ConnectionStatus -= Resubscribe;
             if (subscribed)
             {
                 subscribed = false;
