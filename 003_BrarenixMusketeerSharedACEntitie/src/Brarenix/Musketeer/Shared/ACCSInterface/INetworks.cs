@@ -10,7 +10,7 @@ namespace Brarenix.Musketeer.Shared.ACCSInterface
     {
         BaseNetworkInfo[] GetNetworks();
         BaseNetworkInfo[] GetFullNetworks();
-        BaseNetworkInfo[] GetNetworksByType(eNetworkType wType, eAcNetType eAcType);
+        BaseNetworkInfo[] GetNetworksByType(eNetworkType wType, eAcNetType eAcType = eAcNetType.All);
         BaseNetworkInfo[] GetNetworksByTypeEnabled(eNetworkType wType);
         BaseNetworkInfo GetNetworkById(int idNet);
         bool IsNetworkAddressUnique(BaseNetworkInfo info);
