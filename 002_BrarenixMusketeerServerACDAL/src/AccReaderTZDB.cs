@@ -353,10 +353,10 @@ namespace Brarenix.Musketeer.Server.ACDAL
             {
                 RILCommonDebug.DBG($"Inserting #{cards.Count} card slots for panel #{IdPanel}");
                 // Slots are made only for active cards that belong to an employee.
-                var validCards = cards.Values.Where(c => c.IdEmpNum > 0 && c.wStatus == (byte)CardStatus.Active);
+                var validCards = cards.Values.Where(c => c.IdEmpNum > 0 && c.wStatus == (byte)eCardStatus.Active);
                 // Not valid for preaccess panel type
                 if (panel is PanelInfo)
-                    validCards = validCards.Where(c => c.eCardType != (byte)CardType.PreAccessCard);
+                    validCards = validCards.Where(c => c.eCardType != (byte)eReaderFormatType.PreAccessCard);
 
                 if (validCards.Any())
                     SlotDB.Instance.InsertMassSlotsCard(validCards.Select(c => c.ID), panel);

@@ -139,7 +139,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
                 cmdString += " ORDER BY " + orderBy;
             return cmdString;
         }
-        internal static string CreateSELECTCOUNTExpr(string tableName, string whereClause)
+        internal static string CreateSELECTCOUNTExpr(string tableName, string whereClause = "")
         {
             return CreateSELECTExpr(tableName, "COUNT(*)", whereClause, "", 0);
         }

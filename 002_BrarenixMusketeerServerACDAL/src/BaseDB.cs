@@ -188,7 +188,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
         #endregion
 
         #region Id Generator
-        protected int GetMinIdFree(int StartID, string strTabls, string strField, int iMax, string tFilter, bool bSecond)
+        protected int GetMinIdFree(int StartID, string strTabls, string strField, int iMax, string tFilter = "", bool bSecond = false)
         {
             int cardIdCounter = 0;
             using (IDbConnection С = CreateConnection())

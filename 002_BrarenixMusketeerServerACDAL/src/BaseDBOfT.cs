@@ -4,7 +4,9 @@ using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using System.Runtime.CompilerServices;
+using System.Threading;
 using Brarenix.Musketeer.Shared.ACEntities;
+using Brarenix.Musketeer.Shared.SharedResources.Resources;
 using Metrics;
 
 namespace Brarenix.Musketeer.Server.ACDAL
@@ -77,6 +79,29 @@ namespace Brarenix.Musketeer.Server.ACDAL
             FunctionalityMeter.Mark(typeof(T).Name + "." + membername);
         }
 
+        /// <summary>
+        /// Runs the calling operation in the culture of the server's language, at normal thread
+        /// priority (remoting calls arrive on pool threads set up by whoever used them last).
+        /// </summary>
+        protected static void SetThreadPriorityAndCulture()
+        {
+            Thread.CurrentThread.Priority = ThreadPriority.Normal;
+            if (Strings.Culture != null)
+            {
+                Thread.CurrentThread.CurrentUICulture = Strings.Culture;
+            }
+        }
+
+        /// <summary>Number of rows in the table.</summary>
+        protected int GetRowsCounter(string table)
+        {
+            using (IDbConnection con = CreateConnection())
+            using (IDbCommand cmd = CreateCommand(CreateSELECTCOUNTExpr(table), con))
+            {
+                return Convert.ToInt32(cmd.ExecuteScalar());
+            }
+        }
+
         #region Free ID
         /// <summary>Highest ID the generic free-ID search may give.</summary>
         protected virtual int GetMaxEntities()
@@ -118,14 +143,32 @@ namespace Brarenix.Musketeer.Server.ACDAL
             RaiseEntityChanged(new[] { ent }, TypeOf(new[] { ent }), act, critical, hidden);
         }
 
-        protected void RaiseEntityChanged(BaseEntityInfo[] ents, EntityAction act)
+        protected void RaiseEntityChanged(IEnumerable<BaseEntityInfo> ents, EntityAction act)
         {
-            RaiseEntityChanged(ents, TypeOf(ents), act);
+            var arr = ents.ToArray();
+            RaiseEntityChanged(arr, TypeOf(arr), act);
         }
 
-        protected void RaiseEntityChanged(BaseEntityInfo[] ents, EntityAction act, bool hidden)
+        protected void RaiseEntityChanged(IEnumerable<BaseEntityInfo> ents, EntityAction act, bool hidden)
         {
-            RaiseEntityChanged(ents, TypeOf(ents), act, hidden);
+            var arr = ents.ToArray();
+            RaiseEntityChanged(arr, TypeOf(arr), act, hidden);
+        }
+
+        protected void RaiseEntityChanged(IEnumerable<BaseEntityInfo> ents, EntityAction act, bool hidden, bool critical)
+        {
+            var arr = ents.ToArray();
+            RaiseEntityChanged(arr, TypeOf(arr), act, critical, hidden);
+        }
+
+        protected void RaiseEntityChanged<E>(E ent, EntityAction act) where E : BaseEntityInfo
+        {
+            RaiseEntityChanged((BaseEntityInfo)ent, act);
+        }
+
+        protected void RaiseEntityChanged<E>(E ent, EntityAction act, bool hidden, bool critical) where E : BaseEntityInfo
+        {
+            RaiseEntityChanged((BaseEntityInfo)ent, act, hidden, critical);
         }
         #endregion
 

@@ -597,7 +597,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
         /// <param name="IdEmpNum">The employee number.</param>
         /// <param name="WithPicture">if set to <c>true</c> the picture is loaded too.</param>
         /// <returns></returns>
-        public EmployeeInfo GetEmployeeByNumber(int IdEmpNum, bool WithPicture)
+        public EmployeeInfo GetEmployeeByNumber(int IdEmpNum, bool WithPicture = false)
         {
             EmployeeInfo emp = GetEmployee(FilterBuilder(ColNames.iEmployeeNum, IdEmpNum, OperatorsEnum.Equal));
             if (WithPicture && emp.ID != 0)

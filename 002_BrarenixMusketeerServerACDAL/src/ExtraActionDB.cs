@@ -87,7 +87,7 @@ namespace Brarenix.Musketeer.Server.ACDAL {
             try {
                 IDbCommand cmd = CreateCommand(stmt, conn);
                 cmd.ExecuteNonQuery();
-                RaiseEntityChanged(ExtraAction);
+                RaiseEntityChanged(ExtraAction, EntityAction.Update);
             }
             finally {
                 FreeConnection(conn);

@@ -77,7 +77,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
 		public HikVisionCameraInfo[] GetHikVisionCameras()
 		{
 			IDbConnection cn = base.CreateConnection("GetHikVisionCameras");
-			string qry = base.CreateSELECTExpr("tblHikVisionCameras");
+			string qry = CreateSELECTExpr("tblHikVisionCameras");
 			IDbCommand cmd = base.CreateCommand(qry, cn);
 			List<HikVisionCameraInfo> list = new List<HikVisionCameraInfo>();
 			IDataReader dr = null;
@@ -182,7 +182,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
 		public bool HasHikVisionCameras()
 		{
 			IDbConnection cn = base.CreateConnection("HasHikVisionCameras");
-			string qry = base.CreateSELECTCOUNTExpr("tblHikVisionCameras", "");
+			string qry = CreateSELECTCOUNTExpr("tblHikVisionCameras", "");
 			IDbCommand cmd = base.CreateCommand(qry, cn);
 			try
 			{
@@ -201,7 +201,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
 			// The ID is taken before the insert and not inside a transaction, so two inserts
 			// running at the same time could pick the same ID.
 			HikVisionCamera.ID = GetFreeID();
-			string qry = base.CreateINSERTExpr("tblHikVisionCameras", FillHikVisionCameraToHashTable(HikVisionCamera), false);
+			string qry = CreateINSERTExpr("tblHikVisionCameras", FillHikVisionCameraToHashTable(HikVisionCamera), false);
 			try
 			{
 				// Listeners are told only when a row was actually written. Returns 0 when nothing
@@ -222,8 +222,8 @@ namespace Brarenix.Musketeer.Server.ACDAL
 		public void UpdateHikVisionCamera(HikVisionCameraInfo HikVisionCamera)
 		{
 			IDbConnection cn = base.CreateConnection("UpdateHikVisionCamera");
-			string expr = base.FilterBuilder("IdHikVisionCamera", HikVisionCamera.ID, OperatorsEnum.Equal);
-			string qry = base.CreateUPDATEExpr("tblHikVisionCameras", expr, FillHikVisionCameraToHashTable(HikVisionCamera));
+			string expr = FilterBuilder("IdHikVisionCamera", HikVisionCamera.ID, OperatorsEnum.Equal);
+			string qry = CreateUPDATEExpr("tblHikVisionCameras", expr, FillHikVisionCameraToHashTable(HikVisionCamera));
 			try
 			{
 				base.CreateCommand(qry, cn).ExecuteNonQuery();

@@ -24,7 +24,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
             internal static HlxAutomationSettingsInfo FillHlxAutomationSettingsWithDataReader(IDataReader dr)
             {
                 HlxAutomationSettingsInfo automationinfo =
-                    new HlxAutomationSettingsInfo((byte)BaseDB.GetDataReaderItem(dr, "eHlxPanelType", (byte)eHlxPanelType.Hlx542, true) == (byte)eHlxPanelType.Hlx542 ? 20 : 40)
+                    new HlxAutomationSettingsInfo((byte)BaseDB.GetDataReaderItem(dr, "eHlxPanelType", (byte)eHLXPanelType.HLX20, true) == (byte)eHLXPanelType.HLX20 ? 20 : 40)
                         {
                             ID = (int)BaseDB.GetDataReaderItem(dr, "PanelId", 0, true),
                             bPanelKeypadPGM = (bool)BaseDB.GetDataReaderItem(dr, "bPanelKeypadPGM", false, true)
@@ -209,7 +209,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
                         // The size is recomputed from the same row with the same rule as the
                         // constructor. The result is passed on to each HlxPGMInfo as its zone
                         // number.
-                        FillPGM(automationinfo, (byte)BaseDB.GetDataReaderItem(dr, "eHlxPanelType", (byte)eHlxPanelType.Hlx542, true) == (byte)eHlxPanelType.Hlx542 ? 20 : 40);
+                        FillPGM(automationinfo, (byte)BaseDB.GetDataReaderItem(dr, "eHlxPanelType", (byte)eHLXPanelType.HLX20, true) == (byte)eHLXPanelType.HLX20 ? 20 : 40);
                     }
                 
             }

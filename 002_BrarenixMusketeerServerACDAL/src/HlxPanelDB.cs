@@ -74,8 +74,8 @@ namespace Brarenix.Musketeer.Server.ACDAL
             info.strAuthCode = ((int)GetDataReaderItem(dr, "AuthCode", 1234, true)).ToString("X"); //hex to string 
             info.bEnabled = (bool)GetDataReaderItem(dr, "bEnabled", false, true);
             info.bPooling = (bool)GetDataReaderItem(dr, "bPooling", false, true);
-            // A missing status reads as eUpdating.
-            info.wStatus = (byte)GetDataReaderItem(dr, "wStatus", (byte)eEntityStatus.eUpdating, true);
+            // A missing status reads as Disconnected.
+            info.wStatus = (byte)GetDataReaderItem(dr, "wStatus", (byte)eHlxStatus.Disconnected, true);
             return info;
         }
         private static Hashtable FillHlxPanelToHashTable(AbstractHlxPanelInfo hlxpnl)
@@ -276,7 +276,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
         /// octet plus the port. For any other network type, only the id filter applies, so any
         /// other panel makes the address non-unique.
         /// </summary>
-        internal bool IsAddressUnique(int id, eHlxNetworkType nettype, int comport, int port, byte[] ip, bool checknet)
+        internal bool IsAddressUnique(int id, eHlxNetworkType nettype, int comport, int port, byte[] ip, bool checknet = false)
         {
             IDbConnection oConn = CreateConnection("IsAddressUnique");
             string sqlfilter = FilterBuilder("PanelId", id, OperatorsEnum.NotEqual);
@@ -302,7 +302,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
                 // servers are checked with id 0 and checknet false, so those checks do not call
                 // back here.
                 return (((int?)CreateCommand(sqlstr, oConn).ExecuteScalar()) ?? 0) == 0 &&
-                    (!checknet || NetworksDB.Instance.IsAddressUnique(0, nettype, comport, port, ip, false) && HikVisionServerDB.Instance.IsAddressUnique(0, ip, port));
+                    (!checknet || NetworksDB.Instance.IsAddressUnique(0, (eNetworkType)nettype, comport, port, ip, false) && HikVisionServerDB.Instance.IsAddressUnique(0, ip, port));
             }
             finally
             {

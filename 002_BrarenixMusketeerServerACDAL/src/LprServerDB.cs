@@ -130,7 +130,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
         internal LPRServerInfo GetLPRServer(string flt)
         {
             IDbConnection wConn = CreateConnection("GetLPRServer");
-            string s = CreateSELECTExpr("tblServerLpr", "", flt, "IdServerLpr", OrderByEnum.ASC);
+            string s = CreateSELECTExpr("tblServerLpr", "", flt, "IdServerLpr", (int)Sorting.ASC);
             IDbCommand dbCmd = CreateCommand(s, wConn);
             IDataReader dr = null;
             LPRServerInfo pLprServerInfo = null;

@@ -574,7 +574,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
                 // check, which keeps that check from calling back into this one.
                 bool bResult = ((int)(CreateCommand(q, dbConn).ExecuteScalar() ?? 0) == 0);
                 if(checkhlx)
-                    bResult = bResult && BaseDB<HlxPanelDB>.Instance.IsAddressUnique(-1, nettype, comport, port, ip, false) && BaseDB<HikVisionServerDB>.Instance.IsAddressUnique(-1, ip, port);
+                    bResult = bResult && BaseDB<HlxPanelDB>.Instance.IsAddressUnique(-1, (eHlxNetworkType)nettype, comport, port, ip, false) && BaseDB<HikVisionServerDB>.Instance.IsAddressUnique(-1, ip, port);
                 return bResult;
             }
             finally

@@ -276,7 +276,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
 
                 // The change event fires only after every insert has succeeded; an exception
                 // mid-loop leaves the earlier rows inserted with no event raised.
-                RaiseEntityChanged(outputs.ToArray());
+                RaiseEntityChanged(outputs.ToArray(), EntityAction.Insert);
             }
             finally
             {

@@ -19,8 +19,8 @@ namespace Brarenix.Musketeer.Server.ACDAL
         {
             SiteCodeInfo retSite = new SiteCodeInfo
             {
-                IdReader = (int)GetDataReaderItem(dr, "IdReader", 0, TryCast: true),
-                IdSiteCode = (int)GetDataReaderItem(dr, "IdSiteCode", 0, TryCast: true)
+                IdReader = (int)GetDataReaderItem(dr, "IdReader", 0, true),
+                IdSiteCode = (int)GetDataReaderItem(dr, "IdSiteCode", 0, true)
             };
             return retSite;
         }

@@ -8,11 +8,11 @@ namespace Brarenix.Musketeer.Shared.ACEntities
     public class ReportInfo : BaseEntityInfo
     {
         [DataMember]
-        public int EmpNumCompany { get; set; }
+        public string EmpNumCompany { get; set; }
         [DataMember]
         public string IdDepartment { get; set; }
         [DataMember]
-        public int IdReader { get; set; }
+        public string IdReader { get; set; }
         [DataMember]
         public bool bReaderOut { get; set; }
         [DataMember]

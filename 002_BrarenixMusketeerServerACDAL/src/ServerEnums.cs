@@ -1,0 +1,71 @@
+namespace Brarenix.Musketeer.Server.ACDAL
+{
+    /// <summary>
+    /// The operations of ReaderRuleDataDB, naming the connections they open.
+    /// </summary>
+    internal enum LastFunctionCalled
+    {
+        GetReaderRules,
+        GetReaderFormatRulesByReaderFormat,
+        GetReaderRuleByID,
+        GetReaderRuleByFormatRuleId,
+        InsertReaderRuleData,
+        UpdateReaderRule,
+        DeleteReaderRule,
+        DeleteReaderRuleByFormatRuleId
+    }
+
+    /// <summary>
+    /// Sort order of a listing; ASC is 0, so passed as CreateSELECTExpr's row count it asks for
+    /// every row.
+    /// </summary>
+    internal enum Sorting
+    {
+        ASC = 0,
+        DESC = 1
+    }
+
+    /// <summary>
+    /// Card formats stored in tblCard.eCardType (1 = the standard 26-bit Wiegand card).
+    /// </summary>
+    internal enum eReaderFormatType : byte
+    {
+        ST_26 = 1,
+        FF_26_37_34 = 2,
+        PreAccessCard = 3
+    }
+
+    /// <summary>
+    /// Who wrote a message of the server's log: the access-control program itself.
+    /// </summary>
+    internal enum EventSource
+    {
+        AxTrax
+    }
+
+    internal static class Enums
+    {
+        /// <summary>
+        /// The computer a message of the server's log comes from.
+        /// </summary>
+        internal enum ComputerName
+        {
+            Server
+        }
+    }
+
+    /// <summary>
+    /// Week days of the time-attendance preview, Sunday first as in DayOfWeek, then holidays.
+    /// </summary>
+    internal enum eDays
+    {
+        eSunday,
+        eMonday,
+        eTuesday,
+        eWednesday,
+        eThursday,
+        eFriday,
+        eSaturday,
+        eHoliday
+    }
+}
