@@ -1,4 +1,6 @@
 using System;
+using System.Collections.Generic;
+using System.Linq;
 using System.Runtime.Serialization;
 
 namespace Brarenix.Musketeer.Shared.ACEntities
@@ -25,5 +27,26 @@ namespace Brarenix.Musketeer.Shared.ACEntities
 
         [DataMember]
         public bool IsEditable { get; set; }
+
+        /// <summary>
+        /// The rows held in Data: each row is its character followed by its value, rows split by ';'.
+        /// </summary>
+        public LPConversionTableRowItem[] ToLPConversionTableRowItems()
+        {
+            if (string.IsNullOrEmpty(Data))
+                return new LPConversionTableRowItem[0];
+            return Data.Split(new[] { ';' }, StringSplitOptions.RemoveEmptyEntries)
+                .Where(row => row.Length > 1)
+                .Select(row => new LPConversionTableRowItem { Character = row[0], ValueDecimal = byte.Parse(row.Substring(1)) })
+                .ToArray();
+        }
+
+        /// <summary>
+        /// Stores the rows in Data in the form ToLPConversionTableRowItems reads.
+        /// </summary>
+        public void SetLPConversionTableRowItems(IEnumerable<LPConversionTableRowItem> items)
+        {
+            Data = string.Join(";", items.Select(item => item.Character.ToString() + item.ValueDecimal));
+        }
     }
 }
