@@ -54,5 +54,12 @@ namespace Brarenix.Musketeer.Shared.ACEntities
         [EnumMember] AccessDeniedFullArea = 147,
         [EnumMember] AreaIsFull = 176,
         [EnumMember] AreaIsNotFull = 177,
+        /// <summary>
+        /// A recording a client started or stopped on a camera (event types 1 and 2).
+        /// </summary>
+        [EnumMember]
+        StartRecord = 1,
+        [EnumMember]
+        StopRecord = 2,
     }
 }
