@@ -1,7 +1,9 @@
 using System;
 using System.Collections.Generic;
+using System.Drawing;
 using System.Windows.Forms;
 using Crownwood.Magic.Docking;
+using Brarenix.Musketeer.Shared.SharedResources.Resources;
 
 namespace Brarenix.Musketeer.Client
 {
@@ -27,10 +29,28 @@ namespace Brarenix.Musketeer.Client
         /// </summary>
         public bool Floating { get; set; }
 
+        /// <summary>
+        /// The popup's OK button: it closes the popup once the handlers the popup adds to it have
+        /// run.
+        /// </summary>
+        protected Button btnOk;
+
         public frmPopup()
         {
             ShowInTaskbar = false;
             StartPosition = FormStartPosition.CenterScreen;
+            btnOk = new Button();
+            btnOk.Name = "btnOk";
+            btnOk.Text = Strings.strOK;
+            btnOk.Size = new Size(75, 23);
+            btnOk.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;
+            btnOk.Location = new Point(ClientSize.Width - btnOk.Width - 12, ClientSize.Height - btnOk.Height - 12);
+            btnOk.Click += delegate
+            {
+                if (IsHandleCreated)
+                    BeginInvoke((Action)delegate { if (!IsDisposed) Close(); });
+            };
+            Controls.Add(btnOk);
         }
 
         /// <summary>
