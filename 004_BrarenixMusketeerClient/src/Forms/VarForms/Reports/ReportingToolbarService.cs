@@ -1,8 +1,6 @@
 using System.Collections.Concurrent;
 using System.Windows;
 using Brarenix.Reporting;
-using Brarenix.Reporting.Service.Providers.ImageUrlProvider;
-using Brarenix.Reporting.Service.Providers.Localization;
 using Brarenix.VMS.Wpf.Common;
 
 namespace Brarenix.Musketeer.Client.Forms.VarForms.Reports
