@@ -19,6 +19,11 @@ namespace Brarenix.Musketeer.Shared.ACEntities
         StartRecording = 2,
         [EnumMember]
         StopRecording = 3,
+        /// <summary>
+        /// Keeps a recording camera recording for the span sent with the command.
+        /// </summary>
+        [EnumMember]
+        HikVisionPostEvent = 4,
         SetMotionDetector = StartMotionDetection,
         KillMotionControl = StopMotionDetection,
         StartRecord = StartRecording,

@@ -1,0 +1,37 @@
+using System;
+using System.Linq;
+using Brarenix.Musketeer.Shared.ACEntities;
+
+namespace Brarenix.Musketeer.Client
+{
+    /// <summary>
+    /// What a limited operator may see of the server's events: those of the networks the operator
+    /// is allowed.
+    /// </summary>
+    public static partial class MainGuiHelper
+    {
+        /// <summary>
+        /// True when the event (or the alarm's event) comes from one of the current operator's
+        /// visible networks; entities that name no network pass.
+        /// </summary>
+        public static bool CheckEvent(BaseEntityInfo info)
+        {
+            AlarmInfo alarm = info as AlarmInfo;
+            if (alarm != null)
+                return alarm.EventInfo == null || CheckEvent(alarm.EventInfo);
+            EventPanelInfo ev = info as EventPanelInfo;
+            if (ev == null)
+                return true;
+            int[] networks = Program.curOperator == null ? null : Program.curOperator.VisibleNetworks;
+            return networks != null && networks.Contains(ev.IdNetwork);
+        }
+
+        /// <summary>
+        /// True for an alarm whose event the current operator may see.
+        /// </summary>
+        public static bool CheckAlarm(BaseEntityInfo info)
+        {
+            return info is AlarmInfo && CheckEvent(info);
+        }
+    }
+}

@@ -1,0 +1,154 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Windows.Forms;
+using Brarenix.Musketeer.Shared.ACEntities;
+using Brarenix.Musketeer.Shared.RILShared;
+using Brarenix.Musketeer.Shared.SharedResources.Resources;
+using Crownwood.Magic.Docking;
+
+namespace Brarenix.Musketeer.Client
+{
+    /// <summary>
+    /// The client's main window: the tree of the system on the left, the view of the selected
+    /// node beside it (docked through myDockingManager), a status line under them and the tray
+    /// icon. Program.MainLoop runs it; the screens reach it as Program.frmMainObj.
+    /// </summary>
+    public partial class frmMain : LocalizableForm
+    {
+        /// <summary>
+        /// The docking manager of the main window; popups float in it.
+        /// </summary>
+        public static DockingManager myDockingManager;
+
+        /// <summary>
+        /// The open child windows by their type name; an entry holds the windows of that type
+        /// that are open, the first one first.
+        /// </summary>
+        public static readonly Dictionary<string, List<Form>> childForms = new Dictionary<string, List<Form>>();
+
+        /// <summary>
+        /// True while a grid row is being edited, so a refresh does not overwrite it.
+        /// </summary>
+        public static bool isEditing;
+
+        /// <summary>
+        /// Guards the tree against being changed by two threads at once.
+        /// </summary>
+        public readonly object objTreeLock = new object();
+
+        /// <summary>
+        /// The server's run settings as read when the window opened.
+        /// </summary>
+        public RunInfo _runInfo;
+
+        /// <summary>
+        /// True once connecting to the ViTrax (Vallafen) servers has failed; their camera
+        /// windows then stay closed.
+        /// </summary>
+        public bool VallafenFailed;
+
+        /// <summary>
+        /// The last click on the tree.
+        /// </summary>
+        public TreeNodeMouseClickEventArgs e;
+
+        public TreeView tvwMain;
+        public ImageList imglstMain;
+        public ContextMenu contextMenuRow;
+        public NotifyIcon notifyIcon;
+        public MainMenu mnuMain;
+        public StatusStrip stsMain;
+        public ToolStripStatusLabel lblStatus;
+        public ToolStripStatusLabel lblDataBase;
+        private Panel pnlView;
+        private Splitter splMain;
+        private System.ComponentModel.IContainer components;
+
+        public frmMain()
+        {
+            InitializeComponent();
+            myDockingManager = new DockingManager(pnlView);
+        }
+
+        private void InitializeComponent()
+        {
+            components = new System.ComponentModel.Container();
+            SuspendLayout();
+            tvwMain = new TreeView();
+            tvwMain.Name = "tvwMain";
+            tvwMain.Dock = DockStyle.Left;
+            tvwMain.Width = 260;
+            tvwMain.HideSelection = false;
+            imglstMain = new ImageList(components);
+            imglstMain.ImageSize = new Size(16, 16);
+            imglstMain.ColorDepth = ColorDepth.Depth32Bit;
+            tvwMain.ImageList = imglstMain;
+            tvwMain.NodeMouseClick += tvwMain_NodeMouseClick;
+            splMain = new Splitter();
+            splMain.Dock = DockStyle.Left;
+            pnlView = new Panel();
+            pnlView.Name = "pnlView";
+            pnlView.Dock = DockStyle.Fill;
+            contextMenuRow = new ContextMenu();
+            stsMain = new StatusStrip();
+            lblStatus = new ToolStripStatusLabel();
+            lblStatus.Spring = true;
+            lblStatus.TextAlign = ContentAlignment.MiddleLeft;
+            lblDataBase = new ToolStripStatusLabel();
+            stsMain.Items.AddRange(new ToolStripItem[] { lblStatus, lblDataBase });
+            mnuMain = new MainMenu(components);
+            MenuItem mnuFile = new MenuItem(Strings.strExit);
+            mnuFile.Click += delegate { Close(); };
+            mnuMain.MenuItems.Add(mnuFile);
+            notifyIcon = new NotifyIcon(components);
+            notifyIcon.Icon = SystemIcons.Application;
+            notifyIcon.DoubleClick += delegate { Show(); WindowState = FormWindowState.Normal; Activate(); };
+            Controls.Add(pnlView);
+            Controls.Add(splMain);
+            Controls.Add(tvwMain);
+            Controls.Add(stsMain);
+            Menu = mnuMain;
+            Name = "frmMain";
+            ClientSize = new Size(1024, 700);
+            StartPosition = FormStartPosition.CenterScreen;
+            ResumeLayout(false);
+            PerformLayout();
+        }
+
+        protected override void OnLoad(EventArgs e)
+        {
+            base.OnLoad(e);
+            Text = Program.CompanySolution.tSoftwareName + " - " + (Program.curOperator != null ? Program.curOperator.tDesc : String.Empty);
+            notifyIcon.Text = Program.CompanySolution.tSoftwareName ?? String.Empty;
+            notifyIcon.Visible = true;
+            try
+            {
+                _runInfo = frmServerRequest.Run_GetRun();
+                lblDataBase.Text = Program._ServerPCName;
+            }
+            catch (Exception ex)
+            {
+                RILCommonDebug.ErrorLog(ex);
+            }
+            EventManager.Instance.LocalizeWrappers();
+        }
+
+        /// <summary>
+        /// A click on a tree node selects it and keeps the click for the screens that read it.
+        /// </summary>
+        public void tvwMain_NodeMouseClick(object sender, TreeNodeMouseClickEventArgs e)
+        {
+            this.e = e;
+            if (e.Node != null)
+                tvwMain.SelectedNode = e.Node;
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && components != null)
+                components.Dispose();
+            base.Dispose(disposing);
+        }
+    }
+}
