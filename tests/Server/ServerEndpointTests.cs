@@ -1,0 +1,91 @@
+using System;
+using System.Linq;
+using System.Threading;
+using Brarenix.Musketeer.Shared.ACCSInterface;
+using Brarenix.Musketeer.Shared.ACEntities;
+using Brarenix.Musketeer.Shared.BrarenixSystemEventArgs;
+using ServiceConsumptionObject;
+using Xunit;
+
+namespace Brarenix.Tests.Server
+{
+    /// <summary>
+    /// The server program over the SQL Server stand-in, driven through its published endpoint.
+    /// </summary>
+    [Collection("Server")]
+    public class ServerEndpointTests
+    {
+        private readonly IACCSService service;
+
+        public ServerEndpointTests(ServerFixture fixture)
+        {
+            service = fixture.Service;
+        }
+
+        [Fact]
+        public void ClientStart_VersionTimeDatabaseAndLicence()
+        {
+            Assert.Equal(typeof(AbsServiceHandling).Assembly.GetName().Version, service.GetServerVersion());
+            Assert.True(Math.Abs((service.GetServerTime() - DateTime.Now).TotalMinutes) < 1);
+            Assert.True(service.GetConnectionCreated());
+            Assert.NotNull(service.GetRun());
+
+            IntellilockInfo licence = service.GetLicenseInfo();
+            Assert.False(licence.bDahua || licence.bHikvision);
+            Assert.False(service.SendLisenceFile(new byte[] { 1, 2, 3 }, "licence.lic"));
+            Assert.True(service.CanAddReaders(eACType.AC825, false) < 0);
+        }
+
+        [Fact]
+        public void Department_InsertedThroughTheEndpoint_IsReadBack()
+        {
+            int free = service.GetFreeID(LastInterfaces.Department);
+
+            int id = service.InsertDepartment(new DepartmentInfo { tDesc = "Dispatch" });
+
+            Assert.Equal(free, id);
+            Assert.Equal("Dispatch", service.GetDepartmentById(id).tDesc);
+            Assert.Contains(service.GetDepartment(false), d => d.ID == id);
+        }
+
+        [Fact]
+        public void SubscribedClient_HearsOfAChangedEntity()
+        {
+            var callback = new Callback();
+            service.Subscribe("server-tests", SubsciberListEnum.Visual, callback);
+            try
+            {
+                int id = service.InsertDepartment(new DepartmentInfo { tDesc = "Packing" });
+
+                Assert.True(callback.Received.WaitOne(10000));
+                Assert.Equal("EntitiesChanged", callback.Name);
+                var e = (EntitiesChangedEventArgs)callback.Args;
+                Assert.Equal(EntityAction.Insert, e.Action);
+                Assert.Equal(id, e.entArr.Single().ID);
+            }
+            finally
+            {
+                service.Unsubscribe("server-tests");
+            }
+        }
+
+        private sealed class Callback : MarshalByRefObject, IACCSCallback
+        {
+            public readonly AutoResetEvent Received = new AutoResetEvent(false);
+            public string Name;
+            public EventArgs Args;
+
+            public void Raise(string eventName, EventArgs e)
+            {
+                Name = eventName;
+                Args = e;
+                Received.Set();
+            }
+
+            public override object InitializeLifetimeService()
+            {
+                return null;
+            }
+        }
+    }
+}
