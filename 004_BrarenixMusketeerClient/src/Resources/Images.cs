@@ -1,0 +1,17 @@
+using System.Drawing;
+
+namespace Brarenix.Musketeer.Client.Resources
+{
+    /// <summary>
+    /// The client's pictures. The picture files are not part of the sources: each is a blank
+    /// placeholder of its size.
+    /// </summary>
+    internal static partial class Images
+    {
+        /// <summary>The grids' background picture.</summary>
+        internal static Bitmap grdbackground
+        {
+            get { return new Bitmap(1, 1); }
+        }
+    }
+}
