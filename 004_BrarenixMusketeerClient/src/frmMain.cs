@@ -28,6 +28,19 @@ namespace Brarenix.Musketeer.Client
         public static readonly Dictionary<string, List<Form>> childForms = new Dictionary<string, List<Form>>();
 
         /// <summary>
+        /// The open child windows by their type name, as childForms.
+        /// </summary>
+        public static Dictionary<string, List<Form>> ChildForms
+        {
+            get { return childForms; }
+        }
+
+        /// <summary>
+        /// The grid shown for the selected tree node; null when none is.
+        /// </summary>
+        public static frmBaseGrid frm;
+
+        /// <summary>
         /// True while a grid row is being edited, so a refresh does not overwrite it.
         /// </summary>
         public static bool isEditing;
