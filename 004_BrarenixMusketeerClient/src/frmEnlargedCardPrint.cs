@@ -4,6 +4,7 @@ namespace Brarenix.Musketeer.Client
     using System.Drawing;
     using System.Drawing.Imaging;
     using System.Windows.Forms;
+    using Brarenix.Musketeer.Shared.ACEntities;
     using Brarenix.Musketeer.Shared.RILShared;
     using Brarenix.Musketeer.Shared.SharedResources;
 

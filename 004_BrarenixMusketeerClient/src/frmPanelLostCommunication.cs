@@ -1,5 +1,4 @@
 using Crownwood.Magic.Docking;
-using Brarenix.Musketeer.Client.Data;
 using Brarenix.Musketeer.Shared.ACEntities;
 using Brarenix.Musketeer.Shared.RILShared;
 using Brarenix.Musketeer.Shared.SharedResources;
