@@ -105,7 +105,7 @@ namespace Brarenix.Musketeer.Client
 
                 try
                 {
-                    Utilities.ICompressingImages imgCompressing = new Utilities.ImageCompression();
+                    Musketeer.Utilities.ICompressingImages imgCompressing = new Musketeer.Utilities.ImageCompression();
 
                     Boolean imageTooLarge = false;
                     Image compressedImage = imgCompressing.RestrictImageSizeMaximum(ofdSelectPicture.FileName, ref imageTooLarge);

@@ -4,6 +4,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.Resources;
 using Brarenix.Musketeer.Shared;
+using Brarenix.Musketeer.Shared.ACEntities;
 using Brarenix.Musketeer.Shared.RILShared;
 using Brarenix.Musketeer.Shared.SharedResources;
 using Brarenix.Musketeer.Shared.SharedResources.Resources;
