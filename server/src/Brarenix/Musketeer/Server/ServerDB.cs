@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Concurrent;
+using System.Collections.Generic;
 using System.Runtime.Remoting.Messaging;
 using System.Threading;
 using Brarenix.Musketeer.Server.ACDAL;
@@ -25,6 +26,7 @@ namespace Brarenix.Musketeer.Server
         private const string NO_ENGINE = "No panel engine runs in this server";
 
         private readonly string serverAddress;
+        private readonly HashSet<BaseDB> watched = new HashSet<BaseDB>();
         private readonly ConcurrentDictionary<string, IACCSCallback> subscribers = new ConcurrentDictionary<string, IACCSCallback>();
         // Consumer name to the operator who logged on there.
         private readonly ConcurrentDictionary<string, int> logins = new ConcurrentDictionary<string, int>();
@@ -66,6 +68,11 @@ namespace Brarenix.Musketeer.Server
         #region Notifications
         private void Watch(BaseDB db)
         {
+            lock (watched)
+            {
+                if (!watched.Add(db))
+                    return;
+            }
             db.EntityChanged += (s, e) => Raise("EntitiesChanged", e);
             MessagesDB messages = db as MessagesDB;
             if (messages != null)
@@ -90,7 +97,7 @@ namespace Brarenix.Musketeer.Server
                     catch (Exception ex)
                     {
                         RILCommonDebug.DBG("Client " + subscriber.Key + " not reached: " + ex.Message);
-                        ((System.Collections.Generic.IDictionary<string, IACCSCallback>)subscribers).Remove(subscriber);
+                        ((IDictionary<string, IACCSCallback>)subscribers).Remove(subscriber);
                     }
                 });
             }
