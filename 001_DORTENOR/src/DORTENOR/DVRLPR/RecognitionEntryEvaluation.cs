@@ -542,9 +542,10 @@ namespace DORTENOR.DVRLPR
                 int this_len = this_pn.Length;
 
                 int len = entry.NormalizedPlateNumber.Length;
-                // A positive cc means the new reading is more confident; a break out of the loop
-                // then makes it the new reported result through UpdateEvalResult.
-                int cc = (int)entry.ConfidenceLevel - (int)_eval_result.ConfidenceLevel;
+                // A positive cc means the new reading is more confident (the engine's levels count
+                // down from CL_Poor = 5 to CL_Excellent = 1); a break out of the loop then makes it
+                // the new reported result through UpdateEvalResult.
+                int cc = (int)_eval_result.ConfidenceLevel - (int)entry.ConfidenceLevel;
                 while (true)
                 {
                     if (entry.NormalizedPlateNumber == this_pn)
