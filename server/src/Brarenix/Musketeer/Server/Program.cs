@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.Configuration;
+using System.IO;
 using System.Runtime.CompilerServices;
 using System.Runtime.Remoting;
 using System.Runtime.Remoting.Channels;
@@ -81,7 +82,10 @@ namespace Brarenix.Musketeer.Server
                 RILCommonDebug.ErrorLog(ex);
             }
 
-            ServerDB server = new ServerDB(address);
+            // The address the panels are given: the watchdog's StaticIP when set, else the one the
+            // server listens on.
+            string staticIP = ReadSetting("StaticIP");
+            ServerDB server = new ServerDB(String.IsNullOrEmpty(staticIP) ? address : staticIP);
 
             RegisterBioServices();
             StartTerminals();
@@ -97,6 +101,25 @@ namespace Brarenix.Musketeer.Server
 
             BaseDB.Started = true;
             return server;
+        }
+
+        /// <summary>
+        /// A value of the server's settings file that the watchdog edits ("key=value" lines;
+        /// ServerSettingsFile, Server.ini beside the server unless a full path is given); null
+        /// when the file or the key is missing.
+        /// </summary>
+        public static string ReadSetting(string key)
+        {
+            string file = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, ConfigurationManager.AppSettings["ServerSettingsFile"] ?? "Server.ini");
+            if (!File.Exists(file))
+                return null;
+            foreach (string line in File.ReadAllLines(file))
+            {
+                int eq = line.IndexOf('=');
+                if (eq > 0 && line.Substring(0, eq).Trim() == key)
+                    return line.Substring(eq + 1).Trim();
+            }
+            return null;
         }
 
         /// <summary>
