@@ -23,10 +23,46 @@ namespace Brarenix.Musketeer.Shared.ACEntities
             return eLanguage.English;
         }
 
+        private string culture;
+        private string neitralCulture;
+
+        /// <summary>
+        /// The culture of number and date formats: the one set, else iLanguage's (its LCID).
+        /// </summary>
         [DataMember]
-        public string Culture { get; set; }
+        public string Culture
+        {
+            get { return culture ?? LanguageCulture().Name; }
+            set { culture = value; }
+        }
+
+        /// <summary>
+        /// The culture of the texts: the one set, else the neutral culture of iLanguage's.
+        /// </summary>
         [DataMember]
-        public string NeitralCulture { get; set; }
+        public string NeitralCulture
+        {
+            get
+            {
+                if (neitralCulture != null)
+                    return neitralCulture;
+                CultureInfo c = LanguageCulture();
+                return (c.IsNeutralCulture ? c : c.Parent).Name;
+            }
+            set { neitralCulture = value; }
+        }
+
+        private CultureInfo LanguageCulture()
+        {
+            try
+            {
+                return new CultureInfo((int)iLanguage);
+            }
+            catch (ArgumentException)
+            {
+                return CultureInfo.InvariantCulture;
+            }
+        }
         [DataMember]
         public bool bExternalDatabase { get; set; }
         [DataMember]
