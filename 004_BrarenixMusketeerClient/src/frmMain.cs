@@ -66,6 +66,54 @@ namespace Brarenix.Musketeer.Client
         /// </summary>
         public TreeNodeMouseClickEventArgs e;
 
+        /// <summary>
+        /// The main window that runs, as Program.frmMainObj.
+        /// </summary>
+        public static frmMain frmMainObj
+        {
+            get { return Program.frmMainObj; }
+        }
+
+        /// <summary>
+        /// True when the grid was empty before the last click on the tree.
+        /// </summary>
+        public static bool isEmptyGridBeforeClick;
+
+        /// <summary>
+        /// The tree node whose view is shown.
+        /// </summary>
+        public static TreeNode currentNode;
+
+        /// <summary>
+        /// The node object of the selected tree node, which reads its entities from the server.
+        /// </summary>
+        public BaseNode node;
+
+        /// <summary>
+        /// The panels whose events are not shown (the event filter).
+        /// </summary>
+        public readonly List<int> lstEventFilter = new List<int>();
+
+        /// <summary>
+        /// The readers' access settings of this computer, by reader ID.
+        /// </summary>
+        public readonly Dictionary<int, ReaderAccessInfo> ReaderAccess = new Dictionary<int, ReaderAccessInfo>();
+
+        /// <summary>
+        /// The card reader formats, by their ID (a card's eCardType).
+        /// </summary>
+        public Dictionary<int, ReaderFormatInfo> ReaderFormatInfosList = new Dictionary<int, ReaderFormatInfo>();
+
+        /// <summary>
+        /// The colours of the statuses.
+        /// </summary>
+        public ColorInfo colorInfo;
+
+        /// <summary>
+        /// Started after a status change: on its tick the grid shown is filled again, once.
+        /// </summary>
+        public Timer tmrRefreshGrid;
+
         public TreeView tvwMain;
         public ImageList imglstMain;
         public ContextMenu contextMenuRow;
@@ -114,6 +162,9 @@ namespace Brarenix.Musketeer.Client
             MenuItem mnuFile = new MenuItem(Strings.strExit);
             mnuFile.Click += delegate { Close(); };
             mnuMain.MenuItems.Add(mnuFile);
+            tmrRefreshGrid = new Timer(components);
+            tmrRefreshGrid.Interval = 1000;
+            tmrRefreshGrid.Tick += tmrRefreshGrid_Tick;
             notifyIcon = new NotifyIcon(components);
             notifyIcon.Icon = SystemIcons.Application;
             notifyIcon.DoubleClick += delegate { Show(); WindowState = FormWindowState.Normal; Activate(); };
@@ -139,12 +190,44 @@ namespace Brarenix.Musketeer.Client
             {
                 _runInfo = frmServerRequest.Run_GetRun();
                 lblDataBase.Text = Program._ServerPCName;
+                colorInfo = frmServerRequest.Color_GetColor();
+                foreach (ReaderAccessInfo access in frmServerRequest.ReaderAccess_GetReaderAccessByPcName(Program._computerName) ?? new ReaderAccessInfo[0])
+                    ReaderAccess[access.ReaderId] = access;
+                ReaderFormatGet();
             }
             catch (Exception ex)
             {
                 RILCommonDebug.ErrorLog(ex);
             }
             EventManager.Instance.LocalizeWrappers();
+        }
+
+        /// <summary>
+        /// Reads the card reader formats from the server again.
+        /// </summary>
+        public void ReaderFormatGet()
+        {
+            Dictionary<int, ReaderFormatInfo> formats = new Dictionary<int, ReaderFormatInfo>();
+            foreach (ReaderFormatInfo format in frmServerRequest.ReaderFormat_GetReaderFormats() ?? new ReaderFormatInfo[0])
+                formats[format.ID] = format;
+            ReaderFormatInfosList = formats;
+        }
+
+        /// <summary>
+        /// Docks a view (a hosted WPF view) in the view area, in place of the one shown.
+        /// </summary>
+        public void SetDocking(Control view)
+        {
+            pnlView.Controls.Clear();
+            view.Dock = DockStyle.Fill;
+            pnlView.Controls.Add(view);
+        }
+
+        private void tmrRefreshGrid_Tick(object sender, EventArgs e)
+        {
+            tmrRefreshGrid.Stop();
+            if (frm != null && !frm.IsDisposed && !isEditing)
+                frm.RefreshGrid();
         }
 
         /// <summary>
