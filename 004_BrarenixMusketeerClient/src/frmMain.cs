@@ -114,6 +114,11 @@ namespace Brarenix.Musketeer.Client
         /// </summary>
         public Timer tmrRefreshGrid;
 
+        /// <summary>
+        /// The events pane under the view.
+        /// </summary>
+        public frmEvents fEvents;
+
         public TreeView tvwMain;
         public ImageList imglstMain;
         public ContextMenu contextMenuRow;
@@ -168,7 +173,14 @@ namespace Brarenix.Musketeer.Client
             notifyIcon = new NotifyIcon(components);
             notifyIcon.Icon = SystemIcons.Application;
             notifyIcon.DoubleClick += delegate { Show(); WindowState = FormWindowState.Normal; Activate(); };
+            fEvents = new frmEvents();
+            fEvents.TopLevel = false;
+            fEvents.FormBorderStyle = FormBorderStyle.None;
+            fEvents.Dock = DockStyle.Bottom;
+            fEvents.Height = 220;
+            fEvents.Visible = true;
             Controls.Add(pnlView);
+            Controls.Add(fEvents);
             Controls.Add(splMain);
             Controls.Add(tvwMain);
             Controls.Add(stsMain);
