@@ -13,7 +13,7 @@ namespace Brarenix.Musketeer.Client
         /// <param name="image">Image to rotate</param>
         /// <param name="angle">Angle in degrees</param>
         /// <returns>Rotates image</returns>
-        public static Bitmap RotateImage(Image image, float angle)
+        public static Bitmap RotateImage(this Image image, float angle)
         {
             try
             {

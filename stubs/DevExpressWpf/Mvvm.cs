@@ -97,12 +97,22 @@ namespace DevExpress.Mvvm.POCO
     }
 }
 
-namespace DevExpress.Mvvm.DataAnnotations
+namespace DevExpress.Mvvm.POCO
 {
     [AttributeUsage(AttributeTargets.Class)]
     public sealed class POCOViewModelAttribute : Attribute
     {
         public bool ImplementIDataErrorInfo { get; set; }
+    }
+}
+
+namespace DevExpress.Mvvm.DataAnnotations
+{
+    /// <summary>Names the command a POCO view model makes of a method.</summary>
+    [AttributeUsage(AttributeTargets.Method)]
+    public sealed class CommandAttribute : Attribute
+    {
+        public string Name { get; set; }
     }
 }
 
