@@ -14,7 +14,7 @@ namespace Brarenix.Musketeer.Client
         /// True when the event (or the alarm's event) comes from one of the current operator's
         /// visible networks; entities that name no network pass.
         /// </summary>
-        public static bool CheckEvent(BaseEntityInfo info)
+        public static bool CheckEvent(object info)
         {
             AlarmInfo alarm = info as AlarmInfo;
             if (alarm != null)
@@ -29,7 +29,7 @@ namespace Brarenix.Musketeer.Client
         /// <summary>
         /// True for an alarm whose event the current operator may see.
         /// </summary>
-        public static bool CheckAlarm(BaseEntityInfo info)
+        public static bool CheckAlarm(object info)
         {
             return info is AlarmInfo && CheckEvent(info);
         }

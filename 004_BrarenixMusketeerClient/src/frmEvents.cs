@@ -65,8 +65,9 @@ namespace Brarenix.Musketeer.Client
         /// Shows one event (a panel's, an HLX panel's or another entity's) in a row of its own,
         /// at the top or the end.
         /// </summary>
-        public void AddSingleRow(BaseEntityInfo entity, bool atTop)
+        public void AddSingleRow(object item, bool atTop)
         {
+            BaseEntityInfo entity = item as BaseEntityInfo;
             if (entity == null)
                 return;
             object[] values = RowValues(entity);

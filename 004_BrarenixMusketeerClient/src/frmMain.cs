@@ -25,12 +25,12 @@ namespace Brarenix.Musketeer.Client
         /// The open child windows by their type name; an entry holds the windows of that type
         /// that are open, the first one first.
         /// </summary>
-        public static readonly Dictionary<string, List<Form>> childForms = new Dictionary<string, List<Form>>();
+        public static readonly Dictionary<string, List<frmBase>> childForms = new Dictionary<string, List<frmBase>>();
 
         /// <summary>
         /// The open child windows by their type name, as childForms.
         /// </summary>
-        public static Dictionary<string, List<Form>> ChildForms
+        public static Dictionary<string, List<frmBase>> ChildForms
         {
             get { return childForms; }
         }
