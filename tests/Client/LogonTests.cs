@@ -1,0 +1,85 @@
+using System;
+using System.Linq;
+using System.Runtime.Remoting;
+using System.Windows.Forms;
+using Brarenix.Musketeer.Client;
+using Brarenix.Musketeer.Shared.ACCSInterface;
+using Brarenix.Musketeer.Shared.ACEntities;
+using Brarenix.Tests.Connection;
+using ServiceConsumptionObject;
+using Xunit;
+
+namespace Brarenix.Tests.Client
+{
+    /// <summary>
+    /// The operators' side of a server: two operators, one password.
+    /// </summary>
+    public sealed class OperatorServer : MarshalByRefObject, IOperator
+    {
+        public const string PASSWORD = "1234";
+
+        public OperatorInfo[] GetOperators()
+        {
+            return new[] { new OperatorInfo { ID = 1, tDesc = "Administrator" }, new OperatorInfo { ID = 2, tDesc = "Guard" } };
+        }
+
+        public OperatorInfo GetOperatorById(int IdOper) { throw new NotSupportedException(); }
+
+        public OperatorInfo CheckPassword(string strPassword, int id)
+        {
+            return strPassword == PASSWORD ? GetOperators().Single(o => o.ID == id) : null;
+        }
+
+        public int InsertOperator(OperatorInfo oper) { throw new NotSupportedException(); }
+        public void UpdateOperator(OperatorInfo oper, bool pas) { throw new NotSupportedException(); }
+        public void DeleteOperator(int operID) { throw new NotSupportedException(); }
+
+        public override object InitializeLifetimeService() { return null; }
+    }
+
+    [Collection("Remoting")]
+    public class LogonTests
+    {
+        private readonly RemotingServerFixture fixture;
+
+        public LogonTests(RemotingServerFixture fixture)
+        {
+            this.fixture = fixture;
+        }
+
+        [Fact]
+        public void Logon_WithThePasswordTheServerAccepts_ClosesWithOK_AndTheOperatorIsCurrent()
+        {
+            OperatorInfo saved = Program.curOperator;
+            OperatorServer server = new OperatorServer();
+            fixture.Withdraw();
+            RemotingServices.Marshal(server, AbsServiceHandling.ServiceUri, typeof(IACCSService));
+            try
+            {
+                Program.curOperator = null;
+                using (frmLogon logon = new frmLogon())
+                {
+                    logon.Show();
+                    Application.DoEvents();
+                    ComboBox operators = (ComboBox)logon.Controls.Find("cmbOperator", true).Single();
+                    Assert.Equal(2, operators.Items.Count);
+                    // The administrator comes first when no operator logged on before.
+                    Assert.Equal(1, ((OperatorInfo)operators.SelectedItem).ID);
+                    operators.SelectedIndex = 1;
+                    logon.Controls.Find("txtPassword", true).Single().Text = OperatorServer.PASSWORD;
+
+                    ((Button)logon.Controls.Find("btnOK", true).Single()).PerformClick();
+
+                    Assert.Equal(DialogResult.OK, logon.DialogResult);
+                    Assert.Equal(2, Program.curOperator.ID);
+                }
+            }
+            finally
+            {
+                RemotingServices.Disconnect(server);
+                fixture.Publish();
+                Program.curOperator = saved;
+            }
+        }
+    }
+}
