@@ -1,3 +1,4 @@
+using System;
 using System.Runtime.Serialization;
 
 namespace Brarenix.Musketeer.Shared.ACEntities
@@ -6,6 +7,7 @@ namespace Brarenix.Musketeer.Shared.ACEntities
     /// Link record between an access-control panel and an HLX panel source, with the slot and the
     /// panel event it refers to.
     /// </summary>
+    [Serializable]
     [DataContract]
     public sealed class ACHLXLinkInfo : BaseEntityInfo
     {

@@ -7,6 +7,7 @@ using Resources = Brarenix.Musketeer.Shared.SharedResources.Resources;
 
 namespace Brarenix.Musketeer.Shared.ACEntities
 {
+    [Serializable]
     [DataContract]
     public class AbstractHlxPanelInfo : BaseEntityInfo
     {

@@ -10,6 +10,7 @@ namespace Brarenix.Musketeer.Shared.ACEntities
     /// Panel record for the AC825 family, whose limits, voltage bits and event numbering differ
     /// from the other panel types.
     /// </summary>
+    [Serializable]
     [DataContract]
     public sealed class Ac825PanelInfo : BasePanelInfo
     {

@@ -8,6 +8,7 @@ namespace Brarenix.Musketeer.Shared.ACEntities
     /// Alarm as carried between parts: the panel event, the PCs that handle it and an optional
     /// remark.
     /// </summary>
+    [Serializable]
     [DataContract]
     public sealed class AlarmInfo : BaseEntityInfo
     {

@@ -6,6 +6,7 @@ namespace Brarenix.Musketeer.Shared.ACEntities
     /// <summary>
     /// Remark attached to an alarm, keyed by the event id, with its creation time.
     /// </summary>
+    [Serializable]
     [DataContract]
     public sealed class AlarmRemarkInfo : BaseEntityInfo
     {

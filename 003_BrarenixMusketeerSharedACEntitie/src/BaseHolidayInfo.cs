@@ -6,6 +6,7 @@ namespace Brarenix.Musketeer.Shared.ACEntities
     /// <summary>
     /// Base for holiday entities: a date plus the bEvery flag.
     /// </summary>
+    [Serializable]
     [DataContract]
     public abstract class BaseHolidayInfo : BaseEntityInfo
     {

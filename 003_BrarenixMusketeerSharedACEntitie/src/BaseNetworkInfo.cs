@@ -8,6 +8,7 @@ namespace Brarenix.Musketeer.Shared.ACEntities
     /// Common base for panel networks: IP address and port, connection time, panels and daylight
     /// settings.
     /// </summary>
+    [Serializable]
     [DataContract]
     public abstract class BaseNetworkInfo : BaseEntityInfo
     {

@@ -12,6 +12,7 @@ namespace Brarenix.Musketeer.Shared.ACEntities
     /// Common base for controller panels: limits, event counter, timeouts and the child arrays for
     /// readers, inputs, outputs, doors, links and groups.
     /// </summary>
+    [Serializable]
     [DataContract]
     public abstract class BasePanelInfo : BaseEntityInfo
     {

@@ -1,3 +1,4 @@
+using System;
 using System.Runtime.Serialization;
 
 namespace Brarenix.Musketeer.Shared.ACEntities
@@ -5,6 +6,7 @@ namespace Brarenix.Musketeer.Shared.ACEntities
     /// <summary>
     /// An entity used for defining all relevant data required by an Assosiated card automation functionality
     /// </summary>
+    [Serializable]
     [DataContract]
     public sealed class CardAutomationInfo : BaseEntityInfo
     {

@@ -1,3 +1,4 @@
+using System;
 using System.Drawing;
 using System.Runtime.Serialization;
 
@@ -6,6 +7,7 @@ namespace Brarenix.Musketeer.Shared.ACEntities
     /// <summary>
     /// An entity used for defining Card Club Design data 
     /// </summary>
+    [Serializable]
     [DataContract]
     public sealed class CardClubDesignInfo : BaseEntityInfo
     {

@@ -1,7 +1,9 @@
+using System;
 using System.Runtime.Serialization;
 
 namespace Brarenix.Musketeer.Shared.ACEntities
 {
+    [Serializable]
     [DataContract]
     public sealed class DTNetworksInfo : BaseNetworkInfo
     {

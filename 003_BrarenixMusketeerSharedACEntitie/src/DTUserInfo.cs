@@ -1,7 +1,9 @@
+using System;
 using System.Runtime.Serialization;
 
 namespace Brarenix.Musketeer.Shared.ACEntities
 {
+    [Serializable]
     [DataContract]
     public class DTUserInfo : BaseEmployeeInfo
     {

@@ -6,6 +6,7 @@ using Brarenix.Musketeer.Shared.SharedResources.Resources;
 
 namespace Brarenix.Musketeer.Shared.ACEntities
 {
+    [Serializable]
     [DataContract]
     public sealed class EventPanelInfo : BaseEntityInfo
     {

@@ -9,6 +9,7 @@ namespace Brarenix.Musketeer.Shared.ACEntities
     /// The KnownType attributes let the data contract serializer round-trip the HLX20 and HLX40
     /// subclasses through this base type.
     /// </summary>
+    [Serializable]
     [DataContract]
     [KnownType(typeof(HLX20PanelInfo))]
     [KnownType(typeof(HLX40PanelInfo))]

@@ -10,6 +10,7 @@ namespace Brarenix.Musketeer.Shared.ACEntities
     /// Settings record for one panel. Language is kept consistent with the regional variant letter
     /// in Localization, and the language-to-byte mapping depends on that letter.
     /// </summary>
+    [Serializable]
     [DataContract]
     public class HlxGeneralSecurityInfo : BaseEntityInfo
     {

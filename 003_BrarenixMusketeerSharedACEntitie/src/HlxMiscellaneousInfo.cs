@@ -7,6 +7,7 @@ namespace Brarenix.Musketeer.Shared.ACEntities
     /// <summary>
     /// Dialer options. eTwoWayMode has no default or label here, and the 40 subclass provides both.
     /// </summary>
+    [Serializable]
     [DataContract]
     public class HlxMiscellaneousInfo : BaseEntityInfo
     {
