@@ -166,6 +166,16 @@ namespace Brarenix.Musketeer.Server.ACDAL
             RaiseEntityChanged((BaseEntityInfo)ent, act);
         }
 
+        protected void RaiseEntityChanged<E>(IEnumerable<E> ents, EntityAction act) where E : BaseEntityInfo
+        {
+            RaiseEntityChanged(ents.Cast<BaseEntityInfo>(), act);
+        }
+
+        protected void RaiseEntityChanged<E>(IEnumerable<E> ents, EntityAction act, bool hidden, bool critical) where E : BaseEntityInfo
+        {
+            RaiseEntityChanged(ents.Cast<BaseEntityInfo>(), act, hidden, critical);
+        }
+
         protected void RaiseEntityChanged<E>(E ent, EntityAction act, bool hidden, bool critical) where E : BaseEntityInfo
         {
             RaiseEntityChanged((BaseEntityInfo)ent, act, hidden, critical);

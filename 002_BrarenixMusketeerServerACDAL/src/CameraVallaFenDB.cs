@@ -563,7 +563,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
                 cmd.ExecuteNonQuery();
                 // Camera options are removed after the camera row. If that step throws, the camera
                 // row is already gone and no event is raised.
-                BaseDB<CameraOptionsDB>.Instance.DeleteCameraOptionsByCamera(IdCamera);
+                BaseDB<CameraOptionsDB>.Instance.DeleteCameraOptionsByCamera(IdCamera, eCameraType.Vallafen);
                 BaseDB<MessagesDB>.Instance.InsertMessageForm(Strings.strDelete, Strings.GetEngByName("strDelete"),
                                                               Strings.strCamera,
                                                               Strings.GetEngByName("strCamera"), camera.tDesc,
@@ -599,7 +599,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
             {
                 foreach (var camera in cameras)
                 {
-                    BaseDB<CameraOptionsDB>.Instance.DeleteCameraOptionsByCamera(camera.ID);
+                    BaseDB<CameraOptionsDB>.Instance.DeleteCameraOptionsByCamera(camera.ID, eCameraType.Vallafen);
                 }
                 // One event is raised for the whole batch. No delete messages are logged per
                 // camera on this path.
@@ -632,7 +632,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
                 foreach (var camera in cameras)
                 {
                     // Options are cleared per camera after both deletes have run.
-                    BaseDB<CameraOptionsDB>.Instance.DeleteCameraOptionsByCamera(camera.ID);
+                    BaseDB<CameraOptionsDB>.Instance.DeleteCameraOptionsByCamera(camera.ID, eCameraType.Vallafen);
                 }
                 RaiseEntityChanged(cameras, EntityAction.Delete, false);
             }

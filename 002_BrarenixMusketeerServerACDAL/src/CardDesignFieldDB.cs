@@ -98,7 +98,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
             AddObj2Hash(hash, "tStaticfield", dep.tStaticfield);
             // A picture is written only when it has more than one byte. Otherwise the column is
             // set to null, and reading that row gives a null imgBytes.
-            if (dep.imgBytes != null && dep.imgBytes.Count > 1)
+            if (dep.imgBytes != null && dep.imgBytes.Length > 1)
             {
                 // ImageConverter turns the stored bytes into an image object for the hash, not raw
                 // bytes.

@@ -138,7 +138,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
             info.messageInfo = HlxMessageDB.FillHlxMessageWithDataReader(dr);
             if (info is HLX20PanelInfo)
             {
-                (info as HLX20PanelInfo).ZoneInfo = HlxZoneDB.Instance.GetHlxZoneInfosByPanelId<HlxZone20Info>(info.ID, info.ZoneNumber).ToList();
+                (info as HLX20PanelInfo).ZoneInfo = HlxZoneDB.Instance.GetHlxZoneInfosByPanelId<HlxZone20Info>(info.ID, info.ZoneNumber).ToList<HlxZoneInfo>();
                 (info as HLX20PanelInfo).enrollmentInfo = (Enrollment20Info)HlxEnrollmentDB.FillHlxEnrollmentWithDataReader(dr);
                 // Fills the RF ids into the enrollment object already loaded from the row. It must
                 // follow the enrollment assignment.

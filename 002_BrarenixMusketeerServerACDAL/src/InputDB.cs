@@ -373,12 +373,12 @@ namespace Brarenix.Musketeer.Server.ACDAL
                 return 0;
             switch (panel.wACType)
             {
-                case eACType.Ac825SmartV3:
-                case eACType.Ac825DoubleSmartV3:
-                case eACType.Ac825DBSmartV3:
-                case eACType.Ac825LeibsV5:
-                case eACType.Ac825DoubleLeibsV5:
-                case eACType.Ac825DBLeibsV5:
+                case eACType.AC825_D805:
+                case eACType.AC825_R805:
+                case eACType.AC825_S805:
+                case eACType.AC825_P805:
+                case eACType.Ext825_D805:
+                case eACType.Ext825_R805:
                     // On these 825 Smart and Leibs boards the door follows from the input number
                     // alone: 3→1, 4→2, 7→5, 8→6. Any other input has no door and returns 0. This
                     // is the inverse of the table in GetInputByDoorId.
@@ -392,11 +392,11 @@ namespace Brarenix.Musketeer.Server.ACDAL
                             return 0;
                     }
 
-                case eACType.Ac825UN:
-                case eACType.Ac825ELH:
-                case eACType.Ac425UN:
-                case eACType.Ac225IP:
-                case eACType.Ac125IP:
+                case eACType.AC825:
+                case eACType.AC825_ETH:
+                case eACType.AC425:
+                case eACType.AC225IP:
+                case eACType.AC215IP:
                     // On these models the door number is stored on the input row itself, so no
                     // lookup is needed.
                     return input.DoorId;
@@ -443,12 +443,12 @@ namespace Brarenix.Musketeer.Server.ACDAL
 
             switch (door.Panel.wACType)
             {
-                case eACType.Ac825DoubleSmartV3:
-                case eACType.Ac825DoubleLeibsV5:
-                case eACType.Ac825SmartV3:
-                case eACType.Ac825LeibsV5:
-                case eACType.Ac825DBSmartV3:
-                case eACType.Ac825DBLeibsV5:
+                case eACType.AC825_R805:
+                case eACType.Ext825_D805:
+                case eACType.AC825_D805:
+                case eACType.AC825_P805:
+                case eACType.AC825_S805:
+                case eACType.Ext825_R805:
                     // Double panels look up the door status input whose IdInput equals the door's
                     // output number. Single panels use the fixed table below.
                     if (door.Panel.bDoublePanel)
@@ -473,11 +473,11 @@ namespace Brarenix.Musketeer.Server.ACDAL
                         return GetInput(inputId, door.Panel.ID);
                     }
                     break;
-                case eACType.Ac825UN:
-                case eACType.Ac825ELH:
-                case eACType.Ac225IP:
-                case eACType.Ac125IP:
-                case eACType.Ac425UN:
+                case eACType.AC825:
+                case eACType.AC825_ETH:
+                case eACType.AC225IP:
+                case eACType.AC215IP:
+                case eACType.AC425:
                     // These models match on the door number stored in DoorId, not on the door's
                     // table ID.
                     flt = FilterBuilder("DoorId", door.wDoorNumber);
@@ -590,7 +590,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
         {
             // 825 panels keep their built-in count from InputLenAC825_805(Ac825UN); other panels
             // keep 4. Only defaults numbered above that count are inserted.
-            int DefaultInput =panel is Ac825PanelInfo? InOutInfo.InputLenAC825_805(eACType.Ac825UN):4;
+            int DefaultInput =panel is Ac825PanelInfo? InOutInfo.InputLenAC825_805(eACType.AC825):4;
             IEnumerable<InOutInfo> inputs = panel.GetInputsDefaults().Where(info => info.IdInOut > DefaultInput);
             InputDB.Instance.InsertInputs(inputs);
             // The returned sequence is the unevaluated Where query, so each enumeration by the
@@ -618,12 +618,12 @@ namespace Brarenix.Musketeer.Server.ACDAL
                 {
                     switch (panel.wACType)
                     {
-                        case eACType.Ac825SmartV3:
-                        case eACType.Ac825DoubleSmartV3:
-                        case eACType.Ac825DBSmartV3:
-                        case eACType.Ac825LeibsV5:
-                        case eACType.Ac825DoubleLeibsV5:
-                        case eACType.Ac825DBLeibsV5:
+                        case eACType.AC825_D805:
+                        case eACType.AC825_R805:
+                        case eACType.AC825_S805:
+                        case eACType.AC825_P805:
+                        case eACType.Ext825_D805:
+                        case eACType.Ext825_R805:
                             DoorInfo DoorOut;
                             // The input number is cast to byte and looked up as a door output
                             // number on the same panel, so on these boards input N and door output

@@ -536,8 +536,8 @@ namespace Brarenix.Musketeer.Server.ACDAL
         /// <summary>
         /// Returns the priority to use for a link on a panel source. If the link already exists on
         /// that source, its current priority is kept. Otherwise the lowest free priority is
-        /// returned: 1-2 by default, or 1-8 for ACCESS_2N and ACCESS_NA. It returns 0 when every
-        /// priority is taken. For example, if links on the source hold 1 and 3 on an ACCESS_2N
+        /// returned: 1-2 by default, or 1-8 for AC425 and AC425B. It returns 0 when every
+        /// priority is taken. For example, if links on the source hold 1 and 3 on an AC425
         /// panel, a new link gets 2.
         /// </summary>
         public byte GetPriority(int id, int panelNum, byte wSource, eACType actype)
@@ -546,8 +546,8 @@ namespace Brarenix.Musketeer.Server.ACDAL
             var priorities = new List<byte> { 1, 2 };
             switch (actype)
             {
-                case eACType.ACCESS_2N:
-                case eACType.ACCESS_NA:
+                case eACType.AC425:
+                case eACType.AC425B:
                     priorities.AddRange(new byte[] { 3, 4, 5, 6, 7, 8 });
                     break;
             }

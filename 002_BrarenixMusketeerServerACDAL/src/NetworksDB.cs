@@ -9,6 +9,7 @@ using Brarenix.Musketeer.Shared.SharedResources.Resources;
 using Brarenix.Musketeer.Shared.BrarenixSystemEventArgs;
 using Brarenix.Musketeer.Shared.RILShared;
 using SharedResources = Brarenix.Musketeer.Shared.SharedResources;
+using Resources = Brarenix.Musketeer.Shared.SharedResources.Resources;
 
 namespace Brarenix.Musketeer.Server.ACDAL
 {    

@@ -307,7 +307,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
                 // Outputs up to startStore already exist on the base board; only numbers above it
                 // are added. For a non-825 panel startStore is 4, so outputs 5 and up are
                 // inserted.
-                int startStore = panel is Ac825PanelInfo ? InOutInfo.OutputLenAC825_805(eACType.ACBoard825) : 4;
+                int startStore = panel is Ac825PanelInfo ? InOutInfo.OutputLenAC825_805(eACType.AC825) : 4;
                 IEnumerable<InOutInfo> outputs = panel.GetOutputsDefaults().Where(info => info.IdInOut > startStore);
                 InsertOutputs(outputs);
             }

@@ -179,7 +179,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
             pnl.bAuxStatus = (bool)GetDataReaderItem(dr, "bAuxStatus", false);
             pnl.bReadersVoltage = (bool)GetDataReaderItem(dr, "bReadersVoltage", false);
             pnl.wIODOBoardExist = (eACIODOBoardExist)(byte)GetDataReaderItem(dr, "wIODOBoardExist", (byte)eACIODOBoardExist.None);
-            pnl.wACType = (eACType)(byte)GetDataReaderItem(dr, "wACType", (byte)eACType.c825IP);
+            pnl.wACType = (eACType)(byte)GetDataReaderItem(dr, "wACType", (byte)eACType.AC825);
             pnl.MCU_Type = (MCU_Type_AC825)(Byte)GetDataReaderItem(dr, "MCU_Type", (Byte)MCU_Type_AC825.Unknown);
             switch ((ePanelStatus)pnl.wStatus)
             {
@@ -214,7 +214,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
             pnl.dtCommunicationTimeout = (DateTime)GetDataReaderItem(dr, "dtCommunicationTimeout", BasePanelInfo.DEFAULT_COMMUNICATION_TIMEOUT);
             pnl.lTimespanTicks = (Int64)GetDataReaderItem(dr, "lTimespanTicks", (Int64)0);
             pnl.bCurrentUserCount = (bool)GetDataReaderItem(dr, "bCurrentUserCount", false);
-            pnl.wACType = (eACType)(byte)GetDataReaderItem(dr, "wACType", (byte)eACType.c805IP);
+            pnl.wACType = (eACType)(byte)GetDataReaderItem(dr, "wACType", (byte)eACType.AC825_ETH);
             return pnl;
         }
 
@@ -1104,7 +1104,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
                         Strings.GetEngByName("strInsert_the_board"),
                         BasePanelInfo.PanelBoardName(panel.wIODOBoardExist, panel.wACType), "", prevpanel.tDesc,
                         prevpanel.tDesc, panel.ID);
-                    if (panel is Ac825PanelInfo || panel.wACType == eACType.c805IP || (panel.wACType == eACType.c225IP) || panel.wACType == eACType.c525IP)
+                    if (panel is Ac825PanelInfo || panel.wACType == eACType.AC825_ETH || (panel.wACType == eACType.AC225IP) || panel.wACType == eACType.AC225IP_LITE)
                     {
                         BaseDB<DownloadDB>.Instance.InsertDownload(new DownloadInfo(panel.IdNetwork, panel.ID, AC215Commands.ac215ChacksumCalculateBOOT, 0, 0, 0), lstdwns, panel);
                     }
@@ -1181,9 +1181,9 @@ namespace Brarenix.Musketeer.Server.ACDAL
 
             switch (panel.wACType)
             {
-                case eACType.cUsb:
-                case eACType.c225IP:
-                case eACType.c525IP:
+                case eACType.AC215IP:
+                case eACType.AC225IP:
+                case eACType.AC225IP_LITE:
                     // An EDD01 board doubles the range to 8. boardOnly starts at 5, so only the
                     // board's positions are added. Without EDD01 the range ends at 4, and a
                     // board-only call then adds nothing here.
@@ -1436,7 +1436,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
             int maxdoors = DoorInfo.DoorLenAC825_805(panel.wACType);
             // When adding a board, numbering starts one past the base c825IP door count, so the
             // doors of the base unit are not created again.
-            int minDoor = boardonly ? DoorInfo.DoorLenAC825_805(eACType.c825IP) + 1 : 1;
+            int minDoor = boardonly ? DoorInfo.DoorLenAC825_805(eACType.AC825) + 1 : 1;
             if (panel.bDoublePanel)
             {
                 // Double layout: one door per output and one In reader per door, with door, output
@@ -1467,7 +1467,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
                     // c825IP door count and go up to half the door count of type 21. Each door
                     // takes every second output, starting at minDoor. It gets an In reader and
                     // then an Out reader, numbered from the old minDoor upward.
-                    for (int ireader = minDoor, i = (DoorInfo.DoorLenAC825_805(eACType.c825IP) / 2) + 1;
+                    for (int ireader = minDoor, i = (DoorInfo.DoorLenAC825_805(eACType.AC825) / 2) + 1;
                         i <= DoorInfo.DoorLenAC825_805((eACType)21) / 2; ++i)
                     {
                         door.IdPanel = panel.ID;
@@ -1548,7 +1548,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
             {
                 // A negative result means readers are over the licence limit, so the panel is
                 // forced off.
-                if (Intellilock.ReadersCanBeAdded(eACType.MCU_II, false) < 0)
+                if (Intellilock.ReadersCanBeAdded(eACType.AC825, false) < 0)
                 {
                     panel.bEnabled = false;
                     panel.wStatus = (int)ePanelStatus.Disabled;
@@ -1923,7 +1923,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
         /// </summary>
         public void UpdatePanelStatus(BasePanelInfo panel)
         {
-            if (Intellilock.ReadersCanBeAdded(eACType.MCU_II, false) < 0)
+            if (Intellilock.ReadersCanBeAdded(eACType.AC825, false) < 0)
             {
                 panel.bEnabled = false;
                 panel.wStatus = (int)ePanelStatus.Disabled;

@@ -109,7 +109,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
         {
             IDbConnection conn = CreateConnection("GetReaders215");
             string flt = BaseDB.FilterBuilder("wACType", eACType.AC215, OperatorsEnum.Equal);
-            flt = BaseDB.FilterBuilderConcat(flt, "wACType", eACType.AC215_NEW, RelationsEnum.Or);
+            flt = BaseDB.FilterBuilderConcat(flt, "wACType", eACType.AC215B, RelationsEnum.Or);
             string sqlExpr = BaseDB.CreateSELECTExpr("ViewReaderByPanelType", "", flt);
 
             IDbCommand cmd = CreateCommand(sqlExpr, conn);

@@ -68,4 +68,35 @@ namespace Brarenix.Musketeer.Server.ACDAL
         eSaturday,
         eHoliday
     }
+
+    /// <summary>
+    /// Panel number of a log message that concerns no panel.
+    /// </summary>
+    internal static class Messages
+    {
+        internal const int UNDEFINED = 0;
+    }
+
+    /// <summary>
+    /// Reader formats with a fixed id: the software (custom) format, which is kept out of the
+    /// format lists.
+    /// </summary>
+    internal enum eSpecialReaderFormat
+    {
+        Software = 0
+    }
+
+    /// <summary>
+    /// Panel-level link sources (tblLinksPanel.wSource of a panel link) that the server looks
+    /// for: links started by the panel's time zone, and links of masked input alarms.
+    /// </summary>
+    internal enum enSource
+    {
+        eSourcePanelTimezone = 1
+    }
+
+    internal enum eLinkSession
+    {
+        INPUT_ALARM_MASKED = 2
+    }
 }

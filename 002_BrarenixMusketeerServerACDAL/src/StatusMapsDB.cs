@@ -8,6 +8,7 @@ using System.Linq;
 
 using Brarenix.Musketeer.Shared.ACCSInterface;
 using Brarenix.Musketeer.Shared.ACEntities;
+using Brarenix.Musketeer.Utilities;
 using Brarenix.Musketeer.Shared.RILShared;
 using Brarenix.Musketeer.Shared.SharedResources.Resources;
 

@@ -325,7 +325,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
                     pan => ID <= pan.MaxTimeZones);
             foreach (BasePanelInfo panel in panels)
             {
-                if ((panel.wACType == eACType.eAC215) && (ID > PANEL_AC215_MAX_TIMEZONE))
+                if ((panel.wACType == eACType.AC215) && (ID > PANEL_AC215_MAX_TIMEZONE))
                 {
                     continue;
                 }
@@ -348,7 +348,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
             List<DownloadInfo> upsertDownloads = new List<DownloadInfo>();
             foreach (TimezoneInfo timezone in timezones.Where(tz=> tz.ID <= panelInfo.MaxTimeZones && tz.ID > DEFUALT_TIME_ZONE_ID))
             {
-                if ((panelInfo.wACType != eACType.eAC215) || (timezone.ID <= PANEL_AC215_MAX_TIMEZONE))
+                if ((panelInfo.wACType != eACType.AC215) || (timezone.ID <= PANEL_AC215_MAX_TIMEZONE))
                 {
                     upsertDownloads.Add(new DownloadInfo(panelInfo.IdNetwork, panelInfo.ID, AC215Commands.AC_EctTzBlockDownload, timezone.ID, 1));
                     upsertDownloads.Add(new DownloadInfo(panelInfo.IdNetwork, panelInfo.ID, AC215Commands.AC_EctTzBlockDownload, timezone.ID, 2));

@@ -31,6 +31,21 @@ namespace Brarenix.Musketeer.Shared.ACEntities
             eCameraType = eCameraType.Vallafen;
         }
 
+        /// <summary>
+        /// A door as read from its row: the defaults above, then the stored identity and flags.
+        /// </summary>
+        public DoorInfo(int ID, byte wDoorNumber, int IdPanel, string tDesc, bool bAnswerStatus, bool bFirstDelay, short DoorStatus)
+            : this()
+        {
+            this.ID = ID;
+            this.wDoorNumber = wDoorNumber;
+            this.IdPanel = IdPanel;
+            this.tDesc = tDesc;
+            this.bAnswerStatus = bAnswerStatus;
+            this.bFirstDelay = bFirstDelay;
+            this.DoorStatus = DoorStatus;
+        }
+
         [DataMember]
         public int iCamera { get; set; }
 

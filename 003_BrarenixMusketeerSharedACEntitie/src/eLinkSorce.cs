@@ -26,6 +26,11 @@ namespace Brarenix.Musketeer.Shared.ACEntities
         Panel = 0x70,
         [EnumMember]
         CarParking = 0x80,
+        /// <summary>
+        /// A DVR camera of the panel; its links are deleted by the negated source number.
+        /// </summary>
+        [EnumMember]
+        Camera = 0x90,
         [EnumMember]
         OutputGroup = 0xA0,
         [EnumMember]

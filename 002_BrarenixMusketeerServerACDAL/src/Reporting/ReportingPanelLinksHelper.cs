@@ -46,6 +46,7 @@ namespace Brarenix.Musketeer.Server.ACDAL.Reporting
                 [eLinkSorce.Door] = Strings.strDoor,
                 [eLinkSorce.Panel] = Strings.strPanel,
                 [eLinkSorce.CarParking] = Strings.strCarParking,
+                [eLinkSorce.Camera] = Strings.strCamera,
                 [eLinkSorce.OutputGroup] = Strings.strOutputGroup,
                 [eLinkSorce.InputGroup] = Strings.strInputGroup,
                 [eLinkSorce.ReaderGroup] = Strings.strReaderGroup
