@@ -1,8 +1,10 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.Linq;
 using System.Windows.Forms;
 using Brarenix.Musketeer.Shared.ACEntities;
+using Brarenix.Musketeer.Shared.CommonHelpers;
 using Brarenix.Musketeer.Shared.RILShared;
 using Brarenix.Musketeer.Shared.SharedResources.Resources;
 using Crownwood.Magic.Docking;
@@ -211,6 +213,7 @@ namespace Brarenix.Musketeer.Client
             {
                 RILCommonDebug.ErrorLog(ex);
             }
+            BuildTree();
             EventManager.Instance.LocalizeWrappers();
         }
 
@@ -243,13 +246,152 @@ namespace Brarenix.Musketeer.Client
         }
 
         /// <summary>
-        /// A click on a tree node selects it and keeps the click for the screens that read it.
+        /// The grid class that shows each kind of tree node (its nodeType).
+        /// </summary>
+        private static readonly Dictionary<string, string> gridsByNodeType = new Dictionary<string, string>
+        {
+            { "AccessAreas", "frmAccessAreasGrid" },
+            { typeof(AccReaderTZInfo[]).ToString(), "frmAccessGroupGrid" },
+            { "CarParkings", "frmCarParkingsGrid" },
+            { "Cards", "frmCardsGrid" },
+            { "DepartmentsUsers", "frmDepartmentsUsersGrid" },
+            { "HikVisionServers", "frmHikVisionServersGrid" },
+            { "InputGroups", "frmInputGroupsGrid" },
+            { "OutputGroups", "frmOutputGroupsGrid" },
+            { "Operators", "frmOperatorsGrid" },
+            { "UserFilter", "frmUserFilterGrid" },
+            { "StatusMap", "frmStatusMapsGrid" },
+            { "Visitors", "frmVisitorsGrid" },
+            { "VehicleAccessGroups", "frmVehicleAccessGroupsGrid" },
+            { typeof(VehicleAccessGrpCameraTZInfo[]).ToString(), "frmVehicleAccessGroupGrid" },
+            { "VehicleTypes", "frmVehicleTypesGrid" },
+        };
+
+        /// <summary>
+        /// Makes the tree's fixed nodes (MainTree) and has each node object read its entities
+        /// from the server into them.
+        /// </summary>
+        private void BuildTree()
+        {
+            tvwMain.BeginUpdate();
+            try
+            {
+                tvwMain.Nodes.Clear();
+                MainTree.networksNode = AddRoot("strNetworks");
+                MainTree.serversHikvisionNode = AddRoot("strHikVisionServers");
+                MainTree.DahuaServersNode = AddRoot("strDahuaServers");
+                MainTree.HLXsNode = AddRoot("strHLXPanels");
+                MainTree.timezonesNode = AddRoot("strTimezones");
+                MainTree.accessAreasNode = AddRoot("strAccessAreas");
+                MainTree.accessGroupsNode = AddRoot("strAccessGroups");
+                MainTree.inputGroupsNode = AddRoot("strInputGroups");
+                MainTree.outputGroupsNode = AddRoot("strOutputGroups");
+                MainTree.globalAntipassbacksNode = AddRoot("strGlobalAntipassback");
+                MainTree.carParkingsNode = AddRoot("strCarParkings");
+                MainTree.departmentsUsersNode = AddRoot("strUsers");
+                MainTree.visitorsNode = AddRoot("strVisitors");
+                MainTree.cardsNode = AddRoot("strCards");
+                MainTree.cardAndCardGroupsNode = AddRoot("strCardAndCardGroups");
+                MainTree.vehicleAccessGroupNode = AddRoot("strVehicleAccessGroups");
+                MainTree.vehicleTypeNode = AddRoot("strVehicleTypes");
+                MainTree.operatorsNode = AddRoot("strOperators");
+                MainTree.userFilterNode = AddRoot("strUserFilter");
+                MainTree.statusMapNode = AddRoot("strStatusMaps");
+                MainTree.immediateReportsNode = AddRoot("strReports");
+            }
+            finally
+            {
+                tvwMain.EndUpdate();
+            }
+            BaseNode[] nodes =
+            {
+                new NetworksNode(), new HikVisionServersNode(), new HLXsNode(), new AccessAreasNode(), new AccessGroupsNode(),
+                new InputGroupsNode(), new OutputGroupsNode(), new CarParkingsNode(), new DepartmentsUsersNode(), new VisitorsNode(),
+                new CardsNode(), new VehicleGroupsNode(), new VehicleTypesNode(), new OperatorsNode(), new UserFilterNode(), new StatusMapNode()
+            };
+            foreach (BaseNode n in nodes)
+            {
+                try
+                {
+                    n.GetEntities();
+                }
+                catch (Exception ex)
+                {
+                    RILCommonDebug.ErrorLog(ex);
+                }
+            }
+        }
+
+        /// <summary>
+        /// A root node whose text is the shared string of that name.
+        /// </summary>
+        private TreeNode AddRoot(string textName)
+        {
+            string text = Strings.ResourceManager.GetString(textName, Strings.Culture) ?? textName;
+            return tvwMain.Nodes.Add(textName, text);
+        }
+
+        /// <summary>
+        /// A click on a tree node selects it, keeps the click for the screens that read it and
+        /// shows the node's grid in the view.
         /// </summary>
         public void tvwMain_NodeMouseClick(object sender, TreeNodeMouseClickEventArgs e)
         {
             this.e = e;
-            if (e.Node != null)
-                tvwMain.SelectedNode = e.Node;
+            if (e.Node == null)
+                return;
+            tvwMain.SelectedNode = e.Node;
+            currentNode = e.Node;
+            CompositeObject tag = e.Node.Tag as CompositeObject;
+            string gridName;
+            if (tag == null || tag.ObjectType == null || !gridsByNodeType.TryGetValue(tag.ObjectType, out gridName))
+                return;
+            try
+            {
+                ShowGrid(CreateGrid(gridName, tag.Object as BaseEntityInfo[], e.Node.Index));
+            }
+            catch (Exception ex)
+            {
+                RILCommonDebug.ErrorLog(ex);
+            }
+        }
+
+        /// <summary>
+        /// The grid of that class over the entities, or null while the class is not in the
+        /// client.
+        /// </summary>
+        private static frmBaseGrid CreateGrid(string gridName, BaseEntityInfo[] infos, int nodeIndex)
+        {
+            Type type = typeof(frmMain).Assembly.GetType(typeof(frmMain).Namespace + "." + gridName);
+            if (type == null)
+                return null;
+            infos = infos ?? new BaseEntityInfo[0];
+            if (type.GetConstructor(new[] { typeof(BaseEntityInfo[]) }) != null)
+                return (frmBaseGrid)Activator.CreateInstance(type, new object[] { infos });
+            if (type.GetConstructor(new[] { typeof(BaseEntityInfo[]), typeof(int) }) != null)
+                return (frmBaseGrid)Activator.CreateInstance(type, new object[] { infos, nodeIndex });
+            return null;
+        }
+
+        /// <summary>
+        /// Shows the grid in the view, in place of the one shown.
+        /// </summary>
+        private void ShowGrid(frmBaseGrid grid)
+        {
+            if (grid == null)
+                return;
+            frmBaseGrid old = frm;
+            frm = grid;
+            isEmptyGridBeforeClick = old == null || old.baseEntityInfos == null || old.baseEntityInfos.Length == 0;
+            if (old != null)
+            {
+                foreach (Content c in myDockingManager.Contents.OfType<Content>().Where(c => c.Control == old).ToList())
+                    myDockingManager.HideContent(c);
+                if (!old.IsDisposed)
+                    old.Close();
+            }
+            grid.fMain = this;
+            myDockingManager.ShowContent(new Content(myDockingManager, grid, grid.Text));
         }
 
         protected override void Dispose(bool disposing)
