@@ -5,14 +5,12 @@ namespace Brarenix.Musketeer.Client
     using System;
     using System.Linq;
 
-    using Brarenix.Musketeer.Client.Controls.GridControls;
     using Brarenix.Musketeer.Shared;
     using Brarenix.Musketeer.Shared.ACEntities;
     using Brarenix.Musketeer.Shared.RILShared;
     using Brarenix.Musketeer.Shared.BrarenixSystemEventArgs;
     using Brarenix.Musketeer.Shared.Utilities;
     using Brarenix.Musketeer.Shared.SharedResources;
-    using Brarenix.Musketeer.Shared.ACCSInterface_Band21;
     using Brarenix.Musketeer.Shared.SharedResources.Resources;
 
     /// <summary>

@@ -4,7 +4,7 @@ namespace Brarenix.Musketeer.Client
     using System.Linq;
     using System.Threading;
     using System.Windows.Forms;
-    using Base.InfoClasses.Entities;
+    using Brarenix.Musketeer.Shared.ACEntities;
 
     using Brarenix.Musketeer.Shared.ACEntities;
     using Brarenix.Musketeer.Shared.CommonHelpers;

@@ -2,7 +2,7 @@ namespace Brarenix.Musketeer.Client
 {
     using System;
     using System.Windows.Forms;
-    using Base.InfoClasses.Entities;
+    using Brarenix.Musketeer.Shared.ACEntities;
 
     using Brarenix.Musketeer.Shared.RILShared;
     using Brarenix.Musketeer.Shared.BrarenixSystemEventArgs;

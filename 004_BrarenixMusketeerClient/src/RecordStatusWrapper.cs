@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 using Brarenix.Musketeer.Client.PopUpForms;
 using Brarenix.Musketeer.Shared.ACEntities;
-using Brarenix.Musketeer.Shared.EntityHelpers;
 using Brarenix.Musketeer.Shared.RILShared;
 using Brarenix.Musketeer.Shared.BrarenixSystemEventArgs;
 using Brarenix.Musketeer.Shared.VallafenLib;

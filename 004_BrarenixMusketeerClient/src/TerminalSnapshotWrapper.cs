@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 using Brarenix.Musketeer.Shared.RILShared;
 using Brarenix.Musketeer.Shared.BrarenixSystemEventArgs;
-using Brarenix.Musketeer.Client.Forms.MainForms;
 
 namespace Brarenix.Musketeer.Client
 {

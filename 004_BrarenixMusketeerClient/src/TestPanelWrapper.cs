@@ -1,7 +1,6 @@
 using Brarenix.Musketeer.Client.PopUpForms;
 using Brarenix.Musketeer.Server;
 using Brarenix.Musketeer.Shared.ACEntities;
-using Brarenix.Musketeer.Shared.EntityHelpers;
 using Brarenix.Musketeer.Shared.RILShared;
 using Brarenix.Musketeer.Shared.BrarenixSystemEventArgs;
 using Brarenix.Musketeer.Shared.SharedResources.Resources;
