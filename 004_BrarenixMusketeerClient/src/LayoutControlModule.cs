@@ -56,9 +56,9 @@ namespace Brarenix.Musketeer.Client
         public void ControlsToEntityLayout()
         {
             m_cardClubDesignInfo.tDesc = DescriptionTextBox.Text;
-            m_cardClubDesignInfo.eScale = m_curScale;
-            m_cardClubDesignInfo.eOrientation = m_curOrient;
-            m_cardClubDesignInfo.eSize = m_curType;
+            m_cardClubDesignInfo.eScale = (eCardDesignScale)m_curScale;
+            m_cardClubDesignInfo.eOrientation = (eCardDesignOrientation)m_curOrient;
+            m_cardClubDesignInfo.eSize = (eCardDesignSize)m_curType;
             Size sz = new Size();
             GetCurrentPixelsSize(ref sz);
             m_cardClubDesignInfo.dWidth = sz.Width;
@@ -68,7 +68,7 @@ namespace Brarenix.Musketeer.Client
         {
             DescriptionTextBox.Text = m_cardClubDesignInfo.tDesc;
 
-            m_curScale = m_cardClubDesignInfo.eScale;
+            m_curScale = (ScaleUnit)m_cardClubDesignInfo.eScale;
             switch (m_curScale)
             {
                 case ScaleUnit.inches:
@@ -82,7 +82,7 @@ namespace Brarenix.Musketeer.Client
                     break;
             }
 
-            m_curOrient = m_cardClubDesignInfo.eOrientation;
+            m_curOrient = (Orientation)m_cardClubDesignInfo.eOrientation;
             switch (m_curOrient)
             {
                 case Orientation.landscape:
@@ -92,7 +92,7 @@ namespace Brarenix.Musketeer.Client
                     PortraitRBtn.Checked = true;
                     break;
             }
-            m_curType = m_cardClubDesignInfo.eSize;
+            m_curType = (CardTypes)m_cardClubDesignInfo.eSize;
             switch (m_curType)
             {
                 case CardTypes.IDCard:

@@ -160,5 +160,50 @@ namespace Brarenix.Musketeer.Client
                         ?? baseType.Assembly.GetType(baseType.Namespace + "." + typeName);
             return type == null ? null : Activator.CreateInstance(type);
         }
+            /// <summary>
+        /// Checks a password change: the previous password must be the current one, the new one
+        /// not empty, not the current one, and typed the same twice. A failed check tells the
+        /// operator why and puts the cursor in the box to retype. kind names what the password
+        /// guards ("p" for an operator's) and is not used by the check.
+        /// </summary>
+        public static bool ConfirmPassword(ref TextBox previous, ref TextBox newPassword, ref TextBox confirmation, string currentPassword, string kind)
+        {
+            string message = null;
+            TextBox retype = null;
+            if ((previous.Text ?? string.Empty) != (currentPassword ?? string.Empty))
+            {
+                message = StringsNG.strPreviousPasswordWrong;
+                retype = previous;
+            }
+            else if (string.IsNullOrEmpty(newPassword.Text))
+            {
+                message = StringsNG.strEmptyPasswordNotAllowed;
+                retype = newPassword;
+            }
+            else if (newPassword.Text == currentPassword)
+            {
+                message = StringsNG.strNewPasswordEqualsCurrent;
+                retype = newPassword;
+            }
+            else if (newPassword.Text != confirmation.Text)
+            {
+                message = StringsNG.strConfimDiffReenterPassword;
+                retype = confirmation;
+            }
+            if (message == null)
+                return true;
+            MessageBox.Show(message, Strings.strPassword, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+            retype.Text = string.Empty;
+            retype.Focus();
+            return false;
+        }
+
+        /// <summary>
+        /// The picture of a door in the given state (the pictures are blank placeholders, one per state).
+        /// </summary>
+        public static Image GetDoorImage(byte status)
+        {
+            return new Bitmap(16, 16);
+        }
     }
 }

@@ -1,6 +1,7 @@
 using System;
 using System.Linq;
 using System.Windows.Forms;
+using Brarenix.Musketeer.Shared.ACEntities;
 using Brarenix.Musketeer.Shared.SOLLERAShared;
 using Brarenix.Musketeer.Shared.SharedResources.Resources;
 
