@@ -260,7 +260,7 @@ namespace DORTENOR.DVRLPR.Properties
 		}
 
 		[global::System.Configuration.UserScopedSetting()]
-		[global::System.Configuration.DefaultSettingValue("0, 0, 0, 0")]
+		[global::System.Configuration.DefaultSettingValue("40, 40, 1100, 760")]
 		public global::System.Drawing.Rectangle InvestigationFormBounds
 		{
 			get { return (global::System.Drawing.Rectangle)this["InvestigationFormBounds"]; }
@@ -276,7 +276,7 @@ namespace DORTENOR.DVRLPR.Properties
 		}
 
 		[global::System.Configuration.UserScopedSetting()]
-		[global::System.Configuration.DefaultSettingValue("300")]
+		[global::System.Configuration.DefaultSettingValue("470")]
 		public int InvestigationFormSplitterDistance
 		{
 			get { return (int)this["InvestigationFormSplitterDistance"]; }
