@@ -10,14 +10,14 @@ namespace Brarenix.Musketeer.Server
 {
     public partial class ServerDB :
         IDepartment, IMessage, ISiteCode, IEmployeeUserField, IRun, IColor,
-        IUserField, IUserFieldList, ICompanyDetails, ICameraOptions, IDoorWarning, INetworksDaylight,
-        IEventFilter, IHlxAutomationSettings, IHlxEnrollment, IHlxDelays, IHlxAutoArming, IHlxSirens,
-        IHlxGeneralSecurity, IHlxExtendedOption, IHlxCommunication, IHlxGprs, IHlxPrivateReporting, IHlxCentralStation,
-        IHlxEvent, IHLXACLink, IHLXACLinkVideoPopup, IHLXDoorRemoteActivation, IHLXReaderRemoteActivation, IUserGroupCarParking,
-        IExtraAction, ITASchedule, ITAPayment, ITABreak, ITATimegroup, ITAReaders,
-        IReaderRuleData, IReaderFormatRules, IUserCardAndCardGroup, IUserStatus, ISite, ILprServer,
-        IVehicleManufactor, IVehicleType, IAlarmRemark, ILprCamera, IEventsNotification, IInputLpr,
-        IUserSettingsService
+        IUserField, IUserFieldList, ICompanyDetails, ICameraOptions, IReaderAccess, IDoorWarning,
+        INetworksDaylight, IEventFilter, IHlxAutomationSettings, IHlxZone, IHlxEnrollment, IHlxDelays,
+        IHlxAutoArming, IHlxSirens, IHlxGeneralSecurity, IHlxExtendedOption, IHlxCommunication, IHlxGprs,
+        IHlxPrivateReporting, IHlxCentralStation, IHlxEvent, IHLXACLink, IHLXACLinkVideoPopup, IHLXDoorRemoteActivation,
+        IHLXReaderRemoteActivation, IUserGroupCarParking, IExtraAction, ITASchedule, ITAPayment, ITABreak,
+        ITATimegroup, ITAReaders, IReaderRuleData, IReaderFormat, IReaderFormatRules, IUserCardAndCardGroup,
+        ICardClubDesign, IUserStatus, ICardDesignField, ISite, ILprServer, IVehicleManufactor,
+        IVehicleType, IAlarmRemark, ILprCamera, IEventsNotification, IInputLpr, IUserSettingsService
     {
         #region IDepartment: DepartmentDB
         private static IDepartment dbDepartment => DepartmentDB.Instance;
@@ -89,6 +89,14 @@ namespace Brarenix.Musketeer.Server
         void ICameraOptions.DeleteCameraOptions(int IdCameraOptions) => dbCameraOptions.DeleteCameraOptions(IdCameraOptions);
         #endregion
 
+        #region IReaderAccess: ReaderAccessDB
+        private static IReaderAccess dbReaderAccess => ReaderAccessDB.Instance;
+        ReaderAccessInfo[] IReaderAccess.GetReaderAccessByPcName(string pcname) => dbReaderAccess.GetReaderAccessByPcName(pcname);
+        ReaderAccessInfo IReaderAccess.GetReaderAccessByReaderAndPcName(int rdr, string pcname) => dbReaderAccess.GetReaderAccessByReaderAndPcName(rdr, pcname);
+        int IReaderAccess.InsertReaderAccess(ReaderAccessInfo ReaderAccess) => dbReaderAccess.InsertReaderAccess(ReaderAccess);
+        void IReaderAccess.UpdateReaderAccess(ReaderAccessInfo racc) => dbReaderAccess.UpdateReaderAccess(racc);
+        #endregion
+
         #region IDoorWarning: DoorWarningDB
         private static IDoorWarning dbDoorWarning => DoorWarningDB.Instance;
         DoorWarningInfo IDoorWarning.GetDoorWarningByDoorAndPC(int idDoor, string pcName) => dbDoorWarning.GetDoorWarningByDoorAndPC(idDoor, pcName);
@@ -116,6 +124,14 @@ namespace Brarenix.Musketeer.Server
         private static IHlxAutomationSettings dbHlxAutomationSettings => HlxAutomationSettingsDB.Instance;
         HlxAutomationSettingsInfo IHlxAutomationSettings.GetHlxAutomationSettingsInfo(int id) => dbHlxAutomationSettings.GetHlxAutomationSettingsInfo(id);
         void IHlxAutomationSettings.UpdateHlxAutomationSettingsInfo(HlxAutomationSettingsInfo info) => dbHlxAutomationSettings.UpdateHlxAutomationSettingsInfo(info);
+        #endregion
+
+        #region IHlxZone: HlxZoneDB
+        private static IHlxZone dbHlxZone => HlxZoneDB.Instance;
+        HlxZoneInfo[] IHlxZone.GetHlxZoneInfosByPanelId(HlxZoneInfo hlxInfo, int id, int size) => dbHlxZone.GetHlxZoneInfosByPanelId(hlxInfo, id, size);
+        HlxZoneInfo IHlxZone.GetHlxZoneInfo(int id) => dbHlxZone.GetHlxZoneInfo(id);
+        void IHlxZone.UpdateHlxZoneInfo(HlxZoneInfo zone, int num) => dbHlxZone.UpdateHlxZoneInfo(zone, num);
+        void IHlxZone.UpdateHlxZoneInfos(HlxZoneInfo[] zone) => dbHlxZone.UpdateHlxZoneInfos(zone);
         #endregion
 
         #region IHlxEnrollment: HlxEnrollmentDB
@@ -273,6 +289,15 @@ namespace Brarenix.Musketeer.Server
         void IReaderRuleData.InsertReaderRuleData(ReaderRuleDataInfo[] ReaderRules) => dbReaderRuleData.InsertReaderRuleData(ReaderRules);
         #endregion
 
+        #region IReaderFormat: ReaderFormatDB
+        private static IReaderFormat dbReaderFormat => ReaderFormatDB.Instance;
+        ReaderFormatInfo[] IReaderFormat.GetReaderFormats() => dbReaderFormat.GetReaderFormats();
+        ReaderFormatInfo IReaderFormat.GetReaderFormatByID(int id) => dbReaderFormat.GetReaderFormatByID(id);
+        int IReaderFormat.InsertReaderFormat(ReaderFormatInfo info) => dbReaderFormat.InsertReaderFormat(info);
+        void IReaderFormat.UpdateReaderFormat(ReaderFormatInfo info) => dbReaderFormat.UpdateReaderFormat(info);
+        void IReaderFormat.DeleteReaderFormat(int idReaderFormat) => dbReaderFormat.DeleteReaderFormat(idReaderFormat);
+        #endregion
+
         #region IReaderFormatRules: ReaderFormatRulesDB
         private static IReaderFormatRules dbReaderFormatRules => ReaderFormatRulesDB.Instance;
         ReaderFormatRuleInfo[] IReaderFormatRules.GetReaderFormatRuleByReaderFormatId(int id) => dbReaderFormatRules.GetReaderFormatRuleByReaderFormatId(id);
@@ -290,8 +315,28 @@ namespace Brarenix.Musketeer.Server
         void IUserCardAndCardGroup.DeleteUserCardAndCardGroup(int id) => dbUserCardAndCardGroup.DeleteUserCardAndCardGroup(id);
         #endregion
 
+        #region ICardClubDesign: CardClubDesignDB
+        private static ICardClubDesign dbCardClubDesign => CardClubDesignDB.Instance;
+        CardClubDesignInfo[] ICardClubDesign.GetCardClubDesign() => dbCardClubDesign.GetCardClubDesign();
+        bool ICardClubDesign.GetCardClubDesignsExist() => dbCardClubDesign.GetCardClubDesignsExist();
+        CardClubDesignInfo ICardClubDesign.GetCardClubDesignById(int IdDep) => dbCardClubDesign.GetCardClubDesignById(IdDep);
+        int ICardClubDesign.InsertCardClubDesign(CardClubDesignInfo dep) => dbCardClubDesign.InsertCardClubDesign(dep);
+        void ICardClubDesign.UpdateCardClubDesign(CardClubDesignInfo dep) => dbCardClubDesign.UpdateCardClubDesign(dep);
+        void ICardClubDesign.DeleteCardClubDesign(int depinfoID) => dbCardClubDesign.DeleteCardClubDesign(depinfoID);
+        #endregion
+
         #region IUserStatus: UserStatusDB
         private static IUserStatus dbUserStatus => UserStatusDB.Instance;
+        #endregion
+
+        #region ICardDesignField: CardDesignFieldDB
+        private static ICardDesignField dbCardDesignField => CardDesignFieldDB.Instance;
+        CardDesignFieldInfo[] ICardDesignField.GetCardDesignField() => dbCardDesignField.GetCardDesignField();
+        bool ICardDesignField.GetCardDesignsExist() => dbCardDesignField.GetCardDesignsExist();
+        CardDesignFieldInfo ICardDesignField.GetCardDesignFieldById(int IdDep) => dbCardDesignField.GetCardDesignFieldById(IdDep);
+        int ICardDesignField.InsertCardDesignField(CardDesignFieldInfo dep) => dbCardDesignField.InsertCardDesignField(dep);
+        void ICardDesignField.UpdateCardDesignField(CardDesignFieldInfo dep) => dbCardDesignField.UpdateCardDesignField(dep);
+        void ICardDesignField.DeleteCardDesignField(int depinfoID) => dbCardDesignField.DeleteCardDesignField(depinfoID);
         #endregion
 
         #region ISite: SiteDB
@@ -369,6 +414,8 @@ namespace Brarenix.Musketeer.Server
                 case LastInterfaces.IUserGroupCarParking: return UserGroupCarParkingDB.Instance.GetFreeID();
                 case LastInterfaces.VehicleType: return VehiclTypeDB.Instance.GetFreeID();
                 case LastInterfaces.VehicleManufacture: return VehicleManufatorDB.Instance.GetFreeID();
+                case LastInterfaces.CardClubDesign: return CardClubDesignDB.Instance.GetFreeID();
+                case LastInterfaces.CardDesignField: return CardDesignFieldDB.Instance.GetFreeID();
                 default: throw new NotSupportedException(kind + " has no data layer in this server");
             }
         }

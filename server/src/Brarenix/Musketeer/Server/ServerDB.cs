@@ -266,7 +266,7 @@ namespace Brarenix.Musketeer.Server
 
         public string GetServerDirectory()
         {
-            return AppDomain.CurrentDomain.BaseDirectory;
+            return BackupDB.Instance.GetServerDirectory();
         }
 
         public string GetServerPCName()
