@@ -5,6 +5,7 @@ namespace Brarenix.Musketeer.Client
     using System;
     using System.Windows.Forms;
 
+    using Brarenix.Musketeer.Shared.ACEntities;
     using Brarenix.Musketeer.Shared.RILShared;
     using Brarenix.Musketeer.Shared.BrarenixSystemEventArgs;
     using Brarenix.Musketeer.Shared.Utilities;

@@ -4,6 +4,7 @@ using Brarenix.Musketeer.Shared.RILShared;
 using Brarenix.Musketeer.Shared.BrarenixSystemEventArgs;
 using Brarenix.Musketeer.Shared.SharedResources;
 using System;
+using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Drawing;
 using System.Linq.Expressions;
@@ -124,6 +125,38 @@ namespace Brarenix.Musketeer.Client
         /// <summary>
         /// Gets the maniefst Path.
         /// </summary>
+        /// <summary>
+        /// An open window stands in frmMain.childForms under its type name, so the server's
+        /// events reach it, until it closes.
+        /// </summary>
+        protected override void OnLoad(EventArgs e)
+        {
+            base.OnLoad(e);
+            lock (frmMain.childForms)
+            {
+                List<frmBase> forms;
+                if (!frmMain.childForms.TryGetValue(GetType().Name, out forms))
+                    frmMain.childForms[GetType().Name] = forms = new List<frmBase>();
+                if (!forms.Contains(this))
+                    forms.Add(this);
+            }
+        }
+
+        protected override void OnFormClosed(FormClosedEventArgs e)
+        {
+            lock (frmMain.childForms)
+            {
+                List<frmBase> forms;
+                if (frmMain.childForms.TryGetValue(GetType().Name, out forms))
+                {
+                    forms.Remove(this);
+                    if (forms.Count == 0)
+                        frmMain.childForms.Remove(GetType().Name);
+                }
+            }
+            base.OnFormClosed(e);
+        }
+
         public string XmlManifestPath
         {
             get
