@@ -23,10 +23,17 @@ namespace DORTENOR.DVRLPR
 		{
 			Log.Trace(this, "Begin");
 			var settings = Properties.Settings.Default;
-			// The dock panel fills what the tool strips leave; the strips' panel is as high as all
-			// its rows (not every ToolStripPanel sums them itself).
+			// The dock panel fills what the tool strips leave. The strips get their rows (menu,
+			// standard, layout) and their panel is as high as all of them: not every ToolStripPanel
+			// places them from their saved locations or sums the rows itself.
 			dockPanel1.BringToFront();
 			var stripPanel = tscDumy.TopToolStripPanel;
+			stripPanel.SuspendLayout();
+			stripPanel.Controls.Clear();
+			stripPanel.Join(mainMenuStrip, 0);
+			stripPanel.Join(tsMainStandard, 1);
+			stripPanel.Join(tsLayout, 2);
+			stripPanel.ResumeLayout(true);
 			stripPanel.AutoSize = false;
 			stripPanel.Height = stripPanel.Rows.Sum(row => row.Bounds.Height);
 			tscDumy.Height = stripPanel.Height;
