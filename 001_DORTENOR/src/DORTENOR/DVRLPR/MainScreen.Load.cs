@@ -27,6 +27,8 @@ namespace DORTENOR.DVRLPR
 			// standard, layout) and their panel is as high as all of them: not every ToolStripPanel
 			// places them from their saved locations or sums the rows itself.
 			dockPanel1.BringToFront();
+			if (settings.tsMainScreenSaved)
+				ToolStripManager.LoadSettings(this);
 			var stripPanel = tscDumy.TopToolStripPanel;
 			stripPanel.SuspendLayout();
 			stripPanel.Controls.Clear();
@@ -41,8 +43,6 @@ namespace DORTENOR.DVRLPR
 				Bounds = settings.MainScreenBounds;
 			if (settings.MainScreenWindowState != FormWindowState.Minimized)
 				WindowState = settings.MainScreenWindowState;
-			if (settings.tsMainScreenSaved)
-				ToolStripManager.LoadSettings(this);
 
 			DVRKit = new CDVRClientKit();
 			_clientKitVersion = DVRKit.GetType().Assembly.GetName().Version;
