@@ -317,9 +317,9 @@ namespace Brarenix.Musketeer.Server.ACDAL
                             // door name.  
                             // Attention!!!! This relies on fact that there are at most 2 doors at any
                             // controller. If so, this wont work.
-                            DoorInfo door = DoorsDB.Instance.GetDoorByOutputId(slot, pnlId);
-                            evnt_pnl.IdDoor = door.ID;
-                            evnt_pnl.tDesc = door.tDesc;
+                            DoorInfo outputDoor = DoorsDB.Instance.GetDoorByOutputId(slot, pnlId);
+                            evnt_pnl.IdDoor = outputDoor.ID;
+                            evnt_pnl.tDesc = outputDoor.tDesc;
                         }
                         // The type and slot are set in both branches, so the caller always
                         // receives an output entity, even when the description came from a door.
@@ -408,23 +408,23 @@ namespace Brarenix.Musketeer.Server.ACDAL
             // dtEventReal >= dtFrom AND dtEventReal <= dtTo. Each piece below opens or closes part
             // of those parentheses.
             string flt = BaseDB.FilterBuilder("iEventType", 17, OperatorsEnum.GreaterThanOrEqual);
-            flt = "((" + BaseDB.FilterBuilderConcat(flt, "iEventType", 47, OperatorsEnum.LessThanOrEqual, comma: false, relationas: RelationsEnum.And) + ") OR (";
+            flt = "((" + BaseDB.FilterBuilderConcat(flt, "iEventType", 47, OperatorsEnum.LessThanOrEqual, addParenthesis: false, relation: RelationsEnum.And) + ") OR (";
 
             var deniedIn = BaseDB.FilterBuilder("iEventType", 6, OperatorsEnum.GreaterThanOrEqual);
-            deniedIn = BaseDB.FilterBuilderConcat(deniedIn, "iEventType", 7, OperatorsEnum.LessThanOrEqual, comma: false, relationas: RelationsEnum.And) + ") OR (";
+            deniedIn = BaseDB.FilterBuilderConcat(deniedIn, "iEventType", 7, OperatorsEnum.LessThanOrEqual, addParenthesis: false, relation: RelationsEnum.And) + ") OR (";
 
             var deniedOut = BaseDB.FilterBuilder("iEventType", 145, OperatorsEnum.GreaterThanOrEqual);
             // The "))" closes the whole OR group before the date condition is appended. This is
             // why deniedOut must stay last when the pieces are joined.
-            deniedOut = BaseDB.FilterBuilderConcat(deniedOut, "iEventType", 147, OperatorsEnum.LessThanOrEqual, comma: false, relationas: RelationsEnum.And) + "))";
-            deniedOut = BaseDB.FilterBuilderConcat(deniedOut, "dtEventReal", dtFrom, OperatorsEnum.GreaterThanOrEqual, comma: false, relationas: RelationsEnum.And);
+            deniedOut = BaseDB.FilterBuilderConcat(deniedOut, "iEventType", 147, OperatorsEnum.LessThanOrEqual, addParenthesis: false, relation: RelationsEnum.And) + "))";
+            deniedOut = BaseDB.FilterBuilderConcat(deniedOut, "dtEventReal", dtFrom, OperatorsEnum.GreaterThanOrEqual, addParenthesis: false, relation: RelationsEnum.And);
 
             var deniedSchedule = BaseDB.FilterBuilder("iEventType", 113, OperatorsEnum.GreaterThanOrEqual);
-            deniedSchedule = BaseDB.FilterBuilderConcat(deniedSchedule, "iEventType", 115, OperatorsEnum.LessThanOrEqual, comma: false, relationas: RelationsEnum.And) + ") OR (";
+            deniedSchedule = BaseDB.FilterBuilderConcat(deniedSchedule, "iEventType", 115, OperatorsEnum.LessThanOrEqual, addParenthesis: false, relation: RelationsEnum.And) + ") OR (";
 
             // The pieces are joined in the order flt, deniedIn, deniedSchedule, deniedOut, so the
             // parentheses balance. Reordering them breaks the SQL.
-            flt = BaseDB.FilterBuilderConcat(flt + deniedIn + deniedSchedule + deniedOut, "dtEventReal", dtTo, OperatorsEnum.LessThanOrEqual, comma: false, relationas: RelationsEnum.And);
+            flt = BaseDB.FilterBuilderConcat(flt + deniedIn + deniedSchedule + deniedOut, "dtEventReal", dtTo, OperatorsEnum.LessThanOrEqual, addParenthesis: false, relation: RelationsEnum.And);
 
             return this.GetEvents(flt, limit);
      
@@ -434,12 +434,12 @@ namespace Brarenix.Musketeer.Server.ACDAL
         {
             string flt = BaseDB.FilterBuilder("iEventType", 17, OperatorsEnum.GreaterThanOrEqual);
             // The filter reads ((17..47) OR (145..147)) AND IdEmpNum = idEmpNum.
-            flt =  "((" + BaseDB.FilterBuilderConcat(flt, "iEventType", 47, OperatorsEnum.LessThanOrEqual, comma: false, relationas: RelationsEnum.And) + ") OR (";
+            flt =  "((" + BaseDB.FilterBuilderConcat(flt, "iEventType", 47, OperatorsEnum.LessThanOrEqual, addParenthesis: false, relation: RelationsEnum.And) + ") OR (";
 
             var deniedOut = BaseDB.FilterBuilder("iEventType", 145, OperatorsEnum.GreaterThanOrEqual);
-            deniedOut = BaseDB.FilterBuilderConcat(deniedOut, "iEventType", 147, OperatorsEnum.LessThanOrEqual, comma: false, relationas: RelationsEnum.And) + "))";
+            deniedOut = BaseDB.FilterBuilderConcat(deniedOut, "iEventType", 147, OperatorsEnum.LessThanOrEqual, addParenthesis: false, relation: RelationsEnum.And) + "))";
         
-            flt = BaseDB.FilterBuilderConcat(flt + deniedOut, "IdEmpNum", idEmpNum, OperatorsEnum.Equal, comma: false, relationas: RelationsEnum.And);
+            flt = BaseDB.FilterBuilderConcat(flt + deniedOut, "IdEmpNum", idEmpNum, OperatorsEnum.Equal, addParenthesis: false, relation: RelationsEnum.And);
 
             return this.GetEvents(flt, limit);
         }
@@ -448,8 +448,8 @@ namespace Brarenix.Musketeer.Server.ACDAL
         {
             // Alarm events are only type 99, limited to the inclusive date range.
             string flt = FilterBuilder("iEventType", 99, OperatorsEnum.Equal);
-            flt = FilterBuilderConcat(flt, "dtEventReal", dtFrom, OperatorsEnum.GreaterThanOrEqual, comma: false, relationas: RelationsEnum.And);
-            flt = FilterBuilderConcat(flt, "dtEventReal", dtTo, OperatorsEnum.LessThanOrEqual, comma: false, relationas: RelationsEnum.And);
+            flt = FilterBuilderConcat(flt, "dtEventReal", dtFrom, OperatorsEnum.GreaterThanOrEqual, addParenthesis: false, relation: RelationsEnum.And);
+            flt = FilterBuilderConcat(flt, "dtEventReal", dtTo, OperatorsEnum.LessThanOrEqual, addParenthesis: false, relation: RelationsEnum.And);
 
             return this.GetEvents(flt, limit);
         }
@@ -457,7 +457,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
         public EventPanelInfo[] GetEventsAll(DateTime dtFrom, DateTime dtTo, int limit = 5000)
         {
             string flt = FilterBuilder("dtEventReal", dtFrom, OperatorsEnum.GreaterThanOrEqual);
-            flt = FilterBuilderConcat(flt, "dtEventReal", dtTo, OperatorsEnum.LessThanOrEqual, comma: false, relationas: RelationsEnum.And);
+            flt = FilterBuilderConcat(flt, "dtEventReal", dtTo, OperatorsEnum.LessThanOrEqual, addParenthesis: false, relation: RelationsEnum.And);
             return this.GetEvents(flt, limit);
         }
 
@@ -483,9 +483,9 @@ namespace Brarenix.Musketeer.Server.ACDAL
         public EventPanelInfo[] GetEventsArchiveVallafenDahuaHikVision(DateTime dtFrom, DateTime dtTo, int limit = 2500)
         {
             string flt = FilterBuilder("dtEventReal", dtFrom, OperatorsEnum.GreaterThanOrEqual);
-            flt = FilterBuilderConcat(flt, "dtEventReal", dtTo, OperatorsEnum.LessThanOrEqual, comma: false, relationas: RelationsEnum.And);
+            flt = FilterBuilderConcat(flt, "dtEventReal", dtTo, OperatorsEnum.LessThanOrEqual, addParenthesis: false, relation: RelationsEnum.And);
             // Only event types 0 to 3 count as camera archive events.
-            flt = FilterBuilderConcat(flt, "iEventType", 3, OperatorsEnum.LessThanOrEqual, comma: false, relationas: RelationsEnum.And);
+            flt = FilterBuilderConcat(flt, "iEventType", 3, OperatorsEnum.LessThanOrEqual, addParenthesis: false, relation: RelationsEnum.And);
             var retObj = new List<EventPanelInfo>();
             // Every view gets its own connection and its own limit, so up to 3 × limit rows are
             // returned, grouped by view rather than sorted by time.
@@ -514,7 +514,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
         public EventPanelInfo[] GetEventsArchiveBioTerminal(DateTime dtFrom, DateTime dtTo, int limit = 2500)
         {
             string flt = FilterBuilder("dtEventReal", dtFrom, OperatorsEnum.GreaterThanOrEqual);
-            flt = FilterBuilderConcat(flt, "dtEventReal", dtTo, OperatorsEnum.LessThanOrEqual, comma: false, relationas: RelationsEnum.And);
+            flt = FilterBuilderConcat(flt, "dtEventReal", dtTo, OperatorsEnum.LessThanOrEqual, addParenthesis: false, relation: RelationsEnum.And);
 
             var retObj = new List<EventPanelInfo>();
             using (var con = CreateConnection("GetEventsArchiveBioTerminal"))
@@ -561,9 +561,9 @@ namespace Brarenix.Musketeer.Server.ACDAL
                 using (var cmd = CreateCommand(string.Empty, con))
                 {
                     string flt = FilterBuilder("dtEventReal", dtFrom, OperatorsEnum.GreaterThanOrEqual);
-                    flt = FilterBuilderConcat(flt, "dtEventReal", dtTo, OperatorsEnum.LessThanOrEqual, comma: false, relationas: RelationsEnum.And);
-                    flt = FilterBuilderConcat(flt, "iEventType", 1, OperatorsEnum.GreaterThanOrEqual, comma: false, relationas: RelationsEnum.And);
-                    flt = FilterBuilderConcat(flt, "iEventType", 5, OperatorsEnum.LessThanOrEqual, comma: false, relationas: RelationsEnum.And);
+                    flt = FilterBuilderConcat(flt, "dtEventReal", dtTo, OperatorsEnum.LessThanOrEqual, addParenthesis: false, relation: RelationsEnum.And);
+                    flt = FilterBuilderConcat(flt, "iEventType", 1, OperatorsEnum.GreaterThanOrEqual, addParenthesis: false, relation: RelationsEnum.And);
+                    flt = FilterBuilderConcat(flt, "iEventType", 5, OperatorsEnum.LessThanOrEqual, addParenthesis: false, relation: RelationsEnum.And);
                     // TOP limit with DESC selects the newest rows in the range.
                     cmd.CommandText = BaseDB.CreateSELECTExpr("tblEvents", flt, "dtEventReal DESC", limit);
                     using (var dr = cmd.ExecuteReader())
