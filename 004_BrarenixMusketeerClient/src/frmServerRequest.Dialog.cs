@@ -100,7 +100,9 @@ namespace Brarenix.Musketeer.Client
             for (int i = Application.OpenForms.Count - 1; i >= 0; i--)
             {
                 Form f = Application.OpenForms[i];
-                if (!f.InvokeRequired && f.Visible && !f.IsDisposed && !(f is frmServerRequest))
+                // A window shown inside another (a grid in the main window) is owned through
+                // the window that holds it.
+                if (!f.InvokeRequired && f.Visible && !f.IsDisposed && f.TopLevel && !(f is frmServerRequest))
                     return f;
             }
             return null;
