@@ -100,8 +100,8 @@ namespace Brarenix.Musketeer.Client
             for (int i = Application.OpenForms.Count - 1; i >= 0; i--)
             {
                 Form f = Application.OpenForms[i];
-                // A window shown inside another (a grid in the main window) is owned through
-                // the window that holds it.
+                // A window shown inside another (a grid in the main window) owns no dialog; the
+                // window holding it is among the open ones.
                 if (!f.InvokeRequired && f.Visible && !f.IsDisposed && f.TopLevel && !(f is frmServerRequest))
                     return f;
             }
