@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using Brarenix.Musketeer.Shared.ACEntities;
 using Brarenix.Musketeer.Shared.RILShared;
 using Brarenix.Musketeer.Shared.VallafenLib;
-using Brarenix.Musketeer.Shared.Wrappers;
 
 namespace Brarenix.Musketeer.Client
 {
