@@ -454,7 +454,8 @@ namespace Brarenix.Musketeer.Server.ACDAL
 
         /// <summary>
         /// NonSelectedCamera accepts event sources 225, 226 and 227 through raw SQL appended to the
-        /// filter. VallafenCamera accepts only CSE_VIDEO_RECORDING. Every other type adds no
+        /// filter. Vallafen accepts only the Vallafen camera source (FreeCameraVallafen). Every
+        /// other type adds no
         /// condition.
         /// </summary>
         private string CameraSourceFilter(string flt, eCameraType eCameraType)
@@ -465,7 +466,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
                     flt += " AND (iEventSource = 225 OR iEventSource = 226 OR iEventSource = 227)";
                     break;
                 case eCameraType.Vallafen:
-                    flt = FilterBuilderConcat(flt, "iEventSource", (int)eEventSource.CSE_VIDEO_RECORDING, OperatorsEnum.Equal);
+                    flt = FilterBuilderConcat(flt, "iEventSource", (int)eEventLocation.FreeCameraVallafen, OperatorsEnum.Equal);
                     break;
             }
             return flt;

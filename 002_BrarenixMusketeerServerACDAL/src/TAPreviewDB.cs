@@ -305,7 +305,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
 
             // Keeps only the non-working days of the report, such as rest days or holidays whose
             // schedule has a non-working shift.
-            flt = FilterBuilderConcat(flt, "eShiftType", eTAShiftType.NonWorkingDay, OperatorsEnum.Equal, EnclosedInParenthesis: true);
+            flt = FilterBuilderConcat(flt, "eShiftType", eTAShiftType.NonWorkingDay, OperatorsEnum.Equal, addParenthesis: true);
 
             return GetPreviews(flt);
         }
@@ -315,8 +315,8 @@ namespace Brarenix.Musketeer.Server.ACDAL
             string flt = FilterBuilder("IdReport", IdReport);
 
             // Working days that are not marked as leave are the candidates for absence.
-            flt = FilterBuilderConcat(flt, "eShiftType", eTAShiftType.WorkingDay, OperatorsEnum.Equal, EnclosedInParenthesis: true);
-            flt = FilterBuilderConcat(flt, "bLeaveDay", false, OperatorsEnum.Equal, EnclosedInParenthesis: true);
+            flt = FilterBuilderConcat(flt, "eShiftType", eTAShiftType.WorkingDay, OperatorsEnum.Equal, addParenthesis: true);
+            flt = FilterBuilderConcat(flt, "bLeaveDay", false, OperatorsEnum.Equal, addParenthesis: true);
 
             return GetPreviews(flt);
         }
@@ -326,8 +326,8 @@ namespace Brarenix.Musketeer.Server.ACDAL
             string flt = FilterBuilder("IdReport", IdReport);
 
             // Non-working days that are already flagged as missing.
-            flt = FilterBuilderConcat(flt, "eShiftType", eTAShiftType.NonWorkingDay, OperatorsEnum.Equal, EnclosedInParenthesis: true);
-            flt = FilterBuilderConcat(flt, "bMissingDay", true, OperatorsEnum.Equal, EnclosedInParenthesis: true);
+            flt = FilterBuilderConcat(flt, "eShiftType", eTAShiftType.NonWorkingDay, OperatorsEnum.Equal, addParenthesis: true);
+            flt = FilterBuilderConcat(flt, "bMissingDay", true, OperatorsEnum.Equal, addParenthesis: true);
 
             return GetPreviews(flt);
         }
@@ -336,7 +336,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
         public TAPreviewInfo[] GetPreviewByUser(int IdReport, int IdUser)
         {
             string flt = FilterBuilder("IdReport", IdReport);
-            flt = FilterBuilderConcat(flt, "IdUser", IdUser, EnclosedInParenthesis: true);
+            flt = FilterBuilderConcat(flt, "IdUser", IdUser, addParenthesis: true);
 
             return GetPreviews(flt);
         }
@@ -346,8 +346,8 @@ namespace Brarenix.Musketeer.Server.ACDAL
             // The date filter comes first and the report and user are added to it. Only the first
             // match is returned, so at most one row per user, day and report is expected.
             string flt = TAHelper.DateBuilder("dtDatePreview", dtDatePreview);
-            flt = FilterBuilderConcat(flt, "IdReport", IdReport, EnclosedInParenthesis: true);
-            flt = FilterBuilderConcat(flt, "IdUser", IdUser, EnclosedInParenthesis: true);
+            flt = FilterBuilderConcat(flt, "IdReport", IdReport, addParenthesis: true);
+            flt = FilterBuilderConcat(flt, "IdUser", IdUser, addParenthesis: true);
             return GetPreview(flt);
         }
         /// <returns>TA previews by ID</returns>
@@ -363,7 +363,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
             // Only rows not flagged as missing days are selected, even though the method name
             // mentions missing days.
             string flt = FilterBuilder("IdReport", reportInfo.ID);
-            flt = FilterBuilderConcat(flt, "bMissingDay", false, OperatorsEnum.Equal, EnclosedInParenthesis: true);
+            flt = FilterBuilderConcat(flt, "bMissingDay", false, OperatorsEnum.Equal, addParenthesis: true);
             return GetPreviewView(flt);
         }
 
@@ -388,7 +388,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
             // flagged bMissingDay are shown.
             var rep = TAReportDB.Instance.GetTAReportById(IdReport);
             if (rep.eReportType == eTAReportType.Absence)
-                flt = FilterBuilderConcat(flt, "bMissingDay", true, OperatorsEnum.Equal, EnclosedInParenthesis: true);
+                flt = FilterBuilderConcat(flt, "bMissingDay", true, OperatorsEnum.Equal, addParenthesis: true);
             // The sort order is ID, then date, then line, so the report renders per preview row
             // with its lines together.
             string expr = CreateSELECTExpr("ViewTAPreview", "*", flt, "ID, dtDatePreview, iOrderLine");
@@ -422,7 +422,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
             DataSet dsInfo = new DataSet();
             //1. create query expression
             string flt = FilterBuilder("IdReport", IdReport);
-            flt = FilterBuilderConcat(flt, "bMissingDay", true, OperatorsEnum.Equal, EnclosedInParenthesis: true);
+            flt = FilterBuilderConcat(flt, "bMissingDay", true, OperatorsEnum.Equal, addParenthesis: true);
             // Reads the base table, not the view, so the DataSet has no line columns.
             string expr = CreateSELECTExpr("tblTAPreview", "*", flt, "ID, dtDatePreview");
 
@@ -606,8 +606,8 @@ namespace Brarenix.Musketeer.Server.ACDAL
             // Deletes only the rows of the report with no late time and no leave, keeping the
             // exceptions. Detail rows of the deleted previews are not touched here.
             string flt = FilterBuilder("iLate", 0);
-            flt = FilterBuilderConcat(flt, "iLeave", 0, OperatorsEnum.Equal, EnclosedInParenthesis: true);
-            flt = FilterBuilderConcat(flt, "IdReport", IdReport, EnclosedInParenthesis: true);
+            flt = FilterBuilderConcat(flt, "iLeave", 0, OperatorsEnum.Equal, addParenthesis: true);
+            flt = FilterBuilderConcat(flt, "IdReport", IdReport, addParenthesis: true);
 
 
             try

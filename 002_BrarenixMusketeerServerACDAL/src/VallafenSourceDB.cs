@@ -20,7 +20,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
             // When eEvent is null, the default is Image, Text and Video combined. The column is
             // read as a byte before the enum cast, so a column of any other integer type would
             // fail the unboxing cast.
-            info.eEvent = (eEventCategory)(byte)GetDataReaderItem(dr,"eEvent",(byte)(eEventCategory.Image | eEventCategory.Text | eEventCategory.Video));
+            info.eEvent = (eVallafenEvent)(byte)GetDataReaderItem(dr,"eEvent",(byte)(eVallafenEvent.Image | eVallafenEvent.Text | eVallafenEvent.Video));
             info.iVallafenServerID = (int)GetDataReaderItem(dr, "iVallafenServerID", 0);
             info.iCameraID = (int)GetDataReaderItem(dr, "iCameraID", 0);
 

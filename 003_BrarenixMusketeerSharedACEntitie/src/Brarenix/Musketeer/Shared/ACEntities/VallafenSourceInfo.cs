@@ -8,7 +8,7 @@ namespace Brarenix.Musketeer.Shared.ACEntities
     public class VallafenSourceInfo : InterlinkSourceInfo
     {
         [DataMember]
-        public eEventCategory eEvent { get; set; }
+        public eVallafenEvent eEvent { get; set; }
         [DataMember]
         public int iCameraID { get; set; }
         [DataMember]
