@@ -205,5 +205,26 @@ namespace Brarenix.Musketeer.Client
         {
             return new Bitmap(16, 16);
         }
+            /// <summary>
+        /// Records in the operators' log that the current operator edited the named item from
+        /// the named screen (its title, localized; entity: the kind edited in English, e.g. "Automation").
+        /// </summary>
+        public static void MessageEdit(string itemDesc, string screen, string entity)
+        {
+            try
+            {
+                var msg = new MessageInfo(Strings.strEdit, Strings.GetEngByName("strEdit"),
+                                          screen, entity,
+                                          itemDesc, itemDesc, 0,
+                                          ((BaseEntityInfo)Program.curOperator).tDesc,
+                                          ((BaseEntityInfo)Program.curOperator).ID,
+                                          Program._computerName);
+                frmServerRequest.Message_InsertMessage(msg);
+            }
+            catch (Exception ex)
+            {
+                RILCommonDebug.ErrorLog(ex);
+            }
+        }
     }
 }
