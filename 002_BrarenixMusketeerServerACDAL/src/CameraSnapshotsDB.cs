@@ -455,8 +455,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
         /// <summary>
         /// NonSelectedCamera accepts event sources 225, 226 and 227 through raw SQL appended to the
         /// filter. Vallafen accepts only the Vallafen camera source (FreeCameraVallafen). Every
-        /// other type adds no
-        /// condition.
+        /// other type adds no condition.
         /// </summary>
         private string CameraSourceFilter(string flt, eCameraType eCameraType)
         {
