@@ -1,7 +1,6 @@
 using System;
 using System.Drawing;
 using System.Linq;
-using Brarenix.Musketeer.Client.PopUpForms;
 using Brarenix.Musketeer.Server;
 using Brarenix.Musketeer.Shared.ACEntities;
 using Brarenix.Musketeer.Shared.RILShared;
