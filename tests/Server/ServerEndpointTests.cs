@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using System.Runtime.Remoting.Messaging;
 using System.Threading;
 using Brarenix.Musketeer.Shared.ACCSInterface;
 using Brarenix.Musketeer.Shared.ACEntities;
@@ -66,6 +67,28 @@ namespace Brarenix.Tests.Server
             finally
             {
                 service.Unsubscribe("server-tests");
+            }
+        }
+
+        [Fact]
+        public void Logon_LogsTheCallingConsumerIn_UntilItDisconnects()
+        {
+            int id = service.InsertOperator(new OperatorInfo { tDesc = "Night shift", Password = "owl" });
+            CallContext.LogicalSetData(AbsServiceHandling.ConsumerKey, "server-tests-logon");
+            try
+            {
+                Assert.Null(service.CheckPassword("lark", id));
+                Assert.False(service.isLogin("server-tests-logon"));
+
+                Assert.Equal(id, service.CheckPassword("owl", id).ID);
+                Assert.True(service.isLogin("server-tests-logon"));
+
+                service.DisConnectOperator("server-tests-logon");
+                Assert.False(service.isLogin("server-tests-logon"));
+            }
+            finally
+            {
+                CallContext.FreeNamedDataSlot(AbsServiceHandling.ConsumerKey);
             }
         }
 

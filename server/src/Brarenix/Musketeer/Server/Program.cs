@@ -86,9 +86,18 @@ namespace Brarenix.Musketeer.Server
             // server listens on.
             string staticIP = ReadSetting("StaticIP");
             ServerDB server = new ServerDB(String.IsNullOrEmpty(staticIP) ? address : staticIP);
+            ServerDBProvider.Current.SetDBContext(server);
 
-            RegisterBioServices();
-            StartTerminals();
+            try
+            {
+                RegisterBioServices();
+                StartTerminals();
+            }
+            catch (Exception ex)
+            {
+                // The terminals need the database; the server answers without them.
+                RILCommonDebug.ErrorLog(ex, true);
+            }
 
             IDictionary props = new Hashtable();
             props["port"] = port;
@@ -131,6 +140,7 @@ namespace Brarenix.Musketeer.Server
         {
             BioServiceLocator.Instance.Register<IBioDBMessageLogger>(new BioDBMessageLogger());
             BioServiceLocator.Instance.Register<IBioLogger>(new BioLogger());
+            BioServiceLocator.Instance.Register<IBioDBService>(BioDBService.Instance);
             BioServiceLocator.Instance.Register<ITerminal8000Service>(new Terminal8000Service());
             BioServiceLocator.Instance.Register<ITerminal9000Service>(new Brarenix.Bio.SDK9000.Terminal9000Service());
             BioServiceLocator.Instance.Register<IBioDiscoveryService>(new Bio8000DiscoveryService());
