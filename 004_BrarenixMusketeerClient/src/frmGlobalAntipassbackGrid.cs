@@ -28,7 +28,7 @@ namespace Brarenix.Musketeer.Client
             base.RefreshGrid();
             // The title is set after the base refresh so that it replaces any title the refresh
             // set.
-            Text = (Strings.strGlobalAntipassback + " " + _desc);
+            Text = (Shared.SharedResources.Resources.Strings.strGlobalAntipassback + " " + _desc);
         }
         public override void EntitiesToRows()
         {

@@ -257,6 +257,7 @@ namespace Brarenix.Musketeer.Client
             { "DepartmentsUsers", "frmDepartmentsUsersGrid" },
             { "HikVisionServers", "frmHikVisionServersGrid" },
             { "InputGroups", "frmInputGroupsGrid" },
+            { "GlobalAntipassbacks", "frmGlobalAntipassbacksGrid" },
             { "OutputGroups", "frmOutputGroupsGrid" },
             { "Operators", "frmOperatorsGrid" },
             { "UserFilter", "frmUserFilterGrid" },
@@ -306,7 +307,7 @@ namespace Brarenix.Musketeer.Client
             BaseNode[] nodes =
             {
                 new NetworksNode(), new HikVisionServersNode(), new HLXsNode(), new AccessAreasNode(), new AccessGroupsNode(),
-                new InputGroupsNode(), new OutputGroupsNode(), new CarParkingsNode(), new DepartmentsUsersNode(), new VisitorsNode(),
+                new InputGroupsNode(), new OutputGroupsNode(), new GlobalAntipassbacksNode(), new CarParkingsNode(), new DepartmentsUsersNode(), new VisitorsNode(),
                 new CardsNode(), new VehicleGroupsNode(), new VehicleTypesNode(), new OperatorsNode(), new UserFilterNode(), new StatusMapNode()
             };
             foreach (BaseNode n in nodes)
