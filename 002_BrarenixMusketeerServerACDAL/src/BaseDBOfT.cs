@@ -257,16 +257,28 @@ namespace Brarenix.Musketeer.Server.ACDAL
             }
         }
 
-        /// <summary>Inserts the entity and gives the id the database made for it.</summary>
+        /// <summary>
+        /// Inserts the entity and gives its id: the one it carries, or, when it carries none (0),
+        /// the one the database made for it.
+        /// </summary>
         public int InsertReturnId<E>(E entity) where E : BaseEntityInfo
         {
             BaseNames n = NamesOf<E>();
             Hashtable hash = DalOf<E>().FillToHashTable(entity);
+            bool madeByDatabase = entity.ID == 0;
+            if (madeByDatabase)
+                hash.Remove(n.GetIdName());
+            string sql = CreateINSERTExpr(n.GetTableName(), hash);
             using (IDbConnection con = CreateConnection())
-            using (IDbCommand cmd = CreateCommand(CreateINSERTExpr(n.GetTableName(), hash) + "; SELECT CAST(SCOPE_IDENTITY() AS INT)", con))
+            using (IDbCommand cmd = CreateCommand(madeByDatabase ? sql + "; SELECT CAST(SCOPE_IDENTITY() AS INT)" : sql, con))
             {
+                if (!madeByDatabase)
+                {
+                    cmd.ExecuteNonQuery();
+                    return entity.ID;
+                }
                 object id = cmd.ExecuteScalar();
-                return id == null || id is DBNull ? entity.ID : Convert.ToInt32(id);
+                return id == null || id is DBNull ? 0 : Convert.ToInt32(id);
             }
         }
 

@@ -1,0 +1,48 @@
+using System;
+using Brarenix.Musketeer.Server.ACDAL;
+using Brarenix.Musketeer.Shared.ACEntities;
+using Brarenix.Tests.SqlServer;
+using Xunit;
+
+namespace Brarenix.Tests.ServerDAL
+{
+    /// <summary>
+    /// BaseDB&lt;T&gt;'s generic operations over the SQL Server stand-in, as the guard-tour
+    /// layers use them: each entity through the table and reader its layer registered.
+    /// </summary>
+    [Collection("SqlServer")]
+    public class GenericOperationsTests
+    {
+        public GenericOperationsTests(SqlServerFixture db)
+        {
+            BaseDB.MyConnectionString = db.ConnectionString;
+        }
+
+        [Fact]
+        public void AnEntityIsInsertedFoundUpdatedAndDeleted()
+        {
+            DTHolidayDB db = BaseDB<DTHolidayDB>.Instance;
+            var holiday = new DTHolidayInfo { ID = 4711, tDesc = "Founders", dtDate = new DateTime(2024, 5, 1), bEvery = true };
+            try
+            {
+                Assert.True(db.IsIdUnique(4711));
+                Assert.Equal(4711, db.InsertReturnEntity(holiday).ID);
+                Assert.False(db.IsIdUnique(4711));
+
+                DTHolidayInfo read = db.GetEntityById<DTHolidayInfo>(4711);
+                Assert.Equal("Founders", read.tDesc);
+                Assert.Equal(new DateTime(2024, 5, 1), read.dtDate.Date);
+                Assert.True(read.bEvery);
+
+                read.tDesc = "Founders day";
+                db.UpdateEntity(read);
+                Assert.Equal(4711, Assert.Single(db.GetEntitysByFieldSorted<DTHolidayInfo>("tDescHoliday", "Founders day", "")).ID);
+            }
+            finally
+            {
+                db.DeleteEntity<DTHolidayInfo>(4711);
+            }
+            Assert.Null(db.GetEntityById<DTHolidayInfo>(4711));
+        }
+    }
+}
