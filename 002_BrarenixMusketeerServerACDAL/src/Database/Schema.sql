@@ -85,6 +85,47 @@ CREATE TABLE tblAutoOpenReaders (
 )
 GO
 
+CREATE TABLE tblBioDownload (
+    IdDownload int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+    TerminalId int NULL DEFAULT 0,
+    WiegandId int NULL DEFAULT 0,
+    bDeleted bit NULL DEFAULT 0
+)
+GO
+
+CREATE TABLE tblBioFace (
+    IdFace int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+    UserId int NULL DEFAULT 0,
+    Description nvarchar(255) NULL,
+    FaceTemplate varbinary(max) NULL,
+    TemplateCount int NULL DEFAULT 0,
+    TemplateLength int NULL DEFAULT 0
+)
+GO
+
+CREATE TABLE tblBioFaceDownload (
+    IdDownload int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+    TerminalId int NULL DEFAULT 0,
+    WiegandId int NULL DEFAULT 0,
+    bDeleted bit NULL DEFAULT 0
+)
+GO
+
+CREATE TABLE tblBioFingerprint (
+    IdFingerprint int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+    UserId int NULL DEFAULT 0,
+    Description nvarchar(255) NULL,
+    FingerprintTemplate varbinary(max) NULL
+)
+GO
+
+CREATE TABLE tblBioSettings (
+    IdSettings int NOT NULL PRIMARY KEY,
+    UserName nvarchar(255) NULL,
+    Password nvarchar(255) NULL
+)
+GO
+
 CREATE TABLE tblBioTerminal (
     IdTerminal int IDENTITY(1,1) NOT NULL PRIMARY KEY,
     ACReaderId int NULL DEFAULT 0,
@@ -103,6 +144,12 @@ CREATE TABLE tblBioTerminal (
     Snapshot bit NULL DEFAULT 0,
     Status int NULL DEFAULT 0,
     WiegandType int NULL DEFAULT 0
+)
+GO
+
+CREATE TABLE tblBioTerminalCapacity (
+    ModelType int NOT NULL PRIMARY KEY,
+    Capacity int NULL DEFAULT 0
 )
 GO
 
@@ -1846,6 +1893,12 @@ CREATE TABLE tblTAPayment (
     dtWorkingHours datetime NULL,
     eLevel tinyint NULL DEFAULT 0,
     iHoursValue int NULL DEFAULT 0
+)
+GO
+
+CREATE TABLE tblTADetail (
+    IdDetail int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+    IdPreview int NULL DEFAULT 0
 )
 GO
 
