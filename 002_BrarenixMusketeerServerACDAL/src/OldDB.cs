@@ -10,12 +10,7 @@ using System.Net.Sockets;
 using System.Text;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
-using Brarenix.Musketeer.Shared.ACDataAccessLayer.Events;
-using Brarenix.Musketeer.Shared.ACDataAccessLayer.Events.Interfaces;
-using Brarenix.Musketeer.Shared.ACDataAccessLayer.ExceptionHandallng;
 using Brarenix.Musketeer.Shared.ACEntities;
-using Brarenix.Musketeer.Server.ACDAL.RecordsFactories;
-using SharedResources;
 
 
 namespace Brarenix.Musketeer.Server.ACDAL
@@ -155,14 +150,14 @@ namespace Brarenix.Musketeer.Server.ACDAL
             // instead of throwing.
             switch (tHardType)
             {
-                case "1": tmp.wACType = eACType.Panel_08S; break;
-                case "2": tmp.wACType = eACType.Panel_8S; break;
-                case "4": if (bIO){ tmp.wACType = eACType.Panel_Ext_EMB; tmp.wIODOBoardExist = eACIODOBoardExist.Installed; } 
-                         else if (bDoorRdr == 1) { tmp.wACType = eACType.Panel_Ext_EMB_WithoutIO; tmp.wIODOBoardExist = eACIODOBoardExist.NotInstalled; }
-                         else { tmp.wACType = eACType.Panel_Ext; } break;
-                case "5": if (bIO){ tmp.wACType = eACType.Panel_Ext8S_EMB; tmp.wIODOBoardExist = eACIODOBoardExist.Installed; } 
-                         else if (bDoorRdr == 1) { tmp.wACType = eACType.Panel_Ext8S_EMB_WithoutIO; tmp.wIODOBoardExist = eACIODOBoardExist.NotInstalled; }
-                         else { tmp.wACType = eACType.Panel_Ext8S;} break;
+                case "1": tmp.wACType = eACType.AC215; break;
+                case "2": tmp.wACType = eACType.AC215B; break;
+                case "4": if (bIO){ tmp.wACType = eACType.AC225_MDIO84; tmp.wIODOBoardExist = eACIODOBoardExist.MDIO84; } 
+                         else if (bDoorRdr == 1) { tmp.wACType = eACType.AC225_MDD02; tmp.wIODOBoardExist = eACIODOBoardExist.None; }
+                         else { tmp.wACType = eACType.AC225; } break;
+                case "5": if (bIO){ tmp.wACType = eACType.AC425_MDIO84; tmp.wIODOBoardExist = eACIODOBoardExist.MDIO84; } 
+                         else if (bDoorRdr == 1) { tmp.wACType = eACType.AC425_MDD04; tmp.wIODOBoardExist = eACIODOBoardExist.None; }
+                         else { tmp.wACType = eACType.AC425;} break;
                 default: tmp.bVersionOK = false; break;
             }
             return tmp;
@@ -193,11 +188,11 @@ namespace Brarenix.Musketeer.Server.ACDAL
                 dtTime = (DateTime)BaseDB.GetDataReaderItem(dr, "dtOperTime", default(DateTime)), 
                 eDestinationType = (eDeviceType)(byte)BaseDB.GetDataReaderItem(dr, "bDeviceType", (byte)0), 
                 wDestination = (byte)BaseDB.GetDataReaderItem(dr, "bDevice", (byte)0), 
-                eEvent = (eEventType)(byte)BaseDB.GetDataReaderItem(dr, "bEvent", (byte)eEventType.EVENT_COMMAND), 
+                eEvent = (eEventType)(byte)BaseDB.GetDataReaderItem(dr, "bEvent", (byte)eEventType.None), 
                 eOperation = (eOperationLink)(byte)BaseDB.GetDataReaderItem(dr, "bOperation", (byte)0), 
                 iPriority = (byte)(Int16)BaseDB.GetDataReaderItem(dr, "iPriority", (Int16)0), 
                 iReport = (byte)(Int16)BaseDB.GetDataReaderItem(dr, "iReport", (Int16)0), 
-                wSource = (byte)BaseDB.GetDataReaderItem(dr, "bSourse", (byte)eEventType.EVENT_COMMAND), 
+                wSource = (byte)BaseDB.GetDataReaderItem(dr, "bSourse", (byte)eEventType.None), 
                 IdTimeZone = (Int16)BaseDB.GetDataReaderItem(dr, "iTimezone", (Int16)2) + (Int16)1, 
                 tEventDesc = ((string)BaseDB.GetDataReaderItem(dr, "tEventDesc", string.Empty)).Trim(), 
                 bAlarm = (bool)BaseDB.GetDataReaderItem(dr, "bAlarm", true), 
@@ -211,8 +206,8 @@ namespace Brarenix.Musketeer.Server.ACDAL
                 case 0: lili.eSourceType = eLinkSorce.Panel; break;
                 case 1: lili.eSourceType = eLinkSorce.Reader; break;
                 case 2: lili.eSourceType = eLinkSorce.Door; break;
-                case 3: lili.eSourceType = eLinkSorce.USBInput; break;
-                case 4: lili.eSourceType = eLinkSorce.USBOutput; break;
+                case 3: lili.eSourceType = eLinkSorce.Input; break;
+                case 4: lili.eSourceType = eLinkSorce.Output; break;
             }
             // The handling message and sounder are read only for alarm links. bAlarm defaults to
             // true when NULL.
@@ -286,7 +281,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
                 dtStrike = (DateTime)BaseDB.GetDataReaderItem(dr, "dtTimeOfStrike", BaseEntityInfo.DEFAULT_DATE.AddSeconds(4.0)),
                 dtStrikeExtended = (DateTime)BaseDB.GetDataReaderItem(dr, "dtTimeOfStrikeExtendend", new DateTime()),
                 dtForced = (DateTime)BaseDB.GetDataReaderItem(dr, "dtForcedDelay", new DateTime()),
-                wAutoRelock = (eAutoRelock)(byte)BaseDB.GetDataReaderItem(dr, "wAutoRelock", eAutoRelock.Doubled)
+                wAutoRelock = (eAutoRelock)(byte)BaseDB.GetDataReaderItem(dr, "wAutoRelock", (byte)eAutoRelock.DoorClosed)
             };
             return door;
         }
@@ -403,9 +398,9 @@ namespace Brarenix.Musketeer.Server.ACDAL
                 bCounter = (bool)BaseDB.GetDataReaderItem(dr, "bCounter", false),
                 bOpenDoor = (bool)BaseDB.GetDataReaderItem(dr, "bOpenDoor", false),
                 bReaderOut = (byte)BaseDB.GetDataReaderItem(dr, "optReader", (byte)0) == 1,
-                eKeypad = (eKeypadType)(byte)BaseDB.GetDataReaderItem(dr, "wKeypadType", (byte)eKeypadType.KEYPAD_DISABLE),
-                eOperation = (eOperationMode)(byte)BaseDB.GetDataReaderItem(dr, "wDefaultMode", (byte)eOperationMode.CYPHER_CARD_KEYPAD),
-                eReader = (byte)BaseDB.GetDataReaderItem(dr, "wReaderType", (byte)eReaderType.WIEGAND26),
+                eKeypad = (eKeypadType)(byte)BaseDB.GetDataReaderItem(dr, "wKeypadType", (byte)eKeypadType.Inactive),
+                eOperation = (eOperationMode)(byte)BaseDB.GetDataReaderItem(dr, "wDefaultMode", (byte)eOperationMode.CardOrPin),
+                eReader = (byte)BaseDB.GetDataReaderItem(dr, "wReaderType", (byte)eReaderFormatType.ST_26),
                 IdTimezone = (byte)BaseDB.GetDataReaderItem(dr, "wTimezone", (byte)0) + 1,
                 bAntipassEnabled = (byte)BaseDB.GetDataReaderItem(dr, "bAntipassback", 1) == 1,
                 IdTimezoneAntipass = (byte)BaseDB.GetDataReaderItem(dr, "wAntipassTZ", (byte)0) + 1,

@@ -99,4 +99,13 @@ namespace Brarenix.Musketeer.Server.ACDAL
     {
         INPUT_ALARM_MASKED = 2
     }
+
+    /// <summary>
+    /// Time-zone kinds of the older database that OldDB imports from; access-group time zones
+    /// come first.
+    /// </summary>
+    internal enum TimeZoneType : byte
+    {
+        ACCESS_GROUPS = 1
+    }
 }
