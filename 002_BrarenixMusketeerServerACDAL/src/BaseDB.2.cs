@@ -30,7 +30,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
             string ret;
             if (val.GetType().IsEnum)
             {
-                ret = ((int)val).ToString(CultureInfo.InvariantCulture);
+                ret = Convert.ToInt32(val).ToString(CultureInfo.InvariantCulture);
             }
             else if (Standards.IsNumericType(val))
             {
@@ -346,7 +346,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
             {
                 try
                 {
-                    hsh.Add(Object2String(key), (val is Enum ? (int)val : val));
+                    hsh.Add(Object2String(key), (val is Enum ? Convert.ToInt32(val) : val));
                 }
                 catch (InvalidCastException)
                 {

@@ -56,6 +56,8 @@ namespace Brarenix.Tests.ServerDAL
             }
             Assert.Equal("bEnabled=1", BaseDB.FilterBuilder("bEnabled", true));
             Assert.Equal("wStatus<>" + (int)ePanelStatus.Disabled, BaseDB.FilterBuilder("wStatus", ePanelStatus.Disabled, OperatorsEnum.NotEqual));
+            // Enums of any width are written as their number.
+            Assert.Equal("iEventSource=225", BaseDB.FilterBuilder("iEventSource", eEventLocation.CameraA));
             Assert.Equal("IdPanel IN (1,2,3)", BaseDB.FilterBuilder("IdPanel", "1,2,3", OperatorsEnum.In));
             Assert.Equal("IdPanel NOT IN (4)", BaseDB.FilterBuilder("IdPanel", 4, OperatorsEnum.NotIn));
         }
@@ -80,7 +82,9 @@ namespace Brarenix.Tests.ServerDAL
         [Fact]
         public void InsertLeavesOutEmptyValuesAndKeepsFalse()
         {
-            var fields = new Hashtable { { "tDesc", "Main gate" }, { "tNotes", "  " }, { "bEnabled", false }, { "iCount", 0 } };
+            var fields = new Hashtable();
+            foreach (var f in new (string, object)[] { ("tDesc", "Main gate"), ("tNotes", "  "), ("bEnabled", false), ("iCount", 0), ("eSource", eEventLocation.Door1) })
+                BaseDB.AddObj2Hash(fields, f.Item1, f.Item2);
 
             string sql = BaseDB.CreateINSERTExpr("tblDoor", fields);
 
@@ -89,6 +93,7 @@ namespace Brarenix.Tests.ServerDAL
             Assert.DoesNotContain("tNotes", sql);
             Assert.Contains("bEnabled", sql);
             Assert.Contains("iCount", sql);
+            Assert.Equal((int)eEventLocation.Door1, fields["eSource"]);
             // Every named column has its value, in the same place.
             var m = Regex.Match(sql, @"\((.*)\) VALUES \((.*)\)");
             Assert.Equal(m.Groups[1].Value.Split(',').Length, m.Groups[2].Value.Split(',').Length);

@@ -95,11 +95,11 @@ GO
 
 CREATE TABLE tblBioFace (
     IdFace int IDENTITY(1,1) NOT NULL PRIMARY KEY,
-    UserId int NULL DEFAULT 0,
     Description nvarchar(255) NULL,
     FaceTemplate varbinary(max) NULL,
     TemplateCount int NULL DEFAULT 0,
-    TemplateLength int NULL DEFAULT 0
+    TemplateLength int NULL DEFAULT 0,
+    UserId int NULL DEFAULT 0
 )
 GO
 
@@ -113,16 +113,16 @@ GO
 
 CREATE TABLE tblBioFingerprint (
     IdFingerprint int IDENTITY(1,1) NOT NULL PRIMARY KEY,
-    UserId int NULL DEFAULT 0,
     Description nvarchar(255) NULL,
-    FingerprintTemplate varbinary(max) NULL
+    FingerprintTemplate varbinary(max) NULL,
+    UserId int NULL DEFAULT 0
 )
 GO
 
 CREATE TABLE tblBioSettings (
     IdSettings int NOT NULL PRIMARY KEY,
-    UserName nvarchar(255) NULL,
-    Password nvarchar(255) NULL
+    Password nvarchar(255) NULL,
+    UserName nvarchar(255) NULL
 )
 GO
 
@@ -1638,7 +1638,10 @@ CREATE TABLE tblPanel (
 GO
 
 CREATE TABLE tblPanelsFilter (
-    IdFilter int NULL DEFAULT 0
+    IdFilter int NOT NULL PRIMARY KEY,
+    BitFilter tinyint NULL DEFAULT 0,
+    ByteFilter tinyint NULL DEFAULT 0,
+    IdPanel smallint NULL DEFAULT 0
 )
 GO
 
@@ -1873,6 +1876,11 @@ CREATE TABLE tblTADays (
 )
 GO
 
+CREATE TABLE tblTADetail (
+    IdPreview int NULL DEFAULT 0
+)
+GO
+
 CREATE TABLE tblTAPayment (
     IdPayment int NOT NULL PRIMARY KEY,
     IdSchedule int NULL DEFAULT 0,
@@ -1893,12 +1901,6 @@ CREATE TABLE tblTAPayment (
     dtWorkingHours datetime NULL,
     eLevel tinyint NULL DEFAULT 0,
     iHoursValue int NULL DEFAULT 0
-)
-GO
-
-CREATE TABLE tblTADetail (
-    IdDetail int IDENTITY(1,1) NOT NULL PRIMARY KEY,
-    IdPreview int NULL DEFAULT 0
 )
 GO
 
@@ -2127,7 +2129,7 @@ CREATE TABLE tblVehicle (
     TypeVehicle nvarchar(255) NULL,
     UserId int NULL DEFAULT 0,
     VehicleTypeId int NULL DEFAULT 0,
-    vehicleYear nvarchar(255) NULL
+    vehicleYear int NULL DEFAULT 0
 )
 GO
 
