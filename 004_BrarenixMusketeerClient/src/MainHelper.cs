@@ -30,7 +30,7 @@ namespace Brarenix.Musketeer.Client
         /// <summary>
         /// Date and time as the operator's culture writes them.
         /// </summary>
-        public static string ToLocalDateString(DateTime dt)
+        public static string ToLocalDateString(this DateTime dt)
         {
             return dt.ToString("G", Thread.CurrentThread.CurrentCulture);
         }

@@ -117,7 +117,7 @@ namespace Brarenix.Musketeer.Client
                 Cursor = Cursors.WaitCursor;
                 // The alarm is acknowledged and the events grid refreshed before any clear
                 // request, so the acknowledgement stands even if clearing later throws.
-                _alarmInfo.EventInfo.eAlarmHandler = (byte)eAlarmHandeler.ahfOperator;
+                _alarmInfo.EventInfo.eAlarmHandler = (byte)eAlarmHandler.Handle;
                 frmServerRequest.Events_UpdateEventAlarm(_alarmInfo.EventInfo);
                 Program.frmMainObj.fEvents.UpdateAlarmRow(_alarmInfo.EventInfo);
 

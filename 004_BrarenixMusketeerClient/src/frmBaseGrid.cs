@@ -75,6 +75,16 @@ namespace Brarenix.Musketeer.Client
 
         private bool bReadOnly;
 
+        /// <summary>
+        /// The grid was read-only when its edit form was made (DecideReadOnlyGrid).
+        /// </summary>
+        protected bool isReadOnlyGrid;
+
+        protected void DecideReadOnlyGrid()
+        {
+            isReadOnlyGrid = bReadOnly || grdBase.ReadOnly;
+        }
+
         public frmBaseGrid()
         {
             InitializeGrid();

@@ -64,6 +64,11 @@ namespace Brarenix.Musketeer.Client
         public bool VallafenFailed;
 
         /// <summary>
+        /// The ViTrax (Vallafen) servers the client is linked to, by server ID.
+        /// </summary>
+        public readonly Dictionary<int, Shared.VallafenLib.VallafenServerObject> VallafenServers = new Dictionary<int, Shared.VallafenLib.VallafenServerObject>();
+
+        /// <summary>
         /// The last click on the tree.
         /// </summary>
         public TreeNodeMouseClickEventArgs e;

@@ -30,6 +30,15 @@ namespace Brarenix.Musketeer.Client
         public bool Floating { get; set; }
 
         /// <summary>
+        /// The colour the popup is shown in (an alarm's own colour).
+        /// </summary>
+        public Color ColorCustom
+        {
+            get { return BackColor; }
+            set { BackColor = value; }
+        }
+
+        /// <summary>
         /// The popup's OK button: it closes the popup once the handlers the popup adds to it have
         /// run.
         /// </summary>

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
+using Brarenix.Musketeer.Shared.ACEntities;
 using RILShared = Brarenix.Musketeer.Shared.RILShared;
 
 namespace Brarenix.Musketeer.Client
@@ -181,7 +182,7 @@ namespace Brarenix.Musketeer.Client
             try
             {
 
-                if (Program._eLanguage == eLanguage.lHebrew)
+                if (Program._eLanguage == eLanguage.Hebrew)
                 {
                     btnOk.Left = btnCancel.Left - btnOk.Width - 8;
                     btnOk.Top = btnCancel.Top;

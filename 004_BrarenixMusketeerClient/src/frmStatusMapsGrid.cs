@@ -164,7 +164,7 @@ namespace Brarenix.Musketeer.Client
                 frm = new frmStatusMap(baseEntityInfos, this, tagIndex, isUpdateOperation, bFormInRunMode);
                 return base.CreateNewForm();
             }
-            return frmMain.childForms["frmStatusMap"][0];
+            return (frmBaseForm)frmMain.childForms["frmStatusMap"][0];
         }
 		protected override void SetInsert()
 		{
