@@ -9,5 +9,16 @@ namespace Brarenix.Musketeer.Client
         {
             return MainHelper.GetFieldValue(obj, fieldName);
         }
+
+        /// <summary>The first object whose field fieldName reads as value, or null.</summary>
+        public static object FindObjectByField(this object[] objects, string fieldName, string value)
+        {
+            foreach (var obj in objects)
+            {
+                if (System.Convert.ToString(obj.GetFieldValue(fieldName), System.Globalization.CultureInfo.InvariantCulture) == value)
+                    return obj;
+            }
+            return null;
+        }
     }
 }
