@@ -32,6 +32,11 @@ namespace Brarenix.Musketeer.Client
         /// </summary>
         public object rowTag;
 
+        /// <summary>
+        /// Set by an OkClick that saved by itself; the OK button then closes the form.
+        /// </summary>
+        protected bool isValidated;
+
         public frmBaseForm()
         {
             InitializeBaseForm();
@@ -100,7 +105,8 @@ namespace Brarenix.Musketeer.Client
             btnNew = NewButton("btnNew", Strings.strNew, 1);
             btnCancel = NewButton("btnCancel", Strings.strCancel, 2);
             btnCancel.DialogResult = DialogResult.Cancel;
-            btnOk.Click += delegate { RunSafe(OkClick); };
+            // Forms whose OkClick saves by itself set isValidated when it succeeded; the form then closes with OK.
+            btnOk.Click += delegate { RunSafe(OkClick); if (isValidated) { DialogResult = DialogResult.OK; Close(); } };
             btnNew.Click += delegate { RunSafe(() => NewClick(EventArgs.Empty)); };
             btnCancel.Click += delegate { RunSafe(CancelClick); };
             pnlButtons.Controls.AddRange(new Control[] { btnOk, btnNew, btnCancel });

@@ -4,7 +4,6 @@ using System.Globalization;
 using System.Windows.Forms;
 using System.Threading;
 using FarsiLibrary.Utils;
-using Brarenix.Musketeer.Client.Handlers;
 using Brarenix.Musketeer.Shared.ACEntities;
 using Brarenix.Musketeer.Shared.SharedResources;
 using Brarenix.Musketeer.Shared.BrarenixSystemEventArgs;

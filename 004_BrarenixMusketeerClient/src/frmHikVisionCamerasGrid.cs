@@ -25,7 +25,7 @@ namespace Brarenix.Musketeer.Client
             :
             base(baseEntityInfos, baseEntityInfo, nodeIndex)
         {
-            if (Program.curOperator.Networks != global::eOperatorAuthorized.Full_control) grdBase.ReadOnly = true;
+            if (Program.curOperator.Networks != eOperatorAuthorized.Full_control) grdBase.ReadOnly = true;
             _baseEntityInfo = baseEntityInfo;
         }
 
@@ -40,7 +40,7 @@ namespace Brarenix.Musketeer.Client
             // The plural title is shown when there is no selected entity or the list is empty.
             this.Text = "HikVision " + (baseEntityInfo == null || baseEntityInfos.Length == 0 ? Resources.Strings.strCameras : Resources.Strings.strCamera + " " + baseEntityInfo.tDesc);
 
-            if (Program.curOperator.Networks != global::eOperatorAuthorized.Full_control)
+            if (Program.curOperator.Networks != eOperatorAuthorized.Full_control)
                 ReadOnlyStatus();
         }
 

@@ -1,4 +1,5 @@
 using System;
+using Brarenix.Musketeer.Shared.ACEntities;
 
 namespace Brarenix.Musketeer.Client
 {

@@ -11,5 +11,7 @@ namespace Brarenix.Musketeer.Shared.ACCSInterface
         void InsertMaufactor(VehicleManufactorInfo pManufactor);
         void DeleteManufactor(string pName);
         void UpdateManufactor(VehicleManufactorInfo pManufactor);
+        string[] GetManufactorsName();
+        VehicleManufactorInfo GetManufactorByName(string pName);
     }
 }

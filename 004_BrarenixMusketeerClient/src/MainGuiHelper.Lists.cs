@@ -1,0 +1,70 @@
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows.Forms;
+using Brarenix.Musketeer.Shared.CommonHelpers;
+
+namespace Brarenix.Musketeer.Client
+{
+    public static partial class MainGuiHelper
+    {
+        private const string BindToEnumPrefix = "$BindToEnum$";
+
+        /// <summary>
+        /// The items a binding string names: "$BindToEnum$xmleName" gives the XML enumeration's items.
+        /// </summary>
+        public static List<CompositeString> BindToArray(string binding)
+        {
+            if (binding != null && binding.StartsWith(BindToEnumPrefix))
+                return MainHelper.BindToEnum(binding.Substring(BindToEnumPrefix.Length));
+            return new List<CompositeString>();
+        }
+
+        /// <summary>
+        /// Adds one row per text, the text in the named column.
+        /// </summary>
+        public static void DataGridViewFillStringRows(string[] texts, ref DataGridView grid, string columnName)
+        {
+            foreach (string text in texts)
+            {
+                int row = grid.Rows.Add();
+                grid.Rows[row].Cells[columnName].Value = text;
+            }
+        }
+
+        /// <summary>
+        /// Checks the first button when the value is true, the second when false.
+        /// </summary>
+        public static void RadioButtonCheck(bool value, RadioButton[] buttons)
+        {
+            buttons[value ? 0 : 1].Checked = true;
+        }
+
+        /// <summary>
+        /// The node's index at each level, from the root down.
+        /// </summary>
+        public static int[] GetPathByNode(TreeNode node)
+        {
+            var path = new List<int>();
+            for (; node != null; node = node.Parent)
+                path.Insert(0, node.Index);
+            return path.ToArray();
+        }
+
+        /// <summary>
+        /// The node at the path of indexes (GetPathByNode), or null where the tree has no such node.
+        /// </summary>
+        public static TreeNode GetNodeByPath(TreeView tree, int[] path)
+        {
+            TreeNode node = null;
+            TreeNodeCollection nodes = tree.Nodes;
+            foreach (int index in path)
+            {
+                if (index < 0 || index >= nodes.Count)
+                    return null;
+                node = nodes[index];
+                nodes = node.Nodes;
+            }
+            return node;
+        }
+    }
+}
