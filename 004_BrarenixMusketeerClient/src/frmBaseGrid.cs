@@ -148,6 +148,8 @@ namespace Brarenix.Musketeer.Client
             toolBarMain.Items.Add(NewButton("AddRow", Strings.strAdd, delegate { AddClick(); }));
             toolBarMain.Items.Add(NewButton("EditRow", Strings.strEdit, delegate { EditClick(); }));
             toolBarMain.Items.Add(NewButton("DeleteRow", Strings.strDelete, delegate { DeleteClick(); }));
+            toolBarMain.Items.Add(NewButton("AddToStatusMap", Strings.strAddToStatusMap, delegate { AddToStatusMapClick(); }));
+            toolBarMain.Items["AddToStatusMap"].Enabled = false;
             Controls.Add(grdBase);
             Controls.Add(toolBarMain);
         }
@@ -545,6 +547,7 @@ namespace Brarenix.Musketeer.Client
             toolBarMain.Items["AddRow"].Enabled = !bReadOnly && isInsertable;
             toolBarMain.Items["EditRow"].Enabled = any;
             toolBarMain.Items["DeleteRow"].Enabled = !bReadOnly && any;
+            SetStatusMap();
         }
 
         /// <summary>
@@ -597,9 +600,33 @@ namespace Brarenix.Musketeer.Client
             frmBaseForm form = CreateNewForm();
             if (form == null)
                 return;
+            // The status map stays open beside the grids, which add their entities to it.
+            if (form is frmStatusMap)
+            {
+                form.Show(fMain ?? (IWin32Window)Program.frmMainObj);
+                form.Activate();
+                return;
+            }
             using (form)
             {
                 form.ShowDialog(this);
+            }
+        }
+
+        /// <summary>
+        /// Puts the selected rows' entities on the open status map (in design mode); SetStatusMap
+        /// turns the button on.
+        /// </summary>
+        private void AddToStatusMapClick()
+        {
+            List<frmBase> maps;
+            if (!frmMain.childForms.TryGetValue("frmStatusMap", out maps) || !(maps[0] is frmStatusMap) || !((frmStatusMap)maps[0]).MapDesignMode)
+                return;
+            foreach (DataGridViewRow row in grdBase.SelectedRows)
+            {
+                BaseEntityInfo entity = GetEntityByRowIndex(row.Index);
+                if (entity != null)
+                    ((frmStatusMap)maps[0]).smControl.AddSmItem(entity);
             }
         }
 

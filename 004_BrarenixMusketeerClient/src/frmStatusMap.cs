@@ -77,6 +77,7 @@ namespace Brarenix.Musketeer.Client
             try
             {
                 LoadMap();
+                RefreshGridButtons();
             }
             catch (Exception ex)
             {
@@ -171,6 +172,21 @@ namespace Brarenix.Musketeer.Client
             base.OnFormClosing(e);
         }
 
+        protected override void OnFormClosed(FormClosedEventArgs e)
+        {
+            base.OnFormClosed(e);
+            RefreshGridButtons();
+        }
+
+        /// <summary>
+        /// The shown grid's "add to status map" follows whether the map is open in design mode.
+        /// </summary>
+        private static void RefreshGridButtons()
+        {
+            if (frmMain.frm != null && !frmMain.frm.IsDisposed)
+                frmMain.frm.SetStatusMap();
+        }
+
         private void tsbSave_Click(object sender, EventArgs e)
         {
             try
@@ -195,8 +211,7 @@ namespace Brarenix.Musketeer.Client
                     foreach (SmItemStatusMap sub in Items.OfType<SmItemStatusMap>())
                         sub.GetItems();
                 }
-                if (frmMain.frm != null)
-                    frmMain.frm.SetStatusMap();
+                RefreshGridButtons();
             }
             catch (Exception ex)
             {
