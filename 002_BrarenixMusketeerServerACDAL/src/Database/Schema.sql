@@ -1638,7 +1638,8 @@ CREATE TABLE tblPanel (
 GO
 
 CREATE TABLE tblPanelsFilter (
-    IdFilter int NOT NULL PRIMARY KEY,
+    AutoNum int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+    IdFilter int NULL DEFAULT 0,
     BitFilter tinyint NULL DEFAULT 0,
     ByteFilter tinyint NULL DEFAULT 0,
     IdPanel smallint NULL DEFAULT 0
@@ -1925,6 +1926,7 @@ CREATE TABLE tblTAPreview (
     iLate int NULL DEFAULT 0,
     iLeave int NULL DEFAULT 0,
     iLeavePay int NULL DEFAULT 0,
+    iOrderLine int NULL DEFAULT 0,
     iPay int NULL DEFAULT 0,
     iTotalExtraTime int NULL DEFAULT 0,
     iTotalOverTime int NULL DEFAULT 0,
@@ -2183,7 +2185,7 @@ GO
 CREATE VIEW ViewDoorAvailable AS
 SELECT d.*
 FROM tblDoor d
-WHERE NOT EXISTS (SELECT 1 FROM tblInterlockGroupDoor i WHERE i.IdDoor = d.IdDoor)
+WHERE NOT EXISTS (SELECT 1 FROM tblInterlockGroupDoor i WHERE i.DoorID = d.IdDoor)
 GO
 
 CREATE VIEW ViewDoorAvailableByOperator AS
@@ -2518,6 +2520,22 @@ GO
 CREATE VIEW ViewlReaderFormatRuleData AS
 SELECT d.*, r.iReaderFormatId AS IdReaderFormat
 FROM tblReaderRuleData d INNER JOIN tblReaderFormatRule r ON r.IdFormatRule = d.iFormatRuleId
+GO
+
+CREATE VIEW qryRptDepartment AS
+SELECT dp.IdDepartment, dp.tDescDepartment
+FROM tblDepartment dp
+GO
+
+CREATE VIEW qryRptEmployees AS
+SELECT e.iEmployeeNum, e.tFirstName, e.tLastName
+FROM tblEmployees e
+GO
+
+CREATE VIEW qryRptUnknownUsers AS
+SELECT ev.IdEmpNum AS IdEmpNum, MAX(ev.tFullName) AS tFullName
+FROM tblEvents ev
+WHERE ev.IdEmpNum > 0 AND ev.IdEmpNum NOT IN (SELECT iEmployeeNum FROM tblEmployees) GROUP BY ev.IdEmpNum
 GO
 -- Functions and stored procedures the DB classes call
 
