@@ -219,6 +219,8 @@ namespace Brarenix.Musketeer.Client
                 RILCommonDebug.ErrorLog(ex);
             }
             BuildTree();
+            // Alarms reach the events pane, the status map and the alarm popups.
+            EventManager.Instance.AddWrapper(AlarmWrapper.Instance);
             EventManager.Instance.LocalizeWrappers();
         }
 
