@@ -36,5 +36,52 @@ namespace Brarenix.Tests.SqlServer
             Assert.Equal(0, db.GetDepartmentById(id).ID);
             Assert.Equal(free, db.GetFreeID());
         }
+
+        [Fact]
+        public void AccessGroupIsInsertedReadUpdatedAndDeleted()
+        {
+            AccGrpDB db = BaseDB<AccGrpDB>.Instance;
+            int free = db.GetFreeID();
+
+            int id = db.InsertAccGrp(new AccGrpInfo { tDesc = "Night shift", bEnabled = true });
+            Assert.Equal(free, id);
+            AccGrpInfo grp = db.GetAccessGrpById(id);
+            Assert.Equal("Night shift", grp.tDesc);
+            Assert.True(grp.bEnabled);
+
+            grp.tDesc = "Day shift";
+            grp.bEnabled = false;
+            db.UpdateAccGrp(grp);
+            grp = db.GetAccessGrpById(id);
+            Assert.Equal("Day shift", grp.tDesc);
+            Assert.False(grp.bEnabled);
+
+            db.DeleteAccGrp(id);
+            Assert.Equal(0, db.GetAccessGrpById(id).ID);
+            Assert.Equal(free, db.GetFreeID());
+        }
+
+        [Fact]
+        public void CardIsInsertedReadUpdatedAndDeletedAndItsCodeTakenOnlyOnce()
+        {
+            CardsDB db = BaseDB<CardsDB>.Instance;
+            int free = db.GetFreeID();
+
+            int id = db.InsertCard(new CardInfo { tDesc = "Visitor card", iCardCode = 4242, iSiteCode = 12 });
+            Assert.Equal(free, id);
+            Assert.Equal(-1, db.InsertCard(new CardInfo { tDesc = "Same codes", iCardCode = 4242, iSiteCode = 12 }));
+            CardInfo card = db.GetCardById(id);
+            Assert.Equal(4242UL, card.iCardCode);
+            Assert.Equal(12, card.iSiteCode);
+            Assert.Equal("Visitor card", card.tDesc);
+
+            card.tDesc = "Staff card";
+            db.UpdateCard(card);
+            Assert.Equal("Staff card", db.GetCardById(id).tDesc);
+
+            db.DeleteCard(id);
+            Assert.True(db.GetCardById(id).ID <= 0);
+            Assert.Equal(free, db.GetFreeID());
+        }
     }
 }
