@@ -6,6 +6,7 @@ using System.Linq;
 using System.Runtime.CompilerServices;
 using System.Threading;
 using Brarenix.Musketeer.Shared.ACEntities;
+using Brarenix.Musketeer.Shared.RILShared;
 using Brarenix.Musketeer.Shared.SharedResources.Resources;
 using Metrics;
 
@@ -116,7 +117,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
 
         public int GetFreeID<E>() where E : BaseEntityInfo
         {
-            BaseNames n = names.GetNameByType(typeof(E));
+            BaseNames n = NamesOf<E>();
             return GetID(n.GetTableName(), n.GetIdName(), GetMaxEntities());
         }
         #endregion
@@ -183,14 +184,55 @@ namespace Brarenix.Musketeer.Server.ACDAL
         #endregion
 
         #region Generic operations
+        /// <summary>The names and layers every layer registered when it was made.</summary>
+        private static readonly BaseNames registry = new BaseNames(string.Empty, string.Empty);
+
+        private static int layersCreated;
+
+        /// <summary>
+        /// Makes every layer once, as the server does at its start, so that each registers its
+        /// names and itself; a failing layer is logged and skipped.
+        /// </summary>
+        private static void CreateAllLayers()
+        {
+            if (Interlocked.Exchange(ref layersCreated, 1) == 1)
+                return;
+            foreach (Type layer in typeof(BaseDB).Assembly.GetTypes().Where(t => !t.IsAbstract && t.BaseType != null
+                         && t.BaseType.IsGenericType && t.BaseType.GetGenericTypeDefinition() == typeof(BaseDB<>)))
+            {
+                try
+                {
+                    layer.BaseType.GetProperty("Instance").GetValue(null);
+                }
+                catch (Exception ex)
+                {
+                    RILCommonDebug.ErrorLog(ex.InnerException ?? ex);
+                }
+            }
+        }
+
+        /// <summary>The registration of E's layer; a type no layer has registered yet makes them all first.</summary>
+        private static R Registered<R>(Func<Type, R> lookup, Type entity)
+        {
+            try
+            {
+                return lookup(entity);
+            }
+            catch (KeyNotFoundException)
+            {
+                CreateAllLayers();
+                return lookup(entity);
+            }
+        }
+
         private BaseNames NamesOf<E>()
         {
-            return names.GetNameByType(typeof(E));
+            return Registered(registry.GetNameByType, typeof(E));
         }
 
         private IGenOperation DalOf<E>()
         {
-            return names.GetDalByType(typeof(E));
+            return Registered(registry.GetDalByType, typeof(E));
         }
 
         /// <summary>The rows of E, all of them or those whose field holds value (taken as a parameter).</summary>

@@ -44,5 +44,13 @@ namespace Brarenix.Tests.ServerDAL
             }
             Assert.Null(db.GetEntityById<DTHolidayInfo>(4711));
         }
+
+        [Fact]
+        public void AnotherEntitysLayerIsFoundWithoutItHavingBeenMadeFirst()
+        {
+            // The track status reads the patrolling plans through DTPatrollingPlanDB's
+            // registration; a lookup that fails gives NONE.
+            Assert.Equal(DTEntityStatus.InNoMode, BaseDB<DTTrackDB>.Instance.GetTrackStatus(new DTTrackInfo { ID = 4712 }));
+        }
     }
 }
