@@ -92,6 +92,27 @@ namespace Brarenix.Tests.Server
             }
         }
 
+        [Fact]
+        public void SubscribedClient_HearsOfTheLostDatabase()
+        {
+            using (var own = new ServerFixture(2))
+            {
+                var callback = new Callback();
+                own.Service.Subscribe("server-tests-db", SubsciberListEnum.Visual, callback);
+                own.Service.GetDepartment(false);
+                own.StopDatabase();
+
+                // The pooled connection fails first; the next one cannot be opened.
+                Assert.ThrowsAny<Exception>(() => own.Service.GetDepartment(false));
+                Assert.ThrowsAny<Exception>(() => own.Service.GetDepartment(false));
+
+                Assert.True(callback.Received.WaitOne(10000));
+                Assert.Equal("DBEventReceived", callback.Name);
+                Assert.Equal(eDataBaseAction.LostConnection, ((DBEventArgs)callback.Args).DataBaseAction);
+                Assert.False(own.Service.GetConnectionCreated());
+            }
+        }
+
         private sealed class Callback : MarshalByRefObject, IACCSCallback
         {
             public readonly AutoResetEvent Received = new AutoResetEvent(false);

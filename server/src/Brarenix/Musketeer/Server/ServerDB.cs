@@ -74,6 +74,8 @@ namespace Brarenix.Musketeer.Server
                     return;
             }
             db.EntityChanged += (s, e) => Raise("EntitiesChanged", e);
+            // A lost database closes the clients.
+            db.DatabaseDisconnected += (s, e) => Raise("DBEventReceived", new DBEventArgs { DataBaseAction = eDataBaseAction.LostConnection });
             MessagesDB messages = db as MessagesDB;
             if (messages != null)
                 messages.MessageInserted += (s, e) => Raise("SystemEventReceived", e);
