@@ -85,6 +85,8 @@ namespace Brarenix.Musketeer.Shared.ACEntities
         AC225IP_LITE = 36,
         [EnumMember]
         Unknown = 255,
+        // The older controller that shares the AC215's bootloader check (the number the list skips).
+        Axtrax400 = 13,
     }
     
     /// <summary>

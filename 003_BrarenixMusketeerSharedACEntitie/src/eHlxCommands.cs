@@ -173,6 +173,8 @@ namespace Brarenix.Musketeer.Shared.ACEntities
         [EnumMember]
         FullCommunicationSettingsDownload = 0x143,
         [EnumMember]
-        FullCommunicationSettingsRequest = 0x163 
+        FullCommunicationSettingsRequest = 0x163,
+        // Names the client's acknowledgement checks use: the time goes with the system status.
+        SET_TIME = SystemStatusDownload, DOWNLOAD_FIRMWARE = DownloadBlockFirmware, UPLOAD_FIRMWARE = StartFirmwareUpdate
     }
 }

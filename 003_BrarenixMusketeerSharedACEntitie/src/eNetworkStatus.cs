@@ -39,5 +39,8 @@ namespace Brarenix.Musketeer.Shared.ACEntities
 
         [EnumMember]
         NetworkProblem,     // Can't connect to modem / PC's network card
+
+        // Names the client's status switches use: connected/enabled, switched off, no connection.
+        NetConnected = OK, Enabled = OK, NetNone = Disabled, None = TotalFail
     }
 }

@@ -70,6 +70,9 @@ namespace Brarenix.Musketeer.Shared.ACEntities
         PANEL_MODIFIED,
 
         [EnumMember]
-        NETWORK_MODIFIED
+        NETWORK_MODIFIED,
+
+        // Names the client uses: a panel switched off, one that lost communication.
+        None = Inactive, Disconnected = NotResponding
     }
 }

@@ -1,3 +1,4 @@
+using Brarenix.Musketeer.Client.PopUpForms;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -9,6 +9,7 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
+using eACType = Brarenix.Musketeer.Shared.ACEntities.eACType;
 
 namespace Brarenix.Musketeer.Client
 {
@@ -140,7 +141,7 @@ namespace Brarenix.Musketeer.Client
                 MessageBox.Show(Strings.strWrong_bootloader);
                 return (int)Responses.NotCompatibleSoftware;
             }
-            string firmwarevalidFile = FWConfigurationSettings.FirmwaresFileValidation(pan.wACType).
+            string firmwarevalidFile = FWConfigurationSettings.FirmwaresFileValidation(FirmwareFamily(pan.wACType)).
                                                         ToLower(CultureInfo.InstalledUICulture);
 
             // The firmware file name must start with the valid prefix for the panel type. Both
@@ -165,6 +166,32 @@ namespace Brarenix.Musketeer.Client
                       (int)Responses.Compatible : (int)Responses.SamePanelAndFirmware;
             }
             return response;
+        }
+
+        /// <summary>
+        /// The controller model whose firmware files a panel type takes (the firmware check names
+        /// the models by their catalogue names).
+        /// </summary>
+        private static Server.eACType FirmwareFamily(eACType type)
+        {
+            switch (type)
+            {
+                case eACType.AC215: case eACType.AC215_SPV: case eACType.AC215_PRO: case eACType.AC215IP:
+                    return Server.eACType.ACLegacySC100;
+                case eACType.AC425: case eACType.AC425_MDIO84: case eACType.AC425_MDD04:
+                    return Server.eACType.ACLegacySC400;
+                case eACType.AC215B: case eACType.AC225B: case eACType.AC225B_MDIO84: case eACType.AC225B_MDD02:
+                case eACType.AC425B: case eACType.AC425B_MDIO84: case eACType.AC425B_MDD04:
+                case eACType.AC25B: case eACType.AC325B: case eACType.AC5B: case eACType.AC165B:
+                    return Server.eACType.AC215bSC100;
+                case eACType.AC825: case eACType.AC825_ETH:
+                    return Server.eACType.AC825;
+                case eACType.AC825_D805: case eACType.AC825_R805: case eACType.AC825_S805: case eACType.AC825_P805:
+                case eACType.Ext825_D805: case eACType.Ext825_R805: case eACType.Ext825_S805: case eACType.Ext825_P805:
+                    return Server.eACType.AC805;
+                default:
+                    return Server.eACType.ACLegacySC200;
+            }
         }
 
         /// <summary>
