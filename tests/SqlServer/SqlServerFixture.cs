@@ -33,15 +33,29 @@ namespace Brarenix.Tests.SqlServer
                 int port = ((IPEndPoint)l.LocalEndpoint).Port;
                 l.Stop();
                 _dbFile = Path.Combine(Path.GetTempPath(), "standin-" + Guid.NewGuid().ToString("N") + ".sqlite");
-                _process = Process.Start(new ProcessStartInfo("mono", "\"" + exe + "\" " + port + " \"" + _dbFile + "\"")
+                _process = new Process
                 {
-                    UseShellExecute = false,
-                    RedirectStandardOutput = true,
-                    RedirectStandardError = true,
-                });
-                string line = _process.StandardOutput.ReadLine();
-                if (line == null || !line.Contains("listening"))
-                    throw new InvalidOperationException("SQL Server stand-in did not start: " + _process.StandardError.ReadToEnd());
+                    StartInfo = new ProcessStartInfo("mono", "\"" + exe + "\" " + port + " \"" + _dbFile + "\"")
+                    {
+                        UseShellExecute = false,
+                        RedirectStandardOutput = true,
+                        RedirectStandardError = true,
+                    }
+                };
+                // Both streams are read all along: the stand-in logs each failed statement, and a
+                // full pipe would stop it.
+                var log = new System.Text.StringBuilder();
+                var listening = new System.Threading.ManualResetEventSlim();
+                _process.OutputDataReceived += (s, e) => { if (e.Data != null && e.Data.Contains("listening")) listening.Set(); };
+                _process.ErrorDataReceived += (s, e) => { lock (log) if (log.Length < 10000) log.AppendLine(e.Data); };
+                _process.Start();
+                _process.BeginOutputReadLine();
+                _process.BeginErrorReadLine();
+                if (!listening.Wait(TimeSpan.FromSeconds(60)))
+                {
+                    try { _process.Kill(); } catch (InvalidOperationException) { }
+                    lock (log) throw new InvalidOperationException("SQL Server stand-in did not start: " + log);
+                }
                 server = "127.0.0.1," + port;
             }
             ConnectionString = "Server=" + server + ";Database=AxTraxNG;User Id=sa;Password=standin;Connect Timeout=30";

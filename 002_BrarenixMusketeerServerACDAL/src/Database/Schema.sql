@@ -2656,14 +2656,18 @@ FROM tblEmployees e LEFT JOIN tblDepartment dp ON dp.IdDepartment = e.IdDepartme
 WHERE e.iEmployeeNum IN (SELECT ArrayID FROM dbo.SplitArrayIDs(@listUserId))
 GO
 
--- Rows the server needs to start: the run settings (one row, IdRun = 1), the first department
--- and access group, and the Master operator for the first logon (all rights, Modify = 2).
+-- Rows the server needs to start: the run settings (one row, IdRun = 1), the first department and
+-- access group (the ones whose members a deleted department or group falls back to),
+-- the Master operator for the first logon (all rights, Modify = 2) with the password "master",
+-- stored as the server's SimpleEncryptor stores passwords (SHA-256 in Base64).
 
 INSERT INTO tblRun (IdRun, iVersionDB, iVersionServer, iLanguage, dtValidFromTime, dtValidUntilTime)
 VALUES (1, 0, 1800, 0, '1900-01-01 00:00:00', '1900-01-01 23:59:59')
 GO
 INSERT INTO tblDepartment (IdDepartment, tDescDepartment) VALUES (1, N'General')
 GO
+INSERT INTO tblAccessGroup (IdAccessGroup, tDescAccessGroup, bEnabledAccessGroup) VALUES (1, N'General', 1)
+GO
 INSERT INTO tblOperators (IdOper, LoginName, Password, Config, Events, Networks, Operators, Users, AxTime, Reports, Visitors, Timing, Groups, GlobalStatusMaps, Limited, AutoLogoutTimeoutInMinutes)
-VALUES (1, N'Master', N'', 2, 2, 2, 2, 2, 2, 2, 2, 2, 2, 2, 0, 0)
+VALUES (1, N'Master', N'/GE7Tf1nNqe9JoyKDnTtDRwEqVn1nddO8odJg/1EP8k=', 2, 2, 2, 2, 2, 2, 2, 2, 2, 2, 2, 0, 0)
 GO
