@@ -417,6 +417,14 @@ namespace SqlServerStandIn
         }
         #endregion
 
+        /// <summary>The session as a new connection finds it (sp_reset_connection).</summary>
+        public void Reset(TokenWriter w)
+        {
+            Rollback(w);
+            _fmtOnly = false;
+            _prepared.Clear();
+        }
+
         #region transactions
         public void Begin(TokenWriter w)
         {

@@ -77,10 +77,14 @@ namespace SqlServerStandIn
             {
                 while (true)
                 {
-                    byte type;
-                    byte[] msg = ReadMessage(out type);
+                    byte type, status;
+                    byte[] msg = ReadMessage(out type, out status);
                     if (msg == null)
                         break;
+                    // A pooled connection taken again asks for its session to be reset: an
+                    // open transaction is rolled back (unless the client says to keep it).
+                    if ((status & 0x08) != 0 && _session != null)
+                        _session.Reset(new TokenWriter());
                     Handle(type, msg);
                 }
             }
@@ -97,9 +101,11 @@ namespace SqlServerStandIn
             }
         }
 
-        private byte[] ReadMessage(out byte type)
+        private byte[] ReadMessage(out byte type, out byte status)
         {
             type = 0;
+            status = 0;
+            bool first = true;
             var ms = new MemoryStream();
             var hdr = new byte[8];
             while (true)
@@ -107,6 +113,7 @@ namespace SqlServerStandIn
                 if (!ReadExact(hdr, 8))
                     return null;
                 type = hdr[0];
+                if (first) { status = hdr[1]; first = false; }
                 int len = (hdr[2] << 8) | hdr[3];
                 var body = new byte[len - 8];
                 if (!ReadExact(body, body.Length))
