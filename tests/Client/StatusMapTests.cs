@@ -1,0 +1,89 @@
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Runtime.Serialization.Formatters.Binary;
+using Brarenix.Musketeer.Client;
+using Brarenix.Musketeer.Shared.ACEntities;
+using Brarenix.Musketeer.Shared.BrarenixSystemEventArgs;
+using Xunit;
+
+namespace Brarenix.Tests.Client
+{
+    public class StatusMapTests
+    {
+        private static byte[] FontBytes()
+        {
+            using (MemoryStream ms = new MemoryStream())
+            {
+                new BinaryFormatter().Serialize(ms, new Font(FontFamily.GenericSansSerif, 8f));
+                return ms.ToArray();
+            }
+        }
+
+        private static StatusMapItemInfo DoorItem(int doorId, ShowOnMapStatus alarm)
+        {
+            return new StatusMapItemInfo
+            {
+                eType = eEntityType.etDOOR, EntityID = doorId, tDesc = "door " + doorId, tFont = FontBytes(),
+                Alarm = alarm, Status = ShowOnMapStatus.On, Antipassback = ShowOnMapStatus.None, IconSize = 32
+            };
+        }
+
+        private static frmStatusMap RunModeMap()
+        {
+            return new frmStatusMap(new BaseEntityInfo[] { new StatusMapInfo { ID = 1, tDesc = "map" } }, null, 0, true, true);
+        }
+
+        [Fact]
+        public void Map_ShowsADoorAlarmOnTheItemsSetToShowIt_UntilTheAlarmIsHandled()
+        {
+            OperatorInfo saved = Program.curOperator;
+            Program.curOperator = new OperatorInfo { Events = eOperatorAuthorized.Enable };
+            try
+            {
+                using (frmStatusMap map = RunModeMap())
+                {
+                    map.smControl.AddSmItem(DoorItem(5, ShowOnMapStatus.On));
+                    map.smControl.AddSmItem(DoorItem(6, ShowOnMapStatus.On));
+                    map.smControl.AddSmItem(DoorItem(7, ShowOnMapStatus.Off));
+                    SmItemDoor[] doors = map.smControl.Controls.OfType<SmItemDoor>().OrderBy(d => d.EntityID).ToArray();
+                    Assert.Equal(3, doors.Length);
+                    Assert.False(map.MapDesignMode);
+
+                    AlarmInfo alarm = new AlarmInfo { EventInfo = new EventPanelInfo { ID = 100, IdDoor = 5, iEventSource = 17 } };
+                    Assert.True(alarm.EventInfo.IsDoorEvent());
+                    Assert.True(map.ReceiveAlarm(alarm));
+                    Assert.True(doors[0].Alarm);
+                    Assert.False(doors[1].Alarm);
+
+                    AlarmInfo notShown = new AlarmInfo { EventInfo = new EventPanelInfo { ID = 101, IdDoor = 7, iEventSource = 17 } };
+                    Assert.False(map.ReceiveAlarm(notShown));
+                    Assert.False(doors[2].Alarm);
+
+                    map.ChangeDoorStatus(new DeviceEventArgs(default(AC215Commands), new BaseEntityInfo[] { new DoorInfo { ID = 5, wStatus = (byte)eInOutStatus.Open } }, 0, true));
+                    Assert.Equal(eInOutStatus.Open, doors[0].Status);
+                    Assert.Equal(eInOutStatus.Closed, doors[1].Status);
+
+                    map.ReceiveAlarmUpdate(alarm);
+                    Assert.False(doors[0].Alarm);
+                }
+            }
+            finally
+            {
+                Program.curOperator = saved;
+            }
+        }
+
+        [Fact]
+        public void Map_TakesAnEntityOnce()
+        {
+            SmControl control = new SmControl();
+            StatusMapInfo sub = new StatusMapInfo { ID = 3, tDesc = "sub map" };
+            control.AddSmItem(sub);
+            control.AddSmItem(sub);
+            control.AddSmItem(new StatusMapInfo { ID = 4, tDesc = "other" });
+            Assert.Equal(new[] { 3, 4 }, control.Controls.OfType<SmItemStatusMap>().Select(i => i.EntityID).OrderBy(i => i).ToArray());
+            Assert.Equal(ShowOnMapStatus.Off, control.Controls.OfType<SmItemStatusMap>().First().Info.Alarm);
+        }
+    }
+}
