@@ -41,6 +41,11 @@ namespace Brarenix.Musketeer.Shared.ACEntities
         NetworkProblem,     // Can't connect to modem / PC's network card
 
         // Names the client's status switches use: connected/enabled, switched off, no connection.
-        NetConnected = OK, Enabled = OK, NetNone = Disabled, None = TotalFail
+        NetConnected = OK, Enabled = OK, NetNone = Disabled, None = TotalFail,
+
+        // Names the modem status window uses: a modem that is connected, initialised but not
+        // connected, could not connect, has an error, or still hangs in its disconnection.
+        NETWORK_CONNECTED = OK, NETWORK_INITIALIZED = Disconnected, NETWORK_CONNECTION_FAILED = TotalFail,
+        NETWORK_ERROR = NetworkProblem, NETWORK_DISCONNECTION_FAILED = ModemDisconnecting
     }
 }

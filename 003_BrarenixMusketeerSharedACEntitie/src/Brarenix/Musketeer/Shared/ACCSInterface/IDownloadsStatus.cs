@@ -8,5 +8,6 @@ namespace Brarenix.Musketeer.Shared.ACCSInterface
     /// </summary>
     public interface IDownloadsStatus
     {
+        DownloadsStatusInfo[] GetDownloadsStatus();
     }
 }
