@@ -1,6 +1,8 @@
 using System.Collections.Generic;
+using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
+using Brarenix.Musketeer.Shared.ACEntities;
 using Brarenix.Musketeer.Shared.CommonHelpers;
 
 namespace Brarenix.Musketeer.Client
@@ -65,6 +67,34 @@ namespace Brarenix.Musketeer.Client
                 nodes = node.Nodes;
             }
             return node;
+        }
+        /// <summary>
+        /// The text colour of a network in the grids and the tree: the colours the operator chose
+        /// for a failed network and for failed panels, grey while disabled.
+        /// </summary>
+        public static Color NetworkColor(eNetworkStatus status, ColorInfo colors)
+        {
+            switch (status)
+            {
+                case eNetworkStatus.Disabled:
+                    return SystemColors.GrayText;
+                case eNetworkStatus.PanelsFailed:
+                    return colors != null ? colors.cPanelFailedColor : Color.Red;
+                case eNetworkStatus.TotalFail:
+                case eNetworkStatus.Disconnected:
+                case eNetworkStatus.NetworkProblem:
+                    return colors != null ? colors.cNetworkFailedColor : Color.Red;
+                default:
+                    return SystemColors.WindowText;
+            }
+        }
+
+        /// <summary>
+        /// NetworkColor of a status kept as a byte (wStatus).
+        /// </summary>
+        public static Color NetworkColor(this byte status, ColorInfo colors)
+        {
+            return NetworkColor((eNetworkStatus)status, colors);
         }
     }
 }
