@@ -4,9 +4,7 @@ using System.Drawing;
 using System.Windows.Forms;
 
 using Brarenix.Musketeer.Shared.ACEntities;
-using Brarenix.Musketeer.Shared.ClientCommonData;
 using Brarenix.Musketeer.Shared.SharedResources.Resources;
-using Brarenix.Musketeer.Shared.ServiceConsumer;
 using Brarenix.Musketeer.Shared;
 
 namespace Brarenix.Musketeer.Client

@@ -1,3 +1,4 @@
+using Brarenix.Musketeer.Shared.ACEntities;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
