@@ -114,10 +114,13 @@ namespace Brarenix.Musketeer.Client
 	    /// <summary>
 	    /// Returns the ID at tn's index in its parent's tag. The parent's tag may hold a
 	    /// BaseEntityInfo[] or an object[] of entities. Returns 0 when the tag object is null or of
-	    /// another type. tn must have a parent whose Tag is a CompositeObject.
+	    /// another type, or when tn is the root node.
 	    /// </summary>
 	    public static int GetParentMapID(TreeNode tn)
 	    {
+	        // The status maps' root node is a root of the tree: its maps have no parent map.
+	        if (tn.Parent == null)
+	            return 0;
 	        var comp = ((Shared.CommonHelpers.CompositeObject) tn.Parent.Tag).Object;
 	        if (comp != null)
 	        {
