@@ -11,6 +11,7 @@ namespace Brarenix.Musketeer.Client
     using Brarenix.Musketeer.Shared.ACEntities;
     using Brarenix.Musketeer.Shared.RILShared;
     using Brarenix.Musketeer.Shared.BrarenixSystemEventArgs;
+    using Brarenix.Musketeer.Shared.Utilities;
     using Brarenix.Musketeer.Shared.SharedResources;
     using Brarenix.Musketeer.Shared.SharedResources.Resources;
 

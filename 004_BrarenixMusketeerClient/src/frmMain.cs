@@ -43,6 +43,11 @@ namespace Brarenix.Musketeer.Client
         public static frmBaseGrid frm;
 
         /// <summary>
+        /// The WPF grid window shown for the selected node (panels, networks...); null when none is.
+        /// </summary>
+        public Form frmWpf;
+
+        /// <summary>
         /// True while a grid row is being edited, so a refresh does not overwrite it.
         /// </summary>
         public static bool isEditing;
@@ -221,6 +226,25 @@ namespace Brarenix.Musketeer.Client
             BuildTree();
             // Alarms reach the events pane, the status map and the alarm popups.
             EventManager.Instance.AddWrapper(AlarmWrapper.Instance);
+            // The wrappers that follow the server's events all the time (device status, records,
+            // system and panel events, HLX replies for the windows that wait on them); the
+            // wrappers of one test or search are added by their windows.
+            foreach (EventWrapper wrapper in new EventWrapper[]
+            {
+                ChangeDoorStatusWrapper.Instance, ChangeInputStatusWrapper.Instance, ChangeOutputStatusWrapper.Instance,
+                ChangeReaderStatusWrapper.Instance, ChangeNetworkStatusWrapper.Instance, DataBaseActionsWrapper.Instance,
+                SystemWrapper.Instance, PoolingEventWrapper.Instance, MotionStatusWrapper.Instance, SnapshotWrapper.Instance,
+                TerminalSnapshotWrapper.Instance, RecordStatusWrapper.Instance, UpdateAlarmWrapper.Instance,
+                UpdateAntipassWrapper.Instance, HlxCameraLinkWrapper.Instance, HlxEventsReceivedWrapper.Instance,
+                HlxAutomationConfigurationReceivedWrapper.Instance, HlxAutomationKeyOptionReceivedWrapper.Instance,
+                HlxCommunicationNumbersAndCodesReceivedWrapper.Instance, HlxDebugStatusReceivedWrapper.Instance,
+                HlxEnrollingReceivedWrapper.Instance, HlxEraseEndedReceivedWrapper.Instance, HlxGPRSSettingsReceivedWrapper.Instance,
+                HlxGlobalCommunicationSettingsReceivedWrapper.Instance, HlxInstallerCodeReceivedWrapper.Instance,
+                HlxLinkedMessageFinishedWrapper.Instance, HlxMessagesConfigurationReceivedWrapper.Instance,
+                HlxRSSIReceivedWrapper.Instance, HlxSecurityConfigurationReceivedWrapper.Instance, HlxTimeOutNowWrapper.Instance,
+                HlxWrongBlockReceivedWrapper.Instance, HlxWrongDateReceivedWrapper.Instance, HlxZoneInformationReceivedWrapper.Instance
+            })
+                EventManager.Instance.AddWrapper(wrapper);
             EventManager.Instance.LocalizeWrappers();
         }
 
