@@ -26,6 +26,7 @@ namespace Brarenix.Musketeer.Client
         private ToolStrip tsMap;
         private ToolStripButton tsbDesignMode;
         private ToolStripButton tsbSave;
+        private ToolStripTextBox tstDesc;
         private bool isDirty;
 
         public frmStatusMap(BaseEntityInfo[] baseEntityInfos, frmBaseGrid frmGrid, object rowTag, bool isUpdateOperation, bool bFormInRunMode)
@@ -39,7 +40,11 @@ namespace Brarenix.Musketeer.Client
             if (!tsbDesignMode.Enabled)
                 tsbDesignMode.Checked = false;
             if (baseEntityInfo != null)
+            {
                 Text = Strings.strStatusMap + " - " + baseEntityInfo.tDesc;
+                tstDesc.Text = baseEntityInfo.tDesc;
+            }
+            tstDesc.TextChanged += delegate { HasChanges(); };
         }
 
         /// <summary>
@@ -111,8 +116,22 @@ namespace Brarenix.Musketeer.Client
         private void SaveMap()
         {
             StatusMapInfo map = baseEntityInfo as StatusMapInfo;
-            if (map == null || map.ID <= 0)
+            if (map == null)
                 return;
+            map.tDesc = tstDesc.Text;
+            if (map.ID <= 0)
+            {
+                // A new map is added through its grid first (the grid gives it its ID and its
+                // tree node).
+                if (frmGrid == null)
+                    return;
+                frmGrid.newEntity = map;
+                frmGrid.InsertEntity(frmGrid.grdBase.Rows.Add());
+                frmGrid.newEntity = null;
+                isUpdateOperation = true;
+                if (map.ID <= 0)
+                    return;
+            }
             if (smControl.BackgroundImage != null)
             {
                 using (MemoryStream ms = new MemoryStream())
@@ -381,7 +400,8 @@ namespace Brarenix.Musketeer.Client
             tsbSave = new ToolStripButton(Strings.strSave) { Name = "tsbSave", Enabled = false };
             tsbSave.Click += tsbSave_Click;
             tsMap = new ToolStrip { Name = "tsMap", Dock = DockStyle.Top };
-            tsMap.Items.AddRange(new ToolStripItem[] { tsbDesignMode, tsbSave });
+            tstDesc = new ToolStripTextBox { Name = "tstDesc", Width = 200 };
+            tsMap.Items.AddRange(new ToolStripItem[] { tsbDesignMode, tsbSave, new ToolStripLabel(Strings.strDescription), tstDesc });
             Controls.Add(pnlMap);
             Controls.Add(tsMap);
             ClientSize = new Size(800, 600);
