@@ -63,6 +63,21 @@ namespace Brarenix.Musketeer.Client
             ResponseReceived(command, success, args, true);
         }
 
+        /// <summary>
+        /// The panel answered as another HLX type than the one configured: the transfer stops, the
+        /// window says so and closes.
+        /// </summary>
+        public void InvalidTypeRecognized()
+        {
+            this.SafeInvoke(() =>
+            {
+                tmrReply.Stop();
+                lstReplies.Items.Add(Strings.strInvalidTypeRecognized);
+                MessageBox.Show(this, Strings.strInvalidTypeRecognized, Text, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                Close();
+            });
+        }
+
         protected override void Dispose(bool disposing)
         {
             if (disposing)
