@@ -36,6 +36,31 @@ namespace DevExpress.Mvvm
         void Close();
     }
 
+    public static class IDataErrorInfoHelper
+    {
+        /// <summary>
+        /// True when the owner or one of its properties reports an error; properties that are
+        /// themselves IDataErrorInfo are looked into down to the given depth.
+        /// </summary>
+        public static bool HasErrors(System.ComponentModel.IDataErrorInfo owner, int deep = 2)
+        {
+            if (owner == null || deep <= 0)
+                return false;
+            if (!string.IsNullOrEmpty(owner.Error))
+                return true;
+            foreach (var property in owner.GetType().GetProperties())
+            {
+                if (!property.CanRead || property.GetIndexParameters().Length > 0)
+                    continue;
+                if (!string.IsNullOrEmpty(owner[property.Name]))
+                    return true;
+                if (HasErrors(property.GetValue(owner) as System.ComponentModel.IDataErrorInfo, deep - 1))
+                    return true;
+            }
+            return false;
+        }
+    }
+
     public static class MessageBoxServiceExtensions
     {
         public static void ShowMessage(this IMessageBoxService service, string messageBoxText, string caption)

@@ -135,6 +135,8 @@ namespace DevExpress.Xpf.LayoutControl
 
         public double ItemSpace { get; set; }
 
+        public HorizontalAlignment HorizontalContentAlignment { get; set; }
+
     }
 
     public class LayoutControl : LayoutGroup

@@ -8,5 +8,10 @@ namespace Brarenix.Musketeer.Shared.ACCSInterface
     /// </summary>
     public interface ILPCredentials
     {
+        LPConversionTableInfo[] GetLPConversionTables();
+        LPConversionTableInfo InsertLPConversionTable(LPConversionTableInfo conversionTableInfo);
+        bool UpdateLPConversionTable(LPConversionTableInfo conversionTableInfo);
+        bool DeleteLPConversionTableByID(int conversionTableInfoId);
+        int GetLPCredentialsCountByConversionTableID(int conversionTableID);
     }
 }
