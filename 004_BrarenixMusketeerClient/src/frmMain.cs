@@ -232,7 +232,8 @@ namespace Brarenix.Musketeer.Client
             foreach (EventWrapper wrapper in new EventWrapper[]
             {
                 ChangeDoorStatusWrapper.Instance, ChangeInputStatusWrapper.Instance, ChangeOutputStatusWrapper.Instance,
-                ChangeReaderStatusWrapper.Instance, ChangeNetworkStatusWrapper.Instance, DataBaseActionsWrapper.Instance,
+                ChangeReaderStatusWrapper.Instance, ChangeNetworkStatusWrapper.Instance, NetworkStatusReceivedWrapper.Instance,
+                DataBaseActionsWrapper.Instance,
                 SystemWrapper.Instance, PoolingEventWrapper.Instance, MotionStatusWrapper.Instance, SnapshotWrapper.Instance,
                 TerminalSnapshotWrapper.Instance, RecordStatusWrapper.Instance, UpdateAlarmWrapper.Instance,
                 UpdateAntipassWrapper.Instance, HlxCameraLinkWrapper.Instance, HlxEventsReceivedWrapper.Instance,
