@@ -23,9 +23,9 @@ namespace Brarenix.Tests.Bio
         /// Registers a fresh database and logger (and, when given, device services) and returns
         /// the database.
         /// </summary>
-        public static FakeBioDBService Setup(Int32 limit = 10, ITerminal8000Service sdk8000 = null, ITerminal9000Service sdk9000 = null)
+        public static FakeBioDBService Setup(ITerminal8000Service sdk8000 = null, ITerminal9000Service sdk9000 = null)
         {
-            var db = new FakeBioDBService { Limit = limit };
+            var db = new FakeBioDBService();
             BioServiceLocator.Instance.Register<IBioLogger>(new NullBioLogger());
             BioServiceLocator.Instance.Register<IBioDBService>(db);
             if (sdk8000 != null) BioServiceLocator.Instance.Register(sdk8000);
@@ -86,7 +86,6 @@ namespace Brarenix.Tests.Bio
     internal class FakeBioDBService : IBioDBService
     {
         private readonly Object sync = new Object();
-        public Int32 Limit { get; set; }
         public List<TerminalInfo> Terminals { get; } = new List<TerminalInfo>();
         public List<FingerprintDownloadInfo> Downloads { get; } = new List<FingerprintDownloadInfo>();
         public ConcurrentDictionary<Int32, TerminalStatus> Statuses { get; } = new ConcurrentDictionary<Int32, TerminalStatus>();
@@ -99,7 +98,7 @@ namespace Brarenix.Tests.Bio
         }
 
         public TerminalInfo[] GetTerminals() => Terminals.ToArray();
-        public Int32 GetTerminalsLimit() => Limit;
+        public Int32 GetTerminalsLimit() => 0;
         public TerminalCapacity[] GetTerminalsCapacity() => new TerminalCapacity[0];
         public Boolean UpdateTerminalStatus(Int32 terminalId, TerminalStatus status)
         {

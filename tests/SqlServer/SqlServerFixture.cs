@@ -1,5 +1,5 @@
 // Starts the SQL Server stand-in (stubs/SqlServer) for the tests of this folder: on the address
-// that BRARENIX_SQLSERVER names ("127.0.0.1,port", set by .ci/run when it started one), or else
+// that BRARENIX_SQLSERVER names ("127.0.0.1,port"), or else
 // as a process of its own on a free 127.0.0.1 port with a new database built from 002's schema
 // (the copy of Schema.sql beside the stand-in).
 using System;
