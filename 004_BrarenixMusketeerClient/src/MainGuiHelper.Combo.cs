@@ -31,15 +31,18 @@ namespace Brarenix.Musketeer.Client
         }
 
         /// <summary>
-        /// Gives the grid column the items; a cell's value is the item's index, its text the item's text.
+        /// Gives the grid column the items, firstItem (when given) before them; a cell's value is
+        /// the item's index, its text the item's text.
         /// </summary>
-        public static void CompositeStringsToComboBoxColumn(DataGridViewComboBoxColumn column, IEnumerable<CompositeString> items)
+        public static void CompositeStringsToComboBoxColumn(DataGridViewComboBoxColumn column, IEnumerable<CompositeString> items, CompositeString firstItem = null)
         {
             if (column == null)
                 return;
             column.Items.Clear();
             column.DisplayMember = "StringValue";
             column.ValueMember = "Index";
+            if (firstItem != null)
+                column.Items.Add(firstItem);
             if (items != null)
                 column.Items.AddRange(items.Cast<object>().ToArray());
         }

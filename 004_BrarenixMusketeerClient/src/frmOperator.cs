@@ -65,7 +65,7 @@ namespace Brarenix.Musketeer.Client
                     pnlMain.Enabled = false;
                     foreach (DataGridViewRow row in grdOperator.Rows)
                     {
-                        row.Cells[1].Style.BackColor = frmOperator.DISABLE_COLOR;
+                        row.Cells[1].Style.BackColor = DISABLE_COLOR;
 
                     }
                 }

@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using Brarenix.Musketeer.Shared.ACEntities;
 using Brarenix.Musketeer.Shared.CommonHelpers;
 using Brarenix.Musketeer.Shared.RILShared;
-using Brarenix.Musketeer.Client.TcpipConfig;
 using Brarenix.Musketeer.Shared.SharedResources.Resources;
 
 namespace Brarenix.Musketeer.Client
