@@ -77,5 +77,13 @@ namespace HikVisionSdk
             time = default(DateTime);
             return userId >= 0;
         }
+        /// <summary>
+        /// Saves a channel's current picture as a JPEG file; false when the recorder is not
+        /// reached (always, in this stand-in).
+        /// </summary>
+        public static bool CaptureJPEGPicture(int userId, int channel, string fileName)
+        {
+            return false;
+        }
     }
 }

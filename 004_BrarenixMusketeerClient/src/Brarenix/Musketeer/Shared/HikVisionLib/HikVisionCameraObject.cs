@@ -97,6 +97,14 @@ namespace Brarenix.Musketeer.Shared.HikVisionLib
             return IsConnected && NetSdk.GetDeviceTime(userId, out time) ? time : new DateTime(0);
         }
 
+        /// <summary>
+        /// Saves the channel's current picture as a JPEG file; false when it could not.
+        /// </summary>
+        public bool CaptureSnapshot(string fileName)
+        {
+            return IsConnected && NetSdk.CaptureJPEGPicture(userId, Info.iChanel, fileName);
+        }
+
         public bool SetDateTime(DateTime time)
         {
             return IsConnected && NetSdk.SetDeviceTime(userId, time);
