@@ -240,7 +240,10 @@ namespace Brarenix.Musketeer.Server.ACDAL
                     new object[] { "@del", del }.Concat(nameValues).ToArray());
         }
 
-        private static string ReaderList(IEnumerable<int> readerIDs) => string.Join(",", (readerIDs ?? new int[0]).Select(r => r.ToString()).DefaultIfEmpty("-1"));
+        /// <summary>The readers as parameters @r0, @r1 ... (one that matches nothing when there are none).</summary>
+        private static object[] ReaderParameters(IEnumerable<int> readerIDs) => (readerIDs ?? new int[0]).DefaultIfEmpty(-1).SelectMany((r, i) => new object[] { "@r" + i, r }).ToArray();
+
+        private static string ReaderList(object[] readerParameters) => string.Join(",", readerParameters.Where((p, i) => i % 2 == 0));
 
         public Dictionary<int, int> GetSumDownloadsPerTerminal()
         {
@@ -260,9 +263,9 @@ namespace Brarenix.Musketeer.Server.ACDAL
         {
             using (IDbConnection con = CreateConnection())
             using (IDbCommand cmd = CreateCommand(
-                "SELECT TOP " + count + " d.IdDownload, d.TerminalId, d.WiegandId, d.bDeleted, t.Description AS TerminalName, w.UserId, e.tFirstName, e.tLastName " +
+                "SELECT TOP (@count) d.IdDownload, d.TerminalId, d.WiegandId, d.bDeleted, t.Description AS TerminalName, w.UserId, e.tFirstName, e.tLastName " +
                 "FROM tblBioDownload d LEFT JOIN tblBioTerminal t ON t.IdTerminal = d.TerminalId " +
-                "LEFT JOIN (" + BioSql.UserWiegand + ") w ON w.WiegandId = d.WiegandId LEFT JOIN tblEmployees e ON e.iEmployeeNum = w.UserId WHERE d.TerminalId = @id ORDER BY d.IdDownload", con).With("@id", terminalId))
+                "LEFT JOIN (" + BioSql.UserWiegand + ") w ON w.WiegandId = d.WiegandId LEFT JOIN tblEmployees e ON e.iEmployeeNum = w.UserId WHERE d.TerminalId = @id ORDER BY d.IdDownload", con).With("@id", terminalId).With("@count", count))
             {
                 var rows = BioSql.Read(cmd, dr => new
                 {
@@ -291,9 +294,9 @@ namespace Brarenix.Musketeer.Server.ACDAL
         {
             using (IDbConnection con = CreateConnection())
             using (IDbCommand cmd = CreateCommand(
-                "SELECT TOP " + count + " d.IdDownload, d.TerminalId, d.WiegandId, d.bDeleted, t.Description AS TerminalName, w.UserId, e.tFirstName, e.tLastName " +
+                "SELECT TOP (@count) d.IdDownload, d.TerminalId, d.WiegandId, d.bDeleted, t.Description AS TerminalName, w.UserId, e.tFirstName, e.tLastName " +
                 "FROM tblBioFaceDownload d LEFT JOIN tblBioTerminal t ON t.IdTerminal = d.TerminalId " +
-                "LEFT JOIN (" + BioSql.UserWiegand + ") w ON w.WiegandId = d.WiegandId LEFT JOIN tblEmployees e ON e.iEmployeeNum = w.UserId WHERE d.TerminalId = @id ORDER BY d.IdDownload", con).With("@id", terminalId))
+                "LEFT JOIN (" + BioSql.UserWiegand + ") w ON w.WiegandId = d.WiegandId LEFT JOIN tblEmployees e ON e.iEmployeeNum = w.UserId WHERE d.TerminalId = @id ORDER BY d.IdDownload", con).With("@id", terminalId).With("@count", count))
             {
                 var rows = BioSql.Read(cmd, dr => new
                 {
@@ -353,8 +356,9 @@ namespace Brarenix.Musketeer.Server.ACDAL
 
         private void ByAccessGroup(bool face, int[] readerIDs, int accessGroupId, bool del)
         {
-            Queue(face, "SELECT IdTerminal FROM tblBioTerminal WHERE ACReaderId IN (" + ReaderList(readerIDs) + ")",
-                  "SELECT iEmployeeNum FROM tblEmployees WHERE IdAccessGroup = @group", del, "@group", accessGroupId);
+            object[] readers = ReaderParameters(readerIDs);
+            Queue(face, "SELECT IdTerminal FROM tblBioTerminal WHERE ACReaderId IN (" + ReaderList(readers) + ")",
+                  "SELECT iEmployeeNum FROM tblEmployees WHERE IdAccessGroup = @group", del, new object[] { "@group", accessGroupId }.Concat(readers).ToArray());
         }
 
         /// <summary>
