@@ -603,7 +603,8 @@ namespace Brarenix.Musketeer.Client
             // The status map stays open beside the grids, which add their entities to it.
             if (form is frmStatusMap)
             {
-                form.Show(fMain ?? (IWin32Window)Program.frmMainObj);
+                if (!form.Visible)
+                    form.Show(fMain ?? (IWin32Window)Program.frmMainObj);
                 form.Activate();
                 return;
             }
