@@ -237,6 +237,8 @@ namespace Brarenix.Musketeer.Client
                 SystemWrapper.Instance, PoolingEventWrapper.Instance, MotionStatusWrapper.Instance, SnapshotWrapper.Instance,
                 TerminalSnapshotWrapper.Instance, RecordStatusWrapper.Instance, UpdateAlarmWrapper.Instance,
                 UpdateAntipassWrapper.Instance, HlxCameraLinkWrapper.Instance, HlxEventsReceivedWrapper.Instance,
+                HlxStatusChangedWrapper.Instance, HlxWrongTypeDetectedWrapper.Instance, HlxAcknowledgeReceivedWrapper.Instance,
+                HlxPanelInformationReceivedWrapper.Instance,
                 HlxAutomationConfigurationReceivedWrapper.Instance, HlxAutomationKeyOptionReceivedWrapper.Instance,
                 HlxCommunicationNumbersAndCodesReceivedWrapper.Instance, HlxDebugStatusReceivedWrapper.Instance,
                 HlxEnrollingReceivedWrapper.Instance, HlxEraseEndedReceivedWrapper.Instance, HlxGPRSSettingsReceivedWrapper.Instance,
