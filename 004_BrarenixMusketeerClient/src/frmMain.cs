@@ -238,7 +238,7 @@ namespace Brarenix.Musketeer.Client
                 TerminalSnapshotWrapper.Instance, RecordStatusWrapper.Instance, UpdateAlarmWrapper.Instance,
                 UpdateAntipassWrapper.Instance, HlxCameraLinkWrapper.Instance, HlxEventsReceivedWrapper.Instance,
                 HlxStatusChangedWrapper.Instance, HlxWrongTypeDetectedWrapper.Instance, HlxAcknowledgeReceivedWrapper.Instance,
-                HlxPanelInformationReceivedWrapper.Instance,
+                HlxPanelInformationReceivedWrapper.Instance, HaspStatusChangedWrapper.Instance,
                 HlxAutomationConfigurationReceivedWrapper.Instance, HlxAutomationKeyOptionReceivedWrapper.Instance,
                 HlxCommunicationNumbersAndCodesReceivedWrapper.Instance, HlxDebugStatusReceivedWrapper.Instance,
                 HlxEnrollingReceivedWrapper.Instance, HlxEraseEndedReceivedWrapper.Instance, HlxGPRSSettingsReceivedWrapper.Instance,
