@@ -368,7 +368,7 @@ namespace Brarenix.Musketeer.Client
                                     if (runInfo.bTimeKeeper)
                                     {
                                         // Get the current selected endsystem to refresh the grid view                        
-                                        if (frmMain.frm is frmUsersGrid || frmMain.frm is frmVisitorsGrid || frmMain.frm is frmDepartmentsUsersGrid || frmMain.frm is frmCardsGrid)
+                                        if (frmMain.frm is frmVisitorsGrid || frmMain.frm is frmDepartmentsUsersGrid || frmMain.frm is frmCardsGrid)
                                         {
                                             Program.frmMainObj.tvwMain.CollapseAll();
                                             // The root node is clicked after CollapseAll, so the

@@ -74,6 +74,28 @@ namespace Brarenix.Musketeer.Client
         public readonly Dictionary<int, Shared.VallafenLib.VallafenServerObject> VallafenServers = new Dictionary<int, Shared.VallafenLib.VallafenServerObject>();
 
         /// <summary>
+        /// The open list of the ViTrax (Vallafen) servers; null while it is closed.
+        /// </summary>
+        public frmVallafenServerList ServerVallafenListForm;
+
+        /// <summary>
+        /// Links the client to a ViTrax (Vallafen) server added on the server: its cameras are
+        /// read and it is connected and kept in VallafenServers.
+        /// </summary>
+        public void AddVallafenServer(VallaFenServerInfo server)
+        {
+            var serverObject = Shared.VallafenLib.VallafenServerObject.CreateVallafenServer(server,
+                frmServerRequest.CameraViTraxs_GetCameraVallaFenByVallafenServerId(server.ID));
+            lock (VallafenServers)
+            {
+                if (VallafenServers.ContainsKey(server.ID))
+                    return;
+                VallafenServers.Add(server.ID, serverObject);
+            }
+            serverObject.Connect();
+        }
+
+        /// <summary>
         /// The last click on the tree.
         /// </summary>
         public TreeNodeMouseClickEventArgs e;
