@@ -60,9 +60,9 @@ namespace Brarenix.Musketeer.Client
 				{
 					DeviceEventArgs args = (DeviceEventArgs)e;
 					EventPanelInfo info = (EventPanelInfo)args.EntityArr[0];
-					// Only ACOperation.Event commands are shown. Limited operators also need the
+					// Only AC215Commands.Event commands are shown. Limited operators also need the
 					// event to pass CheckEvent.
-					if (args.ACCommand == ACOperation.Event)
+					if (args.ACCommand == AC215Commands.Event)
 						if (!Program.curOperator.Limited || MainGuiHelper.CheckEvent(info))
 						{
 							// Events whose real time is more than 24 hours after client start are
