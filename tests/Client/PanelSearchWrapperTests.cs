@@ -12,7 +12,6 @@ namespace Brarenix.Tests.Client
     /// The panel search and panel test replies reach the open find-panels and firmware windows
     /// through their wrappers.
     /// </summary>
-    [Collection("Remoting")]
     public class PanelSearchWrapperTests
     {
         public PanelSearchWrapperTests()
