@@ -48,6 +48,11 @@ namespace Brarenix.Musketeer.Client
         public Form frmWpf;
 
         /// <summary>
+        /// The panel groups view while it is shown; null otherwise.
+        /// </summary>
+        public Controls.WpfUserControls.UserControlPanelGroupsView userControlPanelGroupsView;
+
+        /// <summary>
         /// True while a grid row is being edited, so a refresh does not overwrite it.
         /// </summary>
         public static bool isEditing;
