@@ -416,7 +416,7 @@ namespace Brarenix.Musketeer.Client
                 UpdatePopupMenu(KindOf(field));
                 BaseMenuStrip.Show(field, e.Location);
             }
-            else if (e.Button == MouseButtons.Left)
+            else if (e.Button == MouseButtons.Left && KindOf(field) != FieldKind.CardPicture)
             {
                 dragging = true;
                 baseOrigLocation = field.Location;
