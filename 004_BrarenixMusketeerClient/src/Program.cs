@@ -43,6 +43,7 @@ namespace Brarenix.Musketeer.Client
         public static String _ServerPCName = "";
 
         public static bool TimeKeeper { get; set; }
+        public static Helpers.AutoLogoutManager AutoLogoutManager { get; set; }
 
 
         /// <summary>

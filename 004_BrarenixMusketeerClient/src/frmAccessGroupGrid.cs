@@ -30,7 +30,7 @@ namespace Brarenix.Musketeer.Client
             {
                 // Rebuilt from the tree on every read and skips the entry with ID 1. The cast
                 // throws if any other entry is not a TimezoneInfo.
-                timezoneInfos = MainTree.timezonesNode.GetArray<BaseEntityInfo>().Where(info => info.ID != 1).Cast<TimezoneInfo>().ToArray();
+                timezoneInfos = NodeEx.GetArray<BaseEntityInfo>(MainTree.timezonesNode).Where(info => info.ID != 1).Cast<TimezoneInfo>().ToArray();
                 return timezoneInfos;
             }
         }
@@ -92,8 +92,8 @@ namespace Brarenix.Musketeer.Client
             // the ID is 0 and nothing opens.
             if (GetMaxEntities() > 0)
             {
-                ((frmMain) frmMain.frm).currentPage = 0;
-                ((frmMain) frmMain.frm).RefreshGrid();
+                frmMain.frm.currentPage = 0;
+                frmMain.frm.RefreshGrid();
 
                 using (frmAccessGroup frm = new frmAccessGroup(AccessGroupId, AccessGroupName))
                 {
@@ -152,7 +152,7 @@ namespace Brarenix.Musketeer.Client
                 var selectedindex = Program.frmMainObj.e.Node.Index;
                 if (Program.frmMainObj.e.Node.Parent != null)
                 {
-                    var accessGroups = Program.frmMainObj.e.Node.Parent.GetArray<BaseEntityInfo>();
+                    var accessGroups = NodeEx.GetArray<BaseEntityInfo>(Program.frmMainObj.e.Node.Parent);
                     if (accessGroups != null)
                     {
                         AccessGroupId = accessGroups[selectedindex].ID;

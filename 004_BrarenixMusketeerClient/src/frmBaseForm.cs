@@ -37,6 +37,9 @@ namespace Brarenix.Musketeer.Client
         /// </summary>
         protected bool isValidated;
 
+        /// <summary>Runs the Validating of the controls under parent (null: the whole form); false when one fails.</summary>
+        protected bool Validate(ContainerControl parent) { return (parent ?? this).ValidateChildren(); }
+
         public frmBaseForm()
         {
             InitializeBaseForm();

@@ -25,7 +25,7 @@ namespace Brarenix.Musketeer.Client
     {
         public const string MANIFEST_FOLDER = "Manifests";
 
-        public DataGridView grdBase;
+        public DGVWithImage grdBase;
         public ToolStrip toolBarMain;
 
         /// <summary>
@@ -132,7 +132,7 @@ namespace Brarenix.Musketeer.Client
         private void InitializeGrid()
         {
             fMain = Program.frmMainObj;
-            grdBase = new DataGridView();
+            grdBase = new DGVWithImage();
             grdBase.Name = "grdBase";
             grdBase.Dock = DockStyle.Fill;
             grdBase.AllowUserToAddRows = false;

@@ -1,7 +1,4 @@
 using FarsiLibrary.Win;
-using RILRuntimeExceptionLib;
-using Brarenix.Musketeer.Client.DynamicUIControls;
-using Brarenix.Musketeer.Client.DynamicUIControls.Enums;
 using Brarenix.Musketeer.Client.Properties;
 using Brarenix.Musketeer.Shared;
 using Brarenix.Musketeer.Shared.ACEntities;

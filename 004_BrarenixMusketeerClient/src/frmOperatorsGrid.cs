@@ -131,7 +131,7 @@ namespace Brarenix.Musketeer.Client
                 if (this.baseEntityInfos.Length > 0)
                 {
                     // Update the entitiesInfo according to row; we will send it to the dal:
-                    this.UpdateEntity(this.baseEntityInfos[(int)rowTag]);
+                    base.UpdateEntity(rowIndex, rowTag);
 
                     // Update in DAL:
                     frmServerRequest.Operators_UpdateOperator((OperatorInfo)this.baseEntityInfos[(int)rowTag], true);

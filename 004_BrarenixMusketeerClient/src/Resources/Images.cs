@@ -13,5 +13,11 @@ namespace Brarenix.Musketeer.Client.Resources
         {
             get { return new Bitmap(1, 1); }
         }
+
+        /// <summary>The root grid's logo, drawn in its corner.</summary>
+        internal static Bitmap AxTraxNGLogoWithBorder
+        {
+            get { return new Bitmap(1, 1); }
+        }
     }
 }
