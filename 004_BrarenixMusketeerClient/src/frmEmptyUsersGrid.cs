@@ -1,5 +1,6 @@
 using System;
 using System.Windows.Forms;
+using Brarenix.Musketeer.Shared.ACEntities;
 using Brarenix.Musketeer.Shared.SharedResources.Resources;
 
 namespace Brarenix.Musketeer.Client

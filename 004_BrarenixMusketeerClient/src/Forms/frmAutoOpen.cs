@@ -155,7 +155,7 @@ namespace Brarenix.Musketeer.Client.Forms
             this.lblTime = new System.Windows.Forms.Label();
             this.dtpTime = new System.Windows.Forms.DateTimePicker();
             this.lblReaders = new System.Windows.Forms.Label();
-            this.dslReaders = new Brarenix.Musketeer.Client.Forms.SelectionList();
+            this.dslReaders = new Brarenix.Musketeer.Client.SelectionList();
             this.pnlMain.SuspendLayout();
             this.pnlButtons.SuspendLayout();
             this.SuspendLayout();
