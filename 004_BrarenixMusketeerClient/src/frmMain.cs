@@ -258,7 +258,7 @@ namespace Brarenix.Musketeer.Client
             // wrappers of one test or search are added by their windows.
             foreach (EventWrapper wrapper in new EventWrapper[]
             {
-                ChangeDoorStatusWrapper.Instance, ChangeInputStatusWrapper.Instance, ChangeOutputStatusWrapper.Instance,
+                AccessWrapper.Instance, ChangeDoorStatusWrapper.Instance, ChangeInputStatusWrapper.Instance, ChangeOutputStatusWrapper.Instance,
                 ChangeReaderStatusWrapper.Instance, ChangeNetworkStatusWrapper.Instance, NetworkStatusReceivedWrapper.Instance,
                 DataBaseActionsWrapper.Instance,
                 SystemWrapper.Instance, PoolingEventWrapper.Instance, MotionStatusWrapper.Instance, SnapshotWrapper.Instance,

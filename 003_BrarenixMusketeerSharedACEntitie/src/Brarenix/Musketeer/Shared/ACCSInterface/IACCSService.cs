@@ -22,7 +22,7 @@ namespace Brarenix.Musketeer.Shared.ACCSInterface
         ICardDesignField, ITimeKeeper, ISite, ILprServer, IVehicle, IVehicleManufactor, IVehicleType,
         IVehicleAccessGroup, IVehicleAccessGrpCameraTZ, ILPROutput, IAlarmRemark, ILprCamera,
         IInterlockGroup, IEventsNotification, IDahuaServer, IDahuaCamera, IInputLpr, IUserSettingsService,
-        INetworkConnectionStatus, IDownloadsStatus, ILPCredentials,
+        INetworkConnectionStatus, IDownloadsStatus, ILPCredentials, ICommonEntities,
         IServerStatusOperations
     {
     }
