@@ -11,6 +11,18 @@ namespace Brarenix.Musketeer.Client
     {
         private readonly Dictionary<BaseEntityInfo, int> initLocations = new Dictionary<BaseEntityInfo, int>();
 
+        public EntityLocation()
+        {
+        }
+
+        /// <summary>
+        /// The entities' present positions taken as their first.
+        /// </summary>
+        public EntityLocation(BaseEntityInfo[] infos)
+        {
+            SetCurrentLocation(infos);
+        }
+
         /// <summary>
         /// Records that the entity's node stands at index.
         /// </summary>

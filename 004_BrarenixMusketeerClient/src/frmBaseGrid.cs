@@ -432,6 +432,24 @@ namespace Brarenix.Musketeer.Client
         }
 
         /// <summary>
+        /// The user counter button (UserCount) is on for one selected user while some panel
+        /// counts users.
+        /// </summary>
+        protected void UserCounterButton()
+        {
+            if (toolBarMain.Items.ContainsKey("UserCount"))
+                toolBarMain.Items["UserCount"].Enabled = grdBase.SelectedRows.Count == 1 && frmServerRequest.Panels_GetPanelsWithUserCounter().Length > 0;
+        }
+
+        /// <summary>
+        /// A new result set starts on its first page.
+        /// </summary>
+        public void SetPages()
+        {
+            currentPage = 0;
+        }
+
+        /// <summary>
         /// Selects the whole row of the current cell.
         /// </summary>
         public void SelectWholeRow()

@@ -333,7 +333,7 @@ namespace Brarenix.Musketeer.Client
             try
             {
                 bool enabled = false;
-                frmBaseGrid.SelectWholeRow();
+                SelectWholeRow();
                 if ((grdBase.SelectedRows.Count == 1) && (baseEntityInfos.Length != 0))
                 {
                     // Stored for CardList, UserCount and PrintCards.
@@ -375,6 +375,15 @@ namespace Brarenix.Musketeer.Client
             {
                 RILCommonDebug.ErrorLog(ex);
             }
+        }
+
+        /// <summary>
+        /// Visitors are edited only with read-write rights on visitors, never in TimeKeeper mode.
+        /// </summary>
+        private void UserVisitorOperatorRights()
+        {
+            if (Program.curOperator.Visitors != Brarenix.Musketeer.Shared.ACEntities.eOperatorAuthorized.ReadWrite || Program.TimeKeeper)
+                ReadOnlyStatus();
         }
 
         /// <summary>
