@@ -125,19 +125,27 @@ namespace Brarenix.Tests.Connection
             bool last = true;
             Action<bool> onStatus = up => { last = up; changed.Set(); };
             PoolingServiceHandling.Instance.ConnectionStatus += onStatus;
+            bool withdrawn = false;
             try
             {
+                // An earlier test may have withdrawn the server for a moment: one poll sees it up first.
+                Thread.Sleep(6000);
+                changed.Reset();
                 fixture.Withdraw();
+                withdrawn = true;
                 Assert.True(changed.WaitOne(15000));
                 Assert.False(last);
 
                 fixture.Publish();
+                withdrawn = false;
                 Assert.True(changed.WaitOne(15000));
                 Assert.True(last);
                 Assert.Equal(PoolingServiceHandling.Instance.ConsumerName, fixture.Server.Subscriber);
             }
             finally
             {
+                if (withdrawn)
+                    fixture.Publish();
                 PoolingServiceHandling.Instance.ConnectionStatus -= onStatus;
             }
         }
