@@ -442,6 +442,17 @@ namespace Brarenix.Musketeer.Client
         }
 
         /// <summary>
+        /// Adds a toolbar button: its text the Strings resource textName, its click the grid's
+        /// static handler handlerName, on while enabled reads True.
+        /// </summary>
+        protected void AddToolbarItem(string image, string name, string imageIndex, string handlerName, string textName, string enabled)
+        {
+            ToolStripButton b = NewButton(name, Strings.GetByName(textName), (EventHandler)Delegate.CreateDelegate(typeof(EventHandler), GetType(), handlerName));
+            b.Enabled = bool.Parse(enabled);
+            toolBarMain.Items.Add(b);
+        }
+
+        /// <summary>
         /// A new result set starts on its first page.
         /// </summary>
         public void SetPages()

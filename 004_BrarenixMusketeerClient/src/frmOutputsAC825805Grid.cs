@@ -121,6 +121,14 @@ namespace Brarenix.Musketeer.Client
 
         private static DataGridViewRowCollection _rows = null;
 
+        /// <summary>
+        /// Hands this grid's rows to ManualPanel, whose window lists their outputs.
+        /// </summary>
+        private void InhenceOutputs()
+        {
+            _rows = grdBase.Rows;
+        }
+
         public static void ManualPanel(object sender, EventArgs e)
         {
             try

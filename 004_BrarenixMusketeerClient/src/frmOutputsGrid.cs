@@ -111,6 +111,14 @@ namespace Brarenix.Musketeer.Client
         }
 
         /// <summary>
+        /// Hands this grid's rows to ManualPanel, whose window lists their outputs.
+        /// </summary>
+        private void InhenceOutputs()
+        {
+            _statRows = grdBase.Rows;
+        }
+
+        /// <summary>
         /// Function name : ManualPanel
         /// Description   : Online popup with outputs of specific panel.
         /// Input         : object sender, EventArgs e
