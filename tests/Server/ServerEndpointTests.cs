@@ -71,16 +71,17 @@ namespace Brarenix.Tests.Server
         }
 
         [Fact]
-        public void Logon_LogsTheCallingConsumerIn_UntilItDisconnects()
+        public void Logon_OfTheSeededMaster_LogsTheCallingConsumerIn_UntilItDisconnects()
         {
-            int id = service.InsertOperator(new OperatorInfo { tDesc = "Night shift", Password = "owl" });
+            // The Master operator that the schema seeds for the first logon.
+            int id = 1;
             CallContext.LogicalSetData(AbsServiceHandling.ConsumerKey, "server-tests-logon");
             try
             {
                 Assert.Null(service.CheckPassword("lark", id));
                 Assert.False(service.isLogin("server-tests-logon"));
 
-                Assert.Equal(id, service.CheckPassword("owl", id).ID);
+                Assert.Equal(id, service.CheckPassword("master", id).ID);
                 Assert.True(service.isLogin("server-tests-logon"));
 
                 service.DisConnectOperator("server-tests-logon");
