@@ -72,6 +72,12 @@ namespace Brarenix.Musketeer.Client
             return list;
         }
 
+        /// <summary>The first entity whose field fieldName reads value (as invariant text); null when none.</summary>
+        public static BaseEntityInfo FindEntity(BaseEntityInfo[] entities, string value, string fieldName)
+        {
+            return entities == null ? null : entities.FirstOrDefault(e => e != null && Convert.ToString(e.GetFieldValue(fieldName), System.Globalization.CultureInfo.InvariantCulture) == value);
+        }
+
         /// <summary>The position of the combo item whose index is value; -1 when none has it.</summary>
         public static int GetComboIndexbyCompositeStringIndex(ComboBox combo, int value)
         {

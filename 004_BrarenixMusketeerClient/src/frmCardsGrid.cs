@@ -25,7 +25,7 @@ namespace Brarenix.Musketeer.Client
         {
             // The grid is read-only unless the operator has read-write rights on users, and it is
             // always read-only in TimeKeeper mode.
-            if (Program.curOperator.Users != (int)eOperatorAuthorized.READ_WRITE
+            if (Program.curOperator.Users != eOperatorAuthorized.READ_WRITE
                 || Program.TimeKeeper)
             {
                 grdBase.ReadOnly = true;
@@ -234,7 +234,7 @@ namespace Brarenix.Musketeer.Client
             base.SetRow();
             try
             {
-                if (Program.curOperator.Users != (int)eOperatorAuthorized.READ_WRITE
+                if (Program.curOperator.Users != eOperatorAuthorized.READ_WRITE
                     || Program.TimeKeeper)
                 {
                     ReadOnlyStatus();
