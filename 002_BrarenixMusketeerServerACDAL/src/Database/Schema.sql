@@ -583,7 +583,7 @@ CREATE TABLE tblDahuaCameras (
     bMotionRecording bit NULL DEFAULT 0,
     bMotionSnapshot bit NULL DEFAULT 0,
     dahuaServerid int NULL DEFAULT 0,
-    dtRecordMotionTime datetime NULL,
+    dtRecordMotionTime int NULL,
     iChannel int NULL DEFAULT 0,
     tCameraDesc nvarchar(255) NULL
 )
