@@ -10,6 +10,16 @@ namespace Brarenix.Musketeer.Client
     /// </summary>
     public static partial class MainGuiHelper
     {
+        /// <summary>The operator picks the control's background colour.</summary>
+        public static void ColorForControl(ref System.Windows.Forms.Control control)
+        {
+            using (var dlg = new System.Windows.Forms.ColorDialog { Color = control.BackColor })
+            {
+                if (dlg.ShowDialog() == System.Windows.Forms.DialogResult.OK)
+                    control.BackColor = dlg.Color;
+            }
+        }
+
         /// <summary>
         /// True when the event (or the alarm's event) comes from one of the current operator's
         /// visible networks; entities that name no network pass.

@@ -72,6 +72,12 @@ namespace Brarenix.Musketeer.Client
             return list;
         }
 
+        /// <summary>The entities by their IDs.</summary>
+        public static Dictionary<int, BaseEntityInfo> ArrayBaseEntitesToDictionary(BaseEntityInfo[] entities)
+        {
+            return entities == null ? new Dictionary<int, BaseEntityInfo>() : entities.ToDictionary(e => e.ID);
+        }
+
         /// <summary>The first entity whose field fieldName reads value (as invariant text); null when none.</summary>
         public static BaseEntityInfo FindEntity(BaseEntityInfo[] entities, string value, string fieldName)
         {

@@ -10,6 +10,12 @@ namespace Brarenix.Musketeer.Client
     /// </summary>
     public static partial class MainHelper
     {
+        /// <summary>Whether this client runs on the server's computer.</summary>
+        public static bool IsSameComputer()
+        {
+            return string.Equals(ServerPCName(), Program._computerName, StringComparison.OrdinalIgnoreCase);
+        }
+
         /// <summary>
         /// The name of the computer the server runs on, as the server reports it; empty when it
         /// cannot be read.
