@@ -206,6 +206,9 @@ namespace Brarenix.Musketeer.Client
             MenuItem mnuFile = new MenuItem(Strings.strExit);
             mnuFile.Click += delegate { Close(); };
             mnuMain.MenuItems.Add(mnuFile);
+            MenuItem mnuOptions = new MenuItem(Strings.strSettings);
+            mnuOptions.Click += delegate { using (var frm = new frmOptions()) frm.ShowDialog(this); };
+            mnuMain.MenuItems.Add(mnuOptions);
             tmrRefreshGrid = new Timer(components);
             tmrRefreshGrid.Interval = 1000;
             tmrRefreshGrid.Tick += tmrRefreshGrid_Tick;
