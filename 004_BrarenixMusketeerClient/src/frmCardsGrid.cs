@@ -299,12 +299,12 @@ namespace Brarenix.Musketeer.Client
 
         public static void InsertCardsByUHF(object sender, EventArgs e)
         {
-            var frmUHF = new frmUHF();
-            if (frmUHF.ShowDialog() == DialogResult.OK)
+            var frmUhf = new frmUHF();
+            if (frmUhf.ShowDialog() == DialogResult.OK)
             {
-                if (frmUHF.Cards.Length > 0)
+                if (frmUhf.Cards.Length > 0)
                 {
-                    ((frmCardsGrid)frmMain.frm).InsertCardsByMD08(frmUHF.Cards);
+                    ((frmCardsGrid)frmMain.frm).InsertCardsByMD08(frmUhf.Cards);
                 }
             }
 
