@@ -261,63 +261,56 @@ namespace Brarenix.Musketeer.Server.ACDAL
         /// <summary>The first count fingerprint downloads of the terminal, oldest first, with the template and user they send.</summary>
         public FingerprintDownloadInfo[] GetDownloadsByTerminalId(int terminalId, int count)
         {
-            using (IDbConnection con = CreateConnection())
-            using (IDbCommand cmd = CreateCommand(
-                "SELECT TOP (@count) d.IdDownload, d.TerminalId, d.WiegandId, d.bDeleted, t.Description AS TerminalName, w.UserId, e.tFirstName, e.tLastName " +
-                "FROM tblBioDownload d LEFT JOIN tblBioTerminal t ON t.IdTerminal = d.TerminalId " +
-                "LEFT JOIN (" + BioSql.UserWiegand + ") w ON w.WiegandId = d.WiegandId LEFT JOIN tblEmployees e ON e.iEmployeeNum = w.UserId WHERE d.TerminalId = @id ORDER BY d.IdDownload", con).With("@id", terminalId).With("@count", count))
+            return ReadDownloads(false, terminalId, count, dr => new FingerprintDownloadInfo
             {
-                var rows = BioSql.Read(cmd, dr => new
+                Download = new BioDownloadInfo
                 {
-                    Download = new BioDownloadInfo
-                    {
-                        ID = GetDataReaderItemGeneric(dr, "IdDownload", 0),
-                        TerminalId = GetDataReaderItemGeneric(dr, "TerminalId", 0),
-                        WiegandId = GetDataReaderItemGeneric(dr, "WiegandId", 0),
-                        Deleted = GetDataReaderItemGeneric(dr, "bDeleted", false)
-                    },
-                    TerminalName = GetDataReaderItemGeneric(dr, "TerminalName", string.Empty),
-                    UserId = GetDataReaderItemGeneric(dr, "UserId", 0),
-                    UserName = BioSql.UserName(dr)
-                });
-                return rows.Select(r => new FingerprintDownloadInfo
-                {
-                    Download = r.Download,
-                    TerminalName = r.TerminalName,
-                    Fingerprint = BioFingerprintDB.Instance.GetFingerprintByUserID(r.UserId).FirstOrDefault(),
-                    UserName = r.UserName
-                }).ToArray();
-            }
+                    ID = GetDataReaderItemGeneric(dr, "IdDownload", 0),
+                    TerminalId = GetDataReaderItemGeneric(dr, "TerminalId", 0),
+                    WiegandId = GetDataReaderItemGeneric(dr, "WiegandId", 0),
+                    Deleted = GetDataReaderItemGeneric(dr, "bDeleted", false)
+                },
+                TerminalName = GetDataReaderItemGeneric(dr, "TerminalName", string.Empty),
+                UserName = BioSql.UserName(dr)
+            }, (download, userId) => download.Fingerprint = BioFingerprintDB.Instance.GetFingerprintByUserID(userId).FirstOrDefault());
         }
 
         public FaceDownloadInfo[] GetFaceDownloadsByTerminalId(int terminalId, int count)
         {
+            return ReadDownloads(true, terminalId, count, dr => new FaceDownloadInfo
+            {
+                Download = new BioFaceDownloadInfo
+                {
+                    ID = GetDataReaderItemGeneric(dr, "IdDownload", 0),
+                    TerminalId = GetDataReaderItemGeneric(dr, "TerminalId", 0),
+                    WiegandId = GetDataReaderItemGeneric(dr, "WiegandId", 0),
+                    Deleted = GetDataReaderItemGeneric(dr, "bDeleted", false)
+                },
+                TerminalName = GetDataReaderItemGeneric(dr, "TerminalName", string.Empty),
+                UserName = BioSql.UserName(dr)
+            }, (download, userId) => download.Face = BioFaceDB.Instance.GetFaceByUserID(userId));
+        }
+
+        /// <summary>
+        /// The first count rows of the terminal's queue, oldest first; the template of each row's
+        /// user is read once the rows are in.
+        /// </summary>
+        private T[] ReadDownloads<T>(bool face, int terminalId, int count, Func<IDataReader, T> make, Action<T, int> addTemplate)
+        {
             using (IDbConnection con = CreateConnection())
             using (IDbCommand cmd = CreateCommand(
                 "SELECT TOP (@count) d.IdDownload, d.TerminalId, d.WiegandId, d.bDeleted, t.Description AS TerminalName, w.UserId, e.tFirstName, e.tLastName " +
-                "FROM tblBioFaceDownload d LEFT JOIN tblBioTerminal t ON t.IdTerminal = d.TerminalId " +
+                "FROM " + Table(face) + " d LEFT JOIN tblBioTerminal t ON t.IdTerminal = d.TerminalId " +
                 "LEFT JOIN (" + BioSql.UserWiegand + ") w ON w.WiegandId = d.WiegandId LEFT JOIN tblEmployees e ON e.iEmployeeNum = w.UserId WHERE d.TerminalId = @id ORDER BY d.IdDownload", con).With("@id", terminalId).With("@count", count))
             {
-                var rows = BioSql.Read(cmd, dr => new
+                var rows = BioSql.Read(cmd, dr =>
                 {
-                    Download = new BioFaceDownloadInfo
-                    {
-                        ID = GetDataReaderItemGeneric(dr, "IdDownload", 0),
-                        TerminalId = GetDataReaderItemGeneric(dr, "TerminalId", 0),
-                        WiegandId = GetDataReaderItemGeneric(dr, "WiegandId", 0),
-                        Deleted = GetDataReaderItemGeneric(dr, "bDeleted", false)
-                    },
-                    TerminalName = GetDataReaderItemGeneric(dr, "TerminalName", string.Empty),
-                    UserId = GetDataReaderItemGeneric(dr, "UserId", 0),
-                    UserName = BioSql.UserName(dr)
+                    int userId = GetDataReaderItemGeneric(dr, "UserId", 0);
+                    return new { Download = make(dr), UserId = userId };
                 });
-                return rows.Select(r => new FaceDownloadInfo
-                {
-                    Download = r.Download,
-                    TerminalName = r.TerminalName,
-                    Face = BioFaceDB.Instance.GetFaceByUserID(r.UserId),
-                    UserName = r.UserName
-                }).ToArray();
+                foreach (var r in rows)
+                    addTemplate(r.Download, r.UserId);
+                return rows.Select(r => r.Download).ToArray();
             }
         }
 

@@ -287,9 +287,6 @@ namespace Brarenix.Musketeer.Server
         void IStatusMap.DeleteStatusMapItemsByStatusMapID(int StatusMapID) => dbStatusMap.DeleteStatusMapItemsByStatusMapID(StatusMapID);
         #endregion
 
-        #region ISiteCode: SiteCodeDB
-        private static ISiteCode dbSiteCode => SiteCodeDB.Instance;
-        #endregion
 
         #region IInput: InputDB
         private static IInput dbInput => InputDB.Instance;
@@ -375,9 +372,6 @@ namespace Brarenix.Musketeer.Server
         void ILinkAlarmPC.DeleteLinkAlarmPC(int idLinkPCNum) => dbLinkAlarmPC.DeleteLinkAlarmPC(idLinkPCNum);
         #endregion
 
-        #region IAntipReader: GlobalAntipReaderDB
-        private static IAntipReader dbAntipReader => GlobalAntipReaderDB.Instance;
-        #endregion
 
         #region IGlobalAp: GlobalApDB
         private static IGlobalAp dbGlobalAp => GlobalApDB.Instance;
@@ -394,9 +388,6 @@ namespace Brarenix.Musketeer.Server
         void ISlot.UpdateAllSlots() => dbSlot.UpdateAllSlots();
         #endregion
 
-        #region IDownload: DownloadDB
-        private static IDownload dbDownload => DownloadDB.Instance;
-        #endregion
 
         #region IEmployeeUserField: EmployeeUserFieldDB
         private static IEmployeeUserField dbEmployeeUserField => EmployeeUserFieldDB.Instance;
@@ -445,9 +436,6 @@ namespace Brarenix.Musketeer.Server
         void IPanelFilter.DeleteFilterByPanel(int idPanel) => dbPanelFilter.DeleteFilterByPanel(idPanel);
         #endregion
 
-        #region IAlarm: AlarmDB
-        private static IAlarm dbAlarm => AlarmDB.Instance;
-        #endregion
 
         #region IVallaFenServer: VallaFenServerDB
         private static IVallaFenServer dbVallaFenServer => VallaFenServerDB.Instance;
@@ -701,33 +689,12 @@ namespace Brarenix.Musketeer.Server
         void IExtraAction.UpdateExtraAction(ExtraActionInfo ExtraAction) => dbExtraAction.UpdateExtraAction(ExtraAction);
         #endregion
 
-        #region ITASchedule: TAScheduleDB
-        private static ITASchedule dbTASchedule => TAScheduleDB.Instance;
-        #endregion
 
-        #region ITAPayment: TAPaymentDB
-        private static ITAPayment dbTAPayment => TAPaymentDB.Instance;
-        #endregion
 
-        #region ITABreak: TABreakDB
-        private static ITABreak dbTABreak => TABreakDB.Instance;
-        #endregion
 
-        #region ITATimegroup: TATimegroupDB
-        private static ITATimegroup dbTATimegroup => TATimegroupDB.Instance;
-        #endregion
 
-        #region ITAReaders: TAReadersDB
-        private static ITAReaders dbTAReaders => TAReadersDB.Instance;
-        #endregion
 
-        #region ITAReport: TAReportDB
-        private static ITAReport dbTAReport => TAReportDB.Instance;
-        #endregion
 
-        #region ITAPreview: TAPreviewDB
-        private static ITAPreview dbTAPreview => TAPreviewDB.Instance;
-        #endregion
 
         #region IReaderRuleData: ReaderRuleDataDB
         private static IReaderRuleData dbReaderRuleData => ReaderRuleDataDB.Instance;
@@ -780,9 +747,6 @@ namespace Brarenix.Musketeer.Server
         void ICardClubDesign.DeleteCardClubDesign(int depinfoID) => dbCardClubDesign.DeleteCardClubDesign(depinfoID);
         #endregion
 
-        #region IUserStatus: UserStatusDB
-        private static IUserStatus dbUserStatus => UserStatusDB.Instance;
-        #endregion
 
         #region IHikVisionServer: HikVisionServerDB
         private static IHikVisionServer dbHikVisionServer => HikVisionServerDB.Instance;
@@ -805,9 +769,6 @@ namespace Brarenix.Musketeer.Server
         void IHikVisionCamera.DeleteHikVisionCamera(int IdHikVisionCamera) => dbHikVisionCamera.DeleteHikVisionCamera(IdHikVisionCamera);
         #endregion
 
-        #region IInterlink: InterlinkDB
-        private static IInterlink dbInterlink => InterlinkDB.Instance;
-        #endregion
 
         #region ICardDesignField: CardDesignFieldDB
         private static ICardDesignField dbCardDesignField => CardDesignFieldDB.Instance;
@@ -825,9 +786,6 @@ namespace Brarenix.Musketeer.Server
         void ITimeKeeper.RestartSyncronization() => dbTimeKeeper.RestartSyncronization();
         #endregion
 
-        #region ISite: SiteDB
-        private static ISite dbSite => SiteDB.Instance;
-        #endregion
 
         #region ILprServer: LprServerDB
         private static ILprServer dbLprServer => LprServerDB.Instance;
