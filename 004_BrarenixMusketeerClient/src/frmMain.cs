@@ -209,6 +209,17 @@ namespace Brarenix.Musketeer.Client
             MenuItem mnuOptions = new MenuItem(Strings.strSettings);
             mnuOptions.Click += delegate { using (var frm = new frmOptions()) frm.ShowDialog(this); };
             mnuMain.MenuItems.Add(mnuOptions);
+            // The windows that no tree node shows.
+            MenuItem mnuView = new MenuItem(TAStrings.strView);
+            mnuView.MenuItems.Add(Strings.strBiometrics, delegate { new frmWpfBio().SetDocking(); });
+            mnuView.MenuItems.Add(Strings.strCardDesign, delegate { ShowGrid(new frmCardDesignsGrid(frmServerRequest.CardClubDesigns_GetCardClubDesign())); });
+            mnuView.MenuItems.Add(Strings.strAutomation, delegate { ShowGrid(new frmCardAutomationsGrid(frmServerRequest.CardAutomations_GetCardAutomationsWithCards(false))); });
+            mnuView.MenuItems.Add(StringsNG.strVallafenServers, delegate
+            {
+                ServerVallafenListForm = new frmVallafenServerList();
+                ServerVallafenListForm.Show(this);
+            });
+            mnuMain.MenuItems.Add(mnuView);
             tmrRefreshGrid = new Timer(components);
             tmrRefreshGrid.Interval = 1000;
             tmrRefreshGrid.Tick += tmrRefreshGrid_Tick;
@@ -254,6 +265,13 @@ namespace Brarenix.Musketeer.Client
                 RILCommonDebug.ErrorLog(ex);
             }
             BuildTree();
+            // The biometric screen's toolbar (frmWpfBio) serves its door button and the operator's
+            // name through this service.
+            Brarenix.Bio.Service.BioServiceLocator.Instance.Register<Brarenix.Bio.Core.IBioToolbarService>(new Bio.BioToolbarService
+            {
+                CanEdit = Program.curOperator != null && Program.curOperator.Users == eOperatorAuthorized.ReadWrite,
+                BioOperatorInfo = new Brarenix.Bio.Data.BioOperatorInfo { Name = Program.curOperator != null ? Program.curOperator.tDesc : String.Empty, ComputerName = Program._computerName }
+            });
             // Alarms reach the events pane, the status map and the alarm popups.
             EventManager.Instance.AddWrapper(AlarmWrapper.Instance);
             // The wrappers that follow the server's events all the time (device status, records,
@@ -315,7 +333,6 @@ namespace Brarenix.Musketeer.Client
         private static readonly Dictionary<string, string> gridsByNodeType = new Dictionary<string, string>
         {
             { "AccessAreas", "frmAccessAreasGrid" },
-            { typeof(AccReaderTZInfo[]).ToString(), "frmAccessGroupGrid" },
             { "CarParkings", "frmCarParkingsGrid" },
             { "Cards", "frmCardsGrid" },
             { "DepartmentsUsers", "frmDepartmentsUsersGrid" },
@@ -329,9 +346,9 @@ namespace Brarenix.Musketeer.Client
             { typeof(StatusMapInfo[]).ToString(), "frmStatusMapsGrid" },
             { typeof(StatusMapInfo[]).Name, "frmStatusMapsGrid" },
             { "HLXs", "frmHLXsGrid" },
+            { "HLXACLinks", "frmHLXACLinksGrid" },
             { "Visitors", "frmVisitorsGrid" },
             { "VehicleAccessGroups", "frmVehicleAccessGroupsGrid" },
-            { typeof(VehicleAccessGrpCameraTZInfo[]).ToString(), "frmVehicleAccessGroupGrid" },
             { "VehicleTypes", "frmVehicleTypesGrid" },
         };
 
@@ -411,12 +428,17 @@ namespace Brarenix.Musketeer.Client
             tvwMain.SelectedNode = e.Node;
             currentNode = e.Node;
             CompositeObject tag = e.Node.Tag as CompositeObject;
-            string gridName;
-            if (tag == null || tag.ObjectType == null || !gridsByNodeType.TryGetValue(tag.ObjectType, out gridName))
+            if (tag == null || tag.ObjectType == null)
                 return;
             try
             {
-                ShowGrid(CreateGrid(gridName, tag.Object as BaseEntityInfo[], e.Node.Index));
+                // The entity of a child node (a group, a type, a server, a panel) owns the grid.
+                BaseEntityInfo owner = tag.Object as BaseEntityInfo ?? ParentEntity(e.Node);
+                frmBaseGrid grid = CreateChildGrid(e.Node, owner);
+                string gridName;
+                if (grid == null && gridsByNodeType.TryGetValue(((CompositeObject)e.Node.Tag).ObjectType, out gridName))
+                    grid = CreateGrid(gridName, ((CompositeObject)e.Node.Tag).Object as BaseEntityInfo[], e.Node, owner);
+                ShowGrid(grid);
             }
             catch (Exception ex)
             {
@@ -425,19 +447,91 @@ namespace Brarenix.Musketeer.Client
         }
 
         /// <summary>
-        /// The grid of that class over the entities, or null while the class is not in the
-        /// client.
+        /// The grid of a child node whose own node class (or request) reads its entities on the
+        /// click: an access group's readers, a vehicle access group's cameras, the vehicles of a
+        /// type, a server's cameras, a car parking's groups, a panel's outputs. A network's click
+        /// reads its panels under it.
         /// </summary>
-        private static frmBaseGrid CreateGrid(string gridName, BaseEntityInfo[] infos, int nodeIndex)
+        private static frmBaseGrid CreateChildGrid(TreeNode node, BaseEntityInfo owner)
+        {
+            TreeNode parent = node.Parent;
+            if (parent == null || owner == null)
+                return null;
+            if (parent == MainTree.accessGroupsNode)
+            {
+                new AccessGroupNode(node.Index).GetEntities();
+                return new frmAccessGroupGrid(((CompositeObject)node.Tag).Object as BaseEntityInfo[], node.Text);
+            }
+            if (parent == MainTree.vehicleAccessGroupNode)
+            {
+                new VehicleMasterNode(node.Index).GetEntities();
+                return new frmVehicleAccessGroupGrid(((CompositeObject)node.Tag).Object as BaseEntityInfo[], owner, node.Index);
+            }
+            if (parent == MainTree.vehicleTypeNode)
+                return new frmVehiclesGrid(new[] { (BaseEntityInfo[])((CompositeObject)parent.Tag).Object }, frmServerRequest.Vehicle_GetVehicleByType(owner.ID), node.Index);
+            if (parent == MainTree.serversHikvisionNode)
+                return new frmHikVisionCamerasGrid(frmServerRequest.HikVisionCameras_GetHikVisionCameraByIdHikVisionServer(owner.ID), owner, node.Index);
+            if (parent == MainTree.carParkingsNode)
+                return new frmCarParkingGroupsGrid(frmServerRequest.UserGroupCarParking_GetUserGroupCarParkingByAccAreaId(owner.ID), owner, node.Index);
+            if (parent == MainTree.networksNode)
+            {
+                new PanelsNode(node.Index).GetEntities();
+                node.Expand();
+                return null;
+            }
+            BasePanelInfo panel = owner as BasePanelInfo;
+            if (parent.Parent != MainTree.networksNode || panel == null)
+                return null;
+            InOutInfo[] outputs = frmServerRequest.Output_GetOutputsByPanel(panel.ID);
+            if (panel.wACType.ToString().StartsWith("AC825"))
+                return new frmOutputsAC825805Grid(outputs, panel, node.Index);
+            return new frmOutputsGrid(outputs, panel, node.Index);
+        }
+
+        /// <summary>
+        /// The entity at this node's index in its parent's entities, or the parent's own entity.
+        /// </summary>
+        private static BaseEntityInfo ParentEntity(TreeNode node)
+        {
+            CompositeObject parentTag = node.Parent == null ? null : node.Parent.Tag as CompositeObject;
+            if (parentTag == null)
+                return null;
+            BaseEntityInfo[] infos = parentTag.Object as BaseEntityInfo[];
+            if (infos != null)
+                return node.Index < infos.Length ? infos[node.Index] : null;
+            return parentTag.Object as BaseEntityInfo;
+        }
+
+        /// <summary>
+        /// The grid of that class over the entities, through its constructor: the entities, then
+        /// the node's index, its text or the entity that owns them; null while the class is not
+        /// in the client.
+        /// </summary>
+        private static frmBaseGrid CreateGrid(string gridName, BaseEntityInfo[] infos, TreeNode node, BaseEntityInfo owner)
         {
             Type type = typeof(frmMain).Assembly.GetType(typeof(frmMain).Namespace + "." + gridName);
             if (type == null)
                 return null;
             infos = infos ?? new BaseEntityInfo[0];
-            if (type.GetConstructor(new[] { typeof(BaseEntityInfo[]) }) != null)
-                return (frmBaseGrid)Activator.CreateInstance(type, new object[] { infos });
-            if (type.GetConstructor(new[] { typeof(BaseEntityInfo[]), typeof(int) }) != null)
-                return (frmBaseGrid)Activator.CreateInstance(type, new object[] { infos, nodeIndex });
+            foreach (System.Reflection.ConstructorInfo constructor in type.GetConstructors())
+            {
+                var args = new List<object>();
+                foreach (System.Reflection.ParameterInfo parameter in constructor.GetParameters())
+                {
+                    if (parameter.ParameterType == typeof(BaseEntityInfo[]))
+                        args.Add(infos);
+                    else if (parameter.ParameterType == typeof(int))
+                        args.Add(node.Index);
+                    else if (parameter.ParameterType == typeof(string))
+                        args.Add(node.Text);
+                    else if (parameter.ParameterType == typeof(BaseEntityInfo))
+                        args.Add(owner);
+                    else
+                        break;
+                }
+                if (args.Count == constructor.GetParameters().Length)
+                    return (frmBaseGrid)constructor.Invoke(args.ToArray());
+            }
             return null;
         }
 
