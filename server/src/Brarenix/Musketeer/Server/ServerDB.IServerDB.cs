@@ -4,9 +4,9 @@ using Brarenix.Musketeer.Shared.ACCSInterface;
 namespace Brarenix.Musketeer.Server
 {
     /// <summary>
-    /// IServerDB's typed accessors: each data layer class's one instance. The status contracts
-    /// that no data layer class holds (downloads, network connections, feedback, panel log
-    /// severity) have no members: the server object stands for them.
+    /// IServerDB's typed accessors: each data layer class's one instance. The contracts that no
+    /// data layer class holds (downloads, network connections, feedback, panel log severity): the
+    /// server object stands for them.
     /// </summary>
     public partial class ServerDB : IServerDB, IACCSService,
         IDownloadsStatus, INetworkConnectionStatus, IFeedbackInformation, IPanelLogSeverity

@@ -300,5 +300,10 @@ namespace Brarenix.Musketeer.Server
         public void RequestSystemStatus(int hlxid) { throw new NotSupportedException(NO_ENGINE); }
         public void SendRemotePCActivation(int hlxid, eRemoteActivationType type, int zone, int partnumber) { throw new NotSupportedException(NO_ENGINE); }
         #endregion
+
+        #region IPanelLogSeverity
+        public eEmbeddedLogSeverity GetLogSeverity(int networkId) { throw new NotSupportedException(NO_ENGINE); }
+        public void SetLogSeverity(int networkId, eEmbeddedLogSeverity level) { throw new NotSupportedException(NO_ENGINE); }
+        #endregion
     }
 }

@@ -22,7 +22,8 @@ namespace Brarenix.Musketeer.Shared.ACCSInterface
         ICardDesignField, ITimeKeeper, ISite, ILprServer, IVehicle, IVehicleManufactor, IVehicleType,
         IVehicleAccessGroup, IVehicleAccessGrpCameraTZ, ILPROutput, IAlarmRemark, ILprCamera,
         IInterlockGroup, IEventsNotification, IDahuaServer, IDahuaCamera, IInputLpr, IUserSettingsService,
-        INetworkConnectionStatus, IDownloadsStatus, ILPCredentials, ICommonEntities,
+        INetworkConnectionStatus, IDownloadsStatus, ILPCredentials, ICommonEntities, IFeedbackInformation,
+        IPanelLogSeverity,
         IServerStatusOperations
     {
     }

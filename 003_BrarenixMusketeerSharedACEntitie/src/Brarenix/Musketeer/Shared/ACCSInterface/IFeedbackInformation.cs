@@ -1,5 +1,6 @@
 using System;
 using Brarenix.Musketeer.Shared.ACEntities;
+using Brarenix.Musketeer.Shared.ACEntities.Entities;
 
 namespace Brarenix.Musketeer.Shared.ACCSInterface
 {
@@ -8,5 +9,9 @@ namespace Brarenix.Musketeer.Shared.ACCSInterface
     /// </summary>
     public interface IFeedbackInformation
     {
+        /// <summary>
+        /// Sends the operator's feedback to its recipient (FeedbackWpfControl).
+        /// </summary>
+        void SendFeedback(FeedbackInfo info);
     }
 }

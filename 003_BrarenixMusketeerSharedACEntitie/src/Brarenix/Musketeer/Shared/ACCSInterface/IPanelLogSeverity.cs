@@ -8,5 +8,11 @@ namespace Brarenix.Musketeer.Shared.ACCSInterface
     /// </summary>
     public interface IPanelLogSeverity
     {
+        /// <summary>
+        /// The log severity of the network's panel; NA when it cannot be read.
+        /// </summary>
+        eEmbeddedLogSeverity GetLogSeverity(int networkId);
+
+        void SetLogSeverity(int networkId, eEmbeddedLogSeverity level);
     }
 }
