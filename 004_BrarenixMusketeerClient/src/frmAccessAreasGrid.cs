@@ -2,6 +2,7 @@ using System;
 using System.ComponentModel;
 using System.Windows.Forms;
 using Brarenix.Musketeer.Shared.ACEntities;
+using Brarenix.Musketeer.Shared.CommonHelpers;
 using Brarenix.Musketeer.Shared.RILShared;
 using Brarenix.Musketeer.Shared.SharedResources.Resources;
 
@@ -72,6 +73,19 @@ namespace Brarenix.Musketeer.Client
             {
                 RILCommonDebug.ErrorLog(ex, true);
             }
+        }
+
+        /// <summary>
+        /// The access area window: a row's area, or a new area under the area selected in the
+        /// tree (the main area when none is).
+        /// </summary>
+        public override frmBaseForm CreateNewForm()
+        {
+            BaseEntityInfo area = isUpdateOperation ? baseEntityInfos[(int)tagIndex] : null;
+            CompositeObject selected = Program.frmMainObj == null || Program.frmMainObj.tvwMain.SelectedNode == null ? null : Program.frmMainObj.tvwMain.SelectedNode.Tag as CompositeObject;
+            BaseEntityInfo parent = selected != null && selected.Object is AccAreaInfo ? (BaseEntityInfo)selected.Object : frmServerRequest.AccessArea_GetAccessAreaByID(1);
+            frm = new frmAccessArea(baseEntityInfos, area, parent, this, tagIndex, isUpdateOperation);
+            return base.CreateNewForm();
         }
 
         //Enables/Disables textbox according to permittion.

@@ -471,6 +471,8 @@ namespace Brarenix.Musketeer.Client
                 return new frmVehiclesGrid(new[] { (BaseEntityInfo[])((CompositeObject)parent.Tag).Object }, frmServerRequest.Vehicle_GetVehicleByType(owner.ID), node.Index);
             if (parent == MainTree.serversHikvisionNode)
                 return new frmHikVisionCamerasGrid(frmServerRequest.HikVisionCameras_GetHikVisionCameraByIdHikVisionServer(owner.ID), owner, node.Index);
+            if (owner is AccAreaInfo && node.Parent != MainTree.carParkingsNode)
+                return new frmAccessAreasGrid(frmServerRequest.AccessArea_GetAccessAreaByParentID(owner.ID));
             if (parent == MainTree.carParkingsNode)
                 return new frmCarParkingGroupsGrid(frmServerRequest.UserGroupCarParking_GetUserGroupCarParkingByAccAreaId(owner.ID), owner, node.Index);
             if (parent == MainTree.networksNode)
