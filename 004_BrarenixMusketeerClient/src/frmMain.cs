@@ -388,6 +388,15 @@ namespace Brarenix.Musketeer.Client
             {
                 tvwMain.EndUpdate();
             }
+            try
+            {
+                // The timezones that the access group, vehicle group and anti-passback grids offer.
+                MainTree.timezonesNode.Tag = new CompositeObject(frmServerRequest.Timezone_GetTimezones(), "Timezones");
+            }
+            catch (Exception ex)
+            {
+                RILCommonDebug.ErrorLog(ex);
+            }
             BaseNode[] nodes =
             {
                 new NetworksNode(), new HikVisionServersNode(), new HLXsNode(), new AccessAreasNode(), new AccessGroupsNode(),

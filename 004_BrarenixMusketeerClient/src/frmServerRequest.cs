@@ -900,5 +900,23 @@ namespace Brarenix.Musketeer.Client
     }
 
     #endregion AreaRead
+
+    #region Timezone
+
+    public static TimezoneInfo[] Timezone_GetTimezones()
+    {
+      frmServerRequest request = new frmServerRequest();
+      request.dlgRequest = delegate
+      {
+                return ((ITimeZone)PoolingServiceHandling.Instance._service).GetTimezones();
+      };
+      using ((frmServerRequest)request)
+      {
+        ShowOwnedDialog((frmServerRequest)request);
+        return (TimezoneInfo[])request.objResult;
+      }
+    }
+
+    #endregion Timezone
   }
 }
