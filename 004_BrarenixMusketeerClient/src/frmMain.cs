@@ -439,6 +439,11 @@ namespace Brarenix.Musketeer.Client
             CompositeObject tag = e.Node.Tag as CompositeObject;
             if (tag == null || tag.ObjectType == null)
                 return;
+            if (e.Button == MouseButtons.Right)
+            {
+                ShowNodeMenu(e.Node, tag, e.Location);
+                return;
+            }
             try
             {
                 // The entity of a child node (a group, a type, a server, a panel) owns the grid.
@@ -497,6 +502,26 @@ namespace Brarenix.Musketeer.Client
             if (panel.wACType.ToString().StartsWith("AC825"))
                 return new frmOutputsAC825805Grid(outputs, panel, node.Index);
             return new frmOutputsGrid(outputs, panel, node.Index);
+        }
+
+        /// <summary>
+        /// The windows of an HLX panel (zones, security, automation) or of a network's modem, from
+        /// its node's menu.
+        /// </summary>
+        private void ShowNodeMenu(TreeNode node, CompositeObject tag, Point location)
+        {
+            BaseEntityInfo info = tag.Object as BaseEntityInfo;
+            ContextMenu menu = new ContextMenu();
+            if (tag.ObjectType == "HLXPanel")
+            {
+                menu.MenuItems.Add(Strings.strZones, delegate { using (var frm = new frmHLXZones(info)) frm.ShowDialog(this); });
+                menu.MenuItems.Add(Strings.strSecurity, delegate { using (var frm = new frmHLXSecurity(info)) frm.ShowDialog(this); });
+                menu.MenuItems.Add(Strings.strAutomation, delegate { using (var frm = new frmHLXAutomation(info)) frm.ShowDialog(this); });
+            }
+            else if (info != null && node.Parent == MainTree.networksNode)
+                menu.MenuItems.Add(Strings.strModem, delegate { using (var frm = new frmNetworkModem(info)) frm.ShowDialog(this); });
+            if (menu.MenuItems.Count > 0)
+                menu.Show(tvwMain, location);
         }
 
         /// <summary>
