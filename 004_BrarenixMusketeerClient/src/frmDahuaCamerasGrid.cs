@@ -40,6 +40,8 @@ namespace Brarenix.Musketeer.Client
             if (Program.curOperator.Networks != eOperatorAuthorized.Full)
                 grdBase.ReadOnly = true;
             _baseEntityInfo = baseEntityInfo;
+            // The toolbar's button that adds cameras on the recorder's free channels.
+            AddToolbarItem("\"\"", "AddCameras", "0", "AddCameras", "strAddCameras", "True");
             DahuaServerInfo serverInfo = (DahuaServerInfo)_baseEntityInfo;
             this.isIpCamera = serverInfo.IsIP;
             // An IP recorder with no stored camera gets one camera on channel 0, inserted at once

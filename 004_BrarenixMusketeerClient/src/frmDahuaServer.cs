@@ -1,4 +1,5 @@
 using Brarenix.Musketeer.Shared.ACEntities;
+using Brarenix.Musketeer.Shared.CommonHelpers;
 using Brarenix.Musketeer.Shared.RILShared;
 using Brarenix.Musketeer.Shared.SharedResources.Resources;
 using System;
@@ -59,6 +60,43 @@ namespace Brarenix.Musketeer.Client
         }
 
         #region Prepare Controls
+
+        /// <summary>
+        /// A new server while the grid holds none yet (no entity to take the type from).
+        /// </summary>
+        protected override BaseEntityInfo GetBaseEntityInfo()
+        {
+            return base.GetBaseEntityInfo() ?? new DahuaServerInfo();
+        }
+
+        protected override void EntityToControls()
+        {
+            base.EntityToControls();
+            DahuaServerInfo server = (DahuaServerInfo)this.baseEntityInfo;
+            this.txtDescription.Text = server.tDesc;
+            this.ipaddrServer.Text = server.Address ?? "0.0.0.0";
+            // A new server (no port yet) keeps the form's default port.
+            if (server.Port > 0)
+                this.nudPort.Value = server.Port;
+            this.txtUserName.Text = server.UserName;
+            this.txtPassword.Text = server.Password;
+            this.cbxIsIpCamera.Checked = server.IsIP;
+            this.cmbChanels.SelectedIndex = MainHelper.GetComboIndexbyCompositeStringIndex(this.cmbChanels, (int)server.TotalChannel);
+        }
+
+        protected override void ControlsToEntity()
+        {
+            DahuaServerInfo server = (DahuaServerInfo)this.baseEntityInfo;
+            server.tDesc = this.txtDescription.Text.Trim();
+            server.Address = this.ipaddrServer.Text;
+            server.Port = (int)this.nudPort.Value;
+            server.UserName = this.txtUserName.Text;
+            server.Password = this.txtPassword.Text;
+            server.IsIP = this.cbxIsIpCamera.Checked;
+            if (this.cmbChanels.SelectedItem is CompositeObject)
+                server.TotalChannel = (eHikVisionDVRChanels)((CompositeObject)this.cmbChanels.SelectedItem).Index;
+            base.ControlsToEntity();
+        }
 
         /// <summary>
         /// Fill the combos with the values

@@ -104,6 +104,9 @@ namespace Brarenix.Musketeer.Client
 				this.entityLocation.SetCurrentLocation(this.baseEntityInfos);
 				// newEntity is replaced by the object the server returns.
 				this.newEntity = frmServerRequest.HLXACLink_InsertHLXACLinkInfo((HLXACLinkInfo)(this.newEntity));
+				// The stored link takes the slot the row's tag names, and the row shows it.
+				this.baseEntityInfos = this.baseEntityInfos.Concat(new[] { this.newEntity }).ToArray();
+				this.EntityToRow(this.baseEntityInfos, 0, this.baseEntityInfos.Length - 1);
 				// The selected main tree node's tag is then pointed at the current array and type
 				// name. The same is done after delete and update.
 				this.SetNewLineDefaults();
