@@ -259,6 +259,9 @@ namespace Brarenix.Musketeer.Client
                 foreach (ReaderAccessInfo access in frmServerRequest.ReaderAccess_GetReaderAccessByPcName(Program._computerName) ?? new ReaderAccessInfo[0])
                     ReaderAccess[access.ReaderId] = access;
                 ReaderFormatGet();
+                // The client links to the ViTrax (Vallafen) servers saved on the server.
+                foreach (VallaFenServerInfo server in frmServerRequest.VallaFenServers_GetTraxServers() ?? new VallaFenServerInfo[0])
+                    AddVallafenServer(server);
             }
             catch (Exception ex)
             {

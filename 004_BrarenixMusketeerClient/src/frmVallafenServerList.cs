@@ -1,5 +1,6 @@
 using System.Linq;
 using System.Windows.Forms;
+using Brarenix.Musketeer.Shared.ACEntities;
 using Brarenix.Musketeer.Shared.SharedResources.Resources;
 
 namespace Brarenix.Musketeer.Client
@@ -19,6 +20,29 @@ namespace Brarenix.Musketeer.Client
             lvwServers.Columns.Add(Strings.strDescription, 200);
             lvwServers.Columns.Add(Strings.strStatus, 120);
             Controls.Add(lvwServers);
+            // A server's own window: a new server from the button, a listed one by its row.
+            var btnAdd = new Button { Name = "btnAdd", Text = Strings.strAdd, Dock = DockStyle.Bottom };
+            btnAdd.Click += delegate { EditServer(new VallaFenServerInfo()); };
+            lvwServers.DoubleClick += delegate
+            {
+                if (lvwServers.SelectedItems.Count == 1)
+                    EditServer((VallaFenServerInfo)lvwServers.SelectedItems[0].Tag);
+            };
+            Controls.Add(btnAdd);
+        }
+
+        private void EditServer(VallaFenServerInfo server)
+        {
+            VallaFenServerInfo[] servers;
+            lock (Program.frmMainObj.VallafenServers)
+            {
+                servers = Program.frmMainObj.VallafenServers.Values.Where(s => s != null && s.Info != null).Select(s => s.Info).ToArray();
+            }
+            using (var frm = new frmVallaFenServer(server, servers))
+            {
+                if (frm.ShowDialog(this) == DialogResult.OK)
+                    PopulateServerList();
+            }
         }
 
         protected override void OnLoad(System.EventArgs e)
