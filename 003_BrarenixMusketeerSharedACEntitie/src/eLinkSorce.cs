@@ -36,6 +36,11 @@ namespace Brarenix.Musketeer.Shared.ACEntities
         [EnumMember]
         InputGroup = 0xB0,
         [EnumMember]
-        ReaderGroup = 0xC0
+        ReaderGroup = 0xC0,
+        /// <summary>
+        /// A fire input; the alarm handling window offers the global output options for its links.
+        /// </summary>
+        [EnumMember]
+        jFireInput = 0xD0
     }
 }

@@ -44,6 +44,12 @@ namespace Brarenix.Musketeer.Shared.ACEntities
         Idle = 0x16,
         [EnumMember]
         TimerIdle = 0x17,
+        /// <summary>
+        /// Active until an operator closes the output by hand.
+        /// </summary>
+        [EnumMember]
+        ActivateManual = 0x18,
+        Activate = Active,
 
         [EnumMember]
         Arm = 0x21,

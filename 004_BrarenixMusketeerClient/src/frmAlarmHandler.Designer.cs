@@ -127,19 +127,19 @@ namespace Brarenix.Musketeer.Client
                 lblDescription.Text = baseEntityInfo.tDesc;
 
                 grpFireInputAlarm.Visible =
-                    _linksPanelInfo.eDestinationType == eParameterSource.Output &&
+                    _linksPanelInfo.eDestinationType == eDeviceType.Outputs &&
                     _linksPanelInfo.eSourceType == eLinkSorce.jFireInput &&
                     (_linksPanelInfo.eOperation == eOperationLink.Activate || _linksPanelInfo.eOperation == eOperationLink.ActivateManual);
 
                 chkGlobalOutput.Visible =
-                    _linksPanelInfo.eDestinationType == eParameterSource.Output &&
+                    _linksPanelInfo.eDestinationType == eDeviceType.Outputs &&
                     _linksPanelInfo.eSourceType == eLinkSorce.jFireInput &&
                      _linksPanelInfo.eOperation == eOperationLink.Activate;
 
                 chkGlobalOutput.Checked = _linksPanelInfo.bGlobalOutput;
 
                 chkGlobalOutputCloseManually.Visible =
-                    _linksPanelInfo.eDestinationType == eParameterSource.Output &&
+                    _linksPanelInfo.eDestinationType == eDeviceType.Outputs &&
                     _linksPanelInfo.eSourceType == eLinkSorce.jFireInput &&
                     _linksPanelInfo.eOperation == eOperationLink.ActivateManual;
 

@@ -30,6 +30,10 @@ namespace Brarenix.Musketeer.Client
             {
                 grdBase.ReadOnly = true;
             }
+            AddToolbarItem("\"\"", "InsertUsersAndCards", "0", "InsertUsersAndCards", "strInsertUsersAndCards", (!grdBase.ReadOnly).ToString());
+            var uhfButton = new ToolStripButton(Brarenix.Musketeer.Shared.SharedResources.Resources.ColumnHeaderStrings.strInsertCardsByUHF) { Name = "InsertCardsByUHF", Enabled = !grdBase.ReadOnly };
+            uhfButton.Click += InsertCardsByUHF;
+            toolBarMain.Items.Add(uhfButton);
         }
 
         private IContainer components = null;

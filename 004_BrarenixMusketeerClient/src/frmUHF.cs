@@ -47,7 +47,7 @@ namespace Brarenix.Musketeer.Client
             _readerFormatInfos =
                 formatInfosList.Values.Where(p => p.ID == (int)FormatInfoEnum.Internal34Bit || p.ID == (int)FormatInfoEnum.Weigand35Bit)
                     .ToArray();
-            var strings = MainHelper.BindToEntity(_readerFormatInfos.Cast<BaseEntityInfo>().ToArray());
+            var strings = MainHelper.BindToEntity(_readerFormatInfos.Cast<BaseEntityInfo>().ToArray(), "tDesc", "ID");
 
             MainGuiHelper.CompositeStringsToCombo(cmbCardType, strings);
             // This requires at least one matching format. It also fires
@@ -67,9 +67,8 @@ namespace Brarenix.Musketeer.Client
                     selectedIndex = cmbComPort.Items.Count;
                 }
 
-                // This expects names such as "COM3": the digits after the first three characters
-                // become the item's index.
-                cmbComPort.Items.Add(new CompositeString(s, int.Parse(s.Substring(3))));
+                // The digits that end the name ("COM3", "/dev/ttyS0") become the item's index.
+                cmbComPort.Items.Add(new CompositeString(s, int.Parse(s.Substring(s.TrimEnd("0123456789".ToCharArray()).Length))));
             }
             cmbComPort.DisplayMember = "StringValue";
             cmbComPort.ValueMember = "Index";
