@@ -466,8 +466,8 @@ namespace Brarenix.Musketeer.Client
         /// <summary>
         /// The grid of a child node whose own node class (or request) reads its entities on the
         /// click: an access group's readers, a vehicle access group's cameras, the vehicles of a
-        /// type, a server's cameras, a car parking's groups, a panel's outputs. A network's click
-        /// reads its panels under it.
+        /// type, a server's cameras, an anti-passback rule, a car parking's groups, a panel's
+        /// outputs. A network's click reads its panels under it.
         /// </summary>
         private static frmBaseGrid CreateChildGrid(TreeNode node, BaseEntityInfo owner)
         {
@@ -490,6 +490,8 @@ namespace Brarenix.Musketeer.Client
                 return new frmHikVisionCamerasGrid(frmServerRequest.HikVisionCameras_GetHikVisionCameraByIdHikVisionServer(owner.ID), owner, node.Index);
             if (owner is AccAreaInfo && node.Parent != MainTree.carParkingsNode)
                 return new frmAccessAreasGrid(frmServerRequest.AccessArea_GetAccessAreaByParentID(owner.ID));
+            if (parent == MainTree.globalAntipassbacksNode)
+                return new frmGlobalAntipassbackGrid(new[] { owner }, node.Text);
             if (parent == MainTree.carParkingsNode)
                 return new frmCarParkingGroupsGrid(frmServerRequest.UserGroupCarParking_GetUserGroupCarParkingByAccAreaId(owner.ID), owner, node.Index);
             if (parent == MainTree.networksNode)
