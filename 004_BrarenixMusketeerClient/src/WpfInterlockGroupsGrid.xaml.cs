@@ -9,11 +9,9 @@ using System.Windows.Automation.Provider;
 
 using Brarenix.Musketeer.Shared;
 using Brarenix.Musketeer.Shared.RILShared;
-using Brarenix.Reporting.UI.Controls;
 using Brarenix.Musketeer.Shared.ACEntities;
 using Brarenix.Musketeer.Client.Controls.WpfUserControls;
 using Brarenix.Musketeer.Client.Controls.WpfUserControls.Base;
-using Brarenix.Musketeer.Shared.ACEntities.M500.InterlockGroup;
 using Brarenix.Musketeer.Client.Controls.WpfUserControls.SingleVar;
 #endregion U s i n g D i r e c t i v e s
 

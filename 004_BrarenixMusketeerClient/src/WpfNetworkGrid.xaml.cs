@@ -11,7 +11,6 @@ using Brarenix.Musketeer.Shared.ACEntities;
 using Brarenix.Musketeer.Shared.RILShared;
 using Brarenix.Musketeer.Shared.SharedResources;
 using Brarenix.Musketeer.Shared.SharedResources.Resources;
-using Brarenix.Musketeer.Shared.USBUtility;
 
 namespace Brarenix.Musketeer.Client
 {

@@ -41,6 +41,9 @@ namespace Brarenix.Musketeer.Client.Controls.WpfUserControls
 
         public DownloadStatusModel DownloadStatus { get; } = new DownloadStatusModel();
 
+        /// <summary>Set while the row's enabled box is being saved.</summary>
+        public bool IsChanging { get; set; }
+
         /// <summary>The row stands for its entity wherever an entity is asked for.</summary>
         public static explicit operator BaseEntityInfo(BaseEntityInfoEx row)
         {

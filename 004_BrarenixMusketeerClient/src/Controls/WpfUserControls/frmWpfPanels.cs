@@ -4,8 +4,6 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media.Imaging;
-using Brarenix.Musketeer.Client.ClientLib.CachingObjects;
-using Brarenix.Musketeer.Client.Controls.WpfUserControls.MainParentPanels;
 using Brarenix.Musketeer.Shared.ACEntities;
 using Brarenix.Musketeer.Shared.RILShared;
 using Brarenix.Musketeer.Shared.SharedResources;
