@@ -234,7 +234,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
                     // The new id is read back as the highest id in the table on the same
                     // connection. Two inserts running at once could therefore both read the later
                     // id.
-                    ExprStr = CreateSELECTExpr("tblReaderAccess", "MAX(IdReaderAccess)");
+                    ExprStr = CreateSELECTExpr("tblReaderAccess", "MAX(IdReaderAccess)", "");
                     // An empty table gives null from ExecuteScalar, which is mapped to 0 before
                     // the cast.
                     ReaderAccess.ID = (int)(CreateCommand(ExprStr, con).ExecuteScalar() ?? 0);

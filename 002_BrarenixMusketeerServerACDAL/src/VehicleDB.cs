@@ -240,7 +240,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
         internal VehicleInfo[] GetVehicles(string flt)
         {
             IDbConnection conn = CreateConnection("GetVehicles");
-            string expr = CreateSELECTExpr(VehicleInfoNames.VehicleTableName, "", flt, "ID", 0);
+            string expr = CreateSELECTExpr(VehicleInfoNames.VehicleTableName, "", flt, VehicleInfoNames.VehicleIdName, 0);
             IDbCommand cmd = CreateCommand(expr, conn);
             List<VehicleInfo> vehicles = new List<VehicleInfo>();
             IDataReader dr = null;

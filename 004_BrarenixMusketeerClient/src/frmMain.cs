@@ -220,6 +220,9 @@ namespace Brarenix.Musketeer.Client
                 ServerVallafenListForm.Show(this);
             });
             mnuMain.MenuItems.Add(mnuView);
+            MenuItem mnuFeedback = new MenuItem(Strings.strFeedback);
+            mnuFeedback.Click += delegate { using (var frm = new Forms.VarForms.Menu.frmFeedbackInfo()) frm.ShowDialog(this); };
+            mnuMain.MenuItems.Add(mnuFeedback);
             tmrRefreshGrid = new Timer(components);
             tmrRefreshGrid.Interval = 1000;
             tmrRefreshGrid.Tick += tmrRefreshGrid_Tick;
