@@ -81,10 +81,9 @@ namespace Brarenix.Musketeer.Client
         /// </summary>
         public override void Add()
         {
-            var panel = Network is Ac825NetworkInfo ? (BasePanelInfo)new Ac825PanelInfo() : new PanelInfo();
-            panel.ID = FreeId;
-            panel.IdNetwork = Network.ID;
-            panel.IdHardware = frmServerRequest.Panels_GetFreeHardware(Network.ID);
+            // Insert is shown on networks of PanelInfo panels only (frmWpfPanels.InvisibleInsert).
+            var panel = new PanelInfo { ID = FreeId, IdNetwork = Network.ID, IdHardware = frmServerRequest.Panels_GetFreeHardware(Network.ID) };
+            panel.tDesc = Strings.strPanel + " " + panel.IdHardware;
             using (var frm = new frmPanel { baseEntityInfo = panel })
             {
                 if (frm.ShowDialog() != System.Windows.Forms.DialogResult.OK)
@@ -224,8 +223,7 @@ namespace Brarenix.Musketeer.Client
         }
 
         /// <summary>
-        /// The panels' cameras stand on the ViTrax servers' maps: the camera list of the first
-        /// linked server.
+        /// The list of the linked ViTrax servers, whose windows hold their cameras.
         /// </summary>
         public void CameraLocation(object sender, RoutedEventArgs e)
         {
