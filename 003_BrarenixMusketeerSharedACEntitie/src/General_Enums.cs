@@ -85,7 +85,12 @@ namespace Brarenix.Musketeer.Shared.ACEntities
         /// A card given to a user.
         /// </summary>
         ActiveUser = Active,
-        Assigned = Active,
+        /// <summary>
+        /// A status of its own: the cards grid keeps it as it stands, while it turns an Active or
+        /// Expired card into one or the other by its holder's dates.
+        /// </summary>
+        [EnumMember]
+        Assigned = 4,
     }
 
     /// <summary>
