@@ -75,8 +75,7 @@ namespace Brarenix.Musketeer.Client
                     // for the panel-groups view, when both are present.
                     if (frmMain.myDockingManager.Contents.OfType<Content>().Any(mngContent => mngContent.Control.Name == "_wpfGridElementHost"))
                     {
-                        var frm = frmMain.frmMainObj.frmWpf as frmWpfPanels;
-                        if (frm != null)
+                        if (IsPanelsWindow(frmMain.frmMainObj.frmWpf))
                         {
                             ChangeStatusPanelsGrid(e);
                         }
@@ -86,8 +85,7 @@ namespace Brarenix.Musketeer.Client
                     {
                         if (frmMain.frmMainObj.userControlPanelGroupsView.PanelsView != null)
                         {
-                            frmWpfPanels frmWpfPanels = frmMain.frmMainObj.userControlPanelGroupsView.PanelsView as frmWpfPanels;
-                            if (frmWpfPanels != null)
+                            if (IsPanelsWindow(frmMain.frmMainObj.userControlPanelGroupsView.PanelsView))
                             {
                                 ChangeStatusPanelsGrid(e);
                             }
@@ -99,6 +97,15 @@ namespace Brarenix.Musketeer.Client
             {
                 RILCommonDebug.ErrorLog(ex);
             }
+        }
+
+        /// <summary>
+        /// Whether the window is the panels' WPF grid window. Asked apart, so that the pop-ups
+        /// above run where the WPF window's type cannot load (Mono).
+        /// </summary>
+        private static bool IsPanelsWindow(Form frm)
+        {
+            return frm is frmWpfPanels;
         }
 
         /// <summary>

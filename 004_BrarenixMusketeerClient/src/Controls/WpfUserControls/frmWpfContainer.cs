@@ -17,17 +17,43 @@ namespace Brarenix.Musketeer.Client.Controls.WpfUserControls
         /// <summary>Index of the toolbar where a window's own items start.</summary>
         protected const int STARTING_INDEX_IN_TOOLBAR = 0;
 
-        public WpfCustomElementHost _wpfGridElementHost;
+        // The host and the items are held as objects: a field of a WPF type would keep this
+        // window's type, which the status wrappers test frmMain.frmWpf against, from loading
+        // where WPF is absent (Mono).
+        private readonly object host;
+        private readonly object[] items = new object[3];
 
-        protected readonly MenuItem _miInsert = new MenuItem { Name = "miInsert" };
-        protected readonly MenuItem _miEdit = new MenuItem { Name = "miEdit" };
-        protected readonly MenuItem _miDelete = new MenuItem { Name = "miDelete" };
+        public WpfCustomElementHost _wpfGridElementHost
+        {
+            get { return (WpfCustomElementHost)host; }
+        }
+
+        protected MenuItem _miInsert
+        {
+            get { return Item(0, "miInsert"); }
+        }
+
+        protected MenuItem _miEdit
+        {
+            get { return Item(1, "miEdit"); }
+        }
+
+        protected MenuItem _miDelete
+        {
+            get { return Item(2, "miDelete"); }
+        }
+
+        private MenuItem Item(int index, string name)
+        {
+            return (MenuItem)(items[index] ?? (items[index] = new MenuItem { Name = name }));
+        }
 
         public frmWpfContainer()
         {
-            _wpfGridElementHost = new WpfCustomElementHost();
-            _wpfGridElementHost.Name = "_wpfGridElementHost";
-            Controls.Add(_wpfGridElementHost);
+            var elementHost = new WpfCustomElementHost();
+            elementHost.Name = "_wpfGridElementHost";
+            host = elementHost;
+            Controls.Add(elementHost);
         }
 
         public frmWpfContainer(DataGridBase wpfGrid) : this()

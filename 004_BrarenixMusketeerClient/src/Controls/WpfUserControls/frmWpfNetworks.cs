@@ -10,8 +10,19 @@ namespace Brarenix.Musketeer.Client.Controls.WpfUserControls
     /// </summary>
     public class frmWpfNetworks : frmWpfContainer
     {
-        private readonly MenuItem _miReaderType = new MenuItem { Name = "miReaderType", Header = StringsNG.strReaderTypes };
-        private readonly MenuItem _miModemStatus = new MenuItem { Name = "miModemStatus", Header = Strings.strModemStatus };
+        // Held as objects, as frmWpfContainer's items, so the window's type loads without WPF.
+        private object miReaderType;
+        private object miModemStatus;
+
+        private MenuItem _miReaderType
+        {
+            get { return (MenuItem)(miReaderType ?? (miReaderType = new MenuItem { Name = "miReaderType", Header = StringsNG.strReaderTypes })); }
+        }
+
+        private MenuItem _miModemStatus
+        {
+            get { return (MenuItem)(miModemStatus ?? (miModemStatus = new MenuItem { Name = "miModemStatus", Header = Strings.strModemStatus })); }
+        }
 
         public frmWpfNetworks(WpfNetworkGrid wpfGrid) : base(wpfGrid)
         {
