@@ -164,6 +164,8 @@ namespace Brarenix.Musketeer.Client
             {
                 //Delete cameras under this server
                 frmServerRequest.Common_DeleteChildEntities<DahuaServerInfo, DahuaCameraInfo>(this.baseEntityInfos[(int)rowTag].ID);
+                //Delete the server itself
+                frmServerRequest.Common_DeleteEntity<DahuaServerInfo>(this.baseEntityInfos[(int)rowTag].ID);
 
                 //Delete server node on tree
                 MainGuiHelper.DeleteNode(MainTree.DahuaServersNode, baseEntityInfos[(int)rowTag].tDesc);

@@ -1,0 +1,55 @@
+using System.Linq;
+using Brarenix.Musketeer.Client;
+using Brarenix.Musketeer.Shared.ACCSInterface;
+using Brarenix.Musketeer.Shared.ACEntities;
+using Brarenix.Tests.Server;
+using ServiceConsumptionObject;
+using Xunit;
+
+namespace Brarenix.Tests.Client
+{
+    /// <summary>
+    /// The Dahua servers grid against the server: a server deleted in the grid is gone from the
+    /// server together with its cameras.
+    /// </summary>
+    [Collection("Server")]
+    public class DahuaServersGridTests
+    {
+        private readonly IACCSService service;
+
+        public DahuaServersGridTests(ServerFixture fixture)
+        {
+            service = fixture.Service;
+        }
+
+        [Fact]
+        public void ADeletedServerLeavesTheServerWithItsCameras()
+        {
+            OperatorInfo savedOperator = Program.curOperator;
+            IACCSService savedService = PoolingServiceHandling.Instance._service;
+            Program.curOperator = new OperatorInfo { Networks = eOperatorAuthorized.All };
+            PoolingServiceHandling.Instance._service = service;
+            try
+            {
+                DahuaServerInfo recorder = service.InsertReturnEntity(new DahuaServerInfo { ID = service.GetFreeID<DahuaServerInfo>(), tDesc = "Yard recorder", Address = "127.0.0.1", Port = 37777 });
+                int camera = service.InsertReturnId(new DahuaCameraInfo { ID = service.GetFreeID<DahuaCameraInfo>(), Channel = 0, Server = recorder, tDesc = "Yard" });
+
+                using (var grid = new frmDahuaServersGrid(service.GetEntitys<DahuaServerInfo>()))
+                {
+                    int index = grid.baseEntityInfos.ToList().FindIndex(s => s.ID == recorder.ID);
+
+                    grid.DeleteEntity(-1, index);
+
+                    Assert.DoesNotContain(grid.baseEntityInfos, s => s.ID == recorder.ID);
+                }
+                Assert.Null(service.GetEntityById<DahuaServerInfo>(recorder.ID));
+                Assert.Null(service.GetEntityById<DahuaCameraInfo>(camera));
+            }
+            finally
+            {
+                Program.curOperator = savedOperator;
+                PoolingServiceHandling.Instance._service = savedService;
+            }
+        }
+    }
+}
