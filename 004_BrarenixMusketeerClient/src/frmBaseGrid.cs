@@ -145,7 +145,7 @@ namespace Brarenix.Musketeer.Client
             grdBase.UserDeletedRow += grdBase_UserDeletedRow;
             toolBarMain = new ToolStrip();
             toolBarMain.Name = "toolBarMain";
-            toolBarMain.Items.Add(NewButton("AddRow", Strings.strAdd, delegate { AddClick(); }));
+            toolBarMain.Items.Add(NewButton("InsertRow", Strings.strAdd, delegate { AddClick(); }));
             toolBarMain.Items.Add(NewButton("EditRow", Strings.strEdit, delegate { EditClick(); }));
             toolBarMain.Items.Add(NewButton("DeleteRow", Strings.strDelete, delegate { DeleteClick(); }));
             toolBarMain.Items.Add(NewButton("AddToStatusMap", Strings.strAddToStatusMap, delegate { AddToStatusMapClick(); }));
@@ -378,6 +378,8 @@ namespace Brarenix.Musketeer.Client
             try
             {
                 EntitiesToRows();
+                // The grids' own rules (SetRow: licence, limits, rights) may turn adding off.
+                toolBarMain.Items["InsertRow"].Enabled = true;
                 SetRow();
                 if (focusRow >= 0 && focusRow < grdBase.Rows.Count)
                 {
@@ -427,7 +429,7 @@ namespace Brarenix.Musketeer.Client
         {
             bReadOnly = true;
             grdBase.ReadOnly = true;
-            toolBarMain.Items["AddRow"].Enabled = false;
+            toolBarMain.Items["InsertRow"].Enabled = false;
             toolBarMain.Items["DeleteRow"].Enabled = false;
         }
 
@@ -567,13 +569,15 @@ namespace Brarenix.Musketeer.Client
         }
 
         /// <summary>
-        /// Turns the toolbar's and the row menu's buttons on as the selection allows.
+        /// Turns the edit and delete buttons on as the selection allows, and adding off where the
+        /// grid is read-only or takes no new entity now.
         /// </summary>
         protected virtual void SetEdit()
         {
             SetInsert();
             bool any = grdBase.SelectedRows.Count > 0;
-            toolBarMain.Items["AddRow"].Enabled = !bReadOnly && isInsertable;
+            if (bReadOnly || !isInsertable)
+                toolBarMain.Items["InsertRow"].Enabled = false;
             toolBarMain.Items["EditRow"].Enabled = any;
             toolBarMain.Items["DeleteRow"].Enabled = !bReadOnly && any;
             SetStatusMap();

@@ -27,6 +27,8 @@ namespace Brarenix.Musketeer.Client
         {
             if (Program.curOperator.Networks != eOperatorAuthorized.Full_control) grdBase.ReadOnly = true;
             _baseEntityInfo = baseEntityInfo;
+            // The toolbar's button that adds cameras on the recorder's free channels.
+            AddToolbarItem("\"\"", "AddCameras", "0", "AddCameras", "strAddCameras", "True");
         }
 
         public override int FreeId

@@ -286,8 +286,8 @@ namespace Brarenix.Musketeer.Client
             foreach (EventWrapper wrapper in new EventWrapper[]
             {
                 AccessWrapper.Instance, ChangeDoorStatusWrapper.Instance, ChangeInputStatusWrapper.Instance, ChangeOutputStatusWrapper.Instance,
-                ChangeReaderStatusWrapper.Instance, ChangeNetworkStatusWrapper.Instance, NetworkStatusReceivedWrapper.Instance,
-                DataBaseActionsWrapper.Instance,
+                ChangeReaderStatusWrapper.Instance, ChangeNetworkStatusWrapper.Instance, ChangePanelStatusWrapper.Instance, NetworkStatusReceivedWrapper.Instance,
+                DataBaseActionsWrapper.Instance, EntitiesChangedWrapper.Instance,
                 SystemWrapper.Instance, PoolingEventWrapper.Instance, MotionStatusWrapper.Instance, SnapshotWrapper.Instance,
                 TerminalSnapshotWrapper.Instance, RecordStatusWrapper.Instance, UpdateAlarmWrapper.Instance,
                 UpdateAntipassWrapper.Instance, HlxCameraLinkWrapper.Instance, HlxEventsReceivedWrapper.Instance,
@@ -353,6 +353,8 @@ namespace Brarenix.Musketeer.Client
             { typeof(StatusMapInfo[]).Name, "frmStatusMapsGrid" },
             { "HLXs", "frmHLXsGrid" },
             { "HLXACLinks", "frmHLXACLinksGrid" },
+            { typeof(HLXACLinkInfo[]).Name, "frmHLXACLinksGrid" },
+            { "DahuaServers", "frmDahuaServersGrid" },
             { "Visitors", "frmVisitorsGrid" },
             { "VehicleAccessGroups", "frmVehicleAccessGroupsGrid" },
             { "VehicleTypes", "frmVehicleTypesGrid" },
@@ -405,7 +407,7 @@ namespace Brarenix.Musketeer.Client
             }
             BaseNode[] nodes =
             {
-                new NetworksNode(), new HikVisionServersNode(), new HLXsNode(), new AccessAreasNode(), new AccessGroupsNode(),
+                new NetworksNode(), new HikVisionServersNode(), new DahuaServersNode(), new HLXsNode(), new AccessAreasNode(), new AccessGroupsNode(),
                 new InputGroupsNode(), new OutputGroupsNode(), new GlobalAntipassbacksNode(), new CarParkingsNode(), new DepartmentsUsersNode(), new VisitorsNode(),
                 new CardsNode(), new VehicleGroupsNode(), new VehicleTypesNode(), new OperatorsNode(), new UserFilterNode(), new StatusMapNode()
             };
@@ -452,6 +454,12 @@ namespace Brarenix.Musketeer.Client
             }
             try
             {
+                // The networks node and a network's interlock groups node show WPF grids.
+                if (e.Node == MainTree.networksNode || e.Node is InterlockGroupSingleNode)
+                {
+                    ShowWpfGridOf(e.Node, tag);
+                    return;
+                }
                 // The entity of a child node (a group, a type, a server, a panel) owns the grid.
                 BaseEntityInfo owner = tag.Object as BaseEntityInfo ?? ParentEntity(e.Node);
                 frmBaseGrid grid = CreateChildGrid(e.Node, owner);
@@ -491,6 +499,8 @@ namespace Brarenix.Musketeer.Client
                 return new frmVehiclesGrid(new[] { (BaseEntityInfo[])((CompositeObject)parent.Tag).Object }, frmServerRequest.Vehicle_GetVehicleByType(owner.ID), node.Index);
             if (parent == MainTree.serversHikvisionNode)
                 return new frmHikVisionCamerasGrid(frmServerRequest.HikVisionCameras_GetHikVisionCameraByIdHikVisionServer(owner.ID), owner, node.Index);
+            if (parent == MainTree.DahuaServersNode)
+                return new frmDahuaCamerasGrid(frmServerRequest.Common_GetEntitiesByOtherEntityId<DahuaCameraInfo, DahuaServerInfo>(owner.ID), owner, node.Index);
             if (owner is AccAreaInfo && node.Parent != MainTree.carParkingsNode)
                 return new frmAccessAreasGrid(frmServerRequest.AccessArea_GetAccessAreaByParentID(owner.ID));
             if (parent == MainTree.globalAntipassbacksNode)
@@ -500,7 +510,19 @@ namespace Brarenix.Musketeer.Client
             if (parent == MainTree.networksNode)
             {
                 new PanelsNode(node.Index).GetEntities();
+                BaseEntityInfo[] networks = (BaseEntityInfo[])((CompositeObject)parent.Tag).Object;
+                if (owner is Ac825NetworkInfo)
+                    new InterlockGroupsNode(node.Index, networks).SetNode();
                 node.Expand();
+                try
+                {
+                    Program.frmMainObj.ShowPanelsGrid(node, networks);
+                }
+                catch (Exception ex)
+                {
+                    // WPF is absent (Mono): the network's panels stay in the tree only.
+                    RILCommonDebug.ErrorLog(ex);
+                }
                 return null;
             }
             BasePanelInfo panel = owner as BasePanelInfo;
@@ -586,6 +608,7 @@ namespace Brarenix.Musketeer.Client
         {
             if (grid == null)
                 return;
+            HideWpfGrid();
             frmBaseGrid old = frm;
             frm = grid;
             isEmptyGridBeforeClick = old == null || old.baseEntityInfos == null || old.baseEntityInfos.Length == 0;
@@ -598,6 +621,63 @@ namespace Brarenix.Musketeer.Client
             }
             grid.fMain = this;
             myDockingManager.ShowContent(new Content(myDockingManager, grid, grid.Text));
+        }
+
+        // The WPF grids are made in methods of their own: a method that names a WPF type does not
+        // compile where WPF is absent (Mono), and the tree's other clicks must still run there.
+
+        /// <summary>
+        /// The networks grid of the networks node, or the interlock groups grid of a network.
+        /// </summary>
+        private void ShowWpfGridOf(TreeNode node, CompositeObject tag)
+        {
+            InterlockGroupSingleNode interlockNode = node as InterlockGroupSingleNode;
+            if (interlockNode != null)
+                ShowWpfGrid(new Controls.WpfUserControls.frmWpfInterlockGroups(new WpfInterlockGroupsGrid(tag.Object as BaseEntityInfo[], interlockNode.NetworkInfo, node.Parent.Index)));
+            else
+                ShowWpfGrid(new Controls.WpfUserControls.frmWpfNetworks(new WpfNetworkGrid(tag.Object as BaseEntityInfo[] ?? new BaseEntityInfo[0])));
+        }
+
+        /// <summary>
+        /// The panels grid of the network node (its panels read into the tree under it).
+        /// </summary>
+        public void ShowPanelsGrid(TreeNode networkNode, BaseEntityInfo[] networks)
+        {
+            BaseEntityInfo[] panels = networkNode.Nodes.Cast<TreeNode>().Select(n => ((CompositeObject)n.Tag).Object).OfType<BasePanelInfo>().ToArray();
+            ShowWpfGrid(new Controls.WpfUserControls.frmWpfPanels(new WpfPanelsGrid(panels, networks, networkNode.Index)));
+        }
+
+        /// <summary>
+        /// Shows a WPF grid window (frmWpf): its element host docked in the view, in place of the
+        /// grid or WPF grid window shown.
+        /// </summary>
+        private void ShowWpfGrid(Controls.WpfUserControls.frmWpfContainer wpf)
+        {
+            HideWpfGrid();
+            if (frm != null)
+            {
+                foreach (Content c in myDockingManager.Contents.OfType<Content>().Where(c => c.Control == frm).ToList())
+                    myDockingManager.HideContent(c);
+                if (!frm.IsDisposed)
+                    frm.Close();
+                frm = null;
+            }
+            frmWpf = wpf;
+            var grid = wpf._wpfGridElementHost.WpfContentGridContainer.GridContent as Controls.WpfUserControls.DataGridBase;
+            myDockingManager.ShowContent(new Content(myDockingManager, wpf._wpfGridElementHost, grid != null ? grid.HeaderText : wpf.Text));
+        }
+
+        /// <summary>
+        /// Takes the WPF grid window shown out of the view and disposes it (its grid stops polling).
+        /// </summary>
+        private void HideWpfGrid()
+        {
+            if (frmWpf == null)
+                return;
+            foreach (Content c in myDockingManager.Contents.OfType<Content>().Where(c => c.Control.Name == "_wpfGridElementHost").ToList())
+                myDockingManager.HideContent(c);
+            frmWpf.Dispose();
+            frmWpf = null;
         }
 
         protected override void Dispose(bool disposing)
