@@ -123,10 +123,30 @@ namespace Brarenix.Musketeer.Server.ACDAL
         #endregion
 
         #region Entity events
+        /// <summary>The kinds whose entity classes are named otherwise.</summary>
+        private static readonly Dictionary<string, EntityType> typesByClass = new Dictionary<string, EntityType>
+        {
+            { "AccAreaInfo", EntityType.AccessArea }, { "AccGrpInfo", EntityType.AccessGroup },
+            { "VallaFenServerInfo", EntityType.VallafenServer }, { "EmployeeInfo", EntityType.User }
+        };
+
+        /// <summary>
+        /// The kind the clients switch on: the entity's own eetEntityType, else the kind named
+        /// after its class or a base class (CardInfo: Card).
+        /// </summary>
         private static EntityType TypeOf(BaseEntityInfo[] ents)
         {
             var first = ents?.FirstOrDefault(e => e != null);
-            return first == null ? EntityType.Unknown : first.eetEntityType;
+            if (first == null || first.eetEntityType != EntityType.Unknown)
+                return first == null ? EntityType.Unknown : first.eetEntityType;
+            for (Type t = first.GetType(); t != typeof(BaseEntityInfo); t = t.BaseType)
+            {
+                EntityType type;
+                string name = t.Name.EndsWith("Info") ? t.Name.Substring(0, t.Name.Length - 4) : t.Name;
+                if (typesByClass.TryGetValue(t.Name, out type) || Enum.TryParse(name, out type))
+                    return type;
+            }
+            return EntityType.Unknown;
         }
 
         protected void RaiseEntityChanged(BaseEntityInfo ent, EntityAction act)

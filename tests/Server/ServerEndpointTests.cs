@@ -62,6 +62,7 @@ namespace Brarenix.Tests.Server
                 Assert.Equal("EntitiesChanged", callback.Name);
                 var e = (EntitiesChangedEventArgs)callback.Args;
                 Assert.Equal(EntityAction.Insert, e.Action);
+                Assert.Equal(EntityType.Department, e.Type);
                 Assert.Equal(id, e.entArr.Single().ID);
             }
             finally

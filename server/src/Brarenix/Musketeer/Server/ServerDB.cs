@@ -99,7 +99,10 @@ namespace Brarenix.Musketeer.Server
                     catch (Exception ex)
                     {
                         RILCommonDebug.DBG("Client " + subscriber.Key + " not reached: " + ex.Message);
-                        ((IDictionary<string, IACCSCallback>)subscribers).Remove(subscriber);
+                        // By reference: comparing a gone client's proxy would call it again.
+                        IACCSCallback current;
+                        if (subscribers.TryGetValue(subscriber.Key, out current) && ReferenceEquals(current, subscriber.Value))
+                            subscribers.TryRemove(subscriber.Key, out current);
                     }
                 });
             }
