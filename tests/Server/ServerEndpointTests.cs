@@ -50,6 +50,23 @@ namespace Brarenix.Tests.Server
         }
 
         [Fact]
+        public void ClientEmployees_CarryTheDatesTheirCardsAreValidBetween()
+        {
+            int dep = service.InsertDepartment(new DepartmentInfo { tDesc = "Night shift" });
+            int id = service.InsertEmployee(new EmployeeInfo
+            {
+                tFirstName = "Dana", tLastName = "Levi", UserDepartment = new DepartmentInfo { ID = dep }, bValidDate = true,
+                dtStartDate = new DateTime(2026, 1, 1), dtStopDate = new DateTime(2026, 6, 30)
+            });
+
+            Employee employee = service.GetClientEmployeeByDep(dep).Single();
+            Assert.Equal(id, employee.ID);
+            Assert.True(employee.bValidDate);
+            Assert.Equal(new DateTime(2026, 6, 30), employee.dtStopDate.Date);
+            Assert.Contains(service.GetClientEmployees(), e => e.ID == id);
+        }
+
+        [Fact]
         public void SubscribedClient_HearsOfAChangedEntity()
         {
             var callback = new Callback();

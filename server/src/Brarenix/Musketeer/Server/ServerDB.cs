@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
+using System.Linq;
 using System.Runtime.Remoting.Messaging;
 using System.Threading;
 using Brarenix.Musketeer.Server.ACDAL;
@@ -237,8 +238,19 @@ namespace Brarenix.Musketeer.Server
             return 0;
         }
 
-        public Employee[] GetClientEmployees() { throw new NotSupportedException(NO_ENGINE); }
-        public Employee[] GetClientEmployeeByDep(int dep) { throw new NotSupportedException(NO_ENGINE); }
+        /// <summary>
+        /// The users with the dates their cards are valid between, as the cards grid reads them.
+        /// </summary>
+        public Employee[] GetClientEmployees() { return ClientEmployees(BaseDB<EmployeesDB>.Instance.GetEmployees()); }
+        public Employee[] GetClientEmployeeByDep(int dep) { return ClientEmployees(BaseDB<EmployeesDB>.Instance.GetEmployeesByDep(dep)); }
+
+        private static Employee[] ClientEmployees(EmployeeInfo[] employees)
+        {
+            return (employees ?? new EmployeeInfo[0]).Select(e => new Employee
+            {
+                ID = e.ID, tDesc = e.tDesc, bValidDate = e.bValidDate, dtStartDate = e.dtStartDate, dtStopDate = e.dtStopDate
+            }).ToArray();
+        }
         public BaseEntityInfo[][] GetArrays(int key, bool vis) { throw new NotSupportedException(NO_ENGINE); }
         public void SendRequestTimeDate(BasePanelInfo[] pnls) { throw new NotSupportedException(NO_ENGINE); }
         public void SendUpdateTimeDate(BasePanelInfo[] pnls) { throw new NotSupportedException(NO_ENGINE); }
