@@ -138,10 +138,16 @@ namespace Brarenix.Musketeer.Client
         /// </summary>
         public readonly Dictionary<int, ReaderAccessInfo> ReaderAccess = new Dictionary<int, ReaderAccessInfo>();
 
+        private Dictionary<int, ReaderFormatInfo> readerFormats = new Dictionary<int, ReaderFormatInfo>();
+
         /// <summary>
-        /// The card reader formats, by their ID (a card's eCardType).
+        /// The card reader formats, by their ID (a card's eCardType): a copy, from which a window
+        /// may take the formats it does not offer.
         /// </summary>
-        public Dictionary<int, ReaderFormatInfo> ReaderFormatInfosList = new Dictionary<int, ReaderFormatInfo>();
+        public Dictionary<int, ReaderFormatInfo> ReaderFormatInfosList
+        {
+            get { return new Dictionary<int, ReaderFormatInfo>(readerFormats); }
+        }
 
         /// <summary>
         /// The colours of the statuses.
@@ -313,7 +319,7 @@ namespace Brarenix.Musketeer.Client
             Dictionary<int, ReaderFormatInfo> formats = new Dictionary<int, ReaderFormatInfo>();
             foreach (ReaderFormatInfo format in frmServerRequest.ReaderFormat_GetReaderFormats() ?? new ReaderFormatInfo[0])
                 formats[format.ID] = format;
-            ReaderFormatInfosList = formats;
+            readerFormats = formats;
         }
 
         /// <summary>
