@@ -330,8 +330,10 @@ namespace Brarenix.Musketeer.Client
             DataGridViewRow row = RowOfTag(index);
             if (row == null)
             {
-                row = grdBase.Rows[grdBase.Rows.Add()];
-                row.Tag = index;
+                // Tagged before it is added: adding it selects it, and the selection rules read tags.
+                row = new DataGridViewRow { Tag = index };
+                row.CreateCells(grdBase);
+                row = grdBase.Rows[grdBase.Rows.Add(row)];
             }
             for (int c = columnToStart; c < values.Length && c < grdBase.Columns.Count; c++)
             {

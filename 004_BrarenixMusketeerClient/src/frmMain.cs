@@ -379,8 +379,8 @@ namespace Brarenix.Musketeer.Client
                 MainTree.networksNode = AddRoot("strNetworks");
                 MainTree.serversHikvisionNode = AddRoot("strHikVisionServers");
                 MainTree.DahuaServersNode = AddRoot("strDahuaServers");
-                MainTree.HLXsNode = AddRoot("strHLXPanels");
-                MainTree.timezonesNode = AddRoot("strTimezones");
+                MainTree.HLXsNode = AddRoot("strHlxPanels");
+                MainTree.timezonesNode = AddRoot("strTimeZones");
                 MainTree.accessAreasNode = AddRoot("strAccessAreas");
                 MainTree.accessGroupsNode = AddRoot("strAccessGroups");
                 MainTree.inputGroupsNode = AddRoot("strInputGroups");
@@ -431,11 +431,11 @@ namespace Brarenix.Musketeer.Client
         }
 
         /// <summary>
-        /// A root node whose text is the shared string of that name.
+        /// A root node whose text is the shared string of that name (Strings, else StringsNG).
         /// </summary>
         private TreeNode AddRoot(string textName)
         {
-            string text = Strings.ResourceManager.GetString(textName, Strings.Culture) ?? textName;
+            string text = Strings.ResourceManager.GetString(textName, Strings.Culture) ?? StringsNG.ResourceManager.GetString(textName) ?? textName;
             return tvwMain.Nodes.Add(textName, text);
         }
 
@@ -561,6 +561,20 @@ namespace Brarenix.Musketeer.Client
         }
 
         /// <summary>
+        /// What the users' grids and their user window offer: the access groups, then the
+        /// departments (the visitors' departments, from 10000 on, for the visitors' grid).
+        /// </summary>
+        private static BaseEntityInfo[][] UserGroups(TreeNode node)
+        {
+            DepartmentInfo[] departments = frmServerRequest.Departments_GetDepartment(true) ?? new DepartmentInfo[0];
+            return new[]
+            {
+                (BaseEntityInfo[])frmServerRequest.AccessGrp_GetAccessGrp() ?? new BaseEntityInfo[0],
+                departments.Where(d => node != MainTree.visitorsNode || d.ID >= 10000).ToArray<BaseEntityInfo>()
+            };
+        }
+
+        /// <summary>
         /// The entity at this node's index in its parent's entities, or the parent's own entity.
         /// </summary>
         private static BaseEntityInfo ParentEntity(TreeNode node)
@@ -576,8 +590,8 @@ namespace Brarenix.Musketeer.Client
 
         /// <summary>
         /// The grid of that class over the entities, through its constructor: the entities, then
-        /// the node's index, its text or the entity that owns them; null while the class is not
-        /// in the client.
+        /// the node's index, its text, the entity that owns them or the users' groups; null while
+        /// the class is not in the client.
         /// </summary>
         private static frmBaseGrid CreateGrid(string gridName, BaseEntityInfo[] infos, TreeNode node, BaseEntityInfo owner)
         {
@@ -598,6 +612,8 @@ namespace Brarenix.Musketeer.Client
                         args.Add(node.Text);
                     else if (parameter.ParameterType == typeof(BaseEntityInfo))
                         args.Add(owner);
+                    else if (parameter.ParameterType == typeof(BaseEntityInfo[][]))
+                        args.Add(UserGroups(node));
                     else
                         break;
                 }

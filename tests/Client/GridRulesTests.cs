@@ -5,8 +5,8 @@ using Xunit;
 namespace Brarenix.Tests.Client
 {
     /// <summary>
-    /// The grids' add button follows the grid's own rule (here the camera-server licence), which
-    /// the base grid's selection rules must not turn back on.
+    /// The grids' toolbar follows each grid's own rules (the camera-server licence, the built-in
+    /// vehicle type), which the base grid's selection rules must not undo.
     /// </summary>
     public class GridRulesTests
     {
@@ -32,6 +32,31 @@ namespace Brarenix.Tests.Client
             {
                 Program.curOperator = savedOperator;
                 Program._LicenseInfo = savedLicence;
+            }
+        }
+
+        [Fact]
+        public void TheBuiltInVehicleType_CannotBeDeleted_OnceTheGridShowsItSelected()
+        {
+            OperatorInfo savedOperator = Program.curOperator;
+            frmMain savedMain = Program.frmMainObj;
+            Program.curOperator = new OperatorInfo { Users = eOperatorAuthorized.ReadWrite };
+            try
+            {
+                using (frmMain main = new frmMain())
+                using (frmVehicleTypesGrid grid = new frmVehicleTypesGrid(new BaseEntityInfo[] { new VehicleTypeInfo { ID = 1, tDesc = "Car" } }))
+                {
+                    Program.frmMainObj = main;
+                    grid.Show();
+                    grid.RefreshGrid();
+                    Assert.True(grid.grdBase.Rows[0].Selected);
+                    Assert.False(grid.toolBarMain.Items["DeleteRow"].Enabled);
+                }
+            }
+            finally
+            {
+                Program.curOperator = savedOperator;
+                Program.frmMainObj = savedMain;
             }
         }
     }
