@@ -1307,7 +1307,7 @@ CREATE TABLE tblInterlockGroup (
 GO
 
 CREATE TABLE tblInterlockGroupDoor (
-    IdInterlockGroupDoor int NOT NULL PRIMARY KEY,
+    IdInterlockGroupDoor int IDENTITY(1,1) NOT NULL PRIMARY KEY,
     DoorID int NULL DEFAULT 0,
     IdInterlockGroup int NULL DEFAULT 0,
     IdOutput int NULL DEFAULT 0
@@ -2313,7 +2313,7 @@ GO
 CREATE VIEW ViewHLXCameraLink AS
 SELECT l.*
 FROM tblHLXACLink l
-WHERE l.eHLXACLinkDestinType = 2
+WHERE l.eHLXACLinkDestinType = 2 AND l.eCameraType = 0
 GO
 
 CREATE VIEW ViewHLXDoorFirstPersonByPanels AS
@@ -2670,4 +2670,43 @@ INSERT INTO tblAccessGroup (IdAccessGroup, tDescAccessGroup, bEnabledAccessGroup
 GO
 INSERT INTO tblOperators (IdOper, LoginName, Password, Config, Events, Networks, Operators, Users, AxTime, Reports, Visitors, Timing, Groups, GlobalStatusMaps, Limited, AutoLogoutTimeoutInMinutes)
 VALUES (1, N'Master', N'/GE7Tf1nNqe9JoyKDnTtDRwEqVn1nddO8odJg/1EP8k=', 2, 2, 2, 2, 2, 2, 2, 2, 2, 2, 2, 0, 0)
+GO
+
+-- The reader formats the code names by id (the time-attendance card types, stored one lower,
+-- eCardType, eCardTypeMD08, the UHF window's FormatInfoEnum), with the bit count their names
+-- give; 1 (26-bit Wiegand) is the default. The code holds no rule strings for them, so they
+-- carry no rules (tblReaderFormatRule) until one is written in the reader formats window.
+INSERT INTO tblReaderFormat (IdReaderFormat, tFormatDesc, wNumberOfBytes, bDefault) VALUES (1, N'Wiegand 26 Bits', 26, 1)
+GO
+INSERT INTO tblReaderFormat (IdReaderFormat, tFormatDesc, bDefault) VALUES (2, N'Clock and Data', 0)
+GO
+INSERT INTO tblReaderFormat (IdReaderFormat, tFormatDesc, wNumberOfBytes, bDefault) VALUES (3, N'Wiegand 35 Bits', 35, 0)
+GO
+INSERT INTO tblReaderFormat (IdReaderFormat, tFormatDesc, wNumberOfBytes, bDefault) VALUES (4, N'Wiegand 37 Bits', 37, 0)
+GO
+INSERT INTO tblReaderFormat (IdReaderFormat, tFormatDesc, wNumberOfBytes, bDefault) VALUES (5, N'Wiegand 32 Bits', 32, 0)
+GO
+INSERT INTO tblReaderFormat (IdReaderFormat, tFormatDesc, wNumberOfBytes, bDefault) VALUES (6, N'Wiegand 32 Bits Reversed', 32, 0)
+GO
+INSERT INTO tblReaderFormat (IdReaderFormat, tFormatDesc, wNumberOfBytes, bDefault) VALUES (7, N'Wiegand 34 Bits', 34, 0)
+GO
+INSERT INTO tblReaderFormat (IdReaderFormat, tFormatDesc, wNumberOfBytes, bDefault) VALUES (8, N'Wiegand 40 Bits', 40, 0)
+GO
+INSERT INTO tblReaderFormat (IdReaderFormat, tFormatDesc, wNumberOfBytes, bDefault) VALUES (9, N'Wiegand 40 PCSC Bits', 40, 0)
+GO
+INSERT INTO tblReaderFormat (IdReaderFormat, tFormatDesc, wNumberOfBytes, bDefault) VALUES (10, N'Wiegand 64 Bits', 64, 0)
+GO
+INSERT INTO tblReaderFormat (IdReaderFormat, tFormatDesc, wNumberOfBytes, bDefault) VALUES (11, N'Wiegand 37 Bits 10bit FC 16bit ID', 37, 0)
+GO
+INSERT INTO tblReaderFormat (IdReaderFormat, tFormatDesc, bDefault) VALUES (12, N'Clock and Data 6 digits', 0)
+GO
+INSERT INTO tblReaderFormat (IdReaderFormat, tFormatDesc, wNumberOfBytes, bDefault) VALUES (13, N'Wiegand 37 long ID 16bit FC 19bit ID', 37, 0)
+GO
+INSERT INTO tblReaderFormat (IdReaderFormat, tFormatDesc, wNumberOfBytes, bDefault) VALUES (14, N'Wiegand 37 Brarenix', 37, 0)
+GO
+INSERT INTO tblReaderFormat (IdReaderFormat, tFormatDesc, wNumberOfBytes, bDefault) VALUES (15, N'Wiegand 37 AWID', 37, 0)
+GO
+INSERT INTO tblReaderFormat (IdReaderFormat, tFormatDesc, wNumberOfBytes, bDefault) VALUES (101, N'Wiegand 38 Bit Brarenix', 38, 0)
+GO
+INSERT INTO tblReaderFormat (IdReaderFormat, tFormatDesc, wNumberOfBytes, bDefault) VALUES (103, N'Wiegand 38 Bit Brarenix Proprietary', 38, 0)
 GO
