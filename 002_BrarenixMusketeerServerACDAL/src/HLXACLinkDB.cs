@@ -38,6 +38,8 @@ namespace Brarenix.Musketeer.Server.ACDAL
                 dtCameraTimeClose = (DateTime)GetDataReaderItem(dr, "dtCameraTimeClose", BaseEntityInfo.DEFAULT_DATE),
                 wOperation = (byte)GetDataReaderItem(dr, "wOperation", (byte)0),
                 tEventDesc= (string)GetDataReaderItem(dr, "tEventDesc", ""),
+                // The event description is the link's text in the links grid and tree node.
+                tDesc = (string)GetDataReaderItem(dr, "tEventDesc", ""),
                 dtTime = (DateTime)GetDataReaderItem(dr, "dtTime", BaseEntityInfo.DEFAULT_DATE),
                 bEnabled = (bool)GetDataReaderItem(dr, "bEnabled", false),
                 IdTimeZone = (int)GetDataReaderItem(dr, "IdTimezone", (int)0),
@@ -109,8 +111,8 @@ namespace Brarenix.Musketeer.Server.ACDAL
 
 
         /// <summary>
-        /// Looks in the panel-link view first and falls back to the camera view. HikVision-only
-        /// rows are not found here, so the method returns null for them.
+        /// Looks in the panel-link view first, then in the camera view, then among the HikVision
+        /// camera links.
         /// </summary>
         public HLXACLinkInfo GetHLXACLinkInfoByID(int id)
         {
@@ -118,6 +120,12 @@ namespace Brarenix.Musketeer.Server.ACDAL
             if (info == null)
             {
                 info = GetHLXACLinkInfoCameraByID(id);
+            }
+            if (info == null)
+            {
+                var hikVision = new List<HLXACLinkInfo>();
+                GetHLXACLinkInfosCameraHikVision(hikVision, FilterBuilder("IdHLXACLink", id, OperatorsEnum.Equal));
+                info = hikVision.FirstOrDefault();
             }
             return info;
         }
