@@ -357,8 +357,12 @@ namespace Brarenix.Musketeer.Server.ACDAL
             IGenOperation dal = DalOf<E>();
             foreach (E entity in entities)
             {
+                // As in InsertReturnId, an id of 0 is left to the database (an identity column).
+                Hashtable hash = dal.FillToHashTable(entity);
+                if (entity.ID == 0)
+                    hash.Remove(n.GetIdName());
                 using (IDbConnection con = CreateConnection())
-                using (IDbCommand cmd = CreateCommand(CreateINSERTExpr(n.GetTableName(), dal.FillToHashTable(entity)), con))
+                using (IDbCommand cmd = CreateCommand(CreateINSERTExpr(n.GetTableName(), hash), con))
                 {
                     cmd.ExecuteNonQuery();
                 }

@@ -3,26 +3,32 @@ using Brarenix.Musketeer.Shared.ACEntities;
 namespace Brarenix.Musketeer.Client
 {
     /// <summary>
-    /// Interlock group saves of the interlock groups grid, through the reads and writes of any
-    /// entity type: the group's row, then its door rows replaced.
+    /// Interlock group saves of the interlock groups grid, through the server's interlock group
+    /// update and delete, which queue the group's download to the network's panel.
     /// </summary>
     public sealed partial class frmServerRequest
     {
         public static InterlockGroupInfo InterlockGroup_UpdateInterlock(InterlockGroupInfo inter)
         {
-            Common_UpdateEntity(inter);
-            Common_DeleteChildEntities<InterlockGroupInfo, InterlockGroupDoorInfo>(inter.ID);
-            foreach (InterlockGroupDoorInfo door in inter.InterlockGroupDoors ?? new InterlockGroupDoorInfo[0])
+            using (frmServerRequest dlg = new frmServerRequest())
             {
-                door.InterlockGroupID = inter.ID;
-                Common_InsertReturnId(door);
+                dlg.dlgRequest = delegate() { return ServiceConsumptionObject.PoolingServiceHandling.Instance._service.UpdtaInterlockGroup(inter); };
+                ShowOwnedDialog(dlg);
+                return (InterlockGroupInfo)dlg.objResult;
             }
-            return inter;
         }
 
+        /// <summary>
+        /// The server deletes the group's door rows and queues the download; the group's own row
+        /// is deleted after it.
+        /// </summary>
         public static void InterlockGroup_DeleteInterlockGroup(InterlockGroupInfo inter)
         {
-            Common_DeleteChildEntities<InterlockGroupInfo, InterlockGroupDoorInfo>(inter.ID);
+            using (frmServerRequest dlg = new frmServerRequest())
+            {
+                dlg.dlgRequest = delegate() { ServiceConsumptionObject.PoolingServiceHandling.Instance._service.DeleteInterlockGroupsByID(inter); return null; };
+                ShowOwnedDialog(dlg);
+            }
             Common_DeleteEntity<InterlockGroupInfo>(inter.ID);
         }
     }

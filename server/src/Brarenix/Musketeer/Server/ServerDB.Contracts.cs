@@ -870,6 +870,8 @@ namespace Brarenix.Musketeer.Server
         private static IInterlockGroup dbInterlockGroup => InterlockGroupDB.Instance;
         InterlockGroupInfo[] IInterlockGroup.GetInterlockGroupsByNetworkID(int id) => dbInterlockGroup.GetInterlockGroupsByNetworkID(id);
         InterlockGroupInfo IInterlockGroup.InsertInterlockGroup(InterlockGroupInfo readgrp) => dbInterlockGroup.InsertInterlockGroup(readgrp);
+        InterlockGroupInfo IInterlockGroup.UpdtaInterlockGroup(InterlockGroupInfo readgrp) => dbInterlockGroup.UpdtaInterlockGroup(readgrp);
+        void IInterlockGroup.DeleteInterlockGroupsByID(InterlockGroupInfo grp) => dbInterlockGroup.DeleteInterlockGroupsByID(grp);
         #endregion
 
         #region IEventsNotification: EventsNotifcationsDB

@@ -10,5 +10,7 @@ namespace Brarenix.Musketeer.Shared.ACCSInterface
     {
         InterlockGroupInfo[] GetInterlockGroupsByNetworkID(int id);
         InterlockGroupInfo InsertInterlockGroup(InterlockGroupInfo readgrp);
+        InterlockGroupInfo UpdtaInterlockGroup(InterlockGroupInfo readgrp);
+        void DeleteInterlockGroupsByID(InterlockGroupInfo grp);
     }
 }
