@@ -2657,7 +2657,8 @@ WHERE e.iEmployeeNum IN (SELECT ArrayID FROM dbo.SplitArrayIDs(@listUserId))
 GO
 
 -- Rows the server needs to start: the run settings (one row, IdRun = 1), the first department and
--- access group (the ones whose members a deleted department or group falls back to),
+-- access group (the ones whose members a deleted department or group falls back to), the
+-- visitors' department (10000, where the visitors are kept),
 -- the Master operator for the first logon (all rights, Modify = 2) with the password "master",
 -- stored as the server's SimpleEncryptor stores passwords (SHA-256 in Base64).
 
@@ -2665,6 +2666,8 @@ INSERT INTO tblRun (IdRun, iVersionDB, iVersionServer, iLanguage, dtValidFromTim
 VALUES (1, 0, 1800, 0, '1900-01-01 00:00:00', '1900-01-01 23:59:59')
 GO
 INSERT INTO tblDepartment (IdDepartment, tDescDepartment) VALUES (1, N'General')
+GO
+INSERT INTO tblDepartment (IdDepartment, tDescDepartment) VALUES (10000, N'Visitors')
 GO
 INSERT INTO tblAccessGroup (IdAccessGroup, tDescAccessGroup, bEnabledAccessGroup) VALUES (1, N'General', 1)
 GO
