@@ -218,6 +218,7 @@ namespace Brarenix.Musketeer.Client
             // The windows that no tree node shows.
             MenuItem mnuView = new MenuItem(TAStrings.strView);
             mnuView.MenuItems.Add(Strings.strBiometrics, delegate { new frmWpfBio().SetDocking(); });
+            mnuView.MenuItems.Add(StringsNG.strGuardScreen, delegate { GuardScreen.GuardScreenHelper.ShowGuardScreen(); });
             mnuView.MenuItems.Add(Strings.strCardDesign, delegate { ShowGrid(new frmCardDesignsGrid(frmServerRequest.CardClubDesigns_GetCardClubDesign())); });
             mnuView.MenuItems.Add(Strings.strAutomation, delegate { ShowGrid(new frmCardAutomationsGrid(frmServerRequest.CardAutomations_GetCardAutomationsWithCards(false))); });
             mnuView.MenuItems.Add(StringsNG.strVallafenServers, delegate
