@@ -503,7 +503,7 @@ namespace Brarenix.Musketeer.Client
                 return new frmVehicleAccessGroupGrid(((CompositeObject)node.Tag).Object as BaseEntityInfo[], owner, node.Index);
             }
             if (parent == MainTree.vehicleTypeNode)
-                return new frmVehiclesGrid(new[] { (BaseEntityInfo[])((CompositeObject)parent.Tag).Object }, frmServerRequest.Vehicle_GetVehicleByType(owner.ID), node.Index);
+                return new frmVehiclesGrid(new[] { NodeEx.GetArray<BaseEntityInfo>(parent) }, frmServerRequest.Vehicle_GetVehicleByType(owner.ID), node.Index);
             if (parent == MainTree.serversHikvisionNode)
                 return new frmHikVisionCamerasGrid(frmServerRequest.HikVisionCameras_GetHikVisionCameraByIdHikVisionServer(owner.ID), owner, node.Index);
             if (parent == MainTree.DahuaServersNode)
@@ -517,7 +517,7 @@ namespace Brarenix.Musketeer.Client
             if (parent == MainTree.networksNode)
             {
                 new PanelsNode(node.Index).GetEntities();
-                BaseEntityInfo[] networks = (BaseEntityInfo[])((CompositeObject)parent.Tag).Object;
+                BaseEntityInfo[] networks = NodeEx.GetArray<BaseEntityInfo>(parent);
                 if (owner is Ac825NetworkInfo)
                     new InterlockGroupsNode(node.Index, networks).SetNode();
                 node.Expand();
