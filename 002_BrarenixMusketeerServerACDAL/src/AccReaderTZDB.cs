@@ -58,7 +58,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
         {
             var dicWorks = new Dictionary<long, AccReaderTZInfo>();
             // Sorting by reader description is applied only when bOrder is true.
-            string sSQLExpr = bOrder ? CreateSELECTExpr("ViewAccReaderTZ", flt, "tDescReader") : CreateSELECTExpr("ViewAccReaderTZ", flt);
+            string sSQLExpr = bOrder ? CreateSELECTExpr("ViewAccReaderTZ", "*", flt, "tDescReader") : CreateSELECTExpr("ViewAccReaderTZ", flt);
             using (IDbConnection conn = CreateConnection("GetAccReaderTZ"))
             {
                 using (IDbCommand cmd = CreateCommand(sSQLExpr, conn))

@@ -148,9 +148,11 @@ namespace Brarenix.Musketeer.Server.ACDAL
                     dr = command.ExecuteReader();
                     while (dr.Read())
                     {
-                        // PgmNum is used directly as an index into info.PGM, so it must be below
-                        // the size the settings were built with (20 or 40).
+                        // PgmNum is the PGM's index in info.PGM, which starts empty and grows to
+                        // hold it.
                         int pgmnum = (byte)BaseDB.GetDataReaderItem(dr, "PgmNum", (byte)0, true); 
+                        while (info.PGM.Count <= pgmnum)
+                            info.PGM.Add(new HlxPGMInfo(zonenumber));
                         info.PGM[pgmnum] = FillHlxPGMWithDataReader(dr, zonenumber);
 
                         string filterPGMtrigger = FilterBuilder("PgmId", info.PGM[pgmnum].ID, OperatorsEnum.Equal);
@@ -241,7 +243,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
                         CreateCommand(expr, myconn).ExecuteNonQuery();
                         // The largest PgmId in the table is taken as the ID of the row just
                         // inserted. If the result is null, the ID becomes 0.
-                        expr = CreateSELECTExpr("tblHlxPgm", "MAX(PgmId)");
+                        expr = CreateSELECTExpr("tblHlxPgm", "MAX(PgmId)", "");
                         info.PGM[i].ID = (int)((long)(CreateCommand(expr, myconn).ExecuteScalar() ?? 0L));
 
                         // Every list entry becomes a row, including entries that hold Ignored, so

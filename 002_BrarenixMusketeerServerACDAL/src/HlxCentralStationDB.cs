@@ -202,12 +202,12 @@ namespace Brarenix.Musketeer.Server.ACDAL
                 // CSPrimary and CSSecondary are dereferenced here, so both must be set.
                 expr = CreateINSERTExpr("tblHlxCSDetails", FillHlxCSDetailsToHashTable(info.CSPrimary, true), true);
                 CreateCommand(expr, myconn).ExecuteNonQuery();
-                expr = CreateSELECTExpr("tblHlxCSDetails", "MAX(CSDetailsId)");
+                expr = CreateSELECTExpr("tblHlxCSDetails", "MAX(CSDetailsId)", "");
                 info.CSPrimary.ID = (int)((long)(CreateCommand(expr, myconn).ExecuteScalar() ?? 0L));
 
                 expr = CreateINSERTExpr("tblHlxCSDetails", FillHlxCSDetailsToHashTable(info.CSSecondary, false), true);
                 CreateCommand(expr, myconn).ExecuteNonQuery();
-                expr = CreateSELECTExpr("tblHlxCSDetails", "MAX(CSDetailsId)");
+                expr = CreateSELECTExpr("tblHlxCSDetails", "MAX(CSDetailsId)", "");
                 info.CSSecondary.ID = (int)((long) (CreateCommand(expr, myconn).ExecuteScalar() ?? 0L));
             }
             catch (Exception e)

@@ -56,12 +56,8 @@ namespace Brarenix.Musketeer.Server.ACDAL
             info.tInstallerCode = (string)GetDataReaderItem(dr, "tInstallerCode", string.Empty, true);
             info.tInstallerCodeOld = (string)GetDataReaderItem(dr, "tInstallerCodeOld", string.Empty, true);
             info.wType = (eHlxNetworkType)(byte)GetDataReaderItem(dr, "wType", (byte)eHlxNetworkType.Serial, true);
-            // The reader's column count follows the list length: a four-item list reads wIp1
-            // through wIp4.
-            for (int i = 0; i < info.wIp.Count; i++)
-            {
-                info.wIp[i] = (byte)GetDataReaderItem(dr, "wIp" + (i + 1).ToString(), (byte)0, true);
-            }
+            // The four octets of the address, wIp1 through wIp4.
+            info.wIp = Enumerable.Range(1, 4).Select(i => (byte)GetDataReaderItem(dr, "wIp" + i.ToString(), (byte)0, true)).ToList();
 
             // A row without SiteId falls back to site 1, not 0.
             info.SiteId = (int)GetDataReaderItem(dr, "SiteId", 1, true);

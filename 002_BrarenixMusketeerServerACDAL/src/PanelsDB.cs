@@ -365,7 +365,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
             {
                 using (IDbCommand cm = cn.CreateCommand())
                 {
-                    cm.CommandText = CreateSELECTExpr("tblPanel", tflt, "IdHardware");
+                    cm.CommandText = CreateSELECTExpr("tblPanel", "*", tflt, "IdHardware");
                     using (IDataReader dr = cm.ExecuteReader())
                     {
                         while (dr.Read())
@@ -528,7 +528,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
                 {
                     string tflt = FilterBuilder("IdNetwork", idNet, OperatorsEnum.Equal);
                     tflt = FilterBuilderConcat(tflt, "IdHardware", 1, OperatorsEnum.GreaterThan);
-                    cm.CommandText = CreateSELECTExpr("tblPanel", tflt, "IdHardware");
+                    cm.CommandText = CreateSELECTExpr("tblPanel", "*", tflt, "IdHardware");
                     using (IDataReader dr = cm.ExecuteReader())
                     {
                         while (dr.Read())

@@ -227,7 +227,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
             IDbConnection dbCon = CreateConnection("GetPreviewView");
 
             //1. prepare a command
-            string expr = CreateSELECTExpr("ViewTAPreview", flt, "ID, iOrderLine");
+            string expr = CreateSELECTExpr("ViewTAPreview", "*", flt, "ID, iOrderLine");
             IDbCommand dbCmd = CreateCommand(expr, dbCon);
             try
             {

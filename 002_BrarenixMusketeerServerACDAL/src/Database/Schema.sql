@@ -48,7 +48,7 @@ CREATE TABLE tblAccessTimeReader (
     ID bigint IDENTITY(1,1) NOT NULL PRIMARY KEY,
     IdAccessGroup int NULL DEFAULT 0,
     IdReader int NULL DEFAULT 0,
-    IdTimeZone smallint NULL DEFAULT 0
+    IdTimeZone int NULL DEFAULT 0
 )
 GO
 
@@ -888,7 +888,7 @@ CREATE TABLE tblHikVisionSources (
 GO
 
 CREATE TABLE tblHlxAutoArming (
-    AutoarmingId bigint NULL DEFAULT 0,
+    AutoarmingId bigint IDENTITY(1,1) NOT NULL PRIMARY KEY,
     AutoarmingNum tinyint NULL DEFAULT 0,
     PanelId int NULL DEFAULT 0,
     dtArmTime datetime NULL,
@@ -918,7 +918,7 @@ CREATE TABLE tblHlxAutomationSettings (
 GO
 
 CREATE TABLE tblHlxCSDetails (
-    CsDetailsId bigint NULL DEFAULT 0,
+    CsDetailsId bigint IDENTITY(1,1) NOT NULL PRIMARY KEY,
     IsPrimary bit NULL DEFAULT 0,
     PanelId int NULL DEFAULT 0,
     bAlarms bit NULL DEFAULT 0,
@@ -1119,7 +1119,7 @@ CREATE TABLE tblHlxPanel (
     bPooling bit NULL DEFAULT 0,
     bWithCP01 bit NULL DEFAULT 0,
     eDateFormat tinyint NULL DEFAULT 0,
-    eHLXPanelType int NULL DEFAULT 0,
+    eHLXPanelType tinyint NULL DEFAULT 0,
     eTimeFormat tinyint NULL DEFAULT 0,
     fDBVersion float NULL DEFAULT 0,
     iPort int NULL DEFAULT 0,
@@ -1143,7 +1143,7 @@ GO
 
 CREATE TABLE tblHlxPgm (
     PanelId int NULL DEFAULT 0,
-    PgmId bigint NULL DEFAULT 0,
+    PgmId bigint IDENTITY(1,1) NOT NULL PRIMARY KEY,
     PgmNum tinyint NULL DEFAULT 0,
     TriggerNum tinyint NULL DEFAULT 0,
     TriggerType tinyint NULL DEFAULT 0,
@@ -1234,8 +1234,8 @@ GO
 
 CREATE TABLE tblHlxZone (
     PanelId int NULL DEFAULT 0,
-    ZoneId bigint NULL DEFAULT 0,
-    ZoneNum int NULL DEFAULT 0,
+    ZoneId bigint IDENTITY(1,1) NOT NULL PRIMARY KEY,
+    ZoneNum tinyint NULL DEFAULT 0,
     bAbortWindow bit NULL DEFAULT 0,
     bActivity bit NULL DEFAULT 0,
     bCamera bit NULL DEFAULT 0,
@@ -1745,7 +1745,7 @@ CREATE TABLE tblReaderGroup (
 GO
 
 CREATE TABLE tblReaderPanel (
-    ID bigint IDENTITY(1,1) NOT NULL PRIMARY KEY,
+    ID int IDENTITY(1,1) NOT NULL PRIMARY KEY,
     IdPanel int NULL DEFAULT 0,
     IdReader int NULL DEFAULT 0,
     IdReaderGroup int NULL DEFAULT 0
@@ -1871,6 +1871,7 @@ CREATE TABLE tblTABreak (
 GO
 
 CREATE TABLE tblTADays (
+    IdDay bigint IDENTITY(1,1) NOT NULL PRIMARY KEY,
     IdSchedule int NULL DEFAULT 0,
     IdTimegroup int NULL DEFAULT 0,
     eDay smallint NULL DEFAULT 0
@@ -2144,7 +2145,7 @@ GO
 CREATE TABLE tblVehicleAccessTimeLPR (
     ID bigint IDENTITY(1,1) NOT NULL PRIMARY KEY,
     IdLPRCamera int NULL DEFAULT 0,
-    IdTimeZone smallint NULL DEFAULT 0,
+    IdTimeZone int NULL DEFAULT 0,
     IdVehicleAccessGroup int NULL DEFAULT 0
 )
 GO
@@ -2161,7 +2162,7 @@ FROM tblReader r
 GO
 
 CREATE VIEW ViewAreaReaders AS
-SELECT ar.IdAccessArea * 100000 + ar.IdReader AS ID, ar.IdAccessArea, aa.IdLevel, r.IdPanel, aa.IdParent, ar.IdReader, aa.bCarParkingByGroup, ar.bExit, aa.iCarParkingCurrCounter, aa.iCarParkingMaxCounter, aa.tDescAccessArea, aa.tDescCarParking, r.tDescReader, p.wACType
+SELECT CAST(ar.IdAccessArea * 100000 + ar.IdReader AS bigint) AS ID, ar.IdAccessArea, aa.IdLevel, r.IdPanel, aa.IdParent, ar.IdReader, aa.bCarParkingByGroup, ar.bExit, aa.iCarParkingCurrCounter, aa.iCarParkingMaxCounter, aa.tDescAccessArea, aa.tDescCarParking, r.tDescReader, p.wACType
 FROM tblAreaReaders ar INNER JOIN tblAccessArea aa ON aa.IdAccessArea = ar.IdAccessArea INNER JOIN tblReader r ON r.IdReader = ar.IdReader INNER JOIN tblPanel p ON p.IdPanel = r.IdPanel
 GO
 
@@ -2328,7 +2329,7 @@ GO
 
 CREATE VIEW ViewHlxPanel AS
 SELECT h.AuthCode, x2.EntryDelay, x2.EntryDelay1, x7.HouseName, h.PanelId, h.SiteId, x0.bAbortAnnunciation, x1.bAccessArmInstant, x1.bAccessMemory, x1.bAccessSystemStatus, cs.bBitmapFullDuplex, x0.bCPO1Enabled, x0.bCancelAnnunciation, en.bDetectorState, x1.bDialerFail, h.bEnabled, x6.bFaxDefeat, x0.bFireAlert, x0.bFireVerification, x0.bHideDisplay, x0.bInstantArm, x3.bInternalSiren, x0.bKeyBeeps, x1.bLineFail, x1.bLowBattery, x0.bMedicalAlert, x7.bPanelKeypadMute, au.bPanelKeypadPGM, x0.bPanelTamper, x1.bPanic, h.bPooling, x1.bPowerFail, x0.bQuickArm, x0.bRestartExit, x0.bSQUAWKbuzzer, x0.bSQUAWKsiren, x0.bSilentExitEntry, x1.bStandardCEN, x1.bSupervision, x1.bTamper, x4.bTwoWayVoice, x0.bUnvacatedPremises, x7.bVoiceMute, x0.bWireSounder, x3.bWiredSiren, h.bWithCP01, cs.dtLineTest, x0.eBacklightTime, x0.eBypassOption, cs.eCSConnection, x6.eCountryRegion, h.eDateFormat, x4.eDialingMethod, h.eHLXPanelType, x0.eJammingDetection, x0.eLanguage, x0.eNoActivityTimer, x0.ePanicButton, cs.eProtocol, x3.eSirenMode, x3.eSirenRelay, x0.eSupervisionTime, h.eTimeFormat, x0.eTroubleBeeps, x6.eTwoWayMode, x4.eVoiceTimeout, h.fDBVersion, x0.iAlarmAbortSeconds, x0.iAlarmCancelMinutes, x1.iEventFilterCount, x5.iListenPort, x0.iPartitionNumber, h.iPort, x5.iServerPort, x3.iSirenMinutes, h.iSpeed, x5.tAPN, h.tDesc, x0.tDuressCode, h.tFWVersion, h.tInstallerCode, h.tInstallerCodeOld, h.tOwnerAddress, h.tOwnerMobile, h.tOwnerName, h.tOwnerPhone, x4.tPanelPhone, x5.tPassword, x5.tUserName, cs.wACFailMinutes, cs.wDaysLineTest, cs.wDialingAttempts, x2.wExitDelay, x5.wGprsIp1, x5.wGprsIp2, x5.wGprsIp3, x5.wGprsIp4, x6.wNumberOfRings, x0.wRecentCloseTime, h.wStatus, x0.wSwingerShutdownTime, h.wType, h.wIp1, h.wIp2, h.wIp3, h.wIp4, x7.CustomDescription1, x7.CustomDescription2, x7.CustomDescription3, x7.CustomDescription4, x7.CustomDescription5
-FROM tblHlxPanel h LEFT JOIN tblHlxGeneralSecurity x0 ON x0.PanelId = h.PanelId LEFT JOIN tblHlxExtendedOptions x1 ON x1.PanelId = h.PanelId LEFT JOIN tblHlxDelays x2 ON x2.PanelId = h.PanelId LEFT JOIN tblHlxSirens x3 ON x3.PanelId = h.PanelId LEFT JOIN tblHlxCommunication x4 ON x4.PanelId = h.PanelId LEFT JOIN tblHlxGprs x5 ON x5.PanelId = h.PanelId LEFT JOIN tblHlxMiscellaneous x6 ON x6.PanelId = h.PanelId LEFT JOIN tblHlxMessage x7 ON x7.PanelId = h.PanelId LEFT JOIN (SELECT * FROM tblHlxCentralStation WHERE IsPrimary = 1) cs ON cs.PanelId = h.PanelId LEFT JOIN tblHlxEnrollment en ON 1 = 0 LEFT JOIN tblHlxAutomationSettings au ON 1 = 0
+FROM tblHlxPanel h LEFT JOIN tblHlxGeneralSecurity x0 ON x0.PanelId = h.PanelId LEFT JOIN tblHlxExtendedOptions x1 ON x1.PanelId = h.PanelId LEFT JOIN tblHlxDelays x2 ON x2.PanelId = h.PanelId LEFT JOIN tblHlxSirens x3 ON x3.PanelId = h.PanelId LEFT JOIN tblHlxCommunication x4 ON x4.PanelId = h.PanelId LEFT JOIN tblHlxGprs x5 ON x5.PanelId = h.PanelId LEFT JOIN tblHlxMiscellaneous x6 ON x6.PanelId = h.PanelId LEFT JOIN tblHlxMessage x7 ON x7.PanelId = h.PanelId LEFT JOIN (SELECT * FROM tblHlxCentralStation WHERE IsPrimary = 1) cs ON cs.PanelId = h.PanelId LEFT JOIN tblHlxEnrollment en ON en.PanelId = h.PanelId LEFT JOIN tblHlxAutomationSettings au ON au.PanelId = h.PanelId
 GO
 
 CREATE VIEW ViewHlxSnapshotByDateAndCamera AS
@@ -2673,6 +2674,26 @@ INSERT INTO tblAccessGroup (IdAccessGroup, tDescAccessGroup, bEnabledAccessGroup
 GO
 INSERT INTO tblOperators (IdOper, LoginName, Password, Config, Events, Networks, Operators, Users, AxTime, Reports, Visitors, Timing, Groups, GlobalStatusMaps, Limited, AutoLogoutTimeoutInMinutes)
 VALUES (1, N'Master', N'/GE7Tf1nNqe9JoyKDnTtDRwEqVn1nddO8odJg/1EP8k=', 2, 2, 2, 2, 2, 2, 2, 2, 2, 2, 2, 0, 0)
+GO
+
+-- The other rows the code takes as given: time zones 1 (Never) and 2 (Always), which no panel is
+-- sent; the first access area (1), whose name stays and under which the areas are added; vehicle
+-- type 1, where the vehicles of a deleted type go; vehicle access group 1, a new vehicle's group
+-- (all LPR cameras, always); the one colours row (IdColor 1) that the options window reads and
+-- saves, with red for the alarms, a failed network or panel and an unknown user.
+INSERT INTO tblTimezone (IdTimeZone, tDescTimezone) VALUES (1, N'Never')
+GO
+INSERT INTO tblTimezone (IdTimeZone, tDescTimezone) VALUES (2, N'Always')
+GO
+INSERT INTO tblAccessArea (IdAccessArea, IdLevel, IdParent, tDescAccessArea) VALUES (1, 0, 0, N'Access Area 1')
+GO
+INSERT INTO tblVehiclType (IdVehiclTYpe, tdesVehiclTYpe) VALUES (1, N'Car')
+GO
+INSERT INTO tblVehicleAccessGroup (IdVehicleAccessGroup, tDescVehicleAccessGroup) VALUES (1, N'General')
+GO
+INSERT INTO tblColor (IdColor, eAlarmColor, eUserKnown, wAlarmColorA, wAlarmColorR, wNetworkFailedColorA, wNetworkFailedColorR,
+    wPanelFailedColorA, wPanelFailedColorR, wUserKnownColorA, wUserUnknownColorA, wUserUnknownColorR)
+VALUES (1, 0, 1, 255, 255, 255, 255, 255, 255, 255, 255, 255)
 GO
 
 -- The reader formats the code names by id (the time-attendance card types, stored one lower,
