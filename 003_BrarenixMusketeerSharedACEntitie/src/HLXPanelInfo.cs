@@ -47,14 +47,27 @@ namespace Brarenix.Musketeer.Shared.ACEntities
         #region Constructor
 
         /// <summary>
-        /// ZoneInfo and autoSettingsInfo are not created here, so they stay null until they are
-        /// assigned.
+        /// ZoneInfo and autoSettingsInfo depend on the model: its constructor creates them
+        /// through SetZones.
         /// </summary>
         public HLXPanelInfo()
         {
             enrollmentInfo = new HlxEnrollmentInfo();
             securityInfo = new HlxGeneralSecurityInfo();
             commInfo = new HlxCommunicationInfo();
+        }
+
+        /// <summary>
+        /// The model's number of zones, a default zone for each, and the automation settings of
+        /// the panel's two PGM outputs (the two that the automation window edits), each with a
+        /// trigger per zone.
+        /// </summary>
+        protected void SetZones<Zone>(int zones) where Zone : HlxZoneInfo, new()
+        {
+            ZoneNumber = zones;
+            ZoneInfo = Enumerable.Range(0, zones).Select(i => (HlxZoneInfo)new Zone()).ToList();
+            autoSettingsInfo = new HlxAutomationSettingsInfo(zones);
+            autoSettingsInfo.PGM.AddRange(Enumerable.Range(0, 2).Select(i => new HlxPGMInfo(zones)));
         }
 
         #endregion

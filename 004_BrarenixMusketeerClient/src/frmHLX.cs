@@ -182,6 +182,7 @@ namespace Brarenix.Musketeer.Client
                 }
 
                 // A blank description gets a default name from the next free ID.
+                txtDescription.Text = baseEntityInfo.tDesc;
                 if (string.IsNullOrEmpty(txtDescription.Text))
                 {
                     txtDescription.Text = "HLX " + frmServerRequest.HlxPanel_GetFreeID();
@@ -206,14 +207,15 @@ namespace Brarenix.Musketeer.Client
         }
 
         /// <summary>
-        /// Only the fields of the selected connection type are written. The other type's values
-        /// stay as they were. Errors are logged and the base copy still runs, so the common fields
-        /// are saved.
+        /// The description and the fields of the selected connection type are written. The other
+        /// type's values stay as they were. Errors are logged and the base copy still runs, so the
+        /// common fields are saved.
         /// </summary>
         protected override void ControlsToEntity()
         {
             try
             {
+                baseEntityInfo.tDesc = txtDescription.Text;
                 switch ((eHlxNetworkType)((CompositeString)cmbCommunicationType.SelectedItem).Index)
                 {
                     case eHlxNetworkType.TCPIP:

@@ -556,7 +556,13 @@ namespace Brarenix.Musketeer.Client
                 menu.MenuItems.Add(Strings.strAutomation, delegate { using (var frm = new frmHLXAutomation(info)) frm.ShowDialog(this); });
             }
             else if (info != null && node.Parent == MainTree.networksNode)
-                menu.MenuItems.Add(Strings.strModem, delegate { using (var frm = new frmNetworkModem(info)) frm.ShowDialog(this); });
+                menu.MenuItems.Add(Strings.strModem, delegate
+                {
+                    // OK keeps the window's settings in the network; the server stores them.
+                    using (var frm = new frmNetworkModem(info))
+                        if (frm.ShowDialog(this) == DialogResult.OK)
+                            frmServerRequest.Networks_UpdateNetwork((BaseNetworkInfo)frm.baseEntityInfo);
+                });
             if (menu.MenuItems.Count > 0)
                 menu.Show(tvwMain, location);
         }

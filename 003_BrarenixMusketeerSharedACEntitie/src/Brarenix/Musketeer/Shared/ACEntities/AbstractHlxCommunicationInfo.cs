@@ -7,6 +7,28 @@ namespace Brarenix.Musketeer.Shared.ACEntities
     [DataContract]
     public class AbstractHlxCommunicationInfo : BaseEntityInfo
     {
+        /// <summary>
+        /// A new panel's communication settings: each section with its defaults.
+        /// </summary>
+        public AbstractHlxCommunicationInfo()
+        {
+            CentralStation = new HlxCentralStationInfo();
+            GPRSSettings = new HlxGprsInfo();
+            PagerReporting = new HlxPrivateReportingInfo();
+            PrivateReporting = new HlxPrivateReportingInfo();
+        }
+
+        /// <summary>
+        /// The sections are stored under the panel's ID, which they take from here.
+        /// </summary>
+        protected override void OnIDChanged()
+        {
+            base.OnIDChanged();
+            foreach (BaseEntityInfo section in new BaseEntityInfo[] { CentralStation, GPRSSettings, PagerReporting, PrivateReporting })
+                if (section != null)
+                    section.ID = ID;
+        }
+
         [DataMember]
         public HlxCentralStationInfo CentralStation { get; set; }
         [DataMember]

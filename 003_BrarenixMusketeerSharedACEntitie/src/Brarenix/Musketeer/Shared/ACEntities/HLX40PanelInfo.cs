@@ -7,6 +7,15 @@ namespace Brarenix.Musketeer.Shared.ACEntities
     [DataContract]
     public class HLX40PanelInfo : HLXPanelInfo
     {
+        /// <summary>
+        /// A new HLX-40 panel: 40 zones and the automation settings of its PGMs.
+        /// </summary>
+        public HLX40PanelInfo()
+        {
+            eHLXPanelType = eHLXPanelType.HLX40;
+            SetZones<HlxZone40Info>(40);
+        }
+
         [DataMember]
         public bool bWithCP01 { get; set; }
     }

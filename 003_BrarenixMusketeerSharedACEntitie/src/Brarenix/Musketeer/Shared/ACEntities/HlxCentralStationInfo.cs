@@ -7,6 +7,26 @@ namespace Brarenix.Musketeer.Shared.ACEntities
     [DataContract]
     public class HlxCentralStationInfo : BaseEntityInfo
     {
+        /// <summary>
+        /// A new central station: its primary and secondary receivers with their defaults.
+        /// </summary>
+        public HlxCentralStationInfo()
+        {
+            CSPrimary = new HlxCSDetailsInfo();
+            CSSecondary = new HlxCSDetailsInfo();
+        }
+
+        /// <summary>
+        /// The receivers are stored under the panel's ID.
+        /// </summary>
+        protected override void OnIDChanged()
+        {
+            base.OnIDChanged();
+            foreach (HlxCSDetailsInfo details in new[] { CSPrimary, CSSecondary })
+                if (details != null)
+                    details.PanelId = ID;
+        }
+
         [DataMember]
         public HlxCSDetailsInfo CSPrimary { get; set; }
         [DataMember]

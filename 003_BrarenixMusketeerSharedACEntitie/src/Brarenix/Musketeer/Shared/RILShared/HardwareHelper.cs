@@ -29,12 +29,16 @@ namespace Brarenix.Musketeer.Shared.RILShared
         }
 
         /// <summary>
-        /// True when a serial port ("COMn") is chosen.
+        /// True when a serial port is chosen: the lists hold the ports' numbers ("3"), and "COM3"
+        /// names the same port.
         /// </summary>
         public static bool Comport_OK(ComboBox comPort)
         {
-            string text = comPort == null ? null : (comPort.SelectedItem ?? comPort.Text)?.ToString();
-            return !string.IsNullOrWhiteSpace(text) && text.Trim().StartsWith("COM", StringComparison.OrdinalIgnoreCase);
+            string text = comPort == null ? null : (comPort.SelectedItem ?? comPort.Text)?.ToString().Trim();
+            if (text != null && text.StartsWith("COM", StringComparison.OrdinalIgnoreCase))
+                text = text.Substring(3);
+            int port;
+            return int.TryParse(text, out port) && port > 0;
         }
     }
 }
