@@ -1,6 +1,7 @@
 // Stand-in for SQL Server (the host of 002's data layer): starts a TDS listener on 127.0.0.1
 // that runs each statement on a SQLite file. On first start it creates that file from the
-// T-SQL schema script of 002 (Schema.sql).
+// T-SQL schema script of 002 (Schema.sql). The file holds the database AxTraxNG; other databases
+// (copies) are <name>.sqlite beside it.
 //
 //   mono SqlServerStandIn.exe [port] [database file] [schema script]
 //   defaults: 14330, AxTraxNG.sqlite beside the program, Schema.sql beside the program (a copy

@@ -30,10 +30,19 @@ namespace SqlServerStandIn
 
         private sealed class ReturnSignal : Exception { }
 
-        public Session(string file)
+        public Session(string file, string database = null)
         {
             Db = Database.Open(file);
             _persistSchema = true;
+            // sys.database_files of the connection's database: its one data file, its size in
+            // 8 KB pages as SQL Server counts them.
+            if (database != null)
+            {
+                Exec("CREATE TEMP TABLE __standin_database (name TEXT, physical_name TEXT)");
+                Exec("INSERT INTO __standin_database VALUES (@n, @f)", "@n", database, "@f", file);
+                Exec("CREATE TEMP VIEW __standin_database_files AS SELECT name, physical_name, 0 AS type, 'ROWS' AS type_desc, "
+                    + "(SELECT (page_count * page_size + 8191) / 8192 FROM pragma_page_count('main'), pragma_page_size('main')) AS size FROM __standin_database");
+            }
         }
 
         public void Dispose()
@@ -67,7 +76,8 @@ namespace SqlServerStandIn
             bool ok = true;
             try
             {
-                RunList(Translator.Parse(sql), vars, w, done);
+                if (!Database.Define(this, sql))
+                    RunList(Translator.Parse(sql), vars, w, done);
             }
             catch (ReturnSignal) { }
             catch (Exception ex)
@@ -168,6 +178,10 @@ namespace SqlServerStandIn
                         break;
                     case ExecStmt e:
                         Exec(e, vars, w, done);
+                        break;
+                    case DatabaseStmt d:
+                        DatabaseWork(d, vars);
+                        w.Done(done, more, 0, 0);
                         break;
                 }
             }
@@ -315,6 +329,56 @@ namespace SqlServerStandIn
             for (int i = 0; i < args.Count; i++)
                 pvars[args[i].Key ?? (i < proc.Params.Count ? proc.Params[i].Key : "@" + i)] = args[i].Value;
             RunList(Translator.Parse(proc.Body), pvars, w, done);
+        }
+
+        /// <summary>
+        /// CREATE, DROP, BACKUP and RESTORE DATABASE on the databases' files: a backup is a copy of
+        /// the file (VACUUM INTO), a restore puts that copy in the database's place.
+        /// </summary>
+        private void DatabaseWork(DatabaseStmt d, Dictionary<string, object> vars)
+        {
+            string name = d.Name ?? Convert.ToString(Value(d.NameSql, vars));
+            string file = Database.FileOf(name);
+            if (file == null)
+                throw new SqlError(15010, "The database '" + name + "' cannot be changed on this server.");
+            bool exists = System.IO.File.Exists(file);
+            switch (d.Kind)
+            {
+                case "CREATE":
+                    if (exists) throw new SqlError(1801, "Database '" + name + "' already exists. Choose a different database name.");
+                    Database.CreateEmpty(file);
+                    break;
+                case "DROP":
+                    if (!exists && d.IfExists) break;
+                    if (!exists) throw new SqlError(3701, "Cannot drop the database '" + name + "', because it does not exist or you do not have permission.");
+                    Database.Delete(file);
+                    break;
+                case "BACKUP":
+                    {
+                        if (!exists) throw new SqlError(911, "Database '" + name + "' does not exist. Make sure that the name is entered correctly.");
+                        string to = Convert.ToString(Value(d.FileSql, vars));
+                        if (System.IO.File.Exists(to)) System.IO.File.Delete(to);
+                        using (var source = new Session(file))
+                            source.Exec("VACUUM INTO @to", "@to", to);
+                        break;
+                    }
+                case "RESTORE":
+                    {
+                        string from = Convert.ToString(Value(d.FileSql, vars));
+                        if (!System.IO.File.Exists(from)) throw new SqlError(3201, "Cannot open backup device '" + from + "'.");
+                        if (exists && !d.Replace) throw new SqlError(3154, "The backup set holds a backup of a database other than the existing '" + name + "' database.");
+                        Database.Delete(file);
+                        System.IO.File.Copy(from, file);
+                        break;
+                    }
+            }
+        }
+
+        private object Value(string sql, Dictionary<string, object> vars)
+        {
+            List<object[]> rows;
+            Run(new SqlStmt { Sql = sql }, vars, out rows, out _);
+            return rows.Count > 0 ? rows[0][0] : null;
         }
 
         #region RPC

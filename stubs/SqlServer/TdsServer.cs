@@ -1,7 +1,8 @@
 // Stand-in for SQL Server: the TDS side. Accepts connections on 127.0.0.1 and answers
 // System.Data.SqlClient: pre-login (no encryption), login7, SQL batches, RPC requests
 // (sp_executesql, sp_prepexec/sp_execute and named stored procedures), transaction manager
-// requests and attention. Each connection has its own SQLite connection (Session).
+// requests and attention. Each connection has its own SQLite connection (Session) on the file of
+// the database it logs in to.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -21,6 +22,7 @@ namespace SqlServerStandIn
         public TdsServer(int port, string dbFile, string schemaFile)
         {
             _dbFile = Path.GetFullPath(dbFile);
+            Database.MainFile = _dbFile;
             Database.Prepare(_dbFile, schemaFile);
             _listener = new TcpListener(IPAddress.Loopback, port);
         }
@@ -46,7 +48,7 @@ namespace SqlServerStandIn
                 try { client = _listener.AcceptTcpClient(); }
                 catch { return; }
                 client.NoDelay = true;
-                var conn = new TdsConnection(client, _dbFile);
+                var conn = new TdsConnection(client);
                 new Thread(conn.Run) { IsBackground = true, Name = "tds-conn" }.Start();
             }
         }
@@ -59,16 +61,14 @@ namespace SqlServerStandIn
 
         private readonly TcpClient _client;
         private readonly NetworkStream _stream;
-        private readonly string _dbFile;
         private int _packetSize = 4096;
         private Session _session;
-        private string _database = "AxTraxNG";
+        private string _database = Database.MainName;
 
-        public TdsConnection(TcpClient client, string dbFile)
+        public TdsConnection(TcpClient client)
         {
             _client = client;
             _stream = client.GetStream();
-            _dbFile = dbFile;
         }
 
         public void Run()
@@ -247,11 +247,19 @@ namespace SqlServerStandIn
             string db = LoginString(m, 36 + 8 * 4);
             if (!string.IsNullOrEmpty(db))
                 _database = db;
-            _session = new Session(_dbFile);
+            var w = new TokenWriter();
+            // master has no tables here: its statements are the databases' own (CREATE, RESTORE, ...).
+            string file = _database.Equals("master", StringComparison.OrdinalIgnoreCase) ? ":memory:" : Database.FileOf(_database);
+            if (file == null || (file != ":memory:" && !File.Exists(file)))
+            {
+                w.Error(4060, 11, "Cannot open database \"" + _database + "\" requested by the login. The login failed.");
+                w.Done(TokenWriter.TOKEN_DONE, TokenWriter.DONE_ERROR, 0, 0);
+                return w.ToArray();
+            }
+            _session = new Session(file, _database);
             if (packetSize >= 512 && packetSize <= 32767)
                 _packetSize = packetSize;
 
-            var w = new TokenWriter();
             w.EnvChange(1, _database, "master");
             w.EnvChangeBytes(7, new byte[] { 0x09, 0x04, 0xD0, 0x00, 0x34 }, new byte[0]);
             w.EnvChange(2, "us_english", "");

@@ -4,7 +4,9 @@
 // forms that 002 uses: [names], dbo., N'..', 0x.. literals, TOP n, GETDATE(), SCOPE_IDENTITY(),
 // @@IDENTITY, @@ROWCOUNT, ISNULL, LEN, CONVERT/CAST, INSERT/DELETE without INTO/FROM,
 // OUTPUT INSERTED/DELETED, STUFF((SELECT ',' + x ... FOR XML PATH('')),1,1,'') and CREATE TABLE
-// types (IDENTITY, (max), case-insensitive text).
+// types (IDENTITY, (max), case-insensitive text). CREATE/DROP/BACKUP/RESTORE DATABASE are kept for
+// the session to carry out on the files, DBCC SHRINKDATABASE becomes VACUUM, and sys.database_files
+// is the session's view of its file.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -46,6 +48,8 @@ namespace SqlServerStandIn
     internal sealed class NoopStmt : Stmt { public bool? FmtOnly; }
     internal sealed class ExecStmt : Stmt { public string Name; public List<KeyValuePair<string, string>> Args = new List<KeyValuePair<string, string>>(); }
     internal sealed class BulkStmt : Stmt { public string Table; }
+    /// <summary>CREATE, DROP, BACKUP or RESTORE DATABASE: the name as written or the SQL of its value, and the backup file's.</summary>
+    internal sealed class DatabaseStmt : Stmt { public string Kind, Name, NameSql, FileSql; public bool Replace, IfExists; }
 
     internal static class Translator
     {
@@ -56,6 +60,7 @@ namespace SqlServerStandIn
         {
             "INSERT", "UPDATE", "DELETE", "DECLARE", "IF", "ELSE", "BEGIN", "END", "COMMIT", "ROLLBACK", "RETURN",
             "PRINT", "USE", "TRUNCATE", "CREATE", "DROP", "ALTER", "WHILE", "EXEC", "EXECUTE", "SET", "SELECT",
+            "BACKUP", "RESTORE", "DBCC",
         };
 
         #region tokens
@@ -324,6 +329,29 @@ namespace SqlServerStandIn
                 int k = st;
                 while (k + 1 < t.Count && t[k + 1].Kind == TK.Dot) k += 2;
                 return new BulkStmt { Table = t[k].Name };
+            }
+            if (pos + 1 < t.Count && t[pos + 1].Is("DATABASE") && (first.Is("CREATE") || first.Is("DROP") || first.Is("BACKUP") || first.Is("RESTORE")))
+            {
+                // CREATE DATABASE name | DROP DATABASE [IF EXISTS] name | BACKUP DATABASE name TO DISK = file [WITH ...]
+                // | RESTORE DATABASE name FROM DISK = file [WITH REPLACE, MOVE ...]
+                int st = pos + 2;
+                pos = StatementEnd(t, st + 1, first.Text, false);
+                var call = t.GetRange(st, pos - st);
+                var d = new DatabaseStmt { Kind = first.Text.ToUpperInvariant() };
+                int k = 0;
+                if (d.Kind == "DROP" && call.Count > 2 && call[0].Is("IF") && call[1].Is("EXISTS")) { d.IfExists = true; k = 2; }
+                if (call[k].Kind == TK.Word || call[k].Kind == TK.Quoted) d.Name = call[k].Text;
+                else d.NameSql = "SELECT " + Join(Transform(new List<Tok> { call[k] }));
+                int disk = call.FindIndex(x => x.Is("DISK"));
+                if (disk > 0) d.FileSql = "SELECT " + Join(Transform(new List<Tok> { call[disk + 2] }));
+                d.Replace = call.Any(x => x.Is("REPLACE"));
+                return d;
+            }
+            if (first.Is("DBCC") && pos + 1 < t.Count && t[pos + 1].Is("SHRINKDATABASE"))
+            {
+                // DBCC SHRINKDATABASE (...): the file rewritten without its free pages.
+                pos = StatementEnd(t, pos + 1, "DBCC", false);
+                return new IfStmt { Then = { new SqlStmt { Sql = "VACUUM" }, new SqlStmt { Sql = "PRAGMA wal_checkpoint(TRUNCATE)" } } };
             }
             if (first.Is("PRINT")) { pos = StatementEnd(t, pos + 1, "PRINT", false); return new NoopStmt(); }
             if (first.Is("END") || first.Is("ELSE")) { pos++; return null; }
@@ -662,6 +690,8 @@ namespace SqlServerStandIn
                 var x = t[i];
                 Tok next = i + 1 < t.Count ? t[i + 1] : null;
                 if (x.Name != null && x.Name.Equals("dbo", StringComparison.OrdinalIgnoreCase) && next != null && next.Kind == TK.Dot) { i++; continue; }
+                if (x.Is("sys") && next != null && next.Kind == TK.Dot && i + 2 < t.Count && t[i + 2].Is("database_files"))
+                { o.Add(new Tok(TK.Raw, "__standin_database_files")); i += 2; continue; }
                 if (x.Kind == TK.LParen) { depth++; o.Add(x); continue; }
                 if (x.Kind == TK.RParen)
                 {
