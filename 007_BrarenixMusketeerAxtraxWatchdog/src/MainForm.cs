@@ -3,6 +3,7 @@ using System.Configuration;
 using System.Diagnostics;
 using System.Drawing;
 using System.IO;
+using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
 using Brarenix.Musketeer.Shared.ACCSInterface;
@@ -147,14 +148,15 @@ namespace Brarenix.Musketeer.AxtraxWatchdog
 
         #region Restart
         /// <summary>
-        /// Asks for the administrator's password and has the server check it. With no server
-        /// there is nothing to check it against, and the answer is no.
+        /// Asks for the administrator's password and has the server check it. A server that is
+        /// not running is started for the check, and stopped again when the password is wrong.
         /// </summary>
         public bool CheckLogin()
         {
             string password = AskPassword();
             if (password == null)
                 return false;
+            bool started = connection == ServerConnection.Offline && ServerPath != null && StartServer();
             try
             {
                 var oper = PoolingServiceHandling.Instance._service as IOperator;
@@ -167,6 +169,8 @@ namespace Brarenix.Musketeer.AxtraxWatchdog
                 RILCommonDebug.ErrorLog(ex);
                 MessageBox.Show(this, Strings.strServerNotConnected, Text, MessageBoxButtons.OK, MessageBoxIcon.Warning);
             }
+            if (started)
+                StopServer(ServerPath);
             return false;
         }
 
@@ -204,6 +208,16 @@ namespace Brarenix.Musketeer.AxtraxWatchdog
             }
 
             StopServer(path);
+            StartServer();
+            CheckServer();
+        }
+
+        /// <summary>
+        /// Starts the server program and waits until it answers; false when it does not.
+        /// </summary>
+        private bool StartServer()
+        {
+            string path = ServerPath;
             var info = Type.GetType("Mono.Runtime") != null
                 ? new ProcessStartInfo("mono", "\"" + path + "\"")
                 : new ProcessStartInfo(path);
@@ -211,7 +225,28 @@ namespace Brarenix.Musketeer.AxtraxWatchdog
             info.WorkingDirectory = Path.GetDirectoryName(path);
             serverProcess = Process.Start(info);
             ShowMessage(new MessageEventArgs(Strings.strServerStarted));
-            CheckServer();
+            Cursor = Cursors.WaitCursor;
+            try
+            {
+                var watch = Stopwatch.StartNew();
+                while (IsOwnServerRunning() && watch.Elapsed < TimeSpan.FromSeconds(60))
+                {
+                    try
+                    {
+                        ((IServerStatusOperations)PoolingServiceHandling.Instance._service).ShowThatAlive();
+                        return true;
+                    }
+                    catch (Exception)
+                    {
+                        Thread.Sleep(500);
+                    }
+                }
+                return false;
+            }
+            finally
+            {
+                Cursor = Cursors.Default;
+            }
         }
 
         /// <summary>
@@ -229,9 +264,7 @@ namespace Brarenix.Musketeer.AxtraxWatchdog
 
         private void StopServer(string path)
         {
-            var running = IsOwnServerRunning()
-                ? new[] { serverProcess }
-                : Process.GetProcessesByName(Path.GetFileNameWithoutExtension(path));
+            var running = Process.GetProcesses().Where(p => RunsProgram(p, path)).ToArray();
             foreach (var process in running)
             {
                 try
@@ -249,7 +282,29 @@ namespace Brarenix.Musketeer.AxtraxWatchdog
         }
 
         /// <summary>
-        /// The server program named by the ServerPath setting, null when unset or not there.
+        /// Whether the process runs the program: under Mono the process is mono itself (named so,
+        /// however it was started), and the program is a file it maps, listed with its full path
+        /// in /proc/id/maps; elsewhere the program is the process's own module.
+        /// </summary>
+        private static bool RunsProgram(Process process, string path)
+        {
+            try
+            {
+                string maps = "/proc/" + process.Id + "/maps";
+                if (File.Exists(maps))
+                    return File.ReadAllLines(maps).Any(line => line.EndsWith(" " + path, StringComparison.Ordinal));
+                return String.Equals(process.MainModule.FileName, path, StringComparison.OrdinalIgnoreCase);
+            }
+            catch (Exception)
+            {
+                // Gone, or not ours to read.
+                return false;
+            }
+        }
+
+        /// <summary>
+        /// The full path of the server program named by the ServerPath setting, null when unset or
+        /// not there.
         /// </summary>
         private static string ServerPath
         {
@@ -258,7 +313,7 @@ namespace Brarenix.Musketeer.AxtraxWatchdog
                 string path = ConfigurationManager.AppSettings["ServerPath"];
                 if (String.IsNullOrEmpty(path))
                     return null;
-                path = Path.Combine(Application.StartupPath, path);
+                path = Path.GetFullPath(Path.Combine(Application.StartupPath, path));
                 return File.Exists(path) ? path : null;
             }
         }

@@ -75,22 +75,46 @@ namespace Brarenix.Musketeer.AxtraxWatchdog
             CopyDBForm frm = new CopyDBForm(dbname);
             if (frm.ShowDialog() == DialogResult.OK)
             {
-                ServiceConsumptionObject.PoolingServiceHandling.Instance._service.CopyDBNow(frm.NewName);
-                // Updated only after CopyDBNow returns, so the next copy dialog starts from the
-                // name just used.
-                dbname = frm.NewName;
+                try
+                {
+                    ServiceConsumptionObject.PoolingServiceHandling.Instance._service.CopyDBNow(frm.NewName);
+                    // Updated only after CopyDBNow returns, so the next copy dialog starts from the
+                    // name just used.
+                    dbname = frm.NewName;
+                }
+                catch (Exception ex)
+                {
+                    ShowRefused(ex);
+                }
             }
         }
 
         private void btnShrinkDB_Click(object sender, EventArgs e)
         {
-            // The size is fetched before asking so the prompt can show it. The shrink runs only on
-            // Yes.
-            var dbsz = ServiceConsumptionObject.PoolingServiceHandling.Instance._service.GetDBSize();
-            if (MessageBox.Show(Strings.strDBSize + dbsz + "\n" + Strings.strShrinkIt, Text, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
+            try
             {
-                ServiceConsumptionObject.PoolingServiceHandling.Instance._service.ShrinkNow();
+                // The size is fetched before asking so the prompt can show it. The shrink runs only on
+                // Yes.
+                var dbsz = ServiceConsumptionObject.PoolingServiceHandling.Instance._service.GetDBSize();
+                if (MessageBox.Show(Strings.strDBSize + ": " + dbsz + "\n" + Strings.strShrinkIt, Text, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
+                {
+                    ServiceConsumptionObject.PoolingServiceHandling.Instance._service.ShrinkNow();
+                }
             }
+            catch (Exception ex)
+            {
+                ShowRefused(ex);
+            }
+        }
+
+        /// <summary>
+        /// A request the server refused or could not be sent: its message is shown, and the
+        /// monitor goes on.
+        /// </summary>
+        private void ShowRefused(Exception ex)
+        {
+            RILCommonDebug.ErrorLog(ex);
+            MessageBox.Show(this, ex.Message, Text, MessageBoxButtons.OK, MessageBoxIcon.Warning);
         }
     }
 }

@@ -1,7 +1,8 @@
 // Starts the SQL Server stand-in (stubs/SqlServer) for the tests of this folder: on the address
 // that BRARENIX_SQLSERVER names ("127.0.0.1,port"), or else
 // as a process of its own on a free 127.0.0.1 port with a new database built from 002's schema
-// (the copy of Schema.sql beside the stand-in).
+// (the copy of Schema.sql beside the stand-in), in a folder of its own where the databases that
+// the tests make go too.
 using System;
 using System.Diagnostics;
 using System.IO;
@@ -21,6 +22,9 @@ namespace Brarenix.Tests.SqlServer
 
         public string ConnectionString { get; }
 
+        /// <summary>The same server's master database.</summary>
+        public string MasterConnectionString => ConnectionString.Replace("Database=AxTraxNG", "Database=master");
+
         public SqlServerFixture()
         {
             string server = Environment.GetEnvironmentVariable("BRARENIX_SQLSERVER");
@@ -32,7 +36,8 @@ namespace Brarenix.Tests.SqlServer
                 l.Start();
                 int port = ((IPEndPoint)l.LocalEndpoint).Port;
                 l.Stop();
-                _dbFile = Path.Combine(Path.GetTempPath(), "standin-" + Guid.NewGuid().ToString("N") + ".sqlite");
+                _dbFile = Path.Combine(Path.GetTempPath(), "standin-" + Guid.NewGuid().ToString("N"), "AxTraxNG.sqlite");
+                Directory.CreateDirectory(Path.GetDirectoryName(_dbFile));
                 _process = new Process
                 {
                     StartInfo = new ProcessStartInfo("mono", "\"" + exe + "\" " + port + " \"" + _dbFile + "\"")
@@ -91,8 +96,7 @@ namespace Brarenix.Tests.SqlServer
             if (_process != null)
             {
                 try { _process.Kill(); _process.WaitForExit(5000); } catch (InvalidOperationException) { }
-                foreach (var f in new[] { _dbFile, _dbFile + "-wal", _dbFile + "-shm" })
-                    try { File.Delete(f); } catch (IOException) { }
+                try { Directory.Delete(Path.GetDirectoryName(_dbFile), true); } catch (IOException) { }
             }
         }
     }

@@ -1,7 +1,11 @@
 using System;
 using System.Collections;
+using System.Collections.Generic;
 using System.Configuration;
+using System.Data.SqlClient;
 using System.IO;
+using System.Linq;
+using System.Text;
 using System.Runtime.CompilerServices;
 using System.Runtime.Remoting;
 using System.Runtime.Remoting.Channels;
@@ -32,6 +36,13 @@ namespace Brarenix.Musketeer.Server
     public static class Program
     {
         public const string ConnectionStringName = "AxTraxNG";
+
+        /// <summary>
+        /// The key of the settings file by which the watchdog asks for a clear database at the
+        /// next start, and the one where the server names its database.
+        /// </summary>
+        public const string RestoreClearDBKey = "RestoreClearDB";
+        public const string DatabaseKey = "database";
 
         public static int Main(string[] args)
         {
@@ -67,11 +78,29 @@ namespace Brarenix.Musketeer.Server
         /// <summary>
         /// Opens the database, publishes the server's object at tcp://address:port/ACCSService and
         /// starts the terminals. A database that cannot be reached leaves the server running: the
-        /// consumers learn it from Backup.GetConnectionCreated.
+        /// consumers learn it from Backup.GetConnectionCreated. Asked by the settings file, the
+        /// database is first built again from the schema (Schema.sql beside the server).
         /// </summary>
         public static ServerDB Start(string address, int port, string connectionString)
         {
             BaseDB.MyConnectionString = connectionString;
+            BaseDB.MasterConnectionString = new SqlConnectionStringBuilder(connectionString) { InitialCatalog = "master" }.ConnectionString;
+            try
+            {
+                WriteSetting(DatabaseKey, BackupDB.Instance.GetDatabaseName());
+                string clear = ReadSetting(RestoreClearDBKey);
+                if (clear == "1" || "true".Equals(clear, StringComparison.OrdinalIgnoreCase))
+                {
+                    BackupDB.Instance.CreateClearDB(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Schema.sql"));
+                    WriteSetting(RestoreClearDBKey, "0");
+                    RILCommonDebug.DBG("Database built again from the schema", true);
+                }
+            }
+            catch (Exception ex)
+            {
+                // The key stays: the next start tries again.
+                RILCommonDebug.ErrorLog(ex, true);
+            }
             try
             {
                 // The first connection tells whether the database is there (BaseDB.ConnectionCreated).
@@ -119,16 +148,35 @@ namespace Brarenix.Musketeer.Server
         /// </summary>
         public static string ReadSetting(string key)
         {
-            string file = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, ConfigurationManager.AppSettings["ServerSettingsFile"] ?? "Server.ini");
-            if (!File.Exists(file))
+            if (!File.Exists(SettingsFile))
                 return null;
-            foreach (string line in File.ReadAllLines(file))
+            foreach (string line in File.ReadAllLines(SettingsFile))
             {
                 int eq = line.IndexOf('=');
                 if (eq > 0 && line.Substring(0, eq).Trim() == key)
                     return line.Substring(eq + 1).Trim();
             }
             return null;
+        }
+
+        /// <summary>
+        /// Writes one key of the settings file: its line replaced, or added at the end; the other
+        /// lines stay as they are.
+        /// </summary>
+        public static void WriteSetting(string key, string value)
+        {
+            List<string> lines = File.Exists(SettingsFile) ? File.ReadAllLines(SettingsFile).ToList() : new List<string>();
+            int at = lines.FindIndex(line => line.IndexOf('=') > 0 && line.Substring(0, line.IndexOf('=')).Trim() == key);
+            if (at < 0)
+                lines.Add(key + "=" + value);
+            else
+                lines[at] = key + "=" + value;
+            File.WriteAllLines(SettingsFile, lines, new UTF8Encoding(false));
+        }
+
+        private static string SettingsFile
+        {
+            get { return Path.Combine(AppDomain.CurrentDomain.BaseDirectory, ConfigurationManager.AppSettings["ServerSettingsFile"] ?? "Server.ini"); }
         }
 
         /// <summary>

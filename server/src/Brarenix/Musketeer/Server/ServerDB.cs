@@ -300,9 +300,9 @@ namespace Brarenix.Musketeer.Server
         public void ImportEarlierDBAS525(string path, string photofolder) { throw new NotSupportedException(NO_ENGINE); }
         public void ImportEarlierDBAxTraxNG(string path, string photofolder) { throw new NotSupportedException(NO_ENGINE); }
         public void UpdateBackup(BackupInfo info) { throw new NotSupportedException(NO_ENGINE); }
-        public void CopyDBNow(string newName) { throw new NotSupportedException(NO_ENGINE); }
-        public string GetDBSize() { throw new NotSupportedException(NO_ENGINE); }
-        public void ShrinkNow() { throw new NotSupportedException(NO_ENGINE); }
+        public void CopyDBNow(string newName) { BackupDB.Instance.CopyDBNow(newName); }
+        public string GetDBSize() { return BackupDB.Instance.GetDBSize(); }
+        public void ShrinkNow() { BackupDB.Instance.ShrinkNow(); }
         #endregion
 
         #region IHlxProtocol
