@@ -1,0 +1,105 @@
+using System.Linq;
+using Brarenix.Musketeer.Server.ACDAL;
+using Brarenix.Musketeer.Shared.ACEntities;
+using Brarenix.Tests.SqlServer;
+using Xunit;
+
+namespace Brarenix.Tests.ServerDAL
+{
+    /// <summary>
+    /// The panels of a network and the HLX panels as the networks, panels and HLX grids add and
+    /// read them through the data layer, and the rows a new database starts with.
+    /// </summary>
+    [Collection("SqlServer")]
+    public class PanelsAndHlxPanelsTests
+    {
+        public PanelsAndHlxPanelsTests(SqlServerFixture db)
+        {
+            BaseDB.MyConnectionString = db.ConnectionString;
+        }
+
+        private static BaseNetworkInfo NewNetwork(string name)
+        {
+            return BaseDB<NetworksDB>.Instance.InsertNetwork(new NetworkInfo { tDesc = name, bEnabled = true, wType = eNetworkType.TCPIP });
+        }
+
+        private static BasePanelInfo NewPanel(BaseNetworkInfo network)
+        {
+            PanelsDB db = BaseDB<PanelsDB>.Instance;
+            int hardware = db.GetFreeHardware(network.ID);
+            return db.InsertPanel(new PanelInfo { IdNetwork = network.ID, IdHardware = hardware, tDesc = network.tDesc + " " + hardware, bEnabled = true }, null, null, null);
+        }
+
+        [Fact]
+        public void ANewPanel_IsStoredWithItsDoorReadersInputsAndOutputs()
+        {
+            BaseNetworkInfo network = NewNetwork("Stored panel");
+            BasePanelInfo panel = NewPanel(network);
+            try
+            {
+                Assert.NotNull(panel);
+                Assert.NotEmpty(BaseDB<DoorsDB>.Instance.GetDoorsByPanel(panel.ID));
+                Assert.Equal(2, BaseDB<ReaderDB>.Instance.GetReadersByPanel(panel.ID).Length);
+                Assert.NotEmpty(BaseDB<InputDB>.Instance.GetInputsByPanel(panel.ID));
+                Assert.NotEmpty(BaseDB<OutputDB>.Instance.GetOutputsByPanel(panel.ID));
+            }
+            finally
+            {
+                BaseDB<PanelsDB>.Instance.DeletePanel(panel);
+                BaseDB<NetworksDB>.Instance.DeleteNetwork(network);
+            }
+        }
+
+        [Fact]
+        public void ANetworksPanels_AreItsOwnInHardwareOrder()
+        {
+            PanelsDB db = BaseDB<PanelsDB>.Instance;
+            BaseNetworkInfo north = NewNetwork("North"), south = NewNetwork("South");
+            BasePanelInfo[] panels = { NewPanel(north), NewPanel(north), NewPanel(south) };
+            try
+            {
+                Assert.Equal(new[] { panels[0].ID, panels[1].ID }, db.GetPanelsByNet(north.ID).Select(p => p.ID));
+                Assert.Equal(new[] { panels[2].ID }, db.GetPanelsByNet(south.ID).Select(p => p.ID));
+                Assert.Equal(2, db.GetPanelsNumByNet(north.ID));
+            }
+            finally
+            {
+                foreach (BasePanelInfo panel in panels)
+                    db.DeletePanel(panel);
+                BaseDB<NetworksDB>.Instance.DeleteNetwork(north);
+                BaseDB<NetworksDB>.Instance.DeleteNetwork(south);
+            }
+        }
+
+        // The stand-in gives SELECT MAX(bigint column) as int, not bigint as SQL Server does, so
+        // the insert's read-back of its new zones' and PGMs' ids fails under it until it types
+        // MAX by its column (stubs/SqlServer, Translator.SelectList).
+        [Fact(Skip = "SQL Server stand-in: MAX(bigint) comes back as int")]
+        public void ANewHlxPanel_IsListedWithItsAddress_AndItsTwoPgms()
+        {
+            HlxPanelDB db = BaseDB<HlxPanelDB>.Instance;
+            var hlx = new HLX40PanelInfo { tDesc = "Warehouse", wType = eHlxNetworkType.TCPIP, iPort = 5001 };
+            hlx.wIp.AddRange(new byte[] { 10, 0, 0, 7 });
+            int id = db.InsertHlxPanelInfo(hlx).ID;
+            try
+            {
+                AbstractHlxPanelInfo listed = db.GetHlxPanelInfos().Single(p => p.ID == id);
+                Assert.IsType<HLX40PanelInfo>(listed);
+                Assert.Equal("Warehouse", listed.tDesc);
+                Assert.Equal(new byte[] { 10, 0, 0, 7 }, listed.wIp);
+                Assert.Equal(2, BaseDB<HlxAutomationSettingsDB>.Instance.GetHlxAutomationSettingsInfo(id).PGM.Count);
+            }
+            finally
+            {
+                db.DeleteHlxPanelInfo(id);
+            }
+        }
+
+        [Fact]
+        public void ANewDatabase_HasTheColoursRow_AndTheTimeZonesNeverAndAlways()
+        {
+            Assert.NotNull(BaseDB<ColorDB>.Instance.GetColor());
+            Assert.Equal(new[] { 1, 2 }, BaseDB<TimezonesDB>.Instance.GetTimezones().Select(t => t.ID).Where(id => id <= 2));
+        }
+    }
+}
