@@ -2364,7 +2364,7 @@ FROM tblInputPanel ip INNER JOIN tblPanel p ON p.IdPanel = ip.IdPanel
 GO
 
 CREATE VIEW ViewInputs425Monitor AS
-SELECT i.*
+SELECT i.IdInput, i.IdPanel
 FROM tblInput i INNER JOIN tblPanel p ON p.IdPanel = i.IdPanel
 WHERE i.eTypeFunction <> 0
 GO
