@@ -165,7 +165,11 @@ namespace Brarenix.Musketeer.Client
         #region Columns
 
         /// <summary>
-        /// The manifest's columns (or the description column) when the grid has none yet.
+        /// The manifest's columns (or the description column) when the grid has none yet, and its
+        /// toolbar items (&lt;toolbarItem name="..." handlerName="..." textName="..."
+        /// enabled="..."/&gt;, as AddToolbarItem takes them). A column's header names a
+        /// column-header or shared string; its name, where given, is the one the code reads its
+        /// cells by.
         /// </summary>
         protected void EnsureColumns()
         {
@@ -177,11 +181,22 @@ namespace Brarenix.Musketeer.Client
                 xmlManifestPath = path;
                 try
                 {
-                    XPathNodeIterator columns = new XPathDocument(path).CreateNavigator().Select("//column");
+                    XPathNavigator manifest = new XPathDocument(path).CreateNavigator();
+                    XPathNodeIterator columns = manifest.Select("//column");
                     while (columns.MoveNext())
                     {
                         XPathNavigator c = columns.Current;
-                        AddColumn(c.GetAttribute("type", ""), c.GetAttribute("field", ""), HeaderText(c.GetAttribute("header", "")), c.GetAttribute("bind", ""));
+                        string header = c.GetAttribute("header", "");
+                        AddColumn(c.GetAttribute("type", ""), c.GetAttribute("field", ""), ColumnHeaderStrings.ResourceManager.GetString(header, ColumnHeaderStrings.Culture) ?? HeaderText(header), c.GetAttribute("bind", ""));
+                        // The cells that the grids and the status wrappers read by name.
+                        if (c.GetAttribute("name", "").Length > 0)
+                            grdBase.Columns[grdBase.Columns.Count - 1].Name = c.GetAttribute("name", "");
+                    }
+                    XPathNodeIterator items = manifest.Select("//toolbarItem");
+                    while (items.MoveNext())
+                    {
+                        XPathNavigator i = items.Current;
+                        AddToolbarItem(i.GetAttribute("image", ""), i.GetAttribute("name", ""), i.GetAttribute("imageIndex", ""), i.GetAttribute("handlerName", ""), i.GetAttribute("textName", ""), i.GetAttribute("enabled", ""));
                     }
                 }
                 catch (Exception ex)
