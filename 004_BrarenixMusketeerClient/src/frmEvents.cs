@@ -62,8 +62,8 @@ namespace Brarenix.Musketeer.Client
         }
 
         /// <summary>
-        /// Shows one event (a panel's, an HLX panel's or another entity's) in a row of its own,
-        /// at the top or the end.
+        /// Shows one event (a panel's, an HLX panel's, a server message or another entity's) in a
+        /// row of its own, at the top or the end.
         /// </summary>
         public void AddSingleRow(object item, bool atTop)
         {
@@ -99,6 +99,9 @@ namespace Brarenix.Musketeer.Client
             HlxEventInfo hlx = entity as HlxEventInfo;
             if (hlx != null)
                 return new object[] { MainHelper.ToLocalDateStringHLX(hlx.EventDate), hlx.EventTypeDescription, hlx.tDesc, String.Empty };
+            MessageInfo message = entity as MessageInfo;
+            if (message != null)
+                return new object[] { MainHelper.ToLocalDateString(message.dtDate), message.tEvent, String.IsNullOrEmpty(message.tOperator) ? message.tLocation : message.tOperator, message.tDetails };
             return new object[] { MainHelper.ToLocalDateString(DateTime.Now), entity.tDesc, String.Empty, String.Empty };
         }
 
