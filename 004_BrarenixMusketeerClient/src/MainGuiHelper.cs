@@ -10,13 +10,16 @@ namespace Brarenix.Musketeer.Client
     /// </summary>
     public static partial class MainGuiHelper
     {
-        /// <summary>The operator picks the control's background colour.</summary>
+        /// <summary>
+        /// The operator picks the control's text colour (the options' highlight colours, an
+        /// alarm's colour).
+        /// </summary>
         public static void ColorForControl(ref System.Windows.Forms.Control control)
         {
-            using (var dlg = new System.Windows.Forms.ColorDialog { Color = control.BackColor })
+            using (var dlg = new System.Windows.Forms.ColorDialog { Color = control.ForeColor })
             {
                 if (dlg.ShowDialog() == System.Windows.Forms.DialogResult.OK)
-                    control.BackColor = dlg.Color;
+                    control.ForeColor = dlg.Color;
             }
         }
 
