@@ -98,7 +98,7 @@ namespace Brarenix.Musketeer.Client
 
         private LinerDraw m_lineDraw;
 
-        private readonly Graphics m_gr;
+        private Graphics m_gr;
         private readonly Pen m_linePen;
         private readonly Font m_Font;
 
@@ -136,9 +136,6 @@ namespace Brarenix.Musketeer.Client
 
             m_linePen = new Pen(Color.Black) { Width = 1 };
             m_Font = new Font("Microsoft Sans Serif", 9f);
-            // These drawing objects belong to the module itself, so ruler coordinates are in the
-            // module's client space, the same space as CardPanelBox.Left/Top.
-            m_gr = CreateGraphics();
 
             m_firstP = new Point();
             m_lastP = new Point(); 
@@ -296,6 +293,11 @@ namespace Brarenix.Musketeer.Client
         /// </summary>
         private void CardDrawLiners()
         {
+            // Made once the module is placed in its window (made before, its controls are not
+            // shown). It draws on the module itself, so ruler coordinates are in the module's
+            // client space, the same space as CardPanelBox.Left/Top.
+            if (m_gr == null)
+                m_gr = CreateGraphics();
             // A new LinerDraw is built on every call so it uses the current m_bInchStatus.
             m_lineDraw = new LinerDraw(m_gr, m_linePen, m_Font, m_Brush, m_bInchStatus);
             m_firstP.X = CardPanelBox.Left;
