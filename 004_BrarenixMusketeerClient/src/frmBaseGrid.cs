@@ -175,7 +175,7 @@ namespace Brarenix.Musketeer.Client
         {
             if (grdBase.Columns.Count > 0)
                 return;
-            string path = Path.Combine(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, MANIFEST_FOLDER), GetType().Name + ".xml");
+            string path = Path.Combine(Path.Combine(Path.GetDirectoryName(typeof(frmBaseGrid).Assembly.Location), MANIFEST_FOLDER), GetType().Name + ".xml");
             if (File.Exists(path))
             {
                 xmlManifestPath = path;
