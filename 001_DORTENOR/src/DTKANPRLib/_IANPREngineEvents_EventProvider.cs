@@ -103,7 +103,7 @@ namespace DTKANPRLib
                                 }
                                 // After the last helper is removed, the provider disconnects
                                 // fully, and the next add runs Init again.
-                                Marshal.ReleaseComObject(this.m_ConnectionPoint);
+                                if (Marshal.IsComObject(this.m_ConnectionPoint)) Marshal.ReleaseComObject(this.m_ConnectionPoint);
                                 this.m_ConnectionPoint = null;
                                 this.m_aEventSinkHelpers = null;
                                 break;

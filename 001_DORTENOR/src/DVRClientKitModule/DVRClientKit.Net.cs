@@ -193,7 +193,7 @@ namespace DVRClientKitModule
 									// Released only when no sink of any of the three events
 									// remains. Clearing both fields makes the next add run Init
 									// again.
-									Marshal.ReleaseComObject(this.m_ConnectionPoint);
+									if (Marshal.IsComObject(this.m_ConnectionPoint)) Marshal.ReleaseComObject(this.m_ConnectionPoint);
 									this.m_ConnectionPoint = null;
 									this.m_aEventSinkHelpers = null;
 								}
@@ -267,7 +267,7 @@ namespace DVRClientKitModule
 								this.m_ConnectionPoint.Unadvise(iServersEvents_SinkHelper.m_dwCookie);
 								if (count <= 1)
 								{
-									Marshal.ReleaseComObject(this.m_ConnectionPoint);
+									if (Marshal.IsComObject(this.m_ConnectionPoint)) Marshal.ReleaseComObject(this.m_ConnectionPoint);
 									this.m_ConnectionPoint = null;
 									this.m_aEventSinkHelpers = null;
 								}
@@ -336,7 +336,7 @@ namespace DVRClientKitModule
 								this.m_ConnectionPoint.Unadvise(iServersEvents_SinkHelper.m_dwCookie);
 								if (count <= 1)
 								{
-									Marshal.ReleaseComObject(this.m_ConnectionPoint);
+									if (Marshal.IsComObject(this.m_ConnectionPoint)) Marshal.ReleaseComObject(this.m_ConnectionPoint);
 									this.m_ConnectionPoint = null;
 									this.m_aEventSinkHelpers = null;
 								}
@@ -527,7 +527,7 @@ namespace DVRClientKitModule
 								this.m_ConnectionPoint.Unadvise(iLayoutsEvents_SinkHelper.m_dwCookie);
 								if (count <= 1)
 								{
-									Marshal.ReleaseComObject(this.m_ConnectionPoint);
+									if (Marshal.IsComObject(this.m_ConnectionPoint)) Marshal.ReleaseComObject(this.m_ConnectionPoint);
 									this.m_ConnectionPoint = null;
 									this.m_aEventSinkHelpers = null;
 								}
@@ -596,7 +596,7 @@ namespace DVRClientKitModule
 								this.m_ConnectionPoint.Unadvise(iLayoutsEvents_SinkHelper.m_dwCookie);
 								if (count <= 1)
 								{
-									Marshal.ReleaseComObject(this.m_ConnectionPoint);
+									if (Marshal.IsComObject(this.m_ConnectionPoint)) Marshal.ReleaseComObject(this.m_ConnectionPoint);
 									this.m_ConnectionPoint = null;
 									this.m_aEventSinkHelpers = null;
 								}
@@ -665,7 +665,7 @@ namespace DVRClientKitModule
 								this.m_ConnectionPoint.Unadvise(iLayoutsEvents_SinkHelper.m_dwCookie);
 								if (count <= 1)
 								{
-									Marshal.ReleaseComObject(this.m_ConnectionPoint);
+									if (Marshal.IsComObject(this.m_ConnectionPoint)) Marshal.ReleaseComObject(this.m_ConnectionPoint);
 									this.m_ConnectionPoint = null;
 									this.m_aEventSinkHelpers = null;
 								}
@@ -734,7 +734,7 @@ namespace DVRClientKitModule
 								this.m_ConnectionPoint.Unadvise(iLayoutsEvents_SinkHelper.m_dwCookie);
 								if (count <= 1)
 								{
-									Marshal.ReleaseComObject(this.m_ConnectionPoint);
+									if (Marshal.IsComObject(this.m_ConnectionPoint)) Marshal.ReleaseComObject(this.m_ConnectionPoint);
 									this.m_ConnectionPoint = null;
 									this.m_aEventSinkHelpers = null;
 								}
@@ -888,7 +888,7 @@ namespace DVRClientKitModule
 								this.m_ConnectionPoint.Unadvise(iCkStoredStreamStitcherEvents_SinkHelper.m_dwCookie);
 								if (count <= 1)
 								{
-									Marshal.ReleaseComObject(this.m_ConnectionPoint);
+									if (Marshal.IsComObject(this.m_ConnectionPoint)) Marshal.ReleaseComObject(this.m_ConnectionPoint);
 									this.m_ConnectionPoint = null;
 									this.m_aEventSinkHelpers = null;
 								}
@@ -1036,7 +1036,7 @@ namespace DVRClientKitModule
 								this.m_ConnectionPoint.Unadvise(screenOverlayEvents_SinkHelper.m_dwCookie);
 								if (count <= 1)
 								{
-									Marshal.ReleaseComObject(this.m_ConnectionPoint);
+									if (Marshal.IsComObject(this.m_ConnectionPoint)) Marshal.ReleaseComObject(this.m_ConnectionPoint);
 									this.m_ConnectionPoint = null;
 									this.m_aEventSinkHelpers = null;
 								}

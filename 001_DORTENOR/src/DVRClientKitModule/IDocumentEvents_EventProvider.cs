@@ -129,7 +129,7 @@ namespace DVRClientKitModule
                                 }
                                 // The last helper is gone. Release the connection point and null
                                 // both fields so the next add runs Init again.
-                                Marshal.ReleaseComObject(this.m_ConnectionPoint);
+                                if (Marshal.IsComObject(this.m_ConnectionPoint)) Marshal.ReleaseComObject(this.m_ConnectionPoint);
                                 this.m_ConnectionPoint = null;
                                 this.m_aEventSinkHelpers = null;
                                 break;
@@ -205,7 +205,7 @@ namespace DVRClientKitModule
                                 {
                                     break;
                                 }
-                                Marshal.ReleaseComObject(this.m_ConnectionPoint);
+                                if (Marshal.IsComObject(this.m_ConnectionPoint)) Marshal.ReleaseComObject(this.m_ConnectionPoint);
                                 this.m_ConnectionPoint = null;
                                 this.m_aEventSinkHelpers = null;
                                 break;
@@ -278,7 +278,7 @@ namespace DVRClientKitModule
                                 {
                                     break;
                                 }
-                                Marshal.ReleaseComObject(this.m_ConnectionPoint);
+                                if (Marshal.IsComObject(this.m_ConnectionPoint)) Marshal.ReleaseComObject(this.m_ConnectionPoint);
                                 this.m_ConnectionPoint = null;
                                 this.m_aEventSinkHelpers = null;
                                 break;
@@ -351,7 +351,7 @@ namespace DVRClientKitModule
                                 {
                                     break;
                                 }
-                                Marshal.ReleaseComObject(this.m_ConnectionPoint);
+                                if (Marshal.IsComObject(this.m_ConnectionPoint)) Marshal.ReleaseComObject(this.m_ConnectionPoint);
                                 this.m_ConnectionPoint = null;
                                 this.m_aEventSinkHelpers = null;
                                 break;
@@ -424,7 +424,7 @@ namespace DVRClientKitModule
                                 {
                                     break;
                                 }
-                                Marshal.ReleaseComObject(this.m_ConnectionPoint);
+                                if (Marshal.IsComObject(this.m_ConnectionPoint)) Marshal.ReleaseComObject(this.m_ConnectionPoint);
                                 this.m_ConnectionPoint = null;
                                 this.m_aEventSinkHelpers = null;
                                 break;
@@ -496,7 +496,7 @@ namespace DVRClientKitModule
                                 {
                                     break;
                                 }
-                                Marshal.ReleaseComObject(this.m_ConnectionPoint);
+                                if (Marshal.IsComObject(this.m_ConnectionPoint)) Marshal.ReleaseComObject(this.m_ConnectionPoint);
                                 this.m_ConnectionPoint = null;
                                 this.m_aEventSinkHelpers = null;
                                 break;

@@ -111,7 +111,7 @@ namespace DVRClientKitModule {
 
                         // The last helper is removed: release the connection point so the next add
                         // looks it up again.
-                        Marshal.ReleaseComObject(m_ConnectionPoint);
+                        if (Marshal.IsComObject(m_ConnectionPoint)) Marshal.ReleaseComObject(m_ConnectionPoint);
                         m_ConnectionPoint = null;
                         m_aEventSinkHelpers = null;
                         break;
@@ -159,7 +159,7 @@ namespace DVRClientKitModule {
                         if (count > 1)
                             break;
 
-                        Marshal.ReleaseComObject(m_ConnectionPoint);
+                        if (Marshal.IsComObject(m_ConnectionPoint)) Marshal.ReleaseComObject(m_ConnectionPoint);
                         m_ConnectionPoint = null;
                         m_aEventSinkHelpers = null;
                         break;

@@ -95,7 +95,7 @@ namespace DVRClientKitModule {
 
                         // The last helper is gone: release the connection point and drop the list,
                         // so the next add starts over through Init.
-                        Marshal.ReleaseComObject(m_ConnectionPoint);
+                        if (Marshal.IsComObject(m_ConnectionPoint)) Marshal.ReleaseComObject(m_ConnectionPoint);
                         m_ConnectionPoint = null;
                         m_aEventSinkHelpers = null;
                         break;
@@ -146,7 +146,7 @@ namespace DVRClientKitModule {
                         if (count > 1)
                             break;
 
-                        Marshal.ReleaseComObject(m_ConnectionPoint);
+                        if (Marshal.IsComObject(m_ConnectionPoint)) Marshal.ReleaseComObject(m_ConnectionPoint);
                         m_ConnectionPoint = null;
                         m_aEventSinkHelpers = null;
                         break;
@@ -194,7 +194,7 @@ namespace DVRClientKitModule {
                         if (count > 1)
                             break;
 
-                        Marshal.ReleaseComObject(m_ConnectionPoint);
+                        if (Marshal.IsComObject(m_ConnectionPoint)) Marshal.ReleaseComObject(m_ConnectionPoint);
                         m_ConnectionPoint = null;
                         m_aEventSinkHelpers = null;
                         break;
@@ -242,7 +242,7 @@ namespace DVRClientKitModule {
                         if (count > 1)
                             break;
 
-                        Marshal.ReleaseComObject(m_ConnectionPoint);
+                        if (Marshal.IsComObject(m_ConnectionPoint)) Marshal.ReleaseComObject(m_ConnectionPoint);
                         m_ConnectionPoint = null;
                         m_aEventSinkHelpers = null;
                         break;
@@ -290,7 +290,7 @@ namespace DVRClientKitModule {
                         if (count > 1)
                             break;
 
-                        Marshal.ReleaseComObject(m_ConnectionPoint);
+                        if (Marshal.IsComObject(m_ConnectionPoint)) Marshal.ReleaseComObject(m_ConnectionPoint);
                         m_ConnectionPoint = null;
                         m_aEventSinkHelpers = null;
                         break;
@@ -338,7 +338,7 @@ namespace DVRClientKitModule {
                         if (count > 1)
                             break;
 
-                        Marshal.ReleaseComObject(m_ConnectionPoint);
+                        if (Marshal.IsComObject(m_ConnectionPoint)) Marshal.ReleaseComObject(m_ConnectionPoint);
                         m_ConnectionPoint = null;
                         m_aEventSinkHelpers = null;
                         break;
@@ -386,7 +386,7 @@ namespace DVRClientKitModule {
                         if (count > 1)
                             break;
 
-                        Marshal.ReleaseComObject(m_ConnectionPoint);
+                        if (Marshal.IsComObject(m_ConnectionPoint)) Marshal.ReleaseComObject(m_ConnectionPoint);
                         m_ConnectionPoint = null;
                         m_aEventSinkHelpers = null;
                         break;

@@ -112,7 +112,7 @@ namespace DVRClientKitModule {
                             // With no sinks left for any event, the connection point is released
                             // and both fields are cleared, so the next add of any event runs Init
                             // again.
-                            Marshal.ReleaseComObject(m_ConnectionPoint);
+                            if (Marshal.IsComObject(m_ConnectionPoint)) Marshal.ReleaseComObject(m_ConnectionPoint);
                             m_ConnectionPoint = null;
                             m_aEventSinkHelpers = null;
                             break;
@@ -154,7 +154,7 @@ namespace DVRClientKitModule {
                             m_ConnectionPoint.Unadvise(aSink.m_dwCookie);
                             if (aCount > 1)
                                 break;
-                            Marshal.ReleaseComObject(m_ConnectionPoint);
+                            if (Marshal.IsComObject(m_ConnectionPoint)) Marshal.ReleaseComObject(m_ConnectionPoint);
                             m_ConnectionPoint = null;
                             m_aEventSinkHelpers = null;
                             break;
@@ -196,7 +196,7 @@ namespace DVRClientKitModule {
                             m_ConnectionPoint.Unadvise(aSink.m_dwCookie);
                             if (aCount > 1)
                                 break;
-                            Marshal.ReleaseComObject(m_ConnectionPoint);
+                            if (Marshal.IsComObject(m_ConnectionPoint)) Marshal.ReleaseComObject(m_ConnectionPoint);
                             m_ConnectionPoint = null;
                             m_aEventSinkHelpers = null;
                             break;
@@ -236,7 +236,7 @@ namespace DVRClientKitModule {
                             m_ConnectionPoint.Unadvise(aSink.m_dwCookie);
                             if (aCount > 1)
                                 break;
-                            Marshal.ReleaseComObject(m_ConnectionPoint);
+                            if (Marshal.IsComObject(m_ConnectionPoint)) Marshal.ReleaseComObject(m_ConnectionPoint);
                             m_ConnectionPoint = null;
                             m_aEventSinkHelpers = null;
                             break;
@@ -277,7 +277,7 @@ namespace DVRClientKitModule {
                             m_ConnectionPoint.Unadvise(aSink.m_dwCookie);
                             if (aCount > 1)
                                 break;
-                            Marshal.ReleaseComObject(m_ConnectionPoint);
+                            if (Marshal.IsComObject(m_ConnectionPoint)) Marshal.ReleaseComObject(m_ConnectionPoint);
                             m_ConnectionPoint = null;
                             m_aEventSinkHelpers = null;
                             break;
@@ -319,7 +319,7 @@ namespace DVRClientKitModule {
                             m_ConnectionPoint.Unadvise(aSink.m_dwCookie);
                             if (aCount > 1)
                                 break;
-                            Marshal.ReleaseComObject(m_ConnectionPoint);
+                            if (Marshal.IsComObject(m_ConnectionPoint)) Marshal.ReleaseComObject(m_ConnectionPoint);
                             m_ConnectionPoint = null;
                             m_aEventSinkHelpers = null;
                             break;
@@ -359,7 +359,7 @@ namespace DVRClientKitModule {
                             m_ConnectionPoint.Unadvise(aSink.m_dwCookie);
                             if (aCount > 1)
                                 break;
-                            Marshal.ReleaseComObject(m_ConnectionPoint);
+                            if (Marshal.IsComObject(m_ConnectionPoint)) Marshal.ReleaseComObject(m_ConnectionPoint);
                             m_ConnectionPoint = null;
                             m_aEventSinkHelpers = null;
                             break;
@@ -399,7 +399,7 @@ namespace DVRClientKitModule {
                             m_ConnectionPoint.Unadvise(aSink.m_dwCookie);
                             if (aCount > 1)
                                 break;
-                            Marshal.ReleaseComObject(m_ConnectionPoint);
+                            if (Marshal.IsComObject(m_ConnectionPoint)) Marshal.ReleaseComObject(m_ConnectionPoint);
                             m_ConnectionPoint = null;
                             m_aEventSinkHelpers = null;
                             break;
@@ -439,7 +439,7 @@ namespace DVRClientKitModule {
                             m_ConnectionPoint.Unadvise(aSink.m_dwCookie);
                             if (aCount > 1)
                                 break;
-                            Marshal.ReleaseComObject(m_ConnectionPoint);
+                            if (Marshal.IsComObject(m_ConnectionPoint)) Marshal.ReleaseComObject(m_ConnectionPoint);
                             m_ConnectionPoint = null;
                             m_aEventSinkHelpers = null;
                             break;
@@ -479,7 +479,7 @@ namespace DVRClientKitModule {
                             m_ConnectionPoint.Unadvise(aSink.m_dwCookie);
                             if (aCount > 1)
                                 break;
-                            Marshal.ReleaseComObject(m_ConnectionPoint);
+                            if (Marshal.IsComObject(m_ConnectionPoint)) Marshal.ReleaseComObject(m_ConnectionPoint);
                             m_ConnectionPoint = null;
                             m_aEventSinkHelpers = null;
                             break;
@@ -520,7 +520,7 @@ namespace DVRClientKitModule {
                             m_ConnectionPoint.Unadvise(aSink.m_dwCookie);
                             if (aCount > 1)
                                 break;
-                            Marshal.ReleaseComObject(m_ConnectionPoint);
+                            if (Marshal.IsComObject(m_ConnectionPoint)) Marshal.ReleaseComObject(m_ConnectionPoint);
                             m_ConnectionPoint = null;
                             m_aEventSinkHelpers = null;
                             break;
@@ -560,7 +560,7 @@ namespace DVRClientKitModule {
                             m_ConnectionPoint.Unadvise(aSink.m_dwCookie);
                             if (aCount > 1)
                                 break;
-                            Marshal.ReleaseComObject(m_ConnectionPoint);
+                            if (Marshal.IsComObject(m_ConnectionPoint)) Marshal.ReleaseComObject(m_ConnectionPoint);
                             m_ConnectionPoint = null;
                             m_aEventSinkHelpers = null;
                             break;
@@ -602,7 +602,7 @@ namespace DVRClientKitModule {
                             m_ConnectionPoint.Unadvise(aSink.m_dwCookie);
                             if (aCount > 1)
                                 break;
-                            Marshal.ReleaseComObject(m_ConnectionPoint);
+                            if (Marshal.IsComObject(m_ConnectionPoint)) Marshal.ReleaseComObject(m_ConnectionPoint);
                             m_ConnectionPoint = null;
                             m_aEventSinkHelpers = null;
                             break;
@@ -643,7 +643,7 @@ namespace DVRClientKitModule {
                             m_ConnectionPoint.Unadvise(aSink.m_dwCookie);
                             if (aCount > 1)
                                 break;
-                            Marshal.ReleaseComObject(m_ConnectionPoint);
+                            if (Marshal.IsComObject(m_ConnectionPoint)) Marshal.ReleaseComObject(m_ConnectionPoint);
                             m_ConnectionPoint = null;
                             m_aEventSinkHelpers = null;
                             break;
@@ -683,7 +683,7 @@ namespace DVRClientKitModule {
                             m_ConnectionPoint.Unadvise(aSink.m_dwCookie);
                             if (aCount > 1)
                                 break;
-                            Marshal.ReleaseComObject(m_ConnectionPoint);
+                            if (Marshal.IsComObject(m_ConnectionPoint)) Marshal.ReleaseComObject(m_ConnectionPoint);
                             m_ConnectionPoint = null;
                             m_aEventSinkHelpers = null;
                             break;
@@ -723,7 +723,7 @@ namespace DVRClientKitModule {
                             m_ConnectionPoint.Unadvise(aSink.m_dwCookie);
                             if (aCount > 1)
                                 break;
-                            Marshal.ReleaseComObject(m_ConnectionPoint);
+                            if (Marshal.IsComObject(m_ConnectionPoint)) Marshal.ReleaseComObject(m_ConnectionPoint);
                             m_ConnectionPoint = null;
                             m_aEventSinkHelpers = null;
                             break;
@@ -763,7 +763,7 @@ namespace DVRClientKitModule {
                             m_ConnectionPoint.Unadvise(aSink.m_dwCookie);
                             if (aCount > 1)
                                 break;
-                            Marshal.ReleaseComObject(m_ConnectionPoint);
+                            if (Marshal.IsComObject(m_ConnectionPoint)) Marshal.ReleaseComObject(m_ConnectionPoint);
                             m_ConnectionPoint = null;
                             m_aEventSinkHelpers = null;
                             break;
@@ -803,7 +803,7 @@ namespace DVRClientKitModule {
                             m_ConnectionPoint.Unadvise(aSink.m_dwCookie);
                             if (aCount > 1)
                                 break;
-                            Marshal.ReleaseComObject(m_ConnectionPoint);
+                            if (Marshal.IsComObject(m_ConnectionPoint)) Marshal.ReleaseComObject(m_ConnectionPoint);
                             m_ConnectionPoint = null;
                             m_aEventSinkHelpers = null;
                             break;
@@ -843,7 +843,7 @@ namespace DVRClientKitModule {
                             m_ConnectionPoint.Unadvise(aSink.m_dwCookie);
                             if (aCount > 1)
                                 break;
-                            Marshal.ReleaseComObject(m_ConnectionPoint);
+                            if (Marshal.IsComObject(m_ConnectionPoint)) Marshal.ReleaseComObject(m_ConnectionPoint);
                             m_ConnectionPoint = null;
                             m_aEventSinkHelpers = null;
                             break;
@@ -883,7 +883,7 @@ namespace DVRClientKitModule {
                             m_ConnectionPoint.Unadvise(aSink.m_dwCookie);
                             if (aCount > 1)
                                 break;
-                            Marshal.ReleaseComObject(m_ConnectionPoint);
+                            if (Marshal.IsComObject(m_ConnectionPoint)) Marshal.ReleaseComObject(m_ConnectionPoint);
                             m_ConnectionPoint = null;
                             m_aEventSinkHelpers = null;
                             break;
@@ -924,7 +924,7 @@ namespace DVRClientKitModule {
                             m_ConnectionPoint.Unadvise(aSink.m_dwCookie);
                             if (aCount > 1)
                                 break;
-                            Marshal.ReleaseComObject(m_ConnectionPoint);
+                            if (Marshal.IsComObject(m_ConnectionPoint)) Marshal.ReleaseComObject(m_ConnectionPoint);
                             m_ConnectionPoint = null;
                             m_aEventSinkHelpers = null;
                             break;
@@ -965,7 +965,7 @@ namespace DVRClientKitModule {
                             m_ConnectionPoint.Unadvise(aSink.m_dwCookie);
                             if (aCount > 1)
                                 break;
-                            Marshal.ReleaseComObject(m_ConnectionPoint);
+                            if (Marshal.IsComObject(m_ConnectionPoint)) Marshal.ReleaseComObject(m_ConnectionPoint);
                             m_ConnectionPoint = null;
                             m_aEventSinkHelpers = null;
                             break;

@@ -109,7 +109,7 @@ namespace DVRClientKitModule
                                 this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
                                 if (count > 1)
                                     break;
-                                Marshal.ReleaseComObject(this.m_ConnectionPoint);
+                                if (Marshal.IsComObject(this.m_ConnectionPoint)) Marshal.ReleaseComObject(this.m_ConnectionPoint);
                                 this.m_ConnectionPoint = null;
                                 this.m_aEventSinkHelpers = null;
                                 break;

@@ -428,7 +428,7 @@ namespace DVRClientTools
                             }
                             // The last sink is gone. Release the connection point and clear both
                             // fields so the next add_ runs Init again.
-                            Marshal.ReleaseComObject(this.m_ConnectionPoint);
+                            if (Marshal.IsComObject(this.m_ConnectionPoint)) Marshal.ReleaseComObject(this.m_ConnectionPoint);
                             this.m_ConnectionPoint = null;
                             this.m_aEventSinkHelpers = null;
                             break;
@@ -465,7 +465,7 @@ namespace DVRClientTools
                             {
                                 break;
                             }
-                            Marshal.ReleaseComObject(this.m_ConnectionPoint);
+                            if (Marshal.IsComObject(this.m_ConnectionPoint)) Marshal.ReleaseComObject(this.m_ConnectionPoint);
                             this.m_ConnectionPoint = null;
                             this.m_aEventSinkHelpers = null;
                             break;
@@ -502,7 +502,7 @@ namespace DVRClientTools
                             {
                                 break;
                             }
-                            Marshal.ReleaseComObject(this.m_ConnectionPoint);
+                            if (Marshal.IsComObject(this.m_ConnectionPoint)) Marshal.ReleaseComObject(this.m_ConnectionPoint);
                             this.m_ConnectionPoint = null;
                             this.m_aEventSinkHelpers = null;
                             break;
@@ -539,7 +539,7 @@ namespace DVRClientTools
                             {
                                 break;
                             }
-                            Marshal.ReleaseComObject(this.m_ConnectionPoint);
+                            if (Marshal.IsComObject(this.m_ConnectionPoint)) Marshal.ReleaseComObject(this.m_ConnectionPoint);
                             this.m_ConnectionPoint = null;
                             this.m_aEventSinkHelpers = null;
                             break;
@@ -576,7 +576,7 @@ namespace DVRClientTools
                             {
                                 break;
                             }
-                            Marshal.ReleaseComObject(this.m_ConnectionPoint);
+                            if (Marshal.IsComObject(this.m_ConnectionPoint)) Marshal.ReleaseComObject(this.m_ConnectionPoint);
                             this.m_ConnectionPoint = null;
                             this.m_aEventSinkHelpers = null;
                             break;
@@ -613,7 +613,7 @@ namespace DVRClientTools
                             {
                                 break;
                             }
-                            Marshal.ReleaseComObject(this.m_ConnectionPoint);
+                            if (Marshal.IsComObject(this.m_ConnectionPoint)) Marshal.ReleaseComObject(this.m_ConnectionPoint);
                             this.m_ConnectionPoint = null;
                             this.m_aEventSinkHelpers = null;
                             break;
@@ -650,7 +650,7 @@ namespace DVRClientTools
                             {
                                 break;
                             }
-                            Marshal.ReleaseComObject(this.m_ConnectionPoint);
+                            if (Marshal.IsComObject(this.m_ConnectionPoint)) Marshal.ReleaseComObject(this.m_ConnectionPoint);
                             this.m_ConnectionPoint = null;
                             this.m_aEventSinkHelpers = null;
                             break;

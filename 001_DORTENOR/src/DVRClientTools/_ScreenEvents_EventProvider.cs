@@ -96,7 +96,7 @@ internal sealed class _ScreenEvents_EventProvider : _ScreenEvents_Event, IDispos
 								// The COM reference is released and both fields are nulled
 								// together. The next add then runs Init again rather than using a
 								// released connection point.
-								Marshal.ReleaseComObject(this.m_ConnectionPoint);
+								if (Marshal.IsComObject(this.m_ConnectionPoint)) Marshal.ReleaseComObject(this.m_ConnectionPoint);
 								this.m_ConnectionPoint = null;
 								this.m_aEventSinkHelpers = null;
 								break;
@@ -158,7 +158,7 @@ internal sealed class _ScreenEvents_EventProvider : _ScreenEvents_Event, IDispos
 								this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
 								if (count > 1)
 									break;
-								Marshal.ReleaseComObject(this.m_ConnectionPoint);
+								if (Marshal.IsComObject(this.m_ConnectionPoint)) Marshal.ReleaseComObject(this.m_ConnectionPoint);
 								this.m_ConnectionPoint = null;
 								this.m_aEventSinkHelpers = null;
 								break;
@@ -221,7 +221,7 @@ internal sealed class _ScreenEvents_EventProvider : _ScreenEvents_Event, IDispos
 								this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
 								if (count > 1)
 									break;
-								Marshal.ReleaseComObject(this.m_ConnectionPoint);
+								if (Marshal.IsComObject(this.m_ConnectionPoint)) Marshal.ReleaseComObject(this.m_ConnectionPoint);
 								this.m_ConnectionPoint = null;
 								this.m_aEventSinkHelpers = null;
 								break;
@@ -283,7 +283,7 @@ internal sealed class _ScreenEvents_EventProvider : _ScreenEvents_Event, IDispos
 								this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
 								if (count > 1)
 									break;
-								Marshal.ReleaseComObject(this.m_ConnectionPoint);
+								if (Marshal.IsComObject(this.m_ConnectionPoint)) Marshal.ReleaseComObject(this.m_ConnectionPoint);
 								this.m_ConnectionPoint = null;
 								this.m_aEventSinkHelpers = null;
 								break;
@@ -345,7 +345,7 @@ internal sealed class _ScreenEvents_EventProvider : _ScreenEvents_Event, IDispos
 								this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
 								if (count > 1)
 									break;
-								Marshal.ReleaseComObject(this.m_ConnectionPoint);
+								if (Marshal.IsComObject(this.m_ConnectionPoint)) Marshal.ReleaseComObject(this.m_ConnectionPoint);
 								this.m_ConnectionPoint = null;
 								this.m_aEventSinkHelpers = null;
 								break;
@@ -407,7 +407,7 @@ internal sealed class _ScreenEvents_EventProvider : _ScreenEvents_Event, IDispos
 								this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
 								if (count > 1)
 									break;
-								Marshal.ReleaseComObject(this.m_ConnectionPoint);
+								if (Marshal.IsComObject(this.m_ConnectionPoint)) Marshal.ReleaseComObject(this.m_ConnectionPoint);
 								this.m_ConnectionPoint = null;
 								this.m_aEventSinkHelpers = null;
 								break;
@@ -470,7 +470,7 @@ internal sealed class _ScreenEvents_EventProvider : _ScreenEvents_Event, IDispos
 								this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
 								if (count > 1)
 									break;
-								Marshal.ReleaseComObject(this.m_ConnectionPoint);
+								if (Marshal.IsComObject(this.m_ConnectionPoint)) Marshal.ReleaseComObject(this.m_ConnectionPoint);
 								this.m_ConnectionPoint = null;
 								this.m_aEventSinkHelpers = null;
 								break;
@@ -532,7 +532,7 @@ internal sealed class _ScreenEvents_EventProvider : _ScreenEvents_Event, IDispos
 								this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
 								if (count > 1)
 									break;
-								Marshal.ReleaseComObject(this.m_ConnectionPoint);
+								if (Marshal.IsComObject(this.m_ConnectionPoint)) Marshal.ReleaseComObject(this.m_ConnectionPoint);
 								this.m_ConnectionPoint = null;
 								this.m_aEventSinkHelpers = null;
 								break;
@@ -594,7 +594,7 @@ internal sealed class _ScreenEvents_EventProvider : _ScreenEvents_Event, IDispos
 								this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
 								if (count > 1)
 									break;
-								Marshal.ReleaseComObject(this.m_ConnectionPoint);
+								if (Marshal.IsComObject(this.m_ConnectionPoint)) Marshal.ReleaseComObject(this.m_ConnectionPoint);
 								this.m_ConnectionPoint = null;
 								this.m_aEventSinkHelpers = null;
 								break;
@@ -656,7 +656,7 @@ internal sealed class _ScreenEvents_EventProvider : _ScreenEvents_Event, IDispos
 								this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
 								if (count > 1)
 									break;
-								Marshal.ReleaseComObject(this.m_ConnectionPoint);
+								if (Marshal.IsComObject(this.m_ConnectionPoint)) Marshal.ReleaseComObject(this.m_ConnectionPoint);
 								this.m_ConnectionPoint = null;
 								this.m_aEventSinkHelpers = null;
 								break;
@@ -718,7 +718,7 @@ internal sealed class _ScreenEvents_EventProvider : _ScreenEvents_Event, IDispos
 								this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
 								if (count > 1)
 									break;
-								Marshal.ReleaseComObject(this.m_ConnectionPoint);
+								if (Marshal.IsComObject(this.m_ConnectionPoint)) Marshal.ReleaseComObject(this.m_ConnectionPoint);
 								this.m_ConnectionPoint = null;
 								this.m_aEventSinkHelpers = null;
 								break;
@@ -780,7 +780,7 @@ internal sealed class _ScreenEvents_EventProvider : _ScreenEvents_Event, IDispos
 								this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
 								if (count > 1)
 									break;
-								Marshal.ReleaseComObject(this.m_ConnectionPoint);
+								if (Marshal.IsComObject(this.m_ConnectionPoint)) Marshal.ReleaseComObject(this.m_ConnectionPoint);
 								this.m_ConnectionPoint = null;
 								this.m_aEventSinkHelpers = null;
 								break;
@@ -842,7 +842,7 @@ internal sealed class _ScreenEvents_EventProvider : _ScreenEvents_Event, IDispos
 								this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
 								if (count > 1)
 									break;
-								Marshal.ReleaseComObject(this.m_ConnectionPoint);
+								if (Marshal.IsComObject(this.m_ConnectionPoint)) Marshal.ReleaseComObject(this.m_ConnectionPoint);
 								this.m_ConnectionPoint = null;
 								this.m_aEventSinkHelpers = null;
 								break;
@@ -904,7 +904,7 @@ internal sealed class _ScreenEvents_EventProvider : _ScreenEvents_Event, IDispos
 								this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
 								if (count > 1)
 									break;
-								Marshal.ReleaseComObject(this.m_ConnectionPoint);
+								if (Marshal.IsComObject(this.m_ConnectionPoint)) Marshal.ReleaseComObject(this.m_ConnectionPoint);
 								this.m_ConnectionPoint = null;
 								this.m_aEventSinkHelpers = null;
 								break;

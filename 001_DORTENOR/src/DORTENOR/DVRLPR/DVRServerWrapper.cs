@@ -133,7 +133,7 @@ namespace DORTENOR.DVRLPR
             if (cameraEngine.Camera != null)
                 RemoveTarget(cameraEngine.Camera);
             else
-                RemoveTargetByTitle(cameraEngine.CameraTitle);
+                RemoveTargetByTitle(cameraEngine.Config.CameraTitle);
             CameraEngines.Remove(cameraEngine);
         }
 

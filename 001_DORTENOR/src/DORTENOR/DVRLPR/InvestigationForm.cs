@@ -1420,8 +1420,18 @@ namespace DORTENOR.DVRLPR
         }
 
         /// <summary>
+        /// The converter shipped beside the program (wkhtml\name.exe), else the system's own of
+        /// that name on the PATH (Debian's wkhtmltopdf package holds wkhtmltopdf and wkhtmltoimage).
+        /// </summary>
+        static string WkHtmlTool(string name)
+        {
+            string shipped = Path.Combine(AppController.InstallDir, "wkhtml", name + ".exe");
+            return File.Exists(shipped) ? shipped : name;
+        }
+
+        /// <summary>
         /// Renders a template to report.html in the working directory and converts it with
-        /// wkhtmltopdf. It moves the result to the chosen path and deletes the temporary files. The
+        /// wkhtmltopdf, which may read the files of that directory (--allow .). It moves the result to the chosen path and deletes the temporary files. The
         /// relative file names resolve against WorkingDirectory.
         /// </summary>
         void SaveReportPdf(string filePath)
@@ -1440,13 +1450,13 @@ namespace DORTENOR.DVRLPR
                         GenerateFileFromTemplate("pdf_custom.html", "image.jpg", width, height, false, "report.html");
                     else
                         GenerateFileFromTemplate("pdf.html", "image.jpg", width, height, false, "report.html");
-                    ProcessStartInfo wkHtmlInfo = new ProcessStartInfo(Path.Combine(AppController.InstallDir, @"wkhtml\wkhtmltopdf.exe"))
+                    ProcessStartInfo wkHtmlInfo = new ProcessStartInfo(WkHtmlTool("wkhtmltopdf"))
                         {
                             WindowStyle = ProcessWindowStyle.Hidden,
                             UseShellExecute = true,
                             WorkingDirectory = AppController.WrkDir,
                             Arguments =
-                                "--encoding UTF8" +
+                                "--encoding UTF8 --allow ." +
                                 " --orientation " + QuoteArgument(AppSettings.Default.ExportPdf_Orientation) +
                                 " --page-size " + QuoteArgument(AppSettings.Default.ExportPdf_PageSize) +
                                 " --zoom " + AppSettings.Default.ExportPdf_Zoom +
@@ -1482,13 +1492,13 @@ namespace DORTENOR.DVRLPR
                         GenerateFileFromTemplate("image_custom.html", "image.jpg", width, height, true, "report.html");
                     else
                         GenerateFileFromTemplate("image.html", "image.jpg", width, height, true, "report.html");
-                    ProcessStartInfo wkHtmlInfo = new ProcessStartInfo(Path.Combine(AppController.InstallDir, @"wkhtml\wkhtmltoimage.exe"))
+                    ProcessStartInfo wkHtmlInfo = new ProcessStartInfo(WkHtmlTool("wkhtmltoimage"))
                         {
                             WindowStyle = ProcessWindowStyle.Hidden,
                             UseShellExecute = true,
                             WorkingDirectory = AppController.WrkDir,
                             Arguments =
-                                "--encoding UTF8 --crop-x 8 --crop-y 8 --crop-h " + height +
+                                "--encoding UTF8 --allow . --crop-x 8 --crop-y 8 --crop-w " + width + " --crop-h " + height +
                                 " report.html report.jpg"
                         };
                     var wkHtmlProcess = Process.Start(wkHtmlInfo);
@@ -1609,12 +1619,12 @@ namespace DORTENOR.DVRLPR
 
         static bool TemplateExists(string templateFileName)
         {
-            return File.Exists(Path.Combine(AppController.InstallDir, "htmlTemplates\\" + templateFileName));
+            return File.Exists(Path.Combine(AppController.InstallDir, "htmlTemplates", templateFileName));
         }
 
         void GenerateFileFromTemplate(string templateFileName, string imageFilePath, int imageWidth, int imageHeight, bool useText, string dstFilePath)
         {
-            var content = new StringBuilder(File.ReadAllText(Path.Combine(AppController.InstallDir, "htmlTemplates\\" + templateFileName)));
+            var content = new StringBuilder(File.ReadAllText(Path.Combine(AppController.InstallDir, "htmlTemplates", templateFileName)));
             content.Replace("@PlateMsg", label_Plate.Text);
             content.Replace("@ServerMsg", label_Server.Text);
             content.Replace("@CameraMsg", label_Camera.Text);
@@ -1733,7 +1743,7 @@ namespace DORTENOR.DVRLPR
                     string imagesDir = null;
                     string imagesDir2 = null;
 
-                    var content = new StringBuilder(File.ReadAllText(Path.Combine(AppController.InstallDir, "htmlTemplates\\ExportAll.html")));
+                    var content = new StringBuilder(File.ReadAllText(Path.Combine(AppController.InstallDir, "htmlTemplates", "ExportAll.html")));
                     content.Replace("@Report", Resources.Investigation_ExportAll_Report);
                     content.Replace("@Product", "VallaFen License Plate Recognition");
                     content.Replace("@VersionFull", ProductInfo.GetFullVersionName());

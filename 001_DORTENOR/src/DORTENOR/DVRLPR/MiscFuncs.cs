@@ -100,7 +100,7 @@ namespace DORTENOR.DVRLPR
 		/// <summary>
 		/// Upper case, letters and digits only, and each group of look-alike characters of the
 		/// SimilarChars setting ("0OQD;8B" ...) written as its first character. With mask true the
-		/// search wildcards * and ? are kept.
+		/// SQL LIKE wildcards % and _ (the search's * and ? as DBAdapter turns them) are kept.
 		/// </summary>
 		public static string NormalizePlateNumber(string plate, bool mask = false)
 		{
@@ -117,7 +117,7 @@ namespace DORTENOR.DVRLPR
 					char n;
 					sb.Append(map.TryGetValue(ch, out n) ? n : ch);
 				}
-				else if (mask && (ch == '*' || ch == '?'))
+				else if (mask && (ch == '%' || ch == '_'))
 					sb.Append(ch);
 			}
 			return sb.ToString();

@@ -47,8 +47,12 @@ namespace DORTENOR.DVRLPR
 
 		private void RecentHistoryForm_Load(object sender, EventArgs e)
 		{
+			// The pane starts with the last recognitions of the database (the last 24 hours).
+			var history = _dba.IsDatabaseOk() ? _dba.ReadLastEntries() : new List<RecognitionEntry>();
 			lock (_historyLock)
-				_history = new List<RecognitionEntry>();
+				_history = history;
+			if (history.Count > 0)
+				ShowLastNumber(history[0]);
 		}
 
 		private void dgvHistory_CellClick(object sender, DataGridViewCellEventArgs e)

@@ -37,6 +37,43 @@ namespace DORTENOR.DVRLPR {
             lvCameras.SmallImageList = imgList;
 		}
 
+		private _DVRClientKitEvents_EventProvider _kitEvents;
+
+		/// <summary>
+		/// On entry the page follows its server's connection through the kit's events and lists
+		/// the server's cameras; Next is on only while a camera is chosen.
+		/// </summary>
+		protected internal override bool OnSetActive() {
+			if (!base.OnSetActive()) return false;
+			_wzrd = (WzrdCamera)Wizard;
+			if (_kitEvents == null) {
+				_kitEvents = new _DVRClientKitEvents_EventProvider(MainScreen.DVRKit);
+				_kitEvents.add_OnServerConnected(DVRKit_OnServerConnected);
+				_kitEvents.add_OnServerDisconnected(DVRKit_OnServerDisconnected);
+			}
+			bool connected = _wzrd.SelectedServWrap.State == DVRCLIENTKIT_SERVER_STATE.DVRCLIENTKIT_SERVER_STATE_CONNECTED;
+			lblServerState.Text = connected ? DORTENOR.DVRLPR.Properties.Resources.ServerStateConnected
+				: DORTENOR.DVRLPR.Properties.Resources.ServerStateDisconnected;
+			lvCameras.Items.Clear();
+			if (connected)
+				ShowCameraList();
+			Wizard.SetWizardButtons(WizardButton.Back | (lvCameras.SelectedIndices.Count > 0 ? WizardButton.Next : WizardButton.None));
+			return true;
+		}
+
+		protected internal override bool OnKillActive(bool next) {
+			if (!base.OnKillActive(next)) return false;
+			ReleaseKitEvents();
+			return true;
+		}
+
+		private void ReleaseKitEvents() {
+			if (_kitEvents == null) return;
+			_kitEvents.remove_OnServerConnected(DVRKit_OnServerConnected);
+			_kitEvents.remove_OnServerDisconnected(DVRKit_OnServerDisconnected);
+			_kitEvents = null;
+		}
+
 		private Label label_ServerStatus;
 		private Label lblServerState;
 		private ListView lvCameras;
@@ -124,6 +161,8 @@ namespace DORTENOR.DVRLPR {
 			if( disposing && components != null ) {
 				components.Dispose();
 			}
+			if (disposing)
+				ReleaseKitEvents();
 			base.Dispose( disposing );
 		}
 

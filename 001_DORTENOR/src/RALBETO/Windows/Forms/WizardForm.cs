@@ -85,6 +85,10 @@ namespace RALBETO.Windows.Forms
 			AcceptButton = m_nextButton;
 		}
 
+		/// <summary>
+		/// Shows the page. A page that refuses (OnSetActive false) is not used: the wizard stays
+		/// on the page it was on, which is set up again.
+		/// </summary>
 		void Activate(WizardPage page)
 		{
 			var old = _current;
@@ -93,7 +97,10 @@ namespace RALBETO.Windows.Forms
 			page.Visible = true;
 			page.BringToFront();
 			if (old != null && old != page) old.Visible = false;
-			page.OnSetActive();
+			if (page.OnSetActive()) return;
+			page.Visible = false;
+			_current = null;
+			if (old != null && old != page) Activate(old);
 		}
 
 		WizardPage FindPage(string name)

@@ -1,0 +1,56 @@
+using System.Linq;
+using System.Windows.Forms;
+using DORTENOR.DVRLPR;
+using DVRClientKitModule;
+using Xunit;
+
+namespace Brarenix.Tests.Dortenor
+{
+	public class CameraTests
+	{
+		static DVRServerWrapper Server()
+		{
+			var folder = Dortenor.Folder;
+			if (MainScreen.DVRKit == null)
+				MainScreen.DVRKit = new CDVRClientKit();
+			return new DVRServerWrapper(new DVRServerConfig { Title = "DVR1", Host = "127.0.0.1" });
+		}
+
+		[Fact]
+		public void ACameraThatNeverConnectedIsRemovedFromItsServerAndItsConfiguration()
+		{
+			var server = Server();
+			var gate = new DVRCameraEngine(server, new DVRCameraConfig { CameraTitle = "Gate" });
+			server.AddCamera(gate);
+
+			server.RemoveCamera(gate);
+
+			Assert.Empty(server.Config.CameraConfigList);
+			Assert.Empty(server.CameraEngines);
+		}
+
+		[Fact]
+		public void TheCameraWizardStaysOnTheCameraListWhileNoCameraIsChosen()
+		{
+			using (var wizard = new WzrdCamera { SelectedServWrap = Server() })
+			{
+				wizard.Show();
+				Application.DoEvents();
+				var next = (Button)wizard.Controls["m_nextButton"];
+				var list = wizard.Controls.OfType<WzrdCameraSelect>().Single();
+
+				next.PerformClick();
+				// the server never connected: no camera to choose, so no Next
+				Assert.True(list.Visible);
+				Assert.False(next.Enabled);
+
+				// the properties page refuses without a camera, and the wizard stays where it was
+				next.Enabled = true;
+				next.PerformClick();
+				Assert.True(list.Visible);
+				Assert.False(wizard.Controls.OfType<WzrdCameraProp>().Single().Visible);
+				Assert.False(next.Enabled);
+			}
+		}
+	}
+}

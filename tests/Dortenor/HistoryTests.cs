@@ -1,0 +1,56 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using DORTENOR.DVRLPR;
+using Xunit;
+using static DTKANPRLib.ConfidenceLevelEnum;
+
+namespace Brarenix.Tests.Dortenor
+{
+	public class HistoryTests
+	{
+		/// <summary>The adapter on a new SQLite database (made by the wizard's check).</summary>
+		static DBAdapter OnNewDatabase(Func<DBAdapter> adapter)
+		{
+			string conn = "data source=" + Path.Combine(Dortenor.Folder, "history-" + Guid.NewGuid().ToString("N") + ".db");
+			var dba = adapter();
+			Assert.True(dba.CheckDatabase(DBProvider.SQLite, conn));
+			dba.SetConnectionParameters(DBProvider.SQLite, conn, 0, 0);
+			return dba;
+		}
+
+		[Fact]
+		public void TheInvestigationsMaskFindsThePlatesThatItsWildcardsMatch()
+		{
+			using (var dba = OnNewDatabase(() => new DBAdapter()))
+			{
+				foreach (var plate in new[] { "AB5123", "XY9876", "K5L77" })
+					dba.Insert(Dortenor.Reading(plate, CL_Good, DateTime.Now.AddMinutes(-5)));
+
+				Func<string, string[]> search = mask => dba.ReadHistory(null, mask, null, null, null, null, null, 0, 100, "from_time asc")
+					.Select(e => e.PlateNumber).OrderBy(p => p).ToArray();
+
+				Assert.Equal(new[] { "AB5123", "K5L77" }, search("*5*"));
+				Assert.Equal(new[] { "AB5123" }, search("AB?1*"));
+			}
+		}
+
+		[Fact]
+		public void TheRecentHistoryPaneStartsWithTheRecognitionsOfTheLastDay()
+		{
+			var dba = OnNewDatabase(() => LocalHelpers.Static<DBAdapter>.Value);
+			dba.Insert(Dortenor.Reading("AB5123", CL_Good, DateTime.Now.AddMinutes(-5)));
+			dba.Insert(Dortenor.Reading("XY9876", CL_Good, DateTime.Now.AddDays(-2)));
+
+			using (var pane = new RecentHistoryForm())
+			{
+				pane.Show();
+				Application.DoEvents();
+
+				Assert.Equal(1, ((DataGridView)pane.Controls.Find("dgvHistory", true).Single()).RowCount);
+				Assert.Equal("AB5123", pane.Controls.Find("lastPlateNumberLabel", true).Single().Text);
+			}
+		}
+	}
+}
