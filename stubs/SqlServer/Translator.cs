@@ -427,7 +427,18 @@ namespace SqlServerStandIn
             var first = t[0];
             if (first.Is("CREATE") && t.Count > 2 && t[1].Is("TABLE"))
                 return CreateTable(t);
-            if (first.Is("SELECT"))
+            int select = IndexOfWord(t, "SELECT", 1);
+            if (first.Is("CREATE") && t.Count > 3 && t[1].Is("VIEW") && select > 0)
+            {
+                // A view's CAST/CONVERT columns keep their T-SQL types, as a table's columns do.
+                var view = new SqlStmt();
+                SelectList(t.GetRange(select, t.Count - select), view);
+                SkipDbo(t, 2);
+                s.Table = t[2].Name;
+                s.TableColumns = view.HintByName;
+                s.IdentityColumns = new HashSet<string>();
+            }
+            else if (first.Is("SELECT"))
             {
                 s.CurCmd = 0xC1;
                 SelectList(t, s);
@@ -606,6 +617,7 @@ namespace SqlServerStandIn
                     type = Join(args[0]);
                 }
                 else if (t[a].Is("COUNT") && b - a >= 3 && t[a + 1].Kind == TK.LParen) type = "int";
+                else if ((t[a].Is("MAX") || t[a].Is("MIN")) && b - a >= 4 && t[a + 1].Kind == TK.LParen && t[a + 3].Kind == TK.RParen) type = Database.TypeOf(FromTable(t), t[a + 2].Name, out _);
                 else if (t[a].Kind == TK.Var && _declared != null) _declared.TryGetValue(t[a].Text, out type);
                 if (type == null) continue;
                 string alias = null;
