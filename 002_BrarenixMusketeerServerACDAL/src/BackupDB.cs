@@ -31,7 +31,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
 
         public bool IsDbExists(string dbName)
         {
-            using (IDbConnection con = CreateMasterConnection())
+            using (IDbConnection con = CreateConnectionMaster())
             using (IDbCommand cmd = CreateCommand("SELECT COUNT(*) FROM sys.databases WHERE name = @name", con))
             {
                 cmd.Parameters.Add(CreateParameter("@name", dbName));
@@ -47,7 +47,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
         {
             try
             {
-                using (IDbConnection con = CreateMasterConnection())
+                using (IDbConnection con = CreateConnectionMaster())
                 using (IDbCommand cmd = CreateCommand("RESTORE DATABASE @name FROM DISK = @file WITH REPLACE", con))
                 {
                     cmd.Parameters.Add(CreateParameter("@name", dbName));
@@ -61,16 +61,6 @@ namespace Brarenix.Musketeer.Server.ACDAL
                 RILCommonDebug.ErrorLog(ex, true);
                 return false;
             }
-        }
-
-        /// <summary>
-        /// A connection to the master database (MasterConnectionString). BaseDB's
-        /// CreateConnectionMaster hands that string on as the member name and opens the server's
-        /// own database instead.
-        /// </summary>
-        private IDbConnection CreateMasterConnection()
-        {
-            return CreateConnection(MasterConnectionString, "CreateConnectionMaster");
         }
 
         /// <summary>The name of the server's database: the one its connection string names.</summary>
@@ -95,7 +85,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
                     files.Add(new KeyValuePair<string, string>(dr.GetString(0), dr.GetString(1)));
             }
             string backup = Path.Combine(Path.GetDirectoryName(files[0].Value), newName + ".bak");
-            using (IDbConnection con = CreateMasterConnection())
+            using (IDbConnection con = CreateConnectionMaster())
             {
                 using (IDbCommand cmd = CreateCommand("BACKUP DATABASE @name TO DISK = @file WITH COPY_ONLY, INIT", con))
                 {
@@ -151,7 +141,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
             string name = "[" + GetDatabaseName().Replace("]", "]]") + "]";
             // The server's own pooled connections would hold the database.
             SqlConnection.ClearAllPools();
-            using (IDbConnection con = CreateMasterConnection())
+            using (IDbConnection con = CreateConnectionMaster())
             {
                 using (IDbCommand cmd = CreateCommand("DROP DATABASE IF EXISTS " + name, con))
                     cmd.ExecuteNonQuery();

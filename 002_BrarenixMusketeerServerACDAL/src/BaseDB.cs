@@ -112,11 +112,11 @@ namespace Brarenix.Musketeer.Server.ACDAL
         }
         protected IDbConnection CreateOldConnection()
         {
-            return CreateConnection(MyConnectionString.Replace(GetDBName(), "Veritrax5"));
+            return CreateConnection(constr: MyConnectionString.Replace(GetDBName(), "Veritrax5"));
         }
         protected IDbConnection CreateConnectionMaster()
         {
-            return CreateConnection(MasterConnectionString);
+            return CreateConnection(constr: MasterConnectionString);
         }
         protected void FreeConnection(IDbConnection con)
         {
