@@ -8,7 +8,8 @@ namespace Brarenix.Tests.ServerDAL
 {
     /// <summary>
     /// The panels of a network and the HLX panels as the networks, panels and HLX grids add and
-    /// read them through the data layer, and the rows a new database starts with.
+    /// read them through the data layer, an access area's readers, and the rows a new database
+    /// starts with.
     /// </summary>
     [Collection("SqlServer")]
     public class PanelsAndHlxPanelsTests
@@ -51,6 +52,28 @@ namespace Brarenix.Tests.ServerDAL
         }
 
         [Fact]
+        public void AnAccessAreasReader_IsReadBackWithItsPanel()
+        {
+            BaseNetworkInfo network = NewNetwork("Area readers");
+            BasePanelInfo panel = NewPanel(network);
+            int area = BaseDB<AccAreaDB>.Instance.InsertAccessArea(new AccAreaInfo { tDesc = "Lobby", IdLevel = 1 });
+            try
+            {
+                int reader = BaseDB<ReaderDB>.Instance.GetReadersByPanel(panel.ID)[0].ID;
+                BaseDB<AccAreaReaderDB>.Instance.InsertAreaReaders(new[] { new AccAreaReaderInfo { IdAccessArea = area, IdReader = reader } }, area);
+                AccAreaReaderInfo read = BaseDB<AccAreaReaderDB>.Instance.GetAreaReaderByIdAccessArea(area).Single();
+                Assert.Equal(reader, read.IdReader);
+                Assert.Equal(panel.ID, read.IdPanel);
+            }
+            finally
+            {
+                BaseDB<AccAreaDB>.Instance.DeleteAccessArea(area);
+                BaseDB<PanelsDB>.Instance.DeletePanel(panel);
+                BaseDB<NetworksDB>.Instance.DeleteNetwork(network);
+            }
+        }
+
+        [Fact]
         public void ANetworksPanels_AreItsOwnInHardwareOrder()
         {
             PanelsDB db = BaseDB<PanelsDB>.Instance;
@@ -71,10 +94,7 @@ namespace Brarenix.Tests.ServerDAL
             }
         }
 
-        // The stand-in gives SELECT MAX(bigint column) as int, not bigint as SQL Server does, so
-        // the insert's read-back of its new zones' and PGMs' ids fails under it until it types
-        // MAX by its column (stubs/SqlServer, Translator.SelectList).
-        [Fact(Skip = "SQL Server stand-in: MAX(bigint) comes back as int")]
+        [Fact]
         public void ANewHlxPanel_IsListedWithItsAddress_AndItsTwoPgms()
         {
             HlxPanelDB db = BaseDB<HlxPanelDB>.Instance;
