@@ -346,6 +346,7 @@ namespace Brarenix.Musketeer.Client
         private static readonly Dictionary<string, string> gridsByNodeType = new Dictionary<string, string>
         {
             { "AccessAreas", "frmAccessAreasGrid" },
+            { "AccessGroups", "frmAccessGroupsGrid" },
             { "CarParkings", "frmCarParkingsGrid" },
             { "Cards", "frmCardsGrid" },
             { "DepartmentsUsers", "frmDepartmentsUsersGrid" },
@@ -356,6 +357,7 @@ namespace Brarenix.Musketeer.Client
             { "Operators", "frmOperatorsGrid" },
             { "UserFilter", "frmUserFilterGrid" },
             { "StatusMap", "frmStatusMapsGrid" },
+            { "Timezones", "frmTimezonesGrid" },
             { typeof(StatusMapInfo[]).ToString(), "frmStatusMapsGrid" },
             { typeof(StatusMapInfo[]).Name, "frmStatusMapsGrid" },
             { "HLXs", "frmHLXsGrid" },

@@ -46,6 +46,7 @@ namespace Brarenix.Musketeer.Client
             try
             {
                 base.EntityToControls();
+                txtDescription.Text = baseEntityInfo.tDesc;
 
                 // Cleared before loading so periods from an earlier entity do not pile up in the
                 // view.
@@ -83,6 +84,7 @@ namespace Brarenix.Musketeer.Client
             try
             {
                 base.ControlsToEntity();
+                baseEntityInfo.tDesc = txtDescription.Text.Trim();
                 ((TimezoneInfo)baseEntityInfo).arrDays.Clear();
                 // arrDays was emptied just above, so each save rebuilds every period from the
                 // view, and deleted appointments drop out. eDay is the start's day of month minus
