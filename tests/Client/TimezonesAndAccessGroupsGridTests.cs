@@ -1,0 +1,159 @@
+using System;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Brarenix.Musketeer.Client;
+using Brarenix.Musketeer.Shared.ACCSInterface;
+using Brarenix.Musketeer.Shared.ACEntities;
+using Brarenix.Musketeer.Shared.CommonHelpers;
+using Brarenix.Tests.Server;
+using ServiceConsumptionObject;
+using Xunit;
+
+namespace Brarenix.Tests.Client
+{
+    /// <summary>
+    /// The Time Zones and Access Groups roots of the main tree open their grids, against the
+    /// server: a time zone saved in its grid is offered through the time zones node, and the
+    /// time zones and groups that the code treats as built in or in use are not deleted.
+    /// </summary>
+    [Collection("Server")]
+    public class TimezonesAndAccessGroupsGridTests : IDisposable
+    {
+        private readonly IACCSService service;
+        private readonly OperatorInfo savedOperator = Program.curOperator;
+        private readonly IACCSService savedService = PoolingServiceHandling.Instance._service;
+        private readonly frmMain main;
+        private int warnings;
+
+        public TimezonesAndAccessGroupsGridTests(ServerFixture fixture)
+        {
+            service = fixture.Service;
+            Program.curOperator = new OperatorInfo { Config = eOperatorAuthorized.ReadWrite };
+            PoolingServiceHandling.Instance._service = service;
+            main = new frmMain();
+        }
+
+        public void Dispose()
+        {
+            main.Dispose();
+            Program.curOperator = savedOperator;
+            PoolingServiceHandling.Instance._service = savedService;
+        }
+
+        private frmBaseGrid ClickRoot(TreeNode root)
+        {
+            main.tvwMain_NodeMouseClick(main.tvwMain, new TreeNodeMouseClickEventArgs(root, MouseButtons.Left, 1, 0, 0));
+            return frmMain.frm;
+        }
+
+        /// <summary>
+        /// The grid's delete validation of the entity at index; a timer closes and counts the
+        /// messages it shows (Mono's message boxes are forms).
+        /// </summary>
+        private bool MayDelete(frmBaseGrid grid, int index)
+        {
+            using (Timer closer = new Timer { Interval = 50 })
+            {
+                closer.Tick += (s, e) =>
+                {
+                    foreach (Form open in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name.Contains("MessageBox")).ToArray())
+                    {
+                        warnings++;
+                        open.Close();
+                    }
+                };
+                closer.Start();
+                return (bool)grid.GetType().GetMethod("DeleteValidation", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(grid, new object[] { index });
+            }
+        }
+
+        [Fact]
+        public void ATimeZoneAddedInItsWindow_IsSavedWithItsPeriods_AndOfferedByTheGridsThatReadTheTimeZonesNode()
+        {
+            // A time zone that exists already, as the defaults do in a new database.
+            service.InsertTimezone(new TimezoneInfo { tDesc = "Office day" });
+            MainTree.timezonesNode = main.tvwMain.Nodes.Add("strTimeZones");
+            MainTree.timezonesNode.Tag = new CompositeObject(service.GetTimezones(), "Timezones");
+            frmTimezonesGrid grid = Assert.IsType<frmTimezonesGrid>(ClickRoot(MainTree.timezonesNode));
+            // The grid fills as the main window shows it.
+            grid.RefreshGrid();
+
+            // Add opens the time zone window: a name typed, a period drawn on Saturday, OK.
+            using (Timer user = new Timer { Interval = 50 })
+            {
+                user.Tick += (s, e) =>
+                {
+                    frmTimezone window = Application.OpenForms.OfType<frmTimezone>().FirstOrDefault(f => f.Visible);
+                    if (window == null || Application.OpenForms.OfType<frmServerRequest>().Any())
+                        return;
+                    user.Stop();
+                    window.Controls.Find("txtDescription", true).Single().Text = "Night shift";
+                    window.customDayView1.dayView1.LstAppointments.Add(new Calendar.Appointment { StartDate = new DateTime(2000, 1, 8, 20, 0, 0), EndDate = new DateTime(2000, 1, 8, 23, 0, 0) });
+                    ((Button)window.Controls.Find("btnOk", true).Single()).PerformClick();
+                };
+                user.Start();
+                grid.toolBarMain.Items["InsertRow"].PerformClick();
+            }
+
+            TimezoneInfo saved = service.GetTimezones().Single(t => t.tDesc == "Night shift");
+            Assert.Equal(6, saved.arrDays.Single().eDay);
+            Assert.Equal(20, saved.arrDays.Single().tStart.Hour);
+            using (var readers = new frmAccessGroupGrid(new BaseEntityInfo[0], "Staff"))
+            using (var vehicles = new frmVehicleAccessGroupGrid(new BaseEntityInfo[0], new VehicleAccessGroupInfo(), 0))
+            using (var antipassback = new frmGlobalAntipassbacksGrid(new BaseEntityInfo[0]))
+            {
+                Assert.Contains(readers.TimezoneInfosProperty, t => t.ID == saved.ID);
+                Assert.Contains(vehicles.TimezoneInfosProperty, t => t.ID == saved.ID);
+                Assert.Contains(antipassback.TimezoneInfosProperty, t => t.ID == saved.ID);
+            }
+        }
+
+        [Fact]
+        public void TheDefaultTimeZones_AndOneThatAGroupUses_AreNotDeleted_AFreeOneIsDeletedFromTheServerAndTheNode()
+        {
+            // IDs 1 and 2 are the defaults, whether the database holds them yet or not.
+            int used;
+            do used = service.InsertTimezone(new TimezoneInfo { tDesc = "Used" }); while (used <= 2);
+            int free = service.InsertTimezone(new TimezoneInfo { tDesc = "Free" });
+            service.InsertMassAccReaderTZ(new[] { new AccReaderTZInfo { IdAccessGroup = 1, IdReader = 900, IdTimeZone = used } });
+            BaseEntityInfo[] timezones = { new TimezoneInfo { ID = 1, tDesc = "Never" }, new TimezoneInfo { ID = 2, tDesc = "Always" }, service.GetTimezoneById(used), service.GetTimezoneById(free) };
+            MainTree.timezonesNode = main.tvwMain.Nodes.Add("strTimeZones");
+            MainTree.timezonesNode.Tag = new CompositeObject(timezones, "Timezones");
+            frmBaseGrid grid = ClickRoot(MainTree.timezonesNode);
+
+            Assert.False(MayDelete(grid, 0));
+            Assert.False(MayDelete(grid, 1));
+            Assert.False(MayDelete(grid, 2));
+            Assert.Equal(3, warnings);
+            Assert.True(MayDelete(grid, 3));
+            grid.DeleteEntity(3, 3);
+
+            Assert.DoesNotContain(service.GetTimezones(), t => t.ID == free);
+            Assert.DoesNotContain(NodeEx.GetArray<BaseEntityInfo>(MainTree.timezonesNode), t => t.ID == free);
+        }
+
+        [Fact]
+        public void TheGeneralGroup_AndOneWithUsers_AreNotDeleted_AFreeOneIsDeletedFromTheServerAndTheTree()
+        {
+            int staff = service.InsertAccGrp(new AccGrpInfo { tDesc = "Staff" });
+            int free = service.InsertAccGrp(new AccGrpInfo { tDesc = "Contractors" });
+            service.InsertEmployee(new EmployeeInfo { tFirstName = "Dana", tLastName = "Levi", UserDepartment = new DepartmentInfo { ID = 1 }, UserAccGrp = new AccGrpInfo { ID = staff } });
+            AccGrpInfo[] groups = service.GetAccessGrp().Where(g => g.ID == 1 || g.ID == staff || g.ID == free).OrderBy(g => g.ID).ToArray();
+            MainTree.accessGroupsNode = main.tvwMain.Nodes.Add("strAccessGroups");
+            MainTree.accessGroupsNode.Tag = new CompositeObject(groups, "AccessGroups");
+            foreach (AccGrpInfo group in groups)
+                MainTree.accessGroupsNode.Nodes.Add(group.tDesc);
+            frmBaseGrid grid = Assert.IsType<frmAccessGroupsGrid>(ClickRoot(MainTree.accessGroupsNode));
+
+            Assert.False(MayDelete(grid, 0));
+            Assert.False(MayDelete(grid, 1));
+            Assert.Equal(2, warnings);
+            Assert.True(MayDelete(grid, 2));
+            grid.DeleteEntity(2, 2);
+
+            Assert.DoesNotContain(service.GetAccessGrp(), g => g.ID == free);
+            Assert.Equal(new[] { "General", "Staff" }, MainTree.accessGroupsNode.Nodes.Cast<TreeNode>().Select(n => n.Text));
+        }
+    }
+}
