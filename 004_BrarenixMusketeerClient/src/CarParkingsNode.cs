@@ -19,7 +19,7 @@ namespace Brarenix.Musketeer.Client
 		{
 			try
 			{
-				this.baseEntityInfos = frmServerRequest.AccessArea_GetCarParkingAccessAreas().Cast<BaseEntityInfo>().ToArray();
+				this.baseEntityInfos = frmServerRequest.AccessArea_GetCarParkingAccessAreas();
 				base.GetEntities();
 			}
 			catch (Exception ex)

@@ -1,8 +1,9 @@
 namespace Brarenix.Musketeer.Client
 {
 	using System;
-	using System.Linq;
+	using System.Windows.Forms;
 	using Shared.ACEntities;
+	using Shared.CommonHelpers;
 	using Shared.RILShared;
 
 	public class DepartmentsUsersNode : FullNode
@@ -22,8 +23,12 @@ namespace Brarenix.Musketeer.Client
 			{
 				// Passing false presumably narrows the department list, but its effect is not
 				// visible in this code.
-				this.baseEntityInfos = frmServerRequest.Departments_GetDepartment(false).Cast<BaseEntityInfo>().ToArray();
+				this.baseEntityInfos = frmServerRequest.Departments_GetDepartment(false);
 				base.GetEntities();
+				// A department's node holds its users, which the users' grid lists, edits and
+				// deletes.
+				foreach (TreeNode node in this.location.Nodes)
+					node.Tag = new CompositeObject(frmServerRequest.Employees_GetEmployeesByDep(this.baseEntityInfos[node.Index].ID), node.Index, "UserFilter");
 			}
 			catch (Exception ex)
 			{

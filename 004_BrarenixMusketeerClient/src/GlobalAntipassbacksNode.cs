@@ -19,7 +19,7 @@ namespace Brarenix.Musketeer.Client
 		{
 			try
 			{
-				this.baseEntityInfos = frmServerRequest.GlobalAp_GetGlobalAp().Cast<BaseEntityInfo>().ToArray();
+				this.baseEntityInfos = frmServerRequest.GlobalAp_GetGlobalAp();
 				base.GetEntities();
 			}
 			catch (Exception ex)

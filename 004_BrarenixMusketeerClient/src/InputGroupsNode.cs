@@ -19,7 +19,7 @@ namespace Brarenix.Musketeer.Client
 		{
 			try
 			{
-				this.baseEntityInfos = frmServerRequest.InputGroup_GetInputGroups().Cast<BaseEntityInfo>().ToArray();
+				this.baseEntityInfos = frmServerRequest.InputGroup_GetInputGroups();
 				base.GetEntities();
 			}
 			catch (Exception ex)

@@ -72,7 +72,12 @@ namespace Brarenix.Musketeer.Client
                 return;
             var old = root.Tag as CompositeObject;
             var infos = (entities ?? new object[0]).Select(e => e as BaseEntityInfo ?? (BaseEntityInfo)e.GetFieldValue("EntityInfo")).ToArray();
-            root.Tag = new CompositeObject(infos, old == null ? null : old.ObjectType);
+            // The list keeps the type of its entities (GroupInfo[]...), from which an empty grid
+            // of the node makes its new ones.
+            Type type = old != null && old.Object is BaseEntityInfo[] ? old.Object.GetType().GetElementType() : typeof(BaseEntityInfo);
+            var list = Array.CreateInstance(infos.All(type.IsInstanceOfType) ? type : typeof(BaseEntityInfo), infos.Length);
+            infos.CopyTo(list, 0);
+            root.Tag = new CompositeObject(list, old == null ? null : old.ObjectType);
         }
 
         /// <summary>Checks or clears every box of the tree.</summary>

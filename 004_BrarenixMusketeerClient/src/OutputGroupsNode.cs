@@ -19,7 +19,7 @@ namespace Brarenix.Musketeer.Client
 		{
 			try
 			{
-				this.baseEntityInfos = frmServerRequest.OutputGroup_GetOutputGroup().Cast<BaseEntityInfo>().ToArray();
+				this.baseEntityInfos = frmServerRequest.OutputGroup_GetOutputGroup();
 				base.GetEntities();
 			}
 			catch (Exception ex)

@@ -95,8 +95,8 @@ namespace Brarenix.Musketeer.Client
                 if (infosResults == null)
                 {
                     infosResults = Program.curOperator.Limited
-                        ? frmServerRequest.StatusMaps_GetStatusMapsByMapParentID(parentId, Program.curOperator.ID).Cast<BaseEntityInfo>().ToArray()
-                        : frmServerRequest.StatusMaps_GetStatusMapsByMapParentID(parentId).Cast<BaseEntityInfo>().ToArray();
+                        ? frmServerRequest.StatusMaps_GetStatusMapsByMapParentID(parentId, Program.curOperator.ID)
+                        : frmServerRequest.StatusMaps_GetStatusMapsByMapParentID(parentId);
                 }
 
                 results = infosResults;

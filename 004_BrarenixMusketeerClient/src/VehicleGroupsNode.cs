@@ -27,7 +27,7 @@ namespace Brarenix.Musketeer.Client
 			{
 				// A failed fetch still runs base.GetEntities, which rebuilds the children from the
 				// previous or null array.
-				this.baseEntityInfos = frmServerRequest.VehicleAccessGroup_GetVehicleAccessGroup().Cast<BaseEntityInfo>().ToArray();
+				this.baseEntityInfos = frmServerRequest.VehicleAccessGroup_GetVehicleAccessGroup();
 			}
 			catch (Exception ex)
 			{

@@ -26,7 +26,7 @@ namespace Brarenix.Musketeer.Client
 
 			try
 			{
-				this.baseEntityInfos = frmServerRequest.VehicleTypes_GetVehicleTypes().Cast<BaseEntityInfo>().ToArray();
+				this.baseEntityInfos = frmServerRequest.VehicleTypes_GetVehicleTypes();
 				base.GetEntities();
 			}
 			catch (Exception ex)

@@ -188,6 +188,13 @@ namespace Brarenix.Musketeer.Client
                         idLevel += 1;
                     break;
                 }
+                // An edited area's readers are its own.
+                if (isUpdateOperation)
+                {
+                    txtDescription.Text = baseEntityInfo.tDesc;
+                    idAccessArea = baseEntityInfo.ID;
+                    idLevel = ((AccAreaInfo)baseEntityInfo).IdLevel;
+                }
 
                 if (!isUpdateOperation) //if insert
                 {
@@ -248,6 +255,7 @@ namespace Brarenix.Musketeer.Client
                 //Update operation
                 if (isUpdateOperation)
                 {
+                    baseEntityInfo.tDesc = txtDescription.Text;
                     base.ControlsToEntity();
 
                     AccAreaInfo accessAreaInfo = (AccAreaInfo)baseEntityInfo;
@@ -260,7 +268,7 @@ namespace Brarenix.Musketeer.Client
                     // do not survive the rebuild, so the path is used to find the node again and a
                     // left click is replayed on it.
                     int[] path = MainGuiHelper.GetPathByNode(Program.frmMainObj.e.Node);
-                    Program.frmMainObj.node.GetEntities();
+                    AccessAreasNode.thisNode.GetEntities();
 
                     TreeNode updatedNode = MainGuiHelper.GetNodeByPath(Program.frmMainObj.tvwMain, path);
                     TreeNodeMouseClickEventArgs arg = new TreeNodeMouseClickEventArgs(updatedNode, MouseButtons.Left, 1, Program.frmMainObj.e.X, Program.frmMainObj.e.Y);
@@ -271,6 +279,7 @@ namespace Brarenix.Musketeer.Client
                     baseEntityInfo = new AccAreaInfo();
                     ((AccAreaInfo)baseEntityInfo).IdParent = parent.ID;
                     ((AccAreaInfo)baseEntityInfo).IdLevel = ((AccAreaInfo)parent).IdLevel + 1;
+                    baseEntityInfo.tDesc = txtDescription.Text;
                     base.ControlsToEntity();
                     
                     // The ID returned here is the one InsertAreaReaders stamps on the readers.
@@ -281,7 +290,7 @@ namespace Brarenix.Musketeer.Client
                     // The child count before the reload is where the new area is expected
                     // afterwards. With 3 children, it is opened at index 3.
                     int index = Program.frmMainObj.e.Node.Nodes.Count;
-                    Program.frmMainObj.node.GetEntities();
+                    AccessAreasNode.thisNode.GetEntities();
                     TreeNode updatedNode = MainGuiHelper.GetNodeByPath(Program.frmMainObj.tvwMain, path);
                     TreeNodeMouseClickEventArgs arg = new TreeNodeMouseClickEventArgs(updatedNode.Nodes[index], MouseButtons.Left, 1, Program.frmMainObj.e.X, Program.frmMainObj.e.Y);
                     Program.frmMainObj.tvwMain_NodeMouseClick(Program.frmMainObj.tvwMain, arg);

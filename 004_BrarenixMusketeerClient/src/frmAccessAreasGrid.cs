@@ -76,8 +76,8 @@ namespace Brarenix.Musketeer.Client
         }
 
         /// <summary>
-        /// The access area window: a row's area, or a new area under the area selected in the
-        /// tree (the main area when none is).
+        /// The access area window: a row's area, or a new area (the next free ID) under the area
+        /// selected in the tree (the main area when none is).
         /// </summary>
         public override frmBaseForm CreateNewForm()
         {
@@ -85,6 +85,7 @@ namespace Brarenix.Musketeer.Client
             CompositeObject selected = Program.frmMainObj == null || Program.frmMainObj.tvwMain.SelectedNode == null ? null : Program.frmMainObj.tvwMain.SelectedNode.Tag as CompositeObject;
             BaseEntityInfo parent = selected != null && selected.Object is AccAreaInfo ? (BaseEntityInfo)selected.Object : frmServerRequest.AccessArea_GetAccessAreaByID(1);
             frm = new frmAccessArea(baseEntityInfos, area, parent, this, tagIndex, isUpdateOperation);
+            frm.CreateForm(area ?? new AccAreaInfo { ID = FreeId });
             return base.CreateNewForm();
         }
 

@@ -55,10 +55,12 @@ namespace Brarenix.Musketeer.Client
                 if (chkUsers.Checked)
                 {
                     // Each user is named after its card's code and holds it.
-                    EmployeeInfo[] users = cards.Select(c => new EmployeeInfo { tFirstName = Strings.strUser, tLastName = c.iCardCode.ToString() }).ToArray();
-                    int[] ids = frmServerRequest.Employees_MassInsertEmployees(users, 0);
+                    // They go into the General department and access group (ID 1).
+                    EmployeeInfo[] users = cards.Select(c => new EmployeeInfo { tFirstName = Strings.strUser, tLastName = c.iCardCode.ToString(), UserDepartment = new DepartmentInfo { ID = 1 }, UserAccGrp = new AccGrpInfo { ID = 1 } }).ToArray();
+                    int[] ids = frmServerRequest.Employees_MassInsertEmployees(users, 1);
                     for (int i = 0; ids != null && i < ids.Length && i < cards.Length; i++)
                         cards[i].IdEmpNum = ids[i];
+                    DepartmentsUsersNode.thisNode.GetEntities();
                 }
                 frmServerRequest.Cards_MassInsertCards(cards);
                 DialogResult = DialogResult.OK;

@@ -227,7 +227,7 @@ namespace Brarenix.Musketeer.Client
             Save();
             isUpdateOperation = false;
             rowTag = frmGrid != null ? frmGrid.baseEntityInfos.Length : 0;
-            baseEntityInfo = NewEntity();
+            baseEntityInfo = GetBaseEntityInfo();
             SetNewEntity();
             EntityToControls();
         }
@@ -242,7 +242,7 @@ namespace Brarenix.Musketeer.Client
         /// The grid shows the entity in its row and saves it: an edited one through UpdateEntity,
         /// a new one through InsertEntity.
         /// </summary>
-        private void Save()
+        protected void Save()
         {
             if (frmGrid == null || baseEntityInfo == null)
                 return;
@@ -256,10 +256,14 @@ namespace Brarenix.Musketeer.Client
             else
             {
                 frmGrid.newEntity = baseEntityInfo;
+                int index = frmGrid.baseEntityInfos.Length;
                 int rowIndex = frmGrid.grdBase.Rows.Add();
+                frmGrid.grdBase.Rows[rowIndex].Tag = index;
                 frmGrid.InsertEntity(rowIndex);
                 frmGrid.newEntity = null;
                 baseEntityInfos = frmGrid.baseEntityInfos;
+                if (index < baseEntityInfos.Length)
+                    frmGrid.EntityToRow(baseEntityInfos, 0, index);
             }
         }
 

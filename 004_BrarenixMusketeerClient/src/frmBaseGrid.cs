@@ -124,8 +124,10 @@ namespace Brarenix.Musketeer.Client
         {
             baseEntityInfos = infos ?? new BaseEntityInfo[0];
             BaseEntityInfo first = baseEntityInfos.FirstOrDefault(i => i != null);
-            if (first != null)
-                entityType = first.GetType().Name;
+            // An empty grid takes the type its list was made of (a node's GroupInfo[] and so on).
+            Type type = first != null ? first.GetType() : baseEntityInfos.GetType().GetElementType();
+            if (type != typeof(BaseEntityInfo))
+                entityType = type.Name;
             entityLocation.SetCurrentLocation(baseEntityInfos);
         }
 
@@ -529,7 +531,7 @@ namespace Brarenix.Musketeer.Client
             }
             List<BaseEntityInfo> infos = new List<BaseEntityInfo>(baseEntityInfos);
             infos.Add(newEntity);
-            baseEntityInfos = infos.ToArray();
+            baseEntityInfos = OfListType(infos);
             entityLocation.AddInitLocation(baseEntityInfos.Length - 1, newEntity, baseEntityInfos);
         }
 
@@ -551,7 +553,7 @@ namespace Brarenix.Musketeer.Client
             List<BaseEntityInfo> infos = new List<BaseEntityInfo>(baseEntityInfos);
             if (index >= 0 && index < infos.Count)
                 infos.RemoveAt(index);
-            baseEntityInfos = infos.ToArray();
+            baseEntityInfos = OfListType(infos);
             DataGridViewRow row = RowOfTag(index);
             if (row != null)
                 grdBase.Rows.Remove(row);
@@ -561,6 +563,18 @@ namespace Brarenix.Musketeer.Client
                     r.Tag = (int)r.Tag - 1;
             }
             entityLocation.SetCurrentLocation(baseEntityInfos);
+        }
+
+        /// <summary>
+        /// The entities as a list of the type of the grid's list (GroupInfo[]...) while they are
+        /// all of it, so the tree node that takes the list keeps its type.
+        /// </summary>
+        private BaseEntityInfo[] OfListType(List<BaseEntityInfo> infos)
+        {
+            Type type = baseEntityInfos.GetType().GetElementType();
+            BaseEntityInfo[] list = (BaseEntityInfo[])Array.CreateInstance(infos.All(type.IsInstanceOfType) ? type : typeof(BaseEntityInfo), infos.Count);
+            infos.CopyTo(list);
+            return list;
         }
 
         /// <summary>

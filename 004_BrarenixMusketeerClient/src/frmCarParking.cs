@@ -70,6 +70,18 @@ namespace Brarenix.Musketeer.Client
             }
         }
 
+        protected override void EntityToControls()
+        {
+            base.EntityToControls();
+            txtDescription.Text = ((AccAreaInfo)baseEntityInfo).tDescCarParking;
+        }
+
+        protected override void ControlsToEntity()
+        {
+            ((AccAreaInfo)baseEntityInfo).tDescCarParking = txtDescription.Text;
+            base.ControlsToEntity();
+        }
+
         protected override void OkClick()
         {
             try

@@ -53,9 +53,25 @@ namespace Brarenix.Musketeer.Client
         protected override void EntityToControls()
         {
             base.EntityToControls();
-            // A new entity has ID 0, so its description starts as the text of the first type
-            // offered.
-            txtDescription.Text = (baseEntityInfo.ID == 0) ? ((CompositeString)cmbType.Items[0]).StringValue : baseEntityInfo.tDesc;
+            // The combo holds the automation's type, or first the types a new one may take; a new
+            // one's description starts as the text of the first type offered.
+            cmbType.SelectedIndex = 0;
+            txtDescription.Text = !isUpdateOperation ? ((CompositeString)cmbType.Items[0]).StringValue : baseEntityInfo.tDesc;
+            CardAutomationInfo automation = (CardAutomationInfo)baseEntityInfo;
+            numPeriod.Value = automation.iPeriod;
+            txtEmailTo.Text = automation.tEmailTo;
+            txtSignature.Text = automation.tSignature;
+        }
+
+        protected override void ControlsToEntity()
+        {
+            CardAutomationInfo automation = (CardAutomationInfo)baseEntityInfo;
+            automation.tDesc = txtDescription.Text;
+            automation.eAutomationOption = (eAutomationOption)((CompositeString)cmbType.SelectedItem).Index;
+            automation.iPeriod = (int)numPeriod.Value;
+            automation.tEmailTo = txtEmailTo.Text;
+            automation.tSignature = txtSignature.Text;
+            base.ControlsToEntity();
         }
 
         protected override void FillCombos()

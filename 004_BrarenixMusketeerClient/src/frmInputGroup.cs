@@ -61,6 +61,7 @@ namespace Brarenix.Musketeer.Client
                 base.EntityToControls();
                 // Builds the input tree ("in") and fills sor, which the save step later reads.
                 MainGuiHelper.AddNetPanelForInputOutput(inOutPanelInfoCur, "in", ref treeView1, ref sor, baseEntityInfo.ID);
+                txtDescription.Text = baseEntityInfo.tDesc;
                 // Covers a loaded entity with a blank description.
                 if (string.IsNullOrEmpty(txtDescription.Text))
                 {
@@ -71,6 +72,12 @@ namespace Brarenix.Musketeer.Client
             {
                 RILCommonDebug.ErrorLog(ex);
             }
+        }
+
+        protected override void ControlsToEntity()
+        {
+            baseEntityInfo.tDesc = txtDescription.Text;
+            base.ControlsToEntity();
         }
 
         protected override void OkClick()

@@ -194,6 +194,13 @@ namespace Brarenix.Musketeer.Client
             imglstMain = new ImageList(components);
             imglstMain.ImageSize = new Size(16, 16);
             imglstMain.ColorDepth = ColorDepth.Depth32Bit;
+            // Blank placeholders for the images the code shows by index (the tree's nodes, the
+            // toolbars' and the status line's, up to 175), those it reads by name named after
+            // their index.
+            for (int i = 0; i <= 175; i++)
+                imglstMain.Images.Add(new Bitmap(16, 16));
+            foreach (string key in new[] { "18_DownPanel.png", "19_CameraList.png", "27_new.png", "28_edit.png", "29_delete.png", "30_FindPanelNew.png", "31_mapAdd.png", "34_set-time.png" })
+                imglstMain.Images.SetKeyName(int.Parse(key.Split('_')[0]), key);
             tvwMain.ImageList = imglstMain;
             tvwMain.NodeMouseClick += tvwMain_NodeMouseClick;
             splMain = new Splitter();

@@ -72,6 +72,7 @@ namespace Brarenix.Musketeer.Client
 				// "out" picks outputs. sor is passed by ref here and again on save, so both calls
 				// share the same map.
 				MainGuiHelper.AddNetPanelForInputOutput(inOutPanelInfoCur, "out", ref treeView1, ref sor, baseEntityInfo.ID);
+				txtDescription.Text = baseEntityInfo.tDesc;
 				// Covers an existing group whose stored description is empty.
 				if (string.IsNullOrEmpty(txtDescription.Text))
 				{
@@ -82,6 +83,12 @@ namespace Brarenix.Musketeer.Client
 			{
 				RILCommonDebug.ErrorLog(ex);
 			}
+		}
+
+		protected override void ControlsToEntity()
+		{
+			baseEntityInfo.tDesc = txtDescription.Text;
+			base.ControlsToEntity();
 		}
 
 		protected override void OkClick()

@@ -119,15 +119,13 @@ namespace Brarenix.Musketeer.Client
             if (map == null)
                 return;
             map.tDesc = tstDesc.Text;
-            if (map.ID <= 0)
+            if (!isUpdateOperation)
             {
-                // A new map is added through its grid first (the grid gives it its ID and its
-                // tree node).
+                // A new map is added through its grid first (the grid gives it its ID, its row
+                // and its tree node).
                 if (frmGrid == null)
                     return;
-                frmGrid.newEntity = map;
-                frmGrid.InsertEntity(frmGrid.grdBase.Rows.Add());
-                frmGrid.newEntity = null;
+                Save();
                 isUpdateOperation = true;
                 if (map.ID <= 0)
                     return;
@@ -144,7 +142,11 @@ namespace Brarenix.Musketeer.Client
             {
                 map.imgBytes = null;
             }
-            frmServerRequest.StatusMaps_UpdateStatusMap(map);
+            // The grid of the map shows it in its row and tree node as it saves it.
+            if (frmGrid != null && !frmGrid.IsDisposed)
+                Save();
+            else
+                frmServerRequest.StatusMaps_UpdateStatusMap(map);
 
             List<StatusMapItemInfo> infos = new List<StatusMapItemInfo>();
             foreach (SmItemControl item in Items)

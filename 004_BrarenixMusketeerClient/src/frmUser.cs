@@ -11,8 +11,8 @@ namespace Brarenix.Musketeer.Client
     /// </summary>
     public class frmUser : frmBaseForm
     {
-        private readonly TextBox txtFirstName = new TextBox { Width = 200 };
-        private readonly TextBox txtLastName = new TextBox { Width = 200 };
+        private readonly TextBox txtFirstName = new TextBox { Name = "txtFirstName", Width = 200 };
+        private readonly TextBox txtLastName = new TextBox { Name = "txtLastName", Width = 200 };
 
         public frmUser(BaseEntityInfo[][] baseEntityInfoss, BaseEntityInfo[] baseEntityInfos, frmBaseGrid frmGrid, object rowTag, bool isUpdateOperation)
             : base(baseEntityInfoss, baseEntityInfos, frmGrid, rowTag, isUpdateOperation)
@@ -32,6 +32,21 @@ namespace Brarenix.Musketeer.Client
             }
         }
 
+        /// <summary>
+        /// The whole user of the row (a list of visitors holds them in short), or a new user in
+        /// the first access group and department its grid offers (a visitor in the visitors'
+        /// department).
+        /// </summary>
+        protected override BaseEntityInfo GetBaseEntityInfo()
+        {
+            if (isUpdateOperation)
+            {
+                BaseEntityInfo user = base.GetBaseEntityInfo();
+                return user is Employee ? frmServerRequest.Employees_GetEmployeeByNumber(user.ID, false) : user;
+            }
+            return new EmployeeInfo { UserAccGrp = (AccGrpInfo)frmGrid.baseEntityInfoss[0][0], UserDepartment = (DepartmentInfo)frmGrid.baseEntityInfoss[1][0] };
+        }
+
         protected override void EntityToControls()
         {
             base.EntityToControls();
@@ -49,6 +64,8 @@ namespace Brarenix.Musketeer.Client
             {
                 user.tFirstName = txtFirstName.Text.Trim();
                 user.tLastName = txtLastName.Text.Trim();
+                // Described as the server describes a user.
+                user.tDesc = String.Format("{0}, {1}", user.tLastName, user.tFirstName);
             }
             base.ControlsToEntity();
         }

@@ -77,7 +77,22 @@ namespace Brarenix.Musketeer.Client
                 // are copied into that entity before it is sent.
                 RowToEntity(rowIndex, baseEntityInfos[(int)rowTag]);
                 frmServerRequest.Employees_UpdateEmployee((EmployeeInfo)baseEntityInfos[(int)rowTag]);
-                MainGuiHelper.UpdateRootNode(baseEntityInfos.Cast<object>().ToArray(), MainTree.visitorsNode);
+                // The node the grid shows (the user filter's, a department's) keeps its users.
+                MainGuiHelper.UpdateRootNode(baseEntityInfos.Cast<object>().ToArray(), frmMain.currentNode);
+            }
+            catch (Exception excep)
+            {
+                RILCommonDebug.ErrorLog(excep);
+            }
+        }
+
+        public override void InsertEntity(int rowIndex)
+        {
+            try
+            {
+                base.InsertEntity(rowIndex);
+                newEntity.ID = frmServerRequest.Employees_InsertEmployee((EmployeeInfo)newEntity);
+                MainGuiHelper.UpdateRootNode(baseEntityInfos.Cast<object>().ToArray(), frmMain.currentNode);
             }
             catch (Exception excep)
             {
@@ -92,8 +107,8 @@ namespace Brarenix.Musketeer.Client
                 // The server delete runs first. If it throws, base.DeleteEntity is skipped and the
                 // row stays in the grid.
                 frmServerRequest.Employees_DeleteEmployee(baseEntityInfos[(int)rowTag].ID);
-                MainGuiHelper.UpdateRootNode(baseEntityInfos.Cast<object>().ToArray(), MainTree.visitorsNode);
                 base.DeleteEntity(rowIndex, rowTag);
+                MainGuiHelper.UpdateRootNode(baseEntityInfos.Cast<object>().ToArray(), frmMain.currentNode);
             }
             catch (Exception excep)
             {

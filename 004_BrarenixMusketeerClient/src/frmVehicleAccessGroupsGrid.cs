@@ -77,7 +77,7 @@ namespace Brarenix.Musketeer.Client
                 // afterward. A left click on that node is then replayed at the last recorded mouse
                 // position.
                 int[] pathToNode = MainGuiHelper.GetPathByNode(Program.frmMainObj.e.Node);
-                Program.frmMainObj.node.GetEntities();
+                VehicleGroupsNode.thisNode.GetEntities();
 
                 TreeNode node = MainGuiHelper.GetNodeByPath(Program.frmMainObj.tvwMain, pathToNode);
                 TreeNodeMouseClickEventArgs e = new TreeNodeMouseClickEventArgs(node, MouseButtons.Left, 1,

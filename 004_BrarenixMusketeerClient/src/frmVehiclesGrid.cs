@@ -128,11 +128,10 @@ namespace Brarenix.Musketeer.Client
 
                     // Set the row. Can be deleted later
                     RowToEntity(rowIndex, newEntity);
-
-                    // Update locally
-                    MainHelper.AddNewEntityToArray(newEntity, ref baseEntityInfos);
-
                 }
+
+                // Update locally: a vehicle from the row or from its window
+                MainHelper.AddNewEntityToArray(newEntity, ref baseEntityInfos);
 
                 // set the vehicle type id, in order to inform DAL which Vehicle Type to choose
                 ((VehicleInfo)newEntity).VehicleTypeId = baseEntityInfo.ID;
@@ -174,7 +173,8 @@ namespace Brarenix.Musketeer.Client
                 // With no vehicles loaded there is nothing to update.
                 if (baseEntityInfos.Length > 0)
                 {
-                    if (baseEntityInfos[(int)rowTag].ID != baseEntityInfoss[0][nodeIndex].ID)
+                    // A vehicle moved to another type leaves this type's list.
+                    if (((VehicleInfo)baseEntityInfos[(int)rowTag]).VehicleTypeId != baseEntityInfoss[0][nodeIndex].ID)
                     {
                         frmServerRequest.Vehicle_UpdateVehicle((VehicleInfo)baseEntityInfos[(int)rowTag]);
                         base.DeleteEntity(rowIndex, rowTag);

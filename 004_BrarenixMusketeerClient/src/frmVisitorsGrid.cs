@@ -130,8 +130,9 @@ namespace Brarenix.Musketeer.Client
                     // Copies the row's cells into the entity before it is appended, so the array
                     // entry carries the edited values.
                     RowToEntity(rowIndex, newEntity);
-                    MainHelper.AddNewEntityToArray(newEntity, ref baseEntityInfos);
                 }
+                // A visitor from the row or from its window is appended.
+                MainHelper.AddNewEntityToArray(newEntity, ref baseEntityInfos);
 
                 // After the append, Length - 1 is the new entity's index.
                 entityLocation.AddInitLocation(baseEntityInfos.Length - 1, newEntity, baseEntityInfos);
@@ -249,8 +250,8 @@ namespace Brarenix.Musketeer.Client
                 // The server delete runs first. If it throws, the catch logs it and the row stays
                 // in the grid.
                 frmServerRequest.Employees_DeleteEmployee((baseEntityInfos[(int)rowTag]).ID);
-                MainGuiHelper.UpdateRootNode(baseEntityInfos.Cast<object>().ToArray(), MainTree.visitorsNode);
                 base.DeleteEntity(rowIndex, rowTag);
+                MainGuiHelper.UpdateRootNode(baseEntityInfos.Cast<object>().ToArray(), MainTree.visitorsNode);
             }
             catch (Exception ex)
             {
