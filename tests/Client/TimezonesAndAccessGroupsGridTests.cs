@@ -71,8 +71,6 @@ namespace Brarenix.Tests.Client
         [Fact]
         public void ATimeZoneAddedInItsWindow_IsSavedWithItsPeriods_AndOfferedByTheGridsThatReadTheTimeZonesNode()
         {
-            // A time zone that exists already, as the defaults do in a new database.
-            service.InsertTimezone(new TimezoneInfo { tDesc = "Office day" });
             MainTree.timezonesNode = main.tvwMain.Nodes.Add("strTimeZones");
             MainTree.timezonesNode.Tag = new CompositeObject(service.GetTimezones(), "Timezones");
             frmTimezonesGrid grid = Assert.IsType<frmTimezonesGrid>(ClickRoot(MainTree.timezonesNode));
@@ -112,12 +110,10 @@ namespace Brarenix.Tests.Client
         [Fact]
         public void TheDefaultTimeZones_AndOneThatAGroupUses_AreNotDeleted_AFreeOneIsDeletedFromTheServerAndTheNode()
         {
-            // IDs 1 and 2 are the defaults, whether the database holds them yet or not.
-            int used;
-            do used = service.InsertTimezone(new TimezoneInfo { tDesc = "Used" }); while (used <= 2);
+            int used = service.InsertTimezone(new TimezoneInfo { tDesc = "Used" });
             int free = service.InsertTimezone(new TimezoneInfo { tDesc = "Free" });
             service.InsertMassAccReaderTZ(new[] { new AccReaderTZInfo { IdAccessGroup = 1, IdReader = 900, IdTimeZone = used } });
-            BaseEntityInfo[] timezones = { new TimezoneInfo { ID = 1, tDesc = "Never" }, new TimezoneInfo { ID = 2, tDesc = "Always" }, service.GetTimezoneById(used), service.GetTimezoneById(free) };
+            BaseEntityInfo[] timezones = { service.GetTimezoneById(1), service.GetTimezoneById(2), service.GetTimezoneById(used), service.GetTimezoneById(free) };
             MainTree.timezonesNode = main.tvwMain.Nodes.Add("strTimeZones");
             MainTree.timezonesNode.Tag = new CompositeObject(timezones, "Timezones");
             frmBaseGrid grid = ClickRoot(MainTree.timezonesNode);
