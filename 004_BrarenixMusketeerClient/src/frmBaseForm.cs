@@ -46,17 +46,13 @@ namespace Brarenix.Musketeer.Client
         }
 
         /// <summary>
-        /// A form whose layout is its own: with bEmpty the base panels and buttons are left out
-        /// of its controls.
+        /// A form for no entity of a grid (its designer lays its controls in pnlMain and
+        /// pnlButtons): with bEmpty there is no next entity, so no New button.
         /// </summary>
         public frmBaseForm(bool bEmpty)
             : this()
         {
-            if (bEmpty)
-            {
-                Controls.Remove(pnlMain);
-                Controls.Remove(pnlButtons);
-            }
+            btnNew.Visible = !bEmpty;
         }
 
         /// <summary>

@@ -551,8 +551,8 @@ namespace Brarenix.Musketeer.Client
         }
 
         /// <summary>
-        /// The windows of an HLX panel (zones, security, automation) or of a network's modem, from
-        /// its node's menu.
+        /// The windows of an HLX panel (zones, security, automation), of a network's modem or of an
+        /// access area (insert, edit, delete), from its node's menu.
         /// </summary>
         private void ShowNodeMenu(TreeNode node, CompositeObject tag, Point location)
         {
@@ -572,8 +572,51 @@ namespace Brarenix.Musketeer.Client
                         if (frm.ShowDialog(this) == DialogResult.OK)
                             frmServerRequest.Networks_UpdateNetwork((BaseNetworkInfo)frm.baseEntityInfo);
                 });
+            // As in the access areas grid, only operators with the areas' right change them.
+            else if (info is AccAreaInfo && node.Parent != MainTree.carParkingsNode && Program.curOperator.Config == eOperatorAuthorized.AUTH_V)
+            {
+                menu.MenuItems.Add(Strings.strInsertAccessArea, delegate { ShowAccessArea(info, false); });
+                menu.MenuItems.Add(Strings.strEditAccessAreaDetails, delegate { ShowAccessArea(info, true); });
+                // The main area (ID 1) is built in.
+                if (info.ID != 1)
+                    menu.MenuItems.Add(Strings.strDeleteAccessArea, delegate { DeleteAccessArea((AccAreaInfo)info, node.Parent); });
+            }
             if (menu.MenuItems.Count > 0)
                 menu.Show(tvwMain, location);
+        }
+
+        /// <summary>
+        /// The access area window of the right-clicked area (edit), or of a new area under it,
+        /// made as the access areas grid makes it.
+        /// </summary>
+        private void ShowAccessArea(BaseEntityInfo area, bool edit)
+        {
+            using (var grid = new frmAccessAreasGrid(edit ? new[] { area } : new AccAreaInfo[0]))
+            {
+                grid.isUpdateOperation = edit;
+                grid.tagIndex = 0;
+                using (frmBaseForm form = grid.CreateNewForm())
+                    form.ShowDialog(this);
+            }
+        }
+
+        /// <summary>
+        /// Deletes the area (and the areas under it) once the operator confirmed, unless a global
+        /// anti-passback or a car parking uses it; the tree is read again and the parent's grid shown.
+        /// </summary>
+        private void DeleteAccessArea(AccAreaInfo area, TreeNode parent)
+        {
+            if (frmServerRequest.AccessArea_IsOccupiedByGlobalApOrCarParking(area.ID))
+            {
+                MessageBox.Show(this, ErrorMessagesStrings.strCantDeleteAccArea, Strings.strDeleteAccessArea);
+                return;
+            }
+            if (MessageBox.Show(this, Strings.strDelete + "?", Strings.strDeleteAccessArea, MessageBoxButtons.YesNo, MessageBoxIcon.Question) != DialogResult.Yes)
+                return;
+            frmServerRequest.AccessArea_DeleteAccessArea(area);
+            int[] path = MainGuiHelper.GetPathByNode(parent);
+            AccessAreasNode.thisNode.GetEntities();
+            tvwMain_NodeMouseClick(tvwMain, new TreeNodeMouseClickEventArgs(MainGuiHelper.GetNodeByPath(tvwMain, path), MouseButtons.Left, 1, 0, 0));
         }
 
         /// <summary>
