@@ -7,7 +7,7 @@ namespace ServiceConsumptionObject
     /// <summary>
     /// The requests side: every call of the client and the watchdog goes through its _service.
     /// A timer asks the server every few seconds whether it is alive, and ConnectionStatus tells
-    /// when that answer changes.
+    /// when that answer changes, or when the server answering is a new one.
     /// </summary>
     public sealed class PoolingServiceHandling : AbsServiceHandling
     {
@@ -24,6 +24,7 @@ namespace ServiceConsumptionObject
         // The connection is taken as up: the program has just reached the server when it starts
         // listening to ConnectionStatus.
         private bool connected = true;
+        private bool loggedOn;
         private int polling;
 
         private PoolingServiceHandling()
@@ -38,21 +39,24 @@ namespace ServiceConsumptionObject
                 return;
             try
             {
-                bool now;
+                bool now, known = false;
                 try
                 {
-                    ((IServerStatusOperations)_service).ShowThatAlive();
+                    known = ((IServerStatusOperations)_service).isLogin(ConsumerName);
                     now = true;
                 }
                 catch
                 {
                     now = false;
                 }
-                if (now != connected && !Disposed)
+                // A server that no longer knows this consumer's logon was started since the last
+                // poll: it answers again, however short the restart.
+                if ((now != connected || (loggedOn && !known)) && !Disposed)
                 {
                     connected = now;
                     OnConnectionStatus(now);
                 }
+                loggedOn = known;
             }
             finally
             {
