@@ -19,7 +19,7 @@ namespace Brarenix.Tests.Connection
     /// </summary>
     public sealed class RemotingServerFixture : IDisposable
     {
-        public readonly TestServer Server = new TestServer();
+        public TestServer Server = new TestServer();
         private readonly TcpChannel channel;
 
         public RemotingServerFixture()
@@ -43,6 +43,16 @@ namespace Brarenix.Tests.Connection
         public void Withdraw()
         {
             RemotingServices.Disconnect(Server);
+        }
+
+        /// <summary>
+        /// A new server in place of the old one, quicker than a poll: it knows no consumer.
+        /// </summary>
+        public void Restart()
+        {
+            Withdraw();
+            Server = new TestServer();
+            Publish();
         }
 
         public void Dispose()
@@ -120,7 +130,6 @@ namespace Brarenix.Tests.Connection
         public void PoolingService_TellsWhenTheServerStopsAnsweringAndWhenItAnswersAgain_AndTheCallbackSubscribesAgain()
         {
             CallBackServiceHandling.Instance.SetSubsciberType(SubsciberListEnum.Visual);
-            fixture.Server.Subscriber = null;
             AutoResetEvent changed = new AutoResetEvent(false);
             bool last = true;
             Action<bool> onStatus = up => { last = up; changed.Set(); };
@@ -133,6 +142,7 @@ namespace Brarenix.Tests.Connection
                 changed.Reset();
                 fixture.Withdraw();
                 withdrawn = true;
+                fixture.Server.Subscriber = null;
                 Assert.True(changed.WaitOne(15000));
                 Assert.False(last);
 
@@ -147,6 +157,31 @@ namespace Brarenix.Tests.Connection
                 if (withdrawn)
                     fixture.Publish();
                 PoolingServiceHandling.Instance.ConnectionStatus -= onStatus;
+            }
+        }
+
+        [Fact]
+        public void CallBack_SubscribesAgain_WhenANewServerAnswersBetweenTwoPolls()
+        {
+            string received = null;
+            Action<string, EventArgs> onEvent = (name, e) => received = name;
+            CallBackServiceHandling.Instance.EventReceived += onEvent;
+            try
+            {
+                CallBackServiceHandling.Instance.SetSubsciberType(SubsciberListEnum.Visual);
+                // One poll sees this consumer known to the server.
+                Thread.Sleep(6000);
+                fixture.Restart();
+
+                for (int i = 0; i < 120 && fixture.Server.Callback == null; i++)
+                    Thread.Sleep(100);
+                Assert.NotNull(fixture.Server.Callback);
+                fixture.Server.Callback.Raise("EntitiesChanged", EventArgs.Empty);
+                Assert.Equal("EntitiesChanged", received);
+            }
+            finally
+            {
+                CallBackServiceHandling.Instance.EventReceived -= onEvent;
             }
         }
 
