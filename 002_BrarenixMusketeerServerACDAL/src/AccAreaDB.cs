@@ -29,6 +29,8 @@ namespace Brarenix.Musketeer.Server.ACDAL
                 tDescAccessArea = (string)GetDataReaderItem(dr, "tDescAccessArea", string.Empty, true),
                 tDescCarParking = (string)GetDataReaderItem(dr, "tDescCarParking", string.Empty, true)
                 };
+            // A car parking is an area with a parking limit or one counted by its user groups.
+            dep.IsParking = dep.iCarParkingMaxCounter > 0 || dep.bCarParkingByGroup;
             dep.LocalizeDescription();
             return dep;
         }

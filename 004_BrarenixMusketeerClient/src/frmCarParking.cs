@@ -59,6 +59,8 @@ namespace Brarenix.Musketeer.Client
 
                     MainGuiHelper.CompositeStringsToCombo(cmbAccessArea, MainHelper.BindToEntity(_accAreaInfos.Cast<BaseEntityInfo>().ToArray(), "tDesc", "ID"));
                 }
+                // The first area is shown, and a new car parking takes its default description from it.
+                cmbAccessArea.SelectedIndex = 0;
 
                 MainGuiHelper.RadioButtonCheck(((AccAreaInfo)baseEntityInfo).bCarParkingByGroup, new[] { rdbUserGroups, rdbAccessArea });
                 if (string.IsNullOrEmpty(((AccAreaInfo)baseEntityInfo).tDescCarParking))

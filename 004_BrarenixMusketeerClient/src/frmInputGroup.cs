@@ -59,6 +59,9 @@ namespace Brarenix.Musketeer.Client
             try
             {
                 base.EntityToControls();
+                // An edited group loads its members here: OnLoad runs SetNewEntity only for a new one.
+                if (isUpdateOperation)
+                    SetNewEntity();
                 // Builds the input tree ("in") and fills sor, which the save step later reads.
                 MainGuiHelper.AddNetPanelForInputOutput(inOutPanelInfoCur, "in", ref treeView1, ref sor, baseEntityInfo.ID);
                 txtDescription.Text = baseEntityInfo.tDesc;

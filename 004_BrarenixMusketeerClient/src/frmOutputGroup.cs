@@ -69,6 +69,9 @@ namespace Brarenix.Musketeer.Client
 			try
 			{
 				base.EntityToControls();
+				// An edited group loads its members here: OnLoad runs SetNewEntity only for a new one.
+				if (isUpdateOperation)
+					SetNewEntity();
 				// "out" picks outputs. sor is passed by ref here and again on save, so both calls
 				// share the same map.
 				MainGuiHelper.AddNetPanelForInputOutput(inOutPanelInfoCur, "out", ref treeView1, ref sor, baseEntityInfo.ID);

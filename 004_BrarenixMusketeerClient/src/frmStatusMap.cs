@@ -403,6 +403,8 @@ namespace Brarenix.Musketeer.Client
             tsbSave.Click += tsbSave_Click;
             tsMap = new ToolStrip { Name = "tsMap", Dock = DockStyle.Top };
             tstDesc = new ToolStripTextBox { Name = "tstDesc", Width = 200 };
+            // Under Mono the box is sized to its text (1 px when empty) unless its control keeps a minimum.
+            tstDesc.TextBox.MinimumSize = new Size(200, 0);
             tsMap.Items.AddRange(new ToolStripItem[] { tsbDesignMode, tsbSave, new ToolStripLabel(Strings.strDescription), tstDesc });
             Controls.Add(pnlMap);
             Controls.Add(tsMap);
