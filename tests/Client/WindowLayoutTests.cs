@@ -7,7 +7,8 @@ namespace Brarenix.Tests.Client
 {
     /// <summary>
     /// The property windows read their texts, layout and image lists from their view resources;
-    /// a window whose resources are missing does not open.
+    /// a window whose resources are missing does not open. Under Mono the status map's description
+    /// box keeps its width and the car parking's Reset button leaves OK free.
     /// </summary>
     public class WindowLayoutTests
     {
@@ -20,6 +21,43 @@ namespace Brarenix.Tests.Client
                 Application.DoEvents();
                 Assert.True(area.selectionListEnter.Width > 200);
                 Assert.False(string.IsNullOrEmpty(area.Controls.Find("lblDescription", true)[0].Text));
+            }
+        }
+
+        [Fact]
+        public void TheStatusMapsDescriptionBox_KeepsItsWidthWhenEmpty()
+        {
+            OperatorInfo saved = Program.curOperator;
+            Program.curOperator = new OperatorInfo();
+            try
+            {
+                using (frmStatusMap map = new frmStatusMap(new BaseEntityInfo[] { new StatusMapInfo() }, null, 0, false, false))
+                {
+                    map.Show();
+                    Application.DoEvents();
+                    ToolStrip bar = (ToolStrip)map.Controls.Find("tsMap", true)[0];
+                    Assert.True(((ToolStripTextBox)bar.Items["tstDesc"]).TextBox.Width >= 200);
+                }
+            }
+            finally
+            {
+                Program.curOperator = saved;
+            }
+        }
+
+        [Fact]
+        public void TheCarParkingsResetButton_LeavesOkFree()
+        {
+            OperatorInfo saved = Program.curOperator;
+            Program.curOperator = new OperatorInfo();
+            try
+            {
+                using (frmCarParking parking = new frmCarParking(new BaseEntityInfo[] { new AccAreaInfo { ID = 2 } }, null, 0, true))
+                    Assert.False(parking.btnReset.Bounds.IntersectsWith(parking.Controls.Find("btnOk", true)[0].Bounds));
+            }
+            finally
+            {
+                Program.curOperator = saved;
             }
         }
     }
