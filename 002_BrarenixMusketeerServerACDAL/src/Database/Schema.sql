@@ -2680,7 +2680,8 @@ GO
 -- sent; the first access area (1), whose name stays and under which the areas are added; vehicle
 -- type 1, where the vehicles of a deleted type go; vehicle access group 1, a new vehicle's group
 -- (all LPR cameras, always); the one colours row (IdColor 1) that the options window reads and
--- saves, with red for the alarms, a failed network or panel and an unknown user.
+-- saves, with red for the alarms, a failed network or panel and an unknown user; the one company
+-- details row (IdCompany 1) that the options window reads and saves, with the reader's defaults.
 INSERT INTO tblTimezone (IdTimeZone, tDescTimezone) VALUES (1, N'Never')
 GO
 INSERT INTO tblTimezone (IdTimeZone, tDescTimezone) VALUES (2, N'Always')
@@ -2694,6 +2695,8 @@ GO
 INSERT INTO tblColor (IdColor, eAlarmColor, eUserKnown, wAlarmColorA, wAlarmColorR, wNetworkFailedColorA, wNetworkFailedColorR,
     wPanelFailedColorA, wPanelFailedColorR, wUserKnownColorA, wUserUnknownColorA, wUserUnknownColorR)
 VALUES (1, 0, 1, 255, 255, 255, 255, 255, 255, 255, 255, 255)
+GO
+INSERT INTO tblCompanyDetails (IdCompany, bShow, fSize, iImmediateReportsHoursLimit, wColorA) VALUES (1, 1, 12, 24, 255)
 GO
 
 -- The reader formats the code names by id (the time-attendance card types, stored one lower,
