@@ -564,7 +564,8 @@ namespace Brarenix.Musketeer.Client
                 menu.MenuItems.Add(Strings.strSecurity, delegate { using (var frm = new frmHLXSecurity(info)) frm.ShowDialog(this); });
                 menu.MenuItems.Add(Strings.strAutomation, delegate { using (var frm = new frmHLXAutomation(info)) frm.ShowDialog(this); });
             }
-            else if (info != null && node.Parent == MainTree.networksNode)
+            // The modem window takes a NetworkInfo, which holds the modem settings; an AC-825 network has none.
+            else if (info is NetworkInfo && node.Parent == MainTree.networksNode)
                 menu.MenuItems.Add(Strings.strModem, delegate
                 {
                     // OK keeps the window's settings in the network; the server stores them.

@@ -20,15 +20,25 @@ namespace Brarenix.Musketeer.Client
             lvwServers.Columns.Add(Strings.strDescription, 200);
             lvwServers.Columns.Add(Strings.strStatus, 120);
             Controls.Add(lvwServers);
-            // A server's own window: a new server from the button, a listed one by its row.
-            var btnAdd = new Button { Name = "btnAdd", Text = Strings.strAdd, Dock = DockStyle.Bottom };
+            // A server's own window: a new server from the button, a listed one by its row; the
+            // selected one leaves the server by Delete. As in the other servers' grids, only
+            // operators with the networks' right change them.
+            bool canEdit = Program.curOperator.Networks == eOperatorAuthorized.RW;
+            var btnAdd = new Button { Name = "btnAdd", Text = Strings.strAdd, Dock = DockStyle.Bottom, Enabled = canEdit };
             btnAdd.Click += delegate { EditServer(new VallaFenServerInfo()); };
+            var btnDelete = new Button { Name = "btnDelete", Text = Strings.strDelete, Dock = DockStyle.Bottom, Enabled = canEdit };
+            btnDelete.Click += delegate
+            {
+                if (lvwServers.SelectedItems.Count == 1 && MessageBox.Show(this, Strings.strDelete + "?", Text, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
+                    frmServerRequest.VallaFenServers_DeleteVallafenServer(((VallaFenServerInfo)lvwServers.SelectedItems[0].Tag).ID);
+            };
             lvwServers.DoubleClick += delegate
             {
-                if (lvwServers.SelectedItems.Count == 1)
+                if (canEdit && lvwServers.SelectedItems.Count == 1)
                     EditServer((VallaFenServerInfo)lvwServers.SelectedItems[0].Tag);
             };
             Controls.Add(btnAdd);
+            Controls.Add(btnDelete);
         }
 
         private void EditServer(VallaFenServerInfo server)

@@ -114,6 +114,9 @@ namespace Brarenix.Musketeer.Client
                 }
 
                 baseEntityInfo = vehicle;
+                // Reached only when every field was read: a list left unchosen throws above, is
+                // logged and keeps the dialog open, as failed validation or a duplicate plate does.
+                base.OkClick();
             }
             catch (Exception ex)
             {
@@ -123,9 +126,6 @@ namespace Brarenix.Musketeer.Client
             {
                 Cursor = Cursors.Default;
             }
-            // Reached after success and also after a logged exception, but not after the returns
-            // inside try, so failed validation or a duplicate plate keeps the dialog open.
-            base.OkClick();
         }
 
         protected override void  NewClick(EventArgs e)
