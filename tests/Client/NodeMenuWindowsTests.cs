@@ -5,6 +5,7 @@ using System.Windows.Forms;
 using Brarenix.Musketeer.Client;
 using Brarenix.Musketeer.Shared.ACCSInterface;
 using Brarenix.Musketeer.Shared.ACEntities;
+using Brarenix.Musketeer.Shared.SharedResources.Resources;
 using Brarenix.Tests.Server;
 using ServiceConsumptionObject;
 using Xunit;
@@ -12,8 +13,9 @@ using Xunit;
 namespace Brarenix.Tests.Client
 {
     /// <summary>
-    /// What a tree node's menu opens: an HLX panel's windows keep their designers' controls, and
-    /// an access area is deleted on the server unless a global anti-passback uses it.
+    /// What a tree node's menu opens: an HLX panel's windows keep their designers' controls, an
+    /// access area is deleted on the server unless a global anti-passback uses it, and a network
+    /// offers Modem only where the modem window takes it.
     /// </summary>
     [Collection("Server")]
     public class NodeMenuWindowsTests
@@ -90,6 +92,61 @@ namespace Brarenix.Tests.Client
                 Program.curOperator = savedOperator;
                 PoolingServiceHandling.Instance._service = savedService;
             }
+        }
+
+        [Fact]
+        public void ANetworksNode_OffersModemForANetworkWithModemSettings_NotForAnAc825Network()
+        {
+            BaseNetworkInfo ac825 = service.InsertNetwork(new Ac825NetworkInfo { tDesc = "AC-825", bEnabled = true, wType = eNetworkType.TCPIP, Panels = new BasePanelInfo[] { new Ac825PanelInfo { wACType = eACType.AC825 } } });
+            BaseNetworkInfo modem = service.InsertNetwork(new NetworkInfo { tDesc = "Modem", bEnabled = true, wType = eNetworkType.TCPIP });
+            OperatorInfo savedOperator = Program.curOperator;
+            IACCSService savedService = PoolingServiceHandling.Instance._service;
+            Program.curOperator = new OperatorInfo();
+            PoolingServiceHandling.Instance._service = service;
+            try
+            {
+                using (Program.frmMainObj = new frmMain())
+                {
+                    MainTree.networksNode = Program.frmMainObj.tvwMain.Nodes.Add("strNetworks");
+                    new NetworksNode().GetEntities();
+                    Program.frmMainObj.Show();
+                    Assert.Empty(MenuOf(MainTree.networksNode.Nodes.Cast<TreeNode>().Single(n => n.Text == "AC-825")));
+                    Assert.Equal(new[] { Strings.strModem }, MenuOf(MainTree.networksNode.Nodes.Cast<TreeNode>().Single(n => n.Text == "Modem")));
+                }
+            }
+            finally
+            {
+                service.DeleteNetwork(ac825);
+                service.DeleteNetwork(modem);
+                Program.frmMainObj = null;
+                Program.curOperator = savedOperator;
+                PoolingServiceHandling.Instance._service = savedService;
+            }
+        }
+
+        /// <summary>
+        /// The items of the menu that a right click on node opens (none when it opens none). Under
+        /// Mono an open menu runs its own loop until it closes; a call posted to the main window
+        /// reads the menu from the window's tracker (Mono's own) and closes it.
+        /// </summary>
+        private static string[] MenuOf(TreeNode node)
+        {
+            string[] items = new string[0];
+            frmMain window = Program.frmMainObj;
+            const BindingFlags any = BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public;
+            using (new System.Threading.Timer(_ => window.BeginInvoke((Action)delegate
+            {
+                object tracker = typeof(Control).GetProperty("ActiveTracker", any).GetValue(window, null);
+                if (tracker == null)
+                    return;
+                Menu menu = (Menu)tracker.GetType().GetField("TopMenu", any).GetValue(tracker);
+                items = menu.MenuItems.Cast<MenuItem>().Select(i => i.Text).ToArray();
+                tracker.GetType().GetMethod("Deactivate", any).Invoke(tracker, null);
+            }), null, 500, 500))
+            {
+                window.tvwMain_NodeMouseClick(window.tvwMain, new TreeNodeMouseClickEventArgs(node, MouseButtons.Right, 1, 10, 10));
+            }
+            return items;
         }
     }
 }
