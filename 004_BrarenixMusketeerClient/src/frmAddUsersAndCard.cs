@@ -54,15 +54,22 @@ namespace Brarenix.Musketeer.Client
                 CardInfo[] cards = Enumerable.Range(0, count).Select(i => new CardInfo { iCardCode = start + (ulong)i, iSiteCode = site }).ToArray();
                 if (chkUsers.Checked)
                 {
-                    // Each user is named after its card's code and holds it.
-                    // They go into the General department and access group (ID 1).
+                    // Each user is named after its card's code and holds it, active as a card given
+                    // in a user's card list. They go into the General department and access group (ID 1).
                     EmployeeInfo[] users = cards.Select(c => new EmployeeInfo { tFirstName = Strings.strUser, tLastName = c.iCardCode.ToString(), UserDepartment = new DepartmentInfo { ID = 1 }, UserAccGrp = new AccGrpInfo { ID = 1 } }).ToArray();
                     int[] ids = frmServerRequest.Employees_MassInsertEmployees(users, 1);
                     for (int i = 0; ids != null && i < ids.Length && i < cards.Length; i++)
+                    {
                         cards[i].IdEmpNum = ids[i];
+                        cards[i].wStatus = (byte)eCardStatus.ActiveUser;
+                    }
                     DepartmentsUsersNode.thisNode.GetEntities();
                 }
                 frmServerRequest.Cards_MassInsertCards(cards);
+                // The cards node reads its cards again, and the cards grid shown shows them.
+                new CardsNode().GetEntities();
+                if (frmMain.frm is frmCardsGrid)
+                    Program.frmMainObj.tvwMain_NodeMouseClick(this, new TreeNodeMouseClickEventArgs(MainTree.cardsNode, MouseButtons.Left, 1, 0, 0));
                 DialogResult = DialogResult.OK;
                 Close();
             }

@@ -152,6 +152,8 @@ namespace Brarenix.Musketeer.Client
             toolBarMain.Items.Add(NewButton("DeleteRow", Strings.strDelete, delegate { DeleteClick(); }));
             toolBarMain.Items.Add(NewButton("AddToStatusMap", Strings.strAddToStatusMap, delegate { AddToStatusMapClick(); }));
             toolBarMain.Items["AddToStatusMap"].Enabled = false;
+            // A grid without a window of its own (CreateNewForm left as the base's) has nothing to add through.
+            toolBarMain.Items["InsertRow"].Available = GetType().GetMethod("CreateNewForm").DeclaringType != typeof(frmBaseGrid);
             Controls.Add(grdBase);
             Controls.Add(toolBarMain);
         }
@@ -442,7 +444,12 @@ namespace Brarenix.Musketeer.Client
         }
 
         /// <summary>
-        /// The grid shows and edits nothing: Add, Delete and the cells are off.
+        /// The grid's own toolbar items (AddToolbarItem's).
+        /// </summary>
+        private readonly List<ToolStripItem> ownItems = new List<ToolStripItem>();
+
+        /// <summary>
+        /// The grid shows and edits nothing: Add, Delete, the grid's own items and the cells are off.
         /// </summary>
         public void ReadOnlyStatus()
         {
@@ -450,6 +457,7 @@ namespace Brarenix.Musketeer.Client
             grdBase.ReadOnly = true;
             toolBarMain.Items["InsertRow"].Enabled = false;
             toolBarMain.Items["DeleteRow"].Enabled = false;
+            ownItems.ForEach(i => i.Enabled = false);
         }
 
         /// <summary>
@@ -471,6 +479,7 @@ namespace Brarenix.Musketeer.Client
             ToolStripButton b = NewButton(name, Strings.GetByName(textName), (EventHandler)Delegate.CreateDelegate(typeof(EventHandler), GetType(), handlerName));
             b.Enabled = bool.Parse(enabled);
             toolBarMain.Items.Add(b);
+            ownItems.Add(b);
         }
 
         /// <summary>
@@ -638,8 +647,17 @@ namespace Brarenix.Musketeer.Client
             Close();
         }
 
+        /// <summary>
+        /// Add To Status Map is on while a status map is open in design mode and the selected row
+        /// holds what a map shows (a door, reader, input or output, panel or camera).
+        /// </summary>
         internal virtual void SetStatusMap()
         {
+            List<frmBase> maps;
+            object tag = grdBase.SelectedRows.Count > 0 ? grdBase.SelectedRows[0].Tag : null;
+            BaseEntityInfo entity = tag is int && (int)tag < baseEntityInfos.Length ? baseEntityInfos[(int)tag] : null;
+            toolBarMain.Items["AddToStatusMap"].Enabled = frmMain.childForms.TryGetValue("frmStatusMap", out maps) && maps[0] is frmStatusMap && ((frmStatusMap)maps[0]).MapDesignMode
+                && (entity is DoorInfo || entity is ReaderInfo || entity is InOutInfo || entity is BasePanelInfo || entity is CameraVallaFenInfo);
         }
 
         private void AddClick()

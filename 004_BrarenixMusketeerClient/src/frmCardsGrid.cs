@@ -90,6 +90,14 @@ namespace Brarenix.Musketeer.Client
                         list[i] = "";
                     }
                 }
+                // The status shows as its text (eCardStatus: Available, Active, Inactive, Expired),
+                // as InsertEntity writes a new card's.
+                string[] statuses =
+                {
+                    Brarenix.Musketeer.Shared.SharedResources.Resources.Strings.strAvailable, Brarenix.Musketeer.Shared.SharedResources.Resources.Strings.strActive,
+                    Brarenix.Musketeer.Shared.SharedResources.Resources.Strings.strInactive, Brarenix.Musketeer.Shared.SharedResources.Resources.Strings.strExpired
+                };
+                list[grdBase.Columns["wStatus"].Index] = infos[indx].wStatus < statuses.Length ? statuses[infos[indx].wStatus] : ((eCardStatus)infos[indx].wStatus).ToString();
                 return list;
             }
             catch (Exception ex)

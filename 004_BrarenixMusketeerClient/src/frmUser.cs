@@ -33,18 +33,21 @@ namespace Brarenix.Musketeer.Client
         }
 
         /// <summary>
-        /// The whole user of the row (a list of visitors holds them in short), or a new user in
-        /// the first access group and department its grid offers (a visitor in the visitors'
-        /// department).
+        /// The whole user of the row as the server holds it (a list of visitors holds them in
+        /// short, a row added here lacks what the server gave it), or a new user in the first
+        /// access group its grid offers and the department of the grid's node (a department's
+        /// users), else the first department it offers (a visitor in the visitors' department).
         /// </summary>
         protected override BaseEntityInfo GetBaseEntityInfo()
         {
             if (isUpdateOperation)
             {
                 BaseEntityInfo user = base.GetBaseEntityInfo();
-                return user is Employee ? frmServerRequest.Employees_GetEmployeeByNumber(user.ID, false) : user;
+                return user is Employee || user is EmployeeInfo ? frmServerRequest.Employees_GetEmployeeByNumber(user.ID, false) : user;
             }
-            return new EmployeeInfo { UserAccGrp = (AccGrpInfo)frmGrid.baseEntityInfoss[0][0], UserDepartment = (DepartmentInfo)frmGrid.baseEntityInfoss[1][0] };
+            TreeNode node = frmMain.currentNode;
+            BaseEntityInfo department = node != null && node.Parent != null && node.Parent == MainTree.departmentsUsersNode ? NodeEx.GetArray<BaseEntityInfo>(node.Parent)[node.Index] : frmGrid.baseEntityInfoss[1][0];
+            return new EmployeeInfo { UserAccGrp = (AccGrpInfo)frmGrid.baseEntityInfoss[0][0], UserDepartment = (DepartmentInfo)department };
         }
 
         protected override void EntityToControls()

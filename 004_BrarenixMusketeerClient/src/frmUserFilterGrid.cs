@@ -130,6 +130,8 @@ namespace Brarenix.Musketeer.Client
                 if (Program.curOperator.Visitors != eOperatorAuthorized.ReadWrite && Program.curOperator.Users != eOperatorAuthorized.ReadWrite || Program.TimeKeeper)
                 {
                     ReadOnlyStatus();
+                    // The filter only reads.
+                    toolBarMain.Items["UserFilter"].Enabled = true;
                 }
                 else
                 {
