@@ -6,7 +6,8 @@ namespace Brarenix.Tests.Client
 {
     /// <summary>
     /// The grids' toolbar follows each grid's own rules (the camera-server licence, the built-in
-    /// vehicle type), which the base grid's selection rules must not undo.
+    /// vehicle type, the operator's rights over the grid's own items), which the base grid's
+    /// selection rules must not undo.
     /// </summary>
     public class GridRulesTests
     {
@@ -32,6 +33,33 @@ namespace Brarenix.Tests.Client
             {
                 Program.curOperator = savedOperator;
                 Program._LicenseInfo = savedLicence;
+            }
+        }
+
+        [Fact]
+        public void AnOperatorWhoMayOnlyReadUsers_CannotOpenTheVehicleMakers_ButStillFiltersUsers()
+        {
+            OperatorInfo savedOperator = Program.curOperator;
+            frmMain savedMain = Program.frmMainObj;
+            Program.curOperator = new OperatorInfo { Users = eOperatorAuthorized.Read, Visitors = eOperatorAuthorized.Read };
+            try
+            {
+                using (frmMain main = new frmMain())
+                using (frmVehicleTypesGrid types = new frmVehicleTypesGrid(new BaseEntityInfo[] { new VehicleTypeInfo { ID = 1, tDesc = "Car" } }))
+                using (frmUserFilterGrid users = new frmUserFilterGrid(new BaseEntityInfo[0][], new BaseEntityInfo[0]))
+                {
+                    Program.frmMainObj = main;
+                    types.Show();
+                    types.RefreshGrid();
+                    users.RefreshGrid();
+                    Assert.False(types.toolBarMain.Items["EditManufator"].Enabled);
+                    Assert.True(users.toolBarMain.Items["UserFilter"].Enabled);
+                }
+            }
+            finally
+            {
+                Program.curOperator = savedOperator;
+                Program.frmMainObj = savedMain;
             }
         }
 

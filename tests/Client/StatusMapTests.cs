@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
 using System.Linq;
@@ -70,6 +71,32 @@ namespace Brarenix.Tests.Client
             }
             finally
             {
+                Program.curOperator = saved;
+            }
+        }
+
+        [Fact]
+        public void AnOutputsGrid_OffersAddToStatusMap_WhileAMapIsOpenInDesignMode()
+        {
+            OperatorInfo saved = Program.curOperator;
+            Program.curOperator = new OperatorInfo { Events = eOperatorAuthorized.Enable };
+            try
+            {
+                using (frmStatusMap map = new frmStatusMap(new BaseEntityInfo[] { new StatusMapInfo { ID = 1, tDesc = "map" } }, null, 0, true, false))
+                using (frmOutputsGrid grid = new frmOutputsGrid(new BaseEntityInfo[] { new InOutInfo { ID = 4, IdInOut = 1, tDesc = "Gate", eInfType = eInfoType.Output } }, new PanelInfo { ID = 1, tDesc = "Panel" }, 0))
+                {
+                    // What the open map's Load does.
+                    frmMain.childForms["frmStatusMap"] = new List<frmBase> { map };
+                    grid.Show();
+                    grid.RefreshGrid();
+
+                    Assert.True(map.MapDesignMode);
+                    Assert.True(grid.toolBarMain.Items["AddToStatusMap"].Enabled);
+                }
+            }
+            finally
+            {
+                frmMain.childForms.Remove("frmStatusMap");
                 Program.curOperator = saved;
             }
         }
