@@ -32,7 +32,7 @@ namespace Brarenix.Tests.Client
                     grid.EntitiesToRows();
 
                     DataGridViewRow row = grid.grdBase.Rows.Cast<DataGridViewRow>().Single();
-                    Assert.Equal(new object[] { "5, 100", 5, "", 2, (byte)eCardStatus.Available, "Dana" }, row.Cells.Cast<DataGridViewCell>().Select(c => c.Value));
+                    Assert.Equal(new object[] { "5, 100", 5, "", 2, Strings.strAvailable, "Dana" }, row.Cells.Cast<DataGridViewCell>().Select(c => c.Value));
                     Assert.Equal(4, row.Cells["wStatus"].ColumnIndex);
                 }
             }

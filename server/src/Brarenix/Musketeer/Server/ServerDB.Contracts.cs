@@ -954,6 +954,7 @@ namespace Brarenix.Musketeer.Server
                 case LastInterfaces.Input: return InputDB.Instance.HasAlarms(id);
                 case LastInterfaces.Panels: return PanelsDB.Instance.HasAlarms(id);
                 case LastInterfaces.Readers: return ReaderDB.Instance.HasAlarms(id);
+                case LastInterfaces.Outputs_: return OutputDB.Instance.HasAlarms(id);
                 default: throw new NotSupportedException(kind + " has no alarm links in this server");
             }
         }
