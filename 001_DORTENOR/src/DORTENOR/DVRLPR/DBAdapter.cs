@@ -972,6 +972,8 @@ namespace DORTENOR.DVRLPR
 					rd.Read();
 					if (rd.GetValue(0) != DBNull.Value && rd.GetValue(0) != null)
 						minTime = rd.GetDateTime(0);
+					// A reader left open keeps SQLite's read lock after Close, and later writes fail.
+					rd.Close();
 				}
 				finally
 				{
@@ -1456,6 +1458,7 @@ namespace DORTENOR.DVRLPR
                                 }
                             }							
 						}
+						rdr.Close();
 					}
 					finally
 					{

@@ -861,6 +861,9 @@ namespace DORTENOR.DVRLPR
             using (Graphics gr = _archiveVideo.transparentPanel.CreateGraphics())
             {
                 gr.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.AntiAlias;
+                // The panel paints no background of its own: what the archive does not cover (the
+                // letterbox strips, a read without a frame) is cleared here.
+                if (!radioButton_DVRArchive.Checked) gr.Clear(_archiveVideo.videoPanel.BackColor);
                 if (radioButton_SavedImage.Checked && _image != null)
                 {
                     Rectangle r = GraphicFuncs.GetImageRectange(_image.Size, _archiveVideo.VideoPanelSize);
@@ -934,6 +937,8 @@ namespace DORTENOR.DVRLPR
                 lblTotalCount.ForeColor = Color.DarkRed;
             }
 
+            // Export stays disabled until CellValueNeeded confirms the complete row set.
+            button_ExportAll.Enabled = false;
             if (rowCount > 0)
             {
                 panel3.Visible = true;
@@ -949,8 +954,6 @@ namespace DORTENOR.DVRLPR
                 _entry = null;
             }
 
-            // Export stays disabled until CellValueNeeded confirms the complete row set.
-            button_ExportAll.Enabled = false;
             Log.Trace(this, "End");
         }
 
@@ -1125,12 +1128,13 @@ namespace DORTENOR.DVRLPR
         /// </summary>
         void dgvDBHistory_SelectionChanged(object sender, EventArgs e)
         {
-            if (_ignoreSelect || dgvDBHistory.SelectedRows.Count == 0 || dgvDBHistory.SelectedRows[0].Index >= _entriesList.Count) return;
+            if (_ignoreSelect || dgvDBHistory.SelectedRows.Count == 0) return;
 
             Log.Trace(this, "Begin: SelectedRowIndex=" + dgvDBHistory.SelectedRows[0].Index);
             // Populate row cells - in case virtual mode is on - otherwise we can get outdated entry
             var arg = new DataGridViewCellValueEventArgs(0, dgvDBHistory.SelectedRows[0].Index);
             dgvDBHistory_CellValueNeeded(dgvDBHistory, arg);
+            if (dgvDBHistory.SelectedRows[0].Index >= _entriesList.Count) return;
             // Only the selected entry keeps its frame bytes. The previous entry's frame is dropped
             // before switching.
             if (_entry != null) _entry.Frame = null;
@@ -1216,6 +1220,9 @@ namespace DORTENOR.DVRLPR
             // is called directly so the new stream is shown.
             if (wasDVRstate && radioButton_DVRArchive.Checked) radioButtonDVRArchive_CheckedChanged(null, null);
             _archiveVideo.Invalidate(true);
+            // Under Mono Invalidate(true) reaches only the control's own children, not the overlay
+            // panel inside its video panel.
+            _archiveVideo.transparentPanel.Invalidate();
 
             labelServer.Text = _entry.ServerName;
             labelCamera.Text = _entry.CameraName;
@@ -1769,7 +1776,12 @@ namespace DORTENOR.DVRLPR
                             case "CountryCode": table.Append(label_CountryCode.Text.TrimEnd(':')); break;
                             case "ConfidenceLevel": table.Append(label_ConfidenceLevel.Text.TrimEnd(':')); break;
                             case "PlateAndImageLink": table.Append(label_Plate.Text.TrimEnd(':')); break;
-                            case "ImageLink": table.Append(Resources.Investigation_ExportAllHtml_Image); break;
+                            // The image column's link text is a read's index, time, plate, server, camera,
+                            // country and confidence: its header names them.
+                            case "ImageLink": table.AppendFormat(Resources.Investigation_ExportAllHtml_NoImage,
+                                Resources.Investigation_ExportAll_IndexColumnName, label_Time.Text.TrimEnd(':'), label_Plate.Text.TrimEnd(':'),
+                                label_Server.Text.TrimEnd(':'), label_Camera.Text.TrimEnd(':'), label_CountryCode.Text.TrimEnd(':'),
+                                label_ConfidenceLevel.Text.TrimEnd(':')); break;
                             default: throw new ApplicationException("Unknown column: " + id);
                         }
                         table.Append("</th>\n");
@@ -1826,6 +1838,9 @@ namespace DORTENOR.DVRLPR
                                             }
                                         }
                                     }
+                                    var details = new object[] { entry_i + 1, entry.FromTime.ToString(MiscFuncs.DateTimeFormat),
+                                        HttpUtility.HtmlEncode(entry.PlateNumber), HttpUtility.HtmlEncode(entry.ServerName), HttpUtility.HtmlEncode(entry.CameraName),
+                                        entry.CountryCode, entry.ConfidenceLevel.ToLocalizedString(), null };
                                     if (encodedFrameData != null)
                                     {
                                         // The images folder is created only when the first image
@@ -1842,11 +1857,13 @@ namespace DORTENOR.DVRLPR
                                         string fileName = entry.FromTime.ToString("yyyyMMddHHmmss") + "_" + entry.PlateNumber + ".jpg";
                                         File.WriteAllBytes(Path.Combine(imagesDir, fileName), encodedFrameData);
                                         string fileRef = "./" + imagesDir2 + "/" + fileName;
-                                        table.AppendFormat("<a href=\"{0}\">{1}</a>", HttpUtility.HtmlEncode(fileRef), id == "ImageLink" ? Resources.Investigation_ExportAllHtml_Image : HttpUtility.HtmlEncode(entry.PlateNumber));
+                                        // The text's picture is under "images/", so its path climbs back out of that first.
+                                        details[7] = HttpUtility.HtmlEncode("../" + imagesDir2 + "/" + fileName);
+                                        table.AppendFormat("<a href=\"{0}\">{1}</a>", HttpUtility.HtmlEncode(fileRef), id == "ImageLink" ? string.Format(Resources.Investigation_ExportAllHtml_Image, details) : HttpUtility.HtmlEncode(entry.PlateNumber));
                                     }
                                     else
                                     {
-                                        table.Append(id == "ImageLink" ? Resources.Investigation_ExportAllHtml_NoImage : HttpUtility.HtmlEncode(entry.PlateNumber));
+                                        table.Append(id == "ImageLink" ? string.Format(Resources.Investigation_ExportAllHtml_NoImage, details) : HttpUtility.HtmlEncode(entry.PlateNumber));
                                     }
                                     break;
                                 default: throw new ApplicationException("Unknown column: " + id);

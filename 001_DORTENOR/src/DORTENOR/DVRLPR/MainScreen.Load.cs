@@ -93,8 +93,9 @@ namespace DORTENOR.DVRLPR
 			bool dbOk = _dba.IsDatabaseOk();
 			menuItem_Investigation.Enabled = dbOk;
 			tsbInvestigation.Enabled = dbOk;
-			if (!dbOk)
-				Log.Warning(this, Properties.Resources.CheckDBNeedWizard);
+			if (!dbOk && MessageBox.Show(this, Properties.Resources.CheckDBNeedWizard, AppController.AppName,
+					MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
+				StartDBSetupWizard();
 
 			int refreshPeriod = TriggerConfig.Current.RefreshPeriodSeconds;
 			_refreshTriggerNumbersTimer = new System.Threading.Timer(RefreshTriggerNumbersTimerCallback, null,

@@ -89,7 +89,7 @@ namespace DORTENOR.DVRLPR {
 			var start_program = textBox_StartProgram.Text.Trim();
 			// An empty path is allowed and means no program; only a non-empty path must exist.
 			if(!string.IsNullOrEmpty(start_program) && !File.Exists(start_program)) {
-				MessageBox.Show(Resources.ExternalProgramNotFound, AppController.AppName);
+				MessageBox.Show(string.Format(Resources.ExternalProgramNotFound, start_program), AppController.AppName);
 				return;
 			}
 

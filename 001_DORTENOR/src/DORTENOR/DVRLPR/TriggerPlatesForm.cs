@@ -107,9 +107,11 @@ namespace DORTENOR.DVRLPR
 
     private void buttonOK_Click(object sender, EventArgs e) {
       // Assumes DataSource is still the DataTable from ReadTriggerTable; any other type makes this
-      // cast throw.
+      // cast throw. The database thread gets a copy: the rows it drops must not reach the bound grid.
       var plateTable = (System.Data.DataTable)dataGridView.DataSource;
-      LocalHelpers.Static<DBAdapter>.Value.UpdateTriggerTable(plateTable);
+      // A row typed into the grid reaches the table only when the grid's current edit ends.
+      BindingContext[plateTable].EndCurrentEdit();
+      LocalHelpers.Static<DBAdapter>.Value.UpdateTriggerTable(plateTable.Copy());
       this.Close();
     }
 

@@ -50,7 +50,7 @@ namespace DORTENOR.DVRLPR.Properties {
         }
         
         /// <summary>
-        ///   Ищет локализованную строку, похожую на &apos;About&apos;.
+        ///   Ищет локализованную строку, похожую на About {0}.
         /// </summary>
         internal static string About {
             get {
