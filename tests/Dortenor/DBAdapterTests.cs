@@ -34,5 +34,24 @@ namespace Brarenix.Tests.Dortenor
 				Assert.True(dba.CheckDatabase(DBProvider.SQLite, conn));
 			}
 		}
+
+		[Fact]
+		public void ARecognitionIsStillStoredAfterTheOldestTimeAndAFrameWereRead()
+		{
+			using (var dba = HistoryTests.OnNewDatabase(() => new DBAdapter()))
+			{
+				var reading = Dortenor.Reading("XS 75 QR", CL_Good, DateTime.Now.AddMinutes(-20));
+				reading.Frame = new byte[] { 1, 2, 3 };
+				dba.Insert(reading);
+				var entry = dba.ReadLastEntries().Single();
+
+				// what the investigation window reads when it opens and shows a read
+				dba.FindMinFromTime();
+				Assert.Equal(new byte[] { 1, 2, 3 }, dba.ReadFrameAndReloadEntry(entry));
+
+				dba.Insert(Dortenor.Reading("AB 123 CD", CL_Good, DateTime.Now.AddMinutes(-10)));
+				Assert.Equal(2, dba.ReadLastEntries().Count);
+			}
+		}
 	}
 }

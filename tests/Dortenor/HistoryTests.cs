@@ -11,7 +11,7 @@ namespace Brarenix.Tests.Dortenor
 	public class HistoryTests
 	{
 		/// <summary>The adapter on a new SQLite database (made by the wizard's check).</summary>
-		static DBAdapter OnNewDatabase(Func<DBAdapter> adapter)
+		internal static DBAdapter OnNewDatabase(Func<DBAdapter> adapter)
 		{
 			string conn = "data source=" + Path.Combine(Dortenor.Folder, "history-" + Guid.NewGuid().ToString("N") + ".db");
 			var dba = adapter();
@@ -50,6 +50,28 @@ namespace Brarenix.Tests.Dortenor
 
 				Assert.Equal(1, ((DataGridView)pane.Controls.Find("dgvHistory", true).Single()).RowCount);
 				Assert.Equal("AB5123", pane.Controls.Find("lastPlateNumberLabel", true).Single().Text);
+			}
+		}
+
+		[Fact]
+		public void AfterASearchTheInvestigationShowsTheFirstMatchNotThePreviousRead()
+		{
+			var dba = OnNewDatabase(() => LocalHelpers.Static<DBAdapter>.Value);
+			dba.Insert(Dortenor.Reading("XS 75 QR", CL_Good, DateTime.Now.AddMinutes(-20)));
+			dba.Insert(Dortenor.Reading("AB 123 CD", CL_Good, DateTime.Now.AddMinutes(-10)));
+
+			using (var form = new InvestigationForm(null, false))
+			{
+				form.Show();
+				Application.DoEvents();
+				Func<string, Control> control = name => form.Controls.Find(name, true).Single();
+				Assert.Equal("AB 123 CD", control("labelPlate").Text);
+
+				control("tbNumberMask").Text = "*5*";
+				((Button)control("button_Search")).PerformClick();
+				Application.DoEvents();
+
+				Assert.Equal("XS 75 QR", control("labelPlate").Text);
 			}
 		}
 	}

@@ -1,5 +1,7 @@
 using System.Collections.Generic;
+using System.Data;
 using System.Linq;
+using System.Windows.Forms;
 using DORTENOR.DVRLPR;
 using Xunit;
 
@@ -40,6 +42,33 @@ namespace Brarenix.Tests.Dortenor
 			Assert.Equal("SystemSounds.Beep", rules.Single().Sound);
 			Assert.Equal(60, AppSettings.Default.TriggerRefreshPeriod);
 			Assert.Equal("SELECT plate, tag FROM plates", AppSettings.Default.TriggerSelect);
+		}
+
+		[Fact]
+		public void APlateAddedInTheTriggerPlatesGridIsSavedButItsEmptyNewRowIsNot()
+		{
+			var dba = HistoryTests.OnNewDatabase(() => LocalHelpers.Static<DBAdapter>.Value);
+			using (var form = new TriggerPlatesForm())
+			{
+				var grid = (DataGridView)form.Controls["dataGridView"];
+				form.Shown += (s, e) =>
+				{
+					// typed into the grid's new row, then on to the next new row, then OK
+					grid.CurrentCell = grid.Rows[grid.NewRowIndex].Cells[0];
+					grid.CurrentCell.Value = "xs 75 qr";
+					grid.CurrentCell = grid.CurrentRow.Cells[1];
+					grid.CurrentCell.Value = "staff";
+					grid.CurrentCell = grid.Rows[grid.NewRowIndex].Cells[0];
+					((Button)form.Controls["buttonOK"]).PerformClick();
+				};
+				form.ShowDialog();
+
+				// read after the save on the database thread, the closed window's grid still bound
+				var plate = Assert.Single(dba.ReadTriggerTable().Rows.Cast<DataRow>());
+				Assert.Equal("xs 75 qr", plate["plate_num"]);
+				Assert.Equal(MiscFuncs.NormalizePlateNumber("xs 75 qr"), plate["norm_plate_num"]);
+				Assert.Equal("staff", plate["plate_tag"]);
+			}
 		}
 	}
 }
