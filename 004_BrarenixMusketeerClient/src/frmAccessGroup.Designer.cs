@@ -119,6 +119,7 @@ namespace Brarenix.Musketeer.Client
             // 
             // tvwACG
             // 
+            this.tvwACG.CheckBoxes = true;
             this.tvwACG.IsUpdating = false;
             resources.ApplyResources(this.tvwACG, "tvwACG");
             this.tvwACG.Name = "tvwACG";

@@ -8,11 +8,11 @@ namespace Brarenix.Musketeer.Shared.ACEntities
     public class AccReaderTZInfo : BaseEntityInfo
     {
         [DataMember]
-        public int IdAccessGroup { get; set; }
+        public int IdAccessGroup { get; set; } = 1;
         [DataMember]
         public int IdReader { get; set; }
         [DataMember]
-        public int IdTimeZone { get; set; }
+        public int IdTimeZone { get; set; } = 2;
         [DataMember]
         public string tDescReader { get; set; }
     }
