@@ -14,8 +14,9 @@ namespace Brarenix.Tests.Client
 {
     /// <summary>
     /// The Time Zones and Access Groups roots of the main tree open their grids, against the
-    /// server: a time zone saved in its grid is offered through the time zones node, and the
-    /// time zones and groups that the code treats as built in or in use are not deleted.
+    /// server: a time zone saved in its grid is offered through the time zones node, the time
+    /// zones and groups that the code treats as built in or in use are not deleted, and the
+    /// access group window offers a new panel's readers.
     /// </summary>
     [Collection("Server")]
     public class TimezonesAndAccessGroupsGridTests : IDisposable
@@ -150,6 +151,36 @@ namespace Brarenix.Tests.Client
 
             Assert.DoesNotContain(service.GetAccessGrp(), g => g.ID == free);
             Assert.Equal(new[] { "General", "Staff" }, MainTree.accessGroupsNode.Nodes.Cast<TreeNode>().Select(n => n.Text));
+        }
+
+        [Fact]
+        public void ANewPanelsReaders_AreOfferedInTheAccessGroupWindow_AndAGroupSavedWithOneKeepsIt()
+        {
+            BaseNetworkInfo network = service.InsertNetwork(new NetworkInfo { tDesc = "Offices", bEnabled = true, wType = eNetworkType.TCPIP });
+            BasePanelInfo panel = service.InsertPanel(new PanelInfo { IdNetwork = network.ID, IdHardware = service.GetFreeHardware(network.ID), tDesc = "Offices 1", bEnabled = true }, null, null, null);
+            try
+            {
+                int reader = service.GetReadersByPanel(panel.ID)[0].ID;
+                using (var window = new frmAccessGroup("Night staff"))
+                {
+                    window.Show();
+                    // The panel's readers stand under the General group, at Always.
+                    TreeView tree = (TreeView)window.Controls.Find("tvwACG", true).Single();
+                    TreeNode offered = tree.Nodes.Cast<TreeNode>().Single(g => g.Text == "General").Nodes.Cast<TreeNode>()
+                        .Single(n => ((ReaderTimeZoneDTO)n.Tag).ReaderId == reader && ((ReaderTimeZoneDTO)n.Tag).TimeZoneId == 2);
+                    offered.Checked = true;
+                    ((Button)window.Controls.Find("btnOK", true).Single()).PerformClick();
+
+                    AccReaderTZInfo kept = service.GetReadresTZByAcc(window.AccessGroupInfo.ID).Single();
+                    Assert.Equal(reader, kept.IdReader);
+                    Assert.Equal(2, kept.IdTimeZone);
+                }
+            }
+            finally
+            {
+                service.DeletePanel(panel);
+                service.DeleteNetwork(network);
+            }
         }
     }
 }
