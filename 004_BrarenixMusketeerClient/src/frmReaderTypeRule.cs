@@ -88,7 +88,8 @@ namespace Brarenix.Musketeer.Client
                 grdRules.Rows[i].Tag = new ReaderFormatRuleInfo();
             }
             MainHelper.SetGridSize(ref grdRules);
-            numNumberOfBits.Value = ReaderFormat.wNumberOfBytes;
+            // A new format has no bit count yet and keeps the box's own value.
+            if (ReaderFormat.wNumberOfBytes > 0) numNumberOfBits.Value = ReaderFormat.wNumberOfBytes;
             txtDescription.Text = ReaderFormat.tDesc;
             chkDefault.Checked = ReaderFormat.bDefault;
             // CheckBox and Button are not in this filter, so a fixed format can still change its
@@ -289,8 +290,10 @@ namespace Brarenix.Musketeer.Client
 
                 _diff = true;
 
-                grdRules.Rows[e.RowIndex].Cells["colRule"].Value =
-                    grdRules.Rows[e.RowIndex].Cells["colRule"].Value.ToString().Replace(" ", "").Trim().ToUpper();
+                // Written back only when it changes: Mono raises this handler again for an equal value.
+                var rule = grdRules.Rows[e.RowIndex].Cells["colRule"].Value.ToString().Replace(" ", "").Trim().ToUpper();
+                if (rule != grdRules.Rows[e.RowIndex].Cells["colRule"].Value.ToString())
+                    grdRules.Rows[e.RowIndex].Cells["colRule"].Value = rule;
 
                 var chr = grdRules.Rows[e.RowIndex].Cells["colRule"].Value.ToString().ToCharArray();
                 if (chr.Any(t => _lstStr.IndexOf(t.ToString(CultureInfo.InvariantCulture)) < 0))
