@@ -182,5 +182,31 @@ namespace Brarenix.Tests.Client
                 service.DeleteNetwork(network);
             }
         }
+
+        [Fact]
+        public void AGroupNodeCheckedInTheAccessGroupWindow_GivesTheGroupEachOfItsReaders()
+        {
+            BaseNetworkInfo network = service.InsertNetwork(new NetworkInfo { tDesc = "Stores", bEnabled = true, wType = eNetworkType.TCPIP });
+            BasePanelInfo panel = service.InsertPanel(new PanelInfo { IdNetwork = network.ID, IdHardware = service.GetFreeHardware(network.ID), tDesc = "Stores 1", bEnabled = true }, null, null, null);
+            try
+            {
+                using (var window = new frmAccessGroup("Cleaners"))
+                {
+                    window.Show();
+                    TreeView tree = (TreeView)window.Controls.Find("tvwACG", true).Single();
+                    TreeNode general = tree.Nodes.Cast<TreeNode>().Single(g => g.Text == "General");
+                    general.Checked = true;
+                    ((Button)window.Controls.Find("btnOK", true).Single()).PerformClick();
+
+                    Assert.Equal(general.Nodes.Cast<TreeNode>().Select(n => ((ReaderTimeZoneDTO)n.Tag).ReaderId).OrderBy(r => r),
+                        service.GetReadresTZByAcc(window.AccessGroupInfo.ID).Select(r => r.IdReader).OrderBy(r => r));
+                }
+            }
+            finally
+            {
+                service.DeletePanel(panel);
+                service.DeleteNetwork(network);
+            }
+        }
     }
 }

@@ -26,6 +26,7 @@ namespace Brarenix.Musketeer.Client.Controls
         }
 
         private int updateDepth;
+        private bool cascading;
 
         public TriStateTreeView()
         {
@@ -68,18 +69,26 @@ namespace Brarenix.Musketeer.Client.Controls
         protected override void OnAfterCheck(TreeViewEventArgs e)
         {
             base.OnAfterCheck(e);
-            if (IsUpdating || e.Node == null)
+            if (IsUpdating || cascading || e.Node == null)
                 return;
-            using (StartUpdating())
+            // Not an update: each node checked in the cascade passes through BeforeCheck, so the
+            // tree's owner follows (or cancels) it.
+            cascading = true;
+            try
             {
                 SetSubtree(e.Node, e.Node.Checked);
                 UpdateParents(e.Node.Parent);
+            }
+            finally
+            {
+                cascading = false;
             }
         }
 
         private static void SetSubtree(TreeNode node, bool isChecked)
         {
-            node.Checked = isChecked;
+            if (node.Checked != isChecked)
+                node.Checked = isChecked;
             node.StateImageIndex = (int)(isChecked ? CheckedState.Checked : CheckedState.UnChecked);
             foreach (TreeNode child in node.Nodes)
                 SetSubtree(child, isChecked);
