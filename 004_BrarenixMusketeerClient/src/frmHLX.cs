@@ -55,8 +55,10 @@ namespace Brarenix.Musketeer.Client
             }
 
             cmbHLXType.Enabled = false;
-            // On update, rowTag is the row index into baseEntityInfos.
-            baseEntityInfo = rowTag != null && isUpdateOperation ? baseEntityInfos[(int)rowTag] : new HLX20PanelInfo(); 
+            // On update, rowTag is the row index into baseEntityInfos; the panel is read again, so
+            // that its save (which writes all its sections) keeps what its zones, security and
+            // automation windows stored since the grid was filled.
+            baseEntityInfo = rowTag != null && isUpdateOperation ? frmServerRequest.HlxPanel_GetHlxPanelInfo(baseEntityInfos[(int)rowTag].ID) : new HLX20PanelInfo(); 
 
             // Created stopped. Only btnSearchBaudrate_Click starts it.
             tmrProgress = new System.Threading.Timer(OnTimerTick, null, Timeout.Infinite, Timeout.Infinite);
@@ -333,20 +335,22 @@ namespace Brarenix.Musketeer.Client
                     cmbCommunicationType.Items.Clear();
                     MainGuiHelper.CompositeStringsToCombo(cmbCommunicationType, MainHelper.BindToEnum("xmleHlxNetworkType"), null);
 
-                    // The panel object is replaced with a new empty one of the chosen type. Values
-                    // already entered for the old object are not carried over.
+                    // A panel of another type is replaced with a new empty one of the chosen type
+                    // (its values are not carried over); the panel shown keeps its own values and
+                    // its connection type stays selected.
                     switch ((eHLXPanelType)((CompositeString)cmbHLXType.SelectedItem).Index)
                     {
                         case eHLXPanelType.HLX20:
-                            baseEntityInfo = new HLX20PanelInfo();
+                            if (!(baseEntityInfo is HLX20PanelInfo)) baseEntityInfo = new HLX20PanelInfo();
                             break;
                         case eHLXPanelType.HLX40:
                             // The HLX40 list drops the entry at position 1, so that connection
                             // type cannot be chosen for HLX40.
                             cmbCommunicationType.Items.RemoveAt(1);
-                            baseEntityInfo = new HLX40PanelInfo();
+                            if (!(baseEntityInfo is HLX40PanelInfo)) baseEntityInfo = new HLX40PanelInfo();
                             break;
                     }
+                    cmbCommunicationType.SelectedIndex = MainHelper.GetComboIndexbyCompositeStringIndex(cmbCommunicationType, (int)((AbstractHlxPanelInfo)baseEntityInfo).wType);
                 }
             }
             catch (Exception ex)

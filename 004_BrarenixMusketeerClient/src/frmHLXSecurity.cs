@@ -24,15 +24,20 @@ namespace Brarenix.Musketeer.Client
         /// </summary>
         private readonly HlxAutoArmingInfo _hlxAutoArmingInfo = new HlxAutoArmingInfo();
 
+        /// <summary>
+        /// The panel's seven auto-arming days (Sunday first), one per row of grdAutoArming.
+        /// </summary>
+        private HlxAutoArmingInfo[] _hlxAutoArmingInfos;
+
         private HlxExtendedOptionInfo _HlxExtendedOptionInfo;
         /// <summary>
         /// This holds exit and entry delays for HLX20 panels.
         /// </summary>
-        private readonly HlxDelays20Info _hlxDelays20Info = new HlxDelays20Info();
+        private HlxDelays20Info _hlxDelays20Info = new HlxDelays20Info();
         /// <summary>
         /// This holds exit and entry delays for HLX40 panels.
         /// </summary>
-        private readonly HlxDelays40Info _hlxDelays40Info = new HlxDelays40Info();
+        private HlxDelays40Info _hlxDelays40Info = new HlxDelays40Info();
 
         
         private HlxSirensInfo _HlxSirensInfo;
@@ -40,7 +45,8 @@ namespace Brarenix.Musketeer.Client
         readonly DataGridViewCellStyle _dataGridViewCellStyle;
 
         /// <summary>
-        /// beg starts true and gates the CP01 clearing in chkStandardCP01_CheckedChanged.
+        /// beg starts true and gates the CP01 clearing in chkStandardCP01_CheckedChanged; it is
+        /// cleared once EntityToControls has shown the stored settings.
         /// </summary>
         private bool beg = true;
         #endregion
@@ -233,6 +239,168 @@ namespace Brarenix.Musketeer.Client
                                                              Shared.SharedResources.Resources.Strings.strDailerFail, 
                                                              Shared.SharedResources.Resources.Strings.strLineFail, 
                                                              Shared.SharedResources.Resources.Strings.strPanic }, ref grdENCENELECSettings, "colOption");
+        }
+
+        /// <summary>
+        /// Shows the panel's stored settings: its general security, delays, auto-arming days,
+        /// extended options and sirens.
+        /// </summary>
+        protected override void EntityToControls()
+        {
+            try
+            {
+                base.EntityToControls();
+                int id = _HlxPanelInfo.ID;
+                _HlxGeneralSecurityInfo = frmServerRequest.HlxGeneralSecurity_GetHlxGeneralSecurityInfo(id);
+                _HlxExtendedOptionInfo = frmServerRequest.HlxExtendedOption_GetHlxExtendedOptionInfo(id);
+                _HlxSirensInfo = frmServerRequest.HlxSirens_GetHlxSirensInfo(id);
+                _hlxAutoArmingInfos = frmServerRequest.HlxAutoArming_GetHlxAutoArmingInfos(id);
+                HlxDelaysInfo delays = frmServerRequest.HlxDelays_GetHlxDelaysInfo(id);
+                _hlxDelays20Info = delays as HlxDelays20Info ?? _hlxDelays20Info;
+                _hlxDelays40Info = delays as HlxDelays40Info ?? _hlxDelays40Info;
+
+                chkRestartExit.Checked = _HlxGeneralSecurityInfo.bRestartExit;
+                chkSilentExitEntry.Checked = _HlxGeneralSecurityInfo.bSilentExitEntry;
+                // The Tag keeps the shown delay, which grdDelay_CellValueChanged restores on a wrong entry.
+                List<byte> delayTimes = new List<byte> { delays.wExitDelay };
+                delayTimes.AddRange(delays is HlxDelays20Info ? _hlxDelays20Info.arrEntryDelay : new List<byte> { _hlxDelays40Info.wEntryDelay });
+                for (int i = 0; i < delayTimes.Count && i < grdDelay.RowCount; i++)
+                    grdDelay.Rows[i].Cells["colTime"].Tag = grdDelay.Rows[i].Cells["colTime"].Value = delayTimes[i];
+                for (int i = 0; i < _hlxAutoArmingInfos.Length && i < grdAutoArming.RowCount; i++)
+                {
+                    grdAutoArming.Rows[i].Cells["colArmMode"].Value = (int)_hlxAutoArmingInfos[i].eArmMode;
+                    grdAutoArming.Rows[i].Cells["colArmTime"].Value = _hlxAutoArmingInfos[i].dtArmTime;
+                    grdAutoArming.Rows[i].Cells["colDuration"].Value = _hlxAutoArmingInfos[i].iArmDuration;
+                }
+
+                LanguageList();
+                SelectItem(cmbLanguage, _HlxGeneralSecurityInfo.eLanguage);
+                chkStandardCP01.Checked = _HlxGeneralSecurityInfo.bStandardCPO1;
+                SupervisionTime();
+                SelectItem(cmbSupervisionTime, _HlxGeneralSecurityInfo.eSupervisionTime);
+                SelectItem(cmbJammingDetection, _HlxGeneralSecurityInfo.eJammingDetection);
+                SelectItem(cmbNoActivityTimer, _HlxGeneralSecurityInfo.eNoActivityTimer);
+                SelectItem(cmbTroubleBeeps, _HlxGeneralSecurityInfo.eTroubleBeeps);
+                SelectItem(cmbBypassOption, _HlxGeneralSecurityInfo.eBypassOption);
+                SelectItem(cmbPanicButton, _HlxGeneralSecurityInfo.ePanicButton);
+                SelectItem(cmbBacklightTime, _HlxGeneralSecurityInfo.eBacklightTime);
+                SelectItem(cmbAlarmCancelTime, _HlxGeneralSecurityInfo.iAlarmCancelMinutes);
+                numAlarmAbortTime.Value = _HlxGeneralSecurityInfo.iAlarmAbortSeconds;
+                numRecentToClose.Value = _HlxGeneralSecurityInfo.wRecentCloseTime;
+                numSwingerShutdown.Value = _HlxGeneralSecurityInfo.wSwingerShutdownTime;
+                txtDuressCode.Text = _HlxGeneralSecurityInfo.tDuressCode;
+                if (_HlxPanelInfo.eHLXPanelType == eHLXPanelType.HLX20)
+                    numPartitionNumber.Value = _HlxGeneralSecurityInfo.iPartitionNumber;
+
+                chkPanelTamper.Checked = _HlxGeneralSecurityInfo.bPanelTamper;
+                chkEnable.Checked = _HlxExtendedOptionInfo.bStandardCEN;
+                numEventFilterCounter.Value = _HlxExtendedOptionInfo.iEventFilterCount;
+                // In the order of the rows that InitializeForm adds.
+                bool[] options = { _HlxExtendedOptionInfo.bAccessMemory, _HlxExtendedOptionInfo.bAccessSystemStatus, _HlxExtendedOptionInfo.bAccessArmInstant,
+                                   _HlxExtendedOptionInfo.bLowBattery, _HlxExtendedOptionInfo.bPowerFail, _HlxExtendedOptionInfo.bTamper, _HlxExtendedOptionInfo.bSupervision,
+                                   _HlxExtendedOptionInfo.bDialerFail, _HlxExtendedOptionInfo.bLineFail, _HlxExtendedOptionInfo.bPanic };
+                for (int i = 0; i < options.Length; i++)
+                    grdENCENELECSettings.Rows[i].Cells["colEnabled"].Value = options[i];
+                chkWiredSiren.Checked = _HlxSirensInfo.bWiredSiren;
+                chkInternalSiren.Checked = _HlxSirensInfo.bInternalSiren;
+                SelectItem(cmbWiredSirenRelayPolarity, _HlxSirensInfo.eSirenRelay);
+                SelectItem(cmbSirensMode, _HlxSirensInfo.eSirenMode);
+                // A new panel's sirens hold 0 minutes, below the list's first (1).
+                numSirenTime.Value = Math.Max(numSirenTime.Minimum, _HlxSirensInfo.iSirenMinutes);
+                beg = false;
+            }
+            catch (Exception ex)
+            {
+                RILCommonDebug.ErrorLog(ex);
+                MessageBox.Show(Shared.SharedResources.Resources.Strings.strWrongConfiguration);
+            }
+        }
+
+        /// <summary>
+        /// Saves the settings shown (see EntityToControls), then closes. On an error the window
+        /// stays open.
+        /// </summary>
+        protected override void OkClick()
+        {
+            try
+            {
+                _HlxGeneralSecurityInfo.bRestartExit = chkRestartExit.Checked;
+                _HlxGeneralSecurityInfo.bSilentExitEntry = chkSilentExitEntry.Checked;
+                for (int i = 0; i < _hlxAutoArmingInfos.Length && i < grdAutoArming.RowCount; i++)
+                {
+                    _hlxAutoArmingInfos[i].eArmMode = (eArmMode)Convert.ToInt32(grdAutoArming.Rows[i].Cells["colArmMode"].Value);
+                    _hlxAutoArmingInfos[i].dtArmTime = Convert.ToDateTime(grdAutoArming.Rows[i].Cells["colArmTime"].Value);
+                    _hlxAutoArmingInfos[i].iArmDuration = Convert.ToInt32(grdAutoArming.Rows[i].Cells["colDuration"].Value);
+                }
+
+                _HlxGeneralSecurityInfo.eLanguage = (eHlxLanguage)SelectedItemIndex(cmbLanguage, _HlxGeneralSecurityInfo.eLanguage);
+                _HlxGeneralSecurityInfo.bStandardCPO1 = chkStandardCP01.Checked;
+                _HlxGeneralSecurityInfo.eSupervisionTime = (eSupervisionTime)SelectedItemIndex(cmbSupervisionTime, _HlxGeneralSecurityInfo.eSupervisionTime);
+                _HlxGeneralSecurityInfo.eJammingDetection = (eJammingDetection)SelectedItemIndex(cmbJammingDetection, _HlxGeneralSecurityInfo.eJammingDetection);
+                _HlxGeneralSecurityInfo.eNoActivityTimer = (eNoActivityTimer)SelectedItemIndex(cmbNoActivityTimer, _HlxGeneralSecurityInfo.eNoActivityTimer);
+                _HlxGeneralSecurityInfo.eTroubleBeeps = (eTroubleBeeps)SelectedItemIndex(cmbTroubleBeeps, _HlxGeneralSecurityInfo.eTroubleBeeps);
+                _HlxGeneralSecurityInfo.eBypassOption = (eBypassOption)SelectedItemIndex(cmbBypassOption, _HlxGeneralSecurityInfo.eBypassOption);
+                _HlxGeneralSecurityInfo.ePanicButton = (ePanicButton)SelectedItemIndex(cmbPanicButton, _HlxGeneralSecurityInfo.ePanicButton);
+                _HlxGeneralSecurityInfo.eBacklightTime = (eBacklightTime)SelectedItemIndex(cmbBacklightTime, _HlxGeneralSecurityInfo.eBacklightTime);
+                _HlxGeneralSecurityInfo.iAlarmCancelMinutes = (byte)SelectedItemIndex(cmbAlarmCancelTime, _HlxGeneralSecurityInfo.iAlarmCancelMinutes);
+                _HlxGeneralSecurityInfo.iAlarmAbortSeconds = (byte)numAlarmAbortTime.Value;
+                _HlxGeneralSecurityInfo.wRecentCloseTime = (byte)numRecentToClose.Value;
+                _HlxGeneralSecurityInfo.wSwingerShutdownTime = (byte)numSwingerShutdown.Value;
+                _HlxGeneralSecurityInfo.tDuressCode = txtDuressCode.Text;
+                if (_HlxPanelInfo.eHLXPanelType == eHLXPanelType.HLX20)
+                    _HlxGeneralSecurityInfo.iPartitionNumber = (int)numPartitionNumber.Value;
+
+                _HlxGeneralSecurityInfo.bPanelTamper = chkPanelTamper.Checked;
+                _HlxExtendedOptionInfo.bStandardCEN = chkEnable.Checked;
+                _HlxExtendedOptionInfo.iEventFilterCount = (byte)numEventFilterCounter.Value;
+                Func<int, bool> option = i => Equals(grdENCENELECSettings.Rows[i].Cells["colEnabled"].Value, true);
+                _HlxExtendedOptionInfo.bAccessMemory = option(0);
+                _HlxExtendedOptionInfo.bAccessSystemStatus = option(1);
+                _HlxExtendedOptionInfo.bAccessArmInstant = option(2);
+                _HlxExtendedOptionInfo.bLowBattery = option(3);
+                _HlxExtendedOptionInfo.bPowerFail = option(4);
+                _HlxExtendedOptionInfo.bTamper = option(5);
+                _HlxExtendedOptionInfo.bSupervision = option(6);
+                _HlxExtendedOptionInfo.bDialerFail = option(7);
+                _HlxExtendedOptionInfo.bLineFail = option(8);
+                _HlxExtendedOptionInfo.bPanic = option(9);
+                _HlxSirensInfo.bWiredSiren = chkWiredSiren.Checked;
+                _HlxSirensInfo.bInternalSiren = chkInternalSiren.Checked;
+                _HlxSirensInfo.eSirenRelay = (eSirenRelay)SelectedItemIndex(cmbWiredSirenRelayPolarity, _HlxSirensInfo.eSirenRelay);
+                _HlxSirensInfo.eSirenMode = (eSirenMode)SelectedItemIndex(cmbSirensMode, _HlxSirensInfo.eSirenMode);
+                _HlxSirensInfo.iSirenMinutes = (byte)numSirenTime.Value;
+
+                frmServerRequest.HlxGeneralSecurity_UpdateHlxGeneralSecurityInfo(_HlxGeneralSecurityInfo);
+                frmServerRequest.HlxDelays_UpdateHlxDelaysInfo(_HlxPanelInfo.eHLXPanelType == eHLXPanelType.HLX20 ? (HlxDelaysInfo)_hlxDelays20Info : _hlxDelays40Info);
+                frmServerRequest.HlxAutoArming_UpdateHlxAutoArmingInfos(_hlxAutoArmingInfos);
+                frmServerRequest.HlxExtendedOption_UpdateHlxExtendedOptionInfo(_HlxExtendedOptionInfo);
+                frmServerRequest.HlxSirens_UpdateHlxSirensInfo(_HlxSirensInfo);
+                MainHelper.MessageEdit(_HlxPanelInfo.tDesc, Text, "Security");
+                Close();
+            }
+            catch (Exception ex)
+            {
+                RILCommonDebug.ErrorLog(ex);
+                MessageBox.Show(Shared.SharedResources.Resources.Strings.strWrongConfiguration + " " + ex.Message);
+            }
+        }
+
+        /// <summary>
+        /// Selects the combo's item whose index is the value (an enum's value, a number).
+        /// </summary>
+        private static void SelectItem(ComboBox combo, IConvertible value)
+        {
+            combo.SelectedIndex = MainHelper.GetComboIndexbyCompositeStringIndex(combo, value.ToInt32(CultureInfo.InvariantCulture));
+        }
+
+        /// <summary>
+        /// The index of the combo's selected item; the current value when the combo has none (a
+        /// list that the panel's type leaves empty).
+        /// </summary>
+        private static int SelectedItemIndex(ComboBox combo, IConvertible current)
+        {
+            CompositeString item = combo.SelectedItem as CompositeString;
+            return item != null ? item.Index : current.ToInt32(CultureInfo.InvariantCulture);
         }
 
         private void ENCENELECSettingsEnable(bool bEn)

@@ -93,8 +93,10 @@ namespace Brarenix.Musketeer.Client
                 // Update Grid.
                 EntityToRow(baseEntityInfos, 0, (int)rowTag);
 
-                // Update the HLX Panel node's text.
-                MainTree.HLXsNode.Nodes[(int)rowTag].Text = baseEntityInfos[(int) rowTag].tDesc;
+                // The HLX node is rebuilt so its entity list (the grid its root opens) and its
+                // text hold the edited panel.
+                Program.frmMainObj.node = new HLXsNode();
+                Program.frmMainObj.node.GetEntities();
             }
             catch (Exception ex)
             {
