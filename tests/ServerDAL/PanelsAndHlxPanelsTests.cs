@@ -8,8 +8,8 @@ namespace Brarenix.Tests.ServerDAL
 {
     /// <summary>
     /// The panels of a network and the HLX panels as the networks, panels and HLX grids add and
-    /// read them through the data layer, an access area's readers, and the rows a new database
-    /// starts with.
+    /// read them through the data layer (a new HLX panel with its auto-arming days), an access
+    /// area's readers, and the rows a new database starts with.
     /// </summary>
     [Collection("SqlServer")]
     public class PanelsAndHlxPanelsTests
@@ -108,6 +108,28 @@ namespace Brarenix.Tests.ServerDAL
                 Assert.Equal("Warehouse", listed.tDesc);
                 Assert.Equal(new byte[] { 10, 0, 0, 7 }, listed.wIp);
                 Assert.Equal(2, BaseDB<HlxAutomationSettingsDB>.Instance.GetHlxAutomationSettingsInfo(id).PGM.Count);
+            }
+            finally
+            {
+                db.DeleteHlxPanelInfo(id);
+            }
+        }
+
+        [Fact]
+        public void ANewHlxPanel_HasItsSevenAutoArmingDays_ThatAnUpdateChanges()
+        {
+            HlxPanelDB db = BaseDB<HlxPanelDB>.Instance;
+            HlxAutoArmingDB days = BaseDB<HlxAutoArmingDB>.Instance;
+            int id = db.InsertHlxPanelInfo(new HLX40PanelInfo { tDesc = "Office", wType = eHlxNetworkType.Serial, iPort = 6 }).ID;
+            try
+            {
+                HlxAutoArmingInfo[] week = days.GetHlxAutoArmingInfos(id);
+                week[1].eArmMode = eArmMode.Away;
+                week[1].iArmDuration = 30;
+                days.UpdateHlxAutoArmingInfos(week);
+                HlxAutoArmingInfo monday = days.GetHlxAutoArmingInfos(id)[1];
+                Assert.Equal(eArmMode.Away, monday.eArmMode);
+                Assert.Equal(30, monday.iArmDuration);
             }
             finally
             {
