@@ -86,7 +86,11 @@ namespace Brarenix.Musketeer.Shared.ACEntities
             if (enrollmentInfo != null)
                 enrollmentInfo.ID = this.ID;
             if (securityInfo != null)
+            {
                 securityInfo.ID = this.ID;
+                // The auto-arming days are linked through PanelId too.
+                securityInfo.autoArming.ForEach(day => day.PanelId = this.ID);
+            }
             if (commInfo != null)
                 commInfo.ID = this.ID;
         }

@@ -200,7 +200,10 @@ namespace Brarenix.Musketeer.Shared.ACEntities
         {
             sirens = new HlxSirensInfo();
             this.ExtendedOption = new HlxExtendedOptionInfo();
+            // The panel's seven auto-arming days, Sunday first.
             autoArming = new List<HlxAutoArmingInfo>();
+            for (int day = 0; day < 7; day++)
+                autoArming.Add(new HlxAutoArmingInfo());
             delaysInfo = new HlxDelaysInfo();
 
             eSupervisionTime = eSupervisionTime.H24;
