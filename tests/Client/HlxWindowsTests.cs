@@ -135,5 +135,36 @@ namespace Brarenix.Tests.Client
                 PoolingServiceHandling.Instance._service = savedService;
             }
         }
+
+        [Fact]
+        public void AnHlxPanelsArmTime_EditedInItsCell_IsSavedOnOk()
+        {
+            AbstractHlxPanelInfo panel = service.InsertHlxPanelInfo(new HLX40PanelInfo { tDesc = "Shed", wType = eHlxNetworkType.Serial, iPort = 6 });
+            OperatorInfo savedOperator = Program.curOperator;
+            IACCSService savedService = PoolingServiceHandling.Instance._service;
+            Program.curOperator = new OperatorInfo { Networks = eOperatorAuthorized.Modify };
+            PoolingServiceHandling.Instance._service = service;
+            try
+            {
+                using (ClosingMessageBoxes())
+                using (var window = new frmHLXSecurity(panel))
+                {
+                    window.Show();
+                    DataGridView autoArming = Find<DataGridView>(window, "grdAutoArming");
+                    autoArming.CurrentCell = autoArming.Rows[2].Cells["colArmTime"];
+                    Assert.True(autoArming.BeginEdit(true));
+                    ((DateTimePicker)autoArming.EditingControl).Value = new System.DateTime(2012, 1, 1, 7, 30, 0);
+                    autoArming.EndEdit();
+                    Find<Button>(window, "btnOk").PerformClick();
+                }
+                Assert.Equal(new System.TimeSpan(7, 30, 0), service.GetHlxAutoArmingInfos(panel.ID)[2].dtArmTime.TimeOfDay);
+            }
+            finally
+            {
+                service.DeleteHlxPanelInfo(panel.ID);
+                Program.curOperator = savedOperator;
+                PoolingServiceHandling.Instance._service = savedService;
+            }
+        }
     }
 }

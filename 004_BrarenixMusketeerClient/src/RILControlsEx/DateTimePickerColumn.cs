@@ -33,7 +33,7 @@ namespace Brarenix.Musketeer.Client.RILControlsEx
 
         public override void InitializeEditingControl(int rowIndex, object initialFormattedValue, DataGridViewCellStyle dataGridViewCellStyle)
         {
-            base.InitializeEditingControl(rowIndex, initialFormattedValue, dataGridViewCellStyle);
+            // No base call: the text box cell's would put its own text box in the grid's editing control under Mono.
             DateTimePickerEditingControl picker = (DateTimePickerEditingControl)DataGridView.EditingControl;
             DateTimePickerColumn column = OwningColumn as DateTimePickerColumn;
             picker.Format = column != null ? column.Format : DateTimePickerFormat.Short;
