@@ -33,7 +33,9 @@ namespace Brarenix.Musketeer.Client.RILControlsEx
 
         public override void InitializeEditingControl(int rowIndex, object initialFormattedValue, DataGridViewCellStyle dataGridViewCellStyle)
         {
-            // No base call: the text box cell's would put its own text box in the grid's editing control under Mono.
+            // Under Mono the text box cell's would put its own text box in the grid's editing control.
+            if (Type.GetType("Mono.Runtime") == null)
+                base.InitializeEditingControl(rowIndex, initialFormattedValue, dataGridViewCellStyle);
             DateTimePickerEditingControl picker = (DateTimePickerEditingControl)DataGridView.EditingControl;
             DateTimePickerColumn column = OwningColumn as DateTimePickerColumn;
             picker.Format = column != null ? column.Format : DateTimePickerFormat.Short;
