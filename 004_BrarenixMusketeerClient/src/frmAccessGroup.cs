@@ -289,8 +289,8 @@ namespace Brarenix.Musketeer.Client
             var rtz = currNode.Tag as ReaderTimeZoneDTO;
             if (rtz != null && this.TreeNodeMapping.ContainsKey(rtz))
             {
-                // When the check cascades from a parent the user just clicked, the child's new
-                // state follows the parent rather than the child's own toggle.
+                // When the tree cascades its parent's check, the child's new state follows the
+                // parent; a reader the user ticks (after its group's "+" too) follows its own.
                 bool isLastClickedParentNode = currNode.Parent != null && currNode.Parent == this.tvwACG.LastClickedNode;
 
                 // Checked still holds the old value here, so false means the node is about to be

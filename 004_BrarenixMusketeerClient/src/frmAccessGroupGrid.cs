@@ -4,6 +4,7 @@ using System.Windows.Forms;
 using Brarenix.Musketeer.Shared.ACEntities;
 using Brarenix.Musketeer.Shared.SharedResources;
 using Brarenix.Musketeer.Shared.RILShared;
+using Brarenix.Musketeer.Shared.CommonHelpers;
 using System.Linq;
 
 namespace Brarenix.Musketeer.Client
@@ -44,6 +45,40 @@ namespace Brarenix.Musketeer.Client
         {
             _desc = desc;
             txtSearch = new ToolStripTextBox { AutoSize = false, Width = 200 };
+            grdBase.CellEndEdit += grdBase_CellEndEdit;
+        }
+
+        /// <summary>
+        /// The time zone column (the manifest's IdTimeZone) offers the time zones by name.
+        /// </summary>
+        public override void AddColumn(string columnTypeString, string dataPropertyName, string headerText, string bindArrayString)
+        {
+            base.AddColumn(columnTypeString, dataPropertyName, headerText, bindArrayString);
+            DataGridViewComboBoxColumn timeZones = grdBase.Columns[grdBase.Columns.Count - 1] as DataGridViewComboBoxColumn;
+            if (timeZones != null)
+            {
+                timeZones.Items.AddRange(MainHelper.BindToEntity(TimezoneInfosProperty, "tDesc", "ID").ToArray());
+            }
+        }
+
+        /// <summary>
+        /// A row shows its entry's reader and, in the time zone cell, the offered time zone of its
+        /// IdTimeZone.
+        /// </summary>
+        protected override object[] FillOneRow(int columnToStart, int indx, string[] fieldNames, BaseEntityInfo[] infos)
+        {
+            object[] values = base.FillOneRow(columnToStart, indx, fieldNames, infos);
+            DataGridViewComboBoxColumn timeZones = (DataGridViewComboBoxColumn)grdBase.Columns["IdTimeZone"];
+            values[timeZones.Index] = timeZones.Items.Cast<CompositeString>().FirstOrDefault(t => t.Index == ((AccReaderTZInfo)infos[indx]).IdTimeZone) ?? values[timeZones.Index];
+            return values;
+        }
+
+        /// <summary>
+        /// A time zone chosen in a row's cell is saved at once.
+        /// </summary>
+        void grdBase_CellEndEdit(object sender, DataGridViewCellEventArgs e)
+        {
+            UpdateEntity(e.RowIndex, grdBase.Rows[e.RowIndex].Tag);
         }
 
         public override void RefreshGrid()
@@ -147,6 +182,8 @@ namespace Brarenix.Musketeer.Client
             try
             {
                 base.SetReadOnlyColumns();
+                // The reader is chosen in the group's window; only its time zone changes here.
+                grdBase.Columns[0].ReadOnly = true;
                 // Assumes the selected node's index equals its position in the parent's entity
                 // array.
                 var selectedindex = Program.frmMainObj.e.Node.Index;
@@ -174,6 +211,13 @@ namespace Brarenix.Musketeer.Client
                 {
                     // rowTag is an index into baseEntityInfos, not the grid row index.
                     RowToEntity(rowIndex, baseEntityInfos[(int) rowTag]);
+                    // The chosen time zone: the offered one that the cell shows (Mono's cell holds its text).
+                    string shown = Convert.ToString(grdBase.Rows[rowIndex].Cells["IdTimeZone"].Value);
+                    CompositeString timeZone = ((DataGridViewComboBoxColumn) grdBase.Columns["IdTimeZone"]).Items.Cast<CompositeString>().FirstOrDefault(t => t.ToString() == shown);
+                    if (timeZone != null)
+                    {
+                        ((AccReaderTZInfo) baseEntityInfos[(int) rowTag]).IdTimeZone = timeZone.Index;
+                    }
 
                     frmServerRequest.AccReaderTZ_UpdateAccReaderTZ((AccReaderTZInfo) baseEntityInfos[(int) rowTag]);
 

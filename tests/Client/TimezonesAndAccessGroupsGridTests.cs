@@ -208,5 +208,80 @@ namespace Brarenix.Tests.Client
                 service.DeleteNetwork(network);
             }
         }
+
+        [Fact]
+        public void ReadersTickedAfterTheirGroupWasExpandedWithPlus_AreSaved()
+        {
+            BaseNetworkInfo network = service.InsertNetwork(new NetworkInfo { tDesc = "Lobby", bEnabled = true, wType = eNetworkType.TCPIP });
+            BasePanelInfo panel = service.InsertPanel(new PanelInfo { IdNetwork = network.ID, IdHardware = service.GetFreeHardware(network.ID), tDesc = "Lobby 1", bEnabled = true }, null, null, null);
+            try
+            {
+                int[] readers = service.GetReadersByPanel(panel.ID).Select(r => r.ID).ToArray();
+                using (var window = new frmAccessGroup("Lobby Staff"))
+                {
+                    window.Show();
+                    TreeView tree = (TreeView)window.Controls.Find("tvwACG", true).Single();
+                    TreeNode general = tree.Nodes.Cast<TreeNode>().Single(g => g.Text == "General");
+                    // A click on the group's "+" reaches the tree as a click on the group's node.
+                    typeof(TreeView).GetMethod("OnNodeMouseClick", BindingFlags.Instance | BindingFlags.NonPublic)
+                        .Invoke(tree, new object[] { new TreeNodeMouseClickEventArgs(general, MouseButtons.Left, 1, 0, 0) });
+                    foreach (TreeNode reader in general.Nodes.Cast<TreeNode>().Where(n => readers.Contains(((ReaderTimeZoneDTO)n.Tag).ReaderId)))
+                        reader.Checked = true;
+                    ((Button)window.Controls.Find("btnOK", true).Single()).PerformClick();
+
+                    Assert.Equal(readers.OrderBy(r => r), service.GetReadresTZByAcc(window.AccessGroupInfo.ID).Select(r => r.IdReader).OrderBy(r => r));
+                }
+            }
+            finally
+            {
+                service.DeletePanel(panel);
+                service.DeleteNetwork(network);
+            }
+        }
+
+        [Fact]
+        public void AnAccessGroupsGrid_ShowsEachReaderWithItsTimeZone_AndSavesATimeZoneChosenInItsCell()
+        {
+            BaseNetworkInfo network = service.InsertNetwork(new NetworkInfo { tDesc = "Gate", bEnabled = true, wType = eNetworkType.TCPIP });
+            BasePanelInfo panel = service.InsertPanel(new PanelInfo { IdNetwork = network.ID, IdHardware = service.GetFreeHardware(network.ID), tDesc = "Gate 1", bEnabled = true }, null, null, null);
+            frmMain savedMain = Program.frmMainObj;
+            Program.curOperator = new OperatorInfo { Config = eOperatorAuthorized.system };
+            Program.frmMainObj = main;
+            try
+            {
+                ReaderInfo reader = service.GetReadersByPanel(panel.ID)[0];
+                int night = service.InsertTimezone(new TimezoneInfo { tDesc = "Gate night" });
+                int group = service.InsertAccGrp(new AccGrpInfo { tDesc = "Gate staff" });
+                service.InsertMassAccReaderTZ(new[] { new AccReaderTZInfo { IdAccessGroup = group, IdReader = reader.ID, IdTimeZone = 2 } });
+                MainTree.timezonesNode = main.tvwMain.Nodes.Add("strTimeZones");
+                MainTree.timezonesNode.Tag = new CompositeObject(service.GetTimezones(), "Timezones");
+                AccGrpInfo[] groups = service.GetAccessGrp();
+                MainTree.accessGroupsNode = main.tvwMain.Nodes.Add("strAccessGroups");
+                MainTree.accessGroupsNode.Tag = new CompositeObject(groups, "AccessGroups");
+                foreach (AccGrpInfo g in groups)
+                    MainTree.accessGroupsNode.Nodes.Add(g.tDesc).Tag = new CompositeObject(g.TimezoneReaders, "AccReaderTZInfo");
+                frmAccessGroupGrid grid = Assert.IsType<frmAccessGroupGrid>(ClickRoot(MainTree.accessGroupsNode.Nodes[Array.FindIndex(groups, g => g.ID == group)]));
+                grid.RefreshGrid();
+
+                DataGridViewRow row = grid.grdBase.Rows.Cast<DataGridViewRow>().Single();
+                Assert.Equal(reader.tDesc, row.Cells[0].FormattedValue);
+                Assert.Equal("Always", row.Cells["IdTimeZone"].FormattedValue);
+
+                // The user picks the night time zone in the row's cell and leaves it.
+                grid.grdBase.CurrentCell = row.Cells["IdTimeZone"];
+                grid.grdBase.BeginEdit(false);
+                ComboBox combo = (ComboBox)grid.grdBase.EditingControl;
+                combo.SelectedIndex = combo.Items.Cast<object>().Select(i => i.ToString()).ToList().IndexOf("Gate night");
+                grid.grdBase.EndEdit();
+
+                Assert.Equal(night, service.GetReadresTZByAcc(group).Single().IdTimeZone);
+            }
+            finally
+            {
+                Program.frmMainObj = savedMain;
+                service.DeletePanel(panel);
+                service.DeleteNetwork(network);
+            }
+        }
     }
 }

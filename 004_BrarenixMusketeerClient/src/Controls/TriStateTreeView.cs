@@ -45,10 +45,13 @@ namespace Brarenix.Musketeer.Client.Controls
             set { updateDepth = value ? Math.Max(updateDepth, 1) : 0; }
         }
 
-        /// <summary>Raised after a click on a node has been handled (LastClickedNode set).</summary>
+        /// <summary>Raised after a click on a node has been handled.</summary>
         public event TreeNodeMouseClickEventHandler AfterNodeMouseClick;
 
-        /// <summary>The node the user clicked last.</summary>
+        /// <summary>
+        /// The node whose check the tree is passing on to its subtree and parents; null outside
+        /// that cascade (a click on a node's "+" or label sets nothing).
+        /// </summary>
         public TreeNode LastClickedNode { get; private set; }
 
         /// <summary>Marks the tree as updating until the returned object is disposed.</summary>
@@ -61,7 +64,6 @@ namespace Brarenix.Musketeer.Client.Controls
 
         protected override void OnNodeMouseClick(TreeNodeMouseClickEventArgs e)
         {
-            LastClickedNode = e.Node;
             base.OnNodeMouseClick(e);
             AfterNodeMouseClick?.Invoke(this, e);
         }
@@ -74,6 +76,7 @@ namespace Brarenix.Musketeer.Client.Controls
             // Not an update: each node checked in the cascade passes through BeforeCheck, so the
             // tree's owner follows (or cancels) it.
             cascading = true;
+            LastClickedNode = e.Node;
             try
             {
                 SetSubtree(e.Node, e.Node.Checked);
@@ -82,6 +85,7 @@ namespace Brarenix.Musketeer.Client.Controls
             finally
             {
                 cascading = false;
+                LastClickedNode = null;
             }
         }
 
