@@ -871,7 +871,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
             return GetFreeID();
         }
 
-        private int GetFreeID()
+        public int GetFreeID()
         {
             return GetFreeIdStatusMap();
         }

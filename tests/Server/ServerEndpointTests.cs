@@ -50,6 +50,16 @@ namespace Brarenix.Tests.Server
         }
 
         [Fact]
+        public void StatusMap_AddedThroughTheEndpoint_TakesTheStatusMapsFreeId()
+        {
+            int free = service.GetFreeID(LastInterfaces.IStatusMap);
+
+            int id = service.InsertStatusMap(new StatusMapInfo { tDesc = "Lobby map" });
+
+            Assert.Equal(free, id);
+        }
+
+        [Fact]
         public void ClientEmployees_CarryTheDatesTheirCardsAreValidBetween()
         {
             int dep = service.InsertDepartment(new DepartmentInfo { tDesc = "Night shift" });
