@@ -54,7 +54,9 @@ namespace ServiceConsumptionObject
                 if ((now != connected || (loggedOn && !known)) && !Disposed)
                 {
                     connected = now;
-                    OnConnectionStatus(now);
+                    // On a pool thread: a listener that waits (the client's logon dialog) must not
+                    // hold the polls.
+                    ThreadPool.QueueUserWorkItem(state => OnConnectionStatus(now));
                 }
                 loggedOn = known;
             }
