@@ -65,7 +65,7 @@ namespace Brarenix.Tests.Connection
     /// <summary>
     /// Implements only the contracts these tests call; the proxy dispatches by contract.
     /// </summary>
-    public sealed class TestServer : MarshalByRefObject, IRun, IServerStatusOperations
+    public sealed class TestServer : MarshalByRefObject, IRun, IServerStatusOperations, IOperator
     {
         public int AliveCalls;
         public object AliveCaller;
@@ -97,6 +97,14 @@ namespace Brarenix.Tests.Connection
         }
 
         public void Unsubscribe(string consumerName) { Callback = null; }
+
+        // Any password logs the administrator on.
+        public OperatorInfo[] GetOperators() { return new[] { new OperatorInfo { ID = OperatorInfo.ADMINISTRATOR_ID, tDesc = "Administrator" } }; }
+        public OperatorInfo CheckPassword(string strPassword, int id) { return GetOperators()[0]; }
+        public OperatorInfo GetOperatorById(int IdOper) { throw new NotSupportedException(); }
+        public int InsertOperator(OperatorInfo oper) { throw new NotSupportedException(); }
+        public void UpdateOperator(OperatorInfo oper, bool pas) { throw new NotSupportedException(); }
+        public void DeleteOperator(int operID) { throw new NotSupportedException(); }
 
         public override object InitializeLifetimeService() { return null; }
     }
@@ -154,6 +162,35 @@ namespace Brarenix.Tests.Connection
             }
             finally
             {
+                if (withdrawn)
+                    fixture.Publish();
+                PoolingServiceHandling.Instance.ConnectionStatus -= onStatus;
+            }
+        }
+
+        [Fact]
+        public void PoolingService_GoesOnTelling_WhileAListenerWaits()
+        {
+            ManualResetEvent release = new ManualResetEvent(false);
+            AutoResetEvent changed = new AutoResetEvent(false);
+            Action<bool> onStatus = up => { changed.Set(); release.WaitOne(); };
+            PoolingServiceHandling.Instance.ConnectionStatus += onStatus;
+            bool withdrawn = false;
+            try
+            {
+                Thread.Sleep(6000);
+                changed.Reset();
+                fixture.Withdraw();
+                withdrawn = true;
+                // The listener now waits, as the client's logon dialog does.
+                Assert.True(changed.WaitOne(15000));
+                fixture.Publish();
+                withdrawn = false;
+                Assert.True(changed.WaitOne(15000));
+            }
+            finally
+            {
+                release.Set();
                 if (withdrawn)
                     fixture.Publish();
                 PoolingServiceHandling.Instance.ConnectionStatus -= onStatus;
