@@ -45,27 +45,35 @@ namespace Brarenix.Tests.Dortenor
 		}
 
 		[Fact]
-		public void APlateAddedInTheTriggerPlatesGridIsSavedButItsEmptyNewRowIsNot()
+		public void APlateAddedInTheTriggerPlatesGridBesideTwoPlatesIsSavedButItsEmptyNewRowIsNot()
 		{
 			var dba = HistoryTests.OnNewDatabase(() => LocalHelpers.Static<DBAdapter>.Value);
+			var stored = dba.ReadTriggerTable();
+			stored.Rows.Add(null, null, "AB 123 CD", null, "staff");
+			stored.Rows.Add(null, null, "KL 456 MN", null, "visitor");
+			dba.UpdateTriggerTable(stored);
 			using (var form = new TriggerPlatesForm())
 			{
 				var grid = (DataGridView)form.Controls["dataGridView"];
 				form.Shown += (s, e) =>
 				{
 					// typed into the grid's new row, then on to the next new row, then OK
-					grid.CurrentCell = grid.Rows[grid.NewRowIndex].Cells[0];
-					grid.CurrentCell.Value = "xs 75 qr";
-					grid.CurrentCell = grid.CurrentRow.Cells[1];
-					grid.CurrentCell.Value = "staff";
+					var added = grid.Rows[grid.NewRowIndex];
+					grid.CurrentCell = added.Cells[0];
+					grid.BeginEdit(true);
+					grid.EditingControl.Text = "xs 75 qr";
+					grid.CurrentCell = added.Cells[1];
+					grid.BeginEdit(true);
+					grid.EditingControl.Text = "staff";
 					grid.CurrentCell = grid.Rows[grid.NewRowIndex].Cells[0];
 					((Button)form.Controls["buttonOK"]).PerformClick();
 				};
 				form.ShowDialog();
 
-				// read after the save on the database thread, the closed window's grid still bound
-				var plate = Assert.Single(dba.ReadTriggerTable().Rows.Cast<DataRow>());
-				Assert.Equal("xs 75 qr", plate["plate_num"]);
+				// read after the save on the database thread
+				var plates = dba.ReadTriggerTable().Rows.Cast<DataRow>();
+				Assert.Equal(new[] { "AB 123 CD", "KL 456 MN", "xs 75 qr" }, plates.Select(p => (string)p["plate_num"]));
+				var plate = plates.Last();
 				Assert.Equal(MiscFuncs.NormalizePlateNumber("xs 75 qr"), plate["norm_plate_num"]);
 				Assert.Equal("staff", plate["plate_tag"]);
 			}

@@ -2,6 +2,8 @@ namespace DORTENOR.DVRLPR
 {
   using System;
   using System.Collections.Generic;
+  using System.Data;
+  using System.Linq;
   using System.Windows.Forms;
 
   public class TriggerPlatesForm : Form
@@ -11,6 +13,7 @@ namespace DORTENOR.DVRLPR
     private Button buttonOK;
     private DataGridViewTextBoxColumn Plate;
     private DataGridViewTextBoxColumn PlateTag;
+    private readonly DataTable plateTable = LocalHelpers.Static<DBAdapter>.Value.ReadTriggerTable();
 
     #region Designer stuff
 
@@ -97,21 +100,31 @@ namespace DORTENOR.DVRLPR
 
     public TriggerPlatesForm() {
       this.InitializeComponent();
-      // Must be off before DataSource is set, or extra columns are generated. The two designer
-      // columns bind by name to plate_num and plate_tag.
+      // The two designer columns stand by name for plate_num and plate_tag.
       dataGridView.AutoGenerateColumns = false;
       dataGridView.Columns[0].DataPropertyName = "plate_num";
       dataGridView.Columns[1].DataPropertyName = "plate_tag";
-      dataGridView.DataSource = LocalHelpers.Static<DBAdapter>.Value.ReadTriggerTable();
+      // The grid holds the table's values, each grid row its table row in Tag: under Mono a grid
+      // bound to the table loses the row typed into its new row once the table holds two rows.
+      foreach (DataRow row in plateTable.Rows)
+        dataGridView.Rows[dataGridView.Rows.Add(row["plate_num"], row["plate_tag"])].Tag = row;
     }
 
     private void buttonOK_Click(object sender, EventArgs e) {
-      // Assumes DataSource is still the DataTable from ReadTriggerTable; any other type makes this
-      // cast throw. The database thread gets a copy: the rows it drops must not reach the bound grid.
-      var plateTable = (System.Data.DataTable)dataGridView.DataSource;
-      // A row typed into the grid reaches the table only when the grid's current edit ends.
-      BindingContext[plateTable].EndCurrentEdit();
-      LocalHelpers.Static<DBAdapter>.Value.UpdateTriggerTable(plateTable.Copy());
+      // A value typed into the grid reaches its cell only when the grid's current edit ends. The
+      // grid's rows are written back: new ones added, changed values set, removed ones deleted.
+      dataGridView.EndEdit();
+      var removed = plateTable.Rows.Cast<DataRow>().ToList();
+      foreach (DataGridViewRow gridRow in dataGridView.Rows) {
+        if (gridRow.IsNewRow) continue;
+        var row = (DataRow)gridRow.Tag ?? plateTable.Rows.Add();
+        removed.Remove(row);
+        foreach (DataGridViewCell cell in gridRow.Cells)
+          if (!row[cell.OwningColumn.DataPropertyName].Equals(cell.Value ?? DBNull.Value))
+            row[cell.OwningColumn.DataPropertyName] = cell.Value ?? DBNull.Value;
+      }
+      removed.ForEach(row => row.Delete());
+      LocalHelpers.Static<DBAdapter>.Value.UpdateTriggerTable(plateTable);
       this.Close();
     }
 
