@@ -1,4 +1,6 @@
 using System;
+using System.Drawing;
+using System.Drawing.Imaging;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -72,6 +74,50 @@ namespace Brarenix.Tests.Dortenor
 				Application.DoEvents();
 
 				Assert.Equal("XS 75 QR", control("labelPlate").Text);
+			}
+		}
+
+		[Fact]
+		public void AReadWithoutATrendIsDrawnWithoutThePreviousReadsArrow()
+		{
+			var dba = OnNewDatabase(() => LocalHelpers.Static<DBAdapter>.Value);
+			var frame = new MemoryStream();
+			using (var image = new Bitmap(640, 480))
+			{
+				using (var g = Graphics.FromImage(image)) g.Clear(Color.Gray);
+				image.Save(frame, ImageFormat.Jpeg);
+			}
+			var still = Dortenor.Reading("XS 75 QR", CL_Good, DateTime.Now.AddMinutes(-20), 200, 50);
+			var moving = Dortenor.Reading("AB 123 CD", CL_Good, DateTime.Now.AddMinutes(-10), 200, 50);
+			moving.TrendX = -4;
+			moving.TrendY = 2;
+			still.Frame = moving.Frame = frame.ToArray();
+			dba.Insert(still);
+			dba.Insert(moving);
+
+			using (var form = new InvestigationForm(null, false))
+			{
+				form.Show();
+				Func<string, Control> control = name => form.Controls.Find(name, true).Single();
+				// the arrow's lime pixels on the picture panel, as the screen shows them: AB 123 CD's,
+				// then after the search none on XS 75 QR
+				Func<int> arrow = () =>
+				{
+					Application.DoEvents();
+					var panel = control("transparentPanel");
+					using (var shot = new Bitmap(panel.Width, panel.Height))
+					{
+						using (var g = Graphics.FromImage(shot)) g.CopyFromScreen(panel.PointToScreen(Point.Empty), Point.Empty, panel.Size);
+						return Enumerable.Range(0, shot.Width * shot.Height).Select(i => shot.GetPixel(i % shot.Width, i / shot.Width))
+							.Count(c => c.G > c.R + 50 && c.G > c.B + 50);
+					}
+				};
+				Assert.NotEqual(0, arrow());
+
+				control("tbNumberMask").Text = "*5*";
+				((Button)control("button_Search")).PerformClick();
+
+				Assert.Equal(0, arrow());
 			}
 		}
 	}

@@ -1148,10 +1148,12 @@ namespace DORTENOR.DVRLPR
                 new Point(_entry.Corner4X, _entry.Corner4Y)
             };
             // The trend is scaled so its larger component has magnitude 1. TrendX = -4 and TrendY
-            // = 2 give m = 4, _Xnorm = -1 and _Ynorm = 0.5.
+            // = 2 give m = 4, _Xnorm = -1 and _Ynorm = 0.5. A read without a trend gets 0 and 0
+            // (no arrow) rather than keeping the previous read's.
             double tx = Math.Abs(_entry.TrendX);
             double ty = Math.Abs(_entry.TrendY);
             double m = tx >= ty ? tx : ty;
+            _Xnorm = _Ynorm = 0;
             if (m != 0)
             {
                 _Xnorm = _entry.TrendX / m;
