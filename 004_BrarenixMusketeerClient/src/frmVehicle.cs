@@ -44,10 +44,16 @@ namespace Brarenix.Musketeer.Client
         {
             InitializeComponent();
             manufactorModule = new ManufactorBrandModule();
+            // Vehicles need the Users right, as their grid and the vehicle types' window do.
+            if (Program.curOperator.Users != eOperatorAuthorized.Full)
+            {
+                btnOk.Enabled = false;
+                btnNew.Enabled = false;
+            }
         }
 
         /// <summary>
-        /// Fields are copied to the entity in OkClick instead.
+        /// Fields are copied to the entity in ReadVehicle, for OK and New, instead.
         /// </summary>
         protected override  void ControlsToEntity() { }
 
@@ -74,10 +80,20 @@ namespace Brarenix.Musketeer.Client
 
         protected override void OkClick()
         {
+            if (ReadVehicle())
+                base.OkClick();
+        }
+
+        /// <summary>
+        /// Reads the fields into the vehicle after Validate and, for a new one, the plate check:
+        /// false when a check or a list left unchosen keeps it from being saved.
+        /// </summary>
+        private bool ReadVehicle()
+        {
             try
             {
                 if (!Validate())
-                    return;
+                    return false;
                 Cursor = Cursors.WaitCursor;
                 var vehicle = (VehicleInfo)baseEntityInfo;
                 var typesList = baseEntityInfoss[0].Cast<VehicleTypeInfo>().ToArray();
@@ -109,18 +125,19 @@ namespace Brarenix.Musketeer.Client
                     if ((from p in baseEntityInfos.Cast<VehicleInfo>() where p.VehiclePlateInfo == vehicle.VehiclePlateInfo select p.VehiclePlateInfo).Count() >= 1)
                     {
                         MessageBox.Show(Strings.strVehiclePlateShouldBeDifferentFromExistingVehiclePlates);
-                        return;
+                        return false;
                     }
                 }
 
                 baseEntityInfo = vehicle;
                 // Reached only when every field was read: a list left unchosen throws above, is
-                // logged and keeps the dialog open, as failed validation or a duplicate plate does.
-                base.OkClick();
+                // logged and keeps the vehicle unsaved, as failed validation or a duplicate plate does.
+                return true;
             }
             catch (Exception ex)
             {
                 RILCommonDebug.ErrorLog(ex, true);
+                return false;
             }
             finally
             {
@@ -136,6 +153,9 @@ namespace Brarenix.Musketeer.Client
                 // Read the type index before base.NewClick resets the form, then write it onto
                 // whichever item is selected afterwards so the new entity keeps the type.
                 var vehicleType=((CompositeString)cmbVehiclType.SelectedItem).Index;
+                // New saves what OK would save, with the same checks.
+                if (!ReadVehicle())
+                    return;
                 base.NewClick(e);
                 ((CompositeString)cmbVehiclType.SelectedItem).Index = vehicleType;
                 baseEntityInfo.tDesc = cmbVehiclType.Text;

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Drawing;
 using System.Linq;
 using System.Runtime.Remoting;
 using System.Windows.Forms;
@@ -112,6 +113,21 @@ namespace Brarenix.Tests.Client
                 Find<TextBox>(form, "txtNewModel").Text = "Tipo";
                 Find<Button>(form, "btnEditModel").PerformClick();
                 Assert.Equal(new[] { "Punto", "Tipo" }, server.GetManufactorByName("FIAT").Models.OrderBy(m => m));
+            });
+        }
+
+        [Fact]
+        public void TheMakersWindowsToolbarButtons_ShowTheirImages_AboveTheGrid()
+        {
+            WithServer(new MakerServer(), _ =>
+            {
+                using (var makers = new frmManufactorBrand())
+                {
+                    makers.Show();
+                    Application.DoEvents();
+                    Assert.All(makers.tbManufactor.Items.Cast<ToolStripItem>(), b => Assert.Equal(255, ((Bitmap)b.Image).GetPixel(8, 8).A));
+                    Assert.True(makers.grdManufactor.Top >= makers.tbManufactor.Bottom);
+                }
             });
         }
     }

@@ -1,4 +1,5 @@
 using System;
+using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using Brarenix.Musketeer.Client;
@@ -103,6 +104,13 @@ namespace Brarenix.Tests.Client
                     service.GetReaderFormatRuleByReaderFormatId(added.ID).Select(r => r.tDesc));
                 Assert.Equal(0, warnings);
             }
+        }
+
+        [Fact]
+        public void TheToolbarButtons_ShowTheirImages()
+        {
+            using (var formats = new frmReaderType())
+                Assert.All(formats.toolBarReaderType.Items.Cast<ToolStripItem>(), b => Assert.Equal(255, ((Bitmap)b.Image).GetPixel(8, 8).A));
         }
     }
 }

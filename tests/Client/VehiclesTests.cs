@@ -49,13 +49,16 @@ namespace Brarenix.Tests.Client
             }
         }
 
-        [Fact]
-        public void AVehicleWithAListLeftUnchosen_IsNotSaved_AndOnceAllAreChosenIsSavedAsEntered()
+        /// <summary>
+        /// Opens the window of a new car for an operator with the given Users right; removes the
+        /// vehicles it stored and the maker Saab (model 900) afterwards.
+        /// </summary>
+        private void InNewCarWindow(eOperatorAuthorized users, Action<frmVehicle, int[]> user)
         {
             service.InsertMaufactor(new VehicleManufactorInfo { ManufactorNameInfo = "Saab", Models = new List<string> { "900" } });
             OperatorInfo savedOperator = Program.curOperator;
             IACCSService savedService = PoolingServiceHandling.Instance._service;
-            Program.curOperator = new OperatorInfo { Users = eOperatorAuthorized.ReadWrite };
+            Program.curOperator = new OperatorInfo { Users = users };
             PoolingServiceHandling.Instance._service = service;
             int[] before = service.GetVehicleByType(1).Select(v => v.ID).ToArray();
             try
@@ -71,23 +74,9 @@ namespace Brarenix.Tests.Client
                     {
                         window.Show();
                         Application.DoEvents();
-                        Button ok = (Button)window.Controls.Find("btnOk", true).Single();
-                        window.txtVehiclePlate.Text = "SAAB-1";
-
-                        // The colour, maker, model and group are left unchosen.
-                        ok.PerformClick();
-                        Assert.Equal(before, service.GetVehicleByType(1).Select(v => v.ID));
-
-                        Choose(window.cbmColor, "Black");
-                        Choose(window.cmbManufacture, "Saab");
-                        Choose(window.cmbModel, "900");
-                        window.cmbAccessGroup.SelectedIndex = 0;
-                        ok.PerformClick();
+                        user(window, before);
                     }
                 }
-                VehicleInfo stored = service.GetVehicleByType(1).Single(v => v.VehiclePlateInfo == "SAAB-1");
-                Assert.Equal(new[] { "Black", "Saab", "900" }, new[] { stored.VehicleColorInfo, stored.VehicleMakerInfo, stored.VehicleModelInfo });
-                Assert.Equal(before.Length + 1, service.GetVehicleByType(1).Length);
             }
             finally
             {
@@ -96,6 +85,68 @@ namespace Brarenix.Tests.Client
                 service.DeleteManufactor("Saab");
                 Program.curOperator = savedOperator;
                 PoolingServiceHandling.Instance._service = savedService;
+            }
+        }
+
+        [Fact]
+        public void AVehicleWithAListLeftUnchosen_IsNotSaved_AndOnceAllAreChosenIsSavedAsEntered()
+        {
+            InNewCarWindow(eOperatorAuthorized.ReadWrite, (window, before) =>
+            {
+                Button ok = (Button)window.Controls.Find("btnOk", true).Single();
+                window.txtVehiclePlate.Text = "SAAB-1";
+
+                // The colour, maker, model and group are left unchosen.
+                ok.PerformClick();
+                Assert.Equal(before, service.GetVehicleByType(1).Select(v => v.ID));
+
+                Choose(window.cbmColor, "Black");
+                Choose(window.cmbManufacture, "Saab");
+                Choose(window.cmbModel, "900");
+                window.cmbAccessGroup.SelectedIndex = 0;
+                ok.PerformClick();
+                VehicleInfo stored = service.GetVehicleByType(1).Single(v => v.VehiclePlateInfo == "SAAB-1");
+                Assert.Equal(new[] { "Black", "Saab", "900" }, new[] { stored.VehicleColorInfo, stored.VehicleMakerInfo, stored.VehicleModelInfo });
+                Assert.Equal(before.Length + 1, service.GetVehicleByType(1).Length);
+            });
+        }
+
+        [Fact]
+        public void New_SavesTheVehicleAsEntered_AndStartsTheNextOne()
+        {
+            InNewCarWindow(eOperatorAuthorized.ReadWrite, (window, before) =>
+            {
+                window.txtVehiclePlate.Text = "77-777-77";
+                window.txtYear.Text = "2015";
+                Choose(window.cbmColor, "Aqua");
+                Choose(window.cmbManufacture, "Saab");
+                Choose(window.cmbModel, "900");
+                window.cmbAccessGroup.SelectedIndex = 0;
+                ((Button)window.Controls.Find("btnNew", true).Single()).PerformClick();
+
+                VehicleInfo stored = service.GetVehicleByType(1).Single(v => !before.Contains(v.ID));
+                Assert.Equal(new object[] { "77-777-77", 2015, "Aqua", "900" }, new object[] { stored.VehiclePlateInfo, stored.Year, stored.VehicleColorInfo, stored.VehicleModelInfo });
+                Assert.Equal("", window.txtVehiclePlate.Text);
+            });
+        }
+
+        [Fact]
+        public void AnOperatorWithoutTheUsersRight_CannotSaveAVehicle()
+        {
+            InNewCarWindow(eOperatorAuthorized.None, (window, before) =>
+                Assert.Equal(new[] { false, false }, new[] { "btnOk", "btnNew" }.Select(b => window.Controls.Find(b, true).Single().Enabled)));
+        }
+
+        [Fact]
+        public void TheOwnerList_ShowsItsUsers()
+        {
+            EmployeeInfo[] users = Enumerable.Range(1, 5).Select(i => new EmployeeInfo { ID = i, tDesc = "User " + i }).ToArray();
+            using (var owners = new frmOwnerUser(users))
+            {
+                owners.Show();
+                Application.DoEvents();
+                ListBox list = (ListBox)owners.Controls.Find("lstItems", true).Single();
+                Assert.True(list.ClientSize.Height >= users.Length * list.ItemHeight);
             }
         }
 
