@@ -152,10 +152,19 @@ namespace Brarenix.Musketeer.Client
             toolBarMain.Items.Add(NewButton("DeleteRow", Strings.strDelete, delegate { DeleteClick(); }));
             toolBarMain.Items.Add(NewButton("AddToStatusMap", Strings.strAddToStatusMap, delegate { AddToStatusMapClick(); }));
             toolBarMain.Items["AddToStatusMap"].Enabled = false;
-            // A grid without a window of its own (CreateNewForm left as the base's) has nothing to add through.
-            toolBarMain.Items["InsertRow"].Available = GetType().GetMethod("CreateNewForm").DeclaringType != typeof(frmBaseGrid);
+            // A grid without a window of its own (CreateNewForm left as the base's) has nothing to add or edit through.
+            toolBarMain.Items["InsertRow"].Available = Overrides("CreateNewForm");
+            toolBarMain.Items["EditRow"].Available = Overrides("CreateNewForm");
             Controls.Add(grdBase);
             Controls.Add(toolBarMain);
+        }
+
+        /// <summary>
+        /// Whether the grid has its own method (a window, a save) in place of the base's.
+        /// </summary>
+        private bool Overrides(string method)
+        {
+            return GetType().GetMethod(method).DeclaringType != typeof(frmBaseGrid);
         }
 
         private static ToolStripButton NewButton(string name, string text, EventHandler click)
@@ -210,6 +219,12 @@ namespace Brarenix.Musketeer.Client
             }
             if (grdBase.Columns.Count == 0)
                 AddColumn("TextBox", "tDesc", Strings.strDescription, String.Empty);
+            // Nor does it take a typed cell, unless it saves its rows itself (UpdateEntity).
+            if (!Overrides("CreateNewForm") && !Overrides("UpdateEntity"))
+            {
+                foreach (DataGridViewColumn c in grdBase.Columns)
+                    c.ReadOnly = true;
+            }
         }
 
         /// <summary>
@@ -595,7 +610,7 @@ namespace Brarenix.Musketeer.Client
         }
 
         /// <summary>
-        /// Whether the grid may take no new entity now; isInsertable follows it.
+        /// Whether the grid may take no new entity now (its limit).
         /// </summary>
         public virtual bool SetNotInsertable()
         {
@@ -603,9 +618,14 @@ namespace Brarenix.Musketeer.Client
             return max > 0 && baseEntityInfos.Length >= max;
         }
 
+        /// <summary>
+        /// Turns adding off while the grid's own rule (isInsertable, which the grids set before
+        /// they call this) or its limit refuses a new entity.
+        /// </summary>
         protected virtual void SetInsert()
         {
-            isInsertable = !SetNotInsertable();
+            if (!isInsertable || SetNotInsertable())
+                toolBarMain.Items["InsertRow"].Enabled = false;
         }
 
         /// <summary>

@@ -91,7 +91,10 @@ namespace Brarenix.Musketeer.Client
             try
             {
                 base.InsertEntity(rowIndex);
-                newEntity.ID = frmServerRequest.Employees_InsertEmployee((EmployeeInfo)newEntity);
+                int id = frmServerRequest.Employees_InsertEmployee((EmployeeInfo)newEntity);
+                // The row and the node show the user as the server stored it (its user number), as
+                // an edited one is read again.
+                newEntity = baseEntityInfos[baseEntityInfos.Length - 1] = frmServerRequest.Employees_GetEmployeeByNumber(id, false);
                 MainGuiHelper.UpdateRootNode(baseEntityInfos.Cast<object>().ToArray(), frmMain.currentNode);
             }
             catch (Exception excep)

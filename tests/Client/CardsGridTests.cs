@@ -120,6 +120,32 @@ namespace Brarenix.Tests.Client
                 Program.curOperator = savedOperator;
             }
         }
+
+        [Fact]
+        public void TheCardsGrid_HavingNoCardWindow_TakesNoTypedSiteCode_AndOffersNoEdit()
+        {
+            OperatorInfo savedOperator = Program.curOperator;
+            IACCSService savedService = PoolingServiceHandling.Instance._service;
+            PoolingServiceHandling.Instance._service = (IACCSService)new EmployeesServer().GetTransparentProxy();
+            Program.curOperator = new OperatorInfo { Users = eOperatorAuthorized.ReadWrite };
+            try
+            {
+                using (frmCardsGrid cards = new frmCardsGrid(new BaseEntityInfo[] { new CardInfo { ID = 1, iSiteCode = 5 } }))
+                using (frmDepartmentsUsersGrid departments = new frmDepartmentsUsersGrid(new BaseEntityInfo[0]))
+                {
+                    cards.Show();
+                    cards.grdBase.CurrentCell = cards.grdBase.Rows[0].Cells["coliSiteCode"];
+                    Assert.False(cards.grdBase.BeginEdit(true));
+                    Assert.False(cards.toolBarMain.Items["EditRow"].Available);
+                    Assert.True(departments.toolBarMain.Items["EditRow"].Available);
+                }
+            }
+            finally
+            {
+                PoolingServiceHandling.Instance._service = savedService;
+                Program.curOperator = savedOperator;
+            }
+        }
     }
 
     /// <summary>

@@ -1,9 +1,38 @@
+using System;
+using System.Runtime.Remoting;
+using System.Runtime.Remoting.Messaging;
+using System.Runtime.Remoting.Proxies;
 using Brarenix.Musketeer.Client;
+using Brarenix.Musketeer.Shared.ACCSInterface;
 using Brarenix.Musketeer.Shared.ACEntities;
+using ServiceConsumptionObject;
 using Xunit;
+using IMessage = System.Runtime.Remoting.Messaging.IMessage;
 
 namespace Brarenix.Tests.Client
 {
+    /// <summary>
+    /// A server that answers that no access area can take a car parking, and nothing else.
+    /// </summary>
+    public sealed class NoParkingAreasServer : RealProxy, IRemotingTypeInfo
+    {
+        public NoParkingAreasServer() : base(typeof(IACCSService))
+        {
+        }
+
+        public string TypeName { get; set; }
+
+        public bool CanCastTo(Type fromType, object o) { return true; }
+
+        public override IMessage Invoke(IMessage msg)
+        {
+            var call = (IMethodCallMessage)msg;
+            if (call.MethodName != "GetAvailableAccessAreasForCarParking")
+                return new ReturnMessage(new NotSupportedException(call.MethodName), call);
+            return new ReturnMessage(new AccAreaInfo[0], null, 0, null, call);
+        }
+    }
+
     /// <summary>
     /// The grids' toolbar follows each grid's own rules (the camera-server licence, the built-in
     /// vehicle type, the operator's rights over the grid's own items), which the base grid's
@@ -33,6 +62,28 @@ namespace Brarenix.Tests.Client
             {
                 Program.curOperator = savedOperator;
                 Program._LicenseInfo = savedLicence;
+            }
+        }
+
+        [Fact]
+        public void WhileNoAreaCanTakeACarParking_TheCarParkingsGridCannotAdd()
+        {
+            OperatorInfo savedOperator = Program.curOperator;
+            IACCSService savedService = PoolingServiceHandling.Instance._service;
+            Program.curOperator = new OperatorInfo { Config = eOperatorAuthorized.Full };
+            PoolingServiceHandling.Instance._service = (IACCSService)new NoParkingAreasServer().GetTransparentProxy();
+            try
+            {
+                using (frmCarParkingsGrid grid = new frmCarParkingsGrid(new AccAreaInfo[0]))
+                {
+                    grid.RefreshGrid();
+                    Assert.False(grid.toolBarMain.Items["InsertRow"].Enabled);
+                }
+            }
+            finally
+            {
+                Program.curOperator = savedOperator;
+                PoolingServiceHandling.Instance._service = savedService;
             }
         }
 

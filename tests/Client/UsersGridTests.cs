@@ -90,6 +90,36 @@ namespace Brarenix.Tests.Client
         }
 
         [Fact]
+        public void AUserAddedInTheGrid_ShowsTheUserNumberTheServerGaveIt_InItsRowAndNode()
+        {
+            TreeNode node = new TreeNode { Tag = new CompositeObject(new EmployeeInfo[0], 0, "UserFilter") };
+            TreeNode savedCurrent = frmMain.currentNode;
+            IACCSService savedService = PoolingServiceHandling.Instance._service;
+            frmMain.currentNode = node;
+            PoolingServiceHandling.Instance._service = service;
+            try
+            {
+                AsOperatorWithUsersRight(() =>
+                {
+                    BaseEntityInfo[][] offered = { new BaseEntityInfo[] { new AccGrpInfo { ID = 1 } }, new BaseEntityInfo[] { new DepartmentInfo { ID = 1 } } };
+                    using (var grid = new frmUserFilterGrid(offered, new EmployeeInfo[0]))
+                    {
+                        SaveThroughWindow(grid, 0, false, "Black");
+                        int number = service.GetEmployeeByNumber(grid.baseEntityInfos[0].ID, false).EmpNumCompany;
+                        Assert.NotEqual(0, number);
+                        Assert.Equal(number.ToString(), grid.grdBase.Rows[0].Cells["colEmpNumCompany"].FormattedValue);
+                        Assert.Equal(number, NodeEx.GetArray<EmployeeInfo>(node)[0].EmpNumCompany);
+                    }
+                });
+            }
+            finally
+            {
+                frmMain.currentNode = savedCurrent;
+                PoolingServiceHandling.Instance._service = savedService;
+            }
+        }
+
+        [Fact]
         public void AUserEditedRightAfterItWasAdded_KeepsTheDatesTheServerHolds()
         {
             var start = new DateTime(2020, 1, 2);
