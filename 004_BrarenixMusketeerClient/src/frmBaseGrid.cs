@@ -775,6 +775,10 @@ namespace Brarenix.Musketeer.Client
                 if (DeleteValidation((int)row.Tag))
                     DeleteEntity(row.Index, row.Tag);
             }
+            // Adding follows the grid's rules again, as after a refresh (a deleted car parking
+            // frees its area).
+            toolBarMain.Items["InsertRow"].Enabled = true;
+            SetRow();
             SetEdit();
         }
 
