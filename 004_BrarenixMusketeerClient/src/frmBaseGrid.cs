@@ -155,6 +155,9 @@ namespace Brarenix.Musketeer.Client
             // A grid without a window of its own (CreateNewForm left as the base's) has nothing to add or edit through.
             toolBarMain.Items["InsertRow"].Available = Overrides("CreateNewForm");
             toolBarMain.Items["EditRow"].Available = Overrides("CreateNewForm");
+            // One that saves its rows itself (a panel's outputs) saves a typed cell once it is left.
+            if (!Overrides("CreateNewForm") && Overrides("UpdateEntity"))
+                grdBase.CellEndEdit += delegate(object sender, DataGridViewCellEventArgs e) { UpdateEntity(e.RowIndex, grdBase.Rows[e.RowIndex].Tag); };
             Controls.Add(grdBase);
             Controls.Add(toolBarMain);
         }

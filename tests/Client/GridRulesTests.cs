@@ -34,6 +34,31 @@ namespace Brarenix.Tests.Client
     }
 
     /// <summary>
+    /// A server that keeps the output it is asked to update, and does nothing else.
+    /// </summary>
+    public sealed class OutputsServer : RealProxy, IRemotingTypeInfo
+    {
+        public InOutInfo Updated;
+
+        public OutputsServer() : base(typeof(IACCSService))
+        {
+        }
+
+        public string TypeName { get; set; }
+
+        public bool CanCastTo(Type fromType, object o) { return true; }
+
+        public override IMessage Invoke(IMessage msg)
+        {
+            var call = (IMethodCallMessage)msg;
+            if (call.MethodName != "UpdateOutput")
+                return new ReturnMessage(new NotSupportedException(call.MethodName), call);
+            Updated = (InOutInfo)call.Args[0];
+            return new ReturnMessage(null, null, 0, null, call);
+        }
+    }
+
+    /// <summary>
     /// The grids' toolbar follows each grid's own rules (the camera-server licence, the built-in
     /// vehicle type, the operator's rights over the grid's own items), which the base grid's
     /// selection rules must not undo.
@@ -78,6 +103,34 @@ namespace Brarenix.Tests.Client
                 {
                     grid.RefreshGrid();
                     Assert.False(grid.toolBarMain.Items["InsertRow"].Enabled);
+                }
+            }
+            finally
+            {
+                Program.curOperator = savedOperator;
+                PoolingServiceHandling.Instance._service = savedService;
+            }
+        }
+
+        [Fact]
+        public void ADescriptionTypedIntoAPanelsOutputsGrid_IsSavedOnceItsCellIsLeft()
+        {
+            OperatorInfo savedOperator = Program.curOperator;
+            IACCSService savedService = PoolingServiceHandling.Instance._service;
+            OutputsServer server = new OutputsServer();
+            Program.curOperator = new OperatorInfo { Networks = eOperatorAuthorized.Write };
+            PoolingServiceHandling.Instance._service = (IACCSService)server.GetTransparentProxy();
+            try
+            {
+                using (frmOutputsGrid grid = new frmOutputsGrid(new BaseEntityInfo[] { new InOutInfo { ID = 4, IdInOut = 1, tDesc = "Gate", eInfType = eInfoType.Output } }, new PanelInfo { ID = 1, tDesc = "Panel" }, 0))
+                {
+                    grid.Show();
+                    grid.RefreshGrid();
+                    grid.grdBase.CurrentCell = grid.grdBase.Rows[0].Cells["tDesc"];
+                    Assert.True(grid.grdBase.BeginEdit(true));
+                    grid.grdBase.EditingControl.Text = "Barrier";
+                    grid.grdBase.EndEdit();
+                    Assert.Equal("Barrier", server.Updated.tDesc);
                 }
             }
             finally
