@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Linq;
 using Brarenix.Musketeer.Server.ACDAL;
 using Brarenix.Musketeer.Shared.ACEntities;
@@ -108,6 +109,24 @@ namespace Brarenix.Tests.ServerDAL
                 Assert.Equal("Warehouse", listed.tDesc);
                 Assert.Equal(new byte[] { 10, 0, 0, 7 }, listed.wIp);
                 Assert.Equal(2, BaseDB<HlxAutomationSettingsDB>.Instance.GetHlxAutomationSettingsInfo(id).PGM.Count);
+            }
+            finally
+            {
+                db.DeleteHlxPanelInfo(id);
+            }
+        }
+
+        [Fact]
+        public void AnHlx20PanelsTwoEntryDelays_AreStoredAndReadBack()
+        {
+            HlxPanelDB db = BaseDB<HlxPanelDB>.Instance;
+            int id = db.InsertHlxPanelInfo(new HLX20PanelInfo { tDesc = "Shop", wType = eHlxNetworkType.Serial, iPort = 7 }).ID;
+            try
+            {
+                var delays = new HlxDelays20Info { ID = id, wExitDelay = 50 };
+                delays.arrEntryDelay = new List<byte> { 20, 45 };
+                BaseDB<HlxDelaysDB>.Instance.UpdateHlxDelaysInfo(delays);
+                Assert.Equal(new byte[] { 20, 45 }, ((HlxDelays20Info)BaseDB<HlxDelaysDB>.Instance.GetHlxDelaysInfo(id)).arrEntryDelay);
             }
             finally
             {
