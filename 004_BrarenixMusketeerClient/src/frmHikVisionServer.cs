@@ -1,6 +1,7 @@
 using System;
 using System.Windows.Forms;
 using Brarenix.Musketeer.Shared.ACEntities;
+using Brarenix.Musketeer.Shared.CommonHelpers;
 using Brarenix.Musketeer.Shared.RILShared;
 using Brarenix.Musketeer.Shared.SharedResources.Resources;
 
@@ -37,6 +38,31 @@ namespace Brarenix.Musketeer.Client
             {
                 RILCommonDebug.ErrorLog(error);
             }
+        }
+
+        protected override void EntityToControls()
+        {
+            HikVisionServerInfo server = (HikVisionServerInfo)baseEntityInfo;
+            txtDescription.Text = server.tDesc;
+            ipaddrServer.Text = server.tIPAddress ?? "0.0.0.0";
+            // A new server (no port yet) keeps the form's default port.
+            if (server.iTCPPort > 0)
+                nudPort.Value = server.iTCPPort;
+            txtUserName.Text = server.tUsername;
+            txtPassword.Text = server.tPassword;
+            cmbChanels.SelectedIndex = MainHelper.GetComboIndexbyCompositeStringIndex(cmbChanels, (int)server.eDVRChanels);
+        }
+
+        protected override void ControlsToEntity()
+        {
+            HikVisionServerInfo server = (HikVisionServerInfo)baseEntityInfo;
+            server.tDesc = txtDescription.Text.Trim();
+            server.tIPAddress = ipaddrServer.Text;
+            server.iTCPPort = (int)nudPort.Value;
+            server.tUsername = txtUserName.Text;
+            server.tPassword = txtPassword.Text;
+            if (cmbChanels.SelectedItem is CompositeObject)
+                server.eDVRChanels = (eHikVisionDVRChanels)((CompositeObject)cmbChanels.SelectedItem).Index;
         }
 
         /// <summary>

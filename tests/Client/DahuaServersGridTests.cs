@@ -10,7 +10,7 @@ namespace Brarenix.Tests.Client
 {
     /// <summary>
     /// The Dahua servers grid against the server: a server deleted in the grid is gone from the
-    /// server together with its cameras.
+    /// server together with its cameras; a HikVision server's window shows the stored server.
     /// </summary>
     [Collection("Server")]
     public class DahuaServersGridTests
@@ -49,6 +49,29 @@ namespace Brarenix.Tests.Client
             {
                 Program.curOperator = savedOperator;
                 PoolingServiceHandling.Instance._service = savedService;
+            }
+        }
+
+        [Fact]
+        public void AHikVisionServerOpenedForEdit_ShowsItsAddressPortAndUser()
+        {
+            OperatorInfo savedOperator = Program.curOperator;
+            Program.curOperator = new OperatorInfo { Networks = eOperatorAuthorized.Read };
+            try
+            {
+                var recorder = new HikVisionServerInfo { ID = 1, tDesc = "Hall recorder", tIPAddress = "192.168.1.60", iTCPPort = 8000, tUsername = "admin" };
+                using (var window = new frmHikVisionServer(new BaseEntityInfo[] { recorder }, null, 0, true))
+                {
+                    window.Show();
+                    Assert.Equal("Hall recorder", window.txtDescription.Text);
+                    Assert.Equal("192.168.1.60", window.ipaddrServer.Text);
+                    Assert.Equal(8000, window.nudPort.Value);
+                    Assert.Equal("admin", window.txtUserName.Text);
+                }
+            }
+            finally
+            {
+                Program.curOperator = savedOperator;
             }
         }
     }
