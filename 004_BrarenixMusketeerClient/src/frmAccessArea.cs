@@ -73,6 +73,20 @@ namespace Brarenix.Musketeer.Client
 
         #endregion Public Functions
 
+        /// <summary>
+        /// The tree node of the area a new area goes under: the clicked area's, or the main area's
+        /// (the root's first node) when the access areas root was clicked, as its grid puts a new
+        /// area under the main area.
+        /// </summary>
+        private static TreeNode ParentNode
+        {
+            get
+            {
+                TreeNode node = Program.frmMainObj.e.Node;
+                return node == MainTree.accessAreasNode ? node.Nodes[0] : node;
+            }
+        }
+
         #region Double API Functions
 
         protected override void OkClick()
@@ -178,9 +192,9 @@ namespace Brarenix.Musketeer.Client
             {
                 base.EntityToControls();
                 var accAreaInfos = NodeEx.GetArray<AccAreaInfo>(MainTree.accessAreasNode);
-                // Only the first area whose tDesc equals the clicked node's text is used. If none
+                // Only the first area whose tDesc equals the parent node's text is used. If none
                 // matches, idAccessArea and idLevel keep their earlier values.
-                foreach (AccAreaInfo accAreaInfo in accAreaInfos.Where(info => info.tDesc == frmGrid.fMain.e.Node.Text))
+                foreach (AccAreaInfo accAreaInfo in accAreaInfos.Where(info => info.tDesc == ParentNode.Text))
                 {
                     idAccessArea = accAreaInfo.ID;
                     idLevel = accAreaInfo.IdLevel;
@@ -286,10 +300,10 @@ namespace Brarenix.Musketeer.Client
                     baseEntityInfo.ID = frmServerRequest.AccessArea_InsertAccessArea((AccAreaInfo)baseEntityInfo);
                     
                     InsertAreaReaders();
-                    int[] path = MainGuiHelper.GetPathByNode(Program.frmMainObj.e.Node);
+                    int[] path = MainGuiHelper.GetPathByNode(ParentNode);
                     // The child count before the reload is where the new area is expected
                     // afterwards. With 3 children, it is opened at index 3.
-                    int index = Program.frmMainObj.e.Node.Nodes.Count;
+                    int index = ParentNode.Nodes.Count;
                     AccessAreasNode.thisNode.GetEntities();
                     TreeNode updatedNode = MainGuiHelper.GetNodeByPath(Program.frmMainObj.tvwMain, path);
                     TreeNodeMouseClickEventArgs arg = new TreeNodeMouseClickEventArgs(updatedNode.Nodes[index], MouseButtons.Left, 1, Program.frmMainObj.e.X, Program.frmMainObj.e.Y);
@@ -312,12 +326,12 @@ namespace Brarenix.Musketeer.Client
                     txtDescription.Enabled = false;
                 if (!isUpdateOperation) //if insert
                 {
-                    int[] path = MainGuiHelper.GetPathByNode(Program.frmMainObj.e.Node);
-                    // The default name is built from the tree path. Entries before index 3 are
-                    // skipped, and each later entry is shown one-based. For example, path
-                    // [0,0,0,1,0] gives "Access Area 1.2.1.".
+                    int[] path = MainGuiHelper.GetPathByNode(ParentNode);
+                    // The default name is built from the tree path. The entries up to the main
+                    // area's are skipped, and each later entry is shown one-based. For example,
+                    // with the main area at [5,0], path [5,0,1,0] gives "Access Area 1.2.1.".
                     string currAccessArea = Strings.strAccessArea + " 1.";
-                    for (int i = 3; i < path.Length; i++)
+                    for (int i = MainGuiHelper.GetPathByNode(MainTree.accessAreasNode).Length + 1; i < path.Length; i++)
                         currAccessArea += path[i] + 1 + ".";
 
                     // Appends the first suffix from 1 to 128 not used by a sibling, compared
@@ -326,7 +340,7 @@ namespace Brarenix.Musketeer.Client
                     for (int j = 1; j <= 128; j++)
                     {
                         string candidate = currAccessArea + j;
-                        if (Program.frmMainObj.e.Node.Nodes.Cast<TreeNode>().All(node => !string.Equals(candidate, node.Text, StringComparison.CurrentCultureIgnoreCase)))
+                        if (ParentNode.Nodes.Cast<TreeNode>().All(node => !string.Equals(candidate, node.Text, StringComparison.CurrentCultureIgnoreCase)))
                         {
                             currAccessArea += j.ToString(CultureInfo.InvariantCulture);
                             break;

@@ -14,8 +14,9 @@ namespace Brarenix.Tests.Client
 {
     /// <summary>
     /// What a tree node's menu opens: an HLX panel's windows keep their designers' controls, an
-    /// access area is deleted on the server unless a global anti-passback uses it, and a network
-    /// offers Modem only where the modem window takes it.
+    /// access area is deleted on the server unless a global anti-passback uses it, an area added
+    /// from the areas' grid goes where its window's name and readers say, and a network offers
+    /// Modem only where the modem window takes it.
     /// </summary>
     [Collection("Server")]
     public class NodeMenuWindowsTests
@@ -88,6 +89,53 @@ namespace Brarenix.Tests.Client
             {
                 service.DeleteGlobalAp(gate);
                 service.DeleteAccessAreaWithAccInfo(service.GetAccessAreaByID(used));
+                Program.frmMainObj = null;
+                Program.curOperator = savedOperator;
+                PoolingServiceHandling.Instance._service = savedService;
+            }
+        }
+
+        [Fact]
+        public void AnAreaAddedFromTheRootsGrid_GoesUnderTheMainArea_WithItsLevelsReaders_AndOpens_AndOneUnderItIsNamedAfterIt()
+        {
+            BaseNetworkInfo network = service.InsertNetwork(new NetworkInfo { tDesc = "Areas", bEnabled = true, wType = eNetworkType.TCPIP });
+            BasePanelInfo panel = service.InsertPanel(new PanelInfo { IdNetwork = network.ID, IdHardware = service.GetFreeHardware(network.ID), tDesc = "Areas 1", bEnabled = true }, null, null, null);
+            int[] readers = service.GetReadersByPanel(panel.ID).Select(r => r.ID).ToArray();
+            int[] before = service.GetAccessArea().Select(a => a.ID).ToArray();
+            int sibling = service.InsertAccessArea(new AccAreaInfo { tDesc = "Access Area 1.1", IdParent = 1, IdLevel = 1 });
+            service.InsertAreaReaders(new[] { new AccAreaReaderInfo { IdReader = readers[0], IdAccessArea = sibling, bExit = true } }, sibling);
+            OperatorInfo savedOperator = Program.curOperator;
+            IACCSService savedService = PoolingServiceHandling.Instance._service;
+            Program.curOperator = new OperatorInfo { Config = eOperatorAuthorized.AUTH_V };
+            PoolingServiceHandling.Instance._service = service;
+            try
+            {
+                using (Program.frmMainObj = new frmMain())
+                {
+                    MainTree.accessAreasNode = Program.frmMainObj.tvwMain.Nodes.Add("strAccessAreas");
+                    new AccessAreasNode().GetEntities();
+                    Program.frmMainObj.tvwMain_NodeMouseClick(Program.frmMainObj.tvwMain, new TreeNodeMouseClickEventArgs(MainTree.accessAreasNode, MouseButtons.Left, 1, 0, 0));
+                    frmAccessArea window = (frmAccessArea)frmMain.frm.CreateNewForm();
+                    window.Show();
+                    // A new sibling of Access Area 1.1, on its level, where the sibling's exit reader is taken.
+                    string name = window.Controls.Find("txtDescription", true).Single().Text;
+                    Assert.DoesNotContain(service.GetAccessArea(), a => a.tDesc == name);
+                    Assert.DoesNotContain(window.selectionListExit.lstAvailable.Items.Cast<AccAreaReaderInfo>(), r => r.IdReader == readers[0]);
+                    window.selectionListExit.FillSelectedList(new object[] { window.selectionListExit.lstAvailable.Items[0] });
+                    window.selectionListEnter.FillSelectedList(new object[] { window.selectionListEnter.lstAvailable.Items[0] });
+                    ((Button)window.Controls.Find("btnOk", true).Single()).PerformClick();
+                    TreeNode added = Program.frmMainObj.tvwMain.SelectedNode;
+                    Assert.Equal(name, added.Text);
+                    using (Form under = frmMain.frm.CreateNewForm())
+                        Assert.Equal("Access Area 1." + (added.Index + 1) + ".1", under.Controls.Find("txtDescription", true).Single().Text);
+                }
+            }
+            finally
+            {
+                foreach (AccAreaInfo area in service.GetAccessArea().Where(a => !before.Contains(a.ID)))
+                    service.DeleteAccessAreaWithAccInfo(area);
+                service.DeletePanel(panel);
+                service.DeleteNetwork(network);
                 Program.frmMainObj = null;
                 Program.curOperator = savedOperator;
                 PoolingServiceHandling.Instance._service = savedService;
