@@ -95,6 +95,9 @@ namespace Brarenix.Musketeer.Client
             StatusMapInfo map = baseEntityInfo as StatusMapInfo;
             if (map == null || map.ID <= 0)
                 return;
+            // The maps of the grid and the tree come without their pictures: the map asks for its own.
+            if (map.imgBytes == null || map.imgBytes.Length == 0)
+                map.imgBytes = frmServerRequest.StatusMaps_GetStatusMapBackroundImage(map.ID);
             if (map.imgBytes != null && map.imgBytes.Length > 0)
             {
                 using (MemoryStream ms = new MemoryStream(map.imgBytes))

@@ -213,9 +213,9 @@ namespace Brarenix.Musketeer.Client
 					grdBase.Rows[0].Cells[0].Selected = false;
 					grdBase.Rows[grdBase.Rows.Count - 1].Cells[0].Selected = false;
 				}
-				// A focus row outside one page resets to 0. For example, with RowsPerPage 20,
-				// focusRow 20 becomes 0.
-				if (this.focusRow >= Settings.Default.RowsPerPage)
+				// A focus row outside one page, or none (-1), resets to 0. For example, with
+				// RowsPerPage 20, focusRow 20 becomes 0.
+				if (this.focusRow >= Settings.Default.RowsPerPage || this.focusRow < 0)
 				{
 					this.focusRow = 0;
 				}

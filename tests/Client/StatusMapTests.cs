@@ -4,14 +4,25 @@ using System.IO;
 using System.Linq;
 using System.Runtime.Serialization.Formatters.Binary;
 using Brarenix.Musketeer.Client;
+using Brarenix.Musketeer.Shared.ACCSInterface;
 using Brarenix.Musketeer.Shared.ACEntities;
 using Brarenix.Musketeer.Shared.BrarenixSystemEventArgs;
+using Brarenix.Tests.Server;
+using ServiceConsumptionObject;
 using Xunit;
 
 namespace Brarenix.Tests.Client
 {
+    [Collection("Server")]
     public class StatusMapTests
     {
+        private readonly IACCSService service;
+
+        public StatusMapTests(ServerFixture fixture)
+        {
+            service = fixture.Service;
+        }
+
         private static byte[] FontBytes()
         {
             using (MemoryStream ms = new MemoryStream())
@@ -111,6 +122,63 @@ namespace Brarenix.Tests.Client
             control.AddSmItem(new StatusMapInfo { ID = 4, tDesc = "other" });
             Assert.Equal(new[] { 3, 4 }, control.Controls.OfType<SmItemStatusMap>().Select(i => i.EntityID).OrderBy(i => i).ToArray());
             Assert.Equal(ShowOnMapStatus.Off, control.Controls.OfType<SmItemStatusMap>().First().Info.Alarm);
+        }
+
+        [Fact]
+        public void ASavedMap_OpenedFromTheMapsTheTreeReads_ShowsItsPicture()
+        {
+            OperatorInfo saved = Program.curOperator;
+            IACCSService savedService = PoolingServiceHandling.Instance._service;
+            Program.curOperator = new OperatorInfo { Events = eOperatorAuthorized.Enable };
+            PoolingServiceHandling.Instance._service = service;
+            try
+            {
+                byte[] picture;
+                using (MemoryStream ms = new MemoryStream())
+                {
+                    new Bitmap(120, 80).Save(ms, System.Drawing.Imaging.ImageFormat.Png);
+                    picture = ms.ToArray();
+                }
+                int id = ((IStatusMap)service).InsertStatusMap(new StatusMapInfo { tDesc = "Lobby", imgBytes = picture });
+                StatusMapInfo listed = ((IStatusMap)service).GetStatusMapsByMapParentID(0).Single(m => m.ID == id);
+
+                using (frmStatusMap map = new frmStatusMap(new BaseEntityInfo[] { listed }, null, 0, true, true))
+                {
+                    map.Show();
+                    Assert.NotNull(map.smControl.BackgroundImage);
+                    Assert.Equal(new Size(120, 80), map.smControl.BackgroundImage.Size);
+                }
+            }
+            finally
+            {
+                Program.curOperator = saved;
+                PoolingServiceHandling.Instance._service = savedService;
+            }
+        }
+
+        [Fact]
+        public void TheMapsGrid_ShowsItsFirstMapSelected_SoItCanBeOpenedWithEdit()
+        {
+            OperatorInfo saved = Program.curOperator;
+            frmMain savedMain = Program.frmMainObj;
+            Program.curOperator = new OperatorInfo { Events = eOperatorAuthorized.Enable };
+            try
+            {
+                using (frmMain main = new frmMain())
+                using (frmStatusMapsGrid grid = new frmStatusMapsGrid(new BaseEntityInfo[] { new StatusMapInfo { ID = 1, tDesc = "Lobby" }, new StatusMapInfo { ID = 2, tDesc = "Yard" } }))
+                {
+                    Program.frmMainObj = main;
+                    grid.Show();
+                    grid.RefreshGrid();
+                    Assert.True(grid.grdBase.Rows[0].Selected);
+                    Assert.True(grid.toolBarMain.Items["EditRow"].Enabled);
+                }
+            }
+            finally
+            {
+                Program.curOperator = saved;
+                Program.frmMainObj = savedMain;
+            }
         }
     }
 }
