@@ -214,12 +214,16 @@ namespace Brarenix.Musketeer.Client
                 {
                     // Passing 0 as the area ID because the new area has none yet.
                     accAreaReaderInfos = frmServerRequest.AreaRead_GetAvailableEnterAndExitByLevel(idLevel, 0);
+                    // A reader offered on both sides is one object in both lists, as AvailableToSelected
+                    // and SelectedToAvailable find it on the other side by the object itself.
+                    accAreaReaderInfos[1] = accAreaReaderInfos[1].Select(exit => accAreaReaderInfos[0].FirstOrDefault(enter => enter.IdReader == exit.IdReader) ?? exit).ToArray();
                     selectionListEnter.FillAvailableList(accAreaReaderInfos[0].Cast<object>().ToArray());
                     selectionListExit.FillAvailableList(accAreaReaderInfos[1].Cast<object>().ToArray());
                 }
                 else
                 {
                     accAreaReaderInfos = frmServerRequest.AreaRead_GetEnterAndExitByLevel(idLevel, idAccessArea);
+                    accAreaReaderInfos[1] = accAreaReaderInfos[1].Select(exit => accAreaReaderInfos[0].FirstOrDefault(enter => enter.IdReader == exit.IdReader) ?? exit).ToArray();
                     selectionListEnter.FillAvailableList(accAreaReaderInfos[0].Cast<object>().ToArray());
                     selectionListExit.FillAvailableList(accAreaReaderInfos[1].Cast<object>().ToArray());
                     selectionListEnter.FillSelectedList(accAreaReaderInfos[2].Cast<object>().ToArray());

@@ -15,8 +15,8 @@ namespace Brarenix.Tests.Client
     /// <summary>
     /// What a tree node's menu opens: an HLX panel's windows keep their designers' controls, an
     /// access area is deleted on the server unless a global anti-passback uses it, an area added
-    /// from the areas' grid goes where its window's name and readers say, and a network offers
-    /// Modem only where the modem window takes it.
+    /// from the areas' grid goes where its window's name and readers say (a reader on one side
+    /// only), and a network offers Modem only where the modem window takes it.
     /// </summary>
     [Collection("Server")]
     public class NodeMenuWindowsTests
@@ -96,7 +96,7 @@ namespace Brarenix.Tests.Client
         }
 
         [Fact]
-        public void AnAreaAddedFromTheRootsGrid_GoesUnderTheMainArea_WithItsLevelsReaders_AndOpens_AndOneUnderItIsNamedAfterIt()
+        public void AnAreaAddedFromTheRootsGrid_GoesUnderTheMainArea_WithItsLevelsReaders_EachOnOneSide_AndOpens_AndOneUnderItIsNamedAfterIt()
         {
             BaseNetworkInfo network = service.InsertNetwork(new NetworkInfo { tDesc = "Areas", bEnabled = true, wType = eNetworkType.TCPIP });
             BasePanelInfo panel = service.InsertPanel(new PanelInfo { IdNetwork = network.ID, IdHardware = service.GetFreeHardware(network.ID), tDesc = "Areas 1", bEnabled = true }, null, null, null);
@@ -121,7 +121,10 @@ namespace Brarenix.Tests.Client
                     string name = window.Controls.Find("txtDescription", true).Single().Text;
                     Assert.DoesNotContain(service.GetAccessArea(), a => a.tDesc == name);
                     Assert.DoesNotContain(window.selectionListExit.lstAvailable.Items.Cast<AccAreaReaderInfo>(), r => r.IdReader == readers[0]);
-                    window.selectionListExit.FillSelectedList(new object[] { window.selectionListExit.lstAvailable.Items[0] });
+                    // The exit reader chosen by the list's button is no longer offered for enter.
+                    window.selectionListExit.lstAvailable.SetSelected(0, true);
+                    ((Button)window.selectionListExit.Controls.Find("btnSelect", false).Single()).PerformClick();
+                    Assert.DoesNotContain(window.selectionListEnter.lstAvailable.Items.Cast<AccAreaReaderInfo>(), r => r.IdReader == readers[1]);
                     window.selectionListEnter.FillSelectedList(new object[] { window.selectionListEnter.lstAvailable.Items[0] });
                     ((Button)window.Controls.Find("btnOk", true).Single()).PerformClick();
                     TreeNode added = Program.frmMainObj.tvwMain.SelectedNode;
