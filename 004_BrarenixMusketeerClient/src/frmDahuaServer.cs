@@ -82,6 +82,8 @@ namespace Brarenix.Musketeer.Client
             this.txtPassword.Text = server.Password;
             this.cbxIsIpCamera.Checked = server.IsIP;
             this.cmbChanels.SelectedIndex = MainHelper.GetComboIndexbyCompositeStringIndex(this.cmbChanels, (int)server.TotalChannel);
+            // An edited server keeps its channel count (SetNewEntity runs for a new one only).
+            this.cmbChanels.Enabled = this.lblChanels.Enabled = !isUpdateOperation;
         }
 
         protected override void ControlsToEntity()
@@ -234,7 +236,7 @@ namespace Brarenix.Musketeer.Client
 
         private void cbxIsIpCamera_CheckedChanged(object sender, EventArgs e)
         {
-            this.cmbChanels.Enabled = this.cbxIsIpCamera.Checked;
+            this.cmbChanels.Enabled = this.cbxIsIpCamera.Checked && !isUpdateOperation;
         }
 
         #region GUI

@@ -51,6 +51,8 @@ namespace Brarenix.Musketeer.Client
             txtUserName.Text = server.tUsername;
             txtPassword.Text = server.tPassword;
             cmbChanels.SelectedIndex = MainHelper.GetComboIndexbyCompositeStringIndex(cmbChanels, (int)server.eDVRChanels);
+            // An edited server keeps its channel count (SetNewEntity runs for a new one only).
+            cmbChanels.Enabled = lblChanels.Enabled = !isUpdateOperation;
         }
 
         protected override void ControlsToEntity()

@@ -1,4 +1,5 @@
 using System.Linq;
+using System.Windows.Forms;
 using Brarenix.Musketeer.Client;
 using Brarenix.Musketeer.Shared.ACCSInterface;
 using Brarenix.Musketeer.Shared.ACEntities;
@@ -10,7 +11,8 @@ namespace Brarenix.Tests.Client
 {
     /// <summary>
     /// The Dahua servers grid against the server: a server deleted in the grid is gone from the
-    /// server together with its cameras; a HikVision server's window shows the stored server.
+    /// server together with its cameras; a HikVision server's window shows the stored server; an
+    /// edited server's channel count is locked.
     /// </summary>
     [Collection("Server")]
     public class DahuaServersGridTests
@@ -67,6 +69,29 @@ namespace Brarenix.Tests.Client
                     Assert.Equal("192.168.1.60", window.ipaddrServer.Text);
                     Assert.Equal(8000, window.nudPort.Value);
                     Assert.Equal("admin", window.txtUserName.Text);
+                    Assert.False(window.cmbChanels.Enabled);
+                }
+            }
+            finally
+            {
+                Program.curOperator = savedOperator;
+            }
+        }
+
+        [Fact]
+        public void ADahuaServerOpenedForEdit_KeepsItsChannelCount_EvenWhenSwitchedToIpCamera()
+        {
+            OperatorInfo savedOperator = Program.curOperator;
+            Program.curOperator = new OperatorInfo { Networks = eOperatorAuthorized.Read };
+            try
+            {
+                var recorder = new DahuaServerInfo { ID = 1, tDesc = "Gate recorder", Address = "192.168.1.70", Port = 37777 };
+                using (var window = new frmDahuaServer(new BaseEntityInfo[] { recorder }, null, 0, true))
+                {
+                    window.Show();
+                    Assert.False(window.cmbChanels.Enabled);
+                    ((CheckBox)window.Controls.Find("cbxIsIpCamera", true).Single()).Checked = true;
+                    Assert.False(window.cmbChanels.Enabled);
                 }
             }
             finally

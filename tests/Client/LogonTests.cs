@@ -81,5 +81,19 @@ namespace Brarenix.Tests.Client
                 Program.curOperator = saved;
             }
         }
+
+        [Fact]
+        public void OperatorPassword_LabelsEachBoxAfterHowItIsRead()
+        {
+            using (frmOperatorPassword window = new frmOperatorPassword(new OperatorInfo { ID = 1 }))
+            {
+                Control group = window.txtPass0.Parent;
+                Func<TextBox, string> labelOf = box => group.Controls.OfType<Label>().Single(l => l.Top == box.Top).Text;
+                // ConfirmPassword reads txtPass0 as the previous password, txtPass1 as the new one.
+                Assert.Equal("Previous Password", labelOf(window.txtPass0));
+                Assert.Equal("New Password", labelOf(window.txtPass1));
+                Assert.Equal("Confirm Password", labelOf(window.txtPass2));
+            }
+        }
     }
 }
