@@ -78,5 +78,35 @@ namespace Brarenix.Tests.Dortenor
 				Assert.Equal("staff", plate["plate_tag"]);
 			}
 		}
+
+		[Fact]
+		public void ATriggerPlatesRowWithATagButNoPlateIsLeftOutAndAnotherPlatesEditedTagIsSaved()
+		{
+			var dba = HistoryTests.OnNewDatabase(() => LocalHelpers.Static<DBAdapter>.Value);
+			var stored = dba.ReadTriggerTable();
+			stored.Rows.Add(null, null, "AB 123 CD", null, "staff");
+			stored.Rows.Add(null, null, "KL 456 MN", null, "visitor");
+			dba.UpdateTriggerTable(stored);
+			using (var form = new TriggerPlatesForm())
+			{
+				var grid = (DataGridView)form.Controls["dataGridView"];
+				form.Shown += (s, e) =>
+				{
+					// only a tag typed into the new row, then the first plate's tag edited, then OK
+					grid.CurrentCell = grid.Rows[grid.NewRowIndex].Cells[1];
+					grid.BeginEdit(true);
+					grid.EditingControl.Text = "staff";
+					grid.CurrentCell = grid.Rows[0].Cells[1];
+					grid.BeginEdit(true);
+					grid.EditingControl.Text = "blocked";
+					((Button)form.Controls["buttonOK"]).PerformClick();
+				};
+				form.ShowDialog();
+
+				var plates = dba.ReadTriggerTable().Rows.Cast<DataRow>();
+				Assert.Equal(new[] { "AB 123 CD", "KL 456 MN" }, plates.Select(p => (string)p["plate_num"]));
+				Assert.Equal(new[] { "blocked", "visitor" }, plates.Select(p => (string)p["plate_tag"]));
+			}
+		}
 	}
 }

@@ -112,13 +112,15 @@ namespace DORTENOR.DVRLPR
 
     private void buttonOK_Click(object sender, EventArgs e) {
       // A value typed into the grid reaches its cell only when the grid's current edit ends. The
-      // grid's rows are written back: new ones added, changed values set, removed ones deleted.
+      // grid's rows are written back: new ones added, changed values set, removed ones deleted. A
+      // row without a plate is left out, as the grid's rule keeps it out (a stored one stays as is).
       dataGridView.EndEdit();
       var removed = plateTable.Rows.Cast<DataRow>().ToList();
       foreach (DataGridViewRow gridRow in dataGridView.Rows) {
         if (gridRow.IsNewRow) continue;
+        removed.Remove(gridRow.Tag as DataRow);
+        if ((String)gridRow.Cells[0].FormattedValue == "") continue;
         var row = (DataRow)gridRow.Tag ?? plateTable.Rows.Add();
-        removed.Remove(row);
         foreach (DataGridViewCell cell in gridRow.Cells)
           if (!row[cell.OwningColumn.DataPropertyName].Equals(cell.Value ?? DBNull.Value))
             row[cell.OwningColumn.DataPropertyName] = cell.Value ?? DBNull.Value;
