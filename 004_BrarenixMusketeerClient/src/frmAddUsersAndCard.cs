@@ -15,7 +15,7 @@ namespace Brarenix.Musketeer.Client
     {
         private readonly NumericUpDown nudStart = new NumericUpDown { Maximum = decimal.MaxValue, Minimum = 1, Value = 1 };
         private readonly NumericUpDown nudCount = new NumericUpDown { Maximum = 10000, Minimum = 1, Value = 1 };
-        private readonly NumericUpDown nudSite = new NumericUpDown { Maximum = 65535 };
+        private readonly NumericUpDown nudSite = new NumericUpDown { Maximum = 65535, Value = 1 };
         private readonly CheckBox chkUsers = new CheckBox { Text = Strings.strUsers, AutoSize = true };
 
         public frmAddUsersAndCard(bool cardsOnly)
@@ -24,6 +24,8 @@ namespace Brarenix.Musketeer.Client
             FormBorderStyle = FormBorderStyle.FixedDialog;
             StartPosition = FormStartPosition.CenterParent;
             chkUsers.Checked = !cardsOnly;
+            // Under Mono a number box whose value never moves once made drops its first typed change (Count's moves to 1).
+            nudSite.Value = 0;
             var table = new TableLayoutPanel { Dock = DockStyle.Fill, ColumnCount = 2, AutoSize = true };
             table.Controls.Add(new Label { Text = Strings.strStartFrom, AutoSize = true });
             table.Controls.Add(nudStart);

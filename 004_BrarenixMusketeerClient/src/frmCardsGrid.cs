@@ -191,8 +191,8 @@ namespace Brarenix.Musketeer.Client
             {
                 // The server delete runs first. If it throws, the row stays in the grid.
                 frmServerRequest.Cards_DeleteCard(baseEntityInfos[(int)rowTag].ID);
-                MainGuiHelper.UpdateRootNode(baseEntityInfos.Cast<object>().ToArray(), MainTree.cardsNode);
                 base.DeleteEntity(rowIndex, rowTag);
+                MainGuiHelper.UpdateRootNode(baseEntityInfos.Cast<object>().ToArray(), MainTree.cardsNode);
             }
             catch (Exception ex)
             {

@@ -7,6 +7,7 @@ using System.Windows.Forms;
 using Brarenix.Musketeer.Client;
 using Brarenix.Musketeer.Shared.ACCSInterface;
 using Brarenix.Musketeer.Shared.ACEntities;
+using Brarenix.Musketeer.Shared.CommonHelpers;
 using Brarenix.Musketeer.Shared.SharedResources.Resources;
 using Brarenix.Tests.Server;
 using ServiceConsumptionObject;
@@ -16,7 +17,7 @@ using IMessage = System.Runtime.Remoting.Messaging.IMessage;
 namespace Brarenix.Tests.Client
 {
     /// <summary>
-    /// A server that answers the client's employee list (IProtocol.GetClientEmployees) only.
+    /// A server that answers the client's employee list (IProtocol.GetClientEmployees) and a card's delete only.
     /// </summary>
     public sealed class EmployeesServer : RealProxy, IRemotingTypeInfo
     {
@@ -34,6 +35,8 @@ namespace Brarenix.Tests.Client
         public override IMessage Invoke(IMessage msg)
         {
             var call = (IMethodCallMessage)msg;
+            if (call.MethodName == "DeleteCard")
+                return new ReturnMessage(null, null, 0, null, call);
             if (call.MethodName != "GetClientEmployees")
                 return new ReturnMessage(new NotSupportedException(call.MethodName), call);
             return new ReturnMessage(employees, null, 0, null, call);
@@ -98,6 +101,32 @@ namespace Brarenix.Tests.Client
             {
                 PoolingServiceHandling.Instance._service = savedService;
                 Program.curOperator = savedOperator;
+            }
+        }
+
+        [Fact]
+        public void ADeletedCard_LeavesTheCardsNode()
+        {
+            OperatorInfo savedOperator = Program.curOperator;
+            IACCSService savedService = PoolingServiceHandling.Instance._service;
+            TreeNode savedCards = MainTree.cardsNode;
+            PoolingServiceHandling.Instance._service = (IACCSService)new EmployeesServer().GetTransparentProxy();
+            Program.curOperator = new OperatorInfo { Users = eOperatorAuthorized.ReadWrite };
+            MainTree.cardsNode = new TreeNode();
+            try
+            {
+                using (frmCardsGrid grid = new frmCardsGrid(new BaseEntityInfo[] { new CardInfo { ID = 1 } }))
+                {
+                    grid.DeleteEntity(0, 0);
+                }
+
+                Assert.Empty((Array)((CompositeObject)MainTree.cardsNode.Tag).Object);
+            }
+            finally
+            {
+                PoolingServiceHandling.Instance._service = savedService;
+                Program.curOperator = savedOperator;
+                MainTree.cardsNode = savedCards;
             }
         }
 
@@ -202,6 +231,31 @@ namespace Brarenix.Tests.Client
                 Program.frmMainObj = savedMain;
                 MainTree.cardsNode = savedCards;
                 MainTree.departmentsUsersNode = savedUsers;
+            }
+        }
+
+        [Fact]
+        public void ASiteCodeTypedInOneChange_IsStored()
+        {
+            ulong code = (ulong)new Random().Next(800000, 900000);
+            IACCSService savedService = PoolingServiceHandling.Instance._service;
+            PoolingServiceHandling.Instance._service = service;
+            try
+            {
+                using (var window = new frmAddUsersAndCard(true))
+                {
+                    window.Show();
+                    NumericUpDown[] numbers = window.Controls[0].Controls.OfType<NumericUpDown>().ToArray();
+                    numbers[0].Value = code;
+                    numbers[2].Controls.OfType<TextBox>().Single().Text = "5";
+                    window.Controls[0].Controls.OfType<Button>().Single().PerformClick();
+                }
+
+                Assert.True(service.GetCardByCodes(code, 5, 0, 0, 0).ID > 0);
+            }
+            finally
+            {
+                PoolingServiceHandling.Instance._service = savedService;
             }
         }
     }
