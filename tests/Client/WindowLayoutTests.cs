@@ -8,7 +8,7 @@ namespace Brarenix.Tests.Client
     /// <summary>
     /// The property windows read their texts, layout and image lists from their view resources;
     /// a window whose resources are missing does not open. Under Mono the status map's description
-    /// box keeps its width and the car parking's Reset button leaves OK free.
+    /// box keeps its width and the car parking's and car parking group's Reset buttons leave OK and New free.
     /// </summary>
     public class WindowLayoutTests
     {
@@ -46,7 +46,7 @@ namespace Brarenix.Tests.Client
         }
 
         [Fact]
-        public void TheCarParkingsResetButton_LeavesOkFree()
+        public void TheCarParkingAndGroupResetButtons_LeaveOkFree()
         {
             OperatorInfo saved = Program.curOperator;
             Program.curOperator = new OperatorInfo();
@@ -54,6 +54,12 @@ namespace Brarenix.Tests.Client
             {
                 using (frmCarParking parking = new frmCarParking(new BaseEntityInfo[] { new AccAreaInfo { ID = 2 } }, null, 0, true))
                     Assert.False(parking.btnReset.Bounds.IntersectsWith(parking.Controls.Find("btnOk", true)[0].Bounds));
+                using (frmCarParkingGroupsGrid grid = new frmCarParkingGroupsGrid(new BaseEntityInfo[0], new AccAreaInfo { ID = 2 }, 0))
+                using (frmCarParkingGroup group = new frmCarParkingGroup(new BaseEntityInfo[0], grid, 0, true, 127))
+                {
+                    Control reset = group.Controls.Find("btnReset", true)[0];
+                    Assert.DoesNotContain(new[] { "btnOk", "btnNew" }, b => reset.Bounds.IntersectsWith(group.Controls.Find(b, true)[0].Bounds));
+                }
             }
             finally
             {
