@@ -8,7 +8,8 @@ namespace Brarenix.Tests.Client
     /// <summary>
     /// The property windows read their texts, layout and image lists from their view resources;
     /// a window whose resources are missing does not open. Under Mono the status map's description
-    /// box keeps its width and the car parking's and car parking group's Reset buttons leave OK and New free.
+    /// box keeps its width and the car parking's and car parking group's Reset buttons leave OK and New free
+    /// and the group window's labels sit beside their boxes.
     /// </summary>
     public class WindowLayoutTests
     {
@@ -46,7 +47,7 @@ namespace Brarenix.Tests.Client
         }
 
         [Fact]
-        public void TheCarParkingAndGroupResetButtons_LeaveOkFree()
+        public void TheCarParkingAndGroupResetButtons_LeaveOkFree_AndGroupLabelsSitBesideTheirBoxes()
         {
             OperatorInfo saved = Program.curOperator;
             Program.curOperator = new OperatorInfo();
@@ -59,6 +60,8 @@ namespace Brarenix.Tests.Client
                 {
                     Control reset = group.Controls.Find("btnReset", true)[0];
                     Assert.DoesNotContain(new[] { "btnOk", "btnNew" }, b => reset.Bounds.IntersectsWith(group.Controls.Find(b, true)[0].Bounds));
+                    foreach (string box in new[] { "GroupCurrCounter", "GroupMaxCounter", "Description" })
+                        Assert.Equal(group.Controls.Find("lbl" + box, true)[0].Top, group.Controls.Find((box == "Description" ? "txt" : "num") + box, true)[0].Top);
                 }
             }
             finally
