@@ -79,7 +79,7 @@ namespace Brarenix.Tests.Client
         }
 
         [Fact]
-        public void OK_GivesThePlatesCode_CharactersInTableOrderAndSeparatorsLeftOut()
+        public void OK_BesideCancel_GivesThePlatesCode_CharactersInTableOrderAndSeparatorsLeftOut()
         {
             using (frmEnrollLicensePlate form = Enroll(new ConversionTableServer(), "12-ab"))
             {
@@ -88,6 +88,9 @@ namespace Brarenix.Tests.Client
                 Assert.Equal("12-ab", form.LicensePlateText);
                 Assert.Equal(7, form.ConversionTableId);
                 Assert.Equal(0, warnings);
+                Control cancel = form.Controls.Find("btnCancel", true).Single();
+                Assert.Equal("Cancel", cancel.Text);
+                Assert.False(cancel.Bounds.IntersectsWith(form.Controls.Find("btnOK", true).Single().Bounds));
             }
             using (frmEnrollLicensePlate form = Enroll(new ConversionTableServer { PadRight = true }, "12-ab"))
                 Assert.Equal(0x12ABUL << 48, form.LicensePlateWiegandId);

@@ -9,7 +9,7 @@ namespace Brarenix.Tests.Client
     /// The property windows read their texts, layout and image lists from their view resources;
     /// a window whose resources are missing does not open. Under Mono the status map's description
     /// box keeps its width and the car parking's and car parking group's Reset buttons leave OK and New free
-    /// and the group window's labels sit beside their boxes.
+    /// and the group window's labels sit beside their boxes; a Cancel button has its text beside OK.
     /// </summary>
     public class WindowLayoutTests
     {
@@ -67,6 +67,17 @@ namespace Brarenix.Tests.Client
             finally
             {
                 Program.curOperator = saved;
+            }
+        }
+
+        [Fact]
+        public void TheHikVisionChannelsCancelButton_HasItsTextBesideOk()
+        {
+            using (frmHikVisionChanels window = new frmHikVisionChanels(new HikVisionCameraInfo[0], new HikVisionServerInfo()))
+            {
+                Control cancel = window.Controls.Find("btnCancel", true)[0];
+                Assert.Equal("Cancel", cancel.Text);
+                Assert.False(cancel.Bounds.IntersectsWith(window.Controls.Find("btnOK", true)[0].Bounds));
             }
         }
     }
