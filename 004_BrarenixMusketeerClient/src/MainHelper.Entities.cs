@@ -173,16 +173,17 @@ namespace Brarenix.Musketeer.Client
             return type == null ? null : Activator.CreateInstance(type);
         }
             /// <summary>
-        /// Checks a password change: the previous password must be the current one, the new one
-        /// not empty, not the current one, and typed the same twice. A failed check tells the
+        /// Checks a password change: the previous password must be the current one (the server
+        /// checks it as a logon; an operator without a password yet takes an empty one), the new
+        /// one not empty, not the current one, and typed the same twice. A failed check tells the
         /// operator why and puts the cursor in the box to retype. kind names what the password
         /// guards ("p" for an operator's) and is not used by the check.
         /// </summary>
-        public static bool ConfirmPassword(ref TextBox previous, ref TextBox newPassword, ref TextBox confirmation, string currentPassword, string kind)
+        public static bool ConfirmPassword(ref TextBox previous, ref TextBox newPassword, ref TextBox confirmation, OperatorInfo current, string kind)
         {
             string message = null;
             TextBox retype = null;
-            if ((previous.Text ?? string.Empty) != (currentPassword ?? string.Empty))
+            if (string.IsNullOrEmpty(current.Password) ? !string.IsNullOrEmpty(previous.Text) : frmServerRequest.Operators_CheckPassword(previous.Text, current.ID) == null)
             {
                 message = StringsNG.strPreviousPasswordWrong;
                 retype = previous;
@@ -192,7 +193,7 @@ namespace Brarenix.Musketeer.Client
                 message = StringsNG.strEmptyPasswordNotAllowed;
                 retype = newPassword;
             }
-            else if (newPassword.Text == currentPassword)
+            else if (newPassword.Text == previous.Text)
             {
                 message = StringsNG.strNewPasswordEqualsCurrent;
                 retype = newPassword;

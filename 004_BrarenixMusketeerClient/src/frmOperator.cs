@@ -42,6 +42,7 @@ namespace Brarenix.Musketeer.Client
             base.EntityToControls();
             try
             {
+                txtDescription.Text = baseEntityInfo.tDesc;
                 grdOperator.Rows.Clear();
 
                 grdOperator.Rows.Add(new object[] {Strings.strEvents,  (int) ((OperatorInfo) baseEntityInfo).Events});

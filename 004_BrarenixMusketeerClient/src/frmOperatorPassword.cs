@@ -52,7 +52,7 @@ namespace Brarenix.Musketeer.Client
         {
             try
             {                
-                if (MainHelper.ConfirmPassword(ref txtPass0, ref txtPass1, ref txtPass2, _oper.Password, "p"))
+                if (MainHelper.ConfirmPassword(ref txtPass0, ref txtPass1, ref txtPass2, _oper, "p"))
                 {
                     _oper.Password = txtPass1.Text;
 

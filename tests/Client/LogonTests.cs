@@ -6,6 +6,7 @@ using Brarenix.Musketeer.Client;
 using Brarenix.Musketeer.Shared.ACCSInterface;
 using Brarenix.Musketeer.Shared.ACEntities;
 using Brarenix.Tests.Connection;
+using Brarenix.Tests.Server;
 using ServiceConsumptionObject;
 using Xunit;
 
@@ -93,6 +94,57 @@ namespace Brarenix.Tests.Client
                 Assert.Equal("Previous Password", labelOf(window.txtPass0));
                 Assert.Equal("New Password", labelOf(window.txtPass1));
                 Assert.Equal("Confirm Password", labelOf(window.txtPass2));
+            }
+        }
+    }
+
+    [Collection("Server")]
+    public class OperatorEditTests
+    {
+        private readonly IACCSService service;
+
+        public OperatorEditTests(ServerFixture fixture)
+        {
+            service = fixture.Service;
+        }
+
+        [Fact]
+        public void AnEditedOperator_ShowsItsName_AndItsPasswordWindowTakesThePreviousPasswordTheServerAccepts()
+        {
+            int id = service.InsertOperator(new OperatorInfo { tDesc = "op1", Password = "alpha1" });
+            OperatorInfo savedOperator = Program.curOperator;
+            IACCSService savedService = PoolingServiceHandling.Instance._service;
+            Program.curOperator = new OperatorInfo { Operators = eOperatorAuthorized.Authorized };
+            PoolingServiceHandling.Instance._service = service;
+            var closing = new Timer { Interval = 100 };
+            closing.Tick += (s, e) => Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name.Contains("MessageBox")).ToList().ForEach(f => f.Close());
+            try
+            {
+                closing.Start();
+                OperatorInfo[] operators = service.GetOperators();
+                using (var window = new frmOperator(operators, null, Array.FindIndex(operators, o => o.ID == id), true))
+                using (var password = new frmOperatorPassword(new OperatorInfo { ID = id }))
+                {
+                    window.Show();
+                    Assert.Equal("op1", window.txtDescription.Text);
+                    password.Show();
+                    Button ok = (Button)password.Controls.Find("btnOK", true).Single();
+                    password.txtPass0.Text = "alpha1";
+                    // The current password is refused as the new one.
+                    password.txtPass1.Text = password.txtPass2.Text = "alpha1";
+                    ok.PerformClick();
+                    Assert.NotEqual(DialogResult.OK, password.DialogResult);
+                    password.txtPass1.Text = password.txtPass2.Text = "beta2";
+                    ok.PerformClick();
+                    Assert.Equal(DialogResult.OK, password.DialogResult);
+                    Assert.Equal("beta2", password.operatorInfo.Password);
+                }
+            }
+            finally
+            {
+                closing.Dispose();
+                PoolingServiceHandling.Instance._service = savedService;
+                Program.curOperator = savedOperator;
             }
         }
     }
