@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
@@ -44,8 +45,8 @@ namespace Brarenix.Tests.Dortenor
 			Assert.Equal("SELECT plate, tag FROM plates", AppSettings.Default.TriggerSelect);
 		}
 
-		[Fact]
-		public void APlateAddedInTheTriggerPlatesGridBesideTwoPlatesIsSavedButItsEmptyNewRowIsNot()
+		// Two plates stored, then typed into the Trigger Plates grid and OK; gives the plates read back.
+		private static List<DataRow> StoredAfterTypingAndOk(Action<DataGridView> typed)
 		{
 			var dba = HistoryTests.OnNewDatabase(() => LocalHelpers.Static<DBAdapter>.Value);
 			var stored = dba.ReadTriggerTable();
@@ -57,56 +58,51 @@ namespace Brarenix.Tests.Dortenor
 				var grid = (DataGridView)form.Controls["dataGridView"];
 				form.Shown += (s, e) =>
 				{
-					// typed into the grid's new row, then on to the next new row, then OK
-					var added = grid.Rows[grid.NewRowIndex];
-					grid.CurrentCell = added.Cells[0];
-					grid.BeginEdit(true);
-					grid.EditingControl.Text = "xs 75 qr";
-					grid.CurrentCell = added.Cells[1];
-					grid.BeginEdit(true);
-					grid.EditingControl.Text = "staff";
-					grid.CurrentCell = grid.Rows[grid.NewRowIndex].Cells[0];
+					typed(grid);
 					((Button)form.Controls["buttonOK"]).PerformClick();
 				};
 				form.ShowDialog();
-
-				// read after the save on the database thread
-				var plates = dba.ReadTriggerTable().Rows.Cast<DataRow>();
-				Assert.Equal(new[] { "AB 123 CD", "KL 456 MN", "xs 75 qr" }, plates.Select(p => (string)p["plate_num"]));
-				var plate = plates.Last();
-				Assert.Equal(MiscFuncs.NormalizePlateNumber("xs 75 qr"), plate["norm_plate_num"]);
-				Assert.Equal("staff", plate["plate_tag"]);
 			}
+			// read after the save on the database thread
+			return dba.ReadTriggerTable().Rows.Cast<DataRow>().ToList();
+		}
+
+		[Fact]
+		public void APlateAddedInTheTriggerPlatesGridBesideTwoPlatesIsSavedButItsEmptyNewRowIsNot()
+		{
+			var plates = StoredAfterTypingAndOk(grid =>
+			{
+				// typed into the grid's new row, then on to the next new row
+				var added = grid.Rows[grid.NewRowIndex];
+				grid.CurrentCell = added.Cells[0];
+				grid.BeginEdit(true);
+				grid.EditingControl.Text = "xs 75 qr";
+				grid.CurrentCell = added.Cells[1];
+				grid.BeginEdit(true);
+				grid.EditingControl.Text = "staff";
+				grid.CurrentCell = grid.Rows[grid.NewRowIndex].Cells[0];
+			});
+			Assert.Equal(new[] { "AB 123 CD", "KL 456 MN", "xs 75 qr" }, plates.Select(p => (string)p["plate_num"]));
+			var plate = plates.Last();
+			Assert.Equal(MiscFuncs.NormalizePlateNumber("xs 75 qr"), plate["norm_plate_num"]);
+			Assert.Equal("staff", plate["plate_tag"]);
 		}
 
 		[Fact]
 		public void ATriggerPlatesRowWithATagButNoPlateIsLeftOutAndAnotherPlatesEditedTagIsSaved()
 		{
-			var dba = HistoryTests.OnNewDatabase(() => LocalHelpers.Static<DBAdapter>.Value);
-			var stored = dba.ReadTriggerTable();
-			stored.Rows.Add(null, null, "AB 123 CD", null, "staff");
-			stored.Rows.Add(null, null, "KL 456 MN", null, "visitor");
-			dba.UpdateTriggerTable(stored);
-			using (var form = new TriggerPlatesForm())
+			var plates = StoredAfterTypingAndOk(grid =>
 			{
-				var grid = (DataGridView)form.Controls["dataGridView"];
-				form.Shown += (s, e) =>
-				{
-					// only a tag typed into the new row, then the first plate's tag edited, then OK
-					grid.CurrentCell = grid.Rows[grid.NewRowIndex].Cells[1];
-					grid.BeginEdit(true);
-					grid.EditingControl.Text = "staff";
-					grid.CurrentCell = grid.Rows[0].Cells[1];
-					grid.BeginEdit(true);
-					grid.EditingControl.Text = "blocked";
-					((Button)form.Controls["buttonOK"]).PerformClick();
-				};
-				form.ShowDialog();
-
-				var plates = dba.ReadTriggerTable().Rows.Cast<DataRow>();
-				Assert.Equal(new[] { "AB 123 CD", "KL 456 MN" }, plates.Select(p => (string)p["plate_num"]));
-				Assert.Equal(new[] { "blocked", "visitor" }, plates.Select(p => (string)p["plate_tag"]));
-			}
+				// only a tag typed into the new row, then the first plate's tag edited
+				grid.CurrentCell = grid.Rows[grid.NewRowIndex].Cells[1];
+				grid.BeginEdit(true);
+				grid.EditingControl.Text = "staff";
+				grid.CurrentCell = grid.Rows[0].Cells[1];
+				grid.BeginEdit(true);
+				grid.EditingControl.Text = "blocked";
+			});
+			Assert.Equal(new[] { "AB 123 CD", "KL 456 MN" }, plates.Select(p => (string)p["plate_num"]));
+			Assert.Equal(new[] { "blocked", "visitor" }, plates.Select(p => (string)p["plate_tag"]));
 		}
 	}
 }
