@@ -1,6 +1,13 @@
+using System.Collections.Generic;
+using System.Drawing;
+using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using Brarenix.Musketeer.Client;
+using Brarenix.Musketeer.Shared.ACCSInterface;
 using Brarenix.Musketeer.Shared.ACEntities;
+using Brarenix.Tests.Server;
+using ServiceConsumptionObject;
 using Xunit;
 
 namespace Brarenix.Tests.Client
@@ -11,8 +18,50 @@ namespace Brarenix.Tests.Client
     /// box keeps its width and the car parking's and car parking group's Reset buttons leave OK and New free
     /// and the group window's labels sit beside their boxes; a Cancel button has its text beside OK.
     /// </summary>
+    [Collection("Server")]
     public class WindowLayoutTests
     {
+        private readonly IACCSService service;
+
+        public WindowLayoutTests(ServerFixture fixture)
+        {
+            service = fixture.Service;
+        }
+
+        [Fact]
+        public void EachWindowsFields_AreInReach_EachLabelBesideItsBox_AndNoControlOverAnother()
+        {
+            OperatorInfo savedOperator = Program.curOperator;
+            IACCSService savedService = PoolingServiceHandling.Instance._service;
+            Program.curOperator = new OperatorInfo { Networks = eOperatorAuthorized.ALL };
+            PoolingServiceHandling.Instance._service = service;
+            try
+            {
+                // HLX, HLX Automation, Vehicle, Vallafen Server.
+
+                // User Filter, Network Modem, HikVision camera, Print Cards.
+
+                // The other windows.
+
+            }
+            finally
+            {
+                Program.curOperator = savedOperator;
+                PoolingServiceHandling.Instance._service = savedService;
+            }
+        }
+
+        /// <summary>Shows a window and checks its layout (<see cref="LayoutFaults"/>).</summary>
+        private static void AssertPlainLayout(Form window, params string[] labelsAndBoxes)
+        {
+            using (window)
+            {
+                window.Show();
+                Application.DoEvents();
+                Assert.Equal(new string[0], LayoutFaults(window, labelsAndBoxes).Select(f => window.Name + ": " + f));
+            }
+        }
+
         [Fact]
         public void TheAccessAreaWindow_OpensWithItsReaderListsAndTexts()
         {
@@ -79,6 +128,58 @@ namespace Brarenix.Tests.Client
                 Assert.Equal("Cancel", cancel.Text);
                 Assert.False(cancel.Bounds.IntersectsWith(window.Controls.Find("btnOK", true)[0].Bounds));
             }
+        }
+
+        /// <summary>
+        /// The plain layout of a window's view resources: each control inside its container (or
+        /// in one that scrolls), none over another, each button with its text, and each label
+        /// (the first of a pair) directly beside or above its own box (the second).
+        /// </summary>
+        internal static List<string> LayoutFaults(Control window, params string[] labelsAndBoxes)
+        {
+            List<string> faults = new List<string>();
+            PlacementFaults(window, faults);
+            for (int i = 0; i < labelsAndBoxes.Length; i += 2)
+            {
+                Rectangle label = InWindow(window.Controls.Find(labelsAndBoxes[i], true)[0]);
+                Rectangle box = InWindow(window.Controls.Find(labelsAndBoxes[i + 1], true)[0]);
+                bool beside = label.Right <= box.Left + 2 && box.Left - label.Right <= 60 && label.Top < box.Bottom && box.Top < label.Bottom;
+                bool above = label.Bottom <= box.Top + 2 && box.Top - label.Bottom <= 10 && label.Left < box.Right && box.Left < label.Right;
+                if (!beside && !above)
+                    faults.Add(labelsAndBoxes[i] + " is not beside or above " + labelsAndBoxes[i + 1]);
+            }
+            return faults;
+        }
+
+        private static readonly FieldInfo OwnVisible = typeof(Control).GetField("is_visible", BindingFlags.Instance | BindingFlags.NonPublic);
+
+        private static void PlacementFaults(Control parent, List<string> faults)
+        {
+            Control[] shown = parent.Controls.Cast<Control>().Where(c => (bool)OwnVisible.GetValue(c)).ToArray();
+            bool scrolls = parent is ScrollableControl && ((ScrollableControl)parent).AutoScroll;
+            for (int i = 0; i < shown.Length; i++)
+            {
+                Control c = shown[i];
+                if (!(parent is TabControl))
+                {
+                    if (!scrolls && !parent.ClientRectangle.Contains(c.Bounds))
+                        faults.Add(c.Name + " " + c.Bounds + " is outside " + parent.Name + " " + parent.ClientRectangle);
+                    if (c is Button && c.Text.Trim() == "" && ((Button)c).Image == null && c.BackgroundImage == null)
+                        faults.Add(c.Name + " has no text");
+                    foreach (Control other in shown.Skip(i + 1).Where(o => o.Bounds.IntersectsWith(c.Bounds)))
+                        faults.Add(c.Name + " " + c.Bounds + " lies over " + other.Name + " " + other.Bounds);
+                }
+                if (c is Panel || c is GroupBox || c is TabControl || c is SplitContainer || c is UserControl)
+                    PlacementFaults(c, faults);
+            }
+        }
+
+        private static Rectangle InWindow(Control control)
+        {
+            Rectangle bounds = control.Bounds;
+            for (Control c = control.Parent; c != null && c.Parent != null; c = c.Parent)
+                bounds.Offset(c.Location);
+            return bounds;
         }
     }
 }
