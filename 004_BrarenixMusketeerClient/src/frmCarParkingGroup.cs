@@ -54,7 +54,7 @@ namespace Brarenix.Musketeer.Client
             try
             {
                 // Replaces the entity with a fresh copy from the server before any values are
-                // shown.
+                // shown (for a new group an empty one: ControlsToEntity gives it its number).
                 baseEntityInfo = frmServerRequest.UserGroupCarParking_GetUserGroupCarParkingById(baseEntityInfo.ID);
                 // Must precede the Value assignments below. The designer caps this at 127, and a
                 // Value above Maximum throws.
@@ -64,6 +64,8 @@ namespace Brarenix.Musketeer.Client
 
                 if (isUpdateOperation)
                 {
+                    txtDescription.Text = baseEntityInfo.tDesc;
+                    numGroupCurrCounter.Value = ((UserGroupCarParkingInfo)baseEntityInfo).iCarParkingCurrCount;
                     numGroupMaxCounter.Value = ((UserGroupCarParkingInfo)baseEntityInfo).iCarParkingMaxCount;
                     numGroupID.Value = baseEntityInfo.ID;
                 }
@@ -105,12 +107,24 @@ namespace Brarenix.Musketeer.Client
                 numGroupID.Enabled = true;
             }
         }
+        /// <summary>
+        /// The number, description and current counter shown; the cap is taken by OkClick.
+        /// </summary>
+        protected override void ControlsToEntity()
+        {
+            baseEntityInfo.ID = (int)numGroupID.Value;
+            baseEntityInfo.tDesc = txtDescription.Text;
+            ((UserGroupCarParkingInfo)baseEntityInfo).iCarParkingCurrCount = (int)numGroupCurrCounter.Value;
+            base.ControlsToEntity();
+        }
+
         protected override void OkClick()
         {
             ((UserGroupCarParkingInfo)baseEntityInfo).iAccessAreaId = _accAreaInfo.ID;
-            // Compared before the entity's cap is overwritten below. New groups always send their
-            // cap.
+            // Compared before the entity's cap and count are overwritten below. New groups always
+            // send both.
             var bChanged = !isUpdateOperation || ((UserGroupCarParkingInfo)baseEntityInfo).iCarParkingMaxCount != (int)numGroupMaxCounter.Value;
+            var bCountChanged = !isUpdateOperation || ((UserGroupCarParkingInfo)baseEntityInfo).iCarParkingCurrCount != (int)numGroupCurrCounter.Value;
 
             base.OkClick();
             if (bChanged)
@@ -119,6 +133,9 @@ namespace Brarenix.Musketeer.Client
                 // The cap is saved by its own request after the base save.
                 frmServerRequest.UserGroupCarParking_UpdateUserGroupCarParkingMaxCounter((UserGroupCarParkingInfo)baseEntityInfo);
             }
+            // So is the current count (the base save writes neither).
+            if (bCountChanged)
+                frmServerRequest.UserGroupCarParking_UpdateUserGroupCarParkingCounter((UserGroupCarParkingInfo)baseEntityInfo);
         }
         #endregion
 
