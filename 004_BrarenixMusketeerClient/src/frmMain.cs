@@ -356,6 +356,7 @@ namespace Brarenix.Musketeer.Client
             { "AccessGroups", "frmAccessGroupsGrid" },
             { "CarParkings", "frmCarParkingsGrid" },
             { "Cards", "frmCardsGrid" },
+            { "CardAndCardGroups", "frmCardAndCardGroupsGrid" },
             { "DepartmentsUsers", "frmDepartmentsUsersGrid" },
             { "HikVisionServers", "frmHikVisionServersGrid" },
             { "InputGroups", "frmInputGroupsGrid" },
@@ -414,8 +415,10 @@ namespace Brarenix.Musketeer.Client
             }
             try
             {
-                // The timezones that the access group, vehicle group and anti-passback grids offer.
+                // The timezones that the access group, vehicle group and anti-passback grids offer,
+                // and the card and card groups that their root's grid lists.
                 MainTree.timezonesNode.Tag = new CompositeObject(frmServerRequest.Timezone_GetTimezones(), "Timezones");
+                MainTree.cardAndCardGroupsNode.Tag = new CompositeObject(frmServerRequest.UserCardAndCardGroup_GetUserCardAndCardGroups(), "CardAndCardGroups");
             }
             catch (Exception ex)
             {
