@@ -110,8 +110,9 @@ namespace Brarenix.Musketeer.Client
                 OkClick();
 
                 // Once the grid holds GetMaxEntities() panels, no more can be added, so the window
-                // closes. For example, with a maximum of 64, it closes when the grid reaches 64.
-                if (frmGrid.baseEntityInfos.Length > frmGrid.GetMaxEntities() - 1)
+                // closes. For example, with a maximum of 64, it closes when the grid reaches 64; a
+                // grid without a maximum (0) never fills.
+                if (frmGrid.GetMaxEntities() > 0 && frmGrid.baseEntityInfos.Length > frmGrid.GetMaxEntities() - 1)
                 {
                     Close();
                 }
@@ -199,11 +200,16 @@ namespace Brarenix.Musketeer.Client
             }
         }
 
+        /// <summary>
+        /// Saves valid data; the OK button then closes the window (isValidated), New keeps it open.
+        /// </summary>
         protected override void OkClick()
         {
-            if (ValidData())
+            isValidated = ValidData();
+            if (isValidated)
             {
-                base.OkClick();
+                ControlsToEntity();
+                Save();
             }
          
         }

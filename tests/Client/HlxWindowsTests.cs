@@ -89,6 +89,51 @@ namespace Brarenix.Tests.Client
         }
 
         [Fact]
+        public void TheHlxWindowsNew_SavesThePanelAndOffersTheNext_AndItsOkSavesAndCloses()
+        {
+            int[] before = service.GetHlxPanelInfos().Select(p => p.ID).ToArray();
+            OperatorInfo savedOperator = Program.curOperator;
+            IACCSService savedService = PoolingServiceHandling.Instance._service;
+            Program.curOperator = new OperatorInfo { Networks = eOperatorAuthorized.ALL };
+            PoolingServiceHandling.Instance._service = service;
+            try
+            {
+                using (ClosingMessageBoxes())
+                using (Program.frmMainObj = new frmMain())
+                using (var grid = new frmHLXsGrid(service.GetHlxPanelInfos(), 0))
+                {
+                    MainTree.HLXsNode = Program.frmMainObj.tvwMain.Nodes.Add("strHlxPanels");
+                    grid.Show();
+                    grid.isUpdateOperation = false;
+                    grid.tagIndex = grid.baseEntityInfos.Length;
+                    using (var window = (frmHLX)grid.CreateNewForm())
+                    {
+                        window.Show();
+                        window.txtDescription.Text = "HLX North";
+                        window.cmbCom.SelectedIndex = MainHelper.GetComboIndexbyCompositeStringIndex(window.cmbCom, 11);
+                        Find<Button>(window, "btnNew").PerformClick();
+                        Assert.True(window.Visible);
+                        Assert.Equal("HLX " + ((IGeneralCComm)service).GetFreeID(LastInterfaces.IHlxPanel), window.txtDescription.Text);
+
+                        window.txtDescription.Text = "HLX South";
+                        window.cmbCom.SelectedIndex = MainHelper.GetComboIndexbyCompositeStringIndex(window.cmbCom, 12);
+                        Find<Button>(window, "btnOk").PerformClick();
+                        Assert.False(window.Visible);
+                    }
+                }
+                Assert.Equal(new[] { "HLX North", "HLX South" }, service.GetHlxPanelInfos().Where(p => !before.Contains(p.ID)).Select(p => p.tDesc).OrderBy(d => d));
+            }
+            finally
+            {
+                foreach (AbstractHlxPanelInfo p in service.GetHlxPanelInfos().Where(p => !before.Contains(p.ID)))
+                    service.DeleteHlxPanelInfo(p.ID);
+                Program.frmMainObj = null;
+                Program.curOperator = savedOperator;
+                PoolingServiceHandling.Instance._service = savedService;
+            }
+        }
+
+        [Fact]
         public void TheHlxWindowsInstallerCodeButton_HasItsText_BesideOkNewAndCancel()
         {
             OperatorInfo savedOperator = Program.curOperator;
