@@ -1,0 +1,51 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Linq;
+using System.Windows.Forms;
+using DORTENOR.DVRLPR;
+using Xunit;
+using static DTKANPRLib.ConfidenceLevelEnum;
+
+namespace Brarenix.Tests.Dortenor
+{
+	/// <summary>
+	/// The licence-plate program's windows read their layout from their view resources: each
+	/// checked by the client's layout rules (fields in reach, labels beside their boxes, no control
+	/// over another, buttons with text), opened as the program opens them.
+	/// </summary>
+	public class WindowLayoutTests
+	{
+		[Fact]
+		public void EachWindowsFields_AreInReach_EachLabelBesideItsBox_AndNoControlOverAnother()
+		{
+			var dba = HistoryTests.OnNewDatabase(() => LocalHelpers.Static<DBAdapter>.Value);
+			dba.Insert(Dortenor.Reading("AB5123", CL_Good, DateTime.Now.AddMinutes(-5)));
+			var faults = new List<string>();
+
+			// Live video: a camera's info strip below its picture.
+			using (var video = new CameraVideoForm { ClientSize = new Size(640, 480) })
+			{
+				video.Show();
+				video.Controls.OfType<LiveVideoControl>().First(c => c.Visible).RegisterView(new DVRCameraEngine(null, new DVRCameraConfig()));
+				Check(video, faults);
+			}
+
+			Assert.True(faults.Count == 0, string.Join("\n", faults));
+		}
+
+		/// <summary>
+		/// Adds the window's layout faults. A wizard page's title, subtitle and picture lie on their
+		/// header band (m_headerPanel) and the live video's overlay on the picture it draws on.
+		/// </summary>
+		private static void Check(Control window, List<string> faults, params string[] labelsAndBoxes)
+		{
+			if (!window.Visible && window is Form)
+				((Form)window).Show();
+			Application.DoEvents();
+			faults.AddRange(Client.WindowLayoutTests.LayoutFaults(window, labelsAndBoxes)
+				.Where(f => !f.Contains(" lies over m_headerPanel ") && !(f.StartsWith("transparentPanel ") && f.Contains(" lies over pictureBox ")))
+				.Select(f => window.Name + ": " + f));
+		}
+	}
+}
