@@ -31,6 +31,14 @@ namespace Brarenix.Tests.Dortenor
 				Check(video, faults);
 			}
 
+			// Recent history: the last plate and its camera and time fill the panel, the plate's text scaled up.
+			using (var pane = new RecentHistoryForm { ClientSize = new Size(250, 450) })
+			{
+				Check(pane, faults);
+				if (pane.Controls.Find("lastPlateNumberLabel", true)[0].Font.Size <= pane.Font.Size)
+					faults.Add(pane.Name + ": the last plate's text is no larger than the pane's");
+			}
+
 			Assert.True(faults.Count == 0, string.Join("\n", faults));
 		}
 
