@@ -39,6 +39,25 @@ namespace Brarenix.Tests.Dortenor
 					faults.Add(pane.Name + ": the last plate's text is no larger than the pane's");
 			}
 
+			// Options: on each tab the labels beside their boxes.
+			using (var options = new OptionsForm())
+			{
+				var tabs = (TabControl)options.Controls.Find("tabControl_Options", true)[0];
+				options.Show();
+				tabs.SelectedTab = tabs.TabPages["tabPage_General"];
+				Check(options, faults, "label_PlateAbsenceTimout", "numericUpDownPlateStayTimout", "label_HistoryPanelRows", "numericUpDownHistoryPanelRows",
+					"label_Language", "comboBoxLanguage", "label3", "pictureBoxForeColor", "label4", "pictureBoxBackColor");
+				tabs.SelectedTab = tabs.TabPages["tabPage_LogFile"];
+				Check(options, faults, "label_MaxLogFileSize", "numericUpDownMaxLogSize", "label_FileLoggingLevel", "comboBoxLogFileLevel",
+					"label_MaxLogFileCount", "numericUpDownMaxLogCount");
+				tabs.SelectedTab = tabs.TabPages["tabPage_RecognitionAction"];
+				Check(options, faults, "label5", "textBox_RecognitionActionSound", "label2", "textBox_RecognitionActionStartProgram",
+					"label1", "textBox_RecognitionActionProgramArgs");
+				tabs.SelectedTab = tabs.TabPages["tabPage1_Http"];
+				Check(options, faults, "label_HttpdPassword", "textBox_HttpdPassword", "label_HttpdPort", "numericUpDown_HttpdPort",
+					"label_HttpdEnabled", "checkBox_HttpdEnabled");
+			}
+
 			Assert.True(faults.Count == 0, string.Join("\n", faults));
 		}
 
