@@ -58,6 +58,13 @@ namespace Brarenix.Tests.Dortenor
 					"label_HttpdEnabled", "checkBox_HttpdEnabled");
 			}
 
+			// Trigger setup: the actions page's grid within the page.
+			using (var trigger = new WzrdTrigger())
+			{
+				trigger.Show();
+				Check(trigger.Controls.OfType<WzrdTriggerAction>().Single(), faults);
+			}
+
 			Assert.True(faults.Count == 0, string.Join("\n", faults));
 		}
 
