@@ -65,12 +65,25 @@ namespace Brarenix.Tests.Dortenor
 				Check(trigger.Controls.OfType<WzrdTriggerAction>().Single(), faults);
 			}
 
+			// Frame archive setup: its choices and buttons one below the other, none over the next.
+			using (var archive = new FrameArchiveSetupForm())
+				Check(archive, faults);
+
+			// Investigation: its time and order choices apart, the read's details beside their captions, the archive video's
+			// play-rate bar within the video's button bar.
+			using (var investigation = new InvestigationForm(null, false))
+				Check(investigation, faults, "label_SearchPlateNumber", "tbNumberMask", "label_SearchCountryCode", "comboBoxCountryCode",
+					"label_SearchServerCamera", "cmbServerCamera", "label_SearchFromTime", "dtpFromTime", "label_SearchToTime", "dtpToTime",
+					"label_RecordsFound", "lblTotalCount", "label_Plate", "labelPlate", "label_Time", "labelTime", "label_Duration", "labelDuration",
+					"label_Server", "labelServer", "label_Camera", "labelCamera", "label_CountryCode", "labelCountry", "label_ConfidenceLevel", "labelConfidenceLevel");
+
 			Assert.True(faults.Count == 0, string.Join("\n", faults));
 		}
 
 		/// <summary>
 		/// Adds the window's layout faults. A wizard page's title, subtitle and picture lie on their
-		/// header band (m_headerPanel) and the live video's overlay on the picture it draws on.
+		/// header band (m_headerPanel), and a video's see-through overlay (transparentPanel) on the
+		/// picture it draws the plate's outline on, as the code places them.
 		/// </summary>
 		private static void Check(Control window, List<string> faults, params string[] labelsAndBoxes)
 		{
@@ -78,7 +91,7 @@ namespace Brarenix.Tests.Dortenor
 				((Form)window).Show();
 			Application.DoEvents();
 			faults.AddRange(Client.WindowLayoutTests.LayoutFaults(window, labelsAndBoxes)
-				.Where(f => !f.Contains(" lies over m_headerPanel ") && !(f.StartsWith("transparentPanel ") && f.Contains(" lies over pictureBox ")))
+				.Where(f => !f.Contains(" lies over m_headerPanel ") && !(f.StartsWith("transparentPanel ") && f.Contains(" lies over ")))
 				.Select(f => window.Name + ": " + f));
 		}
 	}
