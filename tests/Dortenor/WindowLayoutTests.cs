@@ -58,10 +58,12 @@ namespace Brarenix.Tests.Dortenor
 					"label_HttpdEnabled", "checkBox_HttpdEnabled");
 			}
 
-			// Trigger setup: the actions page's grid within the page.
+			// Trigger setup: the database page's labels beside their boxes, the actions page's grid within the page.
 			using (var trigger = new WzrdTrigger())
 			{
 				trigger.Show();
+				Check(trigger.Controls.OfType<WzrdTriggerExternDB>().Single(), faults, "label_OledbConnString", "tbConnectionString",
+					"label_SqlSelect", "tbSelect", "label_RefreshInterval", "comboBox_RefreshInterval");
 				Check(trigger.Controls.OfType<WzrdTriggerAction>().Single(), faults);
 			}
 
@@ -76,6 +78,26 @@ namespace Brarenix.Tests.Dortenor
 					"label_SearchServerCamera", "cmbServerCamera", "label_SearchFromTime", "dtpFromTime", "label_SearchToTime", "dtpToTime",
 					"label_RecordsFound", "lblTotalCount", "label_Plate", "labelPlate", "label_Time", "labelTime", "label_Duration", "labelDuration",
 					"label_Server", "labelServer", "label_Camera", "labelCamera", "label_CountryCode", "labelCountry", "label_ConfidenceLevel", "labelConfidenceLevel");
+
+			// The wizards' pages: activation, SQLite database, server properties.
+			using (var activation = new WizardActivation())
+			{
+				activation.Show();
+				Check(activation.Controls.OfType<WizardActivationSelect>().Single(), faults, "label_LicenseKey", "textBox_LicenseKey",
+					"label_InstallationCode", "textBox_InstallationCode", "label_ActivationCode", "textBox_ActivationCode");
+			}
+			using (var database = new WzrdDBSetup())
+			{
+				database.Show();
+				Check(database.SQLitePage, faults, "label_Folder", "textBox_Folder");
+			}
+			using (var server = new WzrdServer())
+			{
+				server.Show();
+				Check(server.Controls.OfType<WzrdServerProp>().Single(), faults, "label_ServerTitle", "tbServerTitle", "label_ServerIpAddress", "ServerLocationTextBox",
+					"label_ServerPort", "ServerPortTextBox", "label_Username", "ServerUserNameTextBox", "label_Password", "ServerPasswordTextBox",
+					"ExternalEventSourceGuidLabel", "ExternalEventSourceGuidTextBox", "ExternalEventSourceTitleLabel", "ExternalEventSourceTitleTextBox");
+			}
 
 			Assert.True(faults.Count == 0, string.Join("\n", faults));
 		}
