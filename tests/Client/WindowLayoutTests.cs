@@ -40,6 +40,18 @@ namespace Brarenix.Tests.Client
                 // HLX, HLX Automation, Vehicle, Vallafen Server.
 
                 // User Filter, Network Modem, HikVision camera, Print Cards.
+                using (Timer closing = new Timer { Interval = 100 })
+                using (Program.frmMainObj = new frmMain())
+                {
+                    // The camera window says it reaches no camera, print cards that no printer is installed.
+                    closing.Tick += (s, e) => Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name.Contains("MessageBox")).ToList().ForEach(f => f.Close());
+                    closing.Start();
+                    AssertPlainLayout(new frmUserFilter(), "lblFirstName", "txtFirstName", "lblLastName", "txtLastName", "lblUserNumber", "txtUserNumber",
+                        "lblCardNumber", "txtCardNumber", "lblPinCode", "txtPinCode", "lblIdentification", "txtIdentification", "lblAccessGroup", "cmbAccessGroup",
+                        "lblReaderRights", "cmbReaderRights", "lblCarParkingGroup", "cmbCarParkingGroup", "lblCardAndCardGroup", "cmbCardAndCardGroup", "lblAgregate", "rdbAnd");
+                    AssertPlainLayout(new frmPrintCardDesign(0, ClientConsts.eCardDesignPrintMode.CardDesign), "lblProgress", "prgProgress",
+                        "LayoutSelectDescriptionTB", "ComboLayoutTemplatesSelect", "PrinterListTextBox", "InstalledPrintersCombo", "PrinterResolutionTextBox", "PrinterResolutionComboBox");
+                }
 
                 // The other windows.
 
