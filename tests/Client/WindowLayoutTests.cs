@@ -49,6 +49,8 @@ namespace Brarenix.Tests.Client
                     AssertPlainLayout(new frmUserFilter(), "lblFirstName", "txtFirstName", "lblLastName", "txtLastName", "lblUserNumber", "txtUserNumber",
                         "lblCardNumber", "txtCardNumber", "lblPinCode", "txtPinCode", "lblIdentification", "txtIdentification", "lblAccessGroup", "cmbAccessGroup",
                         "lblReaderRights", "cmbReaderRights", "lblCarParkingGroup", "cmbCarParkingGroup", "lblCardAndCardGroup", "cmbCardAndCardGroup", "lblAgregate", "rdbAnd");
+                    AssertPlainLayout(new frmNetworkModem(new NetworkInfo()), "lblPCInitializationString", "txtPCInitializationString", "lblPCTimeZone", "cmbPCTimeZone",
+                        "lblPCAdditionalDialingString", "txtPCAdditionalDialingString", "lblPCNumberDial", "numPCNumberDial", "lblRemoteModemPhone", "txtRemoteModemPhone",
                     AssertPlainLayout(new frmPrintCardDesign(0, ClientConsts.eCardDesignPrintMode.CardDesign), "lblProgress", "prgProgress",
                         "LayoutSelectDescriptionTB", "ComboLayoutTemplatesSelect", "PrinterListTextBox", "InstalledPrintersCombo", "PrinterResolutionTextBox", "PrinterResolutionComboBox");
                 }
