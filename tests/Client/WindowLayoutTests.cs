@@ -51,8 +51,11 @@ namespace Brarenix.Tests.Client
                         "lblReaderRights", "cmbReaderRights", "lblCarParkingGroup", "cmbCarParkingGroup", "lblCardAndCardGroup", "cmbCardAndCardGroup", "lblAgregate", "rdbAnd");
                     AssertPlainLayout(new frmNetworkModem(new NetworkInfo()), "lblPCInitializationString", "txtPCInitializationString", "lblPCTimeZone", "cmbPCTimeZone",
                         "lblPCAdditionalDialingString", "txtPCAdditionalDialingString", "lblPCNumberDial", "numPCNumberDial", "lblRemoteModemPhone", "txtRemoteModemPhone",
-                    AssertPlainLayout(new frmPrintCardDesign(0, ClientConsts.eCardDesignPrintMode.CardDesign), "lblProgress", "prgProgress",
-                        "LayoutSelectDescriptionTB", "ComboLayoutTemplatesSelect", "PrinterListTextBox", "InstalledPrintersCombo", "PrinterResolutionTextBox", "PrinterResolutionComboBox");
+                        "lblRemoteNumberRings", "numRemoteNumberRings", "lblRemoteInitializationString", "txtRemoteInitializationString");
+                    AssertPlainLayout(new frmHikVisionCamera(new BaseEntityInfo[] { new HikVisionCameraInfo() }, new frmHikVisionCamerasGrid(new BaseEntityInfo[0], new HikVisionServerInfo(), 0), 0, true),
+                        "lblDesc", "txtDescription", "lblChanel", "lblChanelCur", "lblStatus", "lblStatusCur", "lblMS", "dtRecordMotion");
+                    AssertPlainLayout(new frmDahuaCamera(new BaseEntityInfo[] { new DahuaCameraInfo() }, new frmDahuaCamerasGrid(new BaseEntityInfo[0], new DahuaServerInfo(), 0), 0, true),
+                        "lblDesc", "txtDescription", "lblChanel", "lblChanelCur", "lblStatus", "lblStatusCur", "lblMS", "dtRecordMotion");
                 }
 
                 // The other windows.
