@@ -56,6 +56,8 @@ namespace Brarenix.Tests.Client
                         "lblDesc", "txtDescription", "lblChanel", "lblChanelCur", "lblStatus", "lblStatusCur", "lblMS", "dtRecordMotion");
                     AssertPlainLayout(new frmDahuaCamera(new BaseEntityInfo[] { new DahuaCameraInfo() }, new frmDahuaCamerasGrid(new BaseEntityInfo[0], new DahuaServerInfo(), 0), 0, true),
                         "lblDesc", "txtDescription", "lblChanel", "lblChanelCur", "lblStatus", "lblStatusCur", "lblMS", "dtRecordMotion");
+                    AssertPlainLayout(new frmPrintCardDesign(0, ClientConsts.eCardDesignPrintMode.CardDesign), "lblProgress", "prgProgress",
+                        "LayoutSelectDescriptionTB", "ComboLayoutTemplatesSelect", "PrinterListTextBox", "InstalledPrintersCombo", "PrinterResolutionTextBox", "PrinterResolutionComboBox");
                 }
 
                 // The other windows.
