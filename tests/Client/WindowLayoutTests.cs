@@ -58,6 +58,23 @@ namespace Brarenix.Tests.Client
                         "lblDesc", "txtDescription", "lblChanel", "lblChanelCur", "lblStatus", "lblStatusCur", "lblMS", "dtRecordMotion");
                     AssertPlainLayout(new frmPrintCardDesign(0, ClientConsts.eCardDesignPrintMode.CardDesign), "lblProgress", "prgProgress",
                         "LayoutSelectDescriptionTB", "ComboLayoutTemplatesSelect", "PrinterListTextBox", "InstalledPrintersCombo", "PrinterResolutionTextBox", "PrinterResolutionComboBox");
+                    AssertPlainLayout(new frmCardDesign(new BaseEntityInfo[0], new frmCardDesignsGrid(new BaseEntityInfo[0]), 0, false),
+                        "HeightLabel", "CustomHeightTextBox", "WidthLabel", "CustomWidthTextBox", "DescriptionLbl", "DescriptionTextBox");
+                    // The card pages (the designer's fields page in its window, the print preview) keep their other controls off the tallest card.
+                    System.Func<CardClubDesignInfo> portrait = () => new CardClubDesignInfo { ID = 1, eOrientation = eCardDesignOrientation.Portrait,
+                        eSize = eCardDesignSize.ISOCard, dWidth = 324, dHeight = 208, cardDesignFieldInfos = new CardDesignFieldInfo[0] };
+                    using (frmCardDesign design = new frmCardDesign(new BaseEntityInfo[] { portrait() }, new frmCardDesignsGrid(new BaseEntityInfo[0]), 0, true))
+                    using (PrintCardModule print = new PrintCardModule(portrait(), 1))
+                    {
+                        design.Show();
+                        ((Button)design.Controls.Find("NextBtn", true)[0]).PerformClick();
+                        print.FillUserAndCardInfo(new BaseEntityInfo[] { new EmployeeInfo() }, null, portrait(), 0);
+                        Control fields = design.Controls.Find("CardPanelBox", true)[0].Parent;
+                        Assert.True(fields.Parent.ClientRectangle.Contains(fields.Bounds));
+                        Rectangle card = design.Controls.Find("CardPanelBox", true)[0].Bounds, printed = print.Controls.Find("CardPanelBox", true)[0].Bounds;
+                        Assert.DoesNotContain(new[] { "MovingInfoTextBox", "CardDescriptionTextBox" }, c => design.Controls.Find(c, true)[0].Bounds.IntersectsWith(card));
+                        Assert.DoesNotContain(new[] { "UseCameraBtn", "chkBackSidePhoto" }, c => print.Controls.Find(c, true)[0].Bounds.IntersectsWith(printed));
+                    }
                 }
 
                 // The other windows.
