@@ -75,6 +75,8 @@ namespace Brarenix.Tests.Client
                         Assert.DoesNotContain(new[] { "MovingInfoTextBox", "CardDescriptionTextBox" }, c => design.Controls.Find(c, true)[0].Bounds.IntersectsWith(card));
                         Assert.DoesNotContain(new[] { "UseCameraBtn", "chkBackSidePhoto" }, c => print.Controls.Find(c, true)[0].Bounds.IntersectsWith(printed));
                     }
+                    AssertPlainLayout(new frmCardAutomation(new BaseEntityInfo[0], new frmCardAutomationsGrid(new BaseEntityInfo[0]), 0, false), "lblType", "cmbType",
+                        "lblDescription", "txtDescription", "lblImportPeriod", "numPeriod", "lblSignature", "txtSignature", "lblEmailTo", "txtEmailTo");
                 }
 
                 // The other windows.
