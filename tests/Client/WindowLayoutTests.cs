@@ -77,6 +77,8 @@ namespace Brarenix.Tests.Client
                     }
                     AssertPlainLayout(new frmCardAutomation(new BaseEntityInfo[0], new frmCardAutomationsGrid(new BaseEntityInfo[0]), 0, false), "lblType", "cmbType",
                         "lblDescription", "txtDescription", "lblImportPeriod", "numPeriod", "lblSignature", "txtSignature", "lblEmailTo", "txtEmailTo");
+                    AssertPlainLayout(new frmHikVisionCameraPopup(new EventPanelInfo(), new HikVisionCameraInfo()), "lblCamera", "txtCamera", "label2", "txtDate",
+                        "lbEventDescription", "txtEvent", "label1", "txtSource", "label3", "txtDetailes");
                 }
 
                 // The other windows.
