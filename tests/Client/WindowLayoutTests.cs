@@ -40,6 +40,46 @@ namespace Brarenix.Tests.Client
                 // HLX, HLX Automation, Vehicle, Vallafen Server.
 
                 // User Filter, Network Modem, HikVision camera, Print Cards.
+                using (Timer closing = new Timer { Interval = 100 })
+                using (Program.frmMainObj = new frmMain())
+                {
+                    // The camera window says it reaches no camera, print cards that no printer is installed.
+                    closing.Tick += (s, e) => Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name.Contains("MessageBox")).ToList().ForEach(f => f.Close());
+                    closing.Start();
+                    AssertPlainLayout(new frmUserFilter(), "lblFirstName", "txtFirstName", "lblLastName", "txtLastName", "lblUserNumber", "txtUserNumber",
+                        "lblCardNumber", "txtCardNumber", "lblPinCode", "txtPinCode", "lblIdentification", "txtIdentification", "lblAccessGroup", "cmbAccessGroup",
+                        "lblReaderRights", "cmbReaderRights", "lblCarParkingGroup", "cmbCarParkingGroup", "lblCardAndCardGroup", "cmbCardAndCardGroup", "lblAgregate", "rdbAnd");
+                    AssertPlainLayout(new frmNetworkModem(new NetworkInfo()), "lblPCInitializationString", "txtPCInitializationString", "lblPCTimeZone", "cmbPCTimeZone",
+                        "lblPCAdditionalDialingString", "txtPCAdditionalDialingString", "lblPCNumberDial", "numPCNumberDial", "lblRemoteModemPhone", "txtRemoteModemPhone",
+                        "lblRemoteNumberRings", "numRemoteNumberRings", "lblRemoteInitializationString", "txtRemoteInitializationString");
+                    AssertPlainLayout(new frmHikVisionCamera(new BaseEntityInfo[] { new HikVisionCameraInfo() }, new frmHikVisionCamerasGrid(new BaseEntityInfo[0], new HikVisionServerInfo(), 0), 0, true),
+                        "lblDesc", "txtDescription", "lblChanel", "lblChanelCur", "lblStatus", "lblStatusCur", "lblMS", "dtRecordMotion");
+                    AssertPlainLayout(new frmDahuaCamera(new BaseEntityInfo[] { new DahuaCameraInfo() }, new frmDahuaCamerasGrid(new BaseEntityInfo[0], new DahuaServerInfo(), 0), 0, true),
+                        "lblDesc", "txtDescription", "lblChanel", "lblChanelCur", "lblStatus", "lblStatusCur", "lblMS", "dtRecordMotion");
+                    AssertPlainLayout(new frmPrintCardDesign(0, ClientConsts.eCardDesignPrintMode.CardDesign), "lblProgress", "prgProgress",
+                        "LayoutSelectDescriptionTB", "ComboLayoutTemplatesSelect", "PrinterListTextBox", "InstalledPrintersCombo", "PrinterResolutionTextBox", "PrinterResolutionComboBox");
+                    AssertPlainLayout(new frmCardDesign(new BaseEntityInfo[0], new frmCardDesignsGrid(new BaseEntityInfo[0]), 0, false),
+                        "HeightLabel", "CustomHeightTextBox", "WidthLabel", "CustomWidthTextBox", "DescriptionLbl", "DescriptionTextBox");
+                    // The card pages (the designer's fields page in its window, the print preview) keep their other controls off the tallest card.
+                    System.Func<CardClubDesignInfo> portrait = () => new CardClubDesignInfo { ID = 1, eOrientation = eCardDesignOrientation.Portrait,
+                        eSize = eCardDesignSize.ISOCard, dWidth = 324, dHeight = 208, cardDesignFieldInfos = new CardDesignFieldInfo[0] };
+                    using (frmCardDesign design = new frmCardDesign(new BaseEntityInfo[] { portrait() }, new frmCardDesignsGrid(new BaseEntityInfo[0]), 0, true))
+                    using (PrintCardModule print = new PrintCardModule(portrait(), 1))
+                    {
+                        design.Show();
+                        ((Button)design.Controls.Find("NextBtn", true)[0]).PerformClick();
+                        print.FillUserAndCardInfo(new BaseEntityInfo[] { new EmployeeInfo() }, null, portrait(), 0);
+                        Control fields = design.Controls.Find("CardPanelBox", true)[0].Parent;
+                        Assert.True(fields.Parent.ClientRectangle.Contains(fields.Bounds));
+                        Rectangle card = design.Controls.Find("CardPanelBox", true)[0].Bounds, printed = print.Controls.Find("CardPanelBox", true)[0].Bounds;
+                        Assert.DoesNotContain(new[] { "MovingInfoTextBox", "CardDescriptionTextBox" }, c => design.Controls.Find(c, true)[0].Bounds.IntersectsWith(card));
+                        Assert.DoesNotContain(new[] { "UseCameraBtn", "chkBackSidePhoto" }, c => print.Controls.Find(c, true)[0].Bounds.IntersectsWith(printed));
+                    }
+                    AssertPlainLayout(new frmCardAutomation(new BaseEntityInfo[0], new frmCardAutomationsGrid(new BaseEntityInfo[0]), 0, false), "lblType", "cmbType",
+                        "lblDescription", "txtDescription", "lblImportPeriod", "numPeriod", "lblSignature", "txtSignature", "lblEmailTo", "txtEmailTo");
+                    AssertPlainLayout(new frmHikVisionCameraPopup(new EventPanelInfo(), new HikVisionCameraInfo()), "lblCamera", "txtCamera", "label2", "txtDate",
+                        "lbEventDescription", "txtEvent", "label1", "txtSource", "label3", "txtDetailes");
+                }
 
                 // The other windows.
 
