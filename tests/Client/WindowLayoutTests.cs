@@ -38,6 +38,30 @@ namespace Brarenix.Tests.Client
             try
             {
                 // HLX, HLX Automation, Vehicle, Vallafen Server.
+                AssertPlainLayout(new frmHLX(new BaseEntityInfo[0], null, 0, false), "lblAGName", "txtDescription", "lblComType", "cmbCommunicationType",
+                    "lblIPAdress", "ipaddrNetwork", "lblTCPIPPort", "nudPort", "lblComPort", "cmbCom", "lblBaudrate", "cmbBaudrate",
+                    "lblHlxType", "cmbHLXType", "lblFirmVer", "txtFirmwareVersion", "lblPanelDatabaseVersion", "txtPanelDatabaseVersion",
+                    "lblTimeFormat", "cmbTimeFormat", "lblDateFormat", "cmbDateFormat",
+                    "lblName", "txtName", "lblAddress", "txtAddress", "lblPhone", "txtPhone", "lbMobilelPhone", "txtMobilelPhone");
+                int hlx = service.InsertHlxPanelInfo(new HLX40PanelInfo { tDesc = "Layout", wType = eHlxNetworkType.Serial, iPort = 9 }).ID;
+                try
+                {
+                    foreach (int pgm in new[] { 0, 1 })
+                    {
+                        frmHLXAutomation automation = new frmHLXAutomation(new HLX40PanelInfo { ID = hlx });
+                        ((TabControl)automation.Controls.Find("tbPGM", true)[0]).SelectedIndex = pgm;
+                        AssertPlainLayout(automation);
+                    }
+                }
+                finally
+                {
+                    service.DeleteHlxPanelInfo(hlx);
+                }
+                AssertPlainLayout(new frmVehicle(new BaseEntityInfo[][] { service.GetVehicleType() }, new BaseEntityInfo[] { new VehicleInfo() }, null, 0, true),
+                    "lblDepartment", "cmbVehiclType", "lblVehiclePlate", "txtVehiclePlate", "lblColor", "cbmColor", "lblYear", "txtYear",
+                    "lblManufacture", "cmbManufacture", "lblModel", "cmbModel", "lblAccessGroup", "cmbAccessGroup", "lblUser", "txtUser");
+                AssertPlainLayout(new frmVallaFenServer(new VallaFenServerInfo(), new VallaFenServerInfo[0]),
+                    "lblIPAdress", "txtIPAdress", "lblDepartment", "txtVallaFenUserName", "lblFirst", "txtVallaFenPassword");
 
                 // User Filter, Network Modem, HikVision camera, Print Cards.
 
