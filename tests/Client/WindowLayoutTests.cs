@@ -52,6 +52,15 @@ namespace Brarenix.Tests.Client
                         ((TabControl)automation.Controls.Find("tbPGM", true)[0]).SelectedIndex = pgm;
                         AssertPlainLayout(automation);
                     }
+                    frmHLXSecurity security = new frmHLXSecurity(service.GetHlxPanelInfo(hlx));
+                    ((TabControl)security.Controls.Find("tbSecur", true)[0]).SelectedIndex = 1;
+                    AssertPlainLayout(security, "lblDelays", "grdDelay", "lblAutoArming", "grdAutoArming",
+                        "lblAlarmCancelTime", "cmbAlarmCancelTime", "lblAlarmAbortTime", "numAlarmAbortTime", "lblRecentToClose", "numRecentToClose",
+                        "lblSwingerShutdown", "numSwingerShutdown", "lblLanguage", "cmbLanguage", "lblBacklightTime", "cmbBacklightTime",
+                        "lblDuressCode", "txtDuressCode", "lblSupervisionTime", "cmbSupervisionTime", "lblPanicButton", "cmbPanicButton",
+                        "lblBypassOption", "cmbBypassOption", "lblTroubleBeeps", "cmbTroubleBeeps", "lblNoActivityTimer", "cmbNoActivityTimer",
+                        "lblJammingDetection", "cmbJammingDetection", "lblPartitionNumber", "numPartitionNumber", "lblEventFilterCounter", "numEventFilterCounter",
+                        "lblWiredSirenRelayPolarity", "cmbWiredSirenRelayPolarity", "lblSirensMode", "cmbSirensMode", "lblSirenTime", "numSirenTime");
                 }
                 finally
                 {
