@@ -71,6 +71,14 @@ namespace Brarenix.Tests.Client
                     "lblManufacture", "cmbManufacture", "lblModel", "cmbModel", "lblAccessGroup", "cmbAccessGroup", "lblUser", "txtUser");
                 AssertPlainLayout(new frmVallaFenServer(new VallaFenServerInfo(), new VallaFenServerInfo[0]),
                     "lblIPAdress", "txtIPAdress", "lblDepartment", "txtVallaFenUserName", "lblFirst", "txtVallaFenPassword");
+                AssertPlainLayout(new frmVehicleMakerModel(new ManufactorBrandModule()), "lblMaker", "txtMaker");
+                AssertPlainLayout((Form)System.Activator.CreateInstance(typeof(frmNetworkLostCommunication), BindingFlags.NonPublic | BindingFlags.Instance, null, new object[] { new NetworkInfo() }, null),
+                    "lblNetDesc", "txtNetDesc", "lblNetType", "txtNetType", "lblDetect", "txtDetect");
+                AssertPlainLayout((Form)System.Activator.CreateInstance(typeof(frmPanelLostCommunication), BindingFlags.NonPublic | BindingFlags.Instance, null, new object[] { new PanelInfo() }, null),
+                    "lblPanelDesc", "txtPanelDesc", "lblPanelType", "txtPanelType", "lblFirm", "txtFirm", "lblBoot", "txtBoot", "lblNetDesc", "txtNetDesc", "lblNetType", "txtNetType", "lblDetect", "txtDetect");
+                foreach (Form group in new Form[] { new frmInputGroup(new BaseEntityInfo[0], null, 0, false), new frmOutputGroup(new BaseEntityInfo[0], null, 0, false) })
+                    using (group)
+                        Assert.Equal("Description", group.Controls.Find("lblFirst", true)[0].Text);
 
                 // User Filter, Network Modem, HikVision camera, Print Cards.
 
