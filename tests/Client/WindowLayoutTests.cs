@@ -38,6 +38,47 @@ namespace Brarenix.Tests.Client
             try
             {
                 // HLX, HLX Automation, Vehicle, Vallafen Server.
+                AssertPlainLayout(new frmHLX(new BaseEntityInfo[0], null, 0, false), "lblAGName", "txtDescription", "lblComType", "cmbCommunicationType",
+                    "lblIPAdress", "ipaddrNetwork", "lblTCPIPPort", "nudPort", "lblComPort", "cmbCom", "lblBaudrate", "cmbBaudrate",
+                    "lblHlxType", "cmbHLXType", "lblFirmVer", "txtFirmwareVersion", "lblPanelDatabaseVersion", "txtPanelDatabaseVersion",
+                    "lblTimeFormat", "cmbTimeFormat", "lblDateFormat", "cmbDateFormat",
+                    "lblName", "txtName", "lblAddress", "txtAddress", "lblPhone", "txtPhone", "lbMobilelPhone", "txtMobilelPhone");
+                int hlx = service.InsertHlxPanelInfo(new HLX40PanelInfo { tDesc = "Layout", wType = eHlxNetworkType.Serial, iPort = 9 }).ID;
+                try
+                {
+                    foreach (int pgm in new[] { 0, 1 })
+                    {
+                        frmHLXAutomation automation = new frmHLXAutomation(new HLX40PanelInfo { ID = hlx });
+                        ((TabControl)automation.Controls.Find("tbPGM", true)[0]).SelectedIndex = pgm;
+                        AssertPlainLayout(automation);
+                    }
+                    frmHLXSecurity security = new frmHLXSecurity(service.GetHlxPanelInfo(hlx));
+                    ((TabControl)security.Controls.Find("tbSecur", true)[0]).SelectedIndex = 1;
+                    AssertPlainLayout(security, "lblDelays", "grdDelay", "lblAutoArming", "grdAutoArming",
+                        "lblAlarmCancelTime", "cmbAlarmCancelTime", "lblAlarmAbortTime", "numAlarmAbortTime", "lblRecentToClose", "numRecentToClose",
+                        "lblSwingerShutdown", "numSwingerShutdown", "lblLanguage", "cmbLanguage", "lblBacklightTime", "cmbBacklightTime",
+                        "lblDuressCode", "txtDuressCode", "lblSupervisionTime", "cmbSupervisionTime", "lblPanicButton", "cmbPanicButton",
+                        "lblBypassOption", "cmbBypassOption", "lblTroubleBeeps", "cmbTroubleBeeps", "lblNoActivityTimer", "cmbNoActivityTimer",
+                        "lblJammingDetection", "cmbJammingDetection", "lblPartitionNumber", "numPartitionNumber", "lblEventFilterCounter", "numEventFilterCounter",
+                        "lblWiredSirenRelayPolarity", "cmbWiredSirenRelayPolarity", "lblSirensMode", "cmbSirensMode", "lblSirenTime", "numSirenTime");
+                }
+                finally
+                {
+                    service.DeleteHlxPanelInfo(hlx);
+                }
+                AssertPlainLayout(new frmVehicle(new BaseEntityInfo[][] { service.GetVehicleType() }, new BaseEntityInfo[] { new VehicleInfo() }, null, 0, true),
+                    "lblDepartment", "cmbVehiclType", "lblVehiclePlate", "txtVehiclePlate", "lblColor", "cbmColor", "lblYear", "txtYear",
+                    "lblManufacture", "cmbManufacture", "lblModel", "cmbModel", "lblAccessGroup", "cmbAccessGroup", "lblUser", "txtUser");
+                AssertPlainLayout(new frmVallaFenServer(new VallaFenServerInfo(), new VallaFenServerInfo[0]),
+                    "lblIPAdress", "txtIPAdress", "lblDepartment", "txtVallaFenUserName", "lblFirst", "txtVallaFenPassword");
+                AssertPlainLayout(new frmVehicleMakerModel(new ManufactorBrandModule()), "lblMaker", "txtMaker");
+                AssertPlainLayout((Form)System.Activator.CreateInstance(typeof(frmNetworkLostCommunication), BindingFlags.NonPublic | BindingFlags.Instance, null, new object[] { new NetworkInfo() }, null),
+                    "lblNetDesc", "txtNetDesc", "lblNetType", "txtNetType", "lblDetect", "txtDetect");
+                AssertPlainLayout((Form)System.Activator.CreateInstance(typeof(frmPanelLostCommunication), BindingFlags.NonPublic | BindingFlags.Instance, null, new object[] { new PanelInfo() }, null),
+                    "lblPanelDesc", "txtPanelDesc", "lblPanelType", "txtPanelType", "lblFirm", "txtFirm", "lblBoot", "txtBoot", "lblNetDesc", "txtNetDesc", "lblNetType", "txtNetType", "lblDetect", "txtDetect");
+                foreach (Form group in new Form[] { new frmInputGroup(new BaseEntityInfo[0], null, 0, false), new frmOutputGroup(new BaseEntityInfo[0], null, 0, false) })
+                    using (group)
+                        Assert.Equal("Description", group.Controls.Find("lblFirst", true)[0].Text);
 
                 // User Filter, Network Modem, HikVision camera, Print Cards.
                 using (Timer closing = new Timer { Interval = 100 })
