@@ -42,6 +42,24 @@ namespace Brarenix.Tests.Client
                 // User Filter, Network Modem, HikVision camera, Print Cards.
 
                 // The other windows.
+                AssertPlainLayout(new frmAlarmMessage(), "lbEventDescription", "txtAlarm", "label1", "txtSource", "label2", "txtDate", "label3", "txtDestination",
+                    "label4", "txtAge", "label5", "txtAlarmMessage", "label6", "txtAlarmRemarks");
+                AssertPlainLayout(new frmAntipassbackForgive(new EventPanelInfo()), "label9", "lblUserNumber", "label6", "lblDepartment", "label3", "lblLastName",
+                    "label4", "lblFirstName", "label2", "txtDate", "label1", "txtLocation", "lbEventDescription", "txtEvent");
+                AssertPlainLayout(new frmDoorOpen { Door = new DoorInfo() }, "lblTimeOut", "dtTimeOfStrike");
+                AssertPlainLayout(new frmDoorsOpen(new DoorInfo[0]), "lblTimeOut", "dtTimeOfStrike", "lblProgress", "prgProgress");
+                // Left as is: the car parking's numAreaCurrCounter behind its main panel (issue 41) and the
+                // selection lists' own labels, which SelectionList.SetLocation puts 2 px over their lists under Mono.
+                using (Form parking = new frmCarParking(new BaseEntityInfo[] { new AccAreaInfo { ID = 2 } }, null, 0, true))
+                using (Form area = new frmAccessArea(new BaseEntityInfo[0], null, new AccAreaInfo { ID = 1 }, null, 0, false))
+                {
+                    parking.Show();
+                    area.Show();
+                    Application.DoEvents();
+                    Assert.Equal(new string[0], LayoutFaults(parking, "lblAreaMaxCounter", "numAreaMaxCounter", "lblAccessArea", "cmbAccessArea", "lblDescription", "txtDescription")
+                        .Where(f => !f.Contains(" lies over numAreaCurrCounter ")));
+                    Assert.Equal(new string[0], LayoutFaults(area, "lblDescription", "txtDescription").Where(f => !f.Contains(" lies over lstSelected ") && !f.Contains(" lies over lstAvailable ")));
+                }
 
             }
             finally
