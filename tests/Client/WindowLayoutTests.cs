@@ -48,6 +48,13 @@ namespace Brarenix.Tests.Client
                     "label4", "lblFirstName", "label2", "txtDate", "label1", "txtLocation", "lbEventDescription", "txtEvent");
                 AssertPlainLayout(new frmDoorOpen { Door = new DoorInfo() }, "lblTimeOut", "dtTimeOfStrike");
                 AssertPlainLayout(new frmDoorsOpen(new DoorInfo[0]), "lblTimeOut", "dtTimeOfStrike", "lblProgress", "prgProgress");
+                AssertPlainLayout(new frmGlobalAntipassback(new BaseEntityInfo[0], null, 0, false, new AccAreaInfo[0]), "lblTimezone", "cmbTimezone", "lblAccessArea", "cmbAccessArea",
+                    "lblDescription", "txtDescription");
+                AssertPlainLayout(new frmOperator(new BaseEntityInfo[0], new frmOperatorsGrid(new BaseEntityInfo[0]), 0, false), "lblDesc", "txtDescription");
+                AssertPlainLayout(new frmOperatorLimit(new int[0], new BaseEntityInfo[0]), "lblCheckNetworks", "chlEntities");
+                AssertPlainLayout(new frmOptions(), "lblKnownKey", "cmbHighlightUserKnown", "lblFromTime", "dtFromTime", "lblUntilTime", "dtUntilTime",
+                    "lblExportHours", "numImportHours", "lblLastImport", "txtLastImport", "lblLocation", "lblLocationTexFile", "lblImmediateDate", "numImmediateHours",
+                    "lblCompany", "txtCompany", "lblAddress", "txtAddress");
                 // Left as is: the car parking's numAreaCurrCounter behind its main panel (issue 41) and the
                 // selection lists' own labels, which SelectionList.SetLocation puts 2 px over their lists under Mono.
                 using (Form parking = new frmCarParking(new BaseEntityInfo[] { new AccAreaInfo { ID = 2 } }, null, 0, true))
