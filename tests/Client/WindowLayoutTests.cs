@@ -55,6 +55,14 @@ namespace Brarenix.Tests.Client
                 AssertPlainLayout(new frmOptions(), "lblKnownKey", "cmbHighlightUserKnown", "lblFromTime", "dtFromTime", "lblUntilTime", "dtUntilTime",
                     "lblExportHours", "numImportHours", "lblLastImport", "txtLastImport", "lblLocation", "lblLocationTexFile", "lblImmediateDate", "numImmediateHours",
                     "lblCompany", "txtCompany", "lblAddress", "txtAddress");
+                AssertPlainLayout(new frmReaderTypeRule(new ReaderFormatInfo(), 0), "lblRules", "grdRules", "lblNumberOfBits", "numNumberOfBits", "lblDesc", "txtDescription");
+                AssertPlainLayout(new frmSetTime(0), "lblDate", "dtDate", "lblTime", "dtTime", "lblProgress", "prgProgress", "lblCheckPanels", "grdSetTime");
+                AssertPlainLayout(new frmSolidLiveView(new CameraVallaFenInfo()));
+                AssertPlainLayout(new Brarenix.Musketeer.Client.TcpipConfig.frmTcpipConfig(0, ClientConsts.eTCPIPConfiguration.HLX20), "lblGatewayType", "cmbGatewayType",
+                    "lblLocalIp", "ipcLocalIp", "lblSubnet", "ipcSubnet", "lblGateway", "ipcGateway", "lblLocalPort", "txtLocalPort", "lblServerIP", "ipcServerIp",
+                    "lblServerPort", "txtServerPort", "lblSerialSpeed", "cmbSpeed");
+                TimezoneInfo[] zones = { new TimezoneInfo { ID = 1 } };
+                AssertPlainLayout(new frmTimezone(zones, new frmTimezonesGrid(zones), 1, false));
                 // Left as is: the car parking's numAreaCurrCounter behind its main panel (issue 41) and the
                 // selection lists' own labels, which SelectionList.SetLocation puts 2 px over their lists under Mono.
                 using (Form parking = new frmCarParking(new BaseEntityInfo[] { new AccAreaInfo { ID = 2 } }, null, 0, true))
