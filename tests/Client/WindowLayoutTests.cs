@@ -123,6 +123,39 @@ namespace Brarenix.Tests.Client
                 }
 
                 // The other windows.
+                AssertPlainLayout(new frmAlarmMessage(), "lbEventDescription", "txtAlarm", "label1", "txtSource", "label2", "txtDate", "label3", "txtDestination",
+                    "label4", "txtAge", "label5", "txtAlarmMessage", "label6", "txtAlarmRemarks");
+                AssertPlainLayout(new frmAntipassbackForgive(new EventPanelInfo()), "label9", "lblUserNumber", "label6", "lblDepartment", "label3", "lblLastName",
+                    "label4", "lblFirstName", "label2", "txtDate", "label1", "txtLocation", "lbEventDescription", "txtEvent");
+                AssertPlainLayout(new frmDoorOpen { Door = new DoorInfo() }, "lblTimeOut", "dtTimeOfStrike");
+                AssertPlainLayout(new frmDoorsOpen(new DoorInfo[0]), "lblTimeOut", "dtTimeOfStrike", "lblProgress", "prgProgress");
+                AssertPlainLayout(new frmGlobalAntipassback(new BaseEntityInfo[0], null, 0, false, new AccAreaInfo[0]), "lblTimezone", "cmbTimezone", "lblAccessArea", "cmbAccessArea",
+                    "lblDescription", "txtDescription");
+                AssertPlainLayout(new frmOperator(new BaseEntityInfo[0], new frmOperatorsGrid(new BaseEntityInfo[0]), 0, false), "lblDesc", "txtDescription");
+                AssertPlainLayout(new frmOperatorLimit(new int[0], new BaseEntityInfo[0]), "lblCheckNetworks", "chlEntities");
+                AssertPlainLayout(new frmOptions(), "lblKnownKey", "cmbHighlightUserKnown", "lblFromTime", "dtFromTime", "lblUntilTime", "dtUntilTime",
+                    "lblExportHours", "numImportHours", "lblLastImport", "txtLastImport", "lblLocation", "lblLocationTexFile", "lblImmediateDate", "numImmediateHours",
+                    "lblCompany", "txtCompany", "lblAddress", "txtAddress");
+                AssertPlainLayout(new frmReaderTypeRule(new ReaderFormatInfo(), 0), "lblRules", "grdRules", "lblNumberOfBits", "numNumberOfBits", "lblDesc", "txtDescription");
+                AssertPlainLayout(new frmSetTime(0), "lblDate", "dtDate", "lblTime", "dtTime", "lblProgress", "prgProgress", "lblCheckPanels", "grdSetTime");
+                AssertPlainLayout(new frmSolidLiveView(new CameraVallaFenInfo()));
+                AssertPlainLayout(new Brarenix.Musketeer.Client.TcpipConfig.frmTcpipConfig(0, ClientConsts.eTCPIPConfiguration.HLX20), "lblGatewayType", "cmbGatewayType",
+                    "lblLocalIp", "ipcLocalIp", "lblSubnet", "ipcSubnet", "lblGateway", "ipcGateway", "lblLocalPort", "txtLocalPort", "lblServerIP", "ipcServerIp",
+                    "lblServerPort", "txtServerPort", "lblSerialSpeed", "cmbSpeed");
+                TimezoneInfo[] zones = { new TimezoneInfo { ID = 1 } };
+                AssertPlainLayout(new frmTimezone(zones, new frmTimezonesGrid(zones), 1, false));
+                // Left as is: the car parking's numAreaCurrCounter behind its main panel (issue 41) and the
+                // selection lists' own labels, which SelectionList.SetLocation puts 2 px over their lists under Mono.
+                using (Form parking = new frmCarParking(new BaseEntityInfo[] { new AccAreaInfo { ID = 2 } }, null, 0, true))
+                using (Form area = new frmAccessArea(new BaseEntityInfo[0], null, new AccAreaInfo { ID = 1 }, null, 0, false))
+                {
+                    parking.Show();
+                    area.Show();
+                    Application.DoEvents();
+                    Assert.Equal(new string[0], LayoutFaults(parking, "lblAreaMaxCounter", "numAreaMaxCounter", "lblAccessArea", "cmbAccessArea", "lblDescription", "txtDescription")
+                        .Where(f => !f.Contains(" lies over numAreaCurrCounter ")));
+                    Assert.Equal(new string[0], LayoutFaults(area, "lblDescription", "txtDescription").Where(f => !f.Contains(" lies over lstSelected ") && !f.Contains(" lies over lstAvailable ")));
+                }
 
             }
             finally
