@@ -93,9 +93,15 @@ namespace Brarenix.Tests.Client
             }
         }
 
+        private static int lastPort = 4000;
+
+        /// <summary>
+        /// A panel on a TCP network of its own port, since the TCP/IP window lists the networks by
+        /// address and port.
+        /// </summary>
         private BasePanelInfo NewPanel(string name, eACType type)
         {
-            BaseNetworkInfo network = service.InsertNetwork(new NetworkInfo { tDesc = name, bEnabled = true, wType = eNetworkType.TCPIP });
+            BaseNetworkInfo network = service.InsertNetwork(new NetworkInfo { tDesc = name, bEnabled = true, wType = eNetworkType.TCPIP, iPort = ++lastPort });
             return service.InsertPanel(new PanelInfo { IdNetwork = network.ID, IdHardware = service.GetFreeHardware(network.ID), tDesc = name, bEnabled = true, wACType = type }, null, null, null);
         }
 

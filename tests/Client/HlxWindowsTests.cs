@@ -134,29 +134,6 @@ namespace Brarenix.Tests.Client
         }
 
         [Fact]
-        public void TheHlxWindowsInstallerCodeButton_HasItsText_BesideOkNewAndCancel()
-        {
-            OperatorInfo savedOperator = Program.curOperator;
-            IACCSService savedService = PoolingServiceHandling.Instance._service;
-            Program.curOperator = new OperatorInfo { Networks = eOperatorAuthorized.ALL };
-            PoolingServiceHandling.Instance._service = service;
-            try
-            {
-                using (var window = new frmHLX(new BaseEntityInfo[0], null, 0, false))
-                {
-                    window.Show();
-                    Assert.Equal("Installer Code", window.btnCode.Text);
-                    Assert.DoesNotContain(new[] { "btnOk", "btnNew", "btnCancel" }, b => Find<Button>(window, b).Bounds.IntersectsWith(window.btnCode.Bounds));
-                }
-            }
-            finally
-            {
-                Program.curOperator = savedOperator;
-                PoolingServiceHandling.Instance._service = savedService;
-            }
-        }
-
-        [Fact]
         public void AnHlxPanelsSecurityWindow_ShowsItsStoredSettings_AndSavesThemOnOk()
         {
             AbstractHlxPanelInfo panel = service.InsertHlxPanelInfo(new HLX40PanelInfo { tDesc = "Store", wType = eHlxNetworkType.Serial, iPort = 8 });

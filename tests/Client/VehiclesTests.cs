@@ -150,18 +150,6 @@ namespace Brarenix.Tests.Client
             }
         }
 
-        [Fact]
-        public void TheVehicleMakerModelWindowsCancel_HasItsText_AndOverlapsNoOtherControl()
-        {
-            using (var window = new frmVehicleMakerModel(new ManufactorBrandModule()))
-            {
-                window.Show();
-                Control cancel = window.Controls.Find("btnCancel", true).Single();
-                Assert.Equal("Cancel", cancel.Text);
-                Assert.DoesNotContain(window.Controls.Cast<Control>(), c => c != cancel && c.Bounds.IntersectsWith(cancel.Bounds));
-            }
-        }
-
         private static void Choose(ComboBox combo, string text)
         {
             combo.SelectedIndex = combo.Items.Cast<CompositeString>().ToList().FindIndex(i => i.StringValue == text);

@@ -13,10 +13,10 @@ using Xunit;
 namespace Brarenix.Tests.Client
 {
     /// <summary>
-    /// The property windows read their texts, layout and image lists from their view resources;
-    /// a window whose resources are missing does not open. Under Mono the status map's description
-    /// box keeps its width and the car parking's and car parking group's Reset buttons leave OK and New free
-    /// and the group window's labels sit beside their boxes; a Cancel button has its text beside OK.
+    /// The windows read their texts, layout and image lists from their view resources: each
+    /// field in reach, each label beside or above its own box, each button with its text and
+    /// nothing over another control. Under Mono the status map's description box keeps its width
+    /// and a car parking group's Reset button leaves OK and New free.
     /// </summary>
     [Collection("Server")]
     public class WindowLayoutTests
@@ -35,6 +35,11 @@ namespace Brarenix.Tests.Client
             IACCSService savedService = PoolingServiceHandling.Instance._service;
             Program.curOperator = new OperatorInfo { Networks = eOperatorAuthorized.ALL };
             PoolingServiceHandling.Instance._service = service;
+            Timer closing = new Timer { Interval = 100 };
+            // The camera window says it reaches no camera, print cards that no printer is installed, a car
+            // parking group's window without its car parking that its configuration is wrong.
+            closing.Tick += (s, e) => Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name.Contains("MessageBox")).ToList().ForEach(f => f.Close());
+            closing.Start();
             try
             {
                 // HLX, HLX Automation, Vehicle, Vallafen Server.
@@ -81,12 +86,8 @@ namespace Brarenix.Tests.Client
                         Assert.Equal("Description", group.Controls.Find("lblFirst", true)[0].Text);
 
                 // User Filter, Network Modem, HikVision camera, Print Cards.
-                using (Timer closing = new Timer { Interval = 100 })
                 using (Program.frmMainObj = new frmMain())
                 {
-                    // The camera window says it reaches no camera, print cards that no printer is installed.
-                    closing.Tick += (s, e) => Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name.Contains("MessageBox")).ToList().ForEach(f => f.Close());
-                    closing.Start();
                     AssertPlainLayout(new frmUserFilter(), "lblFirstName", "txtFirstName", "lblLastName", "txtLastName", "lblUserNumber", "txtUserNumber",
                         "lblCardNumber", "txtCardNumber", "lblPinCode", "txtPinCode", "lblIdentification", "txtIdentification", "lblAccessGroup", "cmbAccessGroup",
                         "lblReaderRights", "cmbReaderRights", "lblCarParkingGroup", "cmbCarParkingGroup", "lblCardAndCardGroup", "cmbCardAndCardGroup", "lblAgregate", "rdbAnd");
@@ -118,6 +119,7 @@ namespace Brarenix.Tests.Client
                     }
                     AssertPlainLayout(new frmCardAutomation(new BaseEntityInfo[0], new frmCardAutomationsGrid(new BaseEntityInfo[0]), 0, false), "lblType", "cmbType",
                         "lblDescription", "txtDescription", "lblImportPeriod", "numPeriod", "lblSignature", "txtSignature", "lblEmailTo", "txtEmailTo");
+                    AssertPlainLayout(new frmHikVisionChanels(new HikVisionCameraInfo[0], new HikVisionServerInfo()));
                     AssertPlainLayout(new frmHikVisionCameraPopup(new EventPanelInfo(), new HikVisionCameraInfo()), "lblCamera", "txtCamera", "label2", "txtDate",
                         "lbEventDescription", "txtEvent", "label1", "txtSource", "label3", "txtDetailes");
                 }
@@ -156,10 +158,15 @@ namespace Brarenix.Tests.Client
                         .Where(f => !f.Contains(" lies over numAreaCurrCounter ")));
                     Assert.Equal(new string[0], LayoutFaults(area, "lblDescription", "txtDescription").Where(f => !f.Contains(" lies over lstSelected ") && !f.Contains(" lies over lstAvailable ")));
                 }
+                using (frmCarParkingGroupsGrid grid = new frmCarParkingGroupsGrid(new BaseEntityInfo[0], new AccAreaInfo { ID = 2 }, 0))
+                    AssertPlainLayout(new frmCarParkingGroup(new BaseEntityInfo[0], grid, 0, false, 127), "lblGroupID", "numGroupID", "lblGroupCurrCounter", "numGroupCurrCounter",
+                        "lblGroupMaxCounter", "numGroupMaxCounter", "lblDescription", "txtDescription");
 
             }
             finally
             {
+                closing.Dispose();
+                Program.frmMainObj = null;
                 Program.curOperator = savedOperator;
                 PoolingServiceHandling.Instance._service = savedService;
             }
@@ -206,41 +213,6 @@ namespace Brarenix.Tests.Client
             finally
             {
                 Program.curOperator = saved;
-            }
-        }
-
-        [Fact]
-        public void TheCarParkingAndGroupResetButtons_LeaveOkFree_AndGroupLabelsSitBesideTheirBoxes()
-        {
-            OperatorInfo saved = Program.curOperator;
-            Program.curOperator = new OperatorInfo();
-            try
-            {
-                using (frmCarParking parking = new frmCarParking(new BaseEntityInfo[] { new AccAreaInfo { ID = 2 } }, null, 0, true))
-                    Assert.False(parking.btnReset.Bounds.IntersectsWith(parking.Controls.Find("btnOk", true)[0].Bounds));
-                using (frmCarParkingGroupsGrid grid = new frmCarParkingGroupsGrid(new BaseEntityInfo[0], new AccAreaInfo { ID = 2 }, 0))
-                using (frmCarParkingGroup group = new frmCarParkingGroup(new BaseEntityInfo[0], grid, 0, true, 127))
-                {
-                    Control reset = group.Controls.Find("btnReset", true)[0];
-                    Assert.DoesNotContain(new[] { "btnOk", "btnNew" }, b => reset.Bounds.IntersectsWith(group.Controls.Find(b, true)[0].Bounds));
-                    foreach (string box in new[] { "GroupCurrCounter", "GroupMaxCounter", "Description" })
-                        Assert.Equal(group.Controls.Find("lbl" + box, true)[0].Top, group.Controls.Find((box == "Description" ? "txt" : "num") + box, true)[0].Top);
-                }
-            }
-            finally
-            {
-                Program.curOperator = saved;
-            }
-        }
-
-        [Fact]
-        public void TheHikVisionChannelsCancelButton_HasItsTextBesideOk()
-        {
-            using (frmHikVisionChanels window = new frmHikVisionChanels(new HikVisionCameraInfo[0], new HikVisionServerInfo()))
-            {
-                Control cancel = window.Controls.Find("btnCancel", true)[0];
-                Assert.Equal("Cancel", cancel.Text);
-                Assert.False(cancel.Bounds.IntersectsWith(window.Controls.Find("btnOK", true)[0].Bounds));
             }
         }
 
