@@ -150,13 +150,17 @@ namespace Brarenix.Tests.Client
                 // selection lists' own labels, which SelectionList.SetLocation puts 2 px over their lists under Mono.
                 using (Form parking = new frmCarParking(new BaseEntityInfo[] { new AccAreaInfo { ID = 2 } }, null, 0, true))
                 using (Form area = new frmAccessArea(new BaseEntityInfo[0], null, new AccAreaInfo { ID = 1 }, null, 0, false))
+                using (Form cameras = new frmVehicleAccessGroupDetails(new BaseEntityInfo[0], null, 0, false))
                 {
                     parking.Show();
                     area.Show();
+                    cameras.Show();
                     Application.DoEvents();
                     Assert.Equal(new string[0], LayoutFaults(parking, "lblAreaMaxCounter", "numAreaMaxCounter", "lblAccessArea", "cmbAccessArea", "lblDescription", "txtDescription")
                         .Where(f => !f.Contains(" lies over numAreaCurrCounter ")));
-                    Assert.Equal(new string[0], LayoutFaults(area, "lblDescription", "txtDescription").Where(f => !f.Contains(" lies over lstSelected ") && !f.Contains(" lies over lstAvailable ")));
+                    foreach (Form lists in new[] { area, cameras })
+                        Assert.Equal(new string[0], LayoutFaults(lists, lists == area ? new[] { "lblDescription", "txtDescription" } : new[] { "lblTimeZone", "cmbTimeZone" })
+                            .Where(f => !f.Contains(" lies over lstSelected ") && !f.Contains(" lies over lstAvailable ")));
                 }
                 using (frmCarParkingGroupsGrid grid = new frmCarParkingGroupsGrid(new BaseEntityInfo[0], new AccAreaInfo { ID = 2 }, 0))
                     AssertPlainLayout(new frmCarParkingGroup(new BaseEntityInfo[0], grid, 0, false, 127), "lblGroupID", "numGroupID", "lblGroupCurrCounter", "numGroupCurrCounter",
