@@ -58,6 +58,10 @@ namespace Brarenix.Tests.SharedResources
             Assert.Equal("Import Networks", Strings.GetByName("strImportNetworks"));
             Assert.Equal(ErrorMessagesStrings.strNetwork_type_modem_not_supported,
                          Strings.GetEngByName("strNetwork_type_modem_not_supported"));
+            // The camera and Vallafen server tests and the server window's address check show
+            // these texts: neither keeps the "str" of its key.
+            Assert.DoesNotMatch("(?i)^str", Strings.stris_not_connected);
+            Assert.DoesNotMatch("(?i)^str", Strings.striIpEmpty);
         }
 
         [Fact]
