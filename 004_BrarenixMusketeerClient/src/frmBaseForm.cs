@@ -221,6 +221,14 @@ namespace Brarenix.Musketeer.Client
         {
             ControlsToEntity();
             Save();
+            StartNewEntity();
+        }
+
+        /// <summary>
+        /// Starts the next new entity in the same form.
+        /// </summary>
+        protected void StartNewEntity()
+        {
             isUpdateOperation = false;
             rowTag = frmGrid != null ? frmGrid.baseEntityInfos.Length : 0;
             baseEntityInfo = GetBaseEntityInfo();

@@ -97,7 +97,8 @@ namespace Brarenix.Musketeer.Client
 
         protected override void NewClick(System.EventArgs e)
         {
-            base.NewClick(e);
+            OkClick();
+            StartNewEntity();
             var validId = ValidID();
             if (validId > 0)
             {
@@ -126,7 +127,9 @@ namespace Brarenix.Musketeer.Client
             var bChanged = !isUpdateOperation || ((UserGroupCarParkingInfo)baseEntityInfo).iCarParkingMaxCount != (int)numGroupMaxCounter.Value;
             var bCountChanged = !isUpdateOperation || ((UserGroupCarParkingInfo)baseEntityInfo).iCarParkingCurrCount != (int)numGroupCurrCounter.Value;
 
-            base.OkClick();
+            ControlsToEntity();
+            Save();
+            isValidated = true;
             if (bChanged)
             {
                 ((UserGroupCarParkingInfo)baseEntityInfo).iCarParkingMaxCount = (int)numGroupMaxCounter.Value;

@@ -11,7 +11,7 @@ namespace Brarenix.Tests.Client
 {
     /// <summary>
     /// A car parking counted by its user groups, on the server: a group added through its node's
-    /// grid and window is stored as the window shows it.
+    /// grid and window (with New or OK) is stored as the window shows it.
     /// </summary>
     [Collection("Server")]
     public class CarParkingGroupTests
@@ -42,15 +42,17 @@ namespace Brarenix.Tests.Client
                     {
                         window.Show();
                         Application.DoEvents();
-                        int number = (int)((NumericUpDown)window.Controls.Find("numGroupID", true).Single()).Value;
-                        window.Controls.Find("txtDescription", true).Single().Text = "Staff Cars";
-                        window.numGroupCurrCounter.Value = 3;
-                        window.numGroupMaxCounter.Value = 12;
+                        window.Controls.Find("txtDescription", true).Single().Text = "Visitors Cars";
+                        window.numGroupCurrCounter.Value = 14;
+                        window.numGroupMaxCounter.Value = 30;
+                        ((Button)window.Controls.Find("btnNew", true).Single()).PerformClick();
+                        window.Controls.Find("txtDescription", true).Single().Text = "Night Cars";
+                        window.numGroupCurrCounter.Value = 5;
+                        window.numGroupMaxCounter.Value = 8;
                         ((Button)window.Controls.Find("btnOk", true).Single()).PerformClick();
 
-                        UserGroupCarParkingInfo stored = service.GetUserGroupCarParkingByAccAreaId(area).Single();
-                        Assert.Equal(new object[] { number, "Staff Cars", 3, 12 }, new object[] { stored.ID, stored.tDesc, stored.iCarParkingCurrCount, stored.iCarParkingMaxCount });
-                        Assert.Equal("Staff Cars", grid.baseEntityInfos.Single().tDesc);
+                        Assert.Equal(new[] { "1 Visitors Cars 14 30", "2 Night Cars 5 8" }, service.GetUserGroupCarParkingByAccAreaId(area).OrderBy(g => g.ID).Select(g => g.ID + " " + g.tDesc + " " + g.iCarParkingCurrCount + " " + g.iCarParkingMaxCount));
+                        Assert.Equal(new[] { "Visitors Cars", "Night Cars" }, grid.baseEntityInfos.Select(g => g.tDesc));
                     }
                 }
             }
