@@ -8,7 +8,7 @@ namespace Brarenix.Tests.Dortenor
 {
 	public class CameraTests
 	{
-		static DVRServerWrapper Server()
+		internal static DVRServerWrapper Server()
 		{
 			var folder = Dortenor.Folder;
 			if (MainScreen.DVRKit == null)

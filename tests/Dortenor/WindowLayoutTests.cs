@@ -21,6 +21,7 @@ namespace Brarenix.Tests.Dortenor
 		{
 			var dba = HistoryTests.OnNewDatabase(() => LocalHelpers.Static<DBAdapter>.Value);
 			dba.Insert(Dortenor.Reading("AB5123", CL_Good, DateTime.Now.AddMinutes(-5)));
+			dba.Insert(Dortenor.Reading("CD7456", CL_Good, DateTime.Now.AddMinutes(-2)));
 			var faults = new List<string>();
 
 			// Live video: a camera's info strip below its picture.
@@ -31,12 +32,14 @@ namespace Brarenix.Tests.Dortenor
 				Check(video, faults);
 			}
 
-			// Recent history: the last plate and its camera and time fill the panel, the plate's text scaled up.
+			// Recent history: the last plate and its camera and time fill the panel, the plate's text scaled up, the camera and time no smaller than the pane's.
 			using (var pane = new RecentHistoryForm { ClientSize = new Size(250, 450) })
 			{
 				Check(pane, faults);
 				if (pane.Controls.Find("lastPlateNumberLabel", true)[0].Font.Size <= pane.Font.Size)
 					faults.Add(pane.Name + ": the last plate's text is no larger than the pane's");
+				if (pane.Controls.Find("lastCameraAndTimeLabel", true)[0].Font.Size < pane.Font.Size)
+					faults.Add(pane.Name + ": the last camera and time are smaller than the pane's text");
 			}
 
 			// Options: on each tab the labels beside their boxes.
@@ -67,9 +70,16 @@ namespace Brarenix.Tests.Dortenor
 				Check(trigger.Controls.OfType<WzrdTriggerAction>().Single(), faults);
 			}
 
-			// Frame archive setup: its choices and buttons one below the other, none over the next.
+			// Frame archive setup: its choices and buttons one below the other, none over the next; each disk's values within their columns.
 			using (var archive = new FrameArchiveSetupForm())
+			{
 				Check(archive, faults);
+				var disks = (ListView)archive.Controls.Find("lvDisks", true)[0];
+				foreach (ListViewItem disk in disks.Items)
+					for (int i = 0; i < disk.SubItems.Count; i++)
+						if (TextRenderer.MeasureText(disk.SubItems[i].Text, disks.Font).Width > disks.Columns[i].Width)
+							faults.Add(archive.Name + ": " + disk.SubItems[i].Text + " is wider than its column");
+			}
 
 			// Investigation: its time and order choices apart, the read's details beside their captions, the archive video's
 			// play-rate bar within the video's button bar.
@@ -97,6 +107,15 @@ namespace Brarenix.Tests.Dortenor
 				Check(server.Controls.OfType<WzrdServerProp>().Single(), faults, "label_ServerTitle", "tbServerTitle", "label_ServerIpAddress", "ServerLocationTextBox",
 					"label_ServerPort", "ServerPortTextBox", "label_Username", "ServerUserNameTextBox", "label_Password", "ServerPasswordTextBox",
 					"ExternalEventSourceGuidLabel", "ExternalEventSourceGuidTextBox", "ExternalEventSourceTitleLabel", "ExternalEventSourceTitleTextBox");
+			}
+			// A server's properties dialog: the address's and the port's hints within the dialog.
+			using (var dialog = new ServerPropertiesDlg(CameraTests.Server()))
+			{
+				dialog.Show();
+				var properties = dialog.Controls.OfType<ServerProperties>().Single();
+				foreach (var hint in new[] { "label_LocalhostForLocal", "label_EmptyForDefaultPort" })
+					if (properties.Controls[hint].Right > properties.ClientSize.Width)
+						faults.Add(dialog.Text + ": " + hint + " ends past the window's width " + properties.ClientSize.Width);
 			}
 
 			Assert.True(faults.Count == 0, string.Join("\n", faults));

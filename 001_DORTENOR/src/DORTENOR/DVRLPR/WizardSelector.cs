@@ -162,6 +162,7 @@ namespace DORTENOR.DVRLPR
 		public WzrdTriggerFinish()
 		{
 			InitializeComponent();
+			m_titleLabel.Text = "The trigger table is set up. Press Finish to use it.";
 		}
 	}//class WzrdTriggerFinish
 

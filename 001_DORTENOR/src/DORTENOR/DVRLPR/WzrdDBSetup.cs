@@ -228,7 +228,7 @@ namespace DORTENOR.DVRLPR
 			FormBorderStyle = FormBorderStyle.FixedDialog;
 			MaximizeBox = MinimizeBox = false;
 			StartPosition = FormStartPosition.CenterParent;
-			ClientSize = new Size(460, 420);
+			ClientSize = new Size(560, 420);
 			var buttons = new FlowLayoutPanel { Dock = DockStyle.Bottom, FlowDirection = FlowDirection.RightToLeft, Height = 36 };
 			var cancel = new Button { Text = "Cancel", DialogResult = DialogResult.Cancel };
 			var ok = new Button { Text = "OK" };
