@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
 using System.Reflection;
+using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using Brarenix.Musketeer.Client;
 using Brarenix.Musketeer.Shared.ACCSInterface;
@@ -14,9 +15,10 @@ namespace Brarenix.Tests.Client
 {
     /// <summary>
     /// The windows read their texts, layout and image lists from their view resources: each
-    /// field in reach, each label beside or above its own box, each button with its text and
-    /// nothing over another control. Under Mono the status map's description box keeps its width
-    /// and a car parking group's Reset button leaves OK and New free.
+    /// field in reach, each label beside or above its own box, each button with its text, no
+    /// text that shows a control's name (label1, Group Box1) and nothing over another control.
+    /// Under Mono the status map's description box keeps its width and a car parking group's
+    /// Reset button leaves OK and New free.
     /// </summary>
     [Collection("Server")]
     public class WindowLayoutTests
@@ -77,6 +79,7 @@ namespace Brarenix.Tests.Client
                 AssertPlainLayout(new frmVallaFenServer(new VallaFenServerInfo(), new VallaFenServerInfo[0]),
                     "lblIPAdress", "txtIPAdress", "lblDepartment", "txtVallaFenUserName", "lblFirst", "txtVallaFenPassword");
                 AssertPlainLayout(new frmVehicleMakerModel(new ManufactorBrandModule()), "lblMaker", "txtMaker");
+                AssertPlainLayout(new frmEnrollLicensePlate(), "lblLicensePlate", "txtLicensePlate", "lblConversionTable", "cmbConversionTable", "label1", "cmbWiegandFormat");
                 AssertPlainLayout((Form)System.Activator.CreateInstance(typeof(frmNetworkLostCommunication), BindingFlags.NonPublic | BindingFlags.Instance, null, new object[] { new NetworkInfo() }, null),
                     "lblNetDesc", "txtNetDesc", "lblNetType", "txtNetType", "lblDetect", "txtDetect");
                 AssertPlainLayout((Form)System.Activator.CreateInstance(typeof(frmPanelLostCommunication), BindingFlags.NonPublic | BindingFlags.Instance, null, new object[] { new PanelInfo() }, null),
@@ -222,7 +225,8 @@ namespace Brarenix.Tests.Client
 
         /// <summary>
         /// The plain layout of a window's view resources: each control inside its container (or
-        /// in one that scrolls), none over another, each button with its text, and each label
+        /// in one that scrolls), none over another, each button with its text, no label, button,
+        /// group or tab that shows a control's name, and each label
         /// (the first of a pair) directly beside or above its own box (the second).
         /// </summary>
         internal static List<string> LayoutFaults(Control window, params string[] labelsAndBoxes)
@@ -247,6 +251,9 @@ namespace Brarenix.Tests.Client
         {
             Control[] shown = parent.Controls.Cast<Control>().Where(c => (bool)OwnVisible.GetValue(c)).ToArray();
             bool scrolls = parent is ScrollableControl && ((ScrollableControl)parent).AutoScroll;
+            foreach (Control c in parent.Controls.Cast<Control>().Where(c => c is TabPage || shown.Contains(c)))
+                if ((c is Label || c is ButtonBase || c is GroupBox || c is TabPage) && Regex.IsMatch(c.Text, "(?i)(label|box|page|column)[0-9]+$"))
+                    faults.Add(c.Name + " shows a control's name: " + c.Text);
             for (int i = 0; i < shown.Length; i++)
             {
                 Control c = shown[i];
