@@ -32,7 +32,7 @@ namespace Brarenix.Tests.Client
         /// <summary>
         /// Closes each message box a window shows (a failure then shows in the asserts).
         /// </summary>
-        private static Timer ClosingMessageBoxes()
+        internal static Timer ClosingMessageBoxes()
         {
             var timer = new Timer { Interval = 100 };
             timer.Tick += (s, e) =>

@@ -116,11 +116,9 @@ namespace Brarenix.Tests.Client
             IACCSService savedService = PoolingServiceHandling.Instance._service;
             Program.curOperator = new OperatorInfo { Operators = eOperatorAuthorized.Authorized };
             PoolingServiceHandling.Instance._service = service;
-            var closing = new Timer { Interval = 100 };
-            closing.Tick += (s, e) => Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name.Contains("MessageBox")).ToList().ForEach(f => f.Close());
+            Timer closing = HlxWindowsTests.ClosingMessageBoxes();
             try
             {
-                closing.Start();
                 OperatorInfo[] operators = service.GetOperators();
                 using (var window = new frmOperator(operators, null, Array.FindIndex(operators, o => o.ID == id), true))
                 using (var password = new frmOperatorPassword(new OperatorInfo { ID = id }))

@@ -37,11 +37,9 @@ namespace Brarenix.Tests.Client
             IACCSService savedService = PoolingServiceHandling.Instance._service;
             Program.curOperator = new OperatorInfo { Networks = eOperatorAuthorized.ALL };
             PoolingServiceHandling.Instance._service = service;
-            Timer closing = new Timer { Interval = 100 };
             // The camera window says it reaches no camera, print cards that no printer is installed, a car
             // parking group's window without its car parking that its configuration is wrong.
-            closing.Tick += (s, e) => Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name.Contains("MessageBox")).ToList().ForEach(f => f.Close());
-            closing.Start();
+            Timer closing = HlxWindowsTests.ClosingMessageBoxes();
             try
             {
                 // HLX, HLX Automation, Vehicle, Vallafen Server.
