@@ -42,6 +42,8 @@ namespace Brarenix.Musketeer.Client
             _baseEntityInfo = baseEntityInfo;
             // The toolbar's button that adds cameras on the recorder's free channels.
             AddToolbarItem("\"\"", "AddCameras", "0", "AddCameras", "strAddCameras", "True");
+            // Cameras come only from Add Cameras (the channels window), which the licence rules.
+            toolBarMain.Items["InsertRow"].Available = false;
             DahuaServerInfo serverInfo = (DahuaServerInfo)_baseEntityInfo;
             this.isIpCamera = serverInfo.IsIP;
             // An IP recorder with no stored camera gets one camera on channel 0, inserted at once

@@ -34,6 +34,32 @@ namespace Brarenix.Musketeer.Client
             _hikVisionServerInfo = (HikVisionServerInfo)frmGrid.baseEntityInfo;
         }
 
+        protected override void EntityToControls()
+        {
+            base.EntityToControls();
+            HikVisionCameraInfo camera = (HikVisionCameraInfo)baseEntityInfo;
+            txtDescription.Text = camera.tDesc;
+            lblChanelCur.Text = camera.iChanel.ToString();
+            chkMotionDetector.Checked = camera.bMotionDetector;
+            chkRecordMotion.Checked = camera.bRecordMotion;
+            chkMotionSnapshot.Checked = camera.bMotionSnapshot;
+            dtRecordMotion.Value = camera.dtRecordMotionTime;
+            MotionDetectorEnable();
+        }
+
+        protected override void ControlsToEntity()
+        {
+            HikVisionCameraInfo camera = (HikVisionCameraInfo)baseEntityInfo;
+            camera.tDesc = txtDescription.Text.Trim();
+            camera.bMotionDetector = chkMotionDetector.Checked;
+            camera.bRecordMotion = chkRecordMotion.Checked;
+            camera.bMotionSnapshot = chkMotionSnapshot.Checked;
+            camera.dtRecordMotionTime = dtRecordMotion.Value;
+            if (camera.Server == null)
+                camera.Server = _hikVisionServerInfo;
+            base.ControlsToEntity();
+        }
+
         protected override void OnShown(System.EventArgs e)
         {
             base.OnShown(e);

@@ -29,6 +29,8 @@ namespace Brarenix.Musketeer.Client
             _baseEntityInfo = baseEntityInfo;
             // The toolbar's button that adds cameras on the recorder's free channels.
             AddToolbarItem("\"\"", "AddCameras", "0", "AddCameras", "strAddCameras", "True");
+            // Cameras come only from Add Cameras (the channels window), which the licence rules.
+            toolBarMain.Items["InsertRow"].Available = false;
         }
 
         public override int FreeId

@@ -12,7 +12,8 @@ namespace Brarenix.Tests.Client
     /// <summary>
     /// The Dahua servers grid against the server: a server deleted in the grid is gone from the
     /// server together with its cameras; a HikVision server's window shows the stored server; an
-    /// edited server's channel count is locked.
+    /// edited server's channel count is locked; a HikVision camera edited from its server's grid
+    /// shows and stores its fields, and the camera grids offer no Add.
     /// </summary>
     [Collection("Server")]
     public class DahuaServersGridTests
@@ -97,6 +98,68 @@ namespace Brarenix.Tests.Client
             finally
             {
                 Program.curOperator = savedOperator;
+            }
+        }
+
+        [Fact]
+        public void AHikVisionCameraEditedFromItsGrid_ShowsAndStoresItsDescriptionAndMotionDetector_AndNeitherCameraGridOffersAdd()
+        {
+            HikVisionServerInfo recorder = service.InsertHikVisionServer(new HikVisionServerInfo { tDesc = "Gate recorder", tIPAddress = "127.0.0.1", iTCPPort = 8000, tUsername = "admin", eDVRChanels = eHikVisionDVRChanels.Eight });
+            int gate = service.InsertHikVisionCamera(new HikVisionCameraInfo { tDesc = "Gate Cam ch3", iChanel = 3, Server = recorder });
+            int dock = service.InsertHikVisionCamera(new HikVisionCameraInfo { tDesc = "Dock Cam ch5", iChanel = 5, Server = recorder });
+            OperatorInfo savedOperator = Program.curOperator;
+            IACCSService savedService = PoolingServiceHandling.Instance._service;
+            IntellilockInfo savedLicence = Program._LicenseInfo;
+            Program.curOperator = new OperatorInfo { Networks = eOperatorAuthorized.All };
+            PoolingServiceHandling.Instance._service = service;
+            Program._LicenseInfo = new IntellilockInfo { bHikvision = false };
+            try
+            {
+                // The window says the licence is missing and the server that it runs no camera commands.
+                using (HlxWindowsTests.ClosingMessageBoxes())
+                using (Program.frmMainObj = new frmMain())
+                using (var grid = new frmHikVisionCamerasGrid(service.GetHikVisionCameraByIdHikVisionServer(recorder.ID), recorder, 0))
+                using (var dahua = new frmDahuaCamerasGrid(new BaseEntityInfo[0], new DahuaServerInfo(), 0))
+                {
+                    grid.Show();
+                    Assert.All(new frmBaseGrid[] { grid, dahua }, g => Assert.False(g.toolBarMain.Items["InsertRow"].Available));
+                    int row = grid.baseEntityInfos.ToList().FindIndex(c => c.ID == gate);
+                    System.Func<frmHikVisionCamera> edit = () =>
+                    {
+                        grid.isUpdateOperation = true;
+                        grid.tagIndex = row;
+                        var opened = (frmHikVisionCamera)grid.CreateNewForm();
+                        opened.Show();
+                        Application.DoEvents();
+                        return opened;
+                    };
+                    using (frmHikVisionCamera window = edit())
+                    {
+                        Assert.Equal("Gate Cam ch3", window.txtDescription.Text);
+                        Assert.Equal("3", window.lblChanelCur.Text);
+                        window.txtDescription.Text = "Gate North";
+                        ((CheckBox)window.Controls.Find("chkMotionDetector", true).Single()).Checked = true;
+                        ((Button)window.Controls.Find("btnOk", true).Single()).PerformClick();
+                    }
+                    HikVisionCameraInfo stored = service.GetHikVisionCameraById(gate);
+                    Assert.Equal("Gate North True", stored.tDesc + " " + stored.bMotionDetector);
+                    Assert.Equal("Gate North", grid.grdBase.Rows.Cast<DataGridViewRow>().Single(r => (int)r.Tag == row).Cells[0].Value);
+                    using (frmHikVisionCamera window = edit())
+                    {
+                        Assert.Equal("Gate North", window.txtDescription.Text);
+                        Assert.True(((CheckBox)window.Controls.Find("chkMotionDetector", true).Single()).Checked);
+                    }
+                }
+            }
+            finally
+            {
+                service.DeleteHikVisionCamera(gate);
+                service.DeleteHikVisionCamera(dock);
+                service.DeleteHikVisionServer(recorder.ID);
+                Program.frmMainObj = null;
+                Program.curOperator = savedOperator;
+                PoolingServiceHandling.Instance._service = savedService;
+                Program._LicenseInfo = savedLicence;
             }
         }
     }
