@@ -41,6 +41,8 @@ namespace Brarenix.Musketeer.Client
             }
             // The parent grid's entity is the recorder the camera belongs to.
             _dahuaServerInfo = (DahuaServerInfo)frmGrid.baseEntityInfo;
+            // A camera comes from the grid's Add Cameras alone: no New here.
+            btnNew.Visible = false;
         }
 
         /// <summary>

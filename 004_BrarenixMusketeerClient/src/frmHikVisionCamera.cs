@@ -32,6 +32,8 @@ namespace Brarenix.Musketeer.Client
             }
             // The parent grid's entity must be a HikVisionServerInfo, or this cast throws.
             _hikVisionServerInfo = (HikVisionServerInfo)frmGrid.baseEntityInfo;
+            // A camera comes from the grid's Add Cameras alone: no New here.
+            btnNew.Visible = false;
         }
 
         protected override void EntityToControls()

@@ -137,6 +137,7 @@ namespace Brarenix.Tests.Client
                     {
                         Assert.Equal("Gate Cam ch3", window.txtDescription.Text);
                         Assert.Equal("3", window.lblChanelCur.Text);
+                        Assert.False(window.Controls.Find("btnNew", true).Single().Visible);
                         window.txtDescription.Text = "Gate North";
                         ((CheckBox)window.Controls.Find("chkMotionDetector", true).Single()).Checked = true;
                         ((Button)window.Controls.Find("btnOk", true).Single()).PerformClick();
