@@ -32,7 +32,6 @@ namespace DORTENOR.DVRLPR
             }
             // Last known layout & configs.
             _currentLayout = Properties.Settings.Default.ViewScreenLayout;
-            AssignLiveViewControls();
             if (Properties.Settings.Default.ViewScreenConfigs != null)
             {
                 // This replaces the list built above, so its length comes from the stored XML
@@ -44,6 +43,7 @@ namespace DORTENOR.DVRLPR
                     if (_layoutConfigs[i] != null && _layoutConfigs[i].Count == 0)
                         _layoutConfigs[i] = null;
             }
+            AssignLiveViewControls();
         }
 
         /// <summary>
@@ -463,7 +463,7 @@ namespace DORTENOR.DVRLPR
                 {
                     ServerTitle = cameraEngine.ServerWrapper.Title,
                     CameraTitle = cameraEngine.Config.CameraTitle,
-                    FreezeTimeMs = _viewControls[_currentLayout][0].FreezeTimeMs
+                    FreezeTimeMs = _viewControls[_currentLayout].Count > 0 ? _viewControls[_currentLayout][0].FreezeTimeMs : _viewControls[ViewScreenLayout.View1x1][0].FreezeTimeMs
                 }
             };
             // The setter assigns tiles from the 1x1 config just stored; the save then records the
