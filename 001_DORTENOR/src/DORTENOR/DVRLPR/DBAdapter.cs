@@ -422,6 +422,8 @@ namespace DORTENOR.DVRLPR
                 if (!CheckConnection(() => { }))
 					return;
 
+				try
+				{
 				_connection.Open();
 				var cmd = _connection.CreateCommand();
 				foreach (string table in new string[] { "history", "history_frame", "server_camera", "trigentry", "idents" })
@@ -430,6 +432,11 @@ namespace DORTENOR.DVRLPR
 
 					cmd.CommandText = "DELETE FROM " + table;
 					cmd.ExecuteNonQuery();
+				}
+				}
+				finally
+				{
+					_connection.Close();
 				}
 			}
 		}
