@@ -30,6 +30,16 @@ namespace Brarenix.Tests.Dortenor
 		}
 
 		[Fact]
+		public void AnXOptionNamedTwiceKeepsItsFirstValueAndTheOptionsAfterItStillCount()
+		{
+			var folder = Dortenor.Folder;
+			var config = new DVRCameraConfig { XOptions = "Speed=1, Speed=2, Mode=fast" };
+
+			Assert.Equal("1", config.XOptionList["Speed"]);
+			Assert.Equal("fast", config.XOptionList["Mode"]);
+		}
+
+		[Fact]
 		public void TheCameraWizardStaysOnTheCameraListWhileNoCameraIsChosen()
 		{
 			using (var wizard = new WzrdCamera { SelectedServWrap = Server() })

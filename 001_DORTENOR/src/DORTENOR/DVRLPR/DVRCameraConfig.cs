@@ -569,9 +569,10 @@ namespace DORTENOR.DVRLPR
 						Log.Warning(this, "Bad XOption ignored: " + t);
 						continue;
 					}
-					// Add throws on a name that appears twice, leaving the dictionary holding the
-					// entries parsed before it.
-					_xOptionList.Add(opName, opData);
+					// A name that appears twice keeps its first value; later ones are logged and
+					// skipped.
+					if (_xOptionList.ContainsKey(opName)) Log.Warning(this, "Duplicate XOption ignored: " + t);
+					else _xOptionList.Add(opName, opData);
 				}
 			}
 		}
