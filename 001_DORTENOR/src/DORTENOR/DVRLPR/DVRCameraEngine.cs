@@ -401,8 +401,8 @@ namespace DORTENOR.DVRLPR
 
 		private void ProcessPlate(object unused)
 		{
-			// Guard against a second concurrent worker; the counter is always decremented in
-			// finally.
+			// Guard against a second concurrent worker; the counter is always decremented when the
+			// worker ends.
 			if (Interlocked.Increment(ref _processFramePlatesThreads) > 1)
 			{
 				Log.Warning(this, "Invoked on another thread");
@@ -410,6 +410,7 @@ namespace DORTENOR.DVRLPR
 			else
 			{
 				PlateInternal plate = null;
+				bool released = false;
 				try
 				{
 					for (; ; ) // processing loop
@@ -522,9 +523,12 @@ namespace DORTENOR.DVRLPR
 						{
 							// The empty check and clearing _processingPlate share the lock with
 							// AddToPlateQueue, so a plate added now either is seen here or starts
-							// a new worker.
+							// a new worker. The counter is released first, so that worker is not
+							// rejected.
 							if (_plateQueue.Count == 0)
 							{
+								Interlocked.Decrement(ref _processFramePlatesThreads);
+								released = true;
 								_processingPlate = false;
 								break;
 							}
@@ -534,7 +538,6 @@ namespace DORTENOR.DVRLPR
 				catch (Exception ex)
 				{
 					Log.Error(this, Resources.MsgCaptionApplicationError, ex);
-					_processingPlate = false;
 					lock (_plateQueueLock)
 					{
 						// On failure the current plate is removed only if it is still at the head,
@@ -545,7 +548,16 @@ namespace DORTENOR.DVRLPR
 				}
 				finally
 				{
-					Interlocked.Decrement(ref _processFramePlatesThreads);
+					if (!released)
+					{
+						Interlocked.Decrement(ref _processFramePlatesThreads);
+						// Cleared only after the counter is released, under the queue lock, so a
+						// worker started by AddToPlateQueue afterwards is not rejected.
+						lock (_plateQueueLock)
+						{
+							_processingPlate = false;
+						}
+					}
 					Log.Trace(this, string.Format("End"));
 				}
 			}
