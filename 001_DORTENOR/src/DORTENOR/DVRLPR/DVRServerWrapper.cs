@@ -379,6 +379,7 @@ namespace DORTENOR.DVRLPR
             var filter = new DVRClientKitModule.CCkExternalEventFilter();
             filter.Name = "Plate";
             filters.AddFilter(filter);
+            filter = new DVRClientKitModule.CCkExternalEventFilter();
             filter.Name = "Camera";
             filters.AddFilter(filter);
 
