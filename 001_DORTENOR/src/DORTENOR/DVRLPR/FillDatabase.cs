@@ -240,12 +240,12 @@ namespace DORTENOR.DVRLPR
     }
 
     /// <summary>
-    /// Worker thread body; reads control values directly and closes the form when done or on error.
+    /// Worker thread body; reads control values on the UI thread and closes the form when done or on error.
     /// </summary>
     private void Run()
     {
       try {
-        int count = Int32.Parse(textBoxRecordCount.Text);
+        int count = (int)Invoke(new Func<int>(() => Int32.Parse(textBoxRecordCount.Text)));
 
         // Above 10000 entries the adapter's batch mode is used and batches grow from 100 to 1000.
         bool batchMode = count > 10000;
@@ -254,15 +254,16 @@ namespace DORTENOR.DVRLPR
           Static<DBAdapter>.Value.StartBatchInserting(SetProgress);
         }
 
-        long ft = dtpFromTime.Value.Ticks;
-        long tt = dtpToTime.Value.Ticks;
+        long ft = (long)Invoke(new Func<long>(() => dtpFromTime.Value.Ticks));
+        long tt = (long)Invoke(new Func<long>(() => dtpToTime.Value.Ticks));
         // Even time step: one year over 1000 entries gives about 8.76 hours each; the division
         // truncates ticks.
-        long deltat = (tt - dtpFromTime.Value.Ticks) / count;
+        long deltat = (tt - ft) / count;
 
+        string imagePath = (string)Invoke(new Func<string>(() => tbImagePath.Text));
         byte[] im = null;
-        if (!String.IsNullOrEmpty(tbImagePath.Text))
-          im = File.ReadAllBytes(tbImagePath.Text);
+        if (!String.IsNullOrEmpty(imagePath))
+          im = File.ReadAllBytes(imagePath);
 
         // A single entry object is reused; each batched copy comes from Clone.
         var entry = new RecognitionEntry();
