@@ -409,7 +409,7 @@ namespace DORTENOR.DVRLPR {
             if (InvokeRequired) {
                 MiscFuncs.SafeControlBeginInvoke(this, new EventHandler(RecognitionEnabledChanged));
             } else {
-                if (IsDisposed) return;
+                if (IsDisposed || CameraEngine == null) return;
                 pictureBoxStatus.Visible = CameraEngine.RecognitionEnabled;
             }
         }
