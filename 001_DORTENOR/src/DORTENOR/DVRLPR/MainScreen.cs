@@ -401,7 +401,7 @@ namespace DORTENOR.DVRLPR
                 //Save dock panel layout
                 System.IO.MemoryStream memStream = new System.IO.MemoryStream();
                 dockPanel1.SaveAsXml(memStream, System.Text.Encoding.UTF8);
-                Properties.Settings.Default.DockingLayout = System.Text.Encoding.UTF8.GetString(memStream.GetBuffer());
+                Properties.Settings.Default.DockingLayout = System.Text.Encoding.UTF8.GetString(memStream.ToArray());
                 
                 Properties.Settings.Default.Save();
 
