@@ -239,9 +239,9 @@ namespace DORTENOR.DVRLPR
 
 					// Keeps the earliest start tick on the merged entry, whichever sighting
 					// arrived first.
-					if (entry.RecognitionStartedTickTime < existingEntry.RecognitionStartedTickTime)
+					if (existingEntry.RecognitionStartedTickTime < entry.RecognitionStartedTickTime)
 						//give to facial recognition the early vehicle appearance
-						existingEntry.RecognitionStartedTickTime = entry.RecognitionStartedTickTime;
+						entry.RecognitionStartedTickTime = existingEntry.RecognitionStartedTickTime;
 
 					LocalHelpers._g.Assert(entry.State != RecognitionEntry.ProcState.Timeout).Invoke();
 					if (entry.State >= RecognitionEntry.ProcState.RecognitionEnded)
