@@ -252,7 +252,7 @@ namespace DORTENOR.DVRLPR
                         job.JobResult = ex;
                         // This reads InnerException because DynamicInvoke wraps the job's own
                         // exception.
-                        if (job.JobResultCallback == null) Log.Error(this, ex.InnerException.Message);
+                        if (job.JobResultCallback == null) Log.Error(this, (ex.InnerException ?? ex).Message);
                         Log.Error(this, "Job failed: " + ex);
                     }
                     // Completion is signalled before the callback runs, so waiters do not wait on
