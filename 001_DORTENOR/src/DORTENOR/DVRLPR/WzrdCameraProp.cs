@@ -695,6 +695,12 @@ namespace DORTENOR.DVRLPR
 		/// </summary>
 		private void TransparentPanelMouseDown(object sender, MouseEventArgs e)
 		{
+			if (_screenScanRectangle == null || _rotatedScreenScanLine == null ||
+				_rotatedScreenDeviationLine0 == null || _rotatedScreenDeviationLine1 == null)
+			{
+				_mouseAction = MouseAction.None;
+				return;
+			}
 			if (GraphicFuncs.GetDistance(e.Location, _screenScanRectangleCenter) < MouseActionPointSize)
 				_mouseAction = MouseAction.MoveCenter;
 			else if (GraphicFuncs.GetDistance(e.Location, _screenScanRectangle[0]) < MouseActionPointSize)
