@@ -258,6 +258,7 @@ namespace DORTENOR {
 							_logFile = new StreamWriter(FilePath, true) { AutoFlush = true };
 						} else if (_logFile.BaseStream.Length + fullLine.Length > MaxFileSizeKbytes * 1024) {
 							_logFile.Close();
+							_logFile = null;
 							List<string> existing = new List<string>();
 							string archivePath = null;
 							// Archives are named app.1.log up to app.(MaxFileCount-1).log, and the
