@@ -137,6 +137,7 @@ namespace EmbeddedHttpd
                   sock.Close();
                 }
               } catch (Exception ex) { Log.Trace(this, ex.ToString()); }
+              finally { sock.Close(); }
             });
           }
         }
