@@ -24,7 +24,8 @@ namespace Brarenix.Musketeer.Server.ACDAL
                 eSourceType = (eLinkSorce)(byte)GetDataReaderItem(dr, "eSourceType", (byte)eLinkSorce.None, true),
                 NetworkId = (int)GetDataReaderItem(dr, "NetworkId", 0, true),
                 PanelId = (int)GetDataReaderItem(dr, "PanelId", 0, true),
-                SourceId = (int)GetDataReaderItem(dr, "SourceId", 0, true)
+                SourceId = (int)GetDataReaderItem(dr, "SourceId", 0, true),
+                eEvent = (eHikVisionEvent)(byte)GetDataReaderItem(dr, "eEvent", (byte)eHikVisionEvent.Connected, true)
             };
             return idb;
         }
@@ -40,8 +41,8 @@ namespace Brarenix.Musketeer.Server.ACDAL
             AddObj2Hash(ht, "NetworkId", hol.NetworkId);
             AddObj2Hash(ht, "PanelId", hol.PanelId);
             AddObj2Hash(ht, "SourceId", hol.SourceId);			
-			// eEvent is written to the table but not read back by FillAcPanelSourceWithDataReader,
-			// so a round trip through this class does not restore it.
+			// eEvent is written to the table and read back by FillAcPanelSourceWithDataReader,
+			// so a round trip through this class restores it.
 			AddObj2Hash(ht, "eEvent", hol.eEvent);
 			
             return ht;
