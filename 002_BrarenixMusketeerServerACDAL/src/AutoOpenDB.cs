@@ -163,9 +163,10 @@ namespace Brarenix.Musketeer.Server.ACDAL
             }
             catch (Exception fail)
             {
-                // Failures are logged and not rethrown, so callers cannot tell whether the insert
-                // happened.
+                // Failures are logged and then rethrown, so callers can tell that the insert
+                // did not complete.
                 fail.ErrorLog();
+                throw;
             }
         }
 
