@@ -215,7 +215,10 @@ namespace Brarenix.Musketeer.Server.ACDAL
             }
             if (!forAssign && strExpr == "NULL")
             {
-                opString = " IS ";
+                if (op == OperatorsEnum.NotEqual)
+                    opString = " IS NOT ";
+                else if (op == OperatorsEnum.Equal || op == OperatorsEnum.Like)
+                    opString = " IS ";
             }
             filterBuilder.Append(opString);
             if (fieldValue is string)
