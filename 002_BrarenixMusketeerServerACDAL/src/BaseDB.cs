@@ -173,6 +173,10 @@ namespace Brarenix.Musketeer.Server.ACDAL
             {
                 param.Value = val;
             }
+            else
+            {
+                param.Value = DBNull.Value;
+            }
             return param;
         }
         #endregion
@@ -190,7 +194,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
         #region Id Generator
         protected int GetMinIdFree(int StartID, string strTabls, string strField, int iMax, string tFilter = "", bool bSecond = false)
         {
-            int cardIdCounter = 0;
+            int cardIdCounter = StartID - 1;
             using (IDbConnection С = CreateConnection())
             {
                 string cmdString = CreateSELECTExpr(strTabls, tFilter) + " WHERE " + strField + " >= " + StartID.ToString() + " ORDER BY " + strField;
@@ -236,7 +240,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
             int cardIdCounter = 0;
             using (IDbConnection con = CreateConnection())
             {
-                using (IDbCommand cmdCardID = CreateCommand(query, con))
+                using (IDbCommand cmdCardID = CreateCommand(query + " ORDER BY 1", con))
                 {
                     using (IDataReader dr = cmdCardID.ExecuteReader())
                     {
