@@ -199,7 +199,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
             string flt = FilterBuilder("OperatorID", -1, OperatorsEnum.Equal);
             // Cameras count as free either when their operator is -1 or when they have no operator
             // row at all.
-            flt = FilterConcat(flt, "OperatorID=NULL");
+            flt = FilterConcat(flt, "OperatorID IS NULL", RelationsEnum.Or);
             string cmdText = CreateSELECTCOUNTExpr("ViewVallaFenServerCameraPanelNetworkByOperator", flt);
             IDbCommand cmd = CreateCommand(cmdText, con);
             try
@@ -252,7 +252,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
             IDbConnection con = CreateConnection("GetCameraViTraxsByOperator");
             string flt = FilterBuilder("OperatorID", operID, OperatorsEnum.Equal);
             // Cameras with no operator are included along with those of the given operator.
-            flt = FilterConcat(flt, "OperatorID=NULL");
+            flt = FilterConcat(flt, "OperatorID IS NULL", RelationsEnum.Or);
             string cmdText = CreateSELECTExpr("ViewVallaFenServerCameraPanelNetworkByOperator", "", flt, "IdCamera");
             IDbCommand cmd = CreateCommand(cmdText, con);
             // The operator view can give several rows per camera. Keying by IdCamera keeps only
@@ -286,7 +286,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
         {
             IDbConnection con = CreateConnection("GetCameraViTraxsByOperatorRenewed");
             string flt = FilterBuilder("OperatorID", operID, OperatorsEnum.Equal);
-            flt = FilterConcat(flt, "OperatorID=NULL");
+            flt = FilterConcat(flt, "OperatorID IS NULL", RelationsEnum.Or);
             string cmdText = CreateSELECTExpr("ViewVallaFenServerCameraPanelNetworkByOperatorRenewed", "", flt, "IdCamera");
             IDbCommand cmd = CreateCommand(cmdText, con);
             Dictionary<int, CameraVallaFenInfo> cams = new Dictionary<int, CameraVallaFenInfo>();
@@ -498,6 +498,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
             {
                 // An existing panel camera is overwritten, and the caller gets back the entity it
                 // passed in.
+                FreeConnection(con);
                 UpdateCameraVallaFen(CameraVallaFen);
                 return CameraVallaFen;
             }
