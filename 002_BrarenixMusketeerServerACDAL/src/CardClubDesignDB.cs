@@ -227,9 +227,9 @@ namespace Brarenix.Musketeer.Server.ACDAL
 
         internal void InsertCardClubDesign(CardClubDesignInfo dep, IDbConnection con)
         {
-            // Writes to tblCardClDesign on a connection the caller supplies and does not free,
-            // unlike the public insert, which uses tblCardDesign.
-            string expr = CreateINSERTExpr("tblCardClDesign", FillDepToHashTable(dep));
+            // Writes to tblCardDesign on a connection the caller supplies and does not free,
+            // the same table the public insert uses.
+            string expr = CreateINSERTExpr("tblCardDesign", FillDepToHashTable(dep));
             CreateCommand(expr, con).ExecuteNonQuery();
             RaiseEntityChanged(dep, EntityAction.Insert, false);
         }
