@@ -294,7 +294,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
         internal void InsertCardDesignField(CardDesignFieldInfo dep,IDbConnection con)
         {
 
-            string cmdString = CreateINSERTExpr("tblCardClDesign", FillDepToHashTable(dep), true);
+            string cmdString = CreateINSERTExpr("tblCardDesignField", FillDepToHashTable(dep), true);
 
             CreateCommand(cmdString, con).ExecuteNonQuery();
             // The connection belongs to the caller and is not freed here. The notice is raised
