@@ -460,7 +460,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
                                     {
                                         ManyIdCards.Add(IdCardNum);
                                         buildMassDownloads = true;
-                                        var IdMassDownload = (long)GetDataReaderItem(dr, "IdMassDownload", 0);
+                                        var IdMassDownload = Convert.ToInt64(GetDataReaderItem(dr, "IdMassDownload", 0));
                                         if (IdMassDownload > 0 && !MassDownloads.Contains(IdMassDownload))
                                         {
                                             MassDownloads.Add(IdMassDownload);
@@ -551,7 +551,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
                                 {
                                     ManyIdCards.Add(IdCardNum);
                                     buildMassDownloads = true;
-                                    var IdMassDownload = (long)GetDataReaderItem(dr, "IdMassDownload", 0);
+                                    var IdMassDownload = Convert.ToInt64(GetDataReaderItem(dr, "IdMassDownload", 0));
                                     if (IdMassDownload > 0 && !MassDownloads.Contains(IdMassDownload))
                                     {
                                         MassDownloads.Add(IdMassDownload);
@@ -741,6 +741,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
             CardInfo nci = GetCardByCodes(Card.iCardCode, Card.iSiteCode, Card.eCardType, Card.iFacilityCodeSecond, Card.iIssueNumber);
             if (nci.ID > 0)
             {
+                FreeConnection(con);
                 return -1; // Already exist card
             }
             Card.ID = GetFreeID();
@@ -793,6 +794,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
             List<DownloadInfo> lstdwns = new List<DownloadInfo>();
             if (nci.ID > 0)
             {
+                FreeConnection(con);
                 return; // Already exist card
             }
 
@@ -1120,12 +1122,12 @@ namespace Brarenix.Musketeer.Server.ACDAL
             }
             IDbConnection con = CreateConnection("UpdateCard");
             string flt = FilterBuilder("IdCardNum", Card.ID, OperatorsEnum.Equal);
-            string sql = CreateUPDATEExpr("tblCard", flt, FillCardToHashTable(Card));
 
             try
             {
                 // UpdateLastUsed must read the stored IdEmpNum before the UPDATE overwrites it.
                 UpdateLastUsed(Card);
+                string sql = CreateUPDATEExpr("tblCard", flt, FillCardToHashTable(Card));
                 // The old slots are removed and new ones are added after the update, so status or
                 // user changes reach every panel.
                 RemoveSlotCard(Card.ID, lstdwns);

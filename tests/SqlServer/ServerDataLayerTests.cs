@@ -62,6 +62,28 @@ namespace Brarenix.Tests.SqlServer
         }
 
         [Fact]
+        public void CardTakenFromItsUserStartsItsUnusedPeriodNow()
+        {
+            CardsDB db = BaseDB<CardsDB>.Instance;
+            int id = db.InsertCard(new CardInfo { tDesc = "Returned card", iCardCode = 5151, iSiteCode = 12, IdEmpNum = 3 });
+            try
+            {
+                CardInfo card = db.GetCardById(id);
+                var lastUsed = card.dtLastUsed;
+                card.IdEmpNum = 0;
+                db.UpdateCard(card);
+
+                CardInfo stored = db.GetCardById(id);
+                Assert.Equal(0, stored.IdEmpNum);
+                Assert.True(stored.dtLastUsed > lastUsed);
+            }
+            finally
+            {
+                db.DeleteCard(id);
+            }
+        }
+
+        [Fact]
         public void CardIsInsertedReadUpdatedAndDeletedAndItsCodeTakenOnlyOnce()
         {
             CardsDB db = BaseDB<CardsDB>.Instance;
