@@ -76,6 +76,9 @@ namespace Brarenix.Musketeer.Server.ACDAL {
                 }
             }
             
+            if (listSumResult.Count == 0)
+                return patrollingPlanID;
+
             int maxVal = listSumResult.Max();
             patrollingPlanID = patrollingPlanIDArray[listSumResult.IndexOf(listSumResult.Max())];
          
