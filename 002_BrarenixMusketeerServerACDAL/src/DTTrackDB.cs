@@ -116,7 +116,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
 
                 DTPatrolDataInfo[] reports = GetEntitiesByOtherEntityId<DTPatrolDataInfo, DTTrackInfo>(track.ID);
                 DTPatrolInfo[] patrols = GetEntitiesByOtherEntityId<DTPatrolInfo, DTTrackInfo>(track.ID);
-                var patrollings = GetEntitiesByOtherEntityId<DTPatrollingPlanInfo, DTPatrolInfo>(track.ID);
+                var patrollings = GetEntitiesByOtherEntityId<DTPatrollingPlanInfo, DTTrackInfo>(track.ID);
                 var plannedPatrollings = patrollings.Where(p => p.dtRealTimeStamp == DTPatrollingPlanDB.DEFAULT_DATE).ToArray();
 
                 // The status is read before anything is deleted, so the branches below act on the
@@ -192,6 +192,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
                 }
                 else if (isDifferent)
                 {
+                    UpdateEntity(track);
                     // Both tag arrays are taken before any deletion, so the stored list is read as
                     // it was before the update.
                     var trackTags = track.TrackTagList.ToArray();
