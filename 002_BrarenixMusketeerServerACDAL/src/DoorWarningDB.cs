@@ -171,12 +171,14 @@ namespace Brarenix.Musketeer.Server.ACDAL
                 // Callers can treat 0 as "not inserted".
                 if (rowAffected > 0)
                 {
-                    // Reads back the new key as the highest IdDoorWarning in the table, on the
-                    // same connection that ran the insert. If another row is inserted between the
-                    // two commands, the id returned can belong to that row.
+                    // Reads back the new key as the highest IdDoorWarning among the rows for this
+                    // door and workstation, on the same connection that ran the insert, so rows
+                    // inserted meanwhile by other workstations are not picked up.
+                    string strFilter = FilterBuilder("DoorId", doorWarning.DoorId, OperatorsEnum.Equal);
+                    strFilter = FilterBuilderConcat(strFilter, "tPCName", doorWarning.tPCName, OperatorsEnum.Equal);
                     exper = CreateSELECTExpr("tblDoorWarning", // table name
                         "IdDoorWarning", // field list
-                        "", // where clause
+                        strFilter, // where clause
                         "IdDoorWarning DESC", // sort expression
                         0); // take top n rows //
 
