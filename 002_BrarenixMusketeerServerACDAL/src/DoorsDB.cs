@@ -673,10 +673,17 @@ namespace Brarenix.Musketeer.Server.ACDAL
 			IDbConnection con = CreateConnection("DeleteDoorByPanel");
 			string flt = BaseDB.FilterBuilder("IdPanel", panelNum, OperatorsEnum.Equal);
 			string delcom = BaseDB.CreateDELETEExpr("tblDoor", flt);
-			// Readers of the panel are removed only when at least one door row was deleted.
-			if (CreateCommand(delcom, con).ExecuteNonQuery() > 0)
+			try
 			{
-				ReaderDB.Instance.DeleteReaderByPanel(panelNum);
+				// Readers of the panel are removed only when at least one door row was deleted.
+				if (CreateCommand(delcom, con).ExecuteNonQuery() > 0)
+				{
+					ReaderDB.Instance.DeleteReaderByPanel(panelNum);
+				}
+			}
+			finally
+			{
+				FreeConnection(con);
 			}
 
 
