@@ -726,7 +726,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
                     break;
 
                 case eUserFilter.UserOnly:
-                    flt = FilterBuilderConcat(flt, ColNames.IdDepartment, 10000, rel);
+                    flt = FilterConcat(flt, ColNames.IdDepartment + " < 10000", RelationsEnum.And);
                     break;
 
                 default:
@@ -1119,7 +1119,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
             try
             {
                 dr = dbCommand.ExecuteReader();
-                return (dr.Read() && (((DateTime)dr[ColNames.dtStartDate] - DateTime.Now).Days >= 0) && ((DateTime.Now - (DateTime)dr[ColNames.dtStopDate]).Days >= 0));
+                return (dr.Read() && ((DateTime.Now - (DateTime)dr[ColNames.dtStartDate]).Days >= 0) && (((DateTime)dr[ColNames.dtStopDate] - DateTime.Now).Days >= 0));
             }
             finally
             {
@@ -1583,7 +1583,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
             foreach (UserStatusInfo sti in lstusers)
             {
                 int idslot = BaseDB<SlotDB>.Instance.GetSlotUserById(userId, sti.PanelId);                
-                BaseDB<DownloadDB>.Instance.InsertDownload(new DownloadInfo(0, sti.PanelId, AC215Commands.eCmdPutUser, idslot, 0));
+                BaseDB<DownloadDB>.Instance.InsertDownload(new DownloadInfo(0, sti.PanelId, AC215Commands.eCmdPutUser, userId, idslot));
             }
         }
 

@@ -1,3 +1,5 @@
+using System;
+using System.Linq;
 using Brarenix.Musketeer.Server.ACDAL;
 using Brarenix.Musketeer.Shared.ACEntities;
 using Xunit;
@@ -104,6 +106,32 @@ namespace Brarenix.Tests.SqlServer
             db.DeleteCard(id);
             Assert.True(db.GetCardById(id).ID <= 0);
             Assert.Equal(free, db.GetFreeID());
+        }
+
+        [Fact]
+        public void UsersOnlyFilterLeavesOutTheVisitors()
+        {
+            EmployeesDB db = BaseDB<EmployeesDB>.Instance;
+            int user = db.InsertEmployee(new EmployeeInfo
+            {
+                tFirstName = "Ruth", tLastName = "Stone", UserDepartment = new DepartmentInfo { ID = 1 }, UserAccGrp = new AccGrpInfo { ID = 1 },
+                dtStartDate = new DateTime(2026, 1, 1), dtStopDate = new DateTime(2026, 6, 30)
+            });
+            int visitor = db.InsertEmployee(new EmployeeInfo
+            {
+                tFirstName = "Ruth", tLastName = "Guest", UserDepartment = new DepartmentInfo { ID = 10000 }, UserAccGrp = new AccGrpInfo { ID = 1 },
+                dtStartDate = new DateTime(2026, 1, 1), dtStopDate = new DateTime(2026, 6, 30)
+            });
+            try
+            {
+                int[] found = db.GetEmployeesByFilter("Ruth", "", 0, 0, "", 0, 0, true, "", 0, 0, eUserFilter.UserOnly).Select(e => e.ID).ToArray();
+                Assert.Equal(new[] { user }, found);
+            }
+            finally
+            {
+                db.DeleteEmployee(user);
+                db.DeleteEmployee(visitor);
+            }
         }
     }
 }
