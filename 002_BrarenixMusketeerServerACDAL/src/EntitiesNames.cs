@@ -52,7 +52,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
 
 
         private CameraVallafenNames()
-            : base("tblLprInputs", "LPRCameraId")
+            : base(CameraVallafenTableName, ID)
         {
             AddToDic(typeof(CameraVallaFenInfo), this);
         }
