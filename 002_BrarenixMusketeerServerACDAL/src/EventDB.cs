@@ -815,6 +815,11 @@ namespace Brarenix.Musketeer.Server.ACDAL
                             sb.AppendFormat("{0};", BaseDB.CreateINSERTExpr("tblEvents", FillEventToHashTable(ev), false));
                             cnt++;
                         }
+                        if (cnt == 0)
+                        {
+                            yield return 0;
+                            continue;
+                        }
                         cmd.CommandText = sb.ToString();
                         int rows = cmd.ExecuteNonQuery();
                         // Fewer affected rows than statements aborts the enumeration. Earlier
