@@ -188,8 +188,8 @@ namespace Brarenix.Musketeer.Server.ACDAL
 
         /// <summary>
         /// Inserts the station row, then the primary and the secondary detail rows, reading back
-        /// each detail ID as the table's largest CSDetailsId. Any exception is logged and not
-        /// rethrown. The caller sees no failure, later steps are skipped, and IDs may stay unset.
+        /// each detail ID as the table's largest CSDetailsId. Any exception is logged and
+        /// rethrown to the caller.
         /// </summary>
         internal void InsertHlxCentralStationInfo(HlxCentralStationInfo info)
         {
@@ -213,6 +213,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
             catch (Exception e)
             {
                 RILCommonDebug.ErrorLog(e, true);
+                throw;
             }
             finally
             {
