@@ -284,6 +284,8 @@ namespace Brarenix.Musketeer.Server.ACDAL
              List<DownloadInfo> lstEvents = new List<DownloadInfo>();
              try
              {
+                 if (hol.ID == 0)
+                     return 0;
                  // Panel downloads and the change event happen only when a row was really written;
                  // otherwise 0 is returned and nothing is queued.
                  if (CreateCommand(strInsert, cnn).ExecuteNonQuery() > 0)
@@ -351,11 +353,13 @@ namespace Brarenix.Musketeer.Server.ACDAL
                      if (hol.IdHoliday == 0)
                      {
                          var ind = GetFreeID();
-                         // Returns as soon as ids run out, so the rows already inserted in this
-                         // call stay in the table but their downloads are never queued, since
-                         // InsertDownload below is not reached.
+                         // Returns as soon as ids run out; the rows already inserted in this
+                         // call stay in the table and their downloads are queued first.
                          if (0 == ind)
+                         {
+                             BaseDB<DownloadDB>.Instance.InsertDownload(lstCommands.ToArray(), lstEvents, list);
                              return false;
+                         }
                          hol.IdHoliday = ind;
                      }
                      // Every year
