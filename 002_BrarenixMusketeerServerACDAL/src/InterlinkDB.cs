@@ -368,47 +368,47 @@ namespace Brarenix.Musketeer.Server.ACDAL
                     switch (info.eDestinationType)
                     {
                         case eInterlinkDestination.AcPanel:
-                            if (!Equals(tmp.Source, info.Source))
+                            if (!Equals(tmp.Destination, info.Destination))
                             {
                                 DeleteLinkDestination(tmp);
                                 AcPanelDestinationDB.Instance.InsertAcPanelDestination((AcPanelDestinationInfo)info.Destination);
                             }
                             else
                             {
-                                AcPanelDestinationDB.Instance.InsertAcPanelDestination((AcPanelDestinationInfo)info.Destination);
+                                AcPanelDestinationDB.Instance.UpdateAcPanelDestination((AcPanelDestinationInfo)info.Destination);
                             }
                             break;
                         case eInterlinkDestination.Vallafen:
-                            if (!Equals(tmp.Source, info.Source))
+                            if (!Equals(tmp.Destination, info.Destination))
                             {
                                 DeleteLinkDestination(tmp);
                                 VallafenDestinationDB.Instance.InsertVallafenDestination((VallafenDestinationInfo)info.Destination);
                             }
                             else
                             {
-                                VallafenDestinationDB.Instance.InsertVallafenDestination((VallafenDestinationInfo)info.Destination);
+                                VallafenDestinationDB.Instance.UpdateVallafenDestination((VallafenDestinationInfo)info.Destination);
                             }
                             break;
                         case eInterlinkDestination.HLX:
-                            if (!Equals(tmp.Source, info.Source))
+                            if (!Equals(tmp.Destination, info.Destination))
                             {
                                 DeleteLinkDestination(tmp);
                                 HlxDestinationDB.Instance.InsertHlxDestination((HlxDestinationInfo)info.Destination);
                             }
                             else
                             {
-                                HlxDestinationDB.Instance.InsertHlxDestination((HlxDestinationInfo)info.Destination);
+                                HlxDestinationDB.Instance.UpdateHlxDestination((HlxDestinationInfo)info.Destination);
                             }
                             break;
                         case eInterlinkDestination.HikVision:
-                            if (!Equals(tmp.Source, info.Source))
+                            if (!Equals(tmp.Destination, info.Destination))
                             {
                                 DeleteLinkDestination(tmp);
                                 HikVisionDestinationDB.Instance.InsertHikVisionDestination((HikVisionDestinationInfo)info.Destination);
                             }
                             else
                             {
-                                HikVisionDestinationDB.Instance.InsertHikVisionDestination((HikVisionDestinationInfo)info.Destination);
+                                HikVisionDestinationDB.Instance.UpdateHikVisionDestination((HikVisionDestinationInfo)info.Destination);
                             }
                         break;
                     }
