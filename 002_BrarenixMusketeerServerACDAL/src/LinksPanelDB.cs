@@ -159,10 +159,10 @@ namespace Brarenix.Musketeer.Server.ACDAL
             // Counts alarm rows for this exact link id, panel, source and event. Any failure is
             // logged and reported as false.
             bool bAlarmAlreadyDefine = false;
+            IDbConnection connection = null;
             try
             {
-                // This connection is not passed to FreeConnection on any path.
-                IDbConnection connection = CreateConnection("IsAlarmDefineInCurrentLink");
+                connection = CreateConnection("IsAlarmDefineInCurrentLink");
 
                 StringBuilder buildString = new StringBuilder();
                 buildString.Append("SELECT COUNT(*) as Rec_Count FROM tblLinksPanel WHERE ");
@@ -186,6 +186,11 @@ namespace Brarenix.Musketeer.Server.ACDAL
             {
                 RILCommonDebug.ErrorLog(ex);
                 return false;
+            }
+            finally
+            {
+                if (connection != null)
+                    FreeConnection(connection);
             }
             return bAlarmAlreadyDefine;
         }
@@ -843,11 +848,11 @@ namespace Brarenix.Musketeer.Server.ACDAL
                 {
                     using (var dr = command.ExecuteReader())
                     {
-                        // The rows are read but never added to linksToRemove, so the loop below
-                        // never deletes anything.
+                        // Each row read is collected into linksToRemove for the loop below.
                         while (dr.Read())
                         {
                             var linkPanel = FillLinksPanelWithDataReader(dr);
+                            linksToRemove.Add(linkPanel);
                         }
                     }
                 }
