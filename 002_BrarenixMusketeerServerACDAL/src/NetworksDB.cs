@@ -992,8 +992,9 @@ namespace Brarenix.Musketeer.Server.ACDAL
 
             
             // This runs even when nothing was deleted. delNetwork is null for an unknown ID, so
-            // this line would throw.
-            BaseDB<MessagesDB>.Instance.InsertMessageForm(Resources.Strings.strDelete, Resources.Strings.GetEngByName("strDelete"), Resources.Strings.strNetwork, Resources.Strings.GetEngByName("strNetwork"), delNetwork.tDesc, delNetwork.tDesc);
+            // nothing is logged then.
+            if (delNetwork != null)
+                BaseDB<MessagesDB>.Instance.InsertMessageForm(Resources.Strings.strDelete, Resources.Strings.GetEngByName("strDelete"), Resources.Strings.strNetwork, Resources.Strings.GetEngByName("strNetwork"), delNetwork.tDesc, delNetwork.tDesc);
         }
         #endregion //Implementing INetworks
 
