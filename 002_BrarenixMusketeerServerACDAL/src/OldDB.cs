@@ -72,7 +72,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
                         net.wIp2 = (byte)BaseDB.GetDataReaderItem(dr, "tIp2", (byte)0);
                         net.wIp3 = (byte)BaseDB.GetDataReaderItem(dr, "tIp3", (byte)0);
                         net.wIp4 = (byte)BaseDB.GetDataReaderItem(dr, "tIp4", (byte)0);
-                        net.wRemoteLan = (byte)BaseDB.GetDataReaderItem(dr, "bRemoteLan", false);
+                        net.wRemoteLan = Convert.ToByte(BaseDB.GetDataReaderItem(dr, "bRemoteLan", false));
                     }
                     break;
 
@@ -402,7 +402,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
                 eOperation = (eOperationMode)(byte)BaseDB.GetDataReaderItem(dr, "wDefaultMode", (byte)eOperationMode.CardOrPin),
                 eReader = (byte)BaseDB.GetDataReaderItem(dr, "wReaderType", (byte)eReaderFormatType.ST_26),
                 IdTimezone = (byte)BaseDB.GetDataReaderItem(dr, "wTimezone", (byte)0) + 1,
-                bAntipassEnabled = (byte)BaseDB.GetDataReaderItem(dr, "bAntipassback", 1) == 1,
+                bAntipassEnabled = (byte)BaseDB.GetDataReaderItem(dr, "bAntipassback", (byte)1) == 1,
                 IdTimezoneAntipass = (byte)BaseDB.GetDataReaderItem(dr, "wAntipassTZ", (byte)0) + 1,
                 wReader = ((byte)BaseDB.GetDataReaderItem(dr, "bReader", (byte)0))
             };
@@ -496,7 +496,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
                 iCardCode = ulong.Parse((string)BaseDB.GetDataReaderItem(dr, "tCard", "0", false)),
                 iSiteCode = (int)(Int32)BaseDB.GetDataReaderItem(dr, "iSiteCode", Int32.MinValue),
                 IdEmpNum = (int)(Int16)BaseDB.GetDataReaderItem(dr, "iUser", Int16.MinValue),
-                wStatus = (byte)BaseDB.GetDataReaderItem(dr, "wStatus", Int16.MinValue),
+                wStatus = (byte)BaseDB.GetDataReaderItem(dr, "wStatus", (byte)0),
                 eCardType = (byte)((byte)BaseDB.GetDataReaderItem(dr, "bDec", (byte)0) + 1),
                 ID = (int)BaseDB.GetDataReaderItem(dr, "IdRecord", Int32.MinValue)                
             };
