@@ -483,7 +483,10 @@ namespace Brarenix.Musketeer.Server.ACDAL
 				// failure part way leaves the operator row with only some of its limits.
 				InsertOperatorVisibleNetworks(oper);
 				InsertOperatorVisibleMaps(oper);
-                InsertOperatorVisibleSites(oper);
+				if (oper.VisibleSites != null)
+				{
+					InsertOperatorVisibleSites(oper);
+				}
 				return oper.ID;
 			}
 		}
