@@ -387,9 +387,9 @@ namespace Brarenix.Musketeer.Server.ACDAL
             {
                 if (p is PanelInfo)
                 {
-                    // This test is strictly below 64, so group 64 gets offset 64 here. The reads
-                    // and InsertOutputPanel place group 64 in the lower range.
-                    if (igrp < 64)
+                    // Groups up to and including 64 get offset 0, matching the reads and
+                    // InsertOutputPanel, which place group 64 in the lower range.
+                    if (igrp <= 64)
                     {
                         lst.Add(new DownloadInfo(p.IdNetwork,
                             p.ID,
