@@ -1039,10 +1039,11 @@ namespace Brarenix.Musketeer.Server.ACDAL
                 pnl.Readers = BaseDB<ReaderDB>.Instance.GetReadersByPanel(pnl.ID);
                 pnl.Links = BaseDB<LinksPanelDB>.Instance.GetLinksPanelByPanel(pnl.ID);
                 BaseDB<PanelFilterDB>.Instance.InsertNewPanelEventFilter(pnl, null, lstdwns);
-                if (pnl == null)
+                if (pnl != null)
                     RaiseEntityChanged(pnl, EntityAction.Insert, false);
 
                 Intellilock.AddReaders(ReaderInfo.ReadersPerPanel(pnl.wACType));
+                BaseDB<DownloadDB>.Instance.RaiseDownloads(lstdwns, "InsertPanel825");
                 return pnl;
             }
             finally

@@ -1,7 +1,9 @@
+using System;
 using System.Collections.Generic;
 using System.Linq;
 using Brarenix.Musketeer.Server.ACDAL;
 using Brarenix.Musketeer.Shared.ACEntities;
+using Brarenix.Musketeer.Shared.BrarenixSystemEventArgs;
 using Brarenix.Tests.SqlServer;
 using Xunit;
 
@@ -49,6 +51,26 @@ namespace Brarenix.Tests.ServerDAL
             {
                 BaseDB<PanelsDB>.Instance.DeletePanel(panel);
                 BaseDB<NetworksDB>.Instance.DeleteNetwork(network);
+            }
+        }
+
+        [Fact]
+        public void ANewAc825Network_AnnouncesItsNewPanel()
+        {
+            var announced = new List<BaseEntityInfo>();
+            EventHandler<EntitiesChangedEventArgs> listen = (s, e) => { if (e.Action == EntityAction.Insert) announced.AddRange(e.entArr); };
+            BaseDB<PanelsDB>.Instance.EntityChanged += listen;
+            BaseNetworkInfo network = null;
+            try
+            {
+                network = BaseDB<NetworksDB>.Instance.InsertNetwork(new Ac825NetworkInfo { tDesc = "Gate", bEnabled = true, wType = eNetworkType.TCPIP, Panels = new BasePanelInfo[] { new Ac825PanelInfo() } });
+                Assert.Single(announced, p => p.ID == network.Panels[0].ID);
+            }
+            finally
+            {
+                BaseDB<PanelsDB>.Instance.EntityChanged -= listen;
+                if (network != null)
+                    BaseDB<NetworksDB>.Instance.DeleteNetwork(network);
             }
         }
 
