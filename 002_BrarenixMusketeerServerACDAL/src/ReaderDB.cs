@@ -212,11 +212,6 @@ namespace Brarenix.Musketeer.Server.ACDAL
                 MessagesDB.Instance.InsertMessageForm(Strings.strEdit, Strings.GetEngByName("strEdit"), Strings.strReader,
                                                                         Strings.GetEngByName("strReader"), reader.tDesc,
                                                                         reader.tDesc, reader.ID);
-                DownloadDB.Instance.InsertDownload(new DownloadInfo(0, reader.IdPanel, AC215Commands.EC_CMND_PNL215_ADDQRYRDR,
-                                                                    reader.ID, 0, 0));
-                MessagesDB.Instance.InsertMessageForm(Strings.strEdit, Strings.GetEngByName("strEdit"), Strings.strReader,
-                                                                        Strings.GetEngByName("strReader"), reader.tDesc,
-                                                                        reader.tDesc, reader.ID);
                 if (reader.bCounter)
                 {
                     
