@@ -125,6 +125,23 @@ namespace Brarenix.Tests.ServerDAL
         }
 
         [Fact]
+        public void AnAutoArrivalOnTheFirstEventKeepsTheNextEvent()
+        {
+            var monday = new DateTime(2024, 3, 4);
+            ReportInfo[] events =
+            {
+                Event("7", monday.AddHours(12), true),
+                Event("7", monday.AddHours(13)),
+                Event("7", monday.AddHours(17), true)
+            };
+
+            List<ReportInfo> rows = ReportProcessingHelper.GetAttendance(events, 1, true, false, monday.AddHours(8), monday.AddHours(17));
+
+            Assert.Equal(new[] { "08:00", "13:00" }, rows.Select(r => r.timeIn.Trim()));
+            Assert.Equal(new[] { "04:00", "04:00" }, rows.Select(r => r.timeTotal));
+        }
+
+        [Fact]
         public void ReportContextHandsItsConnectionBackOnce()
         {
             var connection = new SqlConnection();

@@ -312,10 +312,12 @@ namespace Brarenix.Musketeer.Server.ACDAL.Reporting
                         // which the look-back to the previous event decides.
                         if (autoArrival)
                         {
+                            bool bSteppedBack = false;
                             if ((index - 1) >= 0 && (index - 1) < recEvents.Length)
                             {
                                 index -= 1;
                                 recCurEvent = recEvents[index];
+                                bSteppedBack = true;
                             }
 
                             if (index == 0)
@@ -355,7 +357,8 @@ namespace Brarenix.Musketeer.Server.ACDAL.Reporting
                             }
 
                             // Return to the current OUT event after the look-back above.
-                            index += 1;
+                            if (bSteppedBack)
+                                index += 1;
                             if (index >= 0 && index < recEvents.Length)
                             {
                                 recCurEvent = recEvents[index];
