@@ -29,7 +29,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
 			{
 				ID = (int)GetDataReaderItem(dr, "IdBreak", (int)0, true),
 				IdSchedule = (int)GetDataReaderItem(dr, "IdSchedule", (int)0, true),
-				eLevel = (byte)GetDataReaderItem(dr, "eLevel", (int)1, true),
+				eLevel = Convert.ToByte(GetDataReaderItem(dr, "eLevel", (byte)1, true)),
 				bBreak = (bool)GetDataReaderItem(dr, "bBreak", (bool)false, true),
 				dtBreakHours = (DateTime)GetDataReaderItem(dr, "dtBreakHours", DateTime.Now, true),
 				dtMinStart = (DateTime)GetDataReaderItem(dr, "dtMinStart", DateTime.Now, true),
