@@ -286,10 +286,10 @@ namespace Brarenix.Musketeer.Server.ACDAL
         {
             try
             {
-                if (IsHourEmpty(FromHour) || IsHourEmpty(ToHour))
+                if ((IsHourEmpty(FromHour) && FromHour.Second != 1) || IsHourEmpty(ToHour))
                     return 0;
                 // Negative spans are made positive, so the order of the arguments does not matter.
-                Int64 iDiff = TAHelper.DateDiff(FromHour, ToHour);
+                Int64 iDiff = IsHourEmpty(FromHour) ? ComputeMinutes(ToHour) : TAHelper.DateDiff(FromHour, ToHour);
                 if (iDiff < 1) iDiff = System.Math.Abs(iDiff);
                 // A start of 00:00:01 adds one minute. It gets past the IsHourEmpty check above
                 // while still meaning midnight.
