@@ -110,6 +110,10 @@ namespace Brarenix.Musketeer.Server.ACDAL
                 // Insert All To TZPeriodFul
                 foreach (TZPeriodInfo info in ls)
                 {
+                    if (info.IdTimezone <= 2)
+                    {
+                        continue;
+                    }
                     string expr = CreateINSERTExpr("tblTZPeriodFull", FillTZPeriodToHashTable(info), true);
                     IDbCommand DBCmd = CreateCommand(expr, DBCon);
                     DBCmd.ExecuteNonQuery();
