@@ -1159,8 +1159,8 @@ namespace Brarenix.Musketeer.Server.ACDAL
                 }
                 else
                 {
-                    // The format is looked up by eCardType plus one.
-                    ReaderFormatInfo rdf = BaseDB<ReaderFormatDB>.Instance.GetReaderFormatByID((byte)(card.eCardType + 1));
+                    // The format is looked up by eCardType, which GetCard has already put in server numbering.
+                    ReaderFormatInfo rdf = BaseDB<ReaderFormatDB>.Instance.GetReaderFormatByID(card.eCardType);
 
                     if (rdf.ID == 0)
                         return false;
