@@ -160,10 +160,10 @@ namespace Brarenix.Musketeer.Server.ACDAL
             IDbConnection dbConnection = CreateConnection("UpdateTimeSched");
 
             Hashtable hsTimeSched = FillTimeSchedToHashTable(wTimeSched);
-            // Filtering by time group alone means all day rows of the group receive the same IdDay
-            // and IdSchedule. For example, seven daily rows would all become copies of this one
-            // entry.
+            // Filtering by time group and day, so only this day's row of the group receives the
+            // new IdSchedule.
             string filter = FilterBuilder("IdTimeGroup", wTimeSched.IdTimeGroup, OperatorsEnum.Equal);
+            filter = FilterBuilderConcat(filter, "IdDay", wTimeSched.IdDay, OperatorsEnum.Equal);
             string strExp = CreateUPDATEExpr("tblTimeSchedule", filter, hsTimeSched);
 
             try
