@@ -158,8 +158,11 @@ namespace Brarenix.Musketeer.Server.ACDAL
                 FreeConnection(wConn);
             }
             
-            // The returned ID is the caller's value. The ID assigned by the database is not read
-            // back.
+            // The ID assigned by the database is read back as the highest ID matching the inserted
+            // group, time zone and camera.
+            VehicleAccessGrpCameraTZInfo[] inserted = GetCameraTZByAllParam(wVehicleAccessGrpCameraTZ.IdVehicleAccessGroup, wVehicleAccessGrpCameraTZ.IdTimeZone, wVehicleAccessGrpCameraTZ.IdLPRCamera);
+            if (inserted.Length > 0)
+                wVehicleAccessGrpCameraTZ.ID = inserted.Max(r => r.ID);
             return wVehicleAccessGrpCameraTZ.ID;
         }
 
