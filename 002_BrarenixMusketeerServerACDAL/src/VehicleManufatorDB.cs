@@ -114,6 +114,15 @@ namespace Brarenix.Musketeer.Server.ACDAL
                                                      dbcon);
                     dbCmd.ExecuteNonQuery();
                 }
+                if (pManufactor.Models.Count == 0)
+                {
+                    pManufactor.ID = GetFreeID();
+                    IDbCommand dbCmd = CreateCommand(CreateINSERTExpr(
+                        VehileManufactorNames.ManufactorTableName,
+                        FillVehicleManufactorToHashTable(pManufactor.ID, pManufactor.ManufactorNameInfo, string.Empty), true),
+                                                     dbcon);
+                    dbCmd.ExecuteNonQuery();
+                }
             }
             finally
             {
