@@ -112,8 +112,8 @@ namespace Brarenix.Musketeer.Server.ACDAL
 
 
         /// <summary>
-        /// Any exception during the insert is logged and swallowed, so the caller cannot tell that
-        /// the insert failed. The message insert, by contrast, lets errors propagate.
+        /// Any exception during the insert is logged and then rethrown to the caller, as the
+        /// message insert also lets errors propagate.
         /// </summary>
         internal void InsertHlxMiscellaneousInfo(HlxMiscellaneousInfo info)
         {
@@ -122,7 +122,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
             try
             {
                 // The statement is built inside the try block, so an error while building it is
-                // also logged rather than thrown.
+                // also logged before it is thrown.
                 string sqlInsertExpr = CreateINSERTExpr("tblHlxMiscellaneous", FillHlxMiscellaneousToHashTable(info), true);
 
                 IDbCommand cm = CreateCommand(sqlInsertExpr, cn);
@@ -132,6 +132,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
             catch(System.Exception ex)
             {
                 Brarenix.Musketeer.Shared.RILShared.RILCommonDebug.ErrorLog(ex);
+                throw;
             }
             finally
             {
