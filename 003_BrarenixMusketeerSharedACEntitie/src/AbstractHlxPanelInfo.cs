@@ -372,12 +372,12 @@ namespace Brarenix.Musketeer.Shared.ACEntities
         {
             AbstractHlxPanelInfo cloned = (AbstractHlxPanelInfo)base.Clone();
 
-            // AuthCode and wIp are shared with the clone rather than copied, so changing a byte in
-            // either object changes both.
-            cloned.AuthCode = AuthCode;
+            // AuthCode and wIp are copied into new lists, so changing a byte in one object does not
+            // change the other.
+            cloned.AuthCode = new List<byte>(AuthCode);
             cloned.autoSettingsInfo = (HlxAutomationSettingsInfo)this.autoSettingsInfo.Clone();
             cloned.messageInfo = (HlxMessageInfo)this.messageInfo.Clone();
-            cloned.wIp = this.wIp;
+            cloned.wIp = this.wIp == null ? null : new List<byte>(this.wIp);
 
             return cloned;
         }
