@@ -499,7 +499,7 @@ namespace Brarenix.Musketeer.Shared.ACEntities
                         var elem=thisroot.GetValue(i);
                         
                         //array element - base class
-                        difflist.AddRange(GetFieldDifferences(elem, objroot.GetValue(i), "[" + i + "]", elem.GetType()).Select(val => name + val));
+                        difflist.AddRange(GetFieldDifferences(elem, objroot.GetValue(i), "[" + i + "]", elem != null ? elem.GetType() : type.GetElementType()).Select(val => name + val));
                     }
                     return difflist;
                 }
