@@ -42,8 +42,10 @@ namespace Brarenix.Musketeer.Shared.ACEntities
 
             DTTrackInfo o = (DTTrackInfo)obj;
 
-            // Only the argument's list is tested for null; if this instance's list is null while
-            // the other's is not, the count checks throw.
+            // Tag lists are tested for null first; two null lists count as equal.
+            if (o.TrackTagList == null || this.TrackTagList == null)
+                return o.TrackTagList == this.TrackTagList;
+
             if ((o == null && this != null) || (o.TrackTagList == null && this.TrackTagList != null)
                 || (o.TrackTagList.Count < 1 && this.TrackTagList.Count > 0) ||
                 o.TrackTagList.Count != this.TrackTagList.Count)
