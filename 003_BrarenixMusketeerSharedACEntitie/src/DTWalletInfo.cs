@@ -49,10 +49,13 @@ namespace Brarenix.Musketeer.Shared.ACEntities
 
             DTWalletInfo o = (DTWalletInfo)obj;
 
-            if ((o == null && this != null) || (o.WalletTagList == null && this.WalletTagList != null)
-                || (o.WalletTagList.Count < 1 && this.WalletTagList.Count > 0) ||
-                o.WalletTagList.Count != this.WalletTagList.Count)
+            if ((o == null && this != null) || (o.WalletTagList == null) != (this.WalletTagList == null)
+                || (o.WalletTagList != null && ((o.WalletTagList.Count < 1 && this.WalletTagList.Count > 0) ||
+                o.WalletTagList.Count != this.WalletTagList.Count)))
                 return false;
+
+            if (o.WalletTagList == null)
+                return b;
 
             // Tags are compared by ID and position only; other tag fields are not checked.
             for (int i = 0; i < o.WalletTagList.Count; i++)
