@@ -24,9 +24,9 @@ namespace Brarenix.Musketeer.Shared.ACEntities
         HYA104 = 5,
 
         /// <summary>
-        /// None has no EnumMember, so a DataContract serializer rejects it even though the enum
-        /// declares it.
+        /// None carries EnumMember like the other members, so a DataContract serializer accepts it.
         /// </summary>
+        [EnumMember]
         None = 255
     }
 
