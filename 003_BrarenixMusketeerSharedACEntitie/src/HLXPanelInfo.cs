@@ -337,9 +337,8 @@ namespace Brarenix.Musketeer.Shared.ACEntities
         {
             HLXPanelInfo cloned = (HLXPanelInfo)base.Clone();
 
-            // ZoneInfo is shared with the clone rather than copied, while the other settings
-            // objects are cloned.
-            cloned.ZoneInfo = this.ZoneInfo;
+            // ZoneInfo is copied zone by zone, and the other settings objects are cloned.
+            cloned.ZoneInfo = this.ZoneInfo == null ? null : this.ZoneInfo.Select(z => z == null ? null : (HlxZoneInfo)z.Clone()).ToList();
             cloned.enrollmentInfo = (HlxEnrollmentInfo)this.enrollmentInfo.Clone();
             cloned.securityInfo = (HlxGeneralSecurityInfo)this.securityInfo.Clone();
             cloned.commInfo = (HlxCommunicationInfo)this.commInfo.Clone();
