@@ -47,8 +47,8 @@ namespace Brarenix.Musketeer.Shared.ACEntities
         public override Object Clone()
         {
             HlxAutomationSettingsInfo obj = (HlxAutomationSettingsInfo)base.Clone();
-            // The clone shares the same PGM list, so edits to it appear in both objects.
-            obj.PGM = this.PGM;
+            // The clone gets its own copy of the PGM list and of each PGM entry.
+            obj.PGM = this.PGM == null ? null : this.PGM.Select(pgm => pgm == null ? null : (HlxPGMInfo)pgm.Clone()).ToList();
             return obj;
         }
 
