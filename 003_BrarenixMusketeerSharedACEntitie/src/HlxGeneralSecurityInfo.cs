@@ -61,9 +61,9 @@ namespace Brarenix.Musketeer.Shared.ACEntities
         [DataMember(Order = 1)]
         public string tDuressCode
         {
-            // Any value below 1000 reads back as empty, so -1 shows as no code. For example, 1234
+            // Any negative value reads back as empty, so -1 shows as no code. For example, 1234
             // reads back as "1234".
-            get { return iDuressCode < 1000 ? "" : iDuressCode.ToString(CultureInfo.InvariantCulture).PadLeft(4, '0'); }
+            get { return iDuressCode < 0 ? "" : iDuressCode.ToString(CultureInfo.InvariantCulture).PadLeft(4, '0'); }
 
             set
             {
@@ -379,7 +379,7 @@ namespace Brarenix.Musketeer.Shared.ACEntities
 
         /// <summary>
         /// This returns the choices for an editing screen and matches the sets enforced by
-        /// CheckLanguage. The default list serves both 'E' and 'N'.
+        /// CheckLanguage. The default list serves 'E' and any other letter.
         /// </summary>
         public eHlxLanguage[] GetLanguageList()
         {
@@ -418,6 +418,10 @@ namespace Brarenix.Musketeer.Shared.ACEntities
                 case 'C':
                 case 'c':
                     return new[] { eHlxLanguage.English, eHlxLanguage.Chinese };
+
+                case 'N':
+                case 'n':
+                    return new[] { eHlxLanguage.English, eHlxLanguage.Spanish, eHlxLanguage.French };
 
                 default:
                     return new[] { eHlxLanguage.English, eHlxLanguage.German, eHlxLanguage.Greek, eHlxLanguage.Portuguese, eHlxLanguage.Spanish, eHlxLanguage.French };

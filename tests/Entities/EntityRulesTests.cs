@@ -173,6 +173,14 @@ namespace Brarenix.Tests.Entities
         }
 
         [Fact]
+        public void DuressCodeWithALeadingZeroReadsBackAsTyped()
+        {
+            var security = new HlxGeneralSecurityInfo { tDuressCode = "0123" };
+
+            Assert.Equal("0123", security.tDuressCode);
+        }
+
+        [Fact]
         public void DefaultPanelFiltersCoverDoorsAndRexInputs()
         {
             var panel = new PanelInfo
