@@ -79,9 +79,9 @@ namespace Brarenix.Musketeer.Shared.ACEntities
         public override object Clone()
         {
             var ret = (HlxMessageInfo) base.Clone();
-            // The clone is given this same list instance, so a change to an entry shows in both
-            // objects.
-            ret.CustomDescription = CustomDescription;
+            // The clone is given its own copy of the list, so a change to an entry in one object
+            // does not show in the other.
+            ret.CustomDescription = CustomDescription == null ? null : new List<String>(CustomDescription);
             return ret;
         }
         #endregion
