@@ -212,8 +212,8 @@ namespace Brarenix.Musketeer.Shared.ACEntities
 
                 default:
 
-                    // Other panel types start from 4 slots, or 8 with MDD04; only slots 1 to 4 are
-                    // filled in this branch, and MDD02 grows the array to 8 below.
+                    // Other panel types start from 4 slots, or 8 with MDD04; slots 1 to 4 are
+                    // filled first, and MDD02 or MDD04 fills slots 5 to 8 below.
                     short wNumOfReaders = (short)(Panel.wIODOBoardExist == eACIODOBoardExist.MDD04 ? (short)8 : (short)4);
                     arrInput = new InOutInfo[wNumOfReaders];
                     iStepPanel = 1;
@@ -281,9 +281,9 @@ namespace Brarenix.Musketeer.Shared.ACEntities
                     }
 
                     // Second Panel for AC225
-                    if (isAc225)
+                    if (isAc225 || Panel.wIODOBoardExist == eACIODOBoardExist.MDD04)
                     {
-                        // MDD02 adds slots 5 to 8. They hold door 2 on a single panel or doors 3
+                        // MDD02 or MDD04 adds slots 5 to 8. They hold door 2 on a single panel or doors 3
                         // and 4 on a double panel, in the same REX/monitor/spare pattern as slots
                         // 1 to 4.
                         Array.Resize(ref arrInput, 8);

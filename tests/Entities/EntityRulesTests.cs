@@ -181,6 +181,17 @@ namespace Brarenix.Tests.Entities
         }
 
         [Fact]
+        public void Ac425WithAnMdd04BoardGetsAllEightDefaultInputs()
+        {
+            var panel = new PanelInfo { ID = 9, tDesc = "P", wACType = eACType.AC425_MDD04, wIODOBoardExist = eACIODOBoardExist.MDD04 };
+
+            var inputs = InOutInfo.GetInputsDefaults(panel).ToList();
+
+            Assert.Equal(Enumerable.Range(1, 8), inputs.Select(i => i.IdInOut));
+            Assert.All(inputs, i => Assert.Equal(9, i.IdPanel));
+        }
+
+        [Fact]
         public void DefaultPanelFiltersCoverDoorsAndRexInputs()
         {
             var panel = new PanelInfo
