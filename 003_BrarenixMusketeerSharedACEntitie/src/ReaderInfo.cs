@@ -263,7 +263,7 @@ namespace Brarenix.Musketeer.Shared.ACEntities
                case eACType.AC825_P805:
                    return 6;
                case eACType.AC825_D805:
-                   return 8;
+                   return 10;
                case eACType.Ext825_D805:
                     return 4;
             }
@@ -445,12 +445,11 @@ namespace Brarenix.Musketeer.Shared.ACEntities
                 readers = new ReaderInfo[i];
                 for (int j = 1; j <= i; j++)
                 {
-                    // k is still 0 on this branch, so every reader here gets wReader 0; only tDesc
-                    // carries the number.
+                    // Each reader here gets wReader j, the same number that tDesc carries.
                     readers[j - 1] = new ReaderInfo()
                     {
                         tDesc = Resources.Strings.strReader + " " + j.ToString(),
-                        wReader = k,
+                        wReader = (byte)(j),
                         bReaderOut = false
                     };
                     if (!Panel.bDoublePanel)
