@@ -65,11 +65,11 @@ namespace Brarenix.Musketeer.Client
 					if (args.ACCommand == AC215Commands.Event)
 						if (!Program.curOperator.Limited || MainGuiHelper.CheckEvent(info))
 						{
-							// Events whose real time is more than 24 hours after client start are
-							// dropped. Example: a client started at 08:00 accepts events up to
-							// 08:00 the next day. Earlier events give a negative value and always
+							// Events whose real time is more than 24 hours before client start are
+							// dropped. Example: a client started at 08:00 accepts events from
+							// 08:00 the previous day. Later events give a negative value and always
 							// pass.
-							double lastHours = (info.dtEventReal - Program.dtClientStart).TotalHours;
+							double lastHours = (Program.dtClientStart - info.dtEventReal).TotalHours;
 							if (lastHours <= 24)
 							{
 								AddRow(info);

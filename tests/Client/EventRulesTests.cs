@@ -1,6 +1,10 @@
 using System;
+using System.Globalization;
+using System.Linq;
+using System.Windows.Forms;
 using Brarenix.Musketeer.Client;
 using Brarenix.Musketeer.Shared.ACEntities;
+using Brarenix.Musketeer.Shared.BrarenixSystemEventArgs;
 using Xunit;
 
 namespace Brarenix.Tests.Client
@@ -45,6 +49,36 @@ namespace Brarenix.Tests.Client
             finally
             {
                 Program.curOperator = saved;
+            }
+        }
+
+        [Fact]
+        public void AClientRunningForDays_StillShowsANewAccessEventInItsEventsPane()
+        {
+            frmMain savedMain = Program.frmMainObj;
+            OperatorInfo savedOperator = Program.curOperator;
+            DateTime savedStart = Program.dtClientStart;
+            // The operator's cultures, as the logon sets them from the server's settings.
+            foreach (string name in new[] { "CurrentCulture", "CurrentUiCulture" })
+                typeof(Program).GetProperty(name).SetValue(null, CultureInfo.InvariantCulture);
+            Program.frmMainObj = new frmMain();
+            Program.curOperator = new OperatorInfo();
+            Program.dtClientStart = DateTime.Now.AddDays(-3);
+            EventManager.Instance.AddWrapper(AccessWrapper.Instance);
+            try
+            {
+                EventPanelInfo ev = new EventPanelInfo { dtEventReal = DateTime.Now, tDesc = "Front door" };
+                AccessWrapper.Instance.Handler(null, new DeviceEventArgs(AC215Commands.Event, new BaseEntityInfo[] { ev }, 1, true));
+
+                Assert.Contains(Program.frmMainObj.fEvents.grdStatus.Rows.Cast<DataGridViewRow>(), r => r.Tag == ev);
+            }
+            finally
+            {
+                EventManager.Instance.RemoveWrapper("AccessWrapper");
+                Program.frmMainObj.Dispose();
+                Program.frmMainObj = savedMain;
+                Program.curOperator = savedOperator;
+                Program.dtClientStart = savedStart;
             }
         }
     }
