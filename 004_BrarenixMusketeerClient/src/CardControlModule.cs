@@ -146,9 +146,9 @@ namespace Brarenix.Musketeer.Client
 
         /// <summary>
         /// Swaps width and height for vertical cards and writes the panel size back into the
-        /// caller's entity, so afterwards dWidth/dHeight hold on-screen values. Example: 300x200
-        /// vertical gives a panel 200 wide, 300 tall, and dWidth = 200. The int casts drop
-        /// fractions, so 85.6 becomes 85.
+        /// caller's entity in unswapped form, so a repeated call gives the same panel. Example:
+        /// 300x200 vertical gives a panel 200 wide, 300 tall, and dWidth stays 300. The int casts
+        /// drop fractions, so 85.6 becomes 85.
         /// </summary>
         public void InitCard(ref CardClubDesignInfo aCardClubDesignInfo)
         {
@@ -164,8 +164,8 @@ namespace Brarenix.Musketeer.Client
             // the old bounds.
             SetCardRect(CardPanelBox.Location, CardPanelBox.Size);
 
-            aCardClubDesignInfo.dWidth = CardPanelBox.Width;
-            aCardClubDesignInfo.dHeight = CardPanelBox.Height;
+            aCardClubDesignInfo.dWidth = lVertical ? CardPanelBox.Height : CardPanelBox.Width;
+            aCardClubDesignInfo.dHeight = lVertical ? CardPanelBox.Width : CardPanelBox.Height;
 
             CardDrawLiners();
         }
