@@ -195,7 +195,7 @@ namespace Brarenix.Musketeer.Client.Controls.WpfUserControls
                     MessageBox.Show(ErrorMessagesStrings.strMaximumLengthOfCharactersFormat(Messages.strDescription, 50));
                     isValid = false;
                 }
-                else if (Separators.Length > 50)
+                else if (Separators?.Length > 50)
                 {
                     MessageBox.Show(ErrorMessagesStrings.strMaximumLengthOfCharactersFormat(Messages.strValidSeparators, 50));
                     isValid = false;
