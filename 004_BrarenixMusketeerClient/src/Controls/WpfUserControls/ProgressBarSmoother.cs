@@ -22,6 +22,9 @@ namespace Brarenix.Musketeer.Client.Controls.WpfUserControls
             DependencyProperty.RegisterAttached("SmoothValue", typeof(double), typeof(ProgressBarSmoother),
                 new PropertyMetadata(0.0, new PropertyChangedCallback(OnValueChanged)));
 
+        private static readonly DependencyProperty LastAnimationProperty =
+            DependencyProperty.RegisterAttached("LastAnimation", typeof(DoubleAnimation), typeof(ProgressBarSmoother));
+
         public static double GetSmoothValue(DependencyObject obj)
         {
             return (double)obj.GetValue(SmoothValueProperty);
@@ -40,7 +43,19 @@ namespace Brarenix.Musketeer.Client.Controls.WpfUserControls
             // Setting compose to false results in the previous animation stopping or freezing
             // for a split second before getting the new animation. Setting it to true (compose)
             // makes sure the old is added to the new, so there won't be a visual skip.
-            (d as ProgressBar).BeginAnimation(ProgressBar.ValueProperty, animation, HandoffBehavior.Compose);
+            ProgressBar bar = d as ProgressBar;
+            double target = (double)e.NewValue;
+            animation.Completed += (s, args) =>
+            {
+                // Once the most recent animation ends, hold its final value and release the composed clocks.
+                if (bar.GetValue(LastAnimationProperty) == animation)
+                {
+                    bar.Value = target;
+                    bar.BeginAnimation(ProgressBar.ValueProperty, null);
+                }
+            };
+            bar.SetValue(LastAnimationProperty, animation);
+            bar.BeginAnimation(ProgressBar.ValueProperty, animation, HandoffBehavior.Compose);
         }
     }    
 }
