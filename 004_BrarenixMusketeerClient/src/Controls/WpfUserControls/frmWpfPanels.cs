@@ -194,7 +194,7 @@ namespace Brarenix.Musketeer.Client.Controls.WpfUserControls
                     // A disabled network hides Set Time and Find Panels whatever its panels are.
                     if (_wpfPanelsGrid._baseEntityInfoss[(int)EntityType.Network][_wpfPanelsGrid._nodeIndex].bEnabled)
                     {
-                        if (_wpfPanelsGrid._baseEntityInfos.Any(baseEntity => baseEntity.bEnabled))
+                        if (_wpfPanelsGrid._baseEntityInfos != null && _wpfPanelsGrid._baseEntityInfos.Any(baseEntity => baseEntity.bEnabled))
                         {
                             // Set Time stays only while at least one panel is enabled.
                             InvisibleSetTime(true);
@@ -207,7 +207,7 @@ namespace Brarenix.Musketeer.Client.Controls.WpfUserControls
                         // if there are less than 16 panels present, enable the find panel button
                         // another condition is when there are less than 32 panels present, enable the find panel button.
                         if ((_wpfPanelsGrid._baseEntityInfos != null && _wpfPanelsGrid._networkInfos[_wpfPanelsGrid._nodeIndex] is Ac825NetworkInfo && _wpfPanelsGrid._baseEntityInfos.Length >= 16)
-                            || (_wpfPanelsGrid._networkInfos[_wpfPanelsGrid._nodeIndex] is NetworkInfo && _wpfPanelsGrid._baseEntityInfos.Length >= 32))
+                            || (_wpfPanelsGrid._networkInfos[_wpfPanelsGrid._nodeIndex] is NetworkInfo && _wpfPanelsGrid._baseEntityInfos != null && _wpfPanelsGrid._baseEntityInfos.Length >= 32))
                         {
                             // This branch only hides; the button was shown by
                             // InvisibleButtons(true). Example: an Ac825 network with 16 panels
@@ -272,7 +272,7 @@ namespace Brarenix.Musketeer.Client.Controls.WpfUserControls
         {
             try
             {
-                if (!_wpfPanelsGrid.EntityCollection.Any(baseEntity => false))
+                if (!_wpfPanelsGrid.EntityCollection.Any(baseEntity => baseEntity != null))
                     return;
                 SetCameraLocationButtonWithInvoke();
             }
@@ -341,7 +341,7 @@ namespace Brarenix.Musketeer.Client.Controls.WpfUserControls
                 // Insert even when vis is true.
                 if ((_wpfPanelsGrid._networkInfos[_wpfPanelsGrid._nodeIndex] is Ac825NetworkInfo)
                     || ((_wpfPanelsGrid._networkInfos[_wpfPanelsGrid._nodeIndex] is NetworkInfo) &&
-                        _wpfPanelsGrid._baseEntityInfos.Length >=
+                        _wpfPanelsGrid._baseEntityInfos != null && _wpfPanelsGrid._baseEntityInfos.Length >=
                         32))
                 {
                     ((MenuItem) toolBar.Items.GetItemAt(toolBar.Items.IndexOf(_miInsert))).Visibility = Visibility.Collapsed;
