@@ -70,9 +70,12 @@ namespace Brarenix.Musketeer.Client.GuardScreen
                     result.Pic = employee.imgBytes;
                 }
 
-                // TimeZone_GetTimezoneById is dereferenced directly, so a null result throws and
-                // the whole event is dropped by the caller's catch.
-                result.Antipassback = frmServerRequest.TimeZone_GetTimezoneById(employee.iAntipassbackImmunity).tDesc;
+                // A time zone that is not found leaves Antipassback unset.
+                var antipassbackTimeZone = frmServerRequest.TimeZone_GetTimezoneById(employee.iAntipassbackImmunity);
+                if (antipassbackTimeZone != null)
+                {
+                    result.Antipassback = antipassbackTimeZone.tDesc;
+                }
 
                 // Zero or negative means the employee has no output group and skips the lookup.
                 if (employee.IdOutputsGroup > 0)
