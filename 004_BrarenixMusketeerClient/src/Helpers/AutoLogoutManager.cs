@@ -114,6 +114,9 @@ namespace Brarenix.Musketeer.Client.Helpers
 		public void Dispose()
 		{
 			Application.Idle -= EventIdleHandler;
+			// Stopped, not disposed: the message filter may still stop it after a logon that
+			// starts no new manager.
+			StopLogoutTimer();
 		}
 	}
 }
