@@ -51,6 +51,10 @@ namespace Brarenix.Musketeer.Client
             {
                 m_defDirection = Direction.Vertical;
             }
+            else
+            {
+                m_defDirection = Direction.Horizontal;
+            }
 
             // Extends the end to one pixel past the next multiple of 19 beyond the start, so the
             // last tick lands on or after the requested end and the loop reaches it.
