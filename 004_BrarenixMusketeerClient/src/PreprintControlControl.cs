@@ -150,10 +150,7 @@ namespace Brarenix.Musketeer.Client
         private void ClipboardItemClick(System.Object sender, System.EventArgs e)
         {
             // формируем уникальный идентификатор шаблона
-            Process barcodeGUIDProcess = Process.Start("WordPad.exe");
-            int hashCode = barcodeGUIDProcess.GetHashCode();
-            string barcode = hashCode.ToString();
-            barcodeGUIDProcess.Kill();
+            string barcode = Guid.NewGuid().ToString("N");
 
             CreateBarCode(baseControl.Parent, barcode);
         }
