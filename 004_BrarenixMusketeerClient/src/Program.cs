@@ -217,6 +217,7 @@ namespace Brarenix.Musketeer.Client
                 }
                 catch { }
                 CloseApplication("");
+                return false;
             }
             UpdateCulture();
             result = DialogResult.Cancel;
