@@ -178,9 +178,8 @@ namespace Brarenix.Musketeer.Client
 		{
 			//if Inches (else Centimeters)
 			var pixelValue = (aInchStatus ? aUnitValue*inch2Pixels : aUnitValue*inch2Pixels/inches2Cm);
-			// The cast truncates: 1.999 in is 191.904 px and becomes 191. A value can lose a pixel
-			// each time it passes through this.
-			return (int)pixelValue;
+			// Rounds to the nearest pixel: 1.999 in is 191.904 px and becomes 192.
+			return (int)Math.Round(pixelValue);
 		}
 
         private void TopTextBox_TextChanged(object sender, EventArgs e)
@@ -306,10 +305,10 @@ namespace Brarenix.Musketeer.Client
 
         private void TextControlsStatus(bool aStatus)
         {
-            TopTextBox.Enabled = aStatus;
-            LeftTextBox.Enabled = aStatus;
-            HeightTextBox.Enabled = aStatus;
-            WidthTextBox.Enabled = aStatus;
+            TopTextBox.Enabled = aStatus || TopTextBox.Focused;
+            LeftTextBox.Enabled = aStatus || LeftTextBox.Focused;
+            HeightTextBox.Enabled = aStatus || HeightTextBox.Focused;
+            WidthTextBox.Enabled = aStatus || WidthTextBox.Focused;
         }        
         #endregion
 
@@ -336,8 +335,8 @@ namespace Brarenix.Musketeer.Client
         }
         
         /// <summary>
-        /// Holding Shift, Ctrl or Alt disables all four boxes; releasing the key enables them
-        /// again. Every other key is ignored.
+        /// Holding Shift, Ctrl or Alt disables the boxes other than the focused one; releasing the
+        /// key enables them again. Every other key is ignored.
         /// </summary>
         private void TopTextBox_KeyDown(object sender, KeyEventArgs e)
         {
