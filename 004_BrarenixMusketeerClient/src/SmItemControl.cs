@@ -17,8 +17,7 @@ namespace Brarenix.Musketeer.Client
         #region Constants
 
         /// <summary>
-        /// The lower bound only limits the resize outline preview; the size applied on mouse up is
-        /// capped at the upper bound only.
+        /// Both bounds limit the resize outline preview and the size applied on mouse up.
         /// </summary>
         private const int minIconSize = 9;
         private const int maxIconSize = 100;
@@ -49,7 +48,7 @@ namespace Brarenix.Musketeer.Client
                 initWidth = iconImage.Size.Width;
             }
 
-            // Post-increment of the shared static counter; deleting an item decrements it.
+            // Post-increment of the shared static counter; deleting the newest item decrements it.
             id = idCounter++;
         }
 
@@ -315,8 +314,9 @@ namespace Brarenix.Musketeer.Client
             try
             {
                 ((SmControl)Parent).RemoveSmItem(this);
-                // Keeps the shared id counter in step with the number of items.
-                idCounter--;
+                // Returns the id to the shared counter only when it was the most recently issued.
+                if (id == idCounter - 1)
+                    idCounter--;
                 HasChanges();
             }
             catch (Exception exception)
@@ -390,7 +390,7 @@ namespace Brarenix.Musketeer.Client
                     int newWidth;
                     lock (objImageLock)
                     {
-                        newWidth = Math.Min(pnlImage.Size.Width + diff, maxIconSize);
+                        newWidth = Math.Max(Math.Min(pnlImage.Size.Width + diff, maxIconSize), minIconSize);
                     }
                     ChangeSize(newWidth);
                     Outline.Hide();
@@ -611,7 +611,7 @@ namespace Brarenix.Musketeer.Client
                         // Refresh must run on the UI thread when this is called from another
                         // thread.
                         if (pnlImage.InvokeRequired)
-                            pnlImage.Invoke(new VoidDelegate(pnlImage.Refresh));
+                            pnlImage.BeginInvoke(new VoidDelegate(pnlImage.Refresh));
                         else
                             pnlImage.Refresh();
                     }
@@ -666,7 +666,7 @@ namespace Brarenix.Musketeer.Client
                 lock (objImageLock)
                 {
                     lblDescription.Location = new Point((Width - lblDescription.Size.Width) >> 1,
-                        pnlImage.Location.Y + pnlImage.Size.Height);
+                        pnlImage.Location.Y + newSize);
 
                     pnlImage.Size = new Size(newSize, newSize);
 
