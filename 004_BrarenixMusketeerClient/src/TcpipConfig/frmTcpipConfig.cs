@@ -249,7 +249,7 @@ namespace Brarenix.Musketeer.Client.TcpipConfig
                                     p.MacAddress == nInfo.MacAddress && p.IpAddress == nInfo.IpAddress &&
                                     p.Port == nInfo.Port).Count() > 0)
                     {
-                        return;
+                        continue;
                     }
                     // Both filters use exact, case-sensitive string equality. That is why
                     // PrepareGui upper-cases the filter text first.
