@@ -181,12 +181,14 @@ namespace Brarenix.Musketeer.Client
         {
             if (this.Connected)
             {
+                bool bAcquired = false;
                 try
                 {
                     // WaitOne(0) returns at once, so a tick that fires while the previous read is
                     // still running skips this round instead of piling up behind it. The event
                     // starts signaled, so the first tick reads.
-                    if (this.areRead.WaitOne(0))
+                    bAcquired = this.areRead.WaitOne(0);
+                    if (bAcquired)
                     {
                         // Each word is two bytes, so the default WordCounter of 4 gives an 8-byte
                         // buffer.
@@ -223,10 +225,14 @@ namespace Brarenix.Musketeer.Client
                 }
                 finally
                 {
-                    // The event is set again on every path, including after an exception, so one
-                    // failed read never stops polling for good. When not connected, the tick
-                    // returns without calling WaitOne, so there is nothing to release.
-                    this.areRead.Set();
+                    // The event is set again whenever this tick took it, including after an
+                    // exception, so one failed read never stops polling for good. When not
+                    // connected, the tick returns without calling WaitOne, so there is nothing to
+                    // release.
+                    if (bAcquired)
+                    {
+                        this.areRead.Set();
+                    }
                 }
             }
         }
