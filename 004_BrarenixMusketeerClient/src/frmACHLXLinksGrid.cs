@@ -68,9 +68,11 @@ namespace Brarenix.Musketeer.Client
 				{
 					grdBase.Rows.Add();
 				}
-				// The tag is the array length at this point, for example 3 when three links exist.
+				// The tag is the array length at this point, for example 3 when three links exist,
+				// the index the new link takes once appended below.
 				// Delete and update later cast it back to an index into baseEntityInfos.
 				grdBase.Rows[rowIndex].Tag = baseEntityInfos.Length;
+				MainHelper.AddNewEntityToArray(newEntity, ref baseEntityInfos);
 				entityLocation.AddInitLocation(baseEntityInfos.Length - 1, newEntity, baseEntityInfos);
 				entityLocation.SetCurrentLocation(baseEntityInfos);
 				// The ID returned by the server is copied onto the local entity so later updates
