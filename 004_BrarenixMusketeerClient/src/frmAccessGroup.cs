@@ -173,6 +173,7 @@ namespace Brarenix.Musketeer.Client
                     List<TreeNode> lstTreeNodes = new List<TreeNode>();
                     this.TreeNodeMapping = new Dictionary<ReaderTimeZoneDTO, List<TreeNode>>();
 
+                    if (this.agrInfo.AccessGroupReaderTimeZoneInfo != null)
                     foreach (var KVP in this.agrInfo.AccessGroupReaderTimeZoneInfo)
                     {
                         if (!this.agrInfo.AccessGroupsInfo.ContainsKey(KVP.Key)) continue;
