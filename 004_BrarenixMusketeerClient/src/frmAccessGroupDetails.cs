@@ -251,7 +251,10 @@ namespace Brarenix.Musketeer.Client
             {
                 if (selectionList1.SelectedItems != null && selectionList1.SelectedItems.Count > 0)
                 {
+                    isValidated = false;
                     OkClick();
+                    if (!isValidated)
+                        return;
                     // Closes once the grid holds at least GetMaxEntities entries; with a maximum
                     // of 100, the 100th entry closes the form.
                     if (frmGrid.baseEntityInfos.Length > frmGrid.GetMaxEntities() - 1)
