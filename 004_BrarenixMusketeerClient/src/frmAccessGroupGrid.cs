@@ -117,7 +117,11 @@ namespace Brarenix.Musketeer.Client
             {
                 foreach (DataGridViewRow row in grdBase.Rows)
                 {
-                    row.Visible = empty || row.Cells[0].Value.ToString().ToLowerInvariant().Contains(searchString);
+                    if (row.IsNewRow)
+                    {
+                        continue;
+                    }
+                    row.Visible = empty || Convert.ToString(row.Cells[0].Value).ToLowerInvariant().Contains(searchString);
                 }
             }
         }
