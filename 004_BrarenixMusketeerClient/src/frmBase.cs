@@ -182,11 +182,19 @@ namespace Brarenix.Musketeer.Client
                         components.Dispose();
                     }
                 }
-                // The base Form disposal must run on the UI thread that owns the window handle.
-                this.SafeInvoke(() =>
+                // Explicit base Form disposal must run on the UI thread that owns the window handle;
+                // a finalizer call runs it directly, since the UI thread may be waiting on finalizers.
+                if (disposing)
+                {
+                    this.SafeInvoke(() =>
+                    {
+                        base.Dispose(disposing);
+                    });
+                }
+                else
                 {
                     base.Dispose(disposing);
-                });
+                }
             }
         }
 
