@@ -92,6 +92,7 @@ namespace Brarenix.Musketeer.Client
                 //area maximum conter
                 if (chkArea_maximum.Checked)
                 {
+                    if (null != messagInfo) frmServerRequest.Message_InsertMessage(messagInfo);
                     _accAreaInfos[cmbArea.SelectedIndex].iCarParkingMaxCounter = (int)numAreaMaxCounter.Value;
                     frmServerRequest.AccessArea_UpdateAccessAreaMaxCounter(_accAreaInfos[cmbArea.SelectedIndex]);
                     messagInfo = new MessageInfo(Resources.Strings.strManualOperation, Resources.Strings.GetEngByName("strManualOperation"),
@@ -102,6 +103,7 @@ namespace Brarenix.Musketeer.Client
                 //group maximum count
                 if (chkGroup_maximum.Checked)
                 {
+                    if (null != messagInfo) frmServerRequest.Message_InsertMessage(messagInfo);
                     _userGroupCarParkingInfo[cmbCarParkingGroups.SelectedIndex].iCarParkingMaxCount = (int)numGroupMaxCounter.Value;
                     frmServerRequest.UserGroupCarParking_UpdateUserGroupCarParkingMaxCounter(_userGroupCarParkingInfo[cmbCarParkingGroups.SelectedIndex]);
                     messagInfo = new MessageInfo(Resources.Strings.strManualOperation, Resources.Strings.GetEngByName("strManualOperation"),
@@ -112,6 +114,7 @@ namespace Brarenix.Musketeer.Client
                 //group current count
                 if (chkGroup_current.Checked)
                 {
+                    if (null != messagInfo) frmServerRequest.Message_InsertMessage(messagInfo);
                     _userGroupCarParkingInfo[cmbCarParkingGroups.SelectedIndex].iCarParkingCurrCount = (int)numGroupCurrCounter.Value;
                     frmServerRequest.UserGroupCarParking_UpdateUserGroupCarParkingCounter(_userGroupCarParkingInfo[cmbCarParkingGroups.SelectedIndex]);
                     messagInfo = new MessageInfo(Resources.Strings.strManualOperation, Resources.Strings.GetEngByName("strManualOperation"),
