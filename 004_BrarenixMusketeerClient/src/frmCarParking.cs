@@ -98,6 +98,8 @@ namespace Brarenix.Musketeer.Client
                 if (baseEntityInfo.ID == 0)
                 {
                     baseEntityInfo = _accAreaInfos[cmbAccessArea.SelectedIndex];
+                    baseEntityInfo.wStatus = (byte)eLocalAuthorized.Unlocked;
+                    baseEntityInfo.wStatusManual = (byte)eManualAuthorized.Automatic;
                     ((AccAreaInfo)baseEntityInfo).iCarParkingMaxCounter = (int)numAreaMaxCounter.Value;
                     ((AccAreaInfo)baseEntityInfo).bCarParkingByGroup = rdbUserGroups.Checked;
                 }
