@@ -17,6 +17,7 @@ namespace Brarenix.Musketeer.Client
     public class frmCardsGrid : frmBaseGrid
     {
         Employee[] employeeInfos;
+        private bool insertFailed;
 
         #region Constructor/InitializeComponent
 
@@ -163,6 +164,7 @@ namespace Brarenix.Musketeer.Client
 
         public override void InsertEntity(int rowIndex)
         {
+            insertFailed = true;
             try
             {
                 base.InsertEntity(rowIndex);
@@ -174,6 +176,7 @@ namespace Brarenix.Musketeer.Client
                 // The ID comes from the server, so a row gets its ID only after the server accepts
                 // the card.
                 newEntity.ID = frmServerRequest.Cards_InsertCard(card);
+                insertFailed = false;
                 SetNewLineDefaults();
                 MainGuiHelper.UpdateRootNode(baseEntityInfos.Cast<object>().ToArray(), MainTree.cardsNode);
 
@@ -339,6 +342,22 @@ namespace Brarenix.Musketeer.Client
                 // The array is rebuilt before InsertEntity for each card, so it already holds that
                 // card when InsertEntity runs.
                 baseEntityInfos = bslCardInfos.ToArray();
+                // Once the grid holds more rows than one page allows, the view moves to the next
+                // page so the inserted row is on the visible page.
+                if (grdBase.Rows.Count > Settings.Default.RowsPerPage)
+                {
+                    currentPage++;
+                }
+                newEntity = card;
+
+                InsertEntity(grdBase.Rows.Count);
+                if (insertFailed)
+                {
+                    bslCardInfos.Remove(card);
+                    baseEntityInfos = bslCardInfos.ToArray();
+                    continue;
+                }
+
                 // Each added card is written to the event log, with the operator and the computer
                 // name.
                 MessageInfo msgi = new MessageInfo(
@@ -349,16 +368,6 @@ namespace Brarenix.Musketeer.Client
                                card.tDesc, card.tDesc, 0,
                                Program.curOperator.tDesc, Program.curOperator.ID, Program._computerName);
                 frmServerRequest.Message_InsertMessage(msgi);
-
-                // Once the grid holds more rows than one page allows, the view moves to the next
-                // page so the inserted row is on the visible page.
-                if (grdBase.Rows.Count > Settings.Default.RowsPerPage)
-                {
-                    currentPage++;
-                }
-                newEntity = card;
-
-                InsertEntity(grdBase.Rows.Count);
             }
             // Focus and the refresh happen once, after all cards are added, and focus goes to the
             // last row.
