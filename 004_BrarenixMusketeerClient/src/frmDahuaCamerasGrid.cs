@@ -59,7 +59,6 @@ namespace Brarenix.Musketeer.Client
                     this.camInfo[0] = camInfo;
                     int camId = frmServerRequest.Common_InsertReturnId<DahuaCameraInfo>(this.camInfo[0]);
                     camInfo.ID = camId;
-                    camInfo.Channel++;
                 }
             }
         }
