@@ -39,10 +39,10 @@ namespace Brarenix.Musketeer.Client
 			// Initial Texts
 			//
             dtTimeOfStrike.CustomFormat = @"mm:ss";
-            // The picker shows only minutes and seconds, so the 12 added hours never appear. For
+            // The picker shows only minutes and seconds, so the value carries no hours. For
             // timed release, dtTime is sent with the full date and time, not just the visible
             // part.
-            dtTimeOfStrike.Value = BaseEntityInfo.DEFAULT_DATE.Add(new TimeSpan(12, 0, 4));
+            dtTimeOfStrike.Value = BaseEntityInfo.DEFAULT_DATE.Add(new TimeSpan(0, 0, 4));
 		}
 
 	    #endregion CTR
