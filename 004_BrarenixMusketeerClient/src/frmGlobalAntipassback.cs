@@ -73,11 +73,11 @@ namespace Brarenix.Musketeer.Client
 
                     int index = MainHelper.GetComboIndexbyCompositeStringIndex(cmbAccessArea, ((GlobalApInfo) baseEntityInfo).IdAccessArea);
 
-                    if(index <= cmbAccessArea.Items.Count)
+                    if(index < 0)
                     {
                         var accArea = frmServerRequest.AccessArea_GetAccessAreaByID(((GlobalApInfo)baseEntityInfo).IdAccessArea);
 
-                        cmbAccessArea.Items.Add(new CommonHelpers.CompositeString(accArea.tDesc, accArea.ID));
+                        index = cmbAccessArea.Items.Add(new CommonHelpers.CompositeString(accArea.tDesc, accArea.ID));
                     }
 
                     cmbAccessArea.SelectedIndex = index;
