@@ -532,10 +532,10 @@ namespace Brarenix.Musketeer.Client
         {
             try
             {
-                // int.Parse drops leading zeros, so "0123" becomes "123". Input too long for an
-                // int throws, and the catch clears the box. Setting Text here raises TextChanged
-                // again, but the second pass produces the same string.
-                txtDuressCode.Text = (!RegexHelper.IsNumeric(txtDuressCode.Text)) ? "" : int.Parse(txtDuressCode.Text).ToString(CultureInfo.InvariantCulture);   
+                // Numeric input is kept as typed, so leading zeros stay. Non-numeric input clears
+                // the box. Setting Text here raises TextChanged again, but the second pass
+                // produces the same string.
+                txtDuressCode.Text = (!RegexHelper.IsNumeric(txtDuressCode.Text)) ? "" : txtDuressCode.Text;   
             }
             catch
             {

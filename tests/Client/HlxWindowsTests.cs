@@ -182,6 +182,36 @@ namespace Brarenix.Tests.Client
         }
 
         [Fact]
+        public void AnHlxPanelsDuressCodeWithALeadingZero_IsShownAndSavedAsStored()
+        {
+            AbstractHlxPanelInfo panel = service.InsertHlxPanelInfo(new HLX40PanelInfo { tDesc = "Barn", wType = eHlxNetworkType.Serial, iPort = 5 });
+            HlxGeneralSecurityInfo security = service.GetHlxGeneralSecurityInfo(panel.ID);
+            security.tDuressCode = "0123";
+            service.UpdateHlxGeneralSecurityInfo(security);
+            OperatorInfo savedOperator = Program.curOperator;
+            IACCSService savedService = PoolingServiceHandling.Instance._service;
+            Program.curOperator = new OperatorInfo { Networks = eOperatorAuthorized.Modify };
+            PoolingServiceHandling.Instance._service = service;
+            try
+            {
+                using (ClosingMessageBoxes())
+                using (var window = new frmHLXSecurity(panel))
+                {
+                    window.Show();
+                    Assert.Equal("0123", Find<TextBox>(window, "txtDuressCode").Text);
+                    Find<Button>(window, "btnOk").PerformClick();
+                }
+                Assert.Equal("0123", service.GetHlxGeneralSecurityInfo(panel.ID).tDuressCode);
+            }
+            finally
+            {
+                service.DeleteHlxPanelInfo(panel.ID);
+                Program.curOperator = savedOperator;
+                PoolingServiceHandling.Instance._service = savedService;
+            }
+        }
+
+        [Fact]
         public void AnHlxPanelsArmTime_EditedInItsCell_IsSavedOnOk()
         {
             AbstractHlxPanelInfo panel = service.InsertHlxPanelInfo(new HLX40PanelInfo { tDesc = "Shed", wType = eHlxNetworkType.Serial, iPort = 6 });
