@@ -154,7 +154,15 @@ namespace Brarenix.Musketeer.Client
 
             if(InvokeRequired)
             {
-                if (state != null) Invoke(new ObjectDelegate(OnTimerTick), state);
+                if (state != null)
+                {
+                    try
+                    {
+                        Invoke(new ObjectDelegate(OnTimerTick), state);
+                    }
+                    catch (ObjectDisposedException) { }
+                    catch (InvalidOperationException) { }
+                }
             }
             else
             {
@@ -274,9 +282,9 @@ namespace Brarenix.Musketeer.Client
                 // Update edit result.
                 if (prgProgress.Visible)
                 {
-                    // The first response that arrives while a set is pending ends the wait as
-                    // completed. The command and success values are not consulted here.
-                    EndSendClock(true);
+                    // The first response that arrives while a set is pending ends the wait with
+                    // its success value. The command value is not consulted here.
+                    EndSendClock(success);
                 }
             }
         }
