@@ -276,6 +276,7 @@ namespace Brarenix.Musketeer.Client
                                 HolidaysList = new List<AxTraxHoliday>()
                             };
                             countries.Add(tCountry);
+                            tHolidayDates = null;
                         }
                         else
                         {
