@@ -98,6 +98,7 @@ namespace Brarenix.Musketeer.Client
              catch (Exception ex)
              {
                  RILCommonDebug.ErrorLog(ex);
+                 MessageBox.Show(this, ex.Message, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
              }
             finally
             {
