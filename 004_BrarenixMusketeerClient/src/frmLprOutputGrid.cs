@@ -21,9 +21,9 @@ namespace Brarenix.Musketeer.Client
         public frmLprOutputGrid(Brarenix.Musketeer.Shared.ACEntities.BaseEntityInfo[] baseEntityInfos, Brarenix.Musketeer.Shared.ACEntities.BaseEntityInfo baseEntityInfo, int nodeIndex)
             : base(baseEntityInfos, baseEntityInfo, nodeIndex)
         {
-            // Editing stays allowed only when the operator's Networks right is exactly
-            // Single_View. Every other value makes the grid read-only.
-            if (Program.curOperator.Networks != eOperatorAuthorized.Single_View)
+            // The grid is read-only when the operator's Networks right is exactly
+            // Single_View. Every other value leaves editing allowed.
+            if (Program.curOperator.Networks == eOperatorAuthorized.Single_View)
             {
                 grdBase.ReadOnly = true;
             }
