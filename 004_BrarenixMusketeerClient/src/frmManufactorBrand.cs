@@ -165,6 +165,8 @@ namespace Brarenix.Musketeer.Client
                     vendors.RemoveManufactor(ActiveVendor);
                     DataGridViewRow SelectedRow = grdManufactor.SelectedRows[0];
                     grdManufactor.Rows.Remove(SelectedRow);
+                    // The row is already removed here, so the grid must not delete another one.
+                    e.Cancel = true;
                 }
             }
             catch (Exception ex)
