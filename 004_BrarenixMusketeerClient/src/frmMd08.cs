@@ -173,6 +173,9 @@ namespace Brarenix.Musketeer.Client
             // now we will have invalid data in buffer. We don't care - correct data will be not eaten
             ShiftInBuffer(answer + 21);
 
+            if (cmbCardType.SelectedIndex < 0)
+                return;
+
             var cardtype = _readerFormatInfos[cmbCardType.SelectedIndex];
 
             // build rule
