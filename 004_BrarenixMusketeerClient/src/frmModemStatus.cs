@@ -88,9 +88,13 @@ namespace Brarenix.Musketeer.Client
                 if (((NetworkInfo)grdNetwork.Rows[curNetwork].Tag).ID == net.ID)
                 {
                     grdNetwork.Rows[curNetwork].Cells[colStatus.Name].Value = NetworkStatusXml.ValueByEnum((int)net.wStatus);
-                    // The row's Tag is replaced so that grdNetwork_CellClick and OkClick read the
-                    // new wStatus. The cast in the loop above reads this Tag on later calls.
-                    grdNetwork.Rows[curNetwork].Tag = net;
+                    // The row's Tag (or, for a base info, the Tag's wStatus) is replaced so that
+                    // grdNetwork_CellClick and OkClick read the new wStatus. The cast in the loop
+                    // above reads this Tag on later calls.
+                    if (net is NetworkInfo)
+                        grdNetwork.Rows[curNetwork].Tag = net;
+                    else
+                        ((NetworkInfo)grdNetwork.Rows[curNetwork].Tag).wStatus = net.wStatus;
                     return;
                 }
         }
@@ -155,6 +159,7 @@ namespace Brarenix.Musketeer.Client
                 // The button is enabled only in states where OkClick sends a command.
                 switch ((eNetworkStatus)info.wStatus)
                 {
+                    case eNetworkStatus.NETWORK_INITIALIZED:
                     case eNetworkStatus.NETWORK_CONNECTED:
                     case eNetworkStatus.NETWORK_DISCONNECTION_FAILED:
                     case eNetworkStatus.NETWORK_ERROR:
