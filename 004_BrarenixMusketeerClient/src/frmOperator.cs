@@ -180,7 +180,7 @@ namespace Brarenix.Musketeer.Client
             grdOperator.Enabled = !chkLimited.Checked;
             foreach (DataGridViewRow row in grdOperator.Rows)
             {
-                row.Cells[1].ReadOnly = !chkLimited.Checked;
+                row.Cells[1].ReadOnly = chkLimited.Checked;
                 row.Cells[1].Style.BackColor = chkLimited.Checked ? DISABLE_COLOR : grdOperator.DefaultCellStyle.BackColor;
             }
             btnNetworks.Enabled = chkLimited.Checked;

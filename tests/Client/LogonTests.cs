@@ -145,5 +145,25 @@ namespace Brarenix.Tests.Client
                 Program.curOperator = savedOperator;
             }
         }
+
+        [Fact]
+        public void AnOperatorNoLongerLimited_HasItsRightsCellsOpenToChoose()
+        {
+            OperatorInfo savedOperator = Program.curOperator;
+            Program.curOperator = new OperatorInfo { Operators = eOperatorAuthorized.Authorized };
+            try
+            {
+                using (var window = new frmOperator(new BaseEntityInfo[] { new OperatorInfo { ID = 2, tDesc = "op2", Limited = true } }, null, 0, true))
+                {
+                    window.Show();
+                    ((CheckBox)window.Controls.Find("chkLimited", true).Single()).Checked = false;
+                    Assert.All(window.grdOperator.Rows.Cast<DataGridViewRow>(), row => Assert.False(row.Cells[1].ReadOnly));
+                }
+            }
+            finally
+            {
+                Program.curOperator = savedOperator;
+            }
+        }
     }
 }
