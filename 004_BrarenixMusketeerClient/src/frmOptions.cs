@@ -669,10 +669,10 @@ namespace Brarenix.Musketeer.Client
                 PopulateEmailNotifications();
                 // The LPR tab is removed at load, and PopulateLprServer is not called here.
                 tabOption.TabPages.Remove(tabLprPage);
-                var runInfo = frmServerRequest.Run_GetRun();
-                // Writes the run record under the literal key "PC_Name". OK saves it under
-                // Program._computerName.
-                frmServerRequest.Run_UpdateRun(runInfo, "PC_Name");
+                var runInfo = frmServerRequest.Run_GetRun(Program._computerName);
+                // Writes this computer's run record back under Program._computerName, the same
+                // key OK saves it under.
+                frmServerRequest.Run_UpdateRun(runInfo, Program._computerName);
             }
             catch (Exception ex)
             {
