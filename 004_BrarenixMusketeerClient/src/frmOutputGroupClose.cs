@@ -438,6 +438,7 @@ namespace Brarenix.Musketeer.Client
             // tmrProgress
             //
             this.tmrProgress.Interval = 2000;
+            this.tmrProgress.Tick += new System.EventHandler(this.tmrProgress_Tick);
             //
             // lblOutputGrpId
             //
