@@ -1114,7 +1114,7 @@ namespace Brarenix.Musketeer.Client
 
         /// <summary>
         /// When a back-side photo is printed, duplex is set to Vertical. A given document is
-        /// handled before a given dialog, so CanDuplex is checked only on the dialog path. Without
+        /// handled before a given dialog, and CanDuplex is checked on either path. Without
         /// a back-side photo the result is always true, and an exception gives false.
         /// </summary>
         private bool PrintDoubles(PrintDocument docPrint, PrintDialog dlg)
@@ -1126,6 +1126,7 @@ namespace Brarenix.Musketeer.Client
                 {
                     if (docPrint != null)
                     {
+                        if (!docPrint.PrinterSettings.CanDuplex) return false;
                         docPrint.PrinterSettings.Duplex = Duplex.Vertical;
                         return true;
                     }
