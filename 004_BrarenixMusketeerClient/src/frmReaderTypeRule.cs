@@ -58,6 +58,9 @@ namespace Brarenix.Musketeer.Client
             catch (Exception ex)
             {
                 RILCommonDebug.ErrorLog(ex);
+                MessageBox.Show(Strings.strCustomFormat + @" " + Strings.strFailed + @" - " + ex.Message);
+                Close();
+                return;
             }
             // Setting numNumberOfBits in InitializeForm fires ValueChanged and sets _diff, so it
             // is cleared here. Only edits made after the form is shown cause a rule rebuild.
@@ -188,7 +191,7 @@ namespace Brarenix.Musketeer.Client
 
         /// <summary>
         /// Builds the bit-mask records for one saved rule and sends them to the server. Errors are
-        /// shown, not rethrown, so the remaining rules are still saved.
+        /// shown and rethrown, so the save stops.
         /// </summary>
         private static void SaveRuleInfo(ReaderFormatRuleInfo rfr, char ch)
         {
@@ -229,6 +232,7 @@ namespace Brarenix.Musketeer.Client
             catch (Exception ex)
             {
                 MessageBox.Show(Strings.strCustomFormat + @" " + Strings.strFailed + @" - " + ex.Message);
+                throw;
             }
         }
 
