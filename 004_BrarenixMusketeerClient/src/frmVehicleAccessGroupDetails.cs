@@ -138,9 +138,14 @@ namespace Brarenix.Musketeer.Client
         {
             try
             {
-                // Saves first. OkClick logs its own errors, so the reset below runs even if the
-                // save failed.
+                // Saves first. OkClick logs its own errors, so the reset below runs only if the
+                // save succeeded.
+                isValidated = false;
                 OkClick();
+                if (!isValidated)
+                {
+                    return;
+                }
                 Cursor = Cursors.WaitCursor;
 
                 // The form closes once the entry count reaches GetMaxEntities. For example, with 5
