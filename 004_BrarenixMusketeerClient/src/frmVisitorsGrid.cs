@@ -182,7 +182,7 @@ namespace Brarenix.Musketeer.Client
                 // its row from this grid. Only department 10000 keeps the row.
                 if (departmentId != 10000)
                 {
-                    frmServerRequest.Employees_UpdateEmployee(((Brarenix.Musketeer.Shared.ACEntities.EmployeeInfo)baseEntityInfos[(int)rowTag]));
+                    frmServerRequest.Employees_UpdateEmployee(employee ?? ((Brarenix.Musketeer.Shared.ACEntities.EmployeeInfo)baseEntityInfos[(int)rowTag]));
                     MainGuiHelper.UpdateRootNode(baseEntityInfos.Cast<object>().ToArray(), MainTree.visitorsNode);
 
                     base.DeleteEntity(rowIndex, rowTag); // After update the entity no longer belongs to this list, so remove it
@@ -266,14 +266,14 @@ namespace Brarenix.Musketeer.Client
         {
             try
             {
-                // The entity comes from the selected row, not from i, and the row index is used
-                // directly as the array index. The new department is the child of
+                // The entity comes from the selected row, not from i, and the row tag is used
+                // as the array index. The new department is the child of
                 // departmentsUsersNode at the selected tree node's index.
                 int rowIndex = grdBase.SelectedRows[0].Index;
 
                 // Update of particulary entity department property
                 Brarenix.Musketeer.Shared.ACEntities.DepartmentInfo[] roots = NodeEx.GetArray<Brarenix.Musketeer.Shared.ACEntities.DepartmentInfo>(MainTree.departmentsUsersNode);
-                ((Brarenix.Musketeer.Shared.ACEntities.EmployeeInfo)baseEntityInfos[rowIndex]).UserDepartment = roots[Program.frmMainObj.tvwMain.SelectedNode.Index];
+                ((Brarenix.Musketeer.Shared.ACEntities.EmployeeInfo)baseEntityInfos[(int)grdBase.SelectedRows[0].Tag]).UserDepartment = roots[Program.frmMainObj.tvwMain.SelectedNode.Index];
 
                 base.DragDropUpdate(rowIndex);
             }
