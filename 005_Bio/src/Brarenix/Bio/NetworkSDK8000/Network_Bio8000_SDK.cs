@@ -971,9 +971,9 @@ namespace Brarenix.Bio.NetworkSDK8000
             if (!IsHandleValid()) 
                 return false;
 
-            // A password must be digits only. The empty string passes the regex, but
-            // Convert.ToUInt32 on an empty string then throws.
-            if (!IsNumeric(info.Password)) return false;
+            // A password must be digits only. The empty string passes the regex, so it is
+            // rejected separately before Convert.ToUInt32 runs.
+            if (!IsNumeric(info.Password) || info.Password.Length == 0) return false;
 
             using (var task = new EventTask($"{nameof(SetBasicConfiguration)}_{MachineId}"))
             {
