@@ -111,9 +111,8 @@ namespace Brarenix.Bio.Terminal
         }
 
         /// <summary>
-        /// When an ID is not known, the whole manager is restarted from the database before the
-        /// lookup, which stops every running terminal. The result is null if the ID is still
-        /// missing.
+        /// When an ID is not known, no controller is looked up and running terminals are left
+        /// untouched. The result is null if the ID is missing.
         /// </summary>
         private ITerminalController GetTerminalByID(Int32 Id, TerminalFamily family)
         {
@@ -122,14 +121,14 @@ namespace Brarenix.Bio.Terminal
                 case TerminalFamily.SIGMA:
                     if (!Terminals8000.ContainsKey(Id))
                     {
-                        this.Start();
+                        return null;
                     }
                     Terminals8000.TryGetValue(Id, out var terminal8000);
                     return terminal8000;
                 case TerminalFamily.SIGMA_9K:
                     if (!Terminals9000.ContainsKey(Id))
                     {
-                        this.Start();
+                        return null;
                     }
                     Terminals9000.TryGetValue(Id,  out var terminal9000);
                     return terminal9000;
