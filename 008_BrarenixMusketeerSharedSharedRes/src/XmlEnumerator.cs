@@ -128,9 +128,9 @@ namespace Brarenix.Musketeer.Shared.SharedResources {
                 if (type.IsEnum){
                     XmlEnumerator enumerator = ByType(type);
                     if (enumerator != null){
-                        // A number with no entry returns null, not the default ToString text,
-                        // because FirstOrDefault yields an empty entry.
-                        return enumerator.ValueByEnum((int) obj);
+                        // A number with no entry gets null from the lookup, because FirstOrDefault
+                        // yields an empty entry, so the default ToString text is used instead.
+                        return enumerator.ValueByEnum((int) obj) ?? obj.ToString();
                     }
                 }
             } catch (Exception){ }
