@@ -931,11 +931,27 @@ internal sealed class _ScreenEvents_EventProvider : _ScreenEvents_Event, IDispos
 		}
 
 		/// <summary>
-		/// Only suppresses finalization. Sinks stay advised until their handlers are removed
-		/// through the remove methods.
+		/// Unadvises every sink still held and releases the connection point, then suppresses
+		/// finalization.
 		/// </summary>
 		public void Dispose()
 		{
+			Monitor.Enter(this);
+			try
+			{
+				if (this.m_ConnectionPoint != null)
+				{
+					foreach (_ScreenEvents_SinkHelper helper in this.m_aEventSinkHelpers)
+						this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
+					if (Marshal.IsComObject(this.m_ConnectionPoint)) Marshal.ReleaseComObject(this.m_ConnectionPoint);
+					this.m_ConnectionPoint = null;
+					this.m_aEventSinkHelpers = null;
+				}
+			}
+			finally
+			{
+				Monitor.Exit(this);
+			}
 			GC.SuppressFinalize(this);
 		}
 	}
