@@ -17,9 +17,8 @@ namespace Brarenix.Musketeer.Server.ACDAL
             var alarmRemark = new AlarmRemarkInfo();
             alarmRemark.ID = (int)GetDataReaderItem(dr, "IdRemark", 0);
             // IdEvent is a bigint and must be unboxed as long before narrowing. A value above
-            // int.MaxValue wraps silently. A null IdEvent would hand back a boxed int and make the
-            // long cast throw.
-            alarmRemark.EventID = (int)(long)GetDataReaderItem(dr, "IdEvent", 0);
+            // int.MaxValue wraps silently.
+            alarmRemark.EventID = (int)(long)GetDataReaderItem(dr, "IdEvent", 0L);
             alarmRemark.tDesc = (string)GetDataReaderItem(dr, "tDesc", string.Empty);
             alarmRemark.CreatedAt = (DateTime)GetDataReaderItem(dr, "dtCreated", new DateTime());
 
