@@ -299,7 +299,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
         {
             // The panel type byte selects the concrete class. The 825 check comes first, then the
             // extension check, and any other type is read as a legacy PanelInfo.
-            eACType acType = (eACType)(byte)GetDataReaderItem(dr, "wACType", 0);
+            eACType acType = (eACType)(byte)GetDataReaderItem(dr, "wACType", (byte)0);
             BasePanelInfo pnl = null;
             if (BasePanelInfo.Is825byType(acType))
             {
