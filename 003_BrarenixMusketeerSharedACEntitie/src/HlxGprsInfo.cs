@@ -93,9 +93,7 @@ namespace Brarenix.Musketeer.Shared.ACEntities
         public override object Clone()
         {
             var ret = (HlxGprsInfo)base.Clone();
-            // The clone is given this same list instance, so editing the clone's bytes also
-            // changes the original.
-            ret.wIp = wIp;
+            ret.wIp = wIp == null ? null : new List<byte>(wIp);
             return ret;
         }
         #endregion
