@@ -64,11 +64,11 @@ namespace Brarenix.Musketeer.Client
                     // Others see every panel event.
                     if (!Program.curOperator.Limited || MainGuiHelper.CheckEvent(inf))
                     {
-                        var hours = inf.dtEventReal - Program.dtClientStart;
+                        var hours = Program.dtClientStart - inf.dtEventReal;
 
-                        // Events whose real time is more than 24 hours after client start are
-                        // dropped. For example, 30 hours after start gives TotalHours 30 and no
-                        // row. Earlier events give a negative span and pass.
+                        // Events whose real time is more than 24 hours before client start are
+                        // dropped. For example, 30 hours before start gives TotalHours 30 and no
+                        // row. Later events give a negative span and pass.
                         if (hours.TotalHours <= 24)
                         {                                                
                             AddRow(info);
