@@ -154,14 +154,14 @@ namespace Brarenix.Musketeer.Client
                 case CardTypes.CustomCard:
                     if (inchStaus)
                     {
-                        // The cast truncates, e.g. 10 cm / 2.54 × 96 = 377.95 → 377 px.
-                        aSize.Width = (int)(m_customWidth * inch2Pixels);
-                        aSize.Height = (int)(m_customHeight * inch2Pixels);
+                        // Rounds to the nearest pixel, e.g. 10 cm / 2.54 × 96 = 377.95 → 378 px.
+                        aSize.Width = (int)Math.Round(m_customWidth * inch2Pixels);
+                        aSize.Height = (int)Math.Round(m_customHeight * inch2Pixels);
                     }
                     else
                     {
-                        aSize.Width = (int)(m_customWidth / inches2Cm * inch2Pixels);
-                        aSize.Height = (int)(m_customHeight / inches2Cm * inch2Pixels);
+                        aSize.Width = (int)Math.Round(m_customWidth / inches2Cm * inch2Pixels);
+                        aSize.Height = (int)Math.Round(m_customHeight / inches2Cm * inch2Pixels);
                     }
                     break;
             }
