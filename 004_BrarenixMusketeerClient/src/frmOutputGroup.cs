@@ -98,8 +98,8 @@ namespace Brarenix.Musketeer.Client
 		{
 			try
 			{
-				// Errors are only logged. The finally block restores the cursor even when saving
-				// throws.
+				// Errors are logged and shown. The finally block restores the cursor even when
+				// saving throws.
 				this.Cursor = Cursors.WaitCursor;
 				base.OkClick();
 				MainGuiHelper.SaveInputOutputGroup("out", ref treeView1, baseEntityInfo, ref sor, "");
@@ -107,6 +107,7 @@ namespace Brarenix.Musketeer.Client
 			catch (Exception ex)
 			{
 				RILCommonDebug.ErrorLog(ex);
+				MessageBox.Show(this, ex.Message, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
 			}
 			finally
 			{
