@@ -87,7 +87,7 @@ namespace Brarenix.Musketeer.Client
                 dtTimeOfStrike.CustomFormat = @"m:ss";
 
                 btnCancel.Text = Brarenix.Musketeer.Shared.SharedResources.Resources.Strings.strClose;
-                dtTimeOfStrike.Value = BaseEntityInfo.DEFAULT_DATE.Add(new TimeSpan(12, 0, 4));
+                dtTimeOfStrike.Value = BaseEntityInfo.DEFAULT_DATE.Add(new TimeSpan(0, 0, 4));
                 grdDoors.Columns["colLocation"].HeaderText = Brarenix.Musketeer.Shared.SharedResources.Resources.Strings.strLocation;
                 grdDoors.Columns["colDescription"].HeaderText = Brarenix.Musketeer.Shared.SharedResources.Resources.Strings.strDescription;
                 grdDoors.Columns["colDetails"].HeaderText = Brarenix.Musketeer.Shared.SharedResources.Resources.ColumnHeaderStrings.strDetails;
