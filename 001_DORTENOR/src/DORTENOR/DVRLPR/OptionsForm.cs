@@ -545,16 +545,16 @@ namespace DORTENOR.DVRLPR
 			this.numericUpDownHistoryPanelRows.Value = (decimal)AppSettings.Default.HistoryPanelRows;
 			// Groups are stored as one ';'-joined string, one group per grid row. An empty setting
 			// gives a single empty row, which is dropped again on save.
-			string[] array = AppSettings.Default.SimilarChars.Split(new char[]
+			string[] similarCharGroups = AppSettings.Default.SimilarChars.Split(new char[]
 			{
 				';'
 			});
-			string[] array2 = array;
-			foreach (string value in array2)
+			string[] array2 = similarCharGroups;
+			foreach (string group in array2)
 			{
 				this.dgvSimilarChars.Rows.Add(new object[]
 				{
-					value
+					group
 				});
 			}
 			this.comboBoxLogFileLevel.Items.AddRange(Enum.GetNames(typeof(Log.Level)));
@@ -583,20 +583,20 @@ namespace DORTENOR.DVRLPR
 					CultureInfo cultureInfo = new CultureInfo(name);
 					// The culture's native name gets a capital first letter, e.g. "français
 					// (France)" becomes "Français (France)".
-					string value2 = cultureInfo.NativeName.Substring(0, 1).ToUpperInvariant() + cultureInfo.NativeName.Substring(1);
-					this.comboBoxLanguage.Items.Add(value2);
+					string languageName = cultureInfo.NativeName.Substring(0, 1).ToUpperInvariant() + cultureInfo.NativeName.Substring(1);
+					this.comboBoxLanguage.Items.Add(languageName);
 				}
 			}
-			string text = string.IsNullOrEmpty(AppSettings.Default.Language) ? "en-US" : AppSettings.Default.Language;
+			string languageCode = string.IsNullOrEmpty(AppSettings.Default.Language) ? "en-US" : AppSettings.Default.Language;
 			// An unknown or uninstalled code falls back to index 0, which is always en-US because
 			// it is added first.
-			int num = this._availableLanguages.IndexOf(text);
-			if (num < 0)
+			int languageIndex = this._availableLanguages.IndexOf(languageCode);
+			if (languageIndex < 0)
 			{
 				Log.Warning(this, string.Format("Language {0} is not installed, so {1} is used", AppSettings.Default.Language, this._availableLanguages[0]));
-				num = 0;
+				languageIndex = 0;
 			}
-			this.comboBoxLanguage.SelectedIndex = num;
+			this.comboBoxLanguage.SelectedIndex = languageIndex;
 			// With only the built-in English there is nothing to choose, so the list is disabled.
 			if (this._availableLanguages.Count == 1)
 			{
@@ -610,9 +610,9 @@ namespace DORTENOR.DVRLPR
 			{
 				this.textBox_HttpdPassword.Text = MiscFuncs.Decrypt(AppSettings.Default.HttpdPassword, "ENCRYPTION_KEY_PLACEHOLDER");
 			}
-			catch (Exception arg)
+			catch (Exception ex)
 			{
-				Log.Trace(this, arg.ToString());
+				Log.Trace(this, ex.ToString());
 				this.textBox_HttpdPassword.Text = string.Empty;
 			}
 		}
@@ -635,8 +635,8 @@ namespace DORTENOR.DVRLPR
 				{
 					continue;
 				}
-				string text = (string)dataGridViewRow.Cells[0].Value;
-				if (string.IsNullOrEmpty(text))
+				string group = (string)dataGridViewRow.Cells[0].Value;
+				if (string.IsNullOrEmpty(group))
 				{
 					continue;
 				}
@@ -644,7 +644,7 @@ namespace DORTENOR.DVRLPR
 				{
 					stringBuilder.Append(';');
 				}
-				stringBuilder.Append(text);
+				stringBuilder.Append(group);
 			}
 			AppSettings.Default.SimilarChars = stringBuilder.ToString();
 			// The combo holds the Log.Level names added in the constructor, so parsing the
@@ -703,41 +703,41 @@ namespace DORTENOR.DVRLPR
 
 		private void dgvSimilarChars_CellValidating(object sender, DataGridViewCellValidatingEventArgs e)
 		{
-			DataGridViewCell dataGridViewCell = this.dgvSimilarChars.Rows[e.RowIndex].Cells[e.ColumnIndex];
+			DataGridViewCell cell = this.dgvSimilarChars.Rows[e.RowIndex].Cells[e.ColumnIndex];
 			// Only a cell being edited is checked, so rows loaded from settings are not
 			// re-validated when focus merely passes through them.
-			if (!dataGridViewCell.IsInEditMode)
+			if (!cell.IsInEditMode)
 			{
 				return;
 			}
-			string text = (string)dataGridViewCell.Value;
-			string text2 = (string)dataGridViewCell.EditedFormattedValue;
+			string oldValue = (string)cell.Value;
+			string newValue = (string)cell.EditedFormattedValue;
 			// Assume rejection first. Every check below returns with Cancel still true, so the
 			// user stays in the cell until its text passes all checks.
 			e.Cancel = true;
-			foreach (char c in text2)
+			foreach (char c in newValue)
 			{
-				if (text2.IndexOf(c) != text2.LastIndexOf(c))
+				if (newValue.IndexOf(c) != newValue.LastIndexOf(c))
 				{
 					this.dgvSimilarChars.Rows[e.RowIndex].ErrorText = "Symbol '" + c + "' already defined in this row";
 					return;
 				}
 			}
-			if (string.IsNullOrEmpty(text2))
+			if (string.IsNullOrEmpty(newValue))
 			{
 				this.dgvSimilarChars.Rows[e.RowIndex].ErrorText = "Empty value is not allowed";
 				return;
 			}
 			// Once a row has a value, its first character is fixed and only the rest may change. A
 			// new row (null value) may start with any character.
-			if (!string.IsNullOrEmpty(text) && text2[0] != text[0])
+			if (!string.IsNullOrEmpty(oldValue) && newValue[0] != oldValue[0])
 			{
-				this.dgvSimilarChars.Rows[e.RowIndex].ErrorText = "First symbol '" + text[0] + "' can't be changed";
+				this.dgvSimilarChars.Rows[e.RowIndex].ErrorText = "First symbol '" + oldValue[0] + "' can't be changed";
 				return;
 			}
 			// ';' is the separator used to join the rows into SimilarChars, so inside a group it
 			// would split the group in two on the next load.
-			if (text2.IndexOf(';') >= 0)
+			if (newValue.IndexOf(';') >= 0)
 			{
 				this.dgvSimilarChars.Rows[e.RowIndex].ErrorText = "Symbol '" + ';' + "' is not allowed";
 				return;
@@ -751,16 +751,16 @@ namespace DORTENOR.DVRLPR
 					continue;
 				}
 				// Skip the row being edited, which would otherwise clash with its own old value.
-				if ((object)dataGridViewRow.Cells[0] == dataGridViewCell)
+				if ((object)dataGridViewRow.Cells[0] == cell)
 				{
 					continue;
 				}
-				string text3 = (string)dataGridViewRow.Cells[0].Value;
-				foreach (char c2 in text2)
+				string otherGroup = (string)dataGridViewRow.Cells[0].Value;
+				foreach (char c in newValue)
 				{
-					if (text3.IndexOf(c2) != -1)
+					if (otherGroup.IndexOf(c) != -1)
 					{
-						this.dgvSimilarChars.Rows[e.RowIndex].ErrorText = "Symbol '" + c2 + "' already defined in another row";
+						this.dgvSimilarChars.Rows[e.RowIndex].ErrorText = "Symbol '" + c + "' already defined in another row";
 						return;
 					}
 				}
@@ -793,10 +793,10 @@ namespace DORTENOR.DVRLPR
 			{
 				MiscFuncs.StartRecognitionActionProgram(recognitionEntry, this.textBox_RecognitionActionStartProgram.Text, this.textBox_RecognitionActionProgramArgs.Text);
 			}
-			catch (Exception arg)
+			catch (Exception ex)
 			{
-				Log.Warning(this, arg.ToString());
-				MessageBox.Show(arg.Message, AppController.AppName, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+				Log.Warning(this, ex.ToString());
+				MessageBox.Show(ex.Message, AppController.AppName, MessageBoxButtons.OK, MessageBoxIcon.Hand);
 			}
 		}
 
