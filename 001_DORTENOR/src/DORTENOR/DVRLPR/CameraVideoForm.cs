@@ -148,9 +148,9 @@ namespace DORTENOR.DVRLPR
             // bounds.
             SetCurrentViewControlSizes();
             HideNonCurrentLayouts();
-            // x counts the empty tiles in the current layout; the auto-fill below stops once it
+            // Counts the empty tiles in the current layout; the auto-fill below stops once it
             // reaches zero.
-            int x = 0;
+            int emptyTiles = 0;
             // Assign video controls to saved configurations, if any.
             for (int i = 0; i < _viewControls[_currentLayout].Count; i++)
             {
@@ -189,12 +189,12 @@ namespace DORTENOR.DVRLPR
                     }
                 }
                 if (_viewControls[_currentLayout][i].CameraEngine == null)
-                    x++;
+                    emptyTiles++;
             }
             // Go thru each camera engine to see if there are any very recently assigned camera engines to this layout.
             if (_layoutConfigs[(int)_currentLayout] != null) // No need if we have layout config already.
                 return;
-            int num = 0;
+            int filledTiles = 0;
             try
             {
                 foreach (DVRServerWrapper wrapper in MainScreen.ServerWrappers)
@@ -216,10 +216,10 @@ namespace DORTENOR.DVRLPR
                                     if (_viewControls[_currentLayout][i].CameraEngine == null)
                                     {
                                         _viewControls[_currentLayout][i].RegisterView(ce);
-                                        num++;
+                                        filledTiles++;
                                         // The return ends both loops once every empty tile is
                                         // filled; the finally block still saves.
-                                        if (--x == 0)
+                                        if (--emptyTiles == 0)
                                             return;
                                         break;
                                     }
@@ -230,7 +230,7 @@ namespace DORTENOR.DVRLPR
             {
                 // Saving only when a tile was filled avoids writing the settings when nothing
                 // changed. Once saved, this layout has a config and will no longer auto-fill.
-                if (num > 0)
+                if (filledTiles > 0)
                     SaveCurrentLayoutConfig();
             }
         }
@@ -382,22 +382,22 @@ namespace DORTENOR.DVRLPR
                     target.Location = loc;
                     source.Invalidate(true);
                     target.Invalidate(true);
-                    int swap1 = -1;
-                    int swap2 = -1;
+                    int sourceIndex = -1;
+                    int targetIndex = -1;
                     // Both tiles belong to the current layout because only visible tiles can take
                     // part in a drag.
                     for (int i = 0; i < _viewControls[_currentLayout].Count; i++)
                     {
                         if (ReferenceEquals(_viewControls[_currentLayout][i], source))
-                            swap1 = i;
+                            sourceIndex = i;
                         else if (ReferenceEquals(_viewControls[_currentLayout][i], target))
-                            swap2 = i;
+                            targetIndex = i;
                     }
                     // List order must follow screen position, because SaveCurrentLayoutConfig
                     // stores configs by index and SetCurrentViewControlSizes places tiles by
                     // index.
-                    _viewControls[_currentLayout][swap1] = target;
-                    _viewControls[_currentLayout][swap2] = source;
+                    _viewControls[_currentLayout][sourceIndex] = target;
+                    _viewControls[_currentLayout][targetIndex] = source;
                 }
                 else // Drag-drop a treeview node item.
                 {
