@@ -475,7 +475,7 @@ namespace DORTENOR.DVRLPR
                 treeForm.AddCamera(wizard.SelectedCamEngine);
                 CurrentCamera = wizard.SelectedCamEngine;
 
-                wizard.SelectedCamEngine.PlateDetected += camHistForm.Camera_PlateDetected2;
+                wizard.SelectedCamEngine.PlateDetected += camHistForm.Camera_PlateDetected;
                 
                 wizard.SelectedCamEngine.EnsureRecognition();
                 videoForm.AssignNewCameraIfPossible(wizard.SelectedCamEngine);
@@ -713,7 +713,7 @@ namespace DORTENOR.DVRLPR
                         foreach (DVRCameraConfig camConfig in servConfig.CameraConfigList)
                         {
                         	var camEngine = new DVRCameraEngine(servWrap, camConfig);
-                            camEngine.PlateDetected += camHistForm.Camera_PlateDetected2;
+                            camEngine.PlateDetected += camHistForm.Camera_PlateDetected;
                             camEngine.EnsureRecognition();
                             servWrap.CameraEngines.Add(camEngine);
                             treeForm.AddCamera(camEngine);
@@ -738,11 +738,11 @@ namespace DORTENOR.DVRLPR
                 if (ServerWrappers.Count > 0)
                 {
                     var servConfigList = new List<DVRServerConfig>();
-                    foreach (var listObj in ServerWrappers)
+                    foreach (var serverWrapper in ServerWrappers)
                     {
-                        listObj.Config.Uuid = MiscFuncs.Encrypt(listObj.Config.Password, "cfpw");
-                        listObj.Config.UserPassword = string.Empty;
-                        servConfigList.Add(listObj.Config);
+                        serverWrapper.Config.Uuid = MiscFuncs.Encrypt(serverWrapper.Config.Password, "cfpw");
+                        serverWrapper.Config.UserPassword = string.Empty;
+                        servConfigList.Add(serverWrapper.Config);
                     }
                     AppSettings.Default.CoreConfig = MiscFuncs.SerializeXml(servConfigList);
                 }
@@ -1079,8 +1079,8 @@ namespace DORTENOR.DVRLPR
 
         private void triggerSetupToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            var _ = new WzrdTrigger();
-            if (_.ShowDialog(this) != DialogResult.OK)
+            var wizard = new WzrdTrigger();
+            if (wizard.ShowDialog(this) != DialogResult.OK)
                 return;
 
             var oldIdToArgbColorMap = new Dictionary<int, int>();
@@ -1092,7 +1092,7 @@ namespace DORTENOR.DVRLPR
                     oldIdToArgbColorMap[rule.Id] = rule.ArgbColor.Value;
             }
 
-            foreach (TriggerActionRule rule in _.Conf.TriggerActionRules)
+            foreach (TriggerActionRule rule in wizard.Conf.TriggerActionRules)
             {
                 updatedAndAddedTriggerIdsList.Add(rule.Id);
                 if (rule.ArgbColor != null)
@@ -1126,9 +1126,9 @@ namespace DORTENOR.DVRLPR
                 }
             }
 
-            TriggerConfig.SetCurrentAndSave(_.Conf);
+            TriggerConfig.SetCurrentAndSave(wizard.Conf);
             SaveCoreConfig();
-            _refreshTriggerNumbersTimer.Change(_.Conf.RefreshPeriodSeconds > 0 ? TimeSpan.Zero : TimeSpan.FromMilliseconds(-1), _.Conf.RefreshPeriodSeconds > 0 ? TimeSpan.FromSeconds(_.Conf.RefreshPeriodSeconds) : TimeSpan.FromMilliseconds(-1));
+            _refreshTriggerNumbersTimer.Change(wizard.Conf.RefreshPeriodSeconds > 0 ? TimeSpan.Zero : TimeSpan.FromMilliseconds(-1), wizard.Conf.RefreshPeriodSeconds > 0 ? TimeSpan.FromSeconds(wizard.Conf.RefreshPeriodSeconds) : TimeSpan.FromMilliseconds(-1));
         }
 
         private void SetButtonsState()
@@ -1209,7 +1209,7 @@ namespace DORTENOR.DVRLPR
                 }
 
                 // check session
-                var cookaValue = false;
+                var hasValidSession = false;
                 string cookie = null;
                 try
                 {
@@ -1242,14 +1242,14 @@ namespace DORTENOR.DVRLPR
                             if (_httpd_sessions.Contains(vGuid))
                             {
                                 sessionGuid = vGuid;
-                                cookaValue = true;
+                                hasValidSession = true;
                                 break;
                             }
                         }
                     }
                 }
 
-                if (!cookaValue && command != string.Empty)
+                if (!hasValidSession && command != string.Empty)
                 {
                     // no valid session - request to authenticate
                     var rgen = new RNGCryptoServiceProvider();
@@ -1274,39 +1274,39 @@ namespace DORTENOR.DVRLPR
                 {
                     var tbl = LocalHelpers.Static<DBAdapter>.Value.ReadTriggerTable();
                     // serialize datatable rows as web entries with state - default(no changes)
-                    var lst = new List<KVPair<WebTriggerEntry, int>>();
+                    var entries = new List<KVPair<WebTriggerEntry, int>>();
                     var count = tbl.Rows.Count;
 
                     for (var i = 0; i < count; i++)
-                        lst.Add(new KVPair<WebTriggerEntry, int>((WebTriggerEntry)tbl.Rows[i], 0));
+                        entries.Add(new KVPair<WebTriggerEntry, int>((WebTriggerEntry)tbl.Rows[i], 0));
 
-                    string jsonData = LocalHelpers.Static<JsonSvc>.Value.Serialize(lst);
+                    string jsonData = LocalHelpers.Static<JsonSvc>.Value.Serialize(entries);
                     return CHttpd.MakeReply(HttpCodes.Ok, LocalHelpers._g.W("list;;{0}", jsonData));
                 }
 
                 if (command == "commit")
                 {
-                    var lst = LocalHelpers.Static<JsonSvc>.Value.Deserialize<List<KVPair<WebTriggerEntry, int>>>(req.Body);
-                    var count = lst.Count;
-                    var ne = new List<WebTriggerEntry>();
+                    var entries = LocalHelpers.Static<JsonSvc>.Value.Deserialize<List<KVPair<WebTriggerEntry, int>>>(req.Body);
+                    var count = entries.Count;
+                    var storedEntries = new List<WebTriggerEntry>();
                     var mods = new List<WebTriggerEntry>();
                     var dels = new List<WebTriggerEntry>();
                     var adds = new List<WebTriggerEntry>();
 
                     for (var i = 0; i < count; i++)
                     {
-                        var entry = lst[i];
+                        var entry = entries[i];
                         switch (entry.Value)
                         {
                             case State.Initial:
-                                ne.Add(entry.Key);
+                                storedEntries.Add(entry.Key);
                                 break;
                             case State.Modified:
-                                ne.Add(entry.Key);
+                                storedEntries.Add(entry.Key);
                                 mods.Add(entry.Key);
                                 break;
                             case State.Deleted:
-                                ne.Add(entry.Key);
+                                storedEntries.Add(entry.Key);
                                 dels.Add(entry.Key);
                                 break;
                             case State.Added:
@@ -1318,7 +1318,7 @@ namespace DORTENOR.DVRLPR
                         }
                     }
 
-                    var tbl = LocalHelpers._g.ToDataTable<WebTriggerEntry>(ne);
+                    var tbl = LocalHelpers._g.ToDataTable<WebTriggerEntry>(storedEntries);
                     int count1 = mods.Count;
                     for (var i = 0; i < count1; i++)
                     {
@@ -1405,7 +1405,7 @@ namespace DORTENOR.DVRLPR
             new FrameArchiveSetupForm().ShowDialog(this);
         }
 
-        private void DeleteOldRecordsTimerCallback(object x)
+        private void DeleteOldRecordsTimerCallback(object state)
         {
             try
             {
