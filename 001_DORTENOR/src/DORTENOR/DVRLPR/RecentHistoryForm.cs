@@ -132,7 +132,7 @@ namespace DORTENOR.DVRLPR
 			}
 		}
 
-		public void Camera_PlateDetected2(object sender, PlateDetectedEventArgs e)
+		public void Camera_PlateDetected(object sender, PlateDetectedEventArgs e)
 		{
 			RecognitionEntry entry = (RecognitionEntry)e.Entry;
 
@@ -474,26 +474,26 @@ namespace DORTENOR.DVRLPR
 						}
 						else timeFactor = 99999;
 
-						int[] bckColor1 = { -1, 128, 128, 192 };
-						int[] bckColor2 = { 255, 0, 0, 0 };
+						int[] baseColor = { -1, 128, 128, 192 };
+						int[] fadedColor = { 255, 0, 0, 0 };
 						switch (_history[e.RowIndex].State)
 						{
-							case RecognitionEntry.ProcState.Timeout: bckColor1 = new int[] { -1, 192, 128, 128 }; break;
-							case RecognitionEntry.ProcState.RecognitionEnded: bckColor1 = new int[] { -1, 192, 192, 128 }; break;
+							case RecognitionEntry.ProcState.Timeout: baseColor = new int[] { -1, 192, 128, 128 }; break;
+							case RecognitionEntry.ProcState.RecognitionEnded: baseColor = new int[] { -1, 192, 192, 128 }; break;
 							case RecognitionEntry.ProcState.InserttedIntoDb:
-							case RecognitionEntry.ProcState.Timeout_Saved: bckColor1 = new int[] { -1, 128, 192, 128 }; break;
+							case RecognitionEntry.ProcState.Timeout_Saved: baseColor = new int[] { -1, 128, 192, 128 }; break;
 						}
 
 						int colorFactor =
 							_history[e.RowIndex].State < RecognitionEntry.ProcState.InserttedIntoDb
 							? 255 : ((_history[e.RowIndex].Id == 0) ? 195 : 225);
 
-						bckColor2[ColorComponent.Red] = (bckColor1[ColorComponent.Red] + timeFactor) > colorFactor ? colorFactor : (bckColor1[ColorComponent.Red] + timeFactor);
-						bckColor2[ColorComponent.Green] = (bckColor1[ColorComponent.Green] + timeFactor) > colorFactor ? colorFactor : (bckColor1[ColorComponent.Green] + timeFactor);
-						bckColor2[ColorComponent.Blue] = (bckColor1[ColorComponent.Blue] + timeFactor) > colorFactor ? colorFactor : (bckColor1[ColorComponent.Blue] + timeFactor);
+						fadedColor[ColorComponent.Red] = (baseColor[ColorComponent.Red] + timeFactor) > colorFactor ? colorFactor : (baseColor[ColorComponent.Red] + timeFactor);
+						fadedColor[ColorComponent.Green] = (baseColor[ColorComponent.Green] + timeFactor) > colorFactor ? colorFactor : (baseColor[ColorComponent.Green] + timeFactor);
+						fadedColor[ColorComponent.Blue] = (baseColor[ColorComponent.Blue] + timeFactor) > colorFactor ? colorFactor : (baseColor[ColorComponent.Blue] + timeFactor);
 
 						Color color = Color.FromArgb(
-							bckColor2[ColorComponent.Alpha], bckColor2[ColorComponent.Red], bckColor2[ColorComponent.Green], bckColor2[ColorComponent.Blue]);
+							fadedColor[ColorComponent.Alpha], fadedColor[ColorComponent.Red], fadedColor[ColorComponent.Green], fadedColor[ColorComponent.Blue]);
 
 						dgvHistory[e.ColumnIndex, e.RowIndex].Style.BackColor = color;
 						if (color.R < colorFactor || color.G < colorFactor || color.B < colorFactor)
