@@ -1480,21 +1480,21 @@ namespace DORTENOR.DVRLPR
         /// <summary>
         /// Provider-specific SQL fragments. SQLOLEDB uses IMAGE and sp_RENAME. MySQL stores
         /// frame_time as text and declares the primary key as a separate clause, so exactly one of
-        /// primaryKeyMsg1 or primaryKeyMsg2 is non-empty.
+        /// primaryKeyColumnClause or primaryKeyTableClause is non-empty.
         /// </summary>
         private static void GetDatabaseSpecificStrings(
 			IDbConnection connection, 
 			out string blobType, 
 			out string frameTimeType, 
-			out string primaryKeyMsg1, 
-			out string primaryKeyMsg2, 
+			out string primaryKeyColumnClause, 
+			out string primaryKeyTableClause, 
 			out string renameTableCmd
 			)
         {
             blobType = "BLOB";
             frameTimeType = "DATETIME";
-            primaryKeyMsg1 = "PRIMARY KEY";
-            primaryKeyMsg2 = "";
+            primaryKeyColumnClause = "PRIMARY KEY";
+            primaryKeyTableClause = "";
             renameTableCmd = "ALTER TABLE {0} RENAME TO {1}";
 
 			if (connection is OleDbConnection)
@@ -1510,8 +1510,8 @@ namespace DORTENOR.DVRLPR
                 {
                     blobType = "LONGBLOB";
 					frameTimeType = "VARCHAR({0})".W(StringTimeFormat.Length);
-                    primaryKeyMsg1 = "";
-                    primaryKeyMsg2 = ",PRIMARY KEY (id)";
+                    primaryKeyColumnClause = "";
+                    primaryKeyTableClause = ",PRIMARY KEY (id)";
                     //http://dev.mysql.com/doc/refman/5.5/en/rename-table.html
                     renameTableCmd = "RENAME TABLE {0} TO {1}";
                 }
@@ -1531,8 +1531,8 @@ namespace DORTENOR.DVRLPR
 				using (var connection = CreateConnection(dbProvider, dbConnectionString))
 				using (var cmd = connection.CreateCommand())
 				{
-					String blobType, frameTimeType, primaryKeyMsg1, primaryKeyMsg2, renameTableCmd;
-					GetDatabaseSpecificStrings(connection, out blobType, out frameTimeType, out primaryKeyMsg1, out primaryKeyMsg2, out renameTableCmd);
+					String blobType, frameTimeType, primaryKeyColumnClause, primaryKeyTableClause, renameTableCmd;
+					GetDatabaseSpecificStrings(connection, out blobType, out frameTimeType, out primaryKeyColumnClause, out primaryKeyTableClause, out renameTableCmd);
 
 					connection.Open();
 					using (var trn = connection.BeginTransaction())
@@ -1543,7 +1543,7 @@ namespace DORTENOR.DVRLPR
                             id INT {0},
                             dvr_server VARCHAR(120) NOT NULL,
                             dvr_camera VARCHAR(120) NOT NULL
-                            {1})".W(primaryKeyMsg1, primaryKeyMsg2);
+                            {1})".W(primaryKeyColumnClause, primaryKeyTableClause);
 						cmd.ExecuteNonQuery();
 
 						cmd.CommandText = @"CREATE TABLE history(
@@ -1565,11 +1565,11 @@ namespace DORTENOR.DVRLPR
 							trend_x INT,
 							trend_y INT,
 							direction INT
-                            {4})".W(primaryKeyMsg1, PlateNumberMaxLen, CountryCodeMaxLen, frameTimeType, primaryKeyMsg2);
+                            {4})".W(primaryKeyColumnClause, PlateNumberMaxLen, CountryCodeMaxLen, frameTimeType, primaryKeyTableClause);
 						cmd.ExecuteNonQuery();
 
 						cmd.CommandText = "CREATE TABLE history_frame (id INT {0}, frame {1}{2})"
-                            .W(primaryKeyMsg1, blobType, primaryKeyMsg2);
+                            .W(primaryKeyColumnClause, blobType, primaryKeyTableClause);
 						cmd.ExecuteNonQuery();
 
 						cmd.CommandText = @"CREATE TABLE trigentry(
@@ -1578,7 +1578,7 @@ namespace DORTENOR.DVRLPR
                                 plate_num VARCHAR({1}) NOT NULL, 
                                 norm_plate_num VARCHAR({1}) NOT NULL,
                                 plate_tag VARCHAR({2})
-                                {3})".W(primaryKeyMsg1, PlateNumberMaxLen, TriggerPlateTagLen, primaryKeyMsg2);
+                                {3})".W(primaryKeyColumnClause, PlateNumberMaxLen, TriggerPlateTagLen, primaryKeyTableClause);
 						cmd.ExecuteNonQuery();
 
 						var commands = new string[]
@@ -1593,12 +1593,12 @@ namespace DORTENOR.DVRLPR
                                 "CREATE INDEX trigrev ON trigentry(rev)",
 
                                 "CREATE TABLE idents(tabname VARCHAR(50) {0} NOT NULL, lastid INT NOT NULL{1})"
-                                          .W(primaryKeyMsg1,
-											 primaryKeyMsg2.Replace("id", "tabname")),
+                                          .W(primaryKeyColumnClause,
+											 primaryKeyTableClause.Replace("id", "tabname")),
 
                                 "CREATE TABLE params(pname VARCHAR(32) {0}, pvalue VARCHAR(32){1})"
-                                          .W(primaryKeyMsg1,
-											 primaryKeyMsg2.Replace("id", "pname")),
+                                          .W(primaryKeyColumnClause,
+											 primaryKeyTableClause.Replace("id", "pname")),
 
                                 "INSERT INTO params(pname, pvalue) VALUES('APP_NAME', '{0}')".W(AppController.AppName),
                                 "INSERT INTO params(pname, pvalue) VALUES('DB_VERSION', '{0}')".W(DatabaseVersion),
@@ -2459,8 +2459,8 @@ namespace DORTENOR.DVRLPR
 			        cmd.ExecuteNonQuery();
 			    }
 
-				String blobType, frameTimeType, primaryKeyMsg1, primaryKeyMsg2, renameTableCmd;
-				GetDatabaseSpecificStrings(connection, out blobType, out frameTimeType, out primaryKeyMsg1, out primaryKeyMsg2, out renameTableCmd);
+				String blobType, frameTimeType, primaryKeyColumnClause, primaryKeyTableClause, renameTableCmd;
+				GetDatabaseSpecificStrings(connection, out blobType, out frameTimeType, out primaryKeyColumnClause, out primaryKeyTableClause, out renameTableCmd);
 
 				//http://code.google.com/p/connector-net/issues/detail?id=561 - databaseVersion 7
 				if (dbVersion == 7)
@@ -2486,11 +2486,11 @@ namespace DORTENOR.DVRLPR
                                     corner4x INT NOT NULL, corner4y INT NOT NULL,
                                     history_frame_id INT,
                                     trig_type INT
-                                    {2})".W(primaryKeyMsg1, frameTimeType, primaryKeyMsg2);
+                                    {2})".W(primaryKeyColumnClause, frameTimeType, primaryKeyTableClause);
 					cmd.ExecuteNonQuery();
 
 					cmd.CommandText = "CREATE TABLE history_frame (id INT {0}, frame {1}{2})"
-						.W(primaryKeyMsg1, blobType, primaryKeyMsg2);
+						.W(primaryKeyColumnClause, blobType, primaryKeyTableClause);
 					cmd.ExecuteNonQuery();
 
 
@@ -2569,7 +2569,7 @@ namespace DORTENOR.DVRLPR
                                         plate_num VARCHAR(25) NOT NULL, 
                                         norm_plate_num VARCHAR(25) NOT NULL,
                                         plate_tag VARCHAR(50)
-                                        {1})".W(primaryKeyMsg1, primaryKeyMsg2);
+                                        {1})".W(primaryKeyColumnClause, primaryKeyTableClause);
 						cmd.ExecuteNonQuery();
 
 						int oldCommandTimeout = cmd.CommandTimeout;
@@ -2646,7 +2646,7 @@ namespace DORTENOR.DVRLPR
                                         corner4x INT NOT NULL, corner4y INT NOT NULL,
                                         history_frame_id INT,
                                         trig_type INT
-                                        {2})".W(primaryKeyMsg1, frameTimeType, primaryKeyMsg2);
+                                        {2})".W(primaryKeyColumnClause, frameTimeType, primaryKeyTableClause);
 						cmd.ExecuteNonQuery();
 
 						int oldCommandTimeout = cmd.CommandTimeout;
@@ -2726,7 +2726,7 @@ namespace DORTENOR.DVRLPR
 
 					//Create new:
 					cmd.CommandText = "CREATE TABLE idents(tabname VARCHAR(50) {0} NOT NULL, lastid INT NOT NULL{1})"
-						.W(primaryKeyMsg1, primaryKeyMsg2.Replace("id", "tabname"));
+						.W(primaryKeyColumnClause, primaryKeyTableClause.Replace("id", "tabname"));
 					cmd.ExecuteNonQuery();
 
 					//Move data:
