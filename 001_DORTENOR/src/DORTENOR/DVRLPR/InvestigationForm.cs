@@ -1750,7 +1750,7 @@ namespace DORTENOR.DVRLPR
             new ThreadJobHelper("ExportAllHtml").DoJobWaitResult(new Action(() =>
                 {
                     string imagesDir = null;
-                    string imagesDir2 = null;
+                    string imagesDirName = null;
 
                     var content = new StringBuilder(File.ReadAllText(Path.Combine(AppController.InstallDir, "htmlTemplates", "ExportAll.html")));
                     content.Replace("@Report", Resources.Investigation_ExportAll_Report);
@@ -1850,17 +1850,17 @@ namespace DORTENOR.DVRLPR
                                         // folder.
                                         if (imagesDir == null)
                                         {
-                                            imagesDir2 = Path.GetFileNameWithoutExtension(filePath) + "(images)";
-                                            imagesDir = Path.Combine(Path.GetDirectoryName(filePath) ?? "", imagesDir2);
+                                            imagesDirName = Path.GetFileNameWithoutExtension(filePath) + "(images)";
+                                            imagesDir = Path.Combine(Path.GetDirectoryName(filePath) ?? "", imagesDirName);
                                             Directory.CreateDirectory(imagesDir);
                                         }
                                         // Reads with the same start second and plate share a file
                                         // name, so the later read overwrites the earlier file.
                                         string fileName = entry.FromTime.ToString("yyyyMMddHHmmss") + "_" + entry.PlateNumber + ".jpg";
                                         File.WriteAllBytes(Path.Combine(imagesDir, fileName), encodedFrameData);
-                                        string fileRef = "./" + imagesDir2 + "/" + fileName;
+                                        string fileRef = "./" + imagesDirName + "/" + fileName;
                                         // The text's picture is under "images/", so its path climbs back out of that first.
-                                        details[7] = HttpUtility.HtmlEncode("../" + imagesDir2 + "/" + fileName);
+                                        details[7] = HttpUtility.HtmlEncode("../" + imagesDirName + "/" + fileName);
                                         table.AppendFormat("<a href=\"{0}\">{1}</a>", HttpUtility.HtmlEncode(fileRef), id == "ImageLink" ? string.Format(Resources.Investigation_ExportAllHtml_Image, details) : HttpUtility.HtmlEncode(entry.PlateNumber));
                                     }
                                     else

@@ -287,22 +287,22 @@ namespace DORTENOR.DVRLPR
                         double total_change = 0;
                         for (int i = 1; i < _entries.Count; i++)
                         {
-                            var e1 = _entries[i - 1];
-                            var e2 = _entries[i];
-                            var area1 = e2.GetPlateArea();
-                            var area0 = e1.GetPlateArea();
+                            var previous = _entries[i - 1];
+                            var current = _entries[i];
+                            var currentArea = current.GetPlateArea();
+                            var previousArea = previous.GetPlateArea();
                             // Each step gives the signed area change in percent. A shrinking plate
                             // text, where characters were lost, is treated as growth and adds its
                             // length change, so partial reads at the frame edge do not reverse the
                             // tendency.
-                            double area_diff = Math.Abs(area0 - area1) / area0 * 100;
+                            double area_diff = Math.Abs(previousArea - currentArea) / previousArea * 100;
                             double pn_change = (double)Math.Abs(
-                                e1.NormalizedPlateNumber.Length - e2.NormalizedPlateNumber.Length)
-                                / (double)e1.NormalizedPlateNumber.Length * 100;
-                            if (e1.NormalizedPlateNumber.Length >= e2.NormalizedPlateNumber.Length)
+                                previous.NormalizedPlateNumber.Length - current.NormalizedPlateNumber.Length)
+                                / (double)previous.NormalizedPlateNumber.Length * 100;
+                            if (previous.NormalizedPlateNumber.Length >= current.NormalizedPlateNumber.Length)
                                 pn_change *= -1;
 
-                            if (area0 >= area1) area_diff *= -1;
+                            if (previousArea >= currentArea) area_diff *= -1;
                             if (pn_change != 0)
                             {
                                 area_diff -= pn_change;

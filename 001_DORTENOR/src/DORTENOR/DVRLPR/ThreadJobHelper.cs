@@ -274,10 +274,10 @@ namespace DORTENOR.DVRLPR
                             job.JobResultCallback.DynamicInvoke(job.JobParameters, job.JobResult);
                             Log.Trace(this, "JobResultCallback completed");
                         }
-                        catch (Exception ex2)
+                        catch (Exception ex)
                         {
                             Log.Trace(this, "JobResultCallback failed");
-                            Log.Error(this, ex2.GetRealException());
+                            Log.Error(this, ex.GetRealException());
                         }
                     }
                     lock (_jobsListLock)
@@ -289,9 +289,9 @@ namespace DORTENOR.DVRLPR
                     }
                 }
             }
-            catch (Exception ex3)
+            catch (Exception ex)
             {
-                Log.Error(this, ex3);
+                Log.Error(this, ex);
             }
         }
     }

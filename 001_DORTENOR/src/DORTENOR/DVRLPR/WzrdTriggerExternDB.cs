@@ -163,7 +163,7 @@ namespace DORTENOR.DVRLPR
     /// Maps refresh-combo index to seconds, e.g. index 3 gives 5 * 60 = 300. Index 0 has no row, so
     /// it maps to 0 seconds.
     /// </summary>
-    private readonly int[,] _ps = { { 1, 15 }, { 2, 60 }, { 3, 5 * 60 }, { 4, 20 * 60 }, { 5, 60 * 60 } };
+    private readonly int[,] _periodSeconds = { { 1, 15 }, { 2, 60 }, { 3, 5 * 60 }, { 4, 20 * 60 }, { 5, 60 * 60 } };
 
     public WzrdTriggerExternDB() {
       this.InitializeComponent();
@@ -173,8 +173,8 @@ namespace DORTENOR.DVRLPR
     /// Unknown periods, including index 0 and -1, return 0.
     /// </summary>
     private int Period2Seconds(int period) {
-      for (int i = 0; i < _ps.GetLength(0); i++) {
-        if (_ps[i, 0] == period) return _ps[i, 1];
+      for (int i = 0; i < _periodSeconds.GetLength(0); i++) {
+        if (_periodSeconds[i, 0] == period) return _periodSeconds[i, 1];
       }
       return 0;
     }
@@ -183,8 +183,8 @@ namespace DORTENOR.DVRLPR
     /// Seconds not in the table return 0, which selects the first combo entry.
     /// </summary>
     private int Seconds2Period(int seconds) {
-      for (int i = 0; i < _ps.GetLength(0); i++) {
-        if (_ps[i, 1] == seconds) return _ps[i, 0];
+      for (int i = 0; i < _periodSeconds.GetLength(0); i++) {
+        if (_periodSeconds[i, 1] == seconds) return _periodSeconds[i, 0];
       }
       return 0;
     }
