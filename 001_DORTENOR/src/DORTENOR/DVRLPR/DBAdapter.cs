@@ -377,14 +377,14 @@ namespace DORTENOR.DVRLPR
 		{
 			//https://www.sqlite.org/lang_dropindex.html
 			if (_connection is SQLiteConnection)
-				return "DROP INDEX IF EXISTS {0}".W(indexName);
+				return "DROP INDEX IF EXISTS {0}".FormatWith(indexName);
 
 			//http://ru.wikibooks.org/wiki/Справочник_SQL_для_MySQL/DROP_INDEX
 			if (_connection is OleDbConnection)
 				if (_connection.ConnectionString.Contains("Oracle"))
-				return "DROP INDEX {0}".W(indexName); //http://www.oracle-base.com/articles/misc/indexes.php#DroppingIndexes
+				return "DROP INDEX {0}".FormatWith(indexName); //http://www.oracle-base.com/articles/misc/indexes.php#DroppingIndexes
 
-			return "DROP INDEX {0} ON {1}".W(indexName, tableName);
+			return "DROP INDEX {0} ON {1}".FormatWith(indexName, tableName);
 		}
 
 		/// <summary>
@@ -471,7 +471,7 @@ namespace DORTENOR.DVRLPR
 					cmd.ExecuteNonQuery();
 					// The percentage uses integer division, 100 / 5 = 20, so progress goes 20, 40,
 					// ... 100. With a count that does not divide 100, it would end below 100.
-					setProgress("{0}%".W((i + 1) * (100 / n)));
+					setProgress("{0}%".FormatWith((i + 1) * (100 / n)));
 				}
 			}
 			finally
@@ -506,7 +506,7 @@ namespace DORTENOR.DVRLPR
 				{
 					cmd.CommandText = commands[i];
 					cmd.ExecuteNonQuery();
-					setProgress("{0}%".W((i + 1) * (100 / n)));
+					setProgress("{0}%".FormatWith((i + 1) * (100 / n)));
 				}
 			}
 			finally
@@ -548,7 +548,7 @@ namespace DORTENOR.DVRLPR
 					InsertFrame(entry, cmd);
 				}
 				Log.Trace(this, string.Format("Update last Id"));
-				cmd.CommandText = "UPDATE idents SET lastid = {0} WHERE tabname = 'history'".W(entries[entries.Count - 1].Id);
+				cmd.CommandText = "UPDATE idents SET lastid = {0} WHERE tabname = 'history'".FormatWith(entries[entries.Count - 1].Id);
 				cmd.ExecuteNonQuery();
 
 				cmd.Transaction.Commit();
@@ -1182,11 +1182,11 @@ namespace DORTENOR.DVRLPR
 						// Counting stops at MaxCountRows (5001) rows. A caller that gets 5001 can
 						// only tell that there are more than 5000 matches, not the exact total.
 						if (_connection is SQLiteConnection)
-							cmd.CommandText = "SELECT COUNT(*) FROM (SELECT * FROM history $WHERE LIMIT {0})".W(MaxCountRows);
+							cmd.CommandText = "SELECT COUNT(*) FROM (SELECT * FROM history $WHERE LIMIT {0})".FormatWith(MaxCountRows);
 						else if (_connection is OleDbConnection)
 						{
                             if (_connection.ConnectionString.Contains("MySQL"))
-                                cmd.CommandText = "SELECT COUNT(*) FROM (SELECT * FROM history $WHERE LIMIT {0}) AS tmp".W(MaxCountRows);
+                                cmd.CommandText = "SELECT COUNT(*) FROM (SELECT * FROM history $WHERE LIMIT {0}) AS tmp".FormatWith(MaxCountRows);
 							else if (_connection.ConnectionString.Contains("Oracle"))
 							{
 								cmd.CommandText = "SELECT COUNT(*) FROM history $WHERE";
@@ -1194,7 +1194,7 @@ namespace DORTENOR.DVRLPR
 								strWhere += string.Format("ROWNUM <= {0}", MaxCountRows);
 							}
 							else //SQL Server
-								cmd.CommandText = "SELECT COUNT(*) FROM (SELECT TOP {0} * FROM history $WHERE) AS tmp".W(MaxCountRows);
+								cmd.CommandText = "SELECT COUNT(*) FROM (SELECT TOP {0} * FROM history $WHERE) AS tmp".FormatWith(MaxCountRows);
 						}
 						// The $WHERE placeholder is replaced only after the provider branch,
 						// because the Oracle branch adds its ROWNUM limit to strWhere after the
@@ -1509,7 +1509,7 @@ namespace DORTENOR.DVRLPR
                 else if (connection.ConnectionString.Contains("MySQL"))
                 {
                     blobType = "LONGBLOB";
-					frameTimeType = "VARCHAR({0})".W(StringTimeFormat.Length);
+					frameTimeType = "VARCHAR({0})".FormatWith(StringTimeFormat.Length);
                     primaryKeyColumnClause = "";
                     primaryKeyTableClause = ",PRIMARY KEY (id)";
                     //http://dev.mysql.com/doc/refman/5.5/en/rename-table.html
@@ -1543,7 +1543,7 @@ namespace DORTENOR.DVRLPR
                             id INT {0},
                             dvr_server VARCHAR(120) NOT NULL,
                             dvr_camera VARCHAR(120) NOT NULL
-                            {1})".W(primaryKeyColumnClause, primaryKeyTableClause);
+                            {1})".FormatWith(primaryKeyColumnClause, primaryKeyTableClause);
 						cmd.ExecuteNonQuery();
 
 						cmd.CommandText = @"CREATE TABLE history(
@@ -1565,11 +1565,11 @@ namespace DORTENOR.DVRLPR
 							trend_x INT,
 							trend_y INT,
 							direction INT
-                            {4})".W(primaryKeyColumnClause, PlateNumberMaxLen, CountryCodeMaxLen, frameTimeType, primaryKeyTableClause);
+                            {4})".FormatWith(primaryKeyColumnClause, PlateNumberMaxLen, CountryCodeMaxLen, frameTimeType, primaryKeyTableClause);
 						cmd.ExecuteNonQuery();
 
 						cmd.CommandText = "CREATE TABLE history_frame (id INT {0}, frame {1}{2})"
-                            .W(primaryKeyColumnClause, blobType, primaryKeyTableClause);
+                            .FormatWith(primaryKeyColumnClause, blobType, primaryKeyTableClause);
 						cmd.ExecuteNonQuery();
 
 						cmd.CommandText = @"CREATE TABLE trigentry(
@@ -1578,7 +1578,7 @@ namespace DORTENOR.DVRLPR
                                 plate_num VARCHAR({1}) NOT NULL, 
                                 norm_plate_num VARCHAR({1}) NOT NULL,
                                 plate_tag VARCHAR({2})
-                                {3})".W(primaryKeyColumnClause, PlateNumberMaxLen, TriggerPlateTagLen, primaryKeyTableClause);
+                                {3})".FormatWith(primaryKeyColumnClause, PlateNumberMaxLen, TriggerPlateTagLen, primaryKeyTableClause);
 						cmd.ExecuteNonQuery();
 
 						var commands = new string[]
@@ -1593,15 +1593,15 @@ namespace DORTENOR.DVRLPR
                                 "CREATE INDEX trigrev ON trigentry(rev)",
 
                                 "CREATE TABLE idents(tabname VARCHAR(50) {0} NOT NULL, lastid INT NOT NULL{1})"
-                                          .W(primaryKeyColumnClause,
+                                          .FormatWith(primaryKeyColumnClause,
 											 primaryKeyTableClause.Replace("id", "tabname")),
 
                                 "CREATE TABLE params(pname VARCHAR(32) {0}, pvalue VARCHAR(32){1})"
-                                          .W(primaryKeyColumnClause,
+                                          .FormatWith(primaryKeyColumnClause,
 											 primaryKeyTableClause.Replace("id", "pname")),
 
-                                "INSERT INTO params(pname, pvalue) VALUES('APP_NAME', '{0}')".W(AppController.AppName),
-                                "INSERT INTO params(pname, pvalue) VALUES('DB_VERSION', '{0}')".W(DatabaseVersion),
+                                "INSERT INTO params(pname, pvalue) VALUES('APP_NAME', '{0}')".FormatWith(AppController.AppName),
+                                "INSERT INTO params(pname, pvalue) VALUES('DB_VERSION', '{0}')".FormatWith(DatabaseVersion),
                                 "INSERT INTO params(pname, pvalue) VALUES('TRIG_REV', '0')",
                             };
 
@@ -1861,7 +1861,7 @@ namespace DORTENOR.DVRLPR
         void SetTriggerTableRevision(int revision)
         {
             var cmd = _connection.CreateCommand();
-            cmd.CommandText = "UPDATE params SET pvalue = {0} WHERE pname = 'TRIG_REV'".W(revision);
+            cmd.CommandText = "UPDATE params SET pvalue = {0} WHERE pname = 'TRIG_REV'".FormatWith(revision);
             cmd.ExecuteNonQuery();
         }
 
@@ -2104,9 +2104,9 @@ namespace DORTENOR.DVRLPR
 
 			var selCmd = _connection.CreateCommand();
 
-			string query = "SELECT TOP {0} id FROM history {1} ORDER BY to_time".W(rowLimit, useDayQuota ? "WHERE to_time < ?" : "");
-			string query4mysql = "SELECT id FROM history {1} ORDER BY to_time LIMIT {0}".W(rowLimit, useDayQuota ? "WHERE to_time < ?" : "");
-			string query4oracle = "SELECT id FROM history WHERE ROWNUM <= {0} {1} ORDER BY to_time".W(rowLimit, useDayQuota ? "AND to_time < ?" : "");
+			string query = "SELECT TOP {0} id FROM history {1} ORDER BY to_time".FormatWith(rowLimit, useDayQuota ? "WHERE to_time < ?" : "");
+			string query4mysql = "SELECT id FROM history {1} ORDER BY to_time LIMIT {0}".FormatWith(rowLimit, useDayQuota ? "WHERE to_time < ?" : "");
+			string query4oracle = "SELECT id FROM history WHERE ROWNUM <= {0} {1} ORDER BY to_time".FormatWith(rowLimit, useDayQuota ? "AND to_time < ?" : "");
 
 			if (_connection is SQLiteConnection)
 			{
@@ -2397,7 +2397,7 @@ namespace DORTENOR.DVRLPR
 
 					// ++dbVersion both advances the local counter that drives the next block and
 					// stores the new number.
-					cmd.CommandText = "UPDATE params SET pvalue = {0} WHERE pname = 'DB_VERSION'".W(++dbVersion);
+					cmd.CommandText = "UPDATE params SET pvalue = {0} WHERE pname = 'DB_VERSION'".FormatWith(++dbVersion);
 					cmd.ExecuteNonQuery();
 
 					cmd.Transaction.Commit();
@@ -2410,7 +2410,7 @@ namespace DORTENOR.DVRLPR
 					cmd.CommandText = "ALTER TABLE history ADD trig_type INT";
 					cmd.ExecuteNonQuery();
 
-					cmd.CommandText = "UPDATE params SET pvalue = {0} WHERE pname = 'DB_VERSION'".W(++dbVersion);
+					cmd.CommandText = "UPDATE params SET pvalue = {0} WHERE pname = 'DB_VERSION'".FormatWith(++dbVersion);
 					cmd.ExecuteNonQuery();
 
 					cmd.Transaction.Commit();
@@ -2436,7 +2436,7 @@ namespace DORTENOR.DVRLPR
 					cmd.CommandText = "INSERT INTO params(pname, pvalue) VALUES('APP_NAME', 'DVRLPR')";
 					cmd.ExecuteNonQuery();
 
-					cmd.CommandText = "INSERT INTO params(pname, pvalue) VALUES('DB_VERSION', '{0}')".W(++dbVersion);
+					cmd.CommandText = "INSERT INTO params(pname, pvalue) VALUES('DB_VERSION', '{0}')".FormatWith(++dbVersion);
 					cmd.ExecuteNonQuery();
 
 					cmd.CommandText = "INSERT INTO params(pname, pvalue) VALUES('TRIG_REV', '0')";
@@ -2455,7 +2455,7 @@ namespace DORTENOR.DVRLPR
 			        cmd.ExecuteNonQuery();
 
 
-			        cmd.CommandText = "UPDATE params SET pvalue = {0} WHERE pname = 'DB_VERSION'".W(++dbVersion);
+			        cmd.CommandText = "UPDATE params SET pvalue = {0} WHERE pname = 'DB_VERSION'".FormatWith(++dbVersion);
 			        cmd.ExecuteNonQuery();
 			    }
 
@@ -2466,7 +2466,7 @@ namespace DORTENOR.DVRLPR
 				if (dbVersion == 7)
 				{
 					cmd = connection.CreateCommand();
-					cmd.CommandText = renameTableCmd.W("history", "history_old");
+					cmd.CommandText = renameTableCmd.FormatWith("history", "history_old");
 					cmd.ExecuteNonQuery();
 
 					//creation of new tables
@@ -2486,11 +2486,11 @@ namespace DORTENOR.DVRLPR
                                     corner4x INT NOT NULL, corner4y INT NOT NULL,
                                     history_frame_id INT,
                                     trig_type INT
-                                    {2})".W(primaryKeyColumnClause, frameTimeType, primaryKeyTableClause);
+                                    {2})".FormatWith(primaryKeyColumnClause, frameTimeType, primaryKeyTableClause);
 					cmd.ExecuteNonQuery();
 
 					cmd.CommandText = "CREATE TABLE history_frame (id INT {0}, frame {1}{2})"
-						.W(primaryKeyColumnClause, blobType, primaryKeyTableClause);
+						.FormatWith(primaryKeyColumnClause, blobType, primaryKeyTableClause);
 					cmd.ExecuteNonQuery();
 
 
@@ -2533,7 +2533,7 @@ namespace DORTENOR.DVRLPR
 
 					cmd.CommandTimeout = oldCommandTimeout;
 
-					cmd.CommandText = "UPDATE params SET pvalue = {0} WHERE pname = 'DB_VERSION'".W(++dbVersion);
+					cmd.CommandText = "UPDATE params SET pvalue = {0} WHERE pname = 'DB_VERSION'".FormatWith(++dbVersion);
 					cmd.ExecuteNonQuery();
 				}//version 7
 
@@ -2546,7 +2546,7 @@ namespace DORTENOR.DVRLPR
 					cmd.CommandText = "CREATE INDEX hiscountry ON history(country_code)";
 					cmd.ExecuteNonQuery();
 
-					cmd.CommandText = "UPDATE params SET pvalue = {0} WHERE pname = 'DB_VERSION'".W(++dbVersion);
+					cmd.CommandText = "UPDATE params SET pvalue = {0} WHERE pname = 'DB_VERSION'".FormatWith(++dbVersion);
 					cmd.ExecuteNonQuery();
 				}
 
@@ -2559,7 +2559,7 @@ namespace DORTENOR.DVRLPR
 
 					if (connection is SQLiteConnection)
 					{
-						cmd.CommandText = renameTableCmd.W("trigentry", "trigentry_old");
+						cmd.CommandText = renameTableCmd.FormatWith("trigentry", "trigentry_old");
 						cmd.ExecuteNonQuery();
 
 						//creation of new tables
@@ -2569,7 +2569,7 @@ namespace DORTENOR.DVRLPR
                                         plate_num VARCHAR(25) NOT NULL, 
                                         norm_plate_num VARCHAR(25) NOT NULL,
                                         plate_tag VARCHAR(50)
-                                        {1})".W(primaryKeyColumnClause, primaryKeyTableClause);
+                                        {1})".FormatWith(primaryKeyColumnClause, primaryKeyTableClause);
 						cmd.ExecuteNonQuery();
 
 						int oldCommandTimeout = cmd.CommandTimeout;
@@ -2626,7 +2626,7 @@ namespace DORTENOR.DVRLPR
 
 					if (connection is SQLiteConnection)
 					{
-						cmd.CommandText = renameTableCmd.W("history", "history_old");
+						cmd.CommandText = renameTableCmd.FormatWith("history", "history_old");
 						cmd.ExecuteNonQuery();
 
 						//creation of new tables
@@ -2646,7 +2646,7 @@ namespace DORTENOR.DVRLPR
                                         corner4x INT NOT NULL, corner4y INT NOT NULL,
                                         history_frame_id INT,
                                         trig_type INT
-                                        {2})".W(primaryKeyColumnClause, frameTimeType, primaryKeyTableClause);
+                                        {2})".FormatWith(primaryKeyColumnClause, frameTimeType, primaryKeyTableClause);
 						cmd.ExecuteNonQuery();
 
 						int oldCommandTimeout = cmd.CommandTimeout;
@@ -2721,12 +2721,12 @@ namespace DORTENOR.DVRLPR
 					}
 
 					//Prepare old:
-					cmd.CommandText = renameTableCmd.W("idents", "idents_old");
+					cmd.CommandText = renameTableCmd.FormatWith("idents", "idents_old");
 					cmd.ExecuteNonQuery();
 
 					//Create new:
 					cmd.CommandText = "CREATE TABLE idents(tabname VARCHAR(50) {0} NOT NULL, lastid INT NOT NULL{1})"
-						.W(primaryKeyColumnClause, primaryKeyTableClause.Replace("id", "tabname"));
+						.FormatWith(primaryKeyColumnClause, primaryKeyTableClause.Replace("id", "tabname"));
 					cmd.ExecuteNonQuery();
 
 					//Move data:
@@ -2737,7 +2737,7 @@ namespace DORTENOR.DVRLPR
 					cmd.ExecuteNonQuery();
 
 					//Update version:
-					cmd.CommandText = "UPDATE params SET pvalue = {0} WHERE pname = 'DB_VERSION'".W(++dbVersion);
+					cmd.CommandText = "UPDATE params SET pvalue = {0} WHERE pname = 'DB_VERSION'".FormatWith(++dbVersion);
 					cmd.ExecuteNonQuery();
 				}
 
@@ -2753,7 +2753,7 @@ namespace DORTENOR.DVRLPR
 					cmd.ExecuteNonQuery();
 					cmd.CommandText = "ALTER TABLE history ADD direction INT";
 					cmd.ExecuteNonQuery();
-					cmd.CommandText = "UPDATE params SET pvalue = {0} WHERE pname = 'DB_VERSION'".W(++dbVersion);
+					cmd.CommandText = "UPDATE params SET pvalue = {0} WHERE pname = 'DB_VERSION'".FormatWith(++dbVersion);
 					cmd.ExecuteNonQuery();
 					cmd.Transaction.Commit();
 				}

@@ -20,7 +20,7 @@ namespace DORTENOR.DVRLPR
 			return n;
 		}
 
-		public static string W(this string format, params object[] args)
+		public static string FormatWith(this string format, params object[] args)
 		{
 			return string.Format(format, args);
 		}

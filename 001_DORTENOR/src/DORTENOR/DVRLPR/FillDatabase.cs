@@ -289,11 +289,11 @@ namespace DORTENOR.DVRLPR
           ft += deltat;
 
           // Two capital letters then 0..9999 without padding, e.g. "KQ42".
-          entry.PlateNumber = "{0}{1}{2}".W((char)r.Next(65, 91), (char)r.Next(65, 91), r.Next(0, 10000));
+          entry.PlateNumber = "{0}{1}{2}".FormatWith((char)r.Next(65, 91), (char)r.Next(65, 91), r.Next(0, 10000));
           entry.NormalizedPlateNumber = MiscFuncs.NormalizePlateNumber(entry.PlateNumber);
           entry.ConfidenceLevel = ConfidenceLevelEnum.CL_Excellent;
           // About one in ten entries has an empty country code.
-          entry.CountryCode = r.Next(10) > 0 ? "{0}{1}".W((char)r.Next(65, 91), (char)r.Next(65, 91)) : "";
+          entry.CountryCode = r.Next(10) > 0 ? "{0}{1}".FormatWith((char)r.Next(65, 91), (char)r.Next(65, 91)) : "";
           entry.Corner1X = r.Next(0, 1920 - 1);
           entry.Corner1Y = r.Next(0, 1080 - 1);
           entry.Corner2X = r.Next(0, 1920 - 1);
