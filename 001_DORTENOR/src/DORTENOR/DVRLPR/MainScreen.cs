@@ -1178,7 +1178,6 @@ namespace DORTENOR.DVRLPR
                     var credentials = LocalHelpers.Static<JsonSvc>.Value.Deserialize<Credentials>(req.Body);
                     var guidValue = credentials.a;
                     var hash = credentials.b;
-                    var passhash = credentials.c;
 
                     var invite = new Guid(guidValue);
 
@@ -1319,8 +1318,7 @@ namespace DORTENOR.DVRLPR
                     }
 
                     var tbl = LocalHelpers._g.ToDataTable<WebTriggerEntry>(storedEntries);
-                    int count1 = mods.Count;
-                    for (var i = 0; i < count1; i++)
+                    for (var i = 0; i < mods.Count; i++)
                     {
                         foreach (DataRow row in tbl.Rows)
                         {
@@ -1335,8 +1333,7 @@ namespace DORTENOR.DVRLPR
                         }
                     }
 
-                    count1 = dels.Count;
-                    for (var i = 0; i < count1; i++)
+                    for (var i = 0; i < dels.Count; i++)
                     {
                         foreach (DataRow row in tbl.Rows)
                         {
@@ -1349,8 +1346,7 @@ namespace DORTENOR.DVRLPR
                     }
 
                     // add
-                    var count2 = adds.Count;
-                    for (var i = 0; i < count2; i++)
+                    for (var i = 0; i < adds.Count; i++)
                         LocalHelpers._g.AddRow(tbl, adds[i]);
 
                     LocalHelpers.Static<DBAdapter>.Value.UpdateTriggerTable(tbl);

@@ -549,8 +549,7 @@ namespace DORTENOR.DVRLPR
 			{
 				';'
 			});
-			string[] array2 = similarCharGroups;
-			foreach (string group in array2)
+			foreach (string group in similarCharGroups)
 			{
 				this.dgvSimilarChars.Rows.Add(new object[]
 				{

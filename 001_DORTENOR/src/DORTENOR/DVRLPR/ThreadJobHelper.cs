@@ -90,8 +90,7 @@ namespace DORTENOR.DVRLPR
                 JobParameters = jobParams,
                 JobResultCallback = jobResultCallback
             };
-            Job job2 = job;
-            AddJob(job2);
+            AddJob(job);
         }
 
         public object DoJobWaitResult(Delegate jobDelegate)
@@ -106,8 +105,7 @@ namespace DORTENOR.DVRLPR
                 JobDelegate = jobDelegate,
                 JobParameters = jobParams
             };
-            Job job2 = job;
-            AddJob(job2);
+            AddJob(job);
             // Only the main thread pumps messages; other threads block until the job completes.
             if (Thread.CurrentThread == AppController.MainThread)
             {
@@ -118,21 +116,21 @@ namespace DORTENOR.DVRLPR
                     // the dialog.
                     if (_mainGuiThreadReentryCount > 1) {
                         Log.Trace(this, "Reentry #" + _mainGuiThreadReentryCount);
-                        WaitWithForm(job2);
+                        WaitWithForm(job);
                         Log.Trace(this, "Reentry end");
                     }
                     else
                     {
-                        if (!job2.JobComplete.WaitOne(0))
+                        if (!job.JobComplete.WaitOne(0))
                         {
                             // Дадим небольшое время на старт долгих задач
                             for (int i = 0; i < 50; i++)
                             {
                                 Application.DoEvents();
-                                if (job2.JobComplete.WaitOne(WaitIntervalMs)) break;
+                                if (job.JobComplete.WaitOne(WaitIntervalMs)) break;
                             }
                         }
-                        WaitWithForm(job2);
+                        WaitWithForm(job);
                     }
                 }
                 finally
@@ -143,14 +141,14 @@ namespace DORTENOR.DVRLPR
                 }
             }
             else
-                job2.JobComplete.WaitOne();
+                job.JobComplete.WaitOne();
             // A failed job stores its exception as the result; it is rethrown wrapped, with the
             // innermost message.
-            if (job2.JobResult is Exception)
+            if (job.JobResult is Exception)
             {
-                throw new System.Reflection.TargetInvocationException(((Exception)job2.JobResult).GetRealException().Message, (Exception)job2.JobResult);
+                throw new System.Reflection.TargetInvocationException(((Exception)job.JobResult).GetRealException().Message, (Exception)job.JobResult);
             }
-            return job2.JobResult;
+            return job.JobResult;
         }
 
         /// <summary>
