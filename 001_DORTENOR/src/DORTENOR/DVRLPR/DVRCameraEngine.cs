@@ -41,7 +41,7 @@ namespace DORTENOR.DVRLPR
 		private float _recognitionCameraFpsLimitAdjustment;
 		private bool _recognitionCameraFpsLimitAdjustmentChangeEnabled;
 
-		private readonly SampleQueue _sampleQueue = new SampleQueue(10);
+		private readonly SampleQueue _sampleQueue = new SampleQueue(FramesToKeepAfterKeyFrame);
 
 		private bool _disposed;
 
