@@ -13,7 +13,7 @@ namespace DTKANPRLib
     [global::System.Runtime.InteropServices.GuidAttribute("E5B05BDF-0472-4235-9653-368A2E749FF3")]
     [global::System.Runtime.InteropServices.ComVisibleAttribute(true)]
     [global::System.Runtime.InteropServices.ComImportAttribute()]
-    [global::System.Runtime.InteropServices.TypeLibTypeAttribute(((short)(2)))]
+    [global::System.Runtime.InteropServices.TypeLibTypeAttribute(2)]
     [global::System.Runtime.InteropServices.ClassInterfaceAttribute(((short)(0)))]
     public class ANPREngineClass : IANPREngine, ANPREngine, _IANPREngineEvents_Event
     {
@@ -23,15 +23,15 @@ namespace DTKANPRLib
         /// in the engine's type library, or late-bound calls reach the wrong method. Gaps in the
         /// numbering are expected and must not be closed up.
         /// </summary>
-        [global::System.Runtime.InteropServices.DispIdAttribute(((int)(1)))]
+        [global::System.Runtime.InteropServices.DispIdAttribute(1)]
         [global::System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
         public virtual extern void ReadFromFile([global::System.Runtime.InteropServices.MarshalAsAttribute(global::System.Runtime.InteropServices.UnmanagedType.BStr)] string fileName, long customData);
 
-        [global::System.Runtime.InteropServices.DispIdAttribute(((int)(2)))]
+        [global::System.Runtime.InteropServices.DispIdAttribute(2)]
         [global::System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
         public virtual extern void ReadFromBitmap(long hBmp, long customData);
 
-        [global::System.Runtime.InteropServices.DispIdAttribute(((int)(3)))]
+        [global::System.Runtime.InteropServices.DispIdAttribute(3)]
         [global::System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
         public virtual extern void ReadFromDIB(long hDIB, long customData);
 
@@ -39,18 +39,18 @@ namespace DTKANPRLib
         /// fileData is marshalled as a VARIANT (UnmanagedType.Struct), so a managed byte array
         /// arrives as a SAFEARRAY. dataLen is the byte count to read from it.
         /// </summary>
-        [global::System.Runtime.InteropServices.DispIdAttribute(((int)(4)))]
+        [global::System.Runtime.InteropServices.DispIdAttribute(4)]
         [global::System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
         public virtual extern void ReadFromMemFile([global::System.Runtime.InteropServices.MarshalAsAttribute(global::System.Runtime.InteropServices.UnmanagedType.Struct)] object fileData, int dataLen, long customData);
 
         /// <summary>
         /// The arguments are edges, not a size. For a 100x50 area at (10,20), pass 10, 20, 110, 70.
         /// </summary>
-        [global::System.Runtime.InteropServices.DispIdAttribute(((int)(9)))]
+        [global::System.Runtime.InteropServices.DispIdAttribute(9)]
         [global::System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
         public virtual extern void SetScanRectangle(int left, int top, int right, int bottom);
 
-        [global::System.Runtime.InteropServices.DispIdAttribute(((int)(12)))]
+        [global::System.Runtime.InteropServices.DispIdAttribute(12)]
         [global::System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
         public virtual extern void SetCountryCode([global::System.Runtime.InteropServices.MarshalAsAttribute(global::System.Runtime.InteropServices.UnmanagedType.BStr)] string countryCode);
 
@@ -58,7 +58,7 @@ namespace DTKANPRLib
         /// bVideo is marshalled as a COM boolean. Calls that depend on engine state should follow
         /// it.
         /// </summary>
-        [global::System.Runtime.InteropServices.DispIdAttribute(((int)(14)))]
+        [global::System.Runtime.InteropServices.DispIdAttribute(14)]
         [global::System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
         public virtual extern void Init(bool bVideo);
 
@@ -66,7 +66,7 @@ namespace DTKANPRLib
         /// The BSTR is passed by ref, so the caller must supply a string variable. The engine
         /// replaces its content with the message text.
         /// </summary>
-        [global::System.Runtime.InteropServices.DispIdAttribute(((int)(19)))]
+        [global::System.Runtime.InteropServices.DispIdAttribute(19)]
         [global::System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
         public virtual extern void GetLastErrorText([global::System.Runtime.InteropServices.MarshalAsAttribute(global::System.Runtime.InteropServices.UnmanagedType.BStr)] ref string errorText);
 
@@ -76,23 +76,23 @@ namespace DTKANPRLib
         /// at 24 bpp give 1920 bytes per row. The memory must stay pinned or allocated until the
         /// call returns.
         /// </summary>
-        [global::System.Runtime.InteropServices.DispIdAttribute(((int)(20)))]
+        [global::System.Runtime.InteropServices.DispIdAttribute(20)]
         [global::System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
         public virtual extern void ReadFromBuffer(long pBuffer, int width, int height, int stride, int bpp, long customData);
 
-        [global::System.Runtime.InteropServices.DispIdAttribute(((int)(21)))]
+        [global::System.Runtime.InteropServices.DispIdAttribute(21)]
         [global::System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
         public virtual extern void SetMaskFromFile([global::System.Runtime.InteropServices.MarshalAsAttribute(global::System.Runtime.InteropServices.UnmanagedType.BStr)] string imageFileName);
 
-        [global::System.Runtime.InteropServices.DispIdAttribute(((int)(22)))]
+        [global::System.Runtime.InteropServices.DispIdAttribute(22)]
         [global::System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
         public virtual extern void SetMaskFromBitmap(long hBitmap);
 
-        [global::System.Runtime.InteropServices.DispIdAttribute(((int)(27)))]
+        [global::System.Runtime.InteropServices.DispIdAttribute(27)]
         [global::System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
         public virtual extern void Reset();
 
-        [global::System.Runtime.InteropServices.DispIdAttribute(((int)(30)))]
+        [global::System.Runtime.InteropServices.DispIdAttribute(30)]
         [global::System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
         public virtual extern void SetXOption([global::System.Runtime.InteropServices.MarshalAsAttribute(global::System.Runtime.InteropServices.UnmanagedType.BStr)] string optionName, [global::System.Runtime.InteropServices.MarshalAsAttribute(global::System.Runtime.InteropServices.UnmanagedType.BStr)] string value);
 
@@ -101,11 +101,11 @@ namespace DTKANPRLib
         /// ImageBufferFormatEnum values. IBF_Unknown is 0, so a default-initialised field passes
         /// Unknown.
         /// </summary>
-        [global::System.Runtime.InteropServices.DispIdAttribute(((int)(31)))]
+        [global::System.Runtime.InteropServices.DispIdAttribute(31)]
         [global::System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
         public virtual extern void ReadFromBuffer2([global::System.Runtime.InteropServices.InAttribute()] long pBuffer, int width, int height, int stride, int bpp, DTKANPRLib.ImageBufferFormatEnum bufferFormat, long customData);
 
-        [global::System.Runtime.InteropServices.DispIdAttribute(((int)(32)))]
+        [global::System.Runtime.InteropServices.DispIdAttribute(32)]
         [global::System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
         public virtual extern void SetMaskFromBuffer(long pBuffer, int width, int height, int stride, int bpp);
 
@@ -113,31 +113,31 @@ namespace DTKANPRLib
         /// The ...32 overloads carry handles, pointers and customData as 32-bit ints. On 32-bit
         /// Windows that matches native pointer width, so an IntPtr can be passed through ToInt32.
         /// </summary>
-        [global::System.Runtime.InteropServices.DispIdAttribute(((int)(35)))]
+        [global::System.Runtime.InteropServices.DispIdAttribute(35)]
         [global::System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
         public virtual extern void ReadFromFile32([global::System.Runtime.InteropServices.MarshalAsAttribute(global::System.Runtime.InteropServices.UnmanagedType.BStr)] string fileName, int customData);
 
-        [global::System.Runtime.InteropServices.DispIdAttribute(((int)(36)))]
+        [global::System.Runtime.InteropServices.DispIdAttribute(36)]
         [global::System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
         public virtual extern void ReadFromBitmap32(int hBmp, int customData);
 
-        [global::System.Runtime.InteropServices.DispIdAttribute(((int)(37)))]
+        [global::System.Runtime.InteropServices.DispIdAttribute(37)]
         [global::System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
         public virtual extern void ReadFromBuffer32(int pBuffer, int width, int height, int stride, int bpp, int customData);
 
-        [global::System.Runtime.InteropServices.DispIdAttribute(((int)(38)))]
+        [global::System.Runtime.InteropServices.DispIdAttribute(38)]
         [global::System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
         public virtual extern void ReadFromDIB32(int hDIB, int customData);
 
-        [global::System.Runtime.InteropServices.DispIdAttribute(((int)(39)))]
+        [global::System.Runtime.InteropServices.DispIdAttribute(39)]
         [global::System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
         public virtual extern void ReadFromMemFile32([global::System.Runtime.InteropServices.MarshalAsAttribute(global::System.Runtime.InteropServices.UnmanagedType.Struct)] object fileData, int dataLen, int customData);
 
-        [global::System.Runtime.InteropServices.DispIdAttribute(((int)(40)))]
+        [global::System.Runtime.InteropServices.DispIdAttribute(40)]
         [global::System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
         public virtual extern void SetMaskFromBitmap32(int hBitmap);
 
-        [global::System.Runtime.InteropServices.DispIdAttribute(((int)(41)))]
+        [global::System.Runtime.InteropServices.DispIdAttribute(41)]
         [global::System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
         public virtual extern void SetMaskFromBuffer32(int pBuffer, int width, int height, int stride, int bpp);
 
@@ -145,7 +145,7 @@ namespace DTKANPRLib
         /// The out BSTR is allocated by the engine and converted to a managed string by the
         /// marshaller. No caller-side initialisation is needed.
         /// </summary>
-        [global::System.Runtime.InteropServices.DispIdAttribute(((int)(42)))]
+        [global::System.Runtime.InteropServices.DispIdAttribute(42)]
         [global::System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
         public virtual extern void GetCountryCode([global::System.Runtime.InteropServices.MarshalAsAttribute(global::System.Runtime.InteropServices.UnmanagedType.BStr)] out string countryCodes);
 
@@ -175,76 +175,76 @@ namespace DTKANPRLib
     [global::System.Runtime.InteropServices.GuidAttribute("6792EB63-44F3-436D-AF22-790727FA15F6")]
     [global::System.Runtime.InteropServices.ComVisibleAttribute(true)]
     [global::System.Runtime.InteropServices.ComImportAttribute()]
-    [global::System.Runtime.InteropServices.TypeLibTypeAttribute(((short)(4288)))]
+    [global::System.Runtime.InteropServices.TypeLibTypeAttribute(4288)]
     public interface IANPREngine
     {
-        [global::System.Runtime.InteropServices.DispIdAttribute(((int)(1)))]
+        [global::System.Runtime.InteropServices.DispIdAttribute(1)]
         void ReadFromFile([global::System.Runtime.InteropServices.MarshalAsAttribute(global::System.Runtime.InteropServices.UnmanagedType.BStr)] string fileName, long customData);
 
-        [global::System.Runtime.InteropServices.DispIdAttribute(((int)(2)))]
+        [global::System.Runtime.InteropServices.DispIdAttribute(2)]
         void ReadFromBitmap(long hBmp, long customData);
 
-        [global::System.Runtime.InteropServices.DispIdAttribute(((int)(3)))]
+        [global::System.Runtime.InteropServices.DispIdAttribute(3)]
         void ReadFromDIB(long hDIB, long customData);
 
-        [global::System.Runtime.InteropServices.DispIdAttribute(((int)(4)))]
+        [global::System.Runtime.InteropServices.DispIdAttribute(4)]
         void ReadFromMemFile([global::System.Runtime.InteropServices.MarshalAsAttribute(global::System.Runtime.InteropServices.UnmanagedType.Struct)] object fileData, int dataLen, long customData);
 
-        [global::System.Runtime.InteropServices.DispIdAttribute(((int)(9)))]
+        [global::System.Runtime.InteropServices.DispIdAttribute(9)]
         void SetScanRectangle(int left, int top, int right, int bottom);
 
-        [global::System.Runtime.InteropServices.DispIdAttribute(((int)(12)))]
+        [global::System.Runtime.InteropServices.DispIdAttribute(12)]
         void SetCountryCode([global::System.Runtime.InteropServices.MarshalAsAttribute(global::System.Runtime.InteropServices.UnmanagedType.BStr)] string countryCode);
 
-        [global::System.Runtime.InteropServices.DispIdAttribute(((int)(14)))]
+        [global::System.Runtime.InteropServices.DispIdAttribute(14)]
         void Init(bool bVideo);
 
-        [global::System.Runtime.InteropServices.DispIdAttribute(((int)(19)))]
+        [global::System.Runtime.InteropServices.DispIdAttribute(19)]
         void GetLastErrorText([global::System.Runtime.InteropServices.MarshalAsAttribute(global::System.Runtime.InteropServices.UnmanagedType.BStr)] ref string errorText);
 
-        [global::System.Runtime.InteropServices.DispIdAttribute(((int)(20)))]
+        [global::System.Runtime.InteropServices.DispIdAttribute(20)]
         void ReadFromBuffer(long pBuffer, int width, int height, int stride, int bpp, long customData);
 
-        [global::System.Runtime.InteropServices.DispIdAttribute(((int)(21)))]
+        [global::System.Runtime.InteropServices.DispIdAttribute(21)]
         void SetMaskFromFile([global::System.Runtime.InteropServices.MarshalAsAttribute(global::System.Runtime.InteropServices.UnmanagedType.BStr)] string imageFileName);
 
-        [global::System.Runtime.InteropServices.DispIdAttribute(((int)(22)))]
+        [global::System.Runtime.InteropServices.DispIdAttribute(22)]
         void SetMaskFromBitmap(long hBitmap);
 
-        [global::System.Runtime.InteropServices.DispIdAttribute(((int)(27)))]
+        [global::System.Runtime.InteropServices.DispIdAttribute(27)]
         void Reset();
 
-        [global::System.Runtime.InteropServices.DispIdAttribute(((int)(30)))]
+        [global::System.Runtime.InteropServices.DispIdAttribute(30)]
         void SetXOption([global::System.Runtime.InteropServices.MarshalAsAttribute(global::System.Runtime.InteropServices.UnmanagedType.BStr)] string optionName, [global::System.Runtime.InteropServices.MarshalAsAttribute(global::System.Runtime.InteropServices.UnmanagedType.BStr)] string value);
 
-        [global::System.Runtime.InteropServices.DispIdAttribute(((int)(31)))]
+        [global::System.Runtime.InteropServices.DispIdAttribute(31)]
         void ReadFromBuffer2([global::System.Runtime.InteropServices.InAttribute()] long pBuffer, int width, int height, int stride, int bpp, DTKANPRLib.ImageBufferFormatEnum bufferFormat, long customData);
 
-        [global::System.Runtime.InteropServices.DispIdAttribute(((int)(32)))]
+        [global::System.Runtime.InteropServices.DispIdAttribute(32)]
         void SetMaskFromBuffer(long pBuffer, int width, int height, int stride, int bpp);
 
-        [global::System.Runtime.InteropServices.DispIdAttribute(((int)(35)))]
+        [global::System.Runtime.InteropServices.DispIdAttribute(35)]
         void ReadFromFile32([global::System.Runtime.InteropServices.MarshalAsAttribute(global::System.Runtime.InteropServices.UnmanagedType.BStr)] string fileName, int customData);
 
-        [global::System.Runtime.InteropServices.DispIdAttribute(((int)(36)))]
+        [global::System.Runtime.InteropServices.DispIdAttribute(36)]
         void ReadFromBitmap32(int hBmp, int customData);
 
-        [global::System.Runtime.InteropServices.DispIdAttribute(((int)(37)))]
+        [global::System.Runtime.InteropServices.DispIdAttribute(37)]
         void ReadFromBuffer32(int pBuffer, int width, int height, int stride, int bpp, int customData);
 
-        [global::System.Runtime.InteropServices.DispIdAttribute(((int)(38)))]
+        [global::System.Runtime.InteropServices.DispIdAttribute(38)]
         void ReadFromDIB32(int hDIB, int customData);
 
-        [global::System.Runtime.InteropServices.DispIdAttribute(((int)(39)))]
+        [global::System.Runtime.InteropServices.DispIdAttribute(39)]
         void ReadFromMemFile32([global::System.Runtime.InteropServices.MarshalAsAttribute(global::System.Runtime.InteropServices.UnmanagedType.Struct)] object fileData, int dataLen, int customData);
 
-        [global::System.Runtime.InteropServices.DispIdAttribute(((int)(40)))]
+        [global::System.Runtime.InteropServices.DispIdAttribute(40)]
         void SetMaskFromBitmap32(int hBitmap);
 
-        [global::System.Runtime.InteropServices.DispIdAttribute(((int)(41)))]
+        [global::System.Runtime.InteropServices.DispIdAttribute(41)]
         void SetMaskFromBuffer32(int pBuffer, int width, int height, int stride, int bpp);
 
-        [global::System.Runtime.InteropServices.DispIdAttribute(((int)(42)))]
+        [global::System.Runtime.InteropServices.DispIdAttribute(42)]
         void GetCountryCode([global::System.Runtime.InteropServices.MarshalAsAttribute(global::System.Runtime.InteropServices.UnmanagedType.BStr)] out string countryCodes);
     }
 
@@ -255,30 +255,30 @@ namespace DTKANPRLib
     [global::System.Runtime.InteropServices.GuidAttribute("9C01C32C-16D2-4024-8A5F-77452571D2F3")]
     [global::System.Runtime.InteropServices.ComVisibleAttribute(true)]
     [global::System.Runtime.InteropServices.ComImportAttribute()]
-    [global::System.Runtime.InteropServices.TypeLibTypeAttribute(((short)(2)))]
+    [global::System.Runtime.InteropServices.TypeLibTypeAttribute(2)]
     [global::System.Runtime.InteropServices.ClassInterfaceAttribute(((short)(0)))]
     public class LicManagerClass : ILicManager, LicManager
     {
-        [global::System.Runtime.InteropServices.DispIdAttribute(((int)(1)))]
+        [global::System.Runtime.InteropServices.DispIdAttribute(1)]
         [global::System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
         public virtual extern void AddLicenseKey([global::System.Runtime.InteropServices.MarshalAsAttribute(global::System.Runtime.InteropServices.UnmanagedType.BStr)] string licenseKey);
 
         /// <summary>
         /// errorMessage is in/out. The manager writes its text back into the caller's variable.
         /// </summary>
-        [global::System.Runtime.InteropServices.DispIdAttribute(((int)(2)))]
+        [global::System.Runtime.InteropServices.DispIdAttribute(2)]
         [global::System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
         public virtual extern void ActivateLicenseOnline([global::System.Runtime.InteropServices.MarshalAsAttribute(global::System.Runtime.InteropServices.UnmanagedType.BStr)] string licenseKey, [global::System.Runtime.InteropServices.MarshalAsAttribute(global::System.Runtime.InteropServices.UnmanagedType.BStr)] ref string errorMessage);
 
-        [global::System.Runtime.InteropServices.DispIdAttribute(((int)(3)))]
+        [global::System.Runtime.InteropServices.DispIdAttribute(3)]
         [global::System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
         public virtual extern void GetActivationLink([global::System.Runtime.InteropServices.MarshalAsAttribute(global::System.Runtime.InteropServices.UnmanagedType.BStr)] string licenseKey, [global::System.Runtime.InteropServices.MarshalAsAttribute(global::System.Runtime.InteropServices.UnmanagedType.BStr)] ref string ActivationLink);
 
-        [global::System.Runtime.InteropServices.DispIdAttribute(((int)(4)))]
+        [global::System.Runtime.InteropServices.DispIdAttribute(4)]
         [global::System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
         public virtual extern void SetActivationCode([global::System.Runtime.InteropServices.MarshalAsAttribute(global::System.Runtime.InteropServices.UnmanagedType.BStr)] string ActivationCode);
 
-        [global::System.Runtime.InteropServices.DispIdAttribute(((int)(6)))]
+        [global::System.Runtime.InteropServices.DispIdAttribute(6)]
         [global::System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
         public virtual extern void SetDeveloperLicenseKey([global::System.Runtime.InteropServices.MarshalAsAttribute(global::System.Runtime.InteropServices.UnmanagedType.BStr)] string devLicKey);
 
@@ -286,11 +286,11 @@ namespace DTKANPRLib
         /// The COM DATE returned is converted by the marshaller to a local DateTime with no
         /// time-zone information.
         /// </summary>
-        [global::System.Runtime.InteropServices.DispIdAttribute(((int)(7)))]
+        [global::System.Runtime.InteropServices.DispIdAttribute(7)]
         [global::System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
         public virtual extern global::System.DateTime GetRuntimeLicenseExpDate();
 
-        [global::System.Runtime.InteropServices.DispIdAttribute(((int)(8)))]
+        [global::System.Runtime.InteropServices.DispIdAttribute(8)]
         [global::System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
         [return: global::System.Runtime.InteropServices.MarshalAsAttribute(global::System.Runtime.InteropServices.UnmanagedType.BStr)]
         public virtual extern string RequestTrialLicenseKey();
@@ -299,11 +299,11 @@ namespace DTKANPRLib
         /// The out parameter comes first and the in email second, matching the native signature.
         /// Swapping them in a call compiles but sends wrong data.
         /// </summary>
-        [global::System.Runtime.InteropServices.DispIdAttribute(((int)(9)))]
+        [global::System.Runtime.InteropServices.DispIdAttribute(9)]
         [global::System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
         public virtual extern void RequestTrialLicenseKeyEmail([global::System.Runtime.InteropServices.MarshalAsAttribute(global::System.Runtime.InteropServices.UnmanagedType.BStr)] out string licenseKey, [global::System.Runtime.InteropServices.InAttribute()] [global::System.Runtime.InteropServices.MarshalAsAttribute(global::System.Runtime.InteropServices.UnmanagedType.BStr)] string email);
 
-        [global::System.Runtime.InteropServices.DispIdAttribute(((int)(11)))]
+        [global::System.Runtime.InteropServices.DispIdAttribute(11)]
         [global::System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
         public virtual extern void DeactivateLicense([global::System.Runtime.InteropServices.MarshalAsAttribute(global::System.Runtime.InteropServices.UnmanagedType.BStr)] string licenseKey);
 
@@ -311,7 +311,7 @@ namespace DTKANPRLib
         /// valueID selects which value is written back into the ref string. The meaning of each ID
         /// is defined by the manager, not here.
         /// </summary>
-        [global::System.Runtime.InteropServices.DispIdAttribute(((int)(12)))]
+        [global::System.Runtime.InteropServices.DispIdAttribute(12)]
         [global::System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
         public virtual extern void GetXValue(int valueID, [global::System.Runtime.InteropServices.MarshalAsAttribute(global::System.Runtime.InteropServices.UnmanagedType.BStr)] ref string value);
 
@@ -326,38 +326,38 @@ namespace DTKANPRLib
     [global::System.Runtime.InteropServices.GuidAttribute("11F82B1C-CBAB-4AB2-9870-7B1EF80321BB")]
     [global::System.Runtime.InteropServices.ComVisibleAttribute(true)]
     [global::System.Runtime.InteropServices.ComImportAttribute()]
-    [global::System.Runtime.InteropServices.TypeLibTypeAttribute(((short)(4288)))]
+    [global::System.Runtime.InteropServices.TypeLibTypeAttribute(4288)]
     public interface ILicManager
     {
-        [global::System.Runtime.InteropServices.DispIdAttribute(((int)(1)))]
+        [global::System.Runtime.InteropServices.DispIdAttribute(1)]
         void AddLicenseKey([global::System.Runtime.InteropServices.MarshalAsAttribute(global::System.Runtime.InteropServices.UnmanagedType.BStr)] string licenseKey);
 
-        [global::System.Runtime.InteropServices.DispIdAttribute(((int)(2)))]
+        [global::System.Runtime.InteropServices.DispIdAttribute(2)]
         void ActivateLicenseOnline([global::System.Runtime.InteropServices.MarshalAsAttribute(global::System.Runtime.InteropServices.UnmanagedType.BStr)] string licenseKey, [global::System.Runtime.InteropServices.MarshalAsAttribute(global::System.Runtime.InteropServices.UnmanagedType.BStr)] ref string errorMessage);
 
-        [global::System.Runtime.InteropServices.DispIdAttribute(((int)(3)))]
+        [global::System.Runtime.InteropServices.DispIdAttribute(3)]
         void GetActivationLink([global::System.Runtime.InteropServices.MarshalAsAttribute(global::System.Runtime.InteropServices.UnmanagedType.BStr)] string licenseKey, [global::System.Runtime.InteropServices.MarshalAsAttribute(global::System.Runtime.InteropServices.UnmanagedType.BStr)] ref string ActivationLink);
 
-        [global::System.Runtime.InteropServices.DispIdAttribute(((int)(4)))]
+        [global::System.Runtime.InteropServices.DispIdAttribute(4)]
         void SetActivationCode([global::System.Runtime.InteropServices.MarshalAsAttribute(global::System.Runtime.InteropServices.UnmanagedType.BStr)] string ActivationCode);
 
-        [global::System.Runtime.InteropServices.DispIdAttribute(((int)(6)))]
+        [global::System.Runtime.InteropServices.DispIdAttribute(6)]
         void SetDeveloperLicenseKey([global::System.Runtime.InteropServices.MarshalAsAttribute(global::System.Runtime.InteropServices.UnmanagedType.BStr)] string devLicKey);
 
-        [global::System.Runtime.InteropServices.DispIdAttribute(((int)(7)))]
+        [global::System.Runtime.InteropServices.DispIdAttribute(7)]
         System.DateTime GetRuntimeLicenseExpDate();
 
-        [global::System.Runtime.InteropServices.DispIdAttribute(((int)(8)))]
+        [global::System.Runtime.InteropServices.DispIdAttribute(8)]
         [return: global::System.Runtime.InteropServices.MarshalAsAttribute(global::System.Runtime.InteropServices.UnmanagedType.BStr)]
         string RequestTrialLicenseKey();
 
-        [global::System.Runtime.InteropServices.DispIdAttribute(((int)(9)))]
+        [global::System.Runtime.InteropServices.DispIdAttribute(9)]
         void RequestTrialLicenseKeyEmail([global::System.Runtime.InteropServices.MarshalAsAttribute(global::System.Runtime.InteropServices.UnmanagedType.BStr)] out string licenseKey, [global::System.Runtime.InteropServices.InAttribute()] [global::System.Runtime.InteropServices.MarshalAsAttribute(global::System.Runtime.InteropServices.UnmanagedType.BStr)] string email);
 
-        [global::System.Runtime.InteropServices.DispIdAttribute(((int)(11)))]
+        [global::System.Runtime.InteropServices.DispIdAttribute(11)]
         void DeactivateLicense([global::System.Runtime.InteropServices.MarshalAsAttribute(global::System.Runtime.InteropServices.UnmanagedType.BStr)] string licenseKey);
 
-        [global::System.Runtime.InteropServices.DispIdAttribute(((int)(12)))]
+        [global::System.Runtime.InteropServices.DispIdAttribute(12)]
         void GetXValue(int valueID, [global::System.Runtime.InteropServices.MarshalAsAttribute(global::System.Runtime.InteropServices.UnmanagedType.BStr)] ref string value);
     }
 
@@ -473,10 +473,10 @@ namespace DTKANPRLib
     /// match the engine.
     /// </summary>
     [global::System.Runtime.InteropServices.GuidAttribute("50AC6D97-A68A-4FD0-AAEF-B407217CC580")]
-    [global::System.Runtime.InteropServices.InterfaceTypeAttribute(((short)(2)))]
+    [global::System.Runtime.InteropServices.InterfaceTypeAttribute(2)]
     [global::System.Runtime.InteropServices.ComVisibleAttribute(true)]
     [global::System.Runtime.InteropServices.ComImportAttribute()]
-    [global::System.Runtime.InteropServices.TypeLibTypeAttribute(((short)(4096)))]
+    [global::System.Runtime.InteropServices.TypeLibTypeAttribute(4096)]
     public interface _IANPREngineEvents
     {
         /// <summary>
@@ -484,7 +484,7 @@ namespace DTKANPRLib
         /// Exceptions thrown by a managed handler should not be left to escape back into the
         /// engine.
         /// </summary>
-        [global::System.Runtime.InteropServices.DispIdAttribute(((int)(1)))]
+        [global::System.Runtime.InteropServices.DispIdAttribute(1)]
         [global::System.Runtime.InteropServices.PreserveSigAttribute()]
         void FrameProcessingCompleted([global::System.Runtime.InteropServices.InAttribute()] long customData, [global::System.Runtime.InteropServices.InAttribute()] bool bPlateDetected);
     }

@@ -119,7 +119,7 @@ namespace DVRClientKitModule
 	/// inserting members breaks early-bound calls even when the DispIds stay the same.
 	/// </summary>
 	[ComImportAttribute()]
-	[TypeLibTypeAttribute(((short)(4160)))]
+	[TypeLibTypeAttribute(4160)]
 	[GuidAttribute("748eec79-4285-4195-9368-e4c5a9340411")]
 	[ComVisibleAttribute(true)]
 	public interface ICkExternalEventRequestFilters
@@ -131,7 +131,7 @@ namespace DVRClientKitModule
 	}
 	
 	[ComImportAttribute()]
-	[TypeLibTypeAttribute(((short)(4160)))]
+	[TypeLibTypeAttribute(4160)]
 	[GuidAttribute("ab5938b5-a9bf-4b5a-8ba3-3cc7b1d9db9e")]
 	[ComVisibleAttribute(true)]
 	public interface ICkExternalEventRequest
@@ -145,7 +145,7 @@ namespace DVRClientKitModule
 	}
 	
 	[ComImportAttribute()]
-	[TypeLibTypeAttribute(((short)(4160)))]
+	[TypeLibTypeAttribute(4160)]
 	[GuidAttribute("755941af-3751-48e9-95cf-cf5ce4e7466e")]
 	[ComVisibleAttribute(true)]
 	public interface ICkArchiveStreamGroup
@@ -168,7 +168,7 @@ namespace DVRClientKitModule
 	}
 	
 	[ComImportAttribute()]
-	[TypeLibTypeAttribute(((short)(4160)))]
+	[TypeLibTypeAttribute(4160)]
 	[GuidAttribute("ad4ad83e-f395-4ed6-aa77-6632cd15b094")]
 	[ComVisibleAttribute(true)]
 	public interface ICkArchiveStreamGroups : IEnumerable
@@ -202,7 +202,7 @@ namespace DVRClientKitModule
 	}
 	
 	[ComImportAttribute()]
-	[TypeLibTypeAttribute(((short)(4160)))]
+	[TypeLibTypeAttribute(4160)]
 	[GuidAttribute("5d4e4f7d-bb3b-4801-8322-455052e976de")]
 	[ComVisibleAttribute(true)]
 	public interface ICkExternalEventSource
@@ -262,7 +262,7 @@ namespace DVRClientKitModule
 	}
 	
 	[ComImportAttribute()]
-	[TypeLibTypeAttribute(((short)(4160)))]
+	[TypeLibTypeAttribute(4160)]
 	[GuidAttribute("331840f0-aef3-4e6f-9517-011531110c7f")]
 	[ComVisibleAttribute(true)]
 	public interface ICkExternalEventFilters
@@ -273,7 +273,7 @@ namespace DVRClientKitModule
 	}
 	
 	[ComImportAttribute()]
-	[TypeLibTypeAttribute(((short)(4160)))]
+	[TypeLibTypeAttribute(4160)]
 	[GuidAttribute("fbedc1be-8583-4c70-8a05-0c5210474d4b")]
 	[ComVisibleAttribute(true)]
 	public interface ICkExternalEventSourceUiColumns
@@ -284,7 +284,7 @@ namespace DVRClientKitModule
 	}
 	
 	[ComImportAttribute()]
-	[TypeLibTypeAttribute(((short)(4160)))]
+	[TypeLibTypeAttribute(4160)]
 	[GuidAttribute("e5687017-c0eb-4b57-bbd4-6d68a076eeab")]
 	[ComVisibleAttribute(true)]
 	public interface ICkDownsampleFilter
@@ -295,7 +295,7 @@ namespace DVRClientKitModule
 	}
 	
 	[ComImportAttribute()]
-	[TypeLibTypeAttribute(((short)(4160)))]
+	[TypeLibTypeAttribute(4160)]
 	[GuidAttribute("110cb53d-7f74-4d56-84c9-8955999efdc8")]
 	[ComVisibleAttribute(true)]
 	public interface ICkAudioTransmitter
@@ -343,7 +343,7 @@ namespace DVRClientKitModule
 	}
 	
 	[ComImportAttribute()]
-	[TypeLibTypeAttribute(((short)(4160)))]
+	[TypeLibTypeAttribute(4160)]
 	[GuidAttribute("e690c6cb-0f03-4952-ba92-80c6ab00e135")]
 	[ComVisibleAttribute(true)]
 	public interface ICkAudioDecoder
@@ -358,7 +358,7 @@ namespace DVRClientKitModule
 	}
 	
 	[ComImportAttribute()]
-	[TypeLibTypeAttribute(((short)(4160)))]
+	[TypeLibTypeAttribute(4160)]
 	[GuidAttribute("83a4bf99-3c91-4459-808e-b24c2965e65a")]
 	[ComVisibleAttribute(true)]
 	public interface ICkExternalArchive
@@ -383,7 +383,7 @@ namespace DVRClientKitModule
 	}
 	
 	[ComImportAttribute()]
-	[TypeLibTypeAttribute(((short)(4160)))]
+	[TypeLibTypeAttribute(4160)]
 	[GuidAttribute("5c61a9b4-0907-46c7-a575-14c6d9badf6f")]
 	[ComVisibleAttribute(true)]
 	public interface ICkExternalEventSourceUiRowFormat
@@ -426,7 +426,7 @@ namespace DVRClientKitModule
 		/// late-bound browsers.
 		/// </summary>
 		[DispIdAttribute(-4)]
-		[TypeLibFuncAttribute(((short)(1)))]
+		[TypeLibFuncAttribute(1)]
 		[return: MarshalAsAttribute(UnmanagedType.CustomMarshaler, MarshalType="System.Runtime.InteropServices.CustomMarshalers.EnumeratorToEnumVariantMarshaler" +
 			", CustomMarshalers, Version=2.0.0.0, Culture=neutral, PublicKeyToken=b03f5f7f11" +
 			"d50a3a")]
@@ -452,7 +452,7 @@ namespace DVRClientKitModule
 		/// This is the same restricted DISPID_NEWENUM enumerator, here for the layout collection.
 		/// </summary>
 		[DispIdAttribute(-4)]
-		[TypeLibFuncAttribute(((short)(1)))]
+		[TypeLibFuncAttribute(1)]
 		[return: MarshalAsAttribute(UnmanagedType.CustomMarshaler, MarshalType="System.Runtime.InteropServices.CustomMarshalers.EnumeratorToEnumVariantMarshaler" +
 			", CustomMarshalers, Version=2.0.0.0, Culture=neutral, PublicKeyToken=b03f5f7f11" +
 			"d50a3a")]
@@ -469,7 +469,7 @@ namespace DVRClientKitModule
 	[ComImportAttribute()]
 	[ClassInterfaceAttribute(ClassInterfaceType.None)]
 	[ComSourceInterfacesAttribute("DVRClientKitModule._ScreenOverlayEvents\0")]
-	[TypeLibTypeAttribute(((short)(2)))]
+	[TypeLibTypeAttribute(2)]
 	[GuidAttribute("2837cb85-0a3d-47bc-a101-fe4507e997ca")]
 	[ComVisibleAttribute(true)]
 	public class CScreenOverlayClass : IScreenOverlay, CScreenOverlay, _ScreenOverlayEvents_Event

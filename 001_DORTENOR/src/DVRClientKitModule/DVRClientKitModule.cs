@@ -137,9 +137,9 @@ public delegate void _DVRClientKitEvents_OnStoredStreamSampleEventHandler(
 /// IDispatch by DispId 1 and the method name alone does not bind it.
 /// </summary>
 [ComImport]
-[TypeLibType((short)4096)]
+[TypeLibType(4096)]
 [Guid("A2097557-F722-45B2-94CB-0B4B2AACB050")]
-[InterfaceType((short)2)]
+[InterfaceType(2)]
 [ComVisible(true)]
 public interface _ScreenOverlayEvents
 {

@@ -9,7 +9,7 @@ namespace DVRClientKitModule
 	[global::System.Runtime.InteropServices.GuidAttribute("7B98F0C0-6125-43F6-A0F8-0BEE32166ADD")]
 	[global::System.Runtime.InteropServices.ComVisibleAttribute(true)]
 	[global::System.Runtime.InteropServices.ComImportAttribute()]
-	[global::System.Runtime.InteropServices.TypeLibTypeAttribute(((short)(2)))]
+	[global::System.Runtime.InteropServices.TypeLibTypeAttribute(2)]
 	[global::System.Runtime.InteropServices.ClassInterfaceAttribute(((short)(0)))]
 	public class CCkAudioDecoderClass : ICkAudioDecoder, CCkAudioDecoder
 	{
@@ -18,7 +18,7 @@ namespace DVRClientKitModule
 		/// at compile time. The callee queries them for the interfaces it needs. OutputMediaType
 		/// gives the format requested for the decoded sample.
 		/// </summary>
-		[global::System.Runtime.InteropServices.DispIdAttribute(((int)(1)))]
+		[global::System.Runtime.InteropServices.DispIdAttribute(1)]
 		[global::System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
 		public virtual extern void Decode([global::System.Runtime.InteropServices.InAttribute()] DVRClientKitModule.CKMEDIATYPE OutputMediaType, [global::System.Runtime.InteropServices.InAttribute()] [global::System.Runtime.InteropServices.MarshalAsAttribute(global::System.Runtime.InteropServices.UnmanagedType.IUnknown)] object pSampleUnknown, [global::System.Runtime.InteropServices.InAttribute()] [global::System.Runtime.InteropServices.MarshalAsAttribute(global::System.Runtime.InteropServices.UnmanagedType.IUnknown)] object pDecodedSampleUnknown);
 	}
@@ -30,15 +30,15 @@ namespace DVRClientKitModule
 	[global::System.Runtime.InteropServices.GuidAttribute("165994F7-27E0-426A-A299-C20B53F86B2D")]
 	[global::System.Runtime.InteropServices.ComVisibleAttribute(true)]
 	[global::System.Runtime.InteropServices.ComImportAttribute()]
-	[global::System.Runtime.InteropServices.TypeLibTypeAttribute(((short)(2)))]
+	[global::System.Runtime.InteropServices.TypeLibTypeAttribute(2)]
 	[global::System.Runtime.InteropServices.ClassInterfaceAttribute(((short)(0)))]
 	public class CCkAudioSampleClass : ICkSample, CCkAudioSample, ICkSampleSetup, ICkAudioSample
 	{
-		[global::System.Runtime.InteropServices.DispIdAttribute(((int)(1)))]
+		[global::System.Runtime.InteropServices.DispIdAttribute(1)]
 		[global::System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
 		public virtual extern void Push([global::System.Runtime.InteropServices.InAttribute()] [global::System.Runtime.InteropServices.MarshalAsAttribute(global::System.Runtime.InteropServices.UnmanagedType.IUnknown)] object pSource);
 
-		[global::System.Runtime.InteropServices.DispIdAttribute(((int)(6)))]
+		[global::System.Runtime.InteropServices.DispIdAttribute(6)]
 		[global::System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
 		public virtual extern void GetData([global::System.Runtime.InteropServices.OutAttribute()] System.IntPtr ppnData, out uint pnSize);
 
@@ -46,16 +46,16 @@ namespace DVRClientKitModule
 		/// The data is returned as a VARIANT, which the marshaller turns into a managed object,
 		/// typically an array. It avoids raw pointer handling.
 		/// </summary>
-		[global::System.Runtime.InteropServices.DispIdAttribute(((int)(7)))]
+		[global::System.Runtime.InteropServices.DispIdAttribute(7)]
 		[global::System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
 		[return: global::System.Runtime.InteropServices.MarshalAsAttribute(global::System.Runtime.InteropServices.UnmanagedType.Struct)]
 		public virtual extern object GetDataAsVariant();
 
-		[global::System.Runtime.InteropServices.DispIdAttribute(((int)(9)))]
+		[global::System.Runtime.InteropServices.DispIdAttribute(9)]
 		[global::System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
 		public virtual extern void GetFormat([global::System.Runtime.InteropServices.OutAttribute()] System.IntPtr ppnData, out uint pnSize);
 
-		[global::System.Runtime.InteropServices.DispIdAttribute(((int)(10)))]
+		[global::System.Runtime.InteropServices.DispIdAttribute(10)]
 		[global::System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
 		[return: global::System.Runtime.InteropServices.MarshalAsAttribute(global::System.Runtime.InteropServices.UnmanagedType.Struct)]
 		public virtual extern object GetFormatAsVariant();
@@ -63,7 +63,7 @@ namespace DVRClientKitModule
 		/// <summary>
 		/// This is filled from another sample passed as IUnknown. The source is not consumed.
 		/// </summary>
-		[global::System.Runtime.InteropServices.DispIdAttribute(((int)(12)))]
+		[global::System.Runtime.InteropServices.DispIdAttribute(12)]
 		[global::System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
 		public virtual extern void Copy([global::System.Runtime.InteropServices.InAttribute()] [global::System.Runtime.InteropServices.MarshalAsAttribute(global::System.Runtime.InteropServices.UnmanagedType.IUnknown)] object pSourceSampleUnknown);
 
@@ -100,7 +100,7 @@ namespace DVRClientKitModule
 	[global::System.Runtime.InteropServices.GuidAttribute("0D3D93CC-0DB1-41CA-862A-645ED6A6933B")]
 	[global::System.Runtime.InteropServices.ComVisibleAttribute(true)]
 	[global::System.Runtime.InteropServices.ComImportAttribute()]
-	[global::System.Runtime.InteropServices.TypeLibTypeAttribute(((short)(2)))]
+	[global::System.Runtime.InteropServices.TypeLibTypeAttribute(2)]
 	[global::System.Runtime.InteropServices.ClassInterfaceAttribute(((short)(0)))]
 	public class CCkExternalEventFiltersClass : ICkExternalEventFilters, CCkExternalEventFilters
 	{
@@ -109,7 +109,7 @@ namespace DVRClientKitModule
 		/// reference to the same object, so changes made afterwards through the caller's reference
 		/// affect the filter it holds.
 		/// </summary>
-		[global::System.Runtime.InteropServices.DispIdAttribute(((int)(1)))]
+		[global::System.Runtime.InteropServices.DispIdAttribute(1)]
 		[global::System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
 		public virtual extern void AddFilter([global::System.Runtime.InteropServices.InAttribute()] [global::System.Runtime.InteropServices.MarshalAsAttribute(global::System.Runtime.InteropServices.UnmanagedType.Interface)] DVRClientKitModule.CCkExternalEventFilter pFilter);
 	}

@@ -52,7 +52,7 @@ namespace DVRClientKitModule
                 131
             });
             this.m_ConnectionPointContainer.FindConnectionPoint(ref riid, out ppCP);
-            this.m_ConnectionPoint = (IConnectionPoint)ppCP;
+            this.m_ConnectionPoint = ppCP;
             // A fresh list is needed because the old one was set to null when the last helper was
             // removed.
             this.m_aEventSinkHelpers = new ArrayList();

@@ -59,7 +59,7 @@ namespace DVRClientKitModule {
             g = new Guid(new byte[] { 73, 202, 143, 69, 126, 84, 41, 78,
               156, 10, 107, 116, 227, 0, 243, 131 });
             m_ConnectionPointContainer.FindConnectionPoint(ref g, out tmp);
-            m_ConnectionPoint = (IConnectionPoint)tmp;
+            m_ConnectionPoint = tmp;
             m_aEventSinkHelpers = new ArrayList();
         }
 

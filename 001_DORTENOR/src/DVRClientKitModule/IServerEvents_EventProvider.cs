@@ -34,7 +34,7 @@ namespace DVRClientKitModule {
               154, 152, 87, 245, 154, 162, 115, 66 });
             // If the lookup throws, m_ConnectionPoint stays null, so the next add tries again.
             m_ConnectionPointContainer.FindConnectionPoint(ref g, out tmp);
-            m_ConnectionPoint = (IConnectionPoint)tmp;
+            m_ConnectionPoint = tmp;
             m_aEventSinkHelpers = new ArrayList();
         }
 

@@ -55,7 +55,7 @@ namespace DVRClientKitModule {
             // exposes no connection point for it.
             Guid aGuid = new Guid("{B163996F-1160-4FEE-AA3A-54A925E221E9}");
             m_ConnectionPointContainer.FindConnectionPoint(ref aGuid, out aConnectionPoint);
-            m_ConnectionPoint = (IConnectionPoint)aConnectionPoint;
+            m_ConnectionPoint = aConnectionPoint;
             // A fresh list on every Init, so no sink from before a full release is carried over.
             m_aEventSinkHelpers = new ArrayList();
         }

@@ -57,7 +57,7 @@ namespace DVRClientKitModule
             // A failure here throws and leaves the connection point null, so the next add retries
             // the lookup.
             this.m_ConnectionPointContainer.FindConnectionPoint(ref riid, out tmp);
-            this.m_ConnectionPoint = (IConnectionPoint)tmp;
+            this.m_ConnectionPoint = tmp;
             this.m_aEventSinkHelpers = new ArrayList();
         }
 

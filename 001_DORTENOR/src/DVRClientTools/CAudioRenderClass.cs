@@ -9,7 +9,7 @@ namespace DVRClientTools;
 /// IAudioRender exactly, including the DispId.
 /// </summary>
 [ComImport]
-[TypeLibType((short)2)]
+[TypeLibType(2)]
 [Guid("F9956D9A-C5F1-4AE7-844A-1346A3F1AD9A")]
 [ClassInterface((short)0)]
 [ComVisible(true)]

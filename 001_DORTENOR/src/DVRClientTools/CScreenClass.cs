@@ -8,7 +8,7 @@ namespace DVRClientTools;
 /// this attribute expects.
 /// </summary>
 [ComImport]
-[TypeLibType((short)2)]
+[TypeLibType(2)]
 [ComSourceInterfaces("DVRClientTools._ScreenEvents\0DVRClientTools.IScreenEventsEx\0")]
 [Guid("A0CD2BE0-9ECA-4205-92FC-6A45139B933D")]
 [ClassInterface((short)0)]

@@ -211,7 +211,7 @@ namespace DVRClientTools
                 0x43, 0x26, 180, 0x8b, 0xf9, 0x7a, 0xc4, 0x4b, 0xae, 0xa6, 0x42, 0x81, 0, 0xd0, 0x4c, 0xd1
              });
             this.m_ConnectionPointContainer.FindConnectionPoint(ref guid, out point);
-            this.m_ConnectionPoint = (IConnectionPoint)point;
+            this.m_ConnectionPoint = point;
             this.m_aEventSinkHelpers = new ArrayList();
         }
 

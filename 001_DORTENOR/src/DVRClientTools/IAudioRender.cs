@@ -9,7 +9,7 @@ namespace DVRClientTools;
 /// contract.
 /// </summary>
 [ComImport]
-[TypeLibType((short)4160)]
+[TypeLibType(4160)]
 [Guid("45C56423-27D2-4D96-8F7B-A33FAE29D8DB")]
 [ComVisible(true)]
 public interface IAudioRender

@@ -4,7 +4,7 @@ using System.Runtime.InteropServices;
 namespace DVRClientTools;
 
 [ComImport]
-[TypeLibType((short)4160)]
+[TypeLibType(4160)]
 [Guid("9E9FD193-8A22-429C-9831-22458B3F9699")]
 [ComVisible(true)]
 public interface IScreen
@@ -23,7 +23,7 @@ public interface IScreen
 /// vtable.
 /// </summary>
 [ComImport]
-[InterfaceType((short)1)]
+[InterfaceType(1)]
 [Guid("2E0F1E1A-05B2-4BB4-8E89-F8FA63737B47")]
 [ComVisible(true)]
 public interface IScreenAllocatorPresenter

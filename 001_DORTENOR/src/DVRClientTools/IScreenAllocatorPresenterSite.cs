@@ -8,7 +8,7 @@ namespace DVRClientTools;
 /// order must match the native declaration.
 /// </summary>
 [ComImport]
-[InterfaceType((short)1)]
+[InterfaceType(1)]
 [Guid("2C7A7F72-748A-47F3-A76A-B188635B9CF3")]
 [ComVisible(true)]
 public interface IScreenAllocatorPresenterSite

@@ -5,7 +5,7 @@ using System.Runtime.InteropServices;
 namespace DVRClientTools;
 
 [ComImport]
-[TypeLibType((short)4160)]
+[TypeLibType(4160)]
 [Guid("124214DE-72FF-4D34-9F37-6BF0733C60C8")]
 [ComVisible(true)]
 public interface IScreenEvents

@@ -7,7 +7,7 @@ namespace DVRClientTools;
 /// Vtable-only interface; CScreenClass declares these methods in the same order.
 /// </summary>
 [ComImport]
-[InterfaceType((short)1)]
+[InterfaceType(1)]
 [Guid("6B96BAB3-7D82-42F9-AF47-780AE92EE08C")]
 [ComVisible(true)]
 public interface IScreenEx

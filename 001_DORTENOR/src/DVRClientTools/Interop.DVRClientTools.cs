@@ -10,7 +10,7 @@ namespace DVRClientTools
     /// naming the property; the GUID must match the native type library or the cast to this
     /// interface fails.
     /// </summary>
-    [ComImport, DefaultMember("Picture"), Guid("64C6818B-1548-42D6-830E-410D0DBE9E78"), ComVisible(true), TypeLibType((short) 0x1040)]
+    [ComImport, DefaultMember("Picture"), Guid("64C6818B-1548-42D6-830E-410D0DBE9E78"), ComVisible(true), TypeLibType(0x1040)]
     public interface IScreenSnapshot
     {
         /// <summary>
@@ -18,7 +18,7 @@ namespace DVRClientTools
         /// DefaultMember attribute above to resolve.
         /// </summary>
         [DispId(0), ComAliasName("stdole.IPictureDisp")]
-        stdole.IPictureDisp Picture { [MethodImpl(MethodImplOptions.InternalCall), DispId(0), TypeLibFunc((short) 0x34)] [return: MarshalAs(UnmanagedType.Interface), ComAliasName("stdole.IPictureDisp")] get; }
+        stdole.IPictureDisp Picture { [MethodImpl(MethodImplOptions.InternalCall), DispId(0), TypeLibFunc(0x34)] [return: MarshalAs(UnmanagedType.Interface), ComAliasName("stdole.IPictureDisp")] get; }
         /// <summary>
         /// DispIds are part of the dispatch contract and cannot be renumbered; this one is 2, not
         /// 1.
@@ -31,7 +31,7 @@ namespace DVRClientTools
     /// InterfaceType 1 is IUnknown-only, so members are bound by vtable order, not by DispId;
     /// adding or reordering members breaks every call.
     /// </summary>
-    [ComImport, Guid("7646158E-4FF0-4F09-8663-B9C2BF3B805A"), InterfaceType((short) 1), ComVisible(true)]
+    [ComImport, Guid("7646158E-4FF0-4F09-8663-B9C2BF3B805A"), InterfaceType(1), ComVisible(true)]
     public interface IScreenSnapshotDib
     {
         /// <summary>
@@ -64,7 +64,7 @@ namespace DVRClientTools
     /// InterfaceType 2 marks this as a pure dispatch event source; the native control calls these
     /// members by DispId only, so the method order here does not matter but the ids do.
     /// </summary>
-    [ComImport, Guid("56522539-3CD1-438C-96A6-66BCF25D2B25"), ComVisible(true), TypeLibType((short) 0x1000), InterfaceType((short) 2)]
+    [ComImport, Guid("56522539-3CD1-438C-96A6-66BCF25D2B25"), ComVisible(true), TypeLibType(0x1000), InterfaceType(2)]
     public interface _ScreenEvents
     {
         /// <summary>

@@ -30,7 +30,7 @@ internal sealed class _ScreenEvents_EventProvider : _ScreenEvents_Event, IDispos
 			// anything is assigned. The connection point then stays null, and the next add
 			// retries.
 			this.m_ConnectionPointContainer.FindConnectionPoint(ref riid, out tmp);
-			this.m_ConnectionPoint = (IConnectionPoint)tmp;
+			this.m_ConnectionPoint = tmp;
 			this.m_aEventSinkHelpers = new ArrayList();
 		}
 

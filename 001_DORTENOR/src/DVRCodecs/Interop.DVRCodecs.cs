@@ -4,7 +4,7 @@ namespace DVRCodecs
     using System.Runtime.CompilerServices;
     using System.Runtime.InteropServices;
 
-    [ComImport, Guid("16B3DF85-E578-472B-A232-D126AEA9E833"), ComVisible(true), TypeLibType((short) 2), ClassInterface((short) 0)]
+    [ComImport, Guid("16B3DF85-E578-472B-A232-D126AEA9E833"), ComVisible(true), TypeLibType(2), ClassInterface((short) 0)]
     public class CDecodedSampleFactoryClass : CDecodedSampleFactory, IDecodedSampleFactory
     {
         /// <summary>
@@ -15,7 +15,7 @@ namespace DVRCodecs
         public virtual extern IDecodedSample CreateDecodedSample();
     }
 
-    [ComImport, TypeLibType((short) 2), Guid("A0B3156A-6271-47EC-BA9A-86F6A13B323D"), ComVisible(true), ClassInterface((short) 0)]
+    [ComImport, TypeLibType(2), Guid("A0B3156A-6271-47EC-BA9A-86F6A13B323D"), ComVisible(true), ClassInterface((short) 0)]
     public class CFilterBasedSampleDecoderClass : CFilterBasedSampleDecoder, IStreamDecoder2
     {
         /// <summary>
@@ -27,14 +27,14 @@ namespace DVRCodecs
         public virtual extern void DecodeSample([In] ref byte pMediaType, [In] uint nFlags, [In] ref byte pData, [In] uint nDataSize, [In] uint nOutputType, [In, MarshalAs(UnmanagedType.Interface)] IDecodedSample pDecodedSample);
     }
 
-    [ComImport, TypeLibType((short) 2), Guid("5DE26F73-1BAA-4F96-810B-CAD83F413621"), ComVisible(true), ClassInterface((short) 0)]
+    [ComImport, TypeLibType(2), Guid("5DE26F73-1BAA-4F96-810B-CAD83F413621"), ComVisible(true), ClassInterface((short) 0)]
     public class CIjgSampleDecoderClass : CIjgSampleDecoder, IStreamDecoder2
     {
         [MethodImpl(MethodImplOptions.InternalCall)]
         public virtual extern void DecodeSample([In] ref byte pMediaType, [In] uint nFlags, [In] ref byte pData, [In] uint nDataSize, [In] uint nOutputType, [In, MarshalAs(UnmanagedType.Interface)] IDecodedSample pDecodedSample);
     }
 
-    [ComImport, ClassInterface((short) 0), Guid("B547D3C9-8B7F-467F-8199-9EDFF756D3EF"), TypeLibType((short) 2), ComVisible(true)]
+    [ComImport, ClassInterface((short) 0), Guid("B547D3C9-8B7F-467F-8199-9EDFF756D3EF"), TypeLibType(2), ComVisible(true)]
     public class CJpegTransformationClass : CJpegTransformation, IJpegTransformation
     {
         /// <summary>
@@ -45,14 +45,14 @@ namespace DVRCodecs
         public virtual extern void Transform([In, MarshalAs(UnmanagedType.IUnknown)] object pSourceStreamUnknown, [In] JPEGTRANSFORMATIONTYPE Type, [In, MarshalAs(UnmanagedType.Struct)] object vOptions, [In, MarshalAs(UnmanagedType.IUnknown)] object pDestinationStreamUnknown);
     }
 
-    [ComImport, ClassInterface((short) 0), Guid("8A7EB043-B45D-4985-8C9B-68FB65F1402D"), TypeLibType((short) 2), ComVisible(true)]
+    [ComImport, ClassInterface((short) 0), Guid("8A7EB043-B45D-4985-8C9B-68FB65F1402D"), TypeLibType(2), ComVisible(true)]
     public class CSampleDecoderClass : CSampleDecoder, IStreamDecoder2
     {
         [MethodImpl(MethodImplOptions.InternalCall)]
         public virtual extern void DecodeSample([In] ref byte pMediaType, [In] uint nFlags, [In] ref byte pData, [In] uint nDataSize, [In] uint nOutputType, [In, MarshalAs(UnmanagedType.Interface)] IDecodedSample pDecodedSample);
     }
 
-    [ComImport, ClassInterface((short) 0), Guid("2650235B-11FE-4013-97F4-3C51E531DF2F"), TypeLibType((short) 2), ComVisible(true)]
+    [ComImport, ClassInterface((short) 0), Guid("2650235B-11FE-4013-97F4-3C51E531DF2F"), TypeLibType(2), ComVisible(true)]
     public class CSimpleTransformationClass : CSimpleTransformation, ISimpleTransformation
     {
         /// <summary>
@@ -63,14 +63,14 @@ namespace DVRCodecs
         public virtual extern void Transform([In] ref byte pnFormat, [In] ref byte pnSourceData, [In] SIMPLETRANSFORMATIONTYPE Type, [In, MarshalAs(UnmanagedType.Struct)] object vOptions, [In] ref byte pnDestinationData);
     }
 
-    [ComImport, Guid("7C400C2B-2879-4089-88F4-B0A516FACC38"), ClassInterface((short) 0), TypeLibType((short) 2), ComVisible(true)]
+    [ComImport, Guid("7C400C2B-2879-4089-88F4-B0A516FACC38"), ClassInterface((short) 0), TypeLibType(2), ComVisible(true)]
     public class CVideoAdjusterClass : CVideoAdjuster, IVideoAdjuster
     {
         [DispId(3), MethodImpl(MethodImplOptions.InternalCall)]
         public virtual extern void Reset();
     }
 
-    [ComImport, TypeLibType((short) 2), Guid("07B29916-94A0-46E8-A6B9-8E16E89CFDB0"), ClassInterface((short) 0), ComVisible(true)]
+    [ComImport, TypeLibType(2), Guid("07B29916-94A0-46E8-A6B9-8E16E89CFDB0"), ClassInterface((short) 0), ComVisible(true)]
     public class CVideoDewarperClass : CVideoDewarper, IVideoDewarper
     {
         /// <summary>
@@ -89,7 +89,7 @@ namespace DVRCodecs
     /// ComConversionLoss marks that some native pointer parameters could not be expressed precisely
     /// and were imported as IntPtr.
     /// </summary>
-    [ComImport, TypeLibType((short) 2), Guid("E36BD0CC-88EC-41BB-B725-19FE1D9AE49A"), ClassInterface((short) 0), ComVisible(true), ComConversionLoss]
+    [ComImport, TypeLibType(2), Guid("E36BD0CC-88EC-41BB-B725-19FE1D9AE49A"), ClassInterface((short) 0), ComVisible(true), ComConversionLoss]
     public class CVideoDewarperSampleDecoderClass : CVideoDewarperSampleDecoder, IVideoDewarperSampleDecoder
     {
         /// <summary>
@@ -101,7 +101,7 @@ namespace DVRCodecs
         public virtual extern void DecodeSample([In] ref byte pMediaType, [In] uint nFlags, [In] ref byte pData, [In] uint nDataSize, [Out] IntPtr ppOutputMediaType, [Out] IntPtr ppOutputData, out uint pnOutputDataSize);
     }
 
-    [ComImport, Guid("E2C8EEE2-31EE-4080-974B-8AB8B8E84908"), ClassInterface((short) 0), ComVisible(true), TypeLibType((short) 2)]
+    [ComImport, Guid("E2C8EEE2-31EE-4080-974B-8AB8B8E84908"), ClassInterface((short) 0), ComVisible(true), TypeLibType(2)]
     public class CVideoDownsamplerClass : CVideoDownsampler, IVideoDownsampler
     {
         /// <summary>
@@ -126,7 +126,7 @@ namespace DVRCodecs
         public virtual extern void SetMaximalTargetExtent([In] int nWidth, [In] int nHeight);
     }
 
-    [ComImport, Guid("530FB864-143F-4D14-8D65-EC263C267E77"), TypeLibType((short) 2), ComVisible(true), ClassInterface((short) 0)]
+    [ComImport, Guid("530FB864-143F-4D14-8D65-EC263C267E77"), TypeLibType(2), ComVisible(true), ClassInterface((short) 0)]
     public class CVideoGraphicsClass : CVideoGraphics, IVideoGraphicsEx
     {
         /// <summary>
@@ -137,7 +137,7 @@ namespace DVRCodecs
         public virtual extern void SetSink([In, MarshalAs(UnmanagedType.Interface)] IVideoGraphicsSink pSink);
     }
 
-    [ComImport, ClassInterface((short) 0), TypeLibType((short) 2), ComVisible(true), Guid("A3127E7F-3F73-4395-B3F8-CCB9F2AE651F")]
+    [ComImport, ClassInterface((short) 0), TypeLibType(2), ComVisible(true), Guid("A3127E7F-3F73-4395-B3F8-CCB9F2AE651F")]
     public class CVideoInplaceZoomerClass : CVideoInplaceZoomer, IVideoInplaceZoomer, IVideoInplaceZoomerEx
     {
         /// <summary>
@@ -150,7 +150,7 @@ namespace DVRCodecs
         public virtual extern void SetRelativeInputPosition([In] double fLeft, [In] double fTop, [In] double fWidth, [In] double fHeight);
     }
 
-    [ComImport, TypeLibType((short) 2), Guid("7B1A15DF-E534-4DF6-A46C-AFB674E0E695"), ComVisible(true), ClassInterface((short) 0)]
+    [ComImport, TypeLibType(2), Guid("7B1A15DF-E534-4DF6-A46C-AFB674E0E695"), ComVisible(true), ClassInterface((short) 0)]
     public class CVideoSubtitleClass : CVideoSubtitle, IVideoSubtitle
     {
         [DispId(0x34), MethodImpl(MethodImplOptions.InternalCall)]
@@ -170,7 +170,7 @@ namespace DVRCodecs
     /// TypeLibType 4160 is 0x1040, the same flags as IScreenSnapshot, marking a dual interface
     /// callable by vtable or dispatch.
     /// </summary>
-    [ComImport, TypeLibType((short) 4160), ComVisible(true), ComConversionLoss, Guid("6C9D563B-510C-4E00-AFB7-07C404BBD48F")]
+    [ComImport, TypeLibType(4160), ComVisible(true), ComConversionLoss, Guid("6C9D563B-510C-4E00-AFB7-07C404BBD48F")]
     public interface IDecodedSample
     {
         /// <summary>
@@ -183,7 +183,7 @@ namespace DVRCodecs
         void GetCapacity(out uint pnCapacity);
     }
 
-    [ComImport, ComVisible(true), Guid("3DE0BDE9-C395-4190-B527-6C2F196B8228"), TypeLibType((short) 4160)]
+    [ComImport, ComVisible(true), Guid("3DE0BDE9-C395-4190-B527-6C2F196B8228"), TypeLibType(4160)]
     public interface IDecodedSampleFactory
     {
         [return: MarshalAs(UnmanagedType.Interface)]

@@ -540,7 +540,7 @@ namespace DORTENOR.DVRLPR
 
 					cmd.SetParamValue("@id", entry.Id);
 					cmd.SetParamValue("@server_camera_id", entry.ServerCameraId);
-					cmd.SetParamValue("@history_frame_id", entry.Frame != null ? (object)entry.Id : DBNull.Value);
+					cmd.SetParamValue("@history_frame_id", entry.Frame != null ? entry.Id : DBNull.Value);
 
 					Log.Trace(this, string.Format("Insert: " + entry.Id));
 					cmd.ExecuteNonQuery();
@@ -620,7 +620,7 @@ namespace DORTENOR.DVRLPR
 
 				        cmd.SetParamValue("@id", clonedEntry.Id);
 				        cmd.SetParamValue("@server_camera_id", clonedEntry.ServerCameraId);
-						cmd.SetParamValue("@history_frame_id", clonedEntry.Frame != null ? (object)clonedEntry.Id : DBNull.Value);
+						cmd.SetParamValue("@history_frame_id", clonedEntry.Frame != null ? clonedEntry.Id : DBNull.Value);
 
 						cmd.ExecuteNonQuery();
 
@@ -864,7 +864,7 @@ namespace DORTENOR.DVRLPR
                                         {
                                             name = "@history_frame_id",
                                             type = System.Data.DbType.Int32,
-                                            value = clonedEntry.Frame != null ? (object)clonedEntry.Id : DBNull.Value
+                                            value = clonedEntry.Frame != null ? clonedEntry.Id : DBNull.Value
                                         },
                                        new DBParam
                                        {
@@ -1329,7 +1329,7 @@ namespace DORTENOR.DVRLPR
                             PlateNumber = rdr.GetString(rdr.GetOrdinal("plate_num")),
                             NormalizedPlateNumber = rdr.GetString(rdr.GetOrdinal("norm_plate_num")),
                             TriggerId = rdr.IsDBNull(rdr.GetOrdinal("trig_type")) ? null
-                                                          : (int?)rdr.GetInt32(rdr.GetOrdinal("trig_type")),
+                                                          : rdr.GetInt32(rdr.GetOrdinal("trig_type")),
 							TrendX = rdr.IsDBNull(rdr.GetOrdinal("trend_x")) ? 0 : rdr.GetInt32(rdr.GetOrdinal("trend_x")),
 							TrendY = rdr.IsDBNull(rdr.GetOrdinal("trend_y")) ? 0 : rdr.GetInt32(rdr.GetOrdinal("trend_y")),
 							Direction = rdr.IsDBNull(rdr.GetOrdinal("direction")) ? 0 : rdr.GetInt32(rdr.GetOrdinal("direction")),

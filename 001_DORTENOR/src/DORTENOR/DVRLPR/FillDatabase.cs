@@ -303,7 +303,7 @@ namespace DORTENOR.DVRLPR
           entry.Corner4X = r.Next(0, 1920 - 1);
           entry.Corner4Y = r.Next(0, 1080 - 1);
           // About one in ten entries gets a trigger id from 1 to 5; the rest get null.
-          entry.TriggerId = r.Next(10) != 0 ? (int?)null : r.Next(1, 6);
+          entry.TriggerId = r.Next(10) != 0 ? null : r.Next(1, 6);
 
           // The first entry is inserted alone and the loop waits until the adapter is no longer
           // busy; later Ids count up from the Id it holds.

@@ -878,8 +878,8 @@ namespace DORTENOR.DVRLPR
                     gr.DrawLine(new Pen(Color.Lime, 1), GraphicFuncs.ConvertCoordinates(_center, ratio), GraphicFuncs.ConvertCoordinates(trend, ratio));
                     // The two arrowhead points are the tip rotated by +195 and -195 around the
                     // center.
-                    Point p1 = MiscFuncs.RotatePoint(trend, (float)195, _center);
-                    Point p2 = MiscFuncs.RotatePoint(trend, (float)(-195), _center);
+                    Point p1 = MiscFuncs.RotatePoint(trend, 195, _center);
+                    Point p2 = MiscFuncs.RotatePoint(trend, -195, _center);
                     // Each head point is then moved 1/1.75 of the way toward the tip. That leaves
                     // about 0.43 of its original distance, which gives short barbs.
                     p1.X += (int)((trend.X - p1.X) / 1.75);
@@ -912,10 +912,10 @@ namespace DORTENOR.DVRLPR
             // The camera filter applies only when a real camera row is selected. The "all" text
             // item passes null.
             int rowCount = _dba.ReadHistoryCount(
-                cmbServerCamera.SelectedItem is ServerCameraDBRow ? ((ServerCameraDBRow)cmbServerCamera.SelectedItem).ID : (int?)null,
+                cmbServerCamera.SelectedItem is ServerCameraDBRow ? ((ServerCameraDBRow)cmbServerCamera.SelectedItem).ID : null,
                 tbNumberMask.Text, comboBoxCountryCode.Text.ToUpperInvariant(),
-                checkBoxFromTime.Checked ? dtpFromTime.Value : (DateTime?)null,
-                checkBoxToTime.Checked ? dtpToTime.Value : (DateTime?)null,
+                checkBoxFromTime.Checked ? dtpFromTime.Value : null,
+                checkBoxToTime.Checked ? dtpToTime.Value : null,
                 new object[] { (int)numericUpDown1.Value, comboBox1.Text },
                 directions);
             _ignoreSelect = true;
@@ -1010,10 +1010,10 @@ namespace DORTENOR.DVRLPR
                         // for 101 more, starting at offset 101.
                         int count = e.RowIndex + DbPageSize - _entriesList.Count;
                         List<RecognitionEntry> records = _dba.ReadHistory(
-                            cmbServerCamera.SelectedIndex > 0 ? ((ServerCameraDBRow)cmbServerCamera.SelectedItem).ID : (int?)null,
+                            cmbServerCamera.SelectedIndex > 0 ? ((ServerCameraDBRow)cmbServerCamera.SelectedItem).ID : null,
                             tbNumberMask.Text, comboBoxCountryCode.Text.ToUpperInvariant(),
-                            checkBoxFromTime.Checked ? dtpFromTime.Value : (DateTime?)null,
-                            checkBoxToTime.Checked ? dtpToTime.Value : (DateTime?)null,
+                            checkBoxFromTime.Checked ? dtpFromTime.Value : null,
+                            checkBoxToTime.Checked ? dtpToTime.Value : null,
                             new object[] { (int)numericUpDown1.Value, comboBox1.Text },
                             MiscFuncs.DirectionsFromString(comboBox2.Text),
                             _entriesList.Count, count,

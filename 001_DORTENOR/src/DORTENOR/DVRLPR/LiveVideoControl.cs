@@ -303,7 +303,7 @@ namespace DORTENOR.DVRLPR {
                         // A clone is kept so that later changes to the caller's entry do not move
                         // the outline. Frame is cleared so the stored entry does not hold the
                         // image.
-                        _frozenRecognitionEntry = (RecognitionEntry)recognitionEntry.Clone();
+                        _frozenRecognitionEntry = recognitionEntry.Clone();
                         _frozenRecognitionEntry.Frame = null;
                         _screenFreezeTimer.Reset();
                         _screenFreezeTimer.Start();

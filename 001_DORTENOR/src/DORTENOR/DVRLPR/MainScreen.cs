@@ -329,7 +329,7 @@ namespace DORTENOR.DVRLPR
                 {
                     int count = dba.ReadHistoryCount(cameraFilterID, filterPlate, "", fFromTime, fTillTime, null, null);
                     Log.Debug(this, string.Format("Found {0} external events", count));
-                    var history = dba.ReadHistory(cameraFilterID, filterPlate, "", fFromTime, fTillTime, null, null, 0, (int)count, "from_time desc");
+                    var history = dba.ReadHistory(cameraFilterID, filterPlate, "", fFromTime, fTillTime, null, null, 0, count, "from_time desc");
                     foreach (RecognitionEntry entry in history)
                     {
                         string eventText = string.Concat("Plate:", entry.PlateNumber, "\nCamera:", entry.CameraName);

@@ -541,8 +541,8 @@ namespace DORTENOR.DVRLPR
 		public OptionsForm()
 		{
 			this.InitializeComponent();
-			this.numericUpDownPlateStayTimout.Value = (decimal)AppSettings.Default.PlateStayTimeoutSec;
-			this.numericUpDownHistoryPanelRows.Value = (decimal)AppSettings.Default.HistoryPanelRows;
+			this.numericUpDownPlateStayTimout.Value = AppSettings.Default.PlateStayTimeoutSec;
+			this.numericUpDownHistoryPanelRows.Value = AppSettings.Default.HistoryPanelRows;
 			// Groups are stored as one ';'-joined string, one group per grid row. An empty setting
 			// gives a single empty row, which is dropped again on save.
 			string[] similarCharGroups = AppSettings.Default.SimilarChars.Split(new char[]
@@ -558,8 +558,8 @@ namespace DORTENOR.DVRLPR
 			}
 			this.comboBoxLogFileLevel.Items.AddRange(Enum.GetNames(typeof(Log.Level)));
 			this.comboBoxLogFileLevel.SelectedItem = AppSettings.Default.LogFileLevel.ToString();
-			this.numericUpDownMaxLogSize.Value = (decimal)AppSettings.Default.MaxLogFileSizeKBytes;
-			this.numericUpDownMaxLogCount.Value = (decimal)AppSettings.Default.MaxLogFileCount;
+			this.numericUpDownMaxLogSize.Value = AppSettings.Default.MaxLogFileSizeKBytes;
+			this.numericUpDownMaxLogCount.Value = AppSettings.Default.MaxLogFileCount;
 			this.textBox_RecognitionActionStartProgram.Text = AppSettings.Default.RecognitionActionStartProgram;
 			this.textBox_RecognitionActionProgramArgs.Text = AppSettings.Default.RecognitionActionProgramArgs;
 			// Sets the Test button and the arguments box to match the loaded program path.
@@ -602,7 +602,7 @@ namespace DORTENOR.DVRLPR
 				this.comboBoxLanguage.Enabled = false;
 			}
 			this.checkBox_HttpdEnabled.Checked = AppSettings.Default.HttpdEnabled;
-			this.numericUpDown_HttpdPort.Value = (decimal)AppSettings.Default.HttpdPort;
+			this.numericUpDown_HttpdPort.Value = AppSettings.Default.HttpdPort;
 			// If the stored password cannot be decrypted, the box is left empty rather than
 			// failing the dialog. Saving then stores an empty password.
 			try
@@ -679,7 +679,7 @@ namespace DORTENOR.DVRLPR
 			{
 				// Posted to the main screen so the prompt shows after this dialog has closed. The
 				// default button is Cancel, so pressing Enter keeps the program running.
-				MainScreen.Instance.BeginInvoke((Action)delegate()
+				MainScreen.Instance.BeginInvoke(delegate()
 				{
 					if (MessageBox.Show(Resources.ConfirmRestartProgram, AppController.AppName, MessageBoxButtons.OKCancel, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button2) != DialogResult.OK)
 					{
@@ -750,7 +750,7 @@ namespace DORTENOR.DVRLPR
 					continue;
 				}
 				// Skip the row being edited, which would otherwise clash with its own old value.
-				if ((object)dataGridViewRow.Cells[0] == cell)
+				if (dataGridViewRow.Cells[0] == cell)
 				{
 					continue;
 				}

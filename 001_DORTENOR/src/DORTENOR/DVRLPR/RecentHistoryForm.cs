@@ -86,7 +86,7 @@ namespace DORTENOR.DVRLPR
 					// Scales the font to whichever dimension binds, using 90% of the fit. For
 					// example, if the text measures 200 px wide at 10 pt in a 400 px wide label
 					// that limits first, the new size is 10 × 0.9 × 400 / 200 = 18 pt.
-					if (((float)lastPlateNumberLabel.ClientSize.Height / (float)lastPlateNumberLabel.ClientSize.Width) > (sizef.Height / sizef.Width))
+					if ((lastPlateNumberLabel.ClientSize.Height / (float)lastPlateNumberLabel.ClientSize.Width) > (sizef.Height / sizef.Width))
 						fsize = panel1.Font.SizeInPoints * 0.9f * lastPlateNumberLabel.ClientSize.Width / sizef.Width;
 					else
 						fsize = panel1.Font.SizeInPoints * 0.9f * lastPlateNumberLabel.ClientSize.Height / sizef.Height;
@@ -96,7 +96,7 @@ namespace DORTENOR.DVRLPR
 				if (lastCameraAndTimeLabel.ClientSize.Width > 0 && sizef.Width > 0 && lastCameraAndTimeLabel.ClientSize.Height > 0 && sizef.Height > 0)
 				{
 					float fsize;
-					if (((float)lastCameraAndTimeLabel.ClientSize.Height / (float)lastCameraAndTimeLabel.ClientSize.Width) > (sizef.Height / sizef.Width))
+					if ((lastCameraAndTimeLabel.ClientSize.Height / (float)lastCameraAndTimeLabel.ClientSize.Width) > (sizef.Height / sizef.Width))
 						fsize = panel1.Font.SizeInPoints * 0.9f * lastCameraAndTimeLabel.ClientSize.Width / sizef.Width;
 					else
 						fsize = panel1.Font.SizeInPoints * 0.9f * lastCameraAndTimeLabel.ClientSize.Height / sizef.Height;

@@ -296,7 +296,7 @@ namespace DORTENOR.DVRLPR
                             // length change, so partial reads at the frame edge do not reverse the
                             // tendency.
                             double area_diff = Math.Abs(previousArea - currentArea) / previousArea * 100;
-                            double pn_change = (double)Math.Abs(
+                            double pn_change = Math.Abs(
                                 previous.NormalizedPlateNumber.Length - current.NormalizedPlateNumber.Length)
                                 / (double)previous.NormalizedPlateNumber.Length * 100;
                             if (previous.NormalizedPlateNumber.Length >= current.NormalizedPlateNumber.Length)
@@ -314,7 +314,7 @@ namespace DORTENOR.DVRLPR
                         // The sum covers Count-1 steps but is divided by Count. For example, steps
                         // of +10, +6 and +8 over 4 entries give 6, which counts as approaching (>=
                         // 5).
-                        var normalized = total_change/ (double)_entries.Count;
+                        var normalized = total_change/ _entries.Count;
 
                         if (verbose)
                             _g.Log(10, "[0x{0:X08}] Area tendency: {1}", GetHashCode(), normalized);

@@ -145,7 +145,7 @@ namespace DORTENOR.DVRLPR
 					// A match against this same config object is the entry being edited, not a
 					// duplicate. The comparison is by reference, so an equal copy would still be
 					// rejected.
-					if ((object)conf != (object)sWrapper.Config)
+					if (conf != sWrapper.Config)
 					{
 						MessageBox.Show(this, Resources.ServerExistsError, AppController.AppName, MessageBoxButtons.OK, MessageBoxIcon.Hand);
 						return false;

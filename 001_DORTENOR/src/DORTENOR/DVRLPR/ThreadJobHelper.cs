@@ -260,7 +260,7 @@ namespace DORTENOR.DVRLPR
                     if (job.WaitFormActive)
                     {
                         Log.Trace(this, "Closing WaitForm");
-                        _waitForm.SafeControlBeginInvoke((Action)CloseWaitForm);
+                        _waitForm.SafeControlBeginInvoke(CloseWaitForm);
                     }
                     if (job.JobResultCallback != null)
                     {

@@ -98,7 +98,7 @@ namespace DORTENOR.DVRLPR {
 			Rule.Name = textBoxName.Text;
 			// A null colour means no highlight; the unchecked state is stored as null, not as the
 			// transparent back colour.
-			Rule.ArgbColor = !checkBoxColor.Checked ? null : (int?)pictureBoxColor.BackColor.ToArgb();
+			Rule.ArgbColor = !checkBoxColor.Checked ? null : pictureBoxColor.BackColor.ToArgb();
 			Rule.Sound = textBoxSound.Text;
 			Rule.StartProgram = textBox_StartProgram.Text;
 			Rule.ProgramArgs = textBox_ProgramArgs.Text;
