@@ -147,7 +147,7 @@ namespace Brarenix.Tests.Client
                     "lblServerPort", "txtServerPort", "lblSerialSpeed", "cmbSpeed");
                 TimezoneInfo[] zones = { new TimezoneInfo { ID = 1 } };
                 AssertPlainLayout(new frmTimezone(zones, new frmTimezonesGrid(zones), 1, false));
-                // Left as is: the car parking's numAreaCurrCounter behind its main panel (issue 41) and the
+                // Left as is: the car parking's numAreaCurrCounter behind its main panel and the
                 // selection lists' own labels, which SelectionList.SetLocation puts 2 px over their lists under Mono.
                 using (Form parking = new frmCarParking(new BaseEntityInfo[] { new AccAreaInfo { ID = 2 } }, null, 0, true))
                 using (Form area = new frmAccessArea(new BaseEntityInfo[0], null, new AccAreaInfo { ID = 1 }, null, 0, false))
