@@ -94,7 +94,7 @@ namespace Brarenix.Bio.NetworkSDK8000
 
         Dictionary<string, EventTask> MessagesBus { get; } = new Dictionary<string, EventTask>();
         readonly object lockMessagesBus = new object();
-        private static readonly object obj = new object();
+        private static readonly object connectLock = new object();
 
         Dictionary<Bio8000SDK.MsgType, Action<IntPtr, int>> EventHandlers { get; } = new Dictionary<Bio8000SDK.MsgType, Action<IntPtr, int>>();
 
@@ -396,44 +396,44 @@ namespace Brarenix.Bio.NetworkSDK8000
 
         private void HandleUDPConfigurationEvent(IntPtr pBuff, int DevIdx = 0)
         {
-            Bio8000SDK.CCHEX_RET_COMMON_STRU exiInf = (Bio8000SDK.CCHEX_RET_COMMON_STRU)Marshal.PtrToStructure(pBuff, typeof(Bio8000SDK.CCHEX_RET_COMMON_STRU));
-            PublishMessage($"{nameof(SetUDPSettings)}_{exiInf.MachineId}", (exiInf.Result == 0));
+            Bio8000SDK.CCHEX_RET_COMMON_STRU reply = (Bio8000SDK.CCHEX_RET_COMMON_STRU)Marshal.PtrToStructure(pBuff, typeof(Bio8000SDK.CCHEX_RET_COMMON_STRU));
+            PublishMessage($"{nameof(SetUDPSettings)}_{reply.MachineId}", (reply.Result == 0));
         }
 
         private void HandleSetBasicConfigEvent(IntPtr pBuff, int DevIdx = 0)
         {
-            Bio8000SDK.CCHEX_RET_GET_BASIC_CFG_STRU exiInf = (Bio8000SDK.CCHEX_RET_GET_BASIC_CFG_STRU)Marshal.PtrToStructure(pBuff, typeof(Bio8000SDK.CCHEX_RET_GET_BASIC_CFG_STRU));
-            PublishMessage($"{nameof(SetBasicConfiguration)}_{exiInf.MachineId}", (exiInf.Result == 0));
+            Bio8000SDK.CCHEX_RET_GET_BASIC_CFG_STRU reply = (Bio8000SDK.CCHEX_RET_GET_BASIC_CFG_STRU)Marshal.PtrToStructure(pBuff, typeof(Bio8000SDK.CCHEX_RET_GET_BASIC_CFG_STRU));
+            PublishMessage($"{nameof(SetBasicConfiguration)}_{reply.MachineId}", (reply.Result == 0));
         }
 
         private void HandleSetBasicConfig2Event(IntPtr pBuff, int DevIdx = 0)
         {
-            Bio8000SDK.CCHEX_RET_COMMON_STRU exiInf = (Bio8000SDK.CCHEX_RET_COMMON_STRU)Marshal.PtrToStructure(pBuff, typeof(Bio8000SDK.CCHEX_RET_COMMON_STRU));
-            PublishMessage($"{nameof(SetBasicConfiguration2)}_{exiInf.MachineId}", (exiInf.Result == 0));
+            Bio8000SDK.CCHEX_RET_COMMON_STRU reply = (Bio8000SDK.CCHEX_RET_COMMON_STRU)Marshal.PtrToStructure(pBuff, typeof(Bio8000SDK.CCHEX_RET_COMMON_STRU));
+            PublishMessage($"{nameof(SetBasicConfiguration2)}_{reply.MachineId}", (reply.Result == 0));
         }
 
         private void HandleSetTimeEvent(IntPtr pBuff, int DevIdx = 0)
         {
-            Bio8000SDK.CCHEX_RET_COMMON_STRU exiInf = (Bio8000SDK.CCHEX_RET_COMMON_STRU)Marshal.PtrToStructure(pBuff, typeof(Bio8000SDK.CCHEX_RET_COMMON_STRU));
-            PublishMessage($"{nameof(SetTime)}_{exiInf.MachineId}", (exiInf.Result == 0));
+            Bio8000SDK.CCHEX_RET_COMMON_STRU reply = (Bio8000SDK.CCHEX_RET_COMMON_STRU)Marshal.PtrToStructure(pBuff, typeof(Bio8000SDK.CCHEX_RET_COMMON_STRU));
+            PublishMessage($"{nameof(SetTime)}_{reply.MachineId}", (reply.Result == 0));
         }
 
         private void HandleInitSystemEvent(IntPtr pBuff, int DevIdx = 0)
         {
-            Bio8000SDK.CCHEX_RET_COMMON_STRU exiInf = (Bio8000SDK.CCHEX_RET_COMMON_STRU)Marshal.PtrToStructure(pBuff, typeof(Bio8000SDK.CCHEX_RET_COMMON_STRU));
-            PublishMessage($"{nameof(InitSystem)}_{exiInf.MachineId}", (exiInf.Result == 0));
+            Bio8000SDK.CCHEX_RET_COMMON_STRU reply = (Bio8000SDK.CCHEX_RET_COMMON_STRU)Marshal.PtrToStructure(pBuff, typeof(Bio8000SDK.CCHEX_RET_COMMON_STRU));
+            PublishMessage($"{nameof(InitSystem)}_{reply.MachineId}", (reply.Result == 0));
         }
 
         private void HandleInitUserAreaEvent(IntPtr pBuff, int DevIdx = 0)
         {
-            Bio8000SDK.CCHEX_RET_COMMON_STRU exiInf = (Bio8000SDK.CCHEX_RET_COMMON_STRU)Marshal.PtrToStructure(pBuff, typeof(Bio8000SDK.CCHEX_RET_COMMON_STRU));
-            PublishMessage($"{nameof(InitUserArea)}_{exiInf.MachineId}", (exiInf.Result == 0));
+            Bio8000SDK.CCHEX_RET_COMMON_STRU reply = (Bio8000SDK.CCHEX_RET_COMMON_STRU)Marshal.PtrToStructure(pBuff, typeof(Bio8000SDK.CCHEX_RET_COMMON_STRU));
+            PublishMessage($"{nameof(InitUserArea)}_{reply.MachineId}", (reply.Result == 0));
         }
 
         /// <summary>
         /// Entries are walked in two ways. The marshalled array gives each entry's Result and type,
-        /// while m_devinfo steps through the raw buffer to read the extended DNS/URL layout. The
-        /// 4-byte offset skips the DevNum header. m_devinfo advances by the size of the basic entry
+        /// while devInfoPtr steps through the raw buffer to read the extended DNS/URL layout. The
+        /// 4-byte offset skips the DevNum header. devInfoPtr advances by the size of the basic entry
         /// every time, including entries that are skipped.
         /// </summary>
         private void HandleUdpSearchEvent(IntPtr pBuff, int DevIdx = 0)
@@ -443,8 +443,8 @@ namespace Brarenix.Bio.NetworkSDK8000
             ret_udp_inf = (Bio8000SDK.CCHEX_UDP_SEARCH_ALL_STRU_EXT_INF)Marshal.PtrToStructure(pBuff, typeof(Bio8000SDK.CCHEX_UDP_SEARCH_ALL_STRU_EXT_INF));
             if (ret_udp_inf.DevNum > 0)
             {
-                IntPtr m_devinfo = IntPtr.Zero;
-                m_devinfo = pBuff + 4;
+                IntPtr devInfoPtr = IntPtr.Zero;
+                devInfoPtr = pBuff + 4;
                 for (int i = 0; i < ret_udp_inf.DevNum; i++)
                 {
                     Bio8000SDK.CCHEX_UDP_SEARCH_STRU_EXT_INF d_inf = ret_udp_inf.dev_net_info[i];
@@ -454,7 +454,7 @@ namespace Brarenix.Bio.NetworkSDK8000
                         // entries are skipped but still advance the pointer.
                         if (d_inf.DevHardwareType == 167)
                         {
-                            Bio8000SDK.CCHEX_UDP_SEARCH_WITH_DNS_STRU search_net_dns_inf = (Bio8000SDK.CCHEX_UDP_SEARCH_WITH_DNS_STRU)Marshal.PtrToStructure(m_devinfo, typeof(Bio8000SDK.CCHEX_UDP_SEARCH_WITH_DNS_STRU));
+                            Bio8000SDK.CCHEX_UDP_SEARCH_WITH_DNS_STRU search_net_dns_inf = (Bio8000SDK.CCHEX_UDP_SEARCH_WITH_DNS_STRU)Marshal.PtrToStructure(devInfoPtr, typeof(Bio8000SDK.CCHEX_UDP_SEARCH_WITH_DNS_STRU));
                             int nPos = i + 1;
                             string modelName = BytesToString(search_net_dns_inf.BasicSearch.DevType);
                             ModelType modelType = GetModelType(modelName);
@@ -496,7 +496,7 @@ namespace Brarenix.Bio.NetworkSDK8000
                         }
                     }
 
-                    m_devinfo += Marshal.SizeOf(d_inf);
+                    devInfoPtr += Marshal.SizeOf(d_inf);
                 }
             }
 
@@ -543,11 +543,11 @@ namespace Brarenix.Bio.NetworkSDK8000
         /// </summary>
         private void HandleDisconnectEvent(IntPtr pBuff, int DevIdx = 0)
         {
-            Bio8000SDK.CCHEX_RET_DEV_LOGOUT_STRU exiInf = (Bio8000SDK.CCHEX_RET_DEV_LOGOUT_STRU)Marshal.PtrToStructure(pBuff, typeof(Bio8000SDK.CCHEX_RET_DEV_LOGOUT_STRU));
-            ConnectedTerminals.Remove(exiInf.MachineId);
-            BioLogger.Debug($"Terminal {exiInf.MachineId} is disconnected!");
-            var devAdreess = BytesToString(exiInf.Addr);
-            PublishMessage($"{nameof(DisconnectFromTerminal)}_{exiInf.DevIdx}", true);
+            Bio8000SDK.CCHEX_RET_DEV_LOGOUT_STRU reply = (Bio8000SDK.CCHEX_RET_DEV_LOGOUT_STRU)Marshal.PtrToStructure(pBuff, typeof(Bio8000SDK.CCHEX_RET_DEV_LOGOUT_STRU));
+            ConnectedTerminals.Remove(reply.MachineId);
+            BioLogger.Debug($"Terminal {reply.MachineId} is disconnected!");
+            var devAdreess = BytesToString(reply.Addr);
+            PublishMessage($"{nameof(DisconnectFromTerminal)}_{reply.DevIdx}", true);
         }
 
         private void HandleFailConnectEvent(IntPtr pBuff, int DevIdx = 0)
@@ -652,7 +652,7 @@ namespace Brarenix.Bio.NetworkSDK8000
         public int ConnectToTerminal(string IPAddress, int Port)
         {
             if (!IsHandleValid()) return -1;
-            lock (obj)
+            lock (connectLock)
             {
                 using (var task = new EventTask($"{IPAddress}:{Port}"))
                 {                   
@@ -923,11 +923,11 @@ namespace Brarenix.Bio.NetworkSDK8000
 
             using (var task = new EventTask($"{nameof(DeleteUser)}_{MachineId}"))
             {
-                var ret_DelPersonInfo = new Bio8000SDK.CCHEX_DEL_PERSON_INFO_STRU();
-                ret_DelPersonInfo.EmployeeId = new Byte[5];
-                StringToBytes(cardId, ret_DelPersonInfo.EmployeeId, 5);
-                ret_DelPersonInfo.operation = 0xFF;
-                if (Bio8000SDK.CChex_DeletePersonInfo(sdk_handle, DevIdx, ref ret_DelPersonInfo) < 0)
+                var delPersonInfo = new Bio8000SDK.CCHEX_DEL_PERSON_INFO_STRU();
+                delPersonInfo.EmployeeId = new Byte[5];
+                StringToBytes(cardId, delPersonInfo.EmployeeId, 5);
+                delPersonInfo.operation = 0xFF;
+                if (Bio8000SDK.CChex_DeletePersonInfo(sdk_handle, DevIdx, ref delPersonInfo) < 0)
                 {
                     return false;
                 }
@@ -1266,10 +1266,10 @@ namespace Brarenix.Bio.NetworkSDK8000
         private void StringToBytes(string str, Byte[] value, byte len)
         {
             int i;
-            ulong Temp = Convert.ToUInt64(str);
+            ulong number = Convert.ToUInt64(str);
             for (i = 0; i < len; i++)
             {
-                value[i] = (Byte)((ulong)(Temp & ((ulong)0xff << (8 * (len - i - 1)))) >> (8 * (len - i - 1)));
+                value[i] = (Byte)((ulong)(number & ((ulong)0xff << (8 * (len - i - 1)))) >> (8 * (len - i - 1)));
             }
         }
 

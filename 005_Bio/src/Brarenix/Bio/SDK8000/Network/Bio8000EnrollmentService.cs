@@ -23,20 +23,20 @@ namespace Brarenix.Bio.SDK8000.Network
                 OpenResult = false
             };
 
-            int machineHandle = Network_Bio8000_SDK.Instance.GetDeviceID(args.MachineID);
+            int devIdx = Network_Bio8000_SDK.Instance.GetDeviceID(args.MachineID);
             // A result of -1 means no open connection for this machine ID, so a new connection is
             // opened; a second -1 returns the result with OpenResult false and a null template.
-            if (machineHandle== -1)
+            if (devIdx== -1)
             {
-                machineHandle = Network_Bio8000_SDK.Instance.ConnectToTerminal(args.IPAddress,args.Port);
-            	if (machineHandle == -1)
+                devIdx = Network_Bio8000_SDK.Instance.ConnectToTerminal(args.IPAddress,args.Port);
+            	if (devIdx == -1)
             	{
             	    return result;           
             	}
 			}            
 
-            byte[] enrollableTemplate = Network_Bio8000_SDK.Instance.GetFPOnline(machineHandle,args.MachineID);
-            // OpenResult is set whenever a handle exists, whatever template the read returns.
+            byte[] enrollableTemplate = Network_Bio8000_SDK.Instance.GetFPOnline(devIdx,args.MachineID);
+            // OpenResult is set whenever a device index exists, whatever template the read returns.
             result.OpenResult = true;
             result.Template = enrollableTemplate;
 
