@@ -443,8 +443,7 @@ namespace Brarenix.Bio.NetworkSDK8000
             ret_udp_inf = (Bio8000SDK.CCHEX_UDP_SEARCH_ALL_STRU_EXT_INF)Marshal.PtrToStructure(pBuff, typeof(Bio8000SDK.CCHEX_UDP_SEARCH_ALL_STRU_EXT_INF));
             if (ret_udp_inf.DevNum > 0)
             {
-                IntPtr devInfoPtr = IntPtr.Zero;
-                devInfoPtr = pBuff + 4;
+                IntPtr devInfoPtr = pBuff + 4;
                 for (int i = 0; i < ret_udp_inf.DevNum; i++)
                 {
                     Bio8000SDK.CCHEX_UDP_SEARCH_STRU_EXT_INF d_inf = ret_udp_inf.dev_net_info[i];
@@ -455,7 +454,6 @@ namespace Brarenix.Bio.NetworkSDK8000
                         if (d_inf.DevHardwareType == 167)
                         {
                             Bio8000SDK.CCHEX_UDP_SEARCH_WITH_DNS_STRU search_net_dns_inf = (Bio8000SDK.CCHEX_UDP_SEARCH_WITH_DNS_STRU)Marshal.PtrToStructure(devInfoPtr, typeof(Bio8000SDK.CCHEX_UDP_SEARCH_WITH_DNS_STRU));
-                            int nPos = i + 1;
                             string modelName = BytesToString(search_net_dns_inf.BasicSearch.DevType);
                             ModelType modelType = GetModelType(modelName);
                             if (modelType != ModelType.Unknown)
@@ -468,11 +466,9 @@ namespace Brarenix.Bio.NetworkSDK8000
                                 // The port is stored big-endian in two bytes, for example bytes
                                 // 0x13 and 0x88 give 0x13*256 + 0x88 = 5000.
                                 int nPort = search_net_dns_inf.BasicSearch.DevNetInfo.Port[0] * 256 + search_net_dns_inf.BasicSearch.DevNetInfo.Port[1];
-                                Byte nNetMode = search_net_dns_inf.BasicSearch.DevNetInfo.NetMode;
                                 uint  nDevMachineId = d_inf.MachineId;
                                 string sVersion = BytesToString(search_net_dns_inf.BasicSearch.Version);
                                 string nDns = IpBytesToString(search_net_dns_inf.Dns);
-                                string sUrl = BytesToString(search_net_dns_inf.Url);
                                 var terminal = new TerminalInfo()
                                 {
                                     MACAddress = sMacAddr.Replace(".", ":"),
@@ -546,7 +542,6 @@ namespace Brarenix.Bio.NetworkSDK8000
             Bio8000SDK.CCHEX_RET_DEV_LOGOUT_STRU reply = (Bio8000SDK.CCHEX_RET_DEV_LOGOUT_STRU)Marshal.PtrToStructure(pBuff, typeof(Bio8000SDK.CCHEX_RET_DEV_LOGOUT_STRU));
             ConnectedTerminals.Remove(reply.MachineId);
             BioLogger.Debug($"Terminal {reply.MachineId} is disconnected!");
-            var devAdreess = BytesToString(reply.Addr);
             PublishMessage($"{nameof(DisconnectFromTerminal)}_{reply.DevIdx}", true);
         }
 
@@ -631,7 +626,6 @@ namespace Brarenix.Bio.NetworkSDK8000
 
         private void HandleRecordOrFlagEvent(IntPtr pBuff, int DevIdx = 0)
         {
-            Bio8000SDK.CCHEX_RET_DEL_RECORD_STRU empInf = (Bio8000SDK.CCHEX_RET_DEL_RECORD_STRU)Marshal.PtrToStructure(pBuff, typeof(Bio8000SDK.CCHEX_RET_DEL_RECORD_STRU));
         }
 
         /// <summary>
