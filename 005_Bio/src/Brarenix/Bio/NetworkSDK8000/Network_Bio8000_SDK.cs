@@ -380,7 +380,7 @@ namespace Brarenix.Bio.NetworkSDK8000
             Bio8000SDK.CCHEX_RET_DLFINGERPRT_STRU ret_DlFingerprtInfo = (Bio8000SDK.CCHEX_RET_DLFINGERPRT_STRU)Marshal.PtrToStructure(pBuff, typeof(Bio8000SDK.CCHEX_RET_DLFINGERPRT_STRU));
             if (ret_DlFingerprtInfo.Result != 0)
             {
-                PublishMessage($"{nameof(GetFPOnline)}_{ret_DlFingerprtInfo.MachineId}", (byte[])null);
+                PublishMessage($"{nameof(GetFPOnline)}_{ret_DlFingerprtInfo.MachineId}", null);
                 return;
             }
 
@@ -1157,7 +1157,7 @@ namespace Brarenix.Bio.NetworkSDK8000
             if (!IsHandleValid())
                 return false;
 
-            byte FingerIdx = (byte)1;
+            byte FingerIdx = 1;
             using (var task = new EventTask($"{nameof(DownloadFingerprint)}_{machineID}"))
             {
                 byte[] fpData = new Byte[fingerprintLength];
@@ -1165,7 +1165,7 @@ namespace Brarenix.Bio.NetworkSDK8000
                 Byte[] user_name = new Byte[5];
                 StringToBytes(PersonID.ToString(), user_name, 5);
 
-                FingerIdx = (byte)1;
+                FingerIdx = 1;
                 BioLogger.Debug($"DownloadFingerprint sdk_handle:{sdk_handle} DevIdx:{DevIdx} personID:{PersonID} FingerIdx:{FingerIdx}, template length: {fingerprintLength}");
                 if (Bio8000SDK.CChex_UploadFingerPrint(sdk_handle, DevIdx, user_name, FingerIdx,
                     fpData, fingerprintLength) < 0)
@@ -1263,7 +1263,7 @@ namespace Brarenix.Bio.NetworkSDK8000
             ulong number = Convert.ToUInt64(str);
             for (i = 0; i < len; i++)
             {
-                value[i] = (Byte)((ulong)(number & ((ulong)0xff << (8 * (len - i - 1)))) >> (8 * (len - i - 1)));
+                value[i] = (Byte)((number & ((ulong)0xff << (8 * (len - i - 1)))) >> (8 * (len - i - 1)));
             }
         }
 
