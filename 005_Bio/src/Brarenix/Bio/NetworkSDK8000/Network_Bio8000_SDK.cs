@@ -279,7 +279,7 @@ namespace Brarenix.Bio.NetworkSDK8000
 
                         hadEventInLastIteration = true;
                         var eventType = (Bio8000SDK.MsgType) Type[0];
-                        BioLogger.Debug($"{DateTime.Now}: received event type {(Bio8000SDK.MsgType) Type[0]} ({Type[0]}) on device id {dev_idx[0]} ...");
+                        BioLogger.Debug($"{DateTime.Now}: received event type {eventType} ({Type[0]}) on device id {dev_idx[0]} ...");
                         if (!EventHandlers.TryGetValue(eventType, out var eventHandler))
                             continue;
 
@@ -1125,7 +1125,7 @@ namespace Brarenix.Bio.NetworkSDK8000
                 // A card id of "-1" is sent as 0xFFFFFFFF. For any other negative id,
                 // Convert.ToUInt32 throws.
                 userInfo.card_id = (cardId.CompareTo("-1") == 0) ? 0xFFFFFFFF : Convert.ToUInt32(cardId);
-                userInfo.DepartmentId = Convert.ToByte(nDeptID);
+                userInfo.DepartmentId = nDeptID;
                 userInfo.GroupId = nGroupID;
                 userInfo.Mode = nMode;
                 userInfo.Fp_Status = nFp_Status;
