@@ -20,13 +20,13 @@ namespace Brarenix.Musketeer.AxtraxWatchdog
         [STAThread]
         static void Main()
         {
-            bool ret;
-            // ret is true only for the process that created the named mutex. A second instance
+            bool createdNew;
+            // createdNew is true only for the process that created the named mutex. A second instance
             // skips to exit without showing a window.
-            var mutex = new Mutex(true, "Server Monitor", out ret);
+            var mutex = new Mutex(true, "Server Monitor", out createdNew);
             try
             {
-                if (ret)
+                if (createdNew)
                 {
                     RegisterUnhandledExceptions();
                     CompanySolution = new CompanySolutionInfo();
@@ -71,32 +71,32 @@ namespace Brarenix.Musketeer.AxtraxWatchdog
         {
             try
             {
-                RunInfo rf = new RunInfo();
+                RunInfo runInfo = new RunInfo();
                 try
                 {
                     // If the server cannot be reached, the default RunInfo is kept with its
                     // language set to English (USA). Any later failure is swallowed, so startup
                     // goes on with the thread's existing culture.
-                    rf = ServiceConsumptionObject.PoolingServiceHandling.Instance._service.GetRun();
+                    runInfo = ServiceConsumptionObject.PoolingServiceHandling.Instance._service.GetRun();
                 }
                 catch
                 {
-                    rf.iLanguage = eLanguage.EnglishUSA;
+                    runInfo.iLanguage = eLanguage.EnglishUSA;
                 }
 
-                TranslateWatcdog(rf.Culture, rf.NeitralCulture);
+                TranslateWatcdog(runInfo.Culture, runInfo.NeitralCulture);
             }
             catch
             {
             }
         }
         
-        public static void TranslateWatcdog(string iCulture, string iNeitralCulture)
+        public static void TranslateWatcdog(string culture, string neutralCulture)
         {
-            CurrentCulture = new CultureInfo(iCulture);
+            CurrentCulture = new CultureInfo(culture);
             // Only the calling thread is changed.
             Thread.CurrentThread.CurrentCulture = CurrentCulture;
-            CurrentUiCulture = new CultureInfo(iNeitralCulture);
+            CurrentUiCulture = new CultureInfo(neutralCulture);
             Thread.CurrentThread.CurrentUICulture = CurrentUiCulture;
         }
     }

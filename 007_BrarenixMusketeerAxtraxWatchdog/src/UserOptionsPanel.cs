@@ -8,7 +8,7 @@ using ACEntities = Brarenix.Musketeer.Shared.ACEntities;
 using Brarenix.Musketeer.Shared.BrarenixSystemEventArgs;
 using Brarenix.Musketeer.Shared.ACEntities.Extentions;
 using ServiceConsumptionObject;
-using Register = Brarenix.Musketeer.AxtraxWatchdog.Properties.Resources;
+using Resources = Brarenix.Musketeer.AxtraxWatchdog.Properties.Resources;
 using Strings = Brarenix.Musketeer.Shared.SharedResources.Resources.Strings;
 
 namespace Brarenix.Musketeer.AxtraxWatchdog
@@ -93,11 +93,11 @@ namespace Brarenix.Musketeer.AxtraxWatchdog
 
         protected override void GetSettings(Dictionary<string, string> dct)
         {
-            string req = GetValue(dct, "StaticIP", "");
-            ipaStaticIP.Text = req;
+            string staticIP = GetValue(dct, "StaticIP", "");
+            ipaStaticIP.Text = staticIP;
             // If this changes Checked, it raises chkStaticIP_CheckedChanged, which also enables
             // Save.
-            chkStaticIP.Checked = (!string.IsNullOrEmpty(req));
+            chkStaticIP.Checked = (!string.IsNullOrEmpty(staticIP));
         }
 
         /// <summary>
@@ -137,7 +137,7 @@ namespace Brarenix.Musketeer.AxtraxWatchdog
                     Invoke(new Action<bool>(SetEmailStatus), success);
                 else
                 {
-                    btnTest.Image = success ? Register.SMTP_OK : Register.SMTP_FAIL;
+                    btnTest.Image = success ? Resources.SMTP_OK : Resources.SMTP_FAIL;
                     lblTest.Text = success ? Strings.strSuccess : Strings.strFailed;
                     btnTest.Enabled = true;
                     progressBarTest.Visible = false;
