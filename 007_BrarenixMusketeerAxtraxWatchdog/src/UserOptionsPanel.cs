@@ -200,7 +200,6 @@ namespace Brarenix.Musketeer.AxtraxWatchdog
         {
             try
             {
-                var tempClient = MailHelper.SmtpClientInfo;
                 var emailConfig = new EmailSettingsInfo
                 {
                     SmtpUserName = client.SmtpUserName,
@@ -231,7 +230,7 @@ namespace Brarenix.Musketeer.AxtraxWatchdog
                 {
                     try
                     {
-                        var savedSettings = ((IUserSettingsService)PoolingServiceHandling.Instance._service)?.GetUserSettingsByName("SmtpSettings");
+                        ((IUserSettingsService)PoolingServiceHandling.Instance._service)?.GetUserSettingsByName("SmtpSettings");
                         MailHelper.SetSmtpClientConfig(emailConfig);
                     }
                     catch (Exception ex)
