@@ -116,7 +116,7 @@ namespace Brarenix.Musketeer.AxtraxWatchdog
                 ShowMessage(new MessageEventArgs(now == ServerConnection.Offline ? Strings.strServerNotConnected : Strings.strServerConnected));
                 if (now != ServerConnection.Offline)
                 {
-                    userOptionsPanel.TimeKeeper = PoolingServiceHandling.Instance._service as ITimeKeeper;
+                    userOptionsPanel.TimeKeeper = PoolingServiceHandling.Instance._service;
                     userOptionsPanel.InitSMTPHelper();
                 }
             }
@@ -233,7 +233,7 @@ namespace Brarenix.Musketeer.AxtraxWatchdog
                 {
                     try
                     {
-                        ((IServerStatusOperations)PoolingServiceHandling.Instance._service).ShowThatAlive();
+                        PoolingServiceHandling.Instance._service.ShowThatAlive();
                         return true;
                     }
                     catch (Exception)

@@ -220,7 +220,7 @@ namespace Brarenix.Musketeer.AxtraxWatchdog
                 {
                     // No null check on the service here; a null service throws, is logged, and
                     // leaves success false.
-                    success = ((IUserSettingsService)PoolingServiceHandling.Instance._service).SetUserSetting(userSettings);
+                    success = PoolingServiceHandling.Instance._service.SetUserSetting(userSettings);
                 }
                 catch (Exception ex)
                 {
