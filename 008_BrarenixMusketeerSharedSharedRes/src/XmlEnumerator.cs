@@ -8,8 +8,8 @@ using Brarenix.Musketeer.Shared.CommonHelpers;
 
 namespace Brarenix.Musketeer.Shared.SharedResources {
     public sealed class XmlEnumerator {
-        // The default namespace in which we search for the Xml resource
-        const string DEFAULT_NAMESPACE = "Brarenix.Musketeer.Shared.SharedResources.Resources.XmlEnumerator.xml";
+        // The manifest name of the default Xml resource
+        const string DEFAULT_RESOURCE_NAME = "Brarenix.Musketeer.Shared.SharedResources.Resources.XmlEnumerator.xml";
         // The name of the elements in the enumerator (in seperated file)
         const string ENUMERATOR = "enumerator";
         // Use by the GUI to get the combobox enumerator
@@ -29,13 +29,13 @@ namespace Brarenix.Musketeer.Shared.SharedResources {
         /// </summary>
         /// <param name="enumName"></param>
         public XmlEnumerator(string enumName)
-            : this(DEFAULT_NAMESPACE, enumName){ }
+            : this(DEFAULT_RESOURCE_NAME, enumName){ }
         /// <summary>
-        /// Constructor from namespace and enumerator name, loads from computer resource
+        /// Constructor from resource name and enumerator name, loads from computer resource
         /// </summary>
-        /// <param name="enumNamespace">Namespace to search in</param>
+        /// <param name="resourceName">Resource name to load from</param>
         /// <param name="enumName">Enum to search for</param>
-        public XmlEnumerator(string enumNamespace, string enumName) {
+        public XmlEnumerator(string resourceName, string enumName) {
             // If already exist, use it !
             if (dctSwap.ContainsKey(enumName)) {
                 // Reuses the cached list object itself, so all instances for the same name see one
@@ -46,7 +46,7 @@ namespace Brarenix.Musketeer.Shared.SharedResources {
                 if (currentAssembly != null){
                     // Returns null when no resource has this name. Create then fails inside its
                     // own catch and caches an empty list for the name.
-                    Stream stream = currentAssembly.GetManifestResourceStream(enumNamespace);
+                    Stream stream = currentAssembly.GetManifestResourceStream(resourceName);
                     try{
                         // Create data
                         Create(stream, enumName);
@@ -99,7 +99,7 @@ namespace Brarenix.Musketeer.Shared.SharedResources {
             try{
                 Assembly currentAssembly = Assembly.GetAssembly(typeof(XmlEnumerator));
                 if (currentAssembly != null){
-                    var stream = currentAssembly.GetManifestResourceStream(DEFAULT_NAMESPACE);
+                    var stream = currentAssembly.GetManifestResourceStream(DEFAULT_RESOURCE_NAME);
                     if (stream != null){
                         try{
                             // Entries are looked up as "xml" plus the type's short name, so an
