@@ -285,9 +285,9 @@ namespace Brarenix.Musketeer.Server.ACDAL
         {
             if (employees == null || !employees.Any())
                 return;
-            foreach (var thousand in employees.Partition(500))
+            foreach (var batch in employees.Partition(500))
             {
-                var ids = thousand.Select(emp => emp.ID).ToArray();
+                var ids = batch.Select(emp => emp.ID).ToArray();
                 var aopens = BaseDB<AutoOpenDB>.Instance.GetAutoOpenByEmployees(ids);
                 IEnumerable<CardInfo> cards = null;
                 if (FillCards)
@@ -297,7 +297,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
                 if (FillFields)
                     employeeUseFields = BaseDB<EmployeeUserFieldDB>.Instance.GetEmployeeUserFieldByUserIds(ids);
 
-                foreach (var emp in thousand)
+                foreach (var emp in batch)
                 {
                     emp.AutoOpen = aopens.Where(a => a.ID == emp.ID).FirstOrDefault();
                     if (FillCards && cards != null && cards.Any())
@@ -501,10 +501,10 @@ namespace Brarenix.Musketeer.Server.ACDAL
                 using (var dbCommand = CreateCommand(sqlCmd, dbCon))
                 {
                     dbCommand.Prepare();
-                    foreach (var thousand in ids.Partition(500))
+                    foreach (var batch in ids.Partition(500))
                     {
                         dbCommand.Parameters.Clear();
-                        dbCommand.Parameters.Add(CreateParameter(ParamNames.Ids, string.Join(",", thousand)));
+                        dbCommand.Parameters.Add(CreateParameter(ParamNames.Ids, string.Join(",", batch)));
 
                         using (var dr = dbCommand.ExecuteReader())
                         {
@@ -939,12 +939,12 @@ namespace Brarenix.Musketeer.Server.ACDAL
                         // against this download will be checked against the new generated download.
                         if (massIdDown.Count > 0)
                         {
-                            foreach (var thousand in massIdDown.Partition(500))
+                            foreach (var batch in massIdDown.Partition(500))
                             {
 
                                 string massDownflt = FilterBuilder(
                                                         ColNames.IdMassDownload,
-                                                        String.Join(",", thousand),
+                                                        String.Join(",", batch),
                                                         OperatorsEnum.In);
 
                                 string sqlCmd = CreateDELETEExpr(TableName.tblMassDownload, massDownflt);
@@ -1031,12 +1031,12 @@ namespace Brarenix.Musketeer.Server.ACDAL
                 // against this download will be checked against the new generated download.
                 if (massIdDown.Count > 0)
                 {
-                    foreach (var thousand in massIdDown.Partition(500))
+                    foreach (var batch in massIdDown.Partition(500))
                     {
 
                         string massDownflt = FilterBuilder(
                                                 ColNames.IdMassDownload,
-                                                String.Join(",", thousand),
+                                                String.Join(",", batch),
                                                 OperatorsEnum.In);
 
                         string sqlCmd = CreateDELETEExpr(TableName.tblMassDownload, massDownflt);
@@ -1244,11 +1244,11 @@ namespace Brarenix.Musketeer.Server.ACDAL
                     dbCom.Transaction = transaction;
                     StringBuilder cmd = new StringBuilder();
 
-                    foreach (var thousand in employees.Partition(250)) //Limit for SQL-server, see _BIOSTAR-15290
+                    foreach (var batch in employees.Partition(250)) //Limit for SQL-server, see _BIOSTAR-15290
                     {
                         cmd.Length = 0;
                         int inowcount = 0;
-                        foreach (EmployeeInfo emp in thousand)
+                        foreach (EmployeeInfo emp in batch)
                         {
                             cmd.AppendFormat("{0};", CreateINSERTExpr(TableName.tblEmployees, FillEmployeeToHashTable(emp),true));
                             inowcount++;
@@ -1257,7 +1257,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
                         dbCom.CommandTimeout = MaxDefaultCommandTimeout;
                         int res = dbCom.ExecuteNonQuery();
                         if (res==inowcount)
-                            foreach (EmployeeInfo emp in thousand)
+                            foreach (EmployeeInfo emp in batch)
                                 if (emp.AutoOpen != null)
                                 {
                                     emp.AutoOpen.ID = emp.ID;

@@ -200,9 +200,9 @@ namespace Brarenix.Musketeer.Server.ACDAL
         /// </summary>
         public void InsertHLXDoorRemoteActivationInfos(HLXDoorRemoteActivationInfo[] infos)
         {
-            foreach (HLXDoorRemoteActivationInfo infos1 in infos)
+            foreach (HLXDoorRemoteActivationInfo info in infos)
             {
-                InsertHLXDoorRemoteActivationInfo(infos1);
+                InsertHLXDoorRemoteActivationInfo(info);
             }
         }
 

@@ -219,9 +219,9 @@ namespace Brarenix.Musketeer.Server.ACDAL
 
             const string sql = "ViewOutputPanelByNetwork";
 
-            string flt2 = CreateSELECTExpr(sql, flt);
+            string query = CreateSELECTExpr(sql, flt);
 
-            IDbCommand command = CreateCommand(flt2, currentConnection);
+            IDbCommand command = CreateCommand(query, currentConnection);
 
             List<InOutPanelInfo> lstOutputPanels = new List<InOutPanelInfo>();
             IDataReader dr = null;

@@ -597,11 +597,11 @@ namespace Brarenix.Musketeer.Server.ACDAL
             {
                 // Returns the new ID, or 0 if no row was inserted. The audit message and the
                 // change event are still raised in either case.
-                int e = CreateCommand(exp, cn).ExecuteNonQuery() > 0 ? ((BaseEntityInfo)map).ID : 0;
+                int newId = CreateCommand(exp, cn).ExecuteNonQuery() > 0 ? ((BaseEntityInfo)map).ID : 0;
                 BaseDB<MessagesDB>.Instance.InsertMessageForm(Strings.strInsert, Strings.GetEngByName("strInsert"),
                     Strings.strStatusMap, Strings.GetEngByName("strStatusMap"), ((BaseEntityInfo)map).tDesc, ((BaseEntityInfo)map).tDesc, 0);
                 RaiseEntityChanged(map, EntityAction.Insert, false); //The message is rising for trigger event page
-                return e;
+                return newId;
             }
             finally
             {

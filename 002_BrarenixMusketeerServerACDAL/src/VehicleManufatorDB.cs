@@ -69,13 +69,13 @@ namespace Brarenix.Musketeer.Server.ACDAL
                 if (reader.Read())
                 {
                     VehicleManufactorInfo info = FillVehicleManufactorWithDataReader(reader);
-                    IDbCommand modelCmd1 = CreateCommand(
+                    IDbCommand modelCmd = CreateCommand(
                         CreateSELECTExpr(VehileManufactorNames.ManufactorTableName,
                             VehileManufactorNames.ManufactorVehicleModel,
                             FilterBuilder(VehileManufactorNames.ManufactorVehicleName,
                                             info.ManufactorNameInfo, OperatorsEnum.Equal), "", 0),
                             dbcon1);
-                    modelReader = modelCmd1.ExecuteReader();
+                    modelReader = modelCmd.ExecuteReader();
                     while (modelReader.Read())
                     {
                         models.Add(FillModelsWithDataReader(modelReader));

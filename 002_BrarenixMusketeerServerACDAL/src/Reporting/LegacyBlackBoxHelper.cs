@@ -41,8 +41,8 @@ namespace Brarenix.Musketeer.Server.ACDAL.Reporting
 			// Last name comes first and the trim drops the separator when a name part is empty,
 			// e.g. "Smith,John" or just "John"; the company number is then appended as "Smith,John
 			// #42".
-			string firstName = string.Format("{0},{1}", reportInfo.tLastName, reportInfo.tFirstName).Trim(new char[] { ',', ' ' });
-			reportInfo.tFullName = string.Format("{0} #{1}", firstName, reportInfo.EmpNumCompany).Trim(new char[] { ',', ' ' });
+			string lastFirstName = string.Format("{0},{1}", reportInfo.tLastName, reportInfo.tFirstName).Trim(new char[] { ',', ' ' });
+			reportInfo.tFullName = string.Format("{0} #{1}", lastFirstName, reportInfo.EmpNumCompany).Trim(new char[] { ',', ' ' });
 
 			return reportInfo;
 		}
