@@ -339,7 +339,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
         /// Imports holidays. A name that already exists or a date that is already a holiday is
         /// skipped without error; false only means the free ids ran out.
         /// </summary>
-        public bool InsertHolidayObj(AxTraxHoliday[] list1)
+        public bool InsertHolidayObj(AxTraxHoliday[] holidays)
          {
              IDbConnection cnn = CreateConnection("InsertHolidayObj");
              DateTime now = DateTime.Now; // Fix Date of last year Holidays that are of type Every year
@@ -348,7 +348,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
              {
                  IEnumerable<BasePanelInfo> list = BaseDB<PanelsDB>.Instance.GetPanelsEnabled(true);
                  List<DownloadInfo> lstCommands = new List<DownloadInfo>();
-                 foreach (AxTraxHoliday hol in list1)
+                 foreach (AxTraxHoliday hol in holidays)
                  {
                      if (hol.IdHoliday == 0)
                      {

@@ -125,7 +125,7 @@ namespace Brarenix.Musketeer.Server
         private static IHoliday dbHoliday => HolidayDB.Instance;
         HolidayInfo[] IHoliday.GetHolidays() => dbHoliday.GetHolidays();
         int IHoliday.InsertHoliday(HolidayInfo hol) => dbHoliday.InsertHoliday(hol);
-        bool IHoliday.InsertHolidayObj(AxTraxHoliday[] list1) => dbHoliday.InsertHolidayObj(list1);
+        bool IHoliday.InsertHolidayObj(AxTraxHoliday[] holidays) => dbHoliday.InsertHolidayObj(holidays);
         void IHoliday.UpdateHoliday(HolidayInfo hol) => dbHoliday.UpdateHoliday(hol);
         void IHoliday.DeleteHoliday(int holNum) => dbHoliday.DeleteHoliday(holNum);
         #endregion

@@ -10,7 +10,7 @@ namespace Brarenix.Musketeer.Shared.ACCSInterface
     {
         HolidayInfo[] GetHolidays();
         int InsertHoliday(HolidayInfo hol);
-        bool InsertHolidayObj(AxTraxHoliday[] list1);
+        bool InsertHolidayObj(AxTraxHoliday[] holidays);
         void UpdateHoliday(HolidayInfo hol);
         void DeleteHoliday(int holNum);
     }
