@@ -1917,7 +1917,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
                                           dtStartDate = DateTime.Now
                                       };
                             emp.UserAccGrp.ID = 1000000;
-                            emp.UserDepartment.ID = 10000;
+                            emp.UserDepartment.ID = DepartmentInfo.VISITORS_ID;
                             bNewone = true;
                         }
                         else

@@ -83,7 +83,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
                 // This packs the first four partitions into a byte, mirroring the read side, so
                 // 0x05 round-trips as partitions 0 and 2. It assumes bPartition has at least four
                 // entries.
-                for (int i = 0; i < 4; i++)
+                for (int i = 0; i < HlxZone20Info.PARTITIONS; i++)
                 {
                     if (((HlxZone20Info)zone).bPartition[i])
                     {
