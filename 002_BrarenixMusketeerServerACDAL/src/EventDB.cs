@@ -116,7 +116,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
         /// Returns at most `limit` rows from the network view, newest first. Callers pass a
         /// ready-made WHERE fragment.
         /// </summary>
-        private EventPanelInfo[] GetEvents(string flt, int limit = 5000)
+        private EventPanelInfo[] GetEvents(string flt, int limit = EventPanelInfo.EVENTS_LIMIT)
         {
             var retObj = new List<EventPanelInfo>();
             using (var con = CreateConnection("GetEvents"))
@@ -402,7 +402,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
             return retObj.ToArray();
         }
 
-        public EventPanelInfo[] GetEventsAccess(DateTime dtFrom, DateTime dtTo, int limit = 5000)
+        public EventPanelInfo[] GetEventsAccess(DateTime dtFrom, DateTime dtTo, int limit = EventPanelInfo.EVENTS_LIMIT)
         {
             // The final filter reads ((17..47) OR (6..7) OR (113..115) OR (145..147)) AND
             // dtEventReal >= dtFrom AND dtEventReal <= dtTo. Each piece below opens or closes part
@@ -430,7 +430,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
      
         }
 
-        public EventPanelInfo[] GetEventsAccessByUserID(int idEmpNum, int limit = 5000)
+        public EventPanelInfo[] GetEventsAccessByUserID(int idEmpNum, int limit = EventPanelInfo.EVENTS_LIMIT)
         {
             string flt = BaseDB.FilterBuilder("iEventType", 17, OperatorsEnum.GreaterThanOrEqual);
             // The filter reads ((17..47) OR (145..147)) AND IdEmpNum = idEmpNum.
@@ -444,7 +444,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
             return this.GetEvents(flt, limit);
         }
 
-        public EventPanelInfo[] GetEventsAlarms(DateTime dtFrom, DateTime dtTo, int limit = 5000)
+        public EventPanelInfo[] GetEventsAlarms(DateTime dtFrom, DateTime dtTo, int limit = EventPanelInfo.EVENTS_LIMIT)
         {
             // Alarm events are only type 99, limited to the inclusive date range.
             string flt = FilterBuilder("iEventType", 99, OperatorsEnum.Equal);
@@ -454,7 +454,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
             return this.GetEvents(flt, limit);
         }
 
-        public EventPanelInfo[] GetEventsAll(DateTime dtFrom, DateTime dtTo, int limit = 5000)
+        public EventPanelInfo[] GetEventsAll(DateTime dtFrom, DateTime dtTo, int limit = EventPanelInfo.EVENTS_LIMIT)
         {
             string flt = FilterBuilder("dtEventReal", dtFrom, OperatorsEnum.GreaterThanOrEqual);
             flt = FilterBuilderConcat(flt, "dtEventReal", dtTo, OperatorsEnum.LessThanOrEqual, addParenthesis: false, relation: RelationsEnum.And);
@@ -466,7 +466,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
         /// Each source applies its own limit. With the defaults, up to 3 × 5000 camera rows plus
         /// 5000 terminal rows can be returned.
         /// </summary>
-        public EventPanelInfo[] GetEventsArchive(DateTime dtFrom, DateTime dtTo, int limit = 5000)
+        public EventPanelInfo[] GetEventsArchive(DateTime dtFrom, DateTime dtTo, int limit = EventPanelInfo.EVENTS_LIMIT)
         {
             var allEnts = GetEventsArchiveVallafenDahuaHikVision(dtFrom, dtTo, limit);
             var bioentEnts = GetEventsArchiveBioTerminal(dtFrom, dtTo, limit);
@@ -553,7 +553,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
             return EventPanelInfo.UNKNOWN_DATE;
         }
 
-        public EventPanelInfo[] GetEventsCameras(DateTime dtFrom, DateTime dtTo, int limit = 5000)
+        public EventPanelInfo[] GetEventsCameras(DateTime dtFrom, DateTime dtTo, int limit = EventPanelInfo.EVENTS_LIMIT)
         {
             var retObj = new List<EventPanelInfo>();
             using (var con = CreateConnection("GetEventsCameras"))

@@ -8,12 +8,12 @@ namespace Brarenix.Musketeer.Shared.ACCSInterface
     /// </summary>
     public interface IEvent
     {
-        EventPanelInfo[] GetEventsAccess(DateTime dtFrom, DateTime dtTo, int limit = 5000);
-        EventPanelInfo[] GetEventsAccessByUserID(int idEmpNum, int limit = 5000);
-        EventPanelInfo[] GetEventsAlarms(DateTime dtFrom, DateTime dtTo, int limit = 5000);
-        EventPanelInfo[] GetEventsAll(DateTime dtFrom, DateTime dtTo, int limit = 5000);
-        EventPanelInfo[] GetEventsArchive(DateTime dtFrom, DateTime dtTo, int limit = 5000);
-        EventPanelInfo[] GetEventsCameras(DateTime dtFrom, DateTime dtTo, int limit = 5000);
+        EventPanelInfo[] GetEventsAccess(DateTime dtFrom, DateTime dtTo, int limit = EventPanelInfo.EVENTS_LIMIT);
+        EventPanelInfo[] GetEventsAccessByUserID(int idEmpNum, int limit = EventPanelInfo.EVENTS_LIMIT);
+        EventPanelInfo[] GetEventsAlarms(DateTime dtFrom, DateTime dtTo, int limit = EventPanelInfo.EVENTS_LIMIT);
+        EventPanelInfo[] GetEventsAll(DateTime dtFrom, DateTime dtTo, int limit = EventPanelInfo.EVENTS_LIMIT);
+        EventPanelInfo[] GetEventsArchive(DateTime dtFrom, DateTime dtTo, int limit = EventPanelInfo.EVENTS_LIMIT);
+        EventPanelInfo[] GetEventsCameras(DateTime dtFrom, DateTime dtTo, int limit = EventPanelInfo.EVENTS_LIMIT);
         void UpdateEventAlarm(EventPanelInfo eventPanel);
         void UpdateEventAntipass(EventPanelInfo eventPanel);
         void DeleteEvent(bool bDeleteDate, DateTime dtTo);
