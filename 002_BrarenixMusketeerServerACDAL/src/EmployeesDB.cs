@@ -1356,8 +1356,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
                     foreach (DepartmentInfo dep in lstDepartments)
                     {
                         dep.ID = BaseDB<DepartmentDB>.Instance.InsertDepartment(dep); // use iddepartments from mdb
-                        DepartmentInfo dep1 = dep;
-                        foreach (EmployeeInfo emp in lstEmployees.Where(emp => emp.UserDepartment.tDesc.Equals(dep1.tDesc, StringComparison.CurrentCultureIgnoreCase)))
+                        foreach (EmployeeInfo emp in lstEmployees.Where(emp => emp.UserDepartment.tDesc.Equals(dep.tDesc, StringComparison.CurrentCultureIgnoreCase)))
                             emp.UserDepartment.ID = dep.ID;
                     }
 
@@ -1366,8 +1365,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
                     {
                         int accid = BaseDB<AccGrpDB>.Instance.InsertAccGrp(acc); // use idaccgrps from mdb
                         acc.ID = accid;
-                        AccGrpInfo acc1 = acc;
-                        foreach (EmployeeInfo emp in lstEmployees.Where(emp => emp.UserAccGrp.tDesc.Equals(acc1.tDesc, StringComparison.CurrentCultureIgnoreCase)))
+                        foreach (EmployeeInfo emp in lstEmployees.Where(emp => emp.UserAccGrp.tDesc.Equals(acc.tDesc, StringComparison.CurrentCultureIgnoreCase)))
                             emp.UserAccGrp.ID = accid;
                     }
 
@@ -1375,9 +1373,8 @@ namespace Brarenix.Musketeer.Server.ACDAL
                     foreach (UserCardAndCardGroupInfo grp in lstCardCard)
                     {
                         grp.ID = BaseDB<UserCardAndCardGroupDB>.Instance.InsertUserCardAndCardGroup(grp); // use idaccgrps from mdb
-                        UserCardAndCardGroupInfo grp1 = grp;
-                        foreach (EmployeeInfo emp in lstEmployees.Where(emp => (emp.UserCardAndCardGroup != null) && emp.UserCardAndCardGroup.tDesc.Equals(grp1.tDesc, StringComparison.CurrentCultureIgnoreCase)))
-                            emp.wCardAndCardGroup = (byte)grp1.ID;
+                        foreach (EmployeeInfo emp in lstEmployees.Where(emp => (emp.UserCardAndCardGroup != null) && emp.UserCardAndCardGroup.tDesc.Equals(grp.tDesc, StringComparison.CurrentCultureIgnoreCase)))
+                            emp.wCardAndCardGroup = (byte)grp.ID;
                     }
 
                 RunInfo runInfo = BaseDB<RunDB>.Instance.GetRun();

@@ -1190,8 +1190,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
                             if (idEmp > 0)
                             {
                                 EmployeeInfo _emp= BaseDB<EmployeesDB>.Instance.GetEmployeeByNumber(idEmp,false);
-                                int f = _emp.EmpNumCompany;
-                                if (!(card.IdEmpNum == f))
+                                if (!(card.IdEmpNum == _emp.EmpNumCompany))
                                     return false;
                             }
                             break;
