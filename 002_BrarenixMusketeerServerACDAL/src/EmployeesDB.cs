@@ -1244,7 +1244,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
                     dbCom.Transaction = transaction;
                     StringBuilder cmd = new StringBuilder();
 
-                    foreach (var batch in employees.Partition(250)) //Limit for SQL-server, see _BIOSTAR-15290
+                    foreach (var batch in employees.Partition(250)) //Limit for SQL-server
                     {
                         cmd.Length = 0;
                         int inowcount = 0;
@@ -1320,7 +1320,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
                             BaseDB<MessagesDB>.Instance.InsertMessageForm(Resources.Strings.strInsert, Resources.Strings.GetEngByName("strInsert"), Resources.Strings.strUsers, Resources.Strings.GetEngByName("strUsers"), "", "", 0, "AxTrax", 0, "Server", val, val);
                         }
 
-                        Thread.Sleep(3); //allow sql to update the database, see _BIOSTAR-11233
+                        Thread.Sleep(3); //allow sql to update the database
                     }
                 }
             }
@@ -1471,7 +1471,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
                 if (SlotId > pnl.MaxUsersCards)      //no access in this panel
                     continue;
 
-                lstdw.Add(new DownloadInfo(0, pnl.ID, AC215Commands.eCmdPutUser, employee.ID, SlotId)); //not adding any users for deletion, fix for _BIOSTAR-15362
+                lstdw.Add(new DownloadInfo(0, pnl.ID, AC215Commands.eCmdPutUser, employee.ID, SlotId)); //not adding any users for deletion
             }
             BaseDB<DownloadDB>.Instance.InsertDownload(lstdw.ToArray(), lstdwns, lstpnl);
         }
@@ -1885,7 +1885,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
                 if (files.Length == 0)
                 {
                     RILCommonDebug.DBG("Directory to export visitors is empty. " + path);
-                    return; //no need for error message. Also Bug 4611. Visitor Export. error - "No such file in custom BackUp data"
+                    return; //no need for error message. Visitor Export. error - "No such file in custom BackUp data"
                 }
                 FileInfo visitorsFile = (from f in files orderby f.CreationTime descending select f).First();
                             

@@ -105,7 +105,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
             return result;
         }
 
-        // ENG-16875, MantisID:0003121 - Here we listed all panels to which the reader group is related to and 
+        // Here we listed all panels to which the reader group is related to and 
         // with unique panel ids (A reader group can have many readers related to the same panel) we insert only
         // one download which as part of the download the entire panel readers table is being downloaded to the panel.
         internal void InsertReaderGroupDownload(ReaderPanelInfo[] readpans, int netid, int range)

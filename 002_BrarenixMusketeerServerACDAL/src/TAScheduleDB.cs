@@ -119,10 +119,10 @@ namespace Brarenix.Musketeer.Server.ACDAL
                 {
                     // Cleared before filling so the lists hold exactly the stored rows for this ID
                     // and never add to whatever the new object started with.
-                    schdInfo.arrBreaks.Clear(); // BUGFIX #25505
+                    schdInfo.arrBreaks.Clear();
                     schdInfo.arrBreaks.AddRange(TABreakDB.Instance.GetBreaksBySchedule(schdInfo.ID));
 
-                    schdInfo.arrPayments.Clear(); // BUGFIX #25505
+                    schdInfo.arrPayments.Clear();
                     schdInfo.arrPayments.AddRange(TAPaymentDB.Instance.GetPaymentsBySchedule(schdInfo.ID));
 
                 } 
@@ -174,9 +174,9 @@ namespace Brarenix.Musketeer.Server.ACDAL
 				if (dr.Read())
 				{
 					ret = FillSchedWithDataReader(dr);
-					ret.arrBreaks.Clear(); // BUGFIX #25505
+					ret.arrBreaks.Clear();
 					ret.arrBreaks.AddRange(TABreakDB.Instance.GetBreaksBySchedule(ret.ID));
-					ret.arrPayments.Clear(); // BUGFIX #25505
+					ret.arrPayments.Clear();
 					ret.arrPayments.AddRange(TAPaymentDB.Instance.GetPaymentsBySchedule(ret.ID));
 				}
 			}
