@@ -108,7 +108,7 @@ namespace Brarenix.Musketeer.Shared.ACEntities
             commInfo.GPRSSettings.tPassword = FromByteArr(data, offset + 0x20, 16);
             for (int i = 0; i < 4; i++)
             {
-                commInfo.GPRSSettings.wIp[i] = (byte)data[offset + 0x30 + i];
+                commInfo.GPRSSettings.wIp[i] = data[offset + 0x30 + i];
             }
             // The high byte comes first, so 0x1F and 0x90 give 8080.
             commInfo.GPRSSettings.iServerPort = (data[offset + 0x34] << 8) + data[offset + 0x35];
@@ -262,7 +262,7 @@ namespace Brarenix.Musketeer.Shared.ACEntities
             commInfo.CentralStation.wDaysLineTest = data[offset + 0x15];
             // The minutes byte is at 0x16 and the hours byte at 0x17; the TimeSpan arguments are
             // given as hours, then minutes.
-            commInfo.CentralStation.dtLineTest = new TimeSpan(0, (int)data[offset + 0x17], (int)data[offset + 0x16], 0);
+            commInfo.CentralStation.dtLineTest = new TimeSpan(0, data[offset + 0x17], data[offset + 0x16], 0);
             commInfo.Miscellaneous.eCountryRegion = (eCountryRegion)data[offset + 0x1A];
             // Bits 0, 1 and 2 of this byte select the link type for private reporting, the primary
             // station and the secondary station.

@@ -123,7 +123,7 @@ namespace Brarenix.Musketeer.Shared.ACEntities
                 case eACType.AC225IP_LITE:
                     // Only MDD04 doubles the base count, from 4 to 8; MDD02 and MDIO84 keep 4
                     // here, and MDIO84 is extended after the switch.
-                    short wNumOfInput = (short)(Panel.wIODOBoardExist == eACIODOBoardExist.MDD04 ? (short)8 : (short)4);
+                    short wNumOfInput = Panel.wIODOBoardExist == eACIODOBoardExist.MDD04 ? (short)8 : (short)4;
                     arrInput = new InOutInfo[wNumOfInput];
 
 
@@ -214,7 +214,7 @@ namespace Brarenix.Musketeer.Shared.ACEntities
 
                     // Other panel types start from 4 slots, or 8 with MDD04; slots 1 to 4 are
                     // filled first, and MDD02 or MDD04 fills slots 5 to 8 below.
-                    short wNumOfReaders = (short)(Panel.wIODOBoardExist == eACIODOBoardExist.MDD04 ? (short)8 : (short)4);
+                    short wNumOfReaders = Panel.wIODOBoardExist == eACIODOBoardExist.MDD04 ? (short)8 : (short)4;
                     arrInput = new InOutInfo[wNumOfReaders];
                     iStepPanel = 1;
                     arrInput[iStepPanel - 1] = new InOutInfo
@@ -400,7 +400,7 @@ namespace Brarenix.Musketeer.Shared.ACEntities
                     // at one null entry and is filtered to empty unless MDIO84 adds slots.
                     if (!Panel.bDoublePanel)
                     {
-                        short wNumOfOutput = (short)(Panel.wIODOBoardExist == eACIODOBoardExist.MDD04 ? (short)8 : (short)4);
+                        short wNumOfOutput = Panel.wIODOBoardExist == eACIODOBoardExist.MDD04 ? (short)8 : (short)4;
                         arrOutput = new InOutInfo[wNumOfOutput];
                         // Single panel: i = 2, 4, 6, 8 maps to slots 3, 4, 7, 8, so only the upper
                         // pair of each group of four is a general output.

@@ -39,7 +39,7 @@ namespace ServiceConsumptionObject
         /// </summary>
         public void SetSubsciberType(SubsciberListEnum type)
         {
-            ((IServerStatusOperations)_service).Subscribe(ConsumerName, type, callback);
+            _service.Subscribe(ConsumerName, type, callback);
             subscriberType = type;
             subscribed = true;
         }
@@ -50,7 +50,7 @@ namespace ServiceConsumptionObject
                 return;
             try
             {
-                ((IServerStatusOperations)_service).Subscribe(ConsumerName, subscriberType, callback);
+                _service.Subscribe(ConsumerName, subscriberType, callback);
             }
             catch (Exception)
             {
@@ -66,7 +66,7 @@ namespace ServiceConsumptionObject
                 subscribed = false;
                 try
                 {
-                    ((IServerStatusOperations)_service).Unsubscribe(ConsumerName);
+                    _service.Unsubscribe(ConsumerName);
                 }
                 catch (Exception)
                 {

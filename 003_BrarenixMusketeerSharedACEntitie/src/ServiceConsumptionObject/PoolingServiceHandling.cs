@@ -42,7 +42,7 @@ namespace ServiceConsumptionObject
                 bool now, known = false;
                 try
                 {
-                    known = ((IServerStatusOperations)_service).isLogin(ConsumerName);
+                    known = _service.isLogin(ConsumerName);
                     now = true;
                 }
                 catch
