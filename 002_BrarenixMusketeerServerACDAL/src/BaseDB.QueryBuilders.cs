@@ -308,7 +308,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
                 RILCommonDebug.DBG("DB field name : " + fieldName);
             }
 
-            return (T)(useDefValue && DBNull.Value.Equals(obj) ? (object)defValue : obj);
+            return (T)(useDefValue && DBNull.Value.Equals(obj) ? defValue : obj);
         }
         internal static object GetDataReaderItem(IDataReader dr, string fieldName, object defValue, bool useDefValue, bool checkTableScheme)
         {

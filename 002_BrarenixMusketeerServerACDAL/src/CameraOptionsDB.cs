@@ -24,17 +24,17 @@ namespace Brarenix.Musketeer.Server.ACDAL
         {
             CameraOptionsInfo usr = new CameraOptionsInfo
             {
-                ID = (int)GetDataReaderItem(dr, "IdCameraOption", (object)0, true),
-                bPopupMotion = (bool)GetDataReaderItem(dr, "bPopupMotion", (object)false, true),
-                bCloseByTimer = (bool)GetDataReaderItem(dr, "bCloseByTimer", (object)false, true),
-                bAudioEnabledPC = (bool)GetDataReaderItem(dr, "bAudioEnabledPC", (object)false, true),
-                bLiveVideo = (bool)GetDataReaderItem(dr, "bLiveVideo", (object)false, true),
-                bPopupVallafenRecording = (bool)GetDataReaderItem(dr, "bPopupVallafenRecording", (object)false, true),
-                CameraId = (int)GetDataReaderItem(dr, "CameraId", (object)0, true),
-                dtTimeClose = (DateTime)GetDataReaderItem(dr, "dtTimeClose", (object)default(DateTime), true),
-                tPCName = (string)GetDataReaderItem(dr, "tPCName", (object)string.Empty, true),
-                tAudioDevicePC = (string)GetDataReaderItem(dr, "tAudioDevicePC", (object)string.Empty, true),
-                eCameraType = (eCameraType)((byte)GetDataReaderItem(dr, "eCameraType", (object)(byte)0, true))
+                ID = (int)GetDataReaderItem(dr, "IdCameraOption", 0, true),
+                bPopupMotion = (bool)GetDataReaderItem(dr, "bPopupMotion", false, true),
+                bCloseByTimer = (bool)GetDataReaderItem(dr, "bCloseByTimer", false, true),
+                bAudioEnabledPC = (bool)GetDataReaderItem(dr, "bAudioEnabledPC", false, true),
+                bLiveVideo = (bool)GetDataReaderItem(dr, "bLiveVideo", false, true),
+                bPopupVallafenRecording = (bool)GetDataReaderItem(dr, "bPopupVallafenRecording", false, true),
+                CameraId = (int)GetDataReaderItem(dr, "CameraId", 0, true),
+                dtTimeClose = (DateTime)GetDataReaderItem(dr, "dtTimeClose", default(DateTime), true),
+                tPCName = (string)GetDataReaderItem(dr, "tPCName", string.Empty, true),
+                tAudioDevicePC = (string)GetDataReaderItem(dr, "tAudioDevicePC", string.Empty, true),
+                eCameraType = (eCameraType)((byte)GetDataReaderItem(dr, "eCameraType", (byte)0, true))
             };
             return usr;
         }

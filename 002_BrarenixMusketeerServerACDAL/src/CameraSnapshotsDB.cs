@@ -25,13 +25,13 @@ namespace Brarenix.Musketeer.Server.ACDAL
         {
             CameraSnapshotsInfo snapshots = new CameraSnapshotsInfo
             {
-                ID = Convert.ToInt32(GetDataReaderItem(dr, "IdAutoSnap", (int)0, true)),
+                ID = Convert.ToInt32(GetDataReaderItem(dr, "IdAutoSnap", 0, true)),
                 IdEvent = Convert.ToInt32(((long)GetDataReaderItem(dr, "IdEvent", 0L, true))),
                 IdHlxEvent = Convert.ToInt32(((long)GetDataReaderItem(dr, "IdHlxEvent", 0L, true))),
                 tCompName = GetDataReaderItem(dr, "tCompName", string.Empty, true).ToString(),
                 CameraId = Convert.ToInt32(GetDataReaderItem(dr, "IdCamera", 0, true)),
                 tSnapLocation = GetDataReaderItem(dr, "tSnapLocation", string.Empty, true).ToString(),
-                AccessEventID = Convert.ToInt32(GetDataReaderItem(dr, "IdAccessEvent", (int)0, true)),
+                AccessEventID = Convert.ToInt32(GetDataReaderItem(dr, "IdAccessEvent", 0, true)),
             };
             return snapshots;
         }

@@ -37,7 +37,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
                 eBackgroud = (eCardDesignBackgroud)(int)(byte)GetDataReaderItem(dr, "eBackgroud", eCardDesignBackgroud.BackgroudImage),
                 dWidth = (double)GetDataReaderItem(dr, "dWidth", (double)0),
                 dHeight = (double)GetDataReaderItem(dr, "dHeight", (double)0),
-                cColor = Color.FromArgb((int)(byte)GetDataReaderItem(dr, "bColorA", (byte)255), (int)(byte)GetDataReaderItem(dr, "bColorR", (byte)0), (int)(byte)GetDataReaderItem(dr, "bColorG", (byte)0), (int)(byte)GetDataReaderItem(dr, "bColorB", (byte)0)),
+                cColor = Color.FromArgb((byte)GetDataReaderItem(dr, "bColorA", (byte)255), (byte)GetDataReaderItem(dr, "bColorR", (byte)0), (byte)GetDataReaderItem(dr, "bColorG", (byte)0), (byte)GetDataReaderItem(dr, "bColorB", (byte)0)),
                 imgBytes = (byte[])GetDataReaderItem(dr, "imgPicture", null)
             };
             return dep;

@@ -72,7 +72,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
             // G and B bytes.
             Hashtable hash = new Hashtable();
             AddObj2Hash(hash, "IdCardDesignField", dep.ID);
-            AddObj2Hash(hash, "IdCardDesignClub", (int)dep.IdCardDesignClub);
+            AddObj2Hash(hash, "IdCardDesignClub", dep.IdCardDesignClub);
             AddObj2Hash(hash, "dTop", dep.dTop);
             AddObj2Hash(hash, "dLeft", dep.dLeft);
             AddObj2Hash(hash, "dWidth", dep.dWidth);
@@ -86,14 +86,14 @@ namespace Brarenix.Musketeer.Server.ACDAL
             AddObj2Hash(hash, "bFontItalic", dep.bFontItalic);
             AddObj2Hash(hash, "bFontUnderline", dep.bFontUnderline);
             AddObj2Hash(hash, "bFontStrikeout", dep.bFontStrikeout);
-            AddObj2Hash(hash, "bBackgroundColorA", (byte)dep.cBackgroundColor.A);
-            AddObj2Hash(hash, "bBackgroundColorR", (byte)dep.cBackgroundColor.R);
-            AddObj2Hash(hash, "bBackgroundColorG", (byte)dep.cBackgroundColor.G);
-            AddObj2Hash(hash, "bBackgroundColorB", (byte)dep.cBackgroundColor.B);
-            AddObj2Hash(hash, "bForegroundColorA", (byte)dep.cForegroundColor.A);
-            AddObj2Hash(hash, "bForegroundColorR", (byte)dep.cForegroundColor.R);
-            AddObj2Hash(hash, "bForegroundColorG", (byte)dep.cForegroundColor.G);
-            AddObj2Hash(hash, "bForegroundColorB", (byte)dep.cForegroundColor.B);
+            AddObj2Hash(hash, "bBackgroundColorA", dep.cBackgroundColor.A);
+            AddObj2Hash(hash, "bBackgroundColorR", dep.cBackgroundColor.R);
+            AddObj2Hash(hash, "bBackgroundColorG", dep.cBackgroundColor.G);
+            AddObj2Hash(hash, "bBackgroundColorB", dep.cBackgroundColor.B);
+            AddObj2Hash(hash, "bForegroundColorA", dep.cForegroundColor.A);
+            AddObj2Hash(hash, "bForegroundColorR", dep.cForegroundColor.R);
+            AddObj2Hash(hash, "bForegroundColorG", dep.cForegroundColor.G);
+            AddObj2Hash(hash, "bForegroundColorB", dep.cForegroundColor.B);
             AddObj2Hash(hash, "wSubType", dep.eSubType);
             AddObj2Hash(hash, "tStaticfield", dep.tStaticfield);
             // A picture is written only when it has more than one byte. Otherwise the column is

@@ -28,13 +28,13 @@ namespace Brarenix.Musketeer.Server.ACDAL
             // The column is read as a byte first and then cast to the enum, so the fallback is
             // also given as a boxed byte for the cast to match.
             DTNetworkInfo.wType = (eNetworkType)(byte)GetDataReaderItem(dr, "wType", (byte)eNetworkType.TCPIP);
-            DTNetworkInfo.iPort = (int)GetDataReaderItem(dr, "iPort", (int)20011); 
+            DTNetworkInfo.iPort = (int)GetDataReaderItem(dr, "iPort", 20011); 
             DTNetworkInfo.wIp1 = (byte)GetDataReaderItem(dr, "wIp1", (byte)192);
             DTNetworkInfo.wIp2 = (byte)GetDataReaderItem(dr, "wIp2", (byte)168);
             DTNetworkInfo.wIp3 = (byte)GetDataReaderItem(dr, "wIp3", (byte)1);
             DTNetworkInfo.wIp4 = (byte)GetDataReaderItem(dr, "wIp4", (byte)100);
             DTNetworkInfo.bEnabled = (bool)GetDataReaderItem(dr, "bEnabled", false);
-            DTNetworkInfo.iSpeed = (int)GetDataReaderItem(dr, "iSpeed", (int)20011);
+            DTNetworkInfo.iSpeed = (int)GetDataReaderItem(dr, "iSpeed", 20011);
             DTNetworkInfo.wStatus = (byte)GetDataReaderItem(dr, "wStatus", (byte)0);
             // MACaddress is written by index, so it must already hold at least six entries.
             // Indexes 0 to 5 map to columns MACaddress1 to MACaddress6.

@@ -278,8 +278,8 @@ namespace Brarenix.Musketeer.Server.ACDAL
             // Only the time of day is stored on the track, so the date part is always today's date
             // at read time. IfOnlyDescChange compares these values, so both entities must be read
             // on the same day.
-            entity.dtAvailableFrom = DateTime.Today.Add((entity.IdDTTrack as DTTrackInfo).dtAvailableFrom);
-            entity.dtAvailableUntil = DateTime.Today.Add((entity.IdDTTrack as DTTrackInfo).dtAvailableUntil);
+            entity.dtAvailableFrom = DateTime.Today.Add(entity.IdDTTrack.dtAvailableFrom);
+            entity.dtAvailableUntil = DateTime.Today.Add(entity.IdDTTrack.dtAvailableUntil);
             entity.IsActive = GetDataReaderItemGeneric(dr, "bIsActive", true);
             return entity;
         }

@@ -115,7 +115,7 @@ namespace Brarenix.Musketeer.Server.ACDAL {
 
         public DTPatrollingPlanInfo InsertDTPatrolinPlanWithData(DTPatrollingPlanInfo DTPatrollingPlan)
         {
-            DTPatrollingPlan = (DTPatrollingPlanInfo)InsertReturnEntity<DTPatrollingPlanInfo>(DTPatrollingPlan);
+            DTPatrollingPlan = InsertReturnEntity<DTPatrollingPlanInfo>(DTPatrollingPlan);
 
             if (DTPatrollingPlan.ID > 0)
                 return DTPatrolDataDB.Instance.InsertPatrolPlanData(DTPatrollingPlan);          

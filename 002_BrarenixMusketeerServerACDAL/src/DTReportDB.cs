@@ -43,7 +43,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
             string stSP = reportParams.StoreProcedure;
             IDbCommand cmd = null;
             cmd = CreateCommand(stSP, CommandType.StoredProcedure, conn);
-            foreach (KeyValuePair<string, object> kvp in (Dictionary<string, object>)reportParams.ParamsCollectionSP)
+            foreach (KeyValuePair<string, object> kvp in reportParams.ParamsCollectionSP)
             {
                 cmd.Parameters.Add(CreateParameter(kvp.Key, kvp.Value));
             }

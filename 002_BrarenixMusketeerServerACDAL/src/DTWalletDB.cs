@@ -48,7 +48,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
             }
             foreach (var tag in tagList)
             {
-                oWallet.WalletTagList.Add((DTTagInfo)tag);
+                oWallet.WalletTagList.Add(tag);
             }
 
             // get wallet DT event combinations 
@@ -60,7 +60,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
             }
             foreach (var eventComb in eventCombinationsList)
             {
-                oWallet.WalletCombinationList.Add((DTEventCombinationsInfo)eventComb);
+                oWallet.WalletCombinationList.Add(eventComb);
             }
 
             return oWallet;

@@ -82,14 +82,14 @@ namespace Brarenix.Musketeer.Server.ACDAL
 			{
 				ID = GetDataReaderItemGeneric(dr, DahuaCameraNames.Instance.GetIdName(), 0),
 				tDesc = GetDataReaderItemGeneric(dr, "tCameraDesc", ""),
-				Channel = GetDataReaderItemGeneric(dr, "iChannel", (int)1),
+				Channel = GetDataReaderItemGeneric(dr, "iChannel", 1),
 				SaveSnapshot = GetDataReaderItemGeneric(dr, "bMotionSnapshot", false),
 				IsMotionDetection = GetDataReaderItemGeneric(dr, "bMotionDetector", false),
 				Server = new DahuaServerInfo()
 			};
 			// This placeholder ID is replaced two lines down by the fully loaded server record.
 			cameraInfo.Server.ID = GetDataReaderItemGeneric(dr, "dahuaServerid", 1);
-			cameraInfo.MotionRecordTime = GetDataReaderItemGeneric(dr, "dtRecordMotionTime", (int)120);
+			cameraInfo.MotionRecordTime = GetDataReaderItemGeneric(dr, "dtRecordMotionTime", 120);
 			cameraInfo.IsRecordingMotion = GetDataReaderItemGeneric(dr, "bMotionRecording", false);
 			// Loads the full server by its ID column. When the column is missing, the lookup uses
 			// ID 0.

@@ -31,7 +31,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
 				tDesc: (string)GetDataReaderItem(dr, "tDescDoor", string.Empty),
 				bAnswerStatus: (bool)GetDataReaderItem(dr, "bAnswerStatus", false),
 				bFirstDelay: (bool)GetDataReaderItem(dr, "bFirstDelay", false),
-				DoorStatus: (short)(byte)GetDataReaderItem(dr, "DoorStatus", (byte)0)				                        
+				DoorStatus: (byte)GetDataReaderItem(dr, "DoorStatus", (byte)0)				                        
 				)
 				{
 					// Missing timing columns fall back to offsets from DEFAULT_DATE. For example,

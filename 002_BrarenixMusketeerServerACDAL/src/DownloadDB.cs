@@ -46,7 +46,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
                 IdNetwork = (int)GetDataReaderItem(dr, "IdNetwork", 0),
                 IdRecord = (int)GetDataReaderItem(dr, "IdRecord", 0),
                 iTemp1 = (int)GetDataReaderItem(dr, "iTemp1", 0),
-                iPriority = (int)(short)GetDataReaderItem(dr, "iPriority", (short)0)
+                iPriority = (short)GetDataReaderItem(dr, "iPriority", (short)0)
             };
             return down;
         }
@@ -660,21 +660,21 @@ namespace Brarenix.Musketeer.Server.ACDAL
                 {
                     //set by request id
                     case AC215Commands.CmdOpenConnection: //msgid 100
-                        down.iPriority = (int)mpr.LinkedMessagePriority(eLinkedMessages.LnkMessageOpenSession);
+                        down.iPriority = mpr.LinkedMessagePriority(eLinkedMessages.LnkMessageOpenSession);
                         break;
                     //set same as open connection
                     case AC215Commands.CmdGetCrdNumber: //msgid 90
-                        down.iPriority = (int)mpr.LinkedMessagePriority(eLinkedMessages.LnkMessageGetCrdNum);
+                        down.iPriority = mpr.LinkedMessagePriority(eLinkedMessages.LnkMessageGetCrdNum);
                         break;
                     //set by command id
                     case AC215Commands.CmdRequestFirmwareParameters: //msgid 86
                         // Firmware parameters use the command table on legacy networks and the
                         // get-panel-settings linked message otherwise.
-                        down.iPriority = (int)(GetNetType == eAcNetType.AC ?
-                                    mpr.PriotityByCommand(down.eCommand) : mpr.LinkedMessagePriority(eLinkedMessages.LnkMessageGetPanelSettings));
+                        down.iPriority = GetNetType == eAcNetType.AC ?
+                                    mpr.PriotityByCommand(down.eCommand) : mpr.LinkedMessagePriority(eLinkedMessages.LnkMessageGetPanelSettings);
                         break;
                     default:
-                        down.iPriority = (int)mpr.PriotityByCommand(down.eCommand);
+                        down.iPriority = mpr.PriotityByCommand(down.eCommand);
                         break;
                 }
             }

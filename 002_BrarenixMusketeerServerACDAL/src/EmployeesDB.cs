@@ -104,7 +104,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
                 bEmailNotifications = (bool)GetDataReaderItem(dr, ColNames.bEmailNotifications, false),
                 DualAuthenticationForceTimezone = (byte)GetDataReaderItem(dr, ColNames.DualAuthenticationForceTimezone, (byte)0),
                 DualAuthenticationImmunityTimezone = (byte)GetDataReaderItem(dr, ColNames.DualAuthenticationImmunityTimezone, (byte)0),
-                DualAuthenticationTimezoneIsEnabled = (bool)GetDataReaderItem(dr, ColNames.DualAuthenticationTimezoneIsEnabled, (bool)false),
+                DualAuthenticationTimezoneIsEnabled = (bool)GetDataReaderItem(dr, ColNames.DualAuthenticationTimezoneIsEnabled, false),
 
                 UserDepartment = new DepartmentInfo()
                 {
@@ -1316,7 +1316,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
 
                         if ((empIds.Count % 100) == 0)
                         {
-                            string val = string.Format("{0}/{1} ({2:0.0%})", empIds.Count, i, (double)empIds.Count / (double)i);
+                            string val = string.Format("{0}/{1} ({2:0.0%})", empIds.Count, i, empIds.Count / (double)i);
                             BaseDB<MessagesDB>.Instance.InsertMessageForm(Resources.Strings.strInsert, Resources.Strings.GetEngByName("strInsert"), Resources.Strings.strUsers, Resources.Strings.GetEngByName("strUsers"), "", "", 0, "AxTrax", 0, "Server", val, val);
                         }
 

@@ -42,7 +42,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
                 IdReader = (int)BaseDB.GetDataReaderItem(dr, "IdReader", 0),
                 IdDoor = (int)BaseDB.GetDataReaderItem(dr, "IdDoor", 0),
                 eAlarmHandler = (byte)BaseDB.GetDataReaderItem(dr, "eAlarmHandler", (byte)0),
-                bCameraPopup = (bool)BaseDB.GetDataReaderItem(dr, "bCameraPopup", (bool)false),
+                bCameraPopup = (bool)BaseDB.GetDataReaderItem(dr, "bCameraPopup", false),
                 dtEventUpload = (DateTime)BaseDB.GetDataReaderItem(dr, "dtEventUpload", EventPanelInfo.UNKNOWN_DATE),
                 IdCardSlot = (int)BaseDB.GetDataReaderItem(dr, "IdCardSlot", 0),
                 CameraId = (int)BaseDB.GetDataReaderItem(dr, "CameraId", 0),
@@ -57,7 +57,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
             {
                 // When the smallint is null it reads as Int16.MinValue. That value is not zero, so
                 // it also replaces iSiteCodeInt.
-                short siteCodeSmallInt = (short) BaseDB.GetDataReaderItem(dr, "iSiteCode", (short) Int16.MinValue, true);
+                short siteCodeSmallInt = (short) BaseDB.GetDataReaderItem(dr, "iSiteCode", Int16.MinValue, true);
                 // Zero counts as "not set", so the iSiteCodeInt value read above is kept.
                 if (siteCodeSmallInt != 0)
                 {
@@ -268,7 +268,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
 
                         // Input slots come from a lookup in EventPanelInfo rather than a fixed
                         // offset, because the input sources are not contiguous.
-                        slot = EventPanelInfo.InputSlotByEventSource((int)evnts);
+                        slot = EventPanelInfo.InputSlotByEventSource(evnts);
                         InOutInfo input = InputDB.Instance.GetInputById(slot, pnlId);
                         evnt_pnl.IdInput = input.ID;
                         evnt_pnl.tDesc = input.tDesc;
@@ -301,7 +301,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
                     case eEventLocation.Aux_relay_4_has_been_forced_open:
                     case eEventLocation.Aux_relay_4_has_been_shorted:
 
-                        slot = EventPanelInfo.OutputSlotByEventSource((int)evnts);
+                        slot = EventPanelInfo.OutputSlotByEventSource(evnts);
                         InOutInfo output = OutputDB.Instance.GetOutputById(slot, pnlId);
                         // An ID of 0 or less means no output row exists for this slot on this
                         // panel.
@@ -759,7 +759,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
                             cmd.Parameters["@IdInput"].Value = evnt.IdInput;
                             cmd.Parameters["@IdOutput"].Value = evnt.IdOutput;
                             // Zero ticks are stored as NULL, as in the single-row insert.
-                            cmd.Parameters["@dtEventReal"].Value = (evnt.dtEventReal.Ticks != 0) ? evnt.dtEventReal : (object)DBNull.Value;
+                            cmd.Parameters["@dtEventReal"].Value = (evnt.dtEventReal.Ticks != 0) ? evnt.dtEventReal : DBNull.Value;
                             cmd.Parameters["@iEventType"].Value = evnt.iEventType;
                             cmd.Parameters["@iEventSubType"].Value = evnt.iEventSubType;
                             cmd.Parameters["@iEventSource"].Value = evnt.iEventSource;
@@ -770,7 +770,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
                             cmd.Parameters["@IdDoor"].Value = evnt.IdDoor;
                             cmd.Parameters["@eAlarmHandler"].Value = evnt.eAlarmHandler;
                             cmd.Parameters["@bCameraPopup"].Value = evnt.bCameraPopup;
-                            cmd.Parameters["@dtEventUpload"].Value = (evnt.dtEventUpload.Ticks != 0) ? evnt.dtEventUpload : (object)DBNull.Value;
+                            cmd.Parameters["@dtEventUpload"].Value = (evnt.dtEventUpload.Ticks != 0) ? evnt.dtEventUpload : DBNull.Value;
                             cmd.Parameters["@IdCardSlot"].Value = evnt.IdCardSlot;
                             cmd.Parameters["@iSiteCodeInt"].Value = evnt.iSiteCode;
                             cmd.Parameters["@iCardCode"].Value = evnt.iCardCode;

@@ -119,7 +119,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
 					{
                         // wReader must be between 1 and 10, or the index throws. IdTimeZone is
                         // stored as a 16-bit value and widened to int.
-                        res[((byte)re["wReader"]) - 1].IdTimeZone = (int)(Int16)re["IdTimeZone"];
+                        res[((byte)re["wReader"]) - 1].IdTimeZone = (Int16)re["IdTimeZone"];
                         res[((byte)re["wReader"]) - 1].bSoft = (bool)re["bSoft"];
                     }
                 }

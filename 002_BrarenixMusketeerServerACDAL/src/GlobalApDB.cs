@@ -13,11 +13,11 @@ namespace Brarenix.Musketeer.Server.ACDAL {
         static GlobalApInfo FillDepWithDataReader(IDataReader dr) {
             GlobalApInfo dep = new GlobalApInfo();
 
-            dep.ID = (int)(short)GetDataReaderItem(dr, "IdGlobalAntip", (short)0);
+            dep.ID = (short)GetDataReaderItem(dr, "IdGlobalAntip", (short)0);
             dep.tDesc = (string)GetDataReaderItem(dr, "tAntipDesc", string.Empty);
-            dep.IdTimeZone = (int)(short)GetDataReaderItem(dr, "IdTimeZone", (short)0);
+            dep.IdTimeZone = (short)GetDataReaderItem(dr, "IdTimeZone", (short)0);
             dep.bSoft = (bool)GetDataReaderItem(dr, "bSoft", false);
-            dep.IdAccessArea = (int)GetDataReaderItem(dr, "IdAccessArea", (int)0);
+            dep.IdAccessArea = (int)GetDataReaderItem(dr, "IdAccessArea", 0);
             return dep;
         }
 

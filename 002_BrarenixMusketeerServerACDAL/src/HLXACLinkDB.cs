@@ -26,13 +26,13 @@ namespace Brarenix.Musketeer.Server.ACDAL
         {
             var res = new HLXACLinkInfo
             {
-                ID = (int)GetDataReaderItem(dr, "IdHLXACLink", (int)0),
-                PanelId = (int)GetDataReaderItem(dr, "PanelId", (int)0, true),
-                HLXPanelId = (int)GetDataReaderItem(dr, "HlxPanelId", (int)0),
+                ID = (int)GetDataReaderItem(dr, "IdHLXACLink", 0),
+                PanelId = (int)GetDataReaderItem(dr, "PanelId", 0, true),
+                HLXPanelId = (int)GetDataReaderItem(dr, "HlxPanelId", 0),
                 eHlxEventTypeLink = (eHlxEventType)(Int16)GetDataReaderItem(dr, "eHlxEventTypeLink", (Int16)0),
                 eHLXACLinkDestinType = (eHLXACLinkDestinationType)(Int16)GetDataReaderItem(dr, "eHLXACLinkDestinType", (Int16)0),
-                DestinationId = (int)GetDataReaderItem(dr, "DestinationId", (int)0),
-                DestinationSubId = (int)GetDataReaderItem(dr, "DestinationSubId", (int)0), 
+                DestinationId = (int)GetDataReaderItem(dr, "DestinationId", 0),
+                DestinationSubId = (int)GetDataReaderItem(dr, "DestinationSubId", 0), 
                 eCameraPopupOption = (eCameraPopupOption)(Int16)GetDataReaderItem(dr, "eCameraPopupOption", (Int16)0),
                 eCameraCloseWindow = (eCameraCloseWindow)(Int16)GetDataReaderItem(dr, "eCameraCloseWindow", (Int16)0),
                 dtCameraTimeClose = (DateTime)GetDataReaderItem(dr, "dtCameraTimeClose", BaseEntityInfo.DEFAULT_DATE),
@@ -42,11 +42,11 @@ namespace Brarenix.Musketeer.Server.ACDAL
                 tDesc = (string)GetDataReaderItem(dr, "tEventDesc", ""),
                 dtTime = (DateTime)GetDataReaderItem(dr, "dtTime", BaseEntityInfo.DEFAULT_DATE),
                 bEnabled = (bool)GetDataReaderItem(dr, "bEnabled", false),
-                IdTimeZone = (int)GetDataReaderItem(dr, "IdTimezone", (int)0),
-                NetworkId = (int)GetDataReaderItem(dr, "IdNetwork", (int)0, true),
+                IdTimeZone = (int)GetDataReaderItem(dr, "IdTimezone", 0),
+                NetworkId = (int)GetDataReaderItem(dr, "IdNetwork", 0, true),
                 dtVallafenRecording = (DateTime)GetDataReaderItem(dr, "dtVallafenRecording", BaseEntityInfo.DEFAULT_DATE.AddSeconds(10)),
                 eHLXLinkDestinType = (eHLXLinkDestinationType)(Int16)GetDataReaderItem(dr, "eHLXLinkDestinType", (Int16)0),
-                ServerVallafenId = (int)GetDataReaderItem(dr, "ServerVallafenId", (int)0, true),
+                ServerVallafenId = (int)GetDataReaderItem(dr, "ServerVallafenId", 0, true),
                 eCameraType = (eCameraType)(byte)GetDataReaderItem(dr, "eCameraType", (byte)0)
             };
 

@@ -28,7 +28,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
                 PanelId = (int)GetDataReaderItem(dr, HlxAutoArmingInfo.COLUMN_PANELID, 0),
                 eArmMode = (eArmMode)(byte)GetDataReaderItem(dr, HlxAutoArmingInfo.COLUMN_eArmMode, byte.MinValue),
                 dtArmTime = (DateTime)GetDataReaderItem(dr, HlxAutoArmingInfo.COLUMN_dtArmTime, BaseEntityInfo.DEFAULT_DATE),
-                iArmDuration = (int)(short)GetDataReaderItem(dr, HlxAutoArmingInfo.COLUMN_iArmDuration, (short)0)
+                iArmDuration = (short)GetDataReaderItem(dr, HlxAutoArmingInfo.COLUMN_iArmDuration, (short)0)
             };
             return tInfo;
         }

@@ -18,7 +18,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
             HlxDestinationInfo idb = new HlxDestinationInfo
             {
                 ID = (int)GetDataReaderItem(dr, "IdInterlink", 0, true),
-                iHlxID = (int)(short)GetDataReaderItem(dr, "iHlxID", (short)-1, true),
+                iHlxID = (short)GetDataReaderItem(dr, "iHlxID", (short)-1, true),
                 Action = (eRemoteActivationType)(byte)GetDataReaderItem(dr, "Action", (byte)eRemoteActivationType.NoAction, true)
             };
             return idb;

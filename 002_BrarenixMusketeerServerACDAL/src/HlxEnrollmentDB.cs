@@ -26,7 +26,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
             
             ret.bDetectorState = (Boolean)GetDataReaderItem(dr, "bDetectorState", false);
 
-            ret.ID = (int)GetDataReaderItem(dr, "PanelId", (int)0);
+            ret.ID = (int)GetDataReaderItem(dr, "PanelId", 0);
             
             return ret;
         }
@@ -44,9 +44,9 @@ namespace Brarenix.Musketeer.Server.ACDAL
         static HlxRFIDInfo FillRFIDWithDataReader(IDataReader dr)
         {
             HlxRFIDInfo ret = new HlxRFIDInfo();
-            ret.PanelId = (int)GetDataReaderItem(dr, "PanelId", (int)0);
+            ret.PanelId = (int)GetDataReaderItem(dr, "PanelId", 0);
             ret.ID = (int)(long)GetDataReaderItem(dr, "RFIDid", (long)0);
-            ret.iRFID = (int)GetDataReaderItem(dr, "iRFID", (int)0);
+            ret.iRFID = (int)GetDataReaderItem(dr, "iRFID", 0);
             return ret;
         }
 
@@ -65,9 +65,9 @@ namespace Brarenix.Musketeer.Server.ACDAL
         static DetectorInfo FillDetectorWithDataReader(IDataReader dr)
         {
             DetectorInfo ret = new DetectorInfo();
-            ret.PanelId = (int)GetDataReaderItem(dr, "PanelId", (int)0);
+            ret.PanelId = (int)GetDataReaderItem(dr, "PanelId", 0);
             ret.ID = (int)(long)GetDataReaderItem(dr, "RFIDid", (long)0);
-            ret.iRFID = (int)GetDataReaderItem(dr, "iRFID", (int)0);
+            ret.iRFID = (int)GetDataReaderItem(dr, "iRFID", 0);
             ret.eDetectorType = (eDetectorType)(byte)GetDataReaderItem(dr, "eDetectorType", (byte)eDetectorType.None);
             return ret;
         }
@@ -88,9 +88,9 @@ namespace Brarenix.Musketeer.Server.ACDAL
         static RemoteControlInfo FillRemoteControlWithDataReader(IDataReader dr)
         {
             RemoteControlInfo ret = new RemoteControlInfo();
-            ret.PanelId = (int)GetDataReaderItem(dr, "PanelId", (int)0);
+            ret.PanelId = (int)GetDataReaderItem(dr, "PanelId", 0);
             ret.ID = (int)(long)GetDataReaderItem(dr, "RFIDid", (long)0);
-            ret.iRFID = (int)GetDataReaderItem(dr, "iRFID", (int)0);
+            ret.iRFID = (int)GetDataReaderItem(dr, "iRFID", 0);
             ret.ePanicButton = (eRemoteFunction)(int)(byte)GetDataReaderItem(dr, "ePanicButton", (byte)eRemoteFunction.Default);
             ret.eOffButton = (eRemoteFunction)(int)(byte)GetDataReaderItem(dr, "eOffButton", (byte)eRemoteFunction.Default);
             ret.eOnButton = (eRemoteFunction)(int)(byte)GetDataReaderItem(dr, "eOnButton", (byte)eRemoteFunction.Default);
@@ -163,19 +163,19 @@ namespace Brarenix.Musketeer.Server.ACDAL
                     switch ((RFIDType)(byte)GetDataReaderItem(dr, "RFIDtype", (byte)0))
                     {
                         case RFIDType.Detector:
-                            info.Detectors[(int)(byte)GetDataReaderItem(dr, "RFIDnum", (byte)0)] = FillDetectorWithDataReader(dr);
+                            info.Detectors[(byte)GetDataReaderItem(dr, "RFIDnum", (byte)0)] = FillDetectorWithDataReader(dr);
                             break;
                         case RFIDType.RemoteControl:
-                            info.RemoteControls[(int)(byte)GetDataReaderItem(dr, "RFIDnum", (byte)0)] = FillRemoteControlWithDataReader(dr);
+                            info.RemoteControls[(byte)GetDataReaderItem(dr, "RFIDnum", (byte)0)] = FillRemoteControlWithDataReader(dr);
                             break;
                         case RFIDType.RemoteKeypad:
-                            info.RemoteKeypad[(int)(byte)GetDataReaderItem(dr, "RFIDnum", (byte)0)] = FillRFIDWithDataReader(dr);
+                            info.RemoteKeypad[(byte)GetDataReaderItem(dr, "RFIDnum", (byte)0)] = FillRFIDWithDataReader(dr);
                             break;
                         case RFIDType.Repeater:
-                            info.Repeaters[(int)(byte)GetDataReaderItem(dr, "RFIDnum", (byte)0)] = FillRFIDWithDataReader(dr);
+                            info.Repeaters[(byte)GetDataReaderItem(dr, "RFIDnum", (byte)0)] = FillRFIDWithDataReader(dr);
                             break;
                         case RFIDType.WireSirens:
-                            info.WireSirens[(int)(byte)GetDataReaderItem(dr, "RFIDnum", (byte)0)] = FillRFIDWithDataReader(dr);
+                            info.WireSirens[(byte)GetDataReaderItem(dr, "RFIDnum", (byte)0)] = FillRFIDWithDataReader(dr);
                             break;
                     }
                 }

@@ -15,13 +15,13 @@ namespace Brarenix.Musketeer.Server.ACDAL
         static HlxEventInfo FillHlxEventWithDataReader(IDataReader dr)
         {
             HlxEventInfo ret = new HlxEventInfo();
-            ret.ID = (int)GetDataReaderItem(dr, "EventId", (int)0);
-            ret.PanelId = (int)GetDataReaderItem(dr, "PanelId", (int)0);
+            ret.ID = (int)GetDataReaderItem(dr, "EventId", 0);
+            ret.PanelId = (int)GetDataReaderItem(dr, "PanelId", 0);
             ret.tDesc = (string)GetDataReaderItem(dr, "tDesc", "");
             ret.EventType = (eHlxEventType)(int)(byte)GetDataReaderItem(dr, "EventType", (byte)0);
             ret.EventDate = (System.DateTime)GetDataReaderItem(dr, "EventDate", new System.DateTime());
             ret.EventReporter = (byte)GetDataReaderItem(dr, "EventReporter", (byte)0);
-            ret.EventNum = (int)GetDataReaderItem(dr, "EventNum", (int)0);
+            ret.EventNum = (int)GetDataReaderItem(dr, "EventNum", 0);
             ret.EventSaved = (DateTime)GetDataReaderItem(dr, "EventSaved", new DateTime());
             return ret;
         }

@@ -41,8 +41,8 @@ namespace Brarenix.Musketeer.Server.ACDAL
 
         case eHLXPanelType.HLX40:
           info = new HlxGeneralSecurityInfo();
-          (info as HlxGeneralSecurityInfo).bRestartExit = (bool)GetDataReaderItem(dr, "bRestartExit", true);
-          (info as HlxGeneralSecurityInfo).bUnvacatedPremises = (bool)GetDataReaderItem(dr, "bUnvacatedPremises", false);
+          info.bRestartExit = (bool)GetDataReaderItem(dr, "bRestartExit", true);
+          info.bUnvacatedPremises = (bool)GetDataReaderItem(dr, "bUnvacatedPremises", false);
 
           break;
       }

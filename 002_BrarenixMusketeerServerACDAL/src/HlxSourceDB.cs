@@ -17,7 +17,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
             HlxSourceInfo idb = new HlxSourceInfo
             {
                 ID = (int)GetDataReaderItem(dr, "IdInterlink", 0, true),
-                iHlxID = (int)(short)GetDataReaderItem(dr, "iHlxID", (short)-1, true),
+                iHlxID = (short)GetDataReaderItem(dr, "iHlxID", (short)-1, true),
                 eEvent = (eHlxEventType)(byte)GetDataReaderItem(dr, "eEvent", (byte)eHlxEventType.NotUsed, true)
             };
             return idb;

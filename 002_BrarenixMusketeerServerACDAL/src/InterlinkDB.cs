@@ -29,7 +29,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
         {
             var item = new InterlinkInfo
                 {
-                    ID = (int)GetDataReaderItem(dr, "IdInterlink", (int)0, true),
+                    ID = (int)GetDataReaderItem(dr, "IdInterlink", 0, true),
                     bAlarm = (bool)GetDataReaderItem(dr, "bAlarm", false, true),
                     tDesc = (string)GetDataReaderItem(dr, "tDescInterlink", string.Empty, true),
                     eSourceType = (eInterlinkSource) (byte) GetDataReaderItem(dr, "eSourceType", (byte) 0, true),

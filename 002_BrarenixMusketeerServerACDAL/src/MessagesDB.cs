@@ -38,7 +38,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
                 tDetails = (string)GetDataReaderItem(dr, "tDetails", string.Empty, true),
                 tDetailsEng = (string)GetDataReaderItem(dr, "tDetailsEng", string.Empty, true),
                 tLocation = (string)GetDataReaderItem(dr, "tLocation", string.Empty, true),
-                bIndex = (int)(short)GetDataReaderItem(dr, "bIndex", (short)0, true)
+                bIndex = (short)GetDataReaderItem(dr, "bIndex", (short)0, true)
             };
             return MesInfo;
         }

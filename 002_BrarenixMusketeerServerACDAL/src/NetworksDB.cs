@@ -81,7 +81,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
                 wRetPanel = (byte)GetDataReaderItem(dr, "wRetPanel", (byte)0),
                 wRemoteLan = (byte)GetDataReaderItem(dr, "wRemoteLan", (byte)0),
                 dtConnected = (DateTime)GetDataReaderItem(dr, "dtConnected", new DateTime(0)),
-                SiteID = (int)GetDataReaderItem(dr, "SiteID", (int)1)
+                SiteID = (int)GetDataReaderItem(dr, "SiteID", 1)
             };
 
             // The daylight settings come from a separate query for each row, so loading a list
@@ -159,7 +159,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
                 bEnabled = (bool)GetDataReaderItem(dr, "bEnabled", false),
                 iPort = (int)GetDataReaderItem(dr, "iPort", int.MinValue),
                 dtConnected = (DateTime)GetDataReaderItem(dr, "dtConnected", new DateTime(0)),
-                SiteID = (int)GetDataReaderItem(dr, "SiteID", (int)1),
+                SiteID = (int)GetDataReaderItem(dr, "SiteID", 1),
                 wType = eNetworkType.TCPIP,
             };
 

@@ -111,7 +111,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
             return new AccReaderTZInfo()
             {
                 IdReader = (int)BaseDB.GetDataReaderItem(dr, "IdReader", 0),
-                IdTimeZone = (int)(byte)BaseDB.GetDataReaderItem(dr, "IdTimeZone", (byte)TimeZoneType.ACCESS_GROUPS)
+                IdTimeZone = (byte)BaseDB.GetDataReaderItem(dr, "IdTimeZone", (byte)TimeZoneType.ACCESS_GROUPS)
             };
         }
 
@@ -119,7 +119,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
         {
             return new AccGrpInfo() 
             {
-                ID = (int)(Int16)BaseDB.GetDataReaderItem(dr, "iAGNum", (Int16)0), 
+                ID = (Int16)BaseDB.GetDataReaderItem(dr, "iAGNum", (Int16)0), 
                 tDesc=((string)BaseDB.GetDataReaderItem(dr, "tAGDes", string.Empty)).Trim(), 
                 bEnabled=true 
             };
@@ -129,8 +129,8 @@ namespace Brarenix.Musketeer.Server.ACDAL
         {
             var tmp = new PanelInfo()
             {
-                IdNetwork = (int)(Int16)BaseDB.GetDataReaderItem(dr, "IdNetwork", (Int16)0), 
-                ID = (int)(Int16)BaseDB.GetDataReaderItem(dr, "IDPanel", (Int16)0), 
+                IdNetwork = (Int16)BaseDB.GetDataReaderItem(dr, "IdNetwork", (Int16)0), 
+                ID = (Int16)BaseDB.GetDataReaderItem(dr, "IDPanel", (Int16)0), 
                 tDesc = ((string)BaseDB.GetDataReaderItem(dr, "tDescPanel", string.Empty)).Trim(), 
                 bDoublePanel=((byte)BaseDB.GetDataReaderItem(dr, "wType", (byte)1) == 2), 
                 bAnalog = (bool)BaseDB.GetDataReaderItem(dr, "bAnalog", false), 
@@ -182,8 +182,8 @@ namespace Brarenix.Musketeer.Server.ACDAL
         {
             var lili = new LinksPanelInfo() 
             {
-                IdPanel = (int)(Int16)BaseDB.GetDataReaderItem(dr, "PanelNum", (Int16)0), 
-                ID = (int)(Int16)(long)BaseDB.GetDataReaderItem(dr, "AutoLink", (Int64)0), 
+                IdPanel = (Int16)BaseDB.GetDataReaderItem(dr, "PanelNum", (Int16)0), 
+                ID = (Int16)(long)BaseDB.GetDataReaderItem(dr, "AutoLink", (Int64)0), 
                 bEnabled = (bool)BaseDB.GetDataReaderItem(dr, "bEnabled", true), 
                 dtTime = (DateTime)BaseDB.GetDataReaderItem(dr, "dtOperTime", default(DateTime)), 
                 eDestinationType = (eDeviceType)(byte)BaseDB.GetDataReaderItem(dr, "bDeviceType", (byte)0), 
@@ -193,7 +193,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
                 iPriority = (byte)(Int16)BaseDB.GetDataReaderItem(dr, "iPriority", (Int16)0), 
                 iReport = (byte)(Int16)BaseDB.GetDataReaderItem(dr, "iReport", (Int16)0), 
                 wSource = (byte)BaseDB.GetDataReaderItem(dr, "bSourse", (byte)eEventType.None), 
-                IdTimeZone = (Int16)BaseDB.GetDataReaderItem(dr, "iTimezone", (Int16)2) + (Int16)1, 
+                IdTimeZone = (Int16)BaseDB.GetDataReaderItem(dr, "iTimezone", (Int16)2) + 1, 
                 tEventDesc = ((string)BaseDB.GetDataReaderItem(dr, "tEventDesc", string.Empty)).Trim(), 
                 bAlarm = (bool)BaseDB.GetDataReaderItem(dr, "bAlarm", true), 
                 wPTZPresetPozition = (byte)BaseDB.GetDataReaderItem(dr, "bPTZPresetPosition", (byte)0) 
@@ -225,7 +225,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
         {
             TimezoneInfo timezone = new TimezoneInfo() 
             {
-                ID = (int)(byte)BaseDB.GetDataReaderItem(dr, "ID", (byte)0), 
+                ID = (byte)BaseDB.GetDataReaderItem(dr, "ID", (byte)0), 
                 tDesc = ((string)BaseDB.GetDataReaderItem(dr, "tDesc", string.Empty)).Trim(), 
             };
             // The column order fixes eDay, which is j + 1. Sunday is 1, Saturday is 7 and the
@@ -267,7 +267,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
             DoorInfo door = new DoorInfo()
             {
                 ID = (int)BaseDB.GetDataReaderItem(dr, "IDDoor", 1),
-                IdPanel = (int)(Int16)BaseDB.GetDataReaderItem(dr, "bPanel", (Int16)1),
+                IdPanel = (Int16)BaseDB.GetDataReaderItem(dr, "bPanel", (Int16)1),
                 wDoorNumber = (byte)BaseDB.GetDataReaderItem(dr, "bDoor", (byte)1),
                 tDesc = ((string)BaseDB.GetDataReaderItem(dr, "tDescription", string.Empty)).Trim(),
                 bFirstDelay = (bool)BaseDB.GetDataReaderItem(dr, "bFirstDelay", false),
@@ -291,9 +291,9 @@ namespace Brarenix.Musketeer.Server.ACDAL
             string bInOut = isinput ? "bInput" : "bOutput";
             InOutPanelInfo outinp = new InOutPanelInfo()
             {
-                IdPanel = (int)(Int16)BaseDB.GetDataReaderItem(dr, "iPanel", (Int16)0),
-                IdInOut = (int)(byte)BaseDB.GetDataReaderItem(dr, bInOut, (byte)0),
-                IdInOutGroup = (int)(byte)BaseDB.GetDataReaderItem(dr, "bGroup", (byte)0)
+                IdPanel = (Int16)BaseDB.GetDataReaderItem(dr, "iPanel", (Int16)0),
+                IdInOut = (byte)BaseDB.GetDataReaderItem(dr, bInOut, (byte)0),
+                IdInOutGroup = (byte)BaseDB.GetDataReaderItem(dr, "bGroup", (byte)0)
             };
             return outinp;
         }
@@ -303,9 +303,9 @@ namespace Brarenix.Musketeer.Server.ACDAL
             GlobalApInfo globalAp =
             new GlobalApInfo()
             {
-                ID = (int)(byte)BaseDB.GetDataReaderItem(dr, "iAntipNum", (byte)0),  //antiPass ID
+                ID = (byte)BaseDB.GetDataReaderItem(dr, "iAntipNum", (byte)0),  //antiPass ID
                 tDesc = ((string)BaseDB.GetDataReaderItem(dr, "tAntipDes", string.Empty)).Trim(),
-                IdTimeZone = (int)(byte)BaseDB.GetDataReaderItem(dr, "IdTimeZone", (byte)0),
+                IdTimeZone = (byte)BaseDB.GetDataReaderItem(dr, "IdTimeZone", (byte)0),
                 bSoft = (byte)BaseDB.GetDataReaderItem(dr, "bSoftHard", (byte)0) == 1,
                 IdAccessArea = (int)BaseDB.GetDataReaderItem(dr, "lAccessArea", 0),
             };
@@ -317,8 +317,8 @@ namespace Brarenix.Musketeer.Server.ACDAL
             InOutInfo output = new InOutInfo()
             {
                 ID = (int)(Int64)BaseDB.GetDataReaderItem(dr, "AutoOutput", (Int64)0),
-                IdPanel = (int)(Int16)BaseDB.GetDataReaderItem(dr, "bPanel", (Int16)0),
-                IdInOut = (int)(byte)BaseDB.GetDataReaderItem(dr, "bOutput", (byte)0),
+                IdPanel = (Int16)BaseDB.GetDataReaderItem(dr, "bPanel", (Int16)0),
+                IdInOut = (byte)BaseDB.GetDataReaderItem(dr, "bOutput", (byte)0),
                 tDesc = ((string)BaseDB.GetDataReaderItem(dr, "tDescOut", string.Empty)).Trim(),
                 eType = (eInputFunction)(byte)BaseDB.GetDataReaderItem(dr, "bGeneralType", (byte)0),
                 eInfType = eInfoType.Output,
@@ -332,8 +332,8 @@ namespace Brarenix.Musketeer.Server.ACDAL
             {
                 ID = (int)(Int64)BaseDB.GetDataReaderItem(dr, "AutoInput", (Int64)0),
                 dtDelay = (DateTime)BaseDB.GetDataReaderItem(dr, "dtDelay", BaseEntityInfo.DEFAULT_DATE),
-                IdPanel = (int)(Int16)BaseDB.GetDataReaderItem(dr, "bPanel", (Int16)0),
-                IdInOut = (int)(byte)BaseDB.GetDataReaderItem(dr, "bInput", (byte)0),
+                IdPanel = (Int16)BaseDB.GetDataReaderItem(dr, "bPanel", (Int16)0),
+                IdInOut = (byte)BaseDB.GetDataReaderItem(dr, "bInput", (byte)0),
                 tDesc = ((string)BaseDB.GetDataReaderItem(dr, "tDescIn", string.Empty)).Trim(),
                 eType = (eInputFunction)(byte)BaseDB.GetDataReaderItem(dr, "bOpenClose", (byte)0),
                 eInfType = eInfoType.Input
@@ -345,7 +345,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
         {
             GroupInfo outgrp = new GroupInfo();
             string bInOut = isinput ? "bInputGroup" : "bOutputGroup";
-            outgrp.ID = (int)(byte)BaseDB.GetDataReaderItem(
+            outgrp.ID = (byte)BaseDB.GetDataReaderItem(
                        dr, bInOut, (byte)0);
             outgrp.tDesc = ((string)BaseDB.GetDataReaderItem(dr, "tDesc",
                     string.Empty)).Trim();
@@ -361,7 +361,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
             // none.
             for (int i = 1; i < 17; i++)
             {
-                int areaID = (int)(Int32)BaseDB.GetDataReaderItem(dr, "lAreaExit" + i.ToString(), 0);
+                int areaID = (Int32)BaseDB.GetDataReaderItem(dr, "lAreaExit" + i.ToString(), 0);
                 if (areaID > 0)
                 {
                     AccAreaReaderInfo aarInfo = new AccAreaReaderInfo()
@@ -372,7 +372,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
                     };
                     lst.Add(aarInfo);
                 }
-                areaID = (int)(Int32)BaseDB.GetDataReaderItem(dr, "lAreaEnter" + i.ToString(), 0);
+                areaID = (Int32)BaseDB.GetDataReaderItem(dr, "lAreaEnter" + i.ToString(), 0);
                 if (areaID > 0)
                 {
                     AccAreaReaderInfo aarInfo = new AccAreaReaderInfo()
@@ -391,7 +391,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
             return new ReaderInfo()
             {
                 ID = (int)BaseDB.GetDataReaderItem(dr, "IDReader", 0),
-                IdPanel = (int)(Int16)BaseDB.GetDataReaderItem(dr, "bPanel", (Int16)0),
+                IdPanel = (Int16)BaseDB.GetDataReaderItem(dr, "bPanel", (Int16)0),
                 IdDoor = (int)BaseDB.GetDataReaderItem(dr, "IDDoor", 0),
                 tDesc = ((string)BaseDB.GetDataReaderItem(dr, "tDescReader", string.Empty)).Trim(),
                 bAntipassSoft = (byte)BaseDB.GetDataReaderItem(dr, "wAntipassTimed", (byte)0) == 1,
@@ -423,12 +423,12 @@ namespace Brarenix.Musketeer.Server.ACDAL
         {
             EmployeeInfo emp = new EmployeeInfo()
             {
-                ID = (int)(Int16)BaseDB.GetDataReaderItem(dr, "iEmployeeNum", (Int16)0),
+                ID = (Int16)BaseDB.GetDataReaderItem(dr, "iEmployeeNum", (Int16)0),
                 tLastName = (string)BaseDB.GetDataReaderItem(dr, "tLastName", string.Empty),
                 tFirstName = (string)BaseDB.GetDataReaderItem(dr, "tFirstName", string.Empty),
                 UserDepartment = new DepartmentInfo()
                 { 
-                    ID = (int)(Int32)BaseDB.GetDataReaderItem(dr, "iDepartmentID", 0), 
+                    ID = (Int32)BaseDB.GetDataReaderItem(dr, "iDepartmentID", 0), 
                     tDesc =""
                 },
                 bAccessDenied = (bool)BaseDB.GetDataReaderItem(dr, "bAccessDenied", false),
@@ -436,13 +436,13 @@ namespace Brarenix.Musketeer.Server.ACDAL
                 bExtended = (bool)BaseDB.GetDataReaderItem(dr, "bExtended", false),
                 bHandicap = (bool)BaseDB.GetDataReaderItem(dr, "bHandicap", false),
                 bValidDate = (bool)BaseDB.GetDataReaderItem(dr, "bValidDate", false),
-                IdOutputsGroup = (int)(byte)BaseDB.GetDataReaderItem(dr, "bOutputGroup", (byte)0),
+                IdOutputsGroup = (byte)BaseDB.GetDataReaderItem(dr, "bOutputGroup", (byte)0),
                 bMasterUser = (bool)BaseDB.GetDataReaderItem(dr, "bMaster", false),
-                iCounter = (int)(Int32)BaseDB.GetDataReaderItem(dr, "lCounter", 1),
-                iVisitorDepartment = (int)(Int32)BaseDB.GetDataReaderItem(dr, "iVisitorDepartment", 1),
-                iVisitorUser = (int)(Int32)BaseDB.GetDataReaderItem(dr, "iVisitorUser", 0),
+                iCounter = (Int32)BaseDB.GetDataReaderItem(dr, "lCounter", 1),
+                iVisitorDepartment = (Int32)BaseDB.GetDataReaderItem(dr, "iVisitorDepartment", 1),
+                iVisitorUser = (Int32)BaseDB.GetDataReaderItem(dr, "iVisitorUser", 0),
                 tVisitorUser = (string)BaseDB.GetDataReaderItem(dr, "tVisitorUser", string.Empty),
-                iVisitorEnableArea = (int)(Int32)BaseDB.GetDataReaderItem(dr, "iVisitorEnableArea", 0),
+                iVisitorEnableArea = (Int32)BaseDB.GetDataReaderItem(dr, "iVisitorEnableArea", 0),
                 bVisitDate = (bool)BaseDB.GetDataReaderItem(dr, "bVisitDate", false),
                 dtVisitDateTime = (DateTime)BaseDB.GetDataReaderItem(dr, "dtVisitDateTime", DateTime.Now),
                 tVisitorSpecialID = (string)BaseDB.GetDataReaderItem(dr, "tVisitorSpecialID", string.Empty),
@@ -464,7 +464,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
                 dtEmpDate = (DateTime)BaseDB.GetDataReaderItem(dr, "dtEmpDate", DateTime.Now),
                 tCodePIN = (string)BaseDB.GetDataReaderItem(dr, "tCodePIN", string.Empty),
                 iAntipassbackImmunity = (bool)BaseDB.GetDataReaderItem(dr, "bAntpImmun", false) ? 2 : 1, //This is a reversed logic: 1 - normal antipass, 2 - antipass immunity
-                UserAccGrp = new AccGrpInfo() { ID = (int)(Int16)BaseDB.GetDataReaderItem(dr, "bAccessGroup", (Int16)1) }
+                UserAccGrp = new AccGrpInfo() { ID = (Int16)BaseDB.GetDataReaderItem(dr, "bAccessGroup", (Int16)1) }
             };
             // Access group 32001 is the one value remapped here; it becomes 1000000, and every
             // other group number passes through unchanged. GetAccessGrp reads only groups strictly
@@ -483,7 +483,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
         {
             DepartmentInfo dept = new DepartmentInfo()
             {
-                ID = (int)(Int32)BaseDB.GetDataReaderItem(dr, "mID", 0),
+                ID = (Int32)BaseDB.GetDataReaderItem(dr, "mID", 0),
                 tDesc = ((string)BaseDB.GetDataReaderItem(dr, "tDepartmentName", string.Empty)).Trim()
             };
             return dept;
@@ -494,8 +494,8 @@ namespace Brarenix.Musketeer.Server.ACDAL
             CardInfo crd = new CardInfo()
             {
                 iCardCode = ulong.Parse((string)BaseDB.GetDataReaderItem(dr, "tCard", "0", false)),
-                iSiteCode = (int)(Int32)BaseDB.GetDataReaderItem(dr, "iSiteCode", Int32.MinValue),
-                IdEmpNum = (int)(Int16)BaseDB.GetDataReaderItem(dr, "iUser", Int16.MinValue),
+                iSiteCode = (Int32)BaseDB.GetDataReaderItem(dr, "iSiteCode", Int32.MinValue),
+                IdEmpNum = (Int16)BaseDB.GetDataReaderItem(dr, "iUser", Int16.MinValue),
                 wStatus = (byte)BaseDB.GetDataReaderItem(dr, "wStatus", (byte)0),
                 eCardType = (byte)((byte)BaseDB.GetDataReaderItem(dr, "bDec", (byte)0) + 1),
                 ID = (int)BaseDB.GetDataReaderItem(dr, "IdRecord", Int32.MinValue)                
@@ -510,9 +510,9 @@ namespace Brarenix.Musketeer.Server.ACDAL
                 iEventType = byte.Parse((string)BaseDB.GetDataReaderItem(dr, "tByte6", "0", false), NumberStyles.HexNumber),
                 iEventSubType = byte.Parse((string)BaseDB.GetDataReaderItem(dr, "tByte7", "0", false), NumberStyles.HexNumber),
                 iEventSource = byte.Parse((string)BaseDB.GetDataReaderItem(dr, "tByte8", "0", false), NumberStyles.HexNumber),
-                IdEmpNum = (int)(Int16)BaseDB.GetDataReaderItem(dr, "iUserNum", (Int16)0),
-                IdCardSlot = (int)(Int16)BaseDB.GetDataReaderItem(dr, "iSlotNum", (Int16)0),
-                IdPanel = (int)(Int16)BaseDB.GetDataReaderItem(dr, "bDoorNumber", (Int16)0),
+                IdEmpNum = (Int16)BaseDB.GetDataReaderItem(dr, "iUserNum", (Int16)0),
+                IdCardSlot = (Int16)BaseDB.GetDataReaderItem(dr, "iSlotNum", (Int16)0),
+                IdPanel = (Int16)BaseDB.GetDataReaderItem(dr, "bDoorNumber", (Int16)0),
                 IdReader = (int)BaseDB.GetDataReaderItem(dr, "iReader", 0),
                 IdDoor = (int)BaseDB.GetDataReaderItem(dr, "iDoor", 0),
                 IdInput = (int)BaseDB.GetDataReaderItem(dr, "iInput", 0),
@@ -527,7 +527,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
         {
             return new VallaFenServerInfo()
             {
-                ID = (int)(Int16)BaseDB.GetDataReaderItem(dr, "iServer", (Int16)0),
+                ID = (Int16)BaseDB.GetDataReaderItem(dr, "iServer", (Int16)0),
                 tDesc = ((string)BaseDB.GetDataReaderItem(dr, "tVallaFenIPAdress", string.Empty)).Trim(),
                 tVallaFenPassword = (string)BaseDB.GetDataReaderItem(dr, "tVallaFenPassword", string.Empty),
                 tVallaFenUserName = (string)BaseDB.GetDataReaderItem(dr, "tVallaFenUserName", string.Empty)
@@ -538,7 +538,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
         {
             return new OperatorInfo()
                        {
-                           ID = (int) (Int16) BaseDB.GetDataReaderItem(dr, "id", (Int16) 0),
+                           ID = (Int16) BaseDB.GetDataReaderItem(dr, "id", (Int16) 0),
                            tDesc = ((string) BaseDB.GetDataReaderItem(dr, "LoginName", string.Empty)).Trim(),
                            Password = (string) BaseDB.GetDataReaderItem(dr, "Password", string.Empty),
                            Config =(eOperatorAuthorized) (byte) BaseDB.GetDataReaderItem(dr, "iConfig", (byte) 0),
@@ -949,7 +949,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
         internal IEnumerable<CardInfo> GetCardsByUserId(int userId)
         {
             IDbConnection oldConnection = CreateOldConnection();
-            string strFilter = BaseDB.FilterBuilder("iUser", (int)userId, OperatorsEnum.Equal);
+            string strFilter = BaseDB.FilterBuilder("iUser", userId, OperatorsEnum.Equal);
             string sqlCmd = BaseDB.CreateSELECTExpr("tblCard", strFilter);
             IDbCommand cmd = CreateCommand(sqlCmd, oldConnection);
             List<CardInfo> lstCards = new List<CardInfo>();
@@ -1116,7 +1116,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
             // Only time zones above 1 are kept, so rows whose time zone is 0 or 1 produce no
             // AccReaderTZInfo. The IdTimeZone fallback in FillAccReaderTZWithDataReader applies
             // only to NULL.
-            strFilter = BaseDB.FilterBuilderConcat(strFilter, "IdTimeZone", (int)1, OperatorsEnum.GreaterThan, false, null, RelationsEnum.And);
+            strFilter = BaseDB.FilterBuilderConcat(strFilter, "IdTimeZone", 1, OperatorsEnum.GreaterThan, false, null, RelationsEnum.And);
             string sqlCmd = BaseDB.CreateSELECTExpr("tblAccessTimeReader", strFilter);
             IDbCommand cmd = CreateCommand(sqlCmd, oldConnection);
             List<AccReaderTZInfo> lstAcctz = new List<AccReaderTZInfo>();
@@ -1147,8 +1147,8 @@ namespace Brarenix.Musketeer.Server.ACDAL
             IDbConnection oldConnection = CreateOldConnection();
             // Bounds are exclusive, so groups 1 and 32001 are left out; see the remap of 32001 in
             // FillEmployeeWithDataReader.
-            string strFilter = BaseDB.FilterBuilder("iAGNum", (int)1, OperatorsEnum.GreaterThan);
-            strFilter = BaseDB.FilterBuilderConcat(strFilter, "iAGNum", (int)32001, OperatorsEnum.LessThan, false, null, RelationsEnum.And);
+            string strFilter = BaseDB.FilterBuilder("iAGNum", 1, OperatorsEnum.GreaterThan);
+            strFilter = BaseDB.FilterBuilderConcat(strFilter, "iAGNum", 32001, OperatorsEnum.LessThan, false, null, RelationsEnum.And);
             string sqlCmd = BaseDB.CreateSELECTExpr("tblAccessGroup", strFilter);
             IDbCommand cmd = CreateCommand(sqlCmd, oldConnection);
             List<AccGrpInfo> lstAccessGroup = new List<AccGrpInfo>();

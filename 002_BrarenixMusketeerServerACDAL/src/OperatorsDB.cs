@@ -25,7 +25,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
 								{
 									Config = (eOperatorAuthorized)(byte) GetDataReaderItem(dr, "Config", (byte) 0),
 									Events = (eOperatorAuthorized)(byte) GetDataReaderItem(dr, "Events", (byte) 0),
-									ID = (Int32)(Int16) GetDataReaderItem(dr, "IdOper", (Int16) 0),
+									ID = (Int16) GetDataReaderItem(dr, "IdOper", (Int16) 0),
 									Networks = (eOperatorAuthorized)(byte) GetDataReaderItem(dr, "Networks", (byte) 0),
 									tDesc = (String) GetDataReaderItem(dr, "LoginName", String.Empty),
 									Operators = (eOperatorAuthorized)(byte) GetDataReaderItem(dr, "Operators", (byte) 0),

@@ -35,7 +35,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
             pan.ID = (int)GetDataReaderItem(dr, "IdFilter", 0);
             // IdPanel comes back from the reader as a short, so it is unboxed as short before
             // widening; unboxing straight to int would throw.
-            pan.IdPanel = (int)(short)GetDataReaderItem(dr, "IdPanel", (short)0);
+            pan.IdPanel = (short)GetDataReaderItem(dr, "IdPanel", (short)0);
             pan.ByteFilter = (byte)GetDataReaderItem(dr, "ByteFilter", (byte)0);
             pan.BitFilter = (byte)GetDataReaderItem(dr, "BitFilter", (byte)0);
             return pan;

@@ -74,7 +74,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
 
             // The column is a 16-bit value, so it is unboxed as Int16 before it is widened to int.
             // Unboxing it directly as int would throw.
-            pnl.iTimeZoneLocation = (int)(Int16)GetDataReaderItem(dr, "iTimeZoneLocation", (Int16)12);
+            pnl.iTimeZoneLocation = (Int16)GetDataReaderItem(dr, "iTimeZoneLocation", (Int16)12);
             pnl.bDayLight = (bool)GetDataReaderItem(dr, "bDayLight", true); ;
 
             pnl.dtCommunicationTimeout = (DateTime)GetDataReaderItem(dr, "dtCommunicationTimeout", BasePanelInfo.DEFAULT_COMMUNICATION_TIMEOUT);
@@ -166,7 +166,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
             pnl.wSounderManual = (byte)GetDataReaderItem(dr, "wSounderManual", (byte)0);
             pnl.tBootloader = (string)GetDataReaderItem(dr, "tBootloader", string.Empty);
             pnl.wUSBAlarmRange = (byte)GetDataReaderItem(dr, "wUSBAlarmRange", (byte)75);
-            pnl.iTimeZoneLocation = (int)(Int16)GetDataReaderItem(dr, "iTimeZoneLocation", (Int16)12);
+            pnl.iTimeZoneLocation = (Int16)GetDataReaderItem(dr, "iTimeZoneLocation", (Int16)12);
             pnl.bDayLight = (bool)GetDataReaderItem(dr, "bDayLight", true);
             pnl.dtCommunicationTimeout = (DateTime)GetDataReaderItem(dr, "dtCommunicationTimeout", BasePanelInfo.DEFAULT_COMMUNICATION_TIMEOUT);
             pnl.lTimespanTicks = (Int64)GetDataReaderItem(dr, "lTimespanTicks", (Int64)0);

@@ -28,7 +28,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
 
         public Brarenix.Musketeer.Shared.ACEntities.ReaderInfo[] GetReaders()
         {
-            return GetReaders((string)null); 
+            return GetReaders(null); 
         }
 
         public int GetReadersNum()
@@ -486,7 +486,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
                 eReader = (byte)GetDataReaderItem(dr, "eReader", (byte)1, true),
                 eReader2 = (byte)GetDataReaderItem(dr, "eReader2", (byte)0, true),
                 eKeypad = (eKeypadType)(byte)GetDataReaderItem(dr, "eKeypad", (byte)0, true),
-                IdTimezone = (int)(byte)GetDataReaderItem(dr, "IdTimezone", (byte)1, true),
+                IdTimezone = (byte)GetDataReaderItem(dr, "IdTimezone", (byte)1, true),
                 IdTimezoneAntipass = (int)GetDataReaderItem(dr, "IdTimezoneAntipass", 1, true),
                 bAntipassSoft = (bool)GetDataReaderItem(dr, "bAntipassSoft", false, true),
                 wStatus = (byte)GetDataReaderItem(dr, "wReaderStatus", (byte)0, true),

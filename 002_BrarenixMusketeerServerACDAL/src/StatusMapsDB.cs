@@ -262,7 +262,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
                 while (dr.Read())
                 {
                     StatusMapInfo map = FillStatusMapWithDataReader(dr);
-                    map.ChildMaps = GetStatusMapsAndDetailsByMapParentID(((BaseEntityInfo)map).ID, getdetails);
+                    map.ChildMaps = GetStatusMapsAndDetailsByMapParentID(map.ID, getdetails);
 
                     ret.Add(map);
                 }
@@ -302,7 +302,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
                     if (!dic.ContainsKey(mapId))
                     {
                         StatusMapInfo map = FillStatusMapWithDataReader(dr);
-                        map.ChildMaps = GetStatusMapsByMapParentIDByOperId(((BaseEntityInfo)map).ID, operID);
+                        map.ChildMaps = GetStatusMapsByMapParentIDByOperId(map.ID, operID);
                         dic.Add(mapId, map);
                     }
                 }
@@ -405,21 +405,21 @@ namespace Brarenix.Musketeer.Server.ACDAL
                             {
                                 // Add throws if two items share an ID. Item IDs come from GetID,
                                 // so duplicates are not expected.
-                                retVal.Add(((BaseEntityInfo)item).ID, (eInOutStatus)BaseDB<InputDB>.Instance.GetInputByDoorId(item.EntityID).wStatus);
+                                retVal.Add(item.ID, (eInOutStatus)BaseDB<InputDB>.Instance.GetInputByDoorId(item.EntityID).wStatus);
                             }
                             else
                             {
-                                retVal.Add(((BaseEntityInfo)item).ID, (eInOutStatus)BaseDB<DoorsDB>.Instance.GetDoorById(item.EntityID).wStatus);
+                                retVal.Add(item.ID, (eInOutStatus)BaseDB<DoorsDB>.Instance.GetDoorById(item.EntityID).wStatus);
                             }
                         }
                         break;
 
                     case eEntityType.SmItemInput:
-                        retVal.Add(((BaseEntityInfo)item).ID, (eInOutStatus)BaseDB<InputDB>.Instance.GetInputById(item.EntityID).wStatus);
+                        retVal.Add(item.ID, (eInOutStatus)BaseDB<InputDB>.Instance.GetInputById(item.EntityID).wStatus);
                         break;
 
                     case eEntityType.SmItemOutput:
-                        retVal.Add(((BaseEntityInfo)item).ID, (eInOutStatus)BaseDB<OutputDB>.Instance.GetOutputById(item.EntityID).wStatus);
+                        retVal.Add(item.ID, (eInOutStatus)BaseDB<OutputDB>.Instance.GetOutputById(item.EntityID).wStatus);
                         break;
                 }
             }
@@ -560,7 +560,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
                     StatusMapInfo[] sub = GetStatusMapsAndDetailsByMapParentID(StatusMapID, true);
                     foreach (StatusMapInfo map in sub)
                     {
-                        StatusMapItemInfo[] items = GetStatusMapItems(((BaseEntityInfo)map).ID, true);
+                        StatusMapItemInfo[] items = GetStatusMapItems(map.ID, true);
                         if (items.Length > 0)
                         {
                             ret.AddRange(items);
@@ -591,15 +591,15 @@ namespace Brarenix.Musketeer.Server.ACDAL
         public int InsertStatusMap(StatusMapInfo map)
         {
             IDbConnection cn = CreateConnection("InsertStatusMap");
-            ((BaseEntityInfo)map).ID = GetFreeIdStatusMap();
+            map.ID = GetFreeIdStatusMap();
             string exp = CreateINSERTExpr("tblStatusMaps", FillStatusMapToHashTable(map));
             try
             {
                 // Returns the new ID, or 0 if no row was inserted. The audit message and the
                 // change event are still raised in either case.
-                int newId = CreateCommand(exp, cn).ExecuteNonQuery() > 0 ? ((BaseEntityInfo)map).ID : 0;
+                int newId = CreateCommand(exp, cn).ExecuteNonQuery() > 0 ? map.ID : 0;
                 BaseDB<MessagesDB>.Instance.InsertMessageForm(Strings.strInsert, Strings.GetEngByName("strInsert"),
-                    Strings.strStatusMap, Strings.GetEngByName("strStatusMap"), ((BaseEntityInfo)map).tDesc, ((BaseEntityInfo)map).tDesc, 0);
+                    Strings.strStatusMap, Strings.GetEngByName("strStatusMap"), map.tDesc, map.tDesc, 0);
                 RaiseEntityChanged(map, EntityAction.Insert, false); //The message is rising for trigger event page
                 return newId;
             }
@@ -612,11 +612,11 @@ namespace Brarenix.Musketeer.Server.ACDAL
         public int InsertStatusMapItem(StatusMapItemInfo mapitem)
         {
             IDbConnection cn = CreateConnection("InsertStatusMapItem");
-            ((BaseEntityInfo)mapitem).ID = GetFreeIdStatusMapItem();
+            mapitem.ID = GetFreeIdStatusMapItem();
             string exp = CreateINSERTExpr("tblStatusMapItems", FillStatusMapItemToHashTable(mapitem), false);
             try
             {
-                return CreateCommand(exp, cn).ExecuteNonQuery() > 0 ? ((BaseEntityInfo)mapitem).ID : 0;
+                return CreateCommand(exp, cn).ExecuteNonQuery() > 0 ? mapitem.ID : 0;
             }
             finally
             {
@@ -637,7 +637,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
                 DeleteStatusMapItemsByStatusMapID(mapID);
                 foreach (StatusMapItemInfo mapitem in mapitems)
                 {
-                    ((BaseEntityInfo)mapitem).ID = GetFreeIdStatusMapItem();
+                    mapitem.ID = GetFreeIdStatusMapItem();
                     string exp = CreateINSERTExpr("tblStatusMapItems", FillStatusMapItemToHashTable(mapitem), false);
                     CreateCommand(exp, cn).ExecuteNonQuery();
                 }
@@ -653,13 +653,13 @@ namespace Brarenix.Musketeer.Server.ACDAL
         public void UpdateStatusMap(StatusMapInfo map)
         {
             IDbConnection cn = CreateConnection("UpdateStatusMap");
-            string filter = FilterBuilder("intMapID", ((BaseEntityInfo)map).ID, OperatorsEnum.Equal);
+            string filter = FilterBuilder("intMapID", map.ID, OperatorsEnum.Equal);
             string exp = CreateUPDATEExpr("tblStatusMaps", filter, FillStatusMapToHashTable(map));
             try
             {
                 CreateCommand(exp, cn).ExecuteNonQuery();
                 BaseDB<MessagesDB>.Instance.InsertMessageForm(Strings.strEdit, Strings.GetEngByName("strEdit"),
-                    Strings.strStatusMap, Strings.GetEngByName("strStatusMap"), ((BaseEntityInfo)map).tDesc, ((BaseEntityInfo)map).tDesc, 0);
+                    Strings.strStatusMap, Strings.GetEngByName("strStatusMap"), map.tDesc, map.tDesc, 0);
                 RaiseEntityChanged(map, EntityAction.Update, false); //The message is rising for trigger event page
             }
             finally
@@ -671,7 +671,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
         public void UpdateStatusMapItem(StatusMapItemInfo map)
         {
             IDbConnection cn = CreateConnection("UpdateStatusMapItem");
-            string filter = FilterBuilder("ItemMapID", ((BaseEntityInfo)map).ID, OperatorsEnum.Equal);
+            string filter = FilterBuilder("ItemMapID", map.ID, OperatorsEnum.Equal);
             string exp = CreateUPDATEExpr("tblStatusMapItems", filter, FillStatusMapItemToHashTable(map));
             try
             {
@@ -763,17 +763,17 @@ namespace Brarenix.Musketeer.Server.ACDAL
         public void DeleteStatusMap(StatusMapInfo map)
         {
             IDbConnection cn = CreateConnection("DeleteStatusMap");
-            string filter = FilterBuilder("intMapID", ((BaseEntityInfo)map).ID, OperatorsEnum.Equal);
+            string filter = FilterBuilder("intMapID", map.ID, OperatorsEnum.Equal);
             string exp = CreateDELETEExpr("tblStatusMaps", filter);
             try
             {
                 if (CreateCommand(exp, cn).ExecuteNonQuery() > 0)
                 {
-                    DeleteStatusMapItemsByStatusMapID(((BaseEntityInfo)map).ID);
-                    DeleteStatusMapItem(((BaseEntityInfo)map).ID, eEntityType.SmItemStatusMap);
-                    BaseDB<OperatorsDB>.Instance.DeleteOperatorLimitByStatusMap(((BaseEntityInfo)map).ID);
+                    DeleteStatusMapItemsByStatusMapID(map.ID);
+                    DeleteStatusMapItem(map.ID, eEntityType.SmItemStatusMap);
+                    BaseDB<OperatorsDB>.Instance.DeleteOperatorLimitByStatusMap(map.ID);
                     BaseDB<MessagesDB>.Instance.InsertMessageForm(Strings.strDelete, Strings.GetEngByName("strDelete"),
-                        Strings.strStatusMap, Strings.GetEngByName("strStatusMap"), ((BaseEntityInfo)map).tDesc, ((BaseEntityInfo)map).tDesc, 0);
+                        Strings.strStatusMap, Strings.GetEngByName("strStatusMap"), map.tDesc, map.tDesc, 0);
                     RaiseEntityChanged(map, EntityAction.Delete, false); //The message is rising for trigger event page
                 }
             }

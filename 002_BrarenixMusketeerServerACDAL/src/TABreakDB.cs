@@ -27,14 +27,14 @@ namespace Brarenix.Musketeer.Server.ACDAL
 		{
 			TABreakInfo Break = new TABreakInfo
 			{
-				ID = (int)GetDataReaderItem(dr, "IdBreak", (int)0, true),
-				IdSchedule = (int)GetDataReaderItem(dr, "IdSchedule", (int)0, true),
+				ID = (int)GetDataReaderItem(dr, "IdBreak", 0, true),
+				IdSchedule = (int)GetDataReaderItem(dr, "IdSchedule", 0, true),
 				eLevel = Convert.ToByte(GetDataReaderItem(dr, "eLevel", (byte)1, true)),
-				bBreak = (bool)GetDataReaderItem(dr, "bBreak", (bool)false, true),
+				bBreak = (bool)GetDataReaderItem(dr, "bBreak", false, true),
 				dtBreakHours = (DateTime)GetDataReaderItem(dr, "dtBreakHours", DateTime.Now, true),
 				dtMinStart = (DateTime)GetDataReaderItem(dr, "dtMinStart", DateTime.Now, true),
 				dtMaxEnd = (DateTime)GetDataReaderItem(dr, "dtMaxEnd", DateTime.Now, true),
-				iPayValue = (int)GetDataReaderItem(dr, "iPayValue", (int)0, true)
+				iPayValue = (int)GetDataReaderItem(dr, "iPayValue", 0, true)
 			};
 
 			return Break;

@@ -24,8 +24,8 @@ namespace Brarenix.Musketeer.Server.ACDAL
 			TADaysInfo days = new TADaysInfo
 			{
 				ID = (int)(long)GetDataReaderItem(dr, "IdDay", (long)0, true),
-				IdTimegroup = (int)GetDataReaderItem(dr, "IdTimegroup", (int)0, true),
-				IdSchedule = (int)GetDataReaderItem(dr, "IdSchedule", (int)0, true),
+				IdTimegroup = (int)GetDataReaderItem(dr, "IdTimegroup", 0, true),
+				IdSchedule = (int)GetDataReaderItem(dr, "IdSchedule", 0, true),
 				eDay = (short)GetDataReaderItem(dr, "eDay", (short)0, true)
 			};
 

@@ -17,7 +17,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
             // IdHourRange must be a 64-bit column and IdTimezone a 16-bit one, or the unboxing
             // casts throw.
             net.ID = (int)(long)GetDataReaderItem(dr, "IdHourRange", 0L, true);
-            net.IdTimezone = (int)(short)GetDataReaderItem(dr, "IdTimezone", (short)0, true);
+            net.IdTimezone = (short)GetDataReaderItem(dr, "IdTimezone", (short)0, true);
             // A null start or end time reads as the current time.
             net.tStart = (DateTime)GetDataReaderItem(dr, "tStart", DateTime.Now, true);
             net.tEnd = (DateTime)GetDataReaderItem(dr, "tEnd", DateTime.Now, true);

@@ -593,7 +593,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
 			            		                 	},
 			            		UserAccGrp = new AccGrpInfo
 			            		             	{
-			            		             		ID = (int)(short)GetDataReaderItem(dr, "bAccessGroup", (short)1),
+			            		             		ID = (short)GetDataReaderItem(dr, "bAccessGroup", (short)1),
 			            		             		tDesc = ""
 			            		             	},
 			            	};

@@ -31,7 +31,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
         private static TimezoneInfo FillTimezoneWithDataReader(IDataReader dr)
         {
             TimezoneInfo net = new TimezoneInfo();
-            net.ID = (int)(short)GetDataReaderItem(dr, "IdTimezone", (short)0, true);
+            net.ID = (short)GetDataReaderItem(dr, "IdTimezone", (short)0, true);
             net.tDesc = (string) GetDataReaderItem(dr, "tDescTimezone", string.Empty, true);
 
             net.LocalizeDescription();

@@ -21,9 +21,9 @@ namespace Brarenix.Musketeer.Server.ACDAL
         {
             var item = new VallafenDestinationInfo
                 {
-                    ID = (int)GetDataReaderItem(dr, "IdInterlink", (int)0, true),
-                    iCameraID = (int)GetDataReaderItem(dr, "iCameraID", (int)0, true),
-                    iVallafenServerID = (int)GetDataReaderItem(dr, "iVallafenServerID", (int)0, true),
+                    ID = (int)GetDataReaderItem(dr, "IdInterlink", 0, true),
+                    iCameraID = (int)GetDataReaderItem(dr, "iCameraID", 0, true),
+                    iVallafenServerID = (int)GetDataReaderItem(dr, "iVallafenServerID", 0, true),
                     Action = (eVideoAction)(byte)GetDataReaderItem(dr, "Action", (byte)0, true),
                     dtRecordPeriod = (DateTime)GetDataReaderItem(dr, "dtRecordPeriod", BaseEntityInfo.DEFAULT_DATE, true),
                 };

@@ -30,7 +30,7 @@ namespace Brarenix.Reporting.Handlers
         {
             using (var context = container.Resolve<IReportingDBContext>())
             {
-                var reports = new ReportAutoRepository(context).GetSchedules(query.NextScheduledReports ? DateTime.Now : (DateTime?)null);
+                var reports = new ReportAutoRepository(context).GetSchedules(query.NextScheduledReports ? DateTime.Now : null);
                 return new ReportDetailsQueryResult { Reports = reports };
             }
         }
