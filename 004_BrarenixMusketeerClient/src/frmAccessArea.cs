@@ -82,7 +82,7 @@ namespace Brarenix.Musketeer.Client
         {
             get
             {
-                TreeNode node = Program.frmMainObj.e.Node;
+                TreeNode node = Program.frmMainObj.lastTreeClick.Node;
                 return node == MainTree.accessAreasNode ? node.Nodes[0] : node;
             }
         }
@@ -285,11 +285,11 @@ namespace Brarenix.Musketeer.Client
                     // The path is taken before GetEntities rebuilds the tree. Old TreeNode objects
                     // do not survive the rebuild, so the path is used to find the node again and a
                     // left click is replayed on it.
-                    int[] path = MainGuiHelper.GetPathByNode(Program.frmMainObj.e.Node);
+                    int[] path = MainGuiHelper.GetPathByNode(Program.frmMainObj.lastTreeClick.Node);
                     AccessAreasNode.thisNode.GetEntities();
 
                     TreeNode updatedNode = MainGuiHelper.GetNodeByPath(Program.frmMainObj.tvwMain, path);
-                    TreeNodeMouseClickEventArgs arg = new TreeNodeMouseClickEventArgs(updatedNode, MouseButtons.Left, 1, Program.frmMainObj.e.X, Program.frmMainObj.e.Y);
+                    TreeNodeMouseClickEventArgs arg = new TreeNodeMouseClickEventArgs(updatedNode, MouseButtons.Left, 1, Program.frmMainObj.lastTreeClick.X, Program.frmMainObj.lastTreeClick.Y);
                     Program.frmMainObj.tvwMain_NodeMouseClick(Program.frmMainObj.tvwMain, arg);
                 }
                 else //Insert operation
@@ -310,7 +310,7 @@ namespace Brarenix.Musketeer.Client
                     int index = ParentNode.Nodes.Count;
                     AccessAreasNode.thisNode.GetEntities();
                     TreeNode updatedNode = MainGuiHelper.GetNodeByPath(Program.frmMainObj.tvwMain, path);
-                    TreeNodeMouseClickEventArgs arg = new TreeNodeMouseClickEventArgs(updatedNode.Nodes[index], MouseButtons.Left, 1, Program.frmMainObj.e.X, Program.frmMainObj.e.Y);
+                    TreeNodeMouseClickEventArgs arg = new TreeNodeMouseClickEventArgs(updatedNode.Nodes[index], MouseButtons.Left, 1, Program.frmMainObj.lastTreeClick.X, Program.frmMainObj.lastTreeClick.Y);
                     Program.frmMainObj.tvwMain_NodeMouseClick(Program.frmMainObj.tvwMain, arg);
                 }
             }

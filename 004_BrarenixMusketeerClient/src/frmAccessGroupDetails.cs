@@ -227,7 +227,7 @@ namespace Brarenix.Musketeer.Client
                 frmGrid.baseEntityInfos = baseEntityInfos;
 
                 //update root node
-                MainGuiHelper.UpdateRootNode(baseEntityInfos.Cast<object>().ToArray(), MainTree.accessGroupsNode.Nodes[Program.frmMainObj.e.Node.Index]);
+                MainGuiHelper.UpdateRootNode(baseEntityInfos.Cast<object>().ToArray(), MainTree.accessGroupsNode.Nodes[Program.frmMainObj.lastTreeClick.Node.Index]);
 
                 frmGrid.RefreshGrid();
 

@@ -190,10 +190,10 @@ namespace Brarenix.Musketeer.Client
                 grdBase.Columns[0].ReadOnly = true;
                 // Assumes the selected node's index equals its position in the parent's entity
                 // array.
-                var selectedindex = Program.frmMainObj.e.Node.Index;
-                if (Program.frmMainObj.e.Node.Parent != null)
+                var selectedindex = Program.frmMainObj.lastTreeClick.Node.Index;
+                if (Program.frmMainObj.lastTreeClick.Node.Parent != null)
                 {
-                    var accessGroups = NodeEx.GetArray<BaseEntityInfo>(Program.frmMainObj.e.Node.Parent);
+                    var accessGroups = NodeEx.GetArray<BaseEntityInfo>(Program.frmMainObj.lastTreeClick.Node.Parent);
                     if (accessGroups != null)
                     {
                         AccessGroupId = accessGroups[selectedindex].ID;
@@ -227,7 +227,7 @@ namespace Brarenix.Musketeer.Client
 
                     // The access-group node to refresh is picked by the selected node's index, so
                     // both lists must share the same order.
-                    MainGuiHelper.UpdateRootNode(baseEntityInfos.Cast<object>().ToArray(), MainTree.accessGroupsNode.Nodes[Program.frmMainObj.e.Node.Index]);
+                    MainGuiHelper.UpdateRootNode(baseEntityInfos.Cast<object>().ToArray(), MainTree.accessGroupsNode.Nodes[Program.frmMainObj.lastTreeClick.Node.Index]);
                 }
             }
             catch (Exception ex)
@@ -246,7 +246,7 @@ namespace Brarenix.Musketeer.Client
                         ((AccReaderTZInfo) baseEntityInfos[(int) rowTag]);
                 base.DeleteEntity(rowIndex, rowTag);
 
-                MainGuiHelper.UpdateRootNode(baseEntityInfos.Cast<object>().ToArray(), MainTree.accessGroupsNode.Nodes[Program.frmMainObj.e.Node.Index]);
+                MainGuiHelper.UpdateRootNode(baseEntityInfos.Cast<object>().ToArray(), MainTree.accessGroupsNode.Nodes[Program.frmMainObj.lastTreeClick.Node.Index]);
             }
             catch (Exception ex)
             {

@@ -103,7 +103,7 @@ namespace Brarenix.Musketeer.Client
         /// <summary>
         /// The last click on the tree.
         /// </summary>
-        public TreeNodeMouseClickEventArgs e;
+        public TreeNodeMouseClickEventArgs lastTreeClick;
 
         /// <summary>
         /// The main window that runs, as Program.frmMainObj.
@@ -458,7 +458,7 @@ namespace Brarenix.Musketeer.Client
         /// </summary>
         public void tvwMain_NodeMouseClick(object sender, TreeNodeMouseClickEventArgs e)
         {
-            this.e = e;
+            this.lastTreeClick = e;
             if (e.Node == null)
                 return;
             tvwMain.SelectedNode = e.Node;

@@ -13,7 +13,7 @@ namespace Brarenix.Musketeer.Client
 {
 	/// <summary>
 	/// Grid of the status maps under the node selected in the main tree
-	/// (Program.frmMainObj.e.Node). Every change is mirrored into that node's children and into the
+	/// (Program.frmMainObj.lastTreeClick.Node). Every change is mirrored into that node's children and into the
 	/// root node.
 	/// </summary>
 	public class frmStatusMapsGrid : frmBaseGrid
@@ -64,9 +64,9 @@ namespace Brarenix.Musketeer.Client
 					// matching tree child is located from that index through entityLocation.
 					RowToEntity(rowIndex, baseEntityInfos[(int)rowTag]);
 					frmServerRequest.StatusMaps_UpdateStatusMap((StatusMapInfo) baseEntityInfos[(int)rowTag]);
-					MainGuiHelper.UpdateNodeText(baseEntityInfos[(int)rowTag], Program.frmMainObj.e.Node.Nodes[
+					MainGuiHelper.UpdateNodeText(baseEntityInfos[(int)rowTag], Program.frmMainObj.lastTreeClick.Node.Nodes[
                         entityLocation.GetInitLocation((int)rowTag, baseEntityInfos)], "tDesc");
-                    MainGuiHelper.UpdateRootNode(baseEntityInfos.Cast<object>().ToArray(), Program.frmMainObj.e.Node);
+                    MainGuiHelper.UpdateRootNode(baseEntityInfos.Cast<object>().ToArray(), Program.frmMainObj.lastTreeClick.Node);
                 }
 			}
 			catch(Exception ex)
@@ -83,7 +83,7 @@ namespace Brarenix.Musketeer.Client
 				// This empty array only serves as the new node's tag payload and supplies the type
 				// name stored with it.
 				var statusMaps = new StatusMapInfo[0];
-                var e = Program.frmMainObj.e.Node;
+                var e = Program.frmMainObj.lastTreeClick.Node;
                 ((StatusMapInfo)newEntity).ParentMapID = GetParentMapID(e);
                 newEntity.ID = frmServerRequest.StatusMaps_InsertStatusMap((StatusMapInfo) newEntity);
 				SetNewLineDefaults();
@@ -146,9 +146,9 @@ namespace Brarenix.Musketeer.Client
 					// baseEntityInfos[(int)rowTag] still refers to the row being deleted. The tree
 					// node is found by its description.
 					frmServerRequest.StatusMaps_DeleteStatusMap((StatusMapInfo) baseEntityInfos[(int)rowTag]);
-					MainGuiHelper.DeleteNode(Program.frmMainObj.e.Node, baseEntityInfos[(int)rowTag].tDesc);
+					MainGuiHelper.DeleteNode(Program.frmMainObj.lastTreeClick.Node, baseEntityInfos[(int)rowTag].tDesc);
 					base.DeleteEntity(rowIndex, rowTag);
-                    MainGuiHelper.UpdateRootNode(baseEntityInfos.Cast<object>().ToArray(), Program.frmMainObj.e.Node);
+                    MainGuiHelper.UpdateRootNode(baseEntityInfos.Cast<object>().ToArray(), Program.frmMainObj.lastTreeClick.Node);
                 }
 			}
 			catch(Exception ex)
@@ -178,7 +178,7 @@ namespace Brarenix.Musketeer.Client
 					// Insert is allowed only when the node's level is at most GetMaxEntities() and
 					// it has fewer than 128 children. For example, with GetMaxEntities() at 3,
 					// nodes at levels 0 to 3 allow it.
-					var flag = (Program.frmMainObj.e.Node.Level < GetMaxEntities() + 1) && (Program.frmMainObj.e.Node.Nodes.Count < 128);
+					var flag = (Program.frmMainObj.lastTreeClick.Node.Level < GetMaxEntities() + 1) && (Program.frmMainObj.lastTreeClick.Node.Nodes.Count < 128);
 
 					if (toolBarMain.Items.ContainsKey("InsertRow"))
                         toolBarMain.Items["InsertRow"].Enabled = flag;

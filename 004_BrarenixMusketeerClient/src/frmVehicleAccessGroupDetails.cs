@@ -120,7 +120,7 @@ namespace Brarenix.Musketeer.Client
                 // array back before the tree and grid are refreshed.
                 frmGrid.baseEntityInfos = baseEntityInfos;
                 MainGuiHelper.UpdateRootNode(baseEntityInfos.Cast<object>().ToArray<object>(),
-                                 MainTree.vehicleAccessGroupNode.Nodes[Program.frmMainObj.e.Node.Index]);
+                                 MainTree.vehicleAccessGroupNode.Nodes[Program.frmMainObj.lastTreeClick.Node.Index]);
                 frmGrid.RefreshGrid();
                 // Set only when every step above succeeds; any exception leaves it unchanged.
                 isValidated = true;

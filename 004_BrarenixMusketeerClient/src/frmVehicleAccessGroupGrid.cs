@@ -105,7 +105,7 @@ namespace Brarenix.Musketeer.Client
                     RowToEntity(rowIndex, baseEntityInfos[(int)rowTag]);
                     frmServerRequest.VehicleAccessGrpCameraTZ_UpdateVehicleAccessGrpCameraTZ((VehicleAccessGrpCameraTZInfo)baseEntityInfos[(int)rowTag]);
                     MainGuiHelper.UpdateRootNode(baseEntityInfos.Cast<object>().ToArray<object>(),
-                                     MainTree.vehicleAccessGroupNode.Nodes[Program.frmMainObj.e.Node.Index]);
+                                     MainTree.vehicleAccessGroupNode.Nodes[Program.frmMainObj.lastTreeClick.Node.Index]);
                 }
             }
             catch (Exception exception)
@@ -122,7 +122,7 @@ namespace Brarenix.Musketeer.Client
                 frmServerRequest.VehicleAccessGrpCameraTZ_DeleteVehicleAccessGrpCameraTZ((VehicleAccessGrpCameraTZInfo)baseEntityInfos[(int)rowTag]);
                 base.DeleteEntity(rowIndex, rowTag);
                 MainGuiHelper.UpdateRootNode(baseEntityInfos.Cast<object>().ToArray<object>(),
-                                     MainTree.vehicleAccessGroupNode.Nodes[Program.frmMainObj.e.Node.Index]);
+                                     MainTree.vehicleAccessGroupNode.Nodes[Program.frmMainObj.lastTreeClick.Node.Index]);
             }
             catch (Exception exception)
             {

@@ -76,13 +76,13 @@ namespace Brarenix.Musketeer.Client
                 // The path is taken before GetEntities and the node is found again by it
                 // afterward. A left click on that node is then replayed at the last recorded mouse
                 // position.
-                int[] pathToNode = MainGuiHelper.GetPathByNode(Program.frmMainObj.e.Node);
+                int[] pathToNode = MainGuiHelper.GetPathByNode(Program.frmMainObj.lastTreeClick.Node);
                 VehicleGroupsNode.thisNode.GetEntities();
 
                 TreeNode node = MainGuiHelper.GetNodeByPath(Program.frmMainObj.tvwMain, pathToNode);
                 TreeNodeMouseClickEventArgs e = new TreeNodeMouseClickEventArgs(node, MouseButtons.Left, 1,
-                                                                                Program.frmMainObj.e.X,
-                                                                                Program.frmMainObj.e.Y);
+                                                                                Program.frmMainObj.lastTreeClick.X,
+                                                                                Program.frmMainObj.lastTreeClick.Y);
                 Program.frmMainObj.tvwMain_NodeMouseClick(Program.frmMainObj.tvwMain, e);
             }
             catch (Exception exception)
