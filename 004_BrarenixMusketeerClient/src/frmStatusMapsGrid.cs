@@ -83,8 +83,8 @@ namespace Brarenix.Musketeer.Client
 				// This empty array only serves as the new node's tag payload and supplies the type
 				// name stored with it.
 				var statusMaps = new StatusMapInfo[0];
-                var e = Program.frmMainObj.lastTreeClick.Node;
-                ((StatusMapInfo)newEntity).ParentMapID = GetParentMapID(e);
+                var parentNode = Program.frmMainObj.lastTreeClick.Node;
+                ((StatusMapInfo)newEntity).ParentMapID = GetParentMapID(parentNode);
                 newEntity.ID = frmServerRequest.StatusMaps_InsertStatusMap((StatusMapInfo) newEntity);
 				SetNewLineDefaults();
 				lock (Program.frmMainObj.objTreeLock)
@@ -97,14 +97,14 @@ namespace Brarenix.Musketeer.Client
 						ImageIndex = RecursiveNode.thisNode.subImageIndex,
 						SelectedImageIndex = RecursiveNode.thisNode.subImageIndex
 					};
-					// e.Nodes.Count is read before Add, so it equals the index the new node will
+					// parentNode.Nodes.Count is read before Add, so it equals the index the new node will
 					// get. The tree lock keeps the tag, images and children changing together.
-					e.Tag = new Shared.CommonHelpers.CompositeObject(baseEntityInfos, e.Nodes.Count, statusMaps.GetType().Name);
-					e.ImageIndex = RecursiveNode.thisNode.subImageIndex;
-					e.SelectedImageIndex = RecursiveNode.thisNode.subImageIndex;
-					e.Nodes.Add(node);
+					parentNode.Tag = new Shared.CommonHelpers.CompositeObject(baseEntityInfos, parentNode.Nodes.Count, statusMaps.GetType().Name);
+					parentNode.ImageIndex = RecursiveNode.thisNode.subImageIndex;
+					parentNode.SelectedImageIndex = RecursiveNode.thisNode.subImageIndex;
+					parentNode.Nodes.Add(node);
 				}
-                MainGuiHelper.UpdateRootNode(baseEntityInfos.Cast<object>().ToArray(), e);
+                MainGuiHelper.UpdateRootNode(baseEntityInfos.Cast<object>().ToArray(), parentNode);
             }
             catch (Exception ex)
 			{
@@ -178,13 +178,13 @@ namespace Brarenix.Musketeer.Client
 					// Insert is allowed only when the node's level is at most GetMaxEntities() and
 					// it has fewer than 128 children. For example, with GetMaxEntities() at 3,
 					// nodes at levels 0 to 3 allow it.
-					var flag = (Program.frmMainObj.lastTreeClick.Node.Level < GetMaxEntities() + 1) && (Program.frmMainObj.lastTreeClick.Node.Nodes.Count < 128);
+					var canInsert = (Program.frmMainObj.lastTreeClick.Node.Level < GetMaxEntities() + 1) && (Program.frmMainObj.lastTreeClick.Node.Nodes.Count < 128);
 
 					if (toolBarMain.Items.ContainsKey("InsertRow"))
-                        toolBarMain.Items["InsertRow"].Enabled = flag;
+                        toolBarMain.Items["InsertRow"].Enabled = canInsert;
 
 				    if (Program.frmMainObj.contextMenuRow.MenuItems.ContainsKey("InsertRow"))
-                            Program.frmMainObj.contextMenuRow.MenuItems["InsertRow"].Enabled = flag;
+                            Program.frmMainObj.contextMenuRow.MenuItems["InsertRow"].Enabled = canInsert;
 				}
 			}
             catch (Exception ex)
