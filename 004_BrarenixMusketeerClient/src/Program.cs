@@ -173,9 +173,9 @@ namespace Brarenix.Musketeer.Client
         }
 
 
-        private static void Program_ConnectionStatus(bool obj)
+        private static void Program_ConnectionStatus(bool connected)
         {
-            if (obj)
+            if (connected)
             {
                 CheckServerLogin();
             }
