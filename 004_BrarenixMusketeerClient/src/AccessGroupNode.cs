@@ -8,7 +8,7 @@ namespace Brarenix.Musketeer.Client
 
 	public class AccessGroupNode : BaseNode
 	{
-		private BaseEntityInfo[] baseEntityInfos2;
+		private BaseEntityInfo[] readerTimeZones;
 
 		/// <summary>
 		/// node index 
@@ -34,7 +34,7 @@ namespace Brarenix.Musketeer.Client
 				this.baseEntityInfos = accGrpInfos;
 				// A nodeIndex outside the group array throws, and the exception is logged before
 				// SetNode runs.
-				this.baseEntityInfos2 = accGrpInfos[nodeIndex].TimezoneReaders;
+				this.readerTimeZones = accGrpInfos[nodeIndex].TimezoneReaders;
 				this.SetNode();
 			}
 			catch (Exception ex)
@@ -59,7 +59,7 @@ namespace Brarenix.Musketeer.Client
 				else
 				{
 					// The child at nodeIndex must already exist under the access groups node.
-					this.location.Nodes[nodeIndex].Tag = new CompositeObject(this.baseEntityInfos2, "AccReaderTZInfo");
+					this.location.Nodes[nodeIndex].Tag = new CompositeObject(this.readerTimeZones, "AccReaderTZInfo");
 				}
 			}
 			catch (Exception ex)

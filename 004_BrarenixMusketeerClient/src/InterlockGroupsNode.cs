@@ -17,7 +17,7 @@ namespace Brarenix.Musketeer.Client
 		/// <summary>
 		/// Holds an array of information of all InterlockGroups that have been added.
 		/// </summary>
-		InterlockGroupInfo[]  baseEntityInfos2;
+		InterlockGroupInfo[]  interlockGroups;
 
 		/// <summary>
 		/// node index
@@ -83,7 +83,7 @@ namespace Brarenix.Musketeer.Client
 					{
 						// Get Interlock groups by network node
 
-						this.baseEntityInfos2 = frmServerRequest.InterlockGroup_GetInterlockGroupsByNetwork(this.baseEntityInfos[nodeIndex].ID);
+						this.interlockGroups = frmServerRequest.InterlockGroup_GetInterlockGroupsByNetwork(this.baseEntityInfos[nodeIndex].ID);
 
 						// This null test runs after the element's ID has already been read in the
 						// fetch above.
@@ -98,7 +98,7 @@ namespace Brarenix.Musketeer.Client
 								var newNodeTemp = new InterlockGroupSingleNode
 									                {
 										                Text = "Interlock Groups",
-										                Tag = new CompositeObject(this.baseEntityInfos2, "Interlock Groups"),
+										                Tag = new CompositeObject(this.interlockGroups, "Interlock Groups"),
 										                ImageIndex = 87,
 										                SelectedImageIndex = 87,
 										                NetworkInfo = this.baseEntityInfos[nodeIndex] as BaseNetworkInfo

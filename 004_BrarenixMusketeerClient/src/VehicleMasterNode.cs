@@ -8,7 +8,7 @@ namespace Brarenix.Musketeer.Client
 
 	public sealed class VehicleMasterNode : BaseNode
 	{
-		private BaseEntityInfo[] baseEntityInfos2;
+		private BaseEntityInfo[] cameraTimeZones;
 
 		/// <summary>
 		/// node index 
@@ -34,7 +34,7 @@ namespace Brarenix.Musketeer.Client
 
 				// nodeIndex must be a valid group index, or the exception is logged and SetNode is
 				// skipped.
-				this.baseEntityInfos2 = ((VehicleAccessGroupInfo)this.baseEntityInfos[this.nodeIndex]).TimezoneLPR.Cast<BaseEntityInfo>().ToArray();
+				this.cameraTimeZones = ((VehicleAccessGroupInfo)this.baseEntityInfos[this.nodeIndex]).TimezoneLPR.Cast<BaseEntityInfo>().ToArray();
 				this.SetNode();
 			}
 			catch (Exception ex)
@@ -62,7 +62,7 @@ namespace Brarenix.Musketeer.Client
 				{
 					// Only the Tag of the child at nodeIndex changes, and its child nodes are left
 					// untouched.
-					this.location.Nodes[this.nodeIndex].Tag = new CompositeObject(this.baseEntityInfos2, "VehicleAccessGrpCameraTZInfo");
+					this.location.Nodes[this.nodeIndex].Tag = new CompositeObject(this.cameraTimeZones, "VehicleAccessGrpCameraTZInfo");
 				}
 			}
 			catch (Exception ex)
