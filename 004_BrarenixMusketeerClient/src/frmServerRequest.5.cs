@@ -21,7 +21,7 @@ namespace Brarenix.Musketeer.Client
             // Each helper follows the same order: build the form with the request delegate, show
             // it modally, then read objResult. The delegate captures the parameter, so the value
             // sent is whatever id holds when the dialog runs the request.
-            using (frmServerRequest frmMessageBox = new frmServerRequest { dlgRequest = () =>
+            using (frmServerRequest frm = new frmServerRequest { dlgRequest = () =>
                                                                                             {
                                                                                                 ((IHoliday)ServiceConsumption.Instance._service).DeleteHoliday(id);
                                                                                                 // dlgRequest must return an object, so requests with
@@ -29,7 +29,7 @@ namespace Brarenix.Musketeer.Client
                                                                                                 // helpers never read objResult.
                                                                                                 return null;
                                                                                             } })
-                ShowOwnedDialog(frmMessageBox);
+                ShowOwnedDialog(frm);
         }
 
         public static HolidayInfo[] Holiday_GetHolidays()
@@ -37,15 +37,15 @@ namespace Brarenix.Musketeer.Client
             // The shared service object is cast to the one interface this request needs. If the
             // connected service does not implement IHoliday, the cast throws InvalidCastException
             // when the delegate runs, not when the form is built.
-            using (frmServerRequest frmMessageBox = new frmServerRequest { dlgRequest = () => ((IHoliday)ServiceConsumption.Instance._service).GetHolidays() })
+            using (frmServerRequest frm = new frmServerRequest { dlgRequest = () => ((IHoliday)ServiceConsumption.Instance._service).GetHolidays() })
             {
                 // ShowOwnedDialog blocks until the dialog closes, so objResult is only read after
                 // the request has had its chance to finish.
-                ShowOwnedDialog(frmMessageBox);
+                ShowOwnedDialog(frm);
                 // Reading objResult inside the using block matters, because the form is disposed
                 // when the block ends. A reference-type cast like this one yields null when
                 // objResult is null, so callers must handle a null array.
-                return (HolidayInfo[])frmMessageBox.objResult;
+                return (HolidayInfo[])frm.objResult;
             }
         }
 
@@ -53,12 +53,12 @@ namespace Brarenix.Musketeer.Client
         {
             // The array reference is captured as passed. Changes the caller makes to infos before
             // the dialog runs the request are included in what is sent.
-            using (frmServerRequest frmMessageBox = new frmServerRequest { dlgRequest = () => ((IHoliday)ServiceConsumption.Instance._service).InsertHolidayObj(infos) })
+            using (frmServerRequest frm = new frmServerRequest { dlgRequest = () => ((IHoliday)ServiceConsumption.Instance._service).InsertHolidayObj(infos) })
             {
-                ShowOwnedDialog(frmMessageBox);
+                ShowOwnedDialog(frm);
                 // Unboxing to bool throws if objResult is null. If the dialog closes without the
                 // request storing a result, this line throws instead of returning false.
-                return (bool)frmMessageBox.objResult;
+                return (bool)frm.objResult;
             }
         }
 
@@ -70,39 +70,39 @@ namespace Brarenix.Musketeer.Client
         {
             // The second argument tells the shared HasAlarms call which kind of entity id belongs
             // to. Here it is always LastInterfaces.Input, so id must be an input id.
-            using (frmServerRequest frmMessageBox = new frmServerRequest { dlgRequest = () => ((IHasAlarm)ServiceConsumption.Instance._service).HasAlarms(id, LastInterfaces.Input) })
+            using (frmServerRequest frm = new frmServerRequest { dlgRequest = () => ((IHasAlarm)ServiceConsumption.Instance._service).HasAlarms(id, LastInterfaces.Input) })
             {
-                ShowOwnedDialog(frmMessageBox);
+                ShowOwnedDialog(frm);
                 // Unboxing to bool throws if objResult is null. This is the same rule as every
                 // bool, int and byte helper in this class.
-                return (bool)frmMessageBox.objResult;
+                return (bool)frm.objResult;
             }
         }
 
         public static InOutInfo[] Input_GetInputsByPanel(int id)
         {
-            using (frmServerRequest frmMessageBox = new frmServerRequest { dlgRequest = () => ((IInput)ServiceConsumption.Instance._service).GetInputsByPanel(id) })
+            using (frmServerRequest frm = new frmServerRequest { dlgRequest = () => ((IInput)ServiceConsumption.Instance._service).GetInputsByPanel(id) })
             {
-                ShowOwnedDialog(frmMessageBox);
+                ShowOwnedDialog(frm);
                 // The result is null rather than an empty array if the request left no result.
-                return (InOutInfo[])frmMessageBox.objResult;
+                return (InOutInfo[])frm.objResult;
             }
         }
 
         public static int[] Input_GetInput425MonitorByPanel(int id)
         {
-            using (frmServerRequest frmMessageBox = new frmServerRequest { dlgRequest = () => ((IInput)ServiceConsumption.Instance._service).GetInput425MonitorByPanel(id) })
+            using (frmServerRequest frm = new frmServerRequest { dlgRequest = () => ((IInput)ServiceConsumption.Instance._service).GetInput425MonitorByPanel(id) })
             {
-                ShowOwnedDialog(frmMessageBox);
+                ShowOwnedDialog(frm);
                 // The cast needs the service to return an actual int[]. Any other array type fails
                 // here with InvalidCastException.
-                return (int[])frmMessageBox.objResult;
+                return (int[])frm.objResult;
             }
         }
 
         public static void Input_UpdateInput(InOutInfo info)
         {
-            using (frmServerRequest frmMessageBox = new frmServerRequest { dlgRequest = () =>
+            using (frmServerRequest frm = new frmServerRequest { dlgRequest = () =>
                                                                                             {
                                                                                                 ((IInput)ServiceConsumption.Instance._service).UpdateInput(info);
                                                                                                 // Update requests give no confirmation back. When
@@ -110,7 +110,7 @@ namespace Brarenix.Musketeer.Client
                                                                                                 // the call was made, not whether a row changed.
                                                                                                 return null;
                                                                                             } })
-                ShowOwnedDialog(frmMessageBox);
+                ShowOwnedDialog(frm);
         }
 
         /// <summary>
@@ -119,41 +119,41 @@ namespace Brarenix.Musketeer.Client
         /// </summary>
         public static string Input_GetInputDescById(int id, int pnl)
         {
-            using (frmServerRequest frmMessageBox = new frmServerRequest { dlgRequest = () => ((IInput)ServiceConsumption.Instance._service).GetInputDescById(id, pnl) })
+            using (frmServerRequest frm = new frmServerRequest { dlgRequest = () => ((IInput)ServiceConsumption.Instance._service).GetInputDescById(id, pnl) })
             {
-                ShowOwnedDialog(frmMessageBox);
+                ShowOwnedDialog(frm);
                 // A string result may be null, and the cast passes it through unchanged.
-                return (string)frmMessageBox.objResult;
+                return (string)frm.objResult;
             }
         }
 
         public static InOutInfo Input_GetInputById(int id)
         {
-            using (frmServerRequest frmMessageBox = new frmServerRequest { dlgRequest = () => ((IInput)ServiceConsumption.Instance._service).GetInputById(id) })
+            using (frmServerRequest frm = new frmServerRequest { dlgRequest = () => ((IInput)ServiceConsumption.Instance._service).GetInputById(id) })
             {
-                ShowOwnedDialog(frmMessageBox);
+                ShowOwnedDialog(frm);
                 // A single InOutInfo comes back as null when the request leaves no result. Check
                 // for it before reading fields.
-                return (InOutInfo)frmMessageBox.objResult;
+                return (InOutInfo)frm.objResult;
             }
         }
 
         public static InOutInfo[] Input_GetInputs()
         {
-            using (frmServerRequest frmMessageBox = new frmServerRequest { dlgRequest = () => ((IInput)ServiceConsumption.Instance._service).GetInputs() })
+            using (frmServerRequest frm = new frmServerRequest { dlgRequest = () => ((IInput)ServiceConsumption.Instance._service).GetInputs() })
             {
-                ShowOwnedDialog(frmMessageBox);
-                return (InOutInfo[])frmMessageBox.objResult;
+                ShowOwnedDialog(frm);
+                return (InOutInfo[])frm.objResult;
             }
         }
 
         public static InOutInfo Input_GetInputByDoorId(int doorid)
         {
             // doorid is a door id, not an input id. The service resolves the input from the door.
-            using (frmServerRequest frmMessageBox = new frmServerRequest { dlgRequest = () => ((IInput)ServiceConsumption.Instance._service).GetInputByDoorId(doorid) })
+            using (frmServerRequest frm = new frmServerRequest { dlgRequest = () => ((IInput)ServiceConsumption.Instance._service).GetInputByDoorId(doorid) })
             {
-                ShowOwnedDialog(frmMessageBox);
-                return (InOutInfo)frmMessageBox.objResult;
+                ShowOwnedDialog(frm);
+                return (InOutInfo)frm.objResult;
             }
         }
 
@@ -165,12 +165,12 @@ namespace Brarenix.Musketeer.Client
         {
             // The free id is asked for with LastInterfaces.InputGroup, so it applies only to input
             // groups. The same call with LastInterfaces.Links gives an id from the links space.
-            using (frmServerRequest frmMessageBox = new frmServerRequest { dlgRequest = () => ((IGeneralCComm)ServiceConsumption.Instance._service).GetFreeID(LastInterfaces.InputGroup) })
+            using (frmServerRequest frm = new frmServerRequest { dlgRequest = () => ((IGeneralCComm)ServiceConsumption.Instance._service).GetFreeID(LastInterfaces.InputGroup) })
             {
-                ShowOwnedDialog(frmMessageBox);
+                ShowOwnedDialog(frm);
                 // Unboxing to int throws if objResult is null. The id is read at request time, so
                 // nothing here reserves it before a later insert.
-                return (int)frmMessageBox.objResult;
+                return (int)frm.objResult;
             }
         }
 
@@ -178,49 +178,49 @@ namespace Brarenix.Musketeer.Client
         {
             // This request and InputGroup_GetInputGroupsByID send the same service call,
             // GetInputGroupsByID, with the same argument.
-            using (frmServerRequest frmMessageBox = new frmServerRequest { dlgRequest = () => ((IInputGroup)ServiceConsumption.Instance._service).GetInputGroupsByID(id) })
+            using (frmServerRequest frm = new frmServerRequest { dlgRequest = () => ((IInputGroup)ServiceConsumption.Instance._service).GetInputGroupsByID(id) })
             {
-                ShowOwnedDialog(frmMessageBox);
-                return (GroupInfo)frmMessageBox.objResult;
+                ShowOwnedDialog(frm);
+                return (GroupInfo)frm.objResult;
             }
         }
 
         public static void InputGroup_UpdateInputGroup(GroupInfo info)
         {
-            using (frmServerRequest frmMessageBox = new frmServerRequest { dlgRequest = () =>
+            using (frmServerRequest frm = new frmServerRequest { dlgRequest = () =>
                                                                                             {
                                                                                                 ((IInputGroup)ServiceConsumption.Instance._service).UpdateInputGroup(info);
                                                                                                 return null;
                                                                                             } })
-                ShowOwnedDialog(frmMessageBox);
+                ShowOwnedDialog(frm);
         }
 
         public static GroupInfo[] InputGroup_GetInputGroupsByPanel(int id)
         {
-            using (frmServerRequest frmMessageBox = new frmServerRequest { dlgRequest = () => ((IInputGroup)ServiceConsumption.Instance._service).GetInputGroupsByPanel(id) })
+            using (frmServerRequest frm = new frmServerRequest { dlgRequest = () => ((IInputGroup)ServiceConsumption.Instance._service).GetInputGroupsByPanel(id) })
             {
-                ShowOwnedDialog(frmMessageBox);
-                return (GroupInfo[])frmMessageBox.objResult;
+                ShowOwnedDialog(frm);
+                return (GroupInfo[])frm.objResult;
             }
         }
 
         public static int InputGroup_InsertInputGroup(GroupInfo info)
         {
             // The int returned by InsertInputGroup is passed back as the service gives it.
-            using (frmServerRequest frmMessageBox = new frmServerRequest { dlgRequest = () => ((IInputGroup)ServiceConsumption.Instance._service).InsertInputGroup(info) })
+            using (frmServerRequest frm = new frmServerRequest { dlgRequest = () => ((IInputGroup)ServiceConsumption.Instance._service).InsertInputGroup(info) })
             {
-                ShowOwnedDialog(frmMessageBox);
+                ShowOwnedDialog(frm);
                 // Unboxing to int throws if objResult is null.
-                return (int)frmMessageBox.objResult;
+                return (int)frm.objResult;
             }
         }
 
         public static GroupInfo InputGroup_GetInputGroupsByID(int id)
         {
-            using (frmServerRequest frmMessageBox = new frmServerRequest { dlgRequest = () => ((IInputGroup)ServiceConsumption.Instance._service).GetInputGroupsByID(id) })
+            using (frmServerRequest frm = new frmServerRequest { dlgRequest = () => ((IInputGroup)ServiceConsumption.Instance._service).GetInputGroupsByID(id) })
             {
-                ShowOwnedDialog(frmMessageBox);
-                return (GroupInfo)frmMessageBox.objResult;
+                ShowOwnedDialog(frm);
+                return (GroupInfo)frm.objResult;
             }
         }
 
@@ -228,20 +228,20 @@ namespace Brarenix.Musketeer.Client
         {
             // Delete returns nothing, so the caller cannot tell from this method whether the id
             // existed.
-            using (frmServerRequest frmMessageBox = new frmServerRequest { dlgRequest = () =>
+            using (frmServerRequest frm = new frmServerRequest { dlgRequest = () =>
                                                                                             {
                                                                                                 ((IInputGroup)ServiceConsumption.Instance._service).DeleteInputGroup(id);
                                                                                                 return null;
                                                                                             } })
-                ShowOwnedDialog(frmMessageBox);
+                ShowOwnedDialog(frm);
         }
 
         public static GroupInfo[] InputGroup_GetInputGroups()
         {
-            using (frmServerRequest frmMessageBox = new frmServerRequest { dlgRequest = () => ((IInputGroup)ServiceConsumption.Instance._service).GetInputGroups() })
+            using (frmServerRequest frm = new frmServerRequest { dlgRequest = () => ((IInputGroup)ServiceConsumption.Instance._service).GetInputGroups() })
             {
-                ShowOwnedDialog(frmMessageBox);
-                return (GroupInfo[])frmMessageBox.objResult;
+                ShowOwnedDialog(frm);
+                return (GroupInfo[])frm.objResult;
             }
         }
 
@@ -251,10 +251,10 @@ namespace Brarenix.Musketeer.Client
 
         public static InOutPanelInfo[] InputPanel_GetInputPanelByGroup(int id)
         {
-            using (frmServerRequest frmMessageBox = new frmServerRequest { dlgRequest = () => ((IInputPanel)ServiceConsumption.Instance._service).GetInputPanelByGroup(id) })
+            using (frmServerRequest frm = new frmServerRequest { dlgRequest = () => ((IInputPanel)ServiceConsumption.Instance._service).GetInputPanelByGroup(id) })
             {
-                ShowOwnedDialog(frmMessageBox);
-                return (InOutPanelInfo[])frmMessageBox.objResult;
+                ShowOwnedDialog(frm);
+                return (InOutPanelInfo[])frm.objResult;
             }
         }
 
@@ -264,21 +264,21 @@ namespace Brarenix.Musketeer.Client
         /// </summary>
         public static InOutPanelInfo[] InputPanel_GetInputPanelByGroupPanel(int id, int grp)
         {
-            using (frmServerRequest frmMessageBox = new frmServerRequest { dlgRequest = () => ((IInputPanel)ServiceConsumption.Instance._service).GetInputPanelByGroupPanel(id, grp) })
+            using (frmServerRequest frm = new frmServerRequest { dlgRequest = () => ((IInputPanel)ServiceConsumption.Instance._service).GetInputPanelByGroupPanel(id, grp) })
             {
-                ShowOwnedDialog(frmMessageBox);
-                return (InOutPanelInfo[])frmMessageBox.objResult;
+                ShowOwnedDialog(frm);
+                return (InOutPanelInfo[])frm.objResult;
             }
         }
 
         public static void InputPanel_InsertInputPanel(InOutPanelInfo info)
         {
-            using (frmServerRequest frmMessageBox = new frmServerRequest { dlgRequest = () =>
+            using (frmServerRequest frm = new frmServerRequest { dlgRequest = () =>
                                                                                             {
                                                                                                 ((IInputPanel)ServiceConsumption.Instance._service).InsertInputPanel(info);
                                                                                                 return null;
                                                                                             } })
-                ShowOwnedDialog(frmMessageBox);
+                ShowOwnedDialog(frm);
         }
 
         /// <summary>
@@ -287,13 +287,13 @@ namespace Brarenix.Musketeer.Client
         /// </summary>
         public static void InputPanel_ChangeInputPanels(InOutPanelInfo[] insert, InOutPanelInfo[] delete)
         {
-            using (frmServerRequest frmMessageBox = new frmServerRequest { dlgRequest = () =>
+            using (frmServerRequest frm = new frmServerRequest { dlgRequest = () =>
                                                                                             {
                                                                                                 ((IInputPanel)ServiceConsumption.Instance._service).
                                                                                                     ChangeInputPanels(insert, delete);
                                                                                                 return null;
                                                                                             } })
-                ShowOwnedDialog(frmMessageBox);
+                ShowOwnedDialog(frm);
         }
 
         #endregion
@@ -303,41 +303,41 @@ namespace Brarenix.Musketeer.Client
         public static LinkAlarmPCInfo LinkAlarmPC_GetLinksAlarmPCByLinkIdAndPC(int id, string name)
         {
             // Lookup is by the pair link id and name, with both passed as given.
-            using (frmServerRequest frmMessageBox = new frmServerRequest { dlgRequest = () => ((ILinkAlarmPC)ServiceConsumption.Instance._service).GetLinksAlarmPCByLinkIdAndPC(id, name) })
+            using (frmServerRequest frm = new frmServerRequest { dlgRequest = () => ((ILinkAlarmPC)ServiceConsumption.Instance._service).GetLinksAlarmPCByLinkIdAndPC(id, name) })
             {
-                ShowOwnedDialog(frmMessageBox);
-                return (LinkAlarmPCInfo)frmMessageBox.objResult;
+                ShowOwnedDialog(frm);
+                return (LinkAlarmPCInfo)frm.objResult;
             }
         }
 
         public static int LinkAlarmPC_InsertLinkAlarmPC(LinkAlarmPCInfo info)
         {
-            using (frmServerRequest frmMessageBox = new frmServerRequest { dlgRequest = () => ((ILinkAlarmPC)ServiceConsumption.Instance._service).InsertLinkAlarmPC(info) })
+            using (frmServerRequest frm = new frmServerRequest { dlgRequest = () => ((ILinkAlarmPC)ServiceConsumption.Instance._service).InsertLinkAlarmPC(info) })
             {
-                ShowOwnedDialog(frmMessageBox);
+                ShowOwnedDialog(frm);
                 // Unboxing to int throws if objResult is null.
-                return (int)frmMessageBox.objResult;
+                return (int)frm.objResult;
             }
         }
 
         public static void LinkAlarmPC_UpdateLinkAlarmPC(LinkAlarmPCInfo info)
         {
-            using (frmServerRequest frmMessageBox = new frmServerRequest { dlgRequest = () =>
+            using (frmServerRequest frm = new frmServerRequest { dlgRequest = () =>
                                                                                             {
                                                                                                 ((ILinkAlarmPC)ServiceConsumption.Instance._service).UpdateLinkAlarmPC(info);
                                                                                                 return null;
                                                                                             } })
-                ShowOwnedDialog(frmMessageBox);
+                ShowOwnedDialog(frm);
         }
 
         public static void LinkAlarmPC_DeleteLinkAlarmPC(int num)
         {
-            using (frmServerRequest frmMessageBox = new frmServerRequest { dlgRequest = () =>
+            using (frmServerRequest frm = new frmServerRequest { dlgRequest = () =>
                                                                                             {
                                                                                                 ((ILinkAlarmPC)ServiceConsumption.Instance._service).DeleteLinkAlarmPC(num);
                                                                                                 return null;
                                                                                             } })
-                ShowOwnedDialog(frmMessageBox);
+                ShowOwnedDialog(frm);
         }
 
         #endregion
@@ -346,10 +346,10 @@ namespace Brarenix.Musketeer.Client
 
         public static LinksPanelInfo Links_GetLinkPanelByAlarmEvent(EventPanelInfo alarm)
         {
-            using (frmServerRequest frmMessageBox = new frmServerRequest { dlgRequest = () => ((ILinksPanel)ServiceConsumption.Instance._service).GetLinkPanelByAlarmEvent(alarm) })
+            using (frmServerRequest frm = new frmServerRequest { dlgRequest = () => ((ILinksPanel)ServiceConsumption.Instance._service).GetLinkPanelByAlarmEvent(alarm) })
             {
-                ShowOwnedDialog(frmMessageBox);
-                return (LinksPanelInfo)frmMessageBox.objResult;
+                ShowOwnedDialog(frm);
+                return (LinksPanelInfo)frm.objResult;
             }
         }
 
@@ -358,12 +358,12 @@ namespace Brarenix.Musketeer.Client
         /// </summary>
         public static string Links_GetLinkSourceName(int idPanel, byte wSource, eLinkSorce eLinkType)
         {
-            using (frmServerRequest frmMessageBox = new frmServerRequest { dlgRequest = () => ((ILinksPanel) ServiceConsumption.Instance._service).GetLinkSourceName(idPanel, wSource, eLinkType) })
+            using (frmServerRequest frm = new frmServerRequest { dlgRequest = () => ((ILinksPanel) ServiceConsumption.Instance._service).GetLinkSourceName(idPanel, wSource, eLinkType) })
             {
-                ShowOwnedDialog(frmMessageBox);
+                ShowOwnedDialog(frm);
                 // The name may come back null, and the cast does not replace it with an empty
                 // string.
-                return (string) frmMessageBox.objResult;
+                return (string) frm.objResult;
             }
         }
 
@@ -371,39 +371,39 @@ namespace Brarenix.Musketeer.Client
         {
             // The arguments go out in the order ID, PanelNum, wSource, actype. The first two are
             // both int.
-            using (frmServerRequest frmMessageBox = new frmServerRequest { dlgRequest = () => ((ILinksPanel)ServiceConsumption.Instance._service).GetPriority(ID, PanelNum, wSource, actype) })
+            using (frmServerRequest frm = new frmServerRequest { dlgRequest = () => ((ILinksPanel)ServiceConsumption.Instance._service).GetPriority(ID, PanelNum, wSource, actype) })
             {
-                ShowOwnedDialog(frmMessageBox);
+                ShowOwnedDialog(frm);
                 // Unboxing to byte needs the boxed value to be exactly a byte. A boxed int, or a
                 // null, throws here.
-                return (byte) frmMessageBox.objResult;
+                return (byte) frm.objResult;
             }
         }
 
         public static LinksPanelInfo[] Links_GetLinksManualOutputOpened()
         {
-            using (frmServerRequest frmMessageBox = new frmServerRequest { dlgRequest = () => ((ILinksPanel)ServiceConsumption.Instance._service).GetLinksManualOutputOpened() })
+            using (frmServerRequest frm = new frmServerRequest { dlgRequest = () => ((ILinksPanel)ServiceConsumption.Instance._service).GetLinksManualOutputOpened() })
             {
-                ShowOwnedDialog(frmMessageBox);
-                return (LinksPanelInfo[]) frmMessageBox.objResult;
+                ShowOwnedDialog(frm);
+                return (LinksPanelInfo[]) frm.objResult;
             }
         }
 
         public static LinksPanelInfo[] Links_GetLinksPanelBySource(int pnl, byte src)
         {
-            using (frmServerRequest frmMessageBox = new frmServerRequest { dlgRequest = () => ((ILinksPanel) ServiceConsumption.Instance._service).GetLinksPanelBySource(pnl, src) })
+            using (frmServerRequest frm = new frmServerRequest { dlgRequest = () => ((ILinksPanel) ServiceConsumption.Instance._service).GetLinksPanelBySource(pnl, src) })
             {
-                ShowOwnedDialog(frmMessageBox);
-                return (LinksPanelInfo[]) frmMessageBox.objResult;
+                ShowOwnedDialog(frm);
+                return (LinksPanelInfo[]) frm.objResult;
             }
         }
 
         public static LinksPanelInfo Links_GetLinksPanelById(int linkId)
         {
-            using (frmServerRequest frmMessageBox = new frmServerRequest { dlgRequest = () => ((ILinksPanel)ServiceConsumption.Instance._service).GetLinksPanelById(linkId) })
+            using (frmServerRequest frm = new frmServerRequest { dlgRequest = () => ((ILinksPanel)ServiceConsumption.Instance._service).GetLinksPanelById(linkId) })
             {
-                ShowOwnedDialog(frmMessageBox);
-                return (LinksPanelInfo) frmMessageBox.objResult;
+                ShowOwnedDialog(frm);
+                return (LinksPanelInfo) frm.objResult;
             }
         }
 
@@ -411,11 +411,11 @@ namespace Brarenix.Musketeer.Client
         {
             // This asks for a free id in the links space, using LastInterfaces.Links, through the
             // same GetFreeID call as the input group helper.
-            using (frmServerRequest frmMessageBox = new frmServerRequest { dlgRequest = () => ((IGeneralCComm)ServiceConsumption.Instance._service).GetFreeID(LastInterfaces.Links) })
+            using (frmServerRequest frm = new frmServerRequest { dlgRequest = () => ((IGeneralCComm)ServiceConsumption.Instance._service).GetFreeID(LastInterfaces.Links) })
             {
-                ShowOwnedDialog(frmMessageBox);
+                ShowOwnedDialog(frm);
                 // Unboxing to int throws if objResult is null.
-                return (int) frmMessageBox.objResult;
+                return (int) frm.objResult;
             }
         }
 
@@ -423,73 +423,73 @@ namespace Brarenix.Musketeer.Client
         {
             // The argument order is src, evnt, pnl, and all three are int. A mix-up compiles and
             // simply asks a different question.
-            using (frmServerRequest frmMessageBox = new frmServerRequest { dlgRequest = () => ((ILinksPanel)ServiceConsumption.Instance._service).IsAlarmAlreadyDefine(src, evnt, pnl) })
+            using (frmServerRequest frm = new frmServerRequest { dlgRequest = () => ((ILinksPanel)ServiceConsumption.Instance._service).IsAlarmAlreadyDefine(src, evnt, pnl) })
             {
-                ShowOwnedDialog(frmMessageBox);
+                ShowOwnedDialog(frm);
                 // Unboxing to bool throws if objResult is null.
-                return (bool) frmMessageBox.objResult;
+                return (bool) frm.objResult;
             }
         }
 
         public static bool Links_IsAlarmDefineInCurrentLink(int link, int src, int evnt, int pnl)
         {
             // link is sent first, then src, evnt, pnl, all as int.
-            using (frmServerRequest frmMessageBox = new frmServerRequest { dlgRequest = () => ((ILinksPanel)ServiceConsumption.Instance._service).IsAlarmDefineInCurrentLink(link, src, evnt, pnl) })
+            using (frmServerRequest frm = new frmServerRequest { dlgRequest = () => ((ILinksPanel)ServiceConsumption.Instance._service).IsAlarmDefineInCurrentLink(link, src, evnt, pnl) })
             {
-                ShowOwnedDialog(frmMessageBox);
-                return (bool)frmMessageBox.objResult;
+                ShowOwnedDialog(frm);
+                return (bool)frm.objResult;
             }
         }
 
         public static int Links_InsertLinksPanel(LinksPanelInfo info)
         {
-            using (frmServerRequest frmMessageBox = new frmServerRequest { dlgRequest = () => ((ILinksPanel) ServiceConsumption.Instance._service).InsertLinksPanel(info) })
+            using (frmServerRequest frm = new frmServerRequest { dlgRequest = () => ((ILinksPanel) ServiceConsumption.Instance._service).InsertLinksPanel(info) })
             {
-                ShowOwnedDialog(frmMessageBox);
+                ShowOwnedDialog(frm);
                 // Unboxing to int throws if objResult is null. The value is the one
                 // InsertLinksPanel returns.
-                return (int) frmMessageBox.objResult;
+                return (int) frm.objResult;
             }
         }
 
         public static void Links_UpdateLinksPanel(LinksPanelInfo info)
         {
-            using (frmServerRequest frmMessageBox = new frmServerRequest { dlgRequest = () =>
+            using (frmServerRequest frm = new frmServerRequest { dlgRequest = () =>
                                                                                             {
                                                                                                 ((ILinksPanel)ServiceConsumption.Instance._service).UpdateLinksPanel(info);
                                                                                                 return null;
                                                                                             } })
-                ShowOwnedDialog(frmMessageBox);
+                ShowOwnedDialog(frm);
         }
 
         public static void Links_UpdateLinkGlobalOutputManualClosed(int id, bool bGlobalOutputManualClosed)
         {
             // The flag is sent as given, and the service call returns nothing.
-            using (frmServerRequest frmMessageBox = new frmServerRequest { dlgRequest = () =>
+            using (frmServerRequest frm = new frmServerRequest { dlgRequest = () =>
                                                                                             {
                                                                                                 ((ILinksPanel)ServiceConsumption.Instance._service).UpdateLinkGlobalOutputManualClosed(id, bGlobalOutputManualClosed);
                                                                                                 return null;
                                                                                             } })
-                ShowOwnedDialog(frmMessageBox);
+                ShowOwnedDialog(frm);
         }
 
         public static void Links_DeleteLinksPanel(LinksPanelInfo info)
         {
             // Delete takes the whole LinksPanelInfo, not just an id.
-            using (frmServerRequest frmMessageBox = new frmServerRequest { dlgRequest = () =>
+            using (frmServerRequest frm = new frmServerRequest { dlgRequest = () =>
                                                                                             {
                                                                                                 ((ILinksPanel)ServiceConsumption.Instance._service).DeleteLinksPanel(info);
                                                                                                 return null;
                                                                                             } })
-                ShowOwnedDialog(frmMessageBox);
+                ShowOwnedDialog(frm);
         }
 
         public static LinksPanelInfo[] Links_GetLinksPanelByPanel(int pnl)
         {
-            using (frmServerRequest frmMessageBox = new frmServerRequest { dlgRequest = () => ((ILinksPanel)ServiceConsumption.Instance._service).GetLinksPanelByPanel(pnl) })
+            using (frmServerRequest frm = new frmServerRequest { dlgRequest = () => ((ILinksPanel)ServiceConsumption.Instance._service).GetLinksPanelByPanel(pnl) })
             {
-                ShowOwnedDialog(frmMessageBox);
-                return (LinksPanelInfo[])frmMessageBox.objResult;
+                ShowOwnedDialog(frm);
+                return (LinksPanelInfo[])frm.objResult;
             }
         }
 
@@ -499,12 +499,12 @@ namespace Brarenix.Musketeer.Client
 
         public static void Message_InsertMessage(MessageInfo info)
         {
-            using (frmServerRequest frmMessageBox = new frmServerRequest { dlgRequest = () =>
+            using (frmServerRequest frm = new frmServerRequest { dlgRequest = () =>
                                                                                             {
                                                                                                 ((IMessage)ServiceConsumption.Instance._service).InsertMessage(info);
                                                                                                 return null;
                                                                                             } })
-                ShowOwnedDialog(frmMessageBox);
+                ShowOwnedDialog(frm);
         }
 
         public static void Message_InsertMessageForm(string tAction, string tActionEng, string tEntity, string tEntityEng,
@@ -513,22 +513,22 @@ namespace Brarenix.Musketeer.Client
         {
             // Twelve positional arguments are forwarded in declaration order. Many are adjacent
             // strings, so swapping two of them still compiles.
-            using (frmServerRequest frmMessageBox = new frmServerRequest { dlgRequest = () =>
+            using (frmServerRequest frm = new frmServerRequest { dlgRequest = () =>
                                                                                             {
                                                                                                 ((IMessage)ServiceConsumption.Instance._service).InsertMessageForm(tAction,tActionEng,tEntity,tEntityEng,tDesc,tDescEng,IdPanel,tOperator,IdOperator,tLocation,tDetails,tDetailsEng);
                                                                                                 return null;
                                                                                             } })
-                ShowOwnedDialog(frmMessageBox);
+                ShowOwnedDialog(frm);
         }
 
         public static MessageInfo[] Message_GetSystemEventsByDate(DateTime dfrom, DateTime dto)
         {
             // The date range goes out as the two DateTime values given, with no check that dfrom
             // comes before dto.
-            using (frmServerRequest frmMessageBox = new frmServerRequest { dlgRequest = () => ((IMessage)ServiceConsumption.Instance._service).GetSystemEventsByDate(dfrom, dto) })
+            using (frmServerRequest frm = new frmServerRequest { dlgRequest = () => ((IMessage)ServiceConsumption.Instance._service).GetSystemEventsByDate(dfrom, dto) })
             {
-                ShowOwnedDialog(frmMessageBox);
-                return (MessageInfo[])frmMessageBox.objResult;
+                ShowOwnedDialog(frm);
+                return (MessageInfo[])frm.objResult;
             }
         }
 
@@ -536,12 +536,12 @@ namespace Brarenix.Musketeer.Client
         {
             // Both values are forwarded. Whether dtTo is used when bDeleteDate is false is decided
             // by the service.
-            using (frmServerRequest frmMessageBox = new frmServerRequest { dlgRequest = () =>
+            using (frmServerRequest frm = new frmServerRequest { dlgRequest = () =>
                                                                                             {
                                                                                                 ((IMessage)ServiceConsumption.Instance._service).DeleteMessage(bDeleteDate, dtTo);
                                                                                                 return null;
                                                                                             } })
-                ShowOwnedDialog(frmMessageBox);
+                ShowOwnedDialog(frm);
         }
 
         #endregion
@@ -552,12 +552,12 @@ namespace Brarenix.Musketeer.Client
         {
             // The result is an array of arrays. Each inner array may also be null, and the cast
             // does not check the inner elements.
-            using (frmServerRequest frmMessageBox = new frmServerRequest { dlgRequest = () => ((IProtocol)ServiceConsumption.Instance._service).GetArrays(key, vis) })
+            using (frmServerRequest frm = new frmServerRequest { dlgRequest = () => ((IProtocol)ServiceConsumption.Instance._service).GetArrays(key, vis) })
             {
-                ShowOwnedDialog(frmMessageBox);
+                ShowOwnedDialog(frm);
                 // The whole jagged array is cast at once. The service must return exactly
                 // BaseEntityInfo[][] for the cast to succeed.
-                return (BaseEntityInfo[][])frmMessageBox.objResult;
+                return (BaseEntityInfo[][])frm.objResult;
             }
         }
 
@@ -565,88 +565,88 @@ namespace Brarenix.Musketeer.Client
         {
             // The panels are passed as one array in one request, so every panel in pnls is handled
             // by a single service call.
-            using (frmServerRequest frmMessageBox = new frmServerRequest { dlgRequest = () =>
+            using (frmServerRequest frm = new frmServerRequest { dlgRequest = () =>
                                                                                             {
                                                                                                 ((IProtocol)ServiceConsumption.Instance._service).SendRequestTimeDate(pnls);
                                                                                                 return null;
                                                                                             } })
-                ShowOwnedDialog(frmMessageBox);
+                ShowOwnedDialog(frm);
         }
 
         public static void mProtocol_SendUpdateTimeDate(BasePanelInfo[] pnls)
         {
             // This overload has no time argument and calls SendUpdateTimeDate. The overload with
             // dt calls SendUpdateTimeDateWithTime.
-            using (frmServerRequest frmMessageBox = new frmServerRequest { dlgRequest = () =>
+            using (frmServerRequest frm = new frmServerRequest { dlgRequest = () =>
                                                                                             {
                                                                                                 ((IProtocol)ServiceConsumption.Instance._service).SendUpdateTimeDate(pnls);
                                                                                                 return null;
                                                                                             } })
-                ShowOwnedDialog(frmMessageBox);
+                ShowOwnedDialog(frm);
         }
 
         public static void mProtocol_SendUpdateTimeDate(BasePanelInfo[] pnls, DateTime dt)
         {
             // dt is sent unchanged, including its Kind.
-            using (frmServerRequest frmMessageBox = new frmServerRequest { dlgRequest = () =>
+            using (frmServerRequest frm = new frmServerRequest { dlgRequest = () =>
                                                                                             {
                                                                                                 ((IProtocol)ServiceConsumption.Instance._service).SendUpdateTimeDateWithTime(pnls, dt);
                                                                                                 return null;
                                                                                             } })
-                ShowOwnedDialog(frmMessageBox);
+                ShowOwnedDialog(frm);
         }
 
         public static void mProtocol_SendMassManualOperation(ManualOperaionInfo[] infos)
         {
             // All manual operations go out in one request.
-            using (frmServerRequest frmMessageBox = new frmServerRequest { dlgRequest = () =>
+            using (frmServerRequest frm = new frmServerRequest { dlgRequest = () =>
                                                                                             {
                                                                                                 ((IProtocol)ServiceConsumption.Instance._service).SendMassManualOperation(infos);
                                                                                                 return null;
                                                                                             } })
-                ShowOwnedDialog(frmMessageBox);
+                ShowOwnedDialog(frm);
         }
 
         public static void mProtocol_SendRecordStatus(CameraVallaFenInfo cam, bool stat, string compname)
         {
             // stat and compname are forwarded with the camera as given.
-            using (frmServerRequest frmMessageBox = new frmServerRequest { dlgRequest = () =>
+            using (frmServerRequest frm = new frmServerRequest { dlgRequest = () =>
                                                                                             {
                                                                                                 ((IProtocol)ServiceConsumption.Instance._service).SendRecordStatus(cam, stat, compname);
                                                                                                 return null;
                                                                                             } })
-                ShowOwnedDialog(frmMessageBox);
+                ShowOwnedDialog(frm);
         }
 
         public static bool mProtocol_GetIsHikVisionRecording(HikVisionCameraInfo info)
         {
-            using (frmServerRequest frmMessageBox = new frmServerRequest { dlgRequest = () => ((IProtocol) ServiceConsumption.Instance._service).GetIsHikVisionRecording(info) })
+            using (frmServerRequest frm = new frmServerRequest { dlgRequest = () => ((IProtocol) ServiceConsumption.Instance._service).GetIsHikVisionRecording(info) })
             {
-                ShowOwnedDialog(frmMessageBox);
+                ShowOwnedDialog(frm);
                 // Unboxing to bool throws if objResult is null.
-                return (bool) frmMessageBox.objResult;
+                return (bool) frm.objResult;
             }
         }
 
         public static void mProtocol_DoHikVisionCommand(HikVisionCameraInfo info, eHikVisionCommand cmd, TimeSpan recordDuration)
         {
             // recordDuration is forwarded as given, whatever cmd is.
-            using (frmServerRequest frmMessageBox = new frmServerRequest { dlgRequest = () =>
+            using (frmServerRequest frm = new frmServerRequest { dlgRequest = () =>
                                                                                             {
                                                                                                 ((IProtocol)ServiceConsumption.Instance._service).DoHikVisionCommand(info, cmd, recordDuration);
                                                                                                 return null;
                                                                                             } })
-                ShowOwnedDialog(frmMessageBox);
+                ShowOwnedDialog(frm);
         }
 
         public static Version mProtocol_GetServerVersion()
         {
-            using (frmServerRequest frmMessageBox = new frmServerRequest { dlgRequest = () => ((IProtocol)ServiceConsumption.Instance._service).GetServerVersion() })
+            using (frmServerRequest frm = new frmServerRequest { dlgRequest = () => ((IProtocol)ServiceConsumption.Instance._service).GetServerVersion() })
             {
-                ShowOwnedDialog(frmMessageBox);
+                ShowOwnedDialog(frm);
                 // A null result passes through the cast, so callers comparing versions must handle
                 // null.
-                return (Version)frmMessageBox.objResult;
+                return (Version)frm.objResult;
             }
         }
 
