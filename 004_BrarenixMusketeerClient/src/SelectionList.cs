@@ -256,7 +256,7 @@ namespace Brarenix.Musketeer.Client
             try
             {
                 List<object> temp = new List<object>(listBox.Items);
-                temp = temp.OrderBy(obj1 => obj1.GetFieldValue(sortKey)).ToList();
+                temp = temp.OrderBy(item => item.GetFieldValue(sortKey)).ToList();
 
                 // NoRefresh is cleared in finally even if sorting fails.
                 listBox.NoRefresh = true;

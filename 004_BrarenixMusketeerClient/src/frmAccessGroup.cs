@@ -686,10 +686,10 @@ namespace Brarenix.Musketeer.Client
         public int TimeZoneId { get; private set; }
 
         #region C'tor
-        public ReaderTimeZoneDTO(int r, int tz)
+        public ReaderTimeZoneDTO(int readerId, int timeZoneId)
         {
-            this.ReaderId = r;
-            this.TimeZoneId = tz;
+            this.ReaderId = readerId;
+            this.TimeZoneId = timeZoneId;
         }
         #endregion
         #region IEquatable<ReaderTimeZoneDTO> Members
