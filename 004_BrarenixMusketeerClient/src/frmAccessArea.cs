@@ -341,7 +341,7 @@ namespace Brarenix.Musketeer.Client
                     // Appends the first suffix from 1 to 128 not used by a sibling, compared
                     // case-insensitively in the current culture. If all 128 are taken, the name
                     // ends with "." and no number.
-                    for (int j = 1; j <= 128; j++)
+                    for (int j = 1; j <= ClientConsts.MaxAccessAreasPerNode; j++)
                     {
                         string candidate = currAccessArea + j;
                         if (ParentNode.Nodes.Cast<TreeNode>().All(node => !string.Equals(candidate, node.Text, StringComparison.CurrentCultureIgnoreCase)))

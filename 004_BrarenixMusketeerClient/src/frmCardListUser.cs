@@ -51,7 +51,7 @@ namespace Brarenix.Musketeer.Client
             try
             {
                 // A person can hold at most 16 cards.
-                selectionList1.MaxSelected = 16;
+                selectionList1.MaxSelected = ClientConsts.MaxCardPerUser;
                 // Index 0 holds the free cards and index 1 holds the cards this employee already
                 // has.
                 CardInfo[][] cardInfosArray = frmServerRequest.Cards_GetCardsFreeAndByUser(this.employeeID);

@@ -61,7 +61,7 @@ namespace Brarenix.Musketeer.Client
                 
                 MainHelper.SetGridSize(ref grdOperator);
                 
-                if (baseEntityInfo.ID == 1)
+                if (baseEntityInfo.ID == OperatorInfo.ADMINISTRATOR_ID)
                 {
                     pnlMain.Enabled = false;
                     foreach (DataGridViewRow row in grdOperator.Rows)

@@ -79,7 +79,7 @@ namespace Brarenix.Musketeer.Client
 
                 // Set Read-Only Row
                 IEnumerable<DataGridViewRow> rows = grdBase.Rows.Cast<DataGridViewRow>().Where(
-                        r => (this.baseEntityInfos[(int)r.Tag].ID == 1));
+                        r => (this.baseEntityInfos[(int)r.Tag].ID == OperatorInfo.ADMINISTRATOR_ID));
                 // A row's Tag is its index into baseEntityInfos, and only the operator with ID 1
                 // matches.
                 foreach (DataGridViewRow row in rows)
@@ -105,7 +105,7 @@ namespace Brarenix.Musketeer.Client
             // Delete stays enabled only while no selected row is the ID 1 operator. A tag at or
             // past the end of baseEntityInfos counts as deletable and is never used as an index.
             bool deleteRowEnable = grdBase.SelectedRows.Cast<DataGridViewRow>().All(
-                    row => (this.baseEntityInfos.Length <= (int)row.Tag || this.baseEntityInfos[(int)row.Tag].ID != 1));
+                    row => (this.baseEntityInfos.Length <= (int)row.Tag || this.baseEntityInfos[(int)row.Tag].ID != OperatorInfo.ADMINISTRATOR_ID));
 
             toolBarMain.Items["DeleteRow"].Enabled = deleteRowEnable;
 

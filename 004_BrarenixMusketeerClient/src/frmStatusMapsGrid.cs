@@ -178,7 +178,7 @@ namespace Brarenix.Musketeer.Client
 					// Insert is allowed only when the node's level is at most GetMaxEntities() and
 					// it has fewer than 128 children. For example, with GetMaxEntities() at 3,
 					// nodes at levels 0 to 3 allow it.
-					var canInsert = (Program.frmMainObj.lastTreeClick.Node.Level < GetMaxEntities() + 1) && (Program.frmMainObj.lastTreeClick.Node.Nodes.Count < 128);
+					var canInsert = (Program.frmMainObj.lastTreeClick.Node.Level < GetMaxEntities() + 1) && (Program.frmMainObj.lastTreeClick.Node.Nodes.Count < ClientConsts.MaxStatusMapsPerNode);
 
 					if (toolBarMain.Items.ContainsKey("InsertRow"))
                         toolBarMain.Items["InsertRow"].Enabled = canInsert;

@@ -72,7 +72,7 @@ namespace Brarenix.Musketeer.Client
             {
                 // Group ID 1 lists every LPR camera as local rows with IDs 1..n and IdTimeZone 2.
                 // For example, 3 cameras give IDs 1, 2 and 3.
-                if (baseEntityInfo.ID == 1)
+                if (baseEntityInfo.ID == VehicleAccessGroupInfo.LPR_MASTER_ID)
                 {
                     CameraVallaFenInfo[] cameraVallaFenInfos = frmServerRequest.CameraViTraxs_GetCamerasLPR();
                     baseEntityInfos = new BaseEntityInfo[cameraVallaFenInfos.Length];
@@ -141,7 +141,7 @@ namespace Brarenix.Musketeer.Client
         {
             base.SetRow();
             // Group ID 1 is read-only for every operator; other groups are read-only below High.
-            if (Program.curOperator.Config != eOperatorAuthorized.High || baseEntityInfo.ID == 1)
+            if (Program.curOperator.Config != eOperatorAuthorized.High || baseEntityInfo.ID == VehicleAccessGroupInfo.LPR_MASTER_ID)
             {
                 ReadOnlyStatus();
             }

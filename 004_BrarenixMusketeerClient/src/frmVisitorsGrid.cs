@@ -180,7 +180,7 @@ namespace Brarenix.Musketeer.Client
 
                 // Any department other than 10000, including 0, saves the entry and then removes
                 // its row from this grid. Only department 10000 keeps the row.
-                if (departmentId != 10000)
+                if (departmentId != Brarenix.Musketeer.Shared.ACEntities.DepartmentInfo.VISITORS_ID)
                 {
                     frmServerRequest.Employees_UpdateEmployee(employee ?? ((Brarenix.Musketeer.Shared.ACEntities.EmployeeInfo)baseEntityInfos[(int)rowTag]));
                     MainGuiHelper.UpdateRootNode(baseEntityInfos.Cast<object>().ToArray(), MainTree.visitorsNode);
