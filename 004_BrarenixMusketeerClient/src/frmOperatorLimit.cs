@@ -21,8 +21,7 @@ namespace Brarenix.Musketeer.Client
             Entities = allents;
             foreach (BaseEntityInfo ent in Entities)
             {
-                var ent1 = ent;
-                chlEntities.Items.Add(new CompositeString(ent.tDesc, ent.ID), VisibleEntities.Any(i => i == ent1.ID));
+                chlEntities.Items.Add(new CompositeString(ent.tDesc, ent.ID), VisibleEntities.Any(i => i == ent.ID));
             }
             chlEntities.DisplayMember = "StringValue";
             chlEntities.ValueMember = "Index";
