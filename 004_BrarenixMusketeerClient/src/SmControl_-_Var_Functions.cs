@@ -42,7 +42,7 @@ namespace Brarenix.Musketeer.Client
                     {
                         item.eType = eEntityType.etCAMERA;
                         smItemControl = new SmItemCamera();
-                        item.Status = ShowOnMapStatus.Off;// Bug 157646 status was not available in the default of camera
+                        item.Status = ShowOnMapStatus.Off;// status was not available in the default of camera
                     }
                     else if (baseEntityInfo is DoorInfo)
                     {
