@@ -152,12 +152,12 @@ namespace Brarenix.Musketeer.Client
 							// Only the minute and second parts are used, so 00:01:10 gives 70
 							// seconds. A zero TimeSpan is passed when the window is not closable.
 							TimeSpan ts =
-								(eCameraCloseWindow) alarm.EventInfo.LinksInfo.eCameraCloseWindow == eCameraCloseWindow.Closable
+								alarm.EventInfo.LinksInfo.eCameraCloseWindow == eCameraCloseWindow.Closable
 									? new TimeSpan(0, alarm.EventInfo.LinksInfo.dtCameraTimeClose.Minute,
 									               alarm.EventInfo.LinksInfo.dtCameraTimeClose.Second)
 									: new TimeSpan();
 
-							switch ((eCameraPopupOption) alarm.EventInfo.LinksInfo.eCameraPopupOption)
+							switch (alarm.EventInfo.LinksInfo.eCameraPopupOption)
 							{
 								case eCameraPopupOption.LiveView:
 								case eCameraPopupOption.LiveViewAndSaveToArchive:

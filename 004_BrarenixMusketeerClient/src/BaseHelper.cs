@@ -27,7 +27,7 @@ namespace Brarenix.Musketeer.Client
             {
                 // A CompositeString is replaced by its Index, so the entity receives the numeric
                 // key rather than the display text.
-                tempObject = ((CompositeObject)(CompositeString)tempObject).Index;
+                tempObject = ((CompositeString)tempObject).Index;
             }
         }
 

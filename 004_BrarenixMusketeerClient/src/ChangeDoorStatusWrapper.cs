@@ -83,7 +83,7 @@ namespace Brarenix.Musketeer.Client
                 foreach (var row in frm.grdDoors.Rows.Cast<System.Windows.Forms.DataGridViewRow>().Where(row => ((DoorInfo)row.Tag).ID == e.EntityArr[0].ID))
                 {
                     row.Cells["colImage"].Value = MainHelper.GetDoorImage(e.EntityArr[0].wStatus);
-                    row.Cells["colDetails"].Value = xmle.ValueByEnum((int)e.EntityArr[0].wStatusManual);
+                    row.Cells["colDetails"].Value = xmle.ValueByEnum(e.EntityArr[0].wStatusManual);
                     // Stops at the first row with a matching ID, so each door is expected to
                     // appear once in the grid.
                     break;
@@ -117,8 +117,8 @@ namespace Brarenix.Musketeer.Client
                     if (info.GetType() != e.EntityArr[0].GetType() || info.ID != e.EntityArr[0].ID)
                         continue;
 
-                    row.Cells["wStatus"].Value = xmle.ValueByEnum((int)e.EntityArr[0].wStatus);
-                    row.Cells["details"].Value = xmleDetails.ValueByEnum((int)e.EntityArr[0].wStatusManual);
+                    row.Cells["wStatus"].Value = xmle.ValueByEnum(e.EntityArr[0].wStatus);
+                    row.Cells["details"].Value = xmleDetails.ValueByEnum(e.EntityArr[0].wStatusManual);
                     break;
                 }
             }

@@ -101,12 +101,12 @@ namespace Brarenix.Musketeer.Client
                     // <armed>". The cast to InOutInfo throws for any other entity type, and the
                     // handler logs it.
                     row.Cells["wStatus"].Value = String.Concat(
-                        xmle.ValueByEnum((int)e.EntityArr[0].wStatus),
+                        xmle.ValueByEnum(e.EntityArr[0].wStatus),
                         " - ",
-                        xmleArmed.ValueByEnum((int)((InOutInfo)e.EntityArr[0]).wInputArmed));
+                        xmleArmed.ValueByEnum(((InOutInfo)e.EntityArr[0]).wInputArmed));
                     // There is no break after this line, so every row matching this input is
                     // updated, not just the first.
-                    row.Cells["details"].Value = xmleDetails.ValueByEnum((int)e.EntityArr[0].wStatusManual);
+                    row.Cells["details"].Value = xmleDetails.ValueByEnum(e.EntityArr[0].wStatusManual);
                 }
             }
         }

@@ -107,7 +107,7 @@ namespace Brarenix.Musketeer.Client
                                 // instead of the real row. int.Parse throws on a non-numeric ID.
                                 foreach (var row in frmMain.frm.grdBase.Rows.Cast<DataGridViewRow>().Where(row => row.Cells["ID"].Value == null || e.EntityArr[0].ID == int.Parse(row.Cells["ID"].Value.ToString())))
                                 {
-                                    row.Cells["wStatus"].Value = xmle.ValueByEnum((int)e.EntityArr[0].wStatus);
+                                    row.Cells["wStatus"].Value = xmle.ValueByEnum(e.EntityArr[0].wStatus);
                                     row.Cells["bEnabled"].Value = e.EntityArr[0].bEnabled;
                                     // The row's Tag is used as an index into baseEntityInfos. The
                                     // length check guards against an out-of-range index.

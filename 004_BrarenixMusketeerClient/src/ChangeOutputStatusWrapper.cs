@@ -93,9 +93,9 @@ namespace Brarenix.Musketeer.Client
                     if (info.GetType() != e.EntityArr[0].GetType() || info.ID != e.EntityArr[0].ID)
                         continue;
 
-                    row.Cells["wStatus"].Value = xmle.ValueByEnum((int)e.EntityArr[0].wStatus);
+                    row.Cells["wStatus"].Value = xmle.ValueByEnum(e.EntityArr[0].wStatus);
                     // There is no break here, so every row for this output is refreshed.
-                    row.Cells["details"].Value = xmleDetails.ValueByEnum((int)e.EntityArr[0].wStatusManual);
+                    row.Cells["details"].Value = xmleDetails.ValueByEnum(e.EntityArr[0].wStatusManual);
                 }
             }
         }

@@ -141,8 +141,7 @@ namespace Brarenix.Musketeer.Client
 		}
 
 		/// <summary>
-		/// HLX variant of the snapshot popup. The event is cast to BaseEntityInfo so the call
-		/// resolves to the frmCameraSnapshot constructor that takes an HLX link.
+		/// HLX variant of the snapshot popup.
 		/// </summary>
 		protected void ShowSnapshotPopupHLX(HlxEventInfo eventInfo, HLXACLinkInfo hLXACLinkInfo,
 			System.Drawing.Image snapshot, TimeSpan ts)
@@ -154,7 +153,7 @@ namespace Brarenix.Musketeer.Client
 						Program.frmMainObj.Invoke(new CameraSnapshotHLXDelegate(ShowSnapshotPopupHLX), eventInfo, hLXACLinkInfo, snapshot, ts);
 					else
 					{
-						var snapshotPopup = new frmCameraSnapshot((BaseEntityInfo) eventInfo, hLXACLinkInfo, snapshot, ts);
+						var snapshotPopup = new frmCameraSnapshot(eventInfo, hLXACLinkInfo, snapshot, ts);
 						snapshotPopup.ShowFloating(frmMain.myDockingManager);
 					}
 				}

@@ -76,7 +76,7 @@ namespace Brarenix.Musketeer.Client
                         var note = string.Empty;
 
                         // A status outside the four cases leaves all three texts empty.
-                        switch ((eProgramAC825Extensions) ((BaseEntityInfo) e.EntityArr[0]).wStatusManual)
+                        switch ((eProgramAC825Extensions) e.EntityArr[0].wStatusManual)
                         {
                             case eProgramAC825Extensions.Succeed:
 

@@ -229,8 +229,8 @@ namespace Brarenix.Musketeer.Client
                 var msg = new MessageInfo(Strings.strEdit, Strings.GetEngByName("strEdit"),
                                           screen, entity,
                                           itemDesc, itemDesc, 0,
-                                          ((BaseEntityInfo)Program.curOperator).tDesc,
-                                          ((BaseEntityInfo)Program.curOperator).ID,
+                                          Program.curOperator.tDesc,
+                                          Program.curOperator.ID,
                                           Program._computerName);
                 frmServerRequest.Message_InsertMessage(msg);
             }

@@ -116,11 +116,11 @@ namespace Brarenix.Musketeer.Client
                         case eManual.ReaderOperation:
                             if (Manual != null && Manual.ManualType == eManual.ReaderOperation && Manual.arrId.Length == dea.EntityArr.Length)
                             {
-                                // Readers are matched by wReader, cast to int, against the
+                                // Readers are matched by wReader against the
                                 // requested ids.
                                 var inout = dea.EntityArr.Cast<ReaderInfo>().ToArray();
                                 List<int> lst = new List<int>(Manual.arrId);
-                                if (lst.Where((t, i) => !lst.Contains((int)inout[i].wReader) || (Manual.IdPanel != inout[i].IdPanel)).Any())
+                                if (lst.Where((t, i) => !lst.Contains(inout[i].wReader) || (Manual.IdPanel != inout[i].IdPanel)).Any())
                                     return;
                             }
                             ResultByForm(dea);

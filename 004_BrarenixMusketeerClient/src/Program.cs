@@ -237,7 +237,7 @@ namespace Brarenix.Musketeer.Client
         {
             // Called when the pooling connection reports up. If the server no longer holds this
             // consumer's login and no logon is already active, the operator must log in again.
-            if (((IServerStatusOperations)PoolingServiceHandling.Instance._service).isLogin((PoolingServiceHandling.Instance.ConsumerName)) == false)
+            if (PoolingServiceHandling.Instance._service.isLogin((PoolingServiceHandling.Instance.ConsumerName)) == false)
                 if (isLoginActivated == false)
                     frmMainObj.SafeInvoke(() =>
                     {
@@ -435,9 +435,9 @@ namespace Brarenix.Musketeer.Client
             // because the call needs its channel.
             try
             {
-                ((AbsServiceHandling)CallBackServiceHandling.Instance).Dispose();
-                ((IServerStatusOperations)PoolingServiceHandling.Instance._service).DisConnectOperator(PoolingServiceHandling.Instance.ConsumerName);
-                ((AbsServiceHandling)PoolingServiceHandling.Instance).Dispose();
+                CallBackServiceHandling.Instance.Dispose();
+                PoolingServiceHandling.Instance._service.DisConnectOperator(PoolingServiceHandling.Instance.ConsumerName);
+                PoolingServiceHandling.Instance.Dispose();
 
             }
             catch (Exception ex) { RILCommonDebug.ErrorLog(ex); }
@@ -471,7 +471,7 @@ namespace Brarenix.Musketeer.Client
         {
             try
             {
-                ((IServerStatusOperations)PoolingServiceHandling.Instance._service).ShowThatAlive();
+                PoolingServiceHandling.Instance._service.ShowThatAlive();
                 return true;
             }
             catch { return false; }

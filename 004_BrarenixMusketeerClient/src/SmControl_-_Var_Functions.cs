@@ -49,7 +49,7 @@ namespace Brarenix.Musketeer.Client
                         item.eType = eEntityType.etDOOR;
                         smItemControl = new SmItemDoor();
                         item.Status = ShowOnMapStatus.Off;
-                        if (frmServerRequest.Doors_HasAlarms((int) baseEntityInfo.ID))
+                        if (frmServerRequest.Doors_HasAlarms(baseEntityInfo.ID))
                         {
                             item.Alarm = ShowOnMapStatus.Off;
                         }
@@ -82,7 +82,7 @@ namespace Brarenix.Musketeer.Client
                     else if (baseEntityInfo is BasePanelInfo)
                     {
                         item.eType = eEntityType.etPANEL;
-                        if (frmServerRequest.Panels_HasAlarms((int) baseEntityInfo.ID))
+                        if (frmServerRequest.Panels_HasAlarms(baseEntityInfo.ID))
                         {
                             item.Alarm = ShowOnMapStatus.Off;
                         }
@@ -92,7 +92,7 @@ namespace Brarenix.Musketeer.Client
                     {
                         item.eType = eEntityType.etREADER;
 
-                        byte intChnis_eAlert = frmServerRequest.Readers_HasAlarmsOrAntipass((int) baseEntityInfo.ID);
+                        byte intChnis_eAlert = frmServerRequest.Readers_HasAlarmsOrAntipass(baseEntityInfo.ID);
                         
                         if ((intChnis_eAlert & (1 << 1)) != 0) // checking antipassback flag
                         {

@@ -606,7 +606,7 @@ namespace Brarenix.Musketeer.Client
 
                         // Reapplies the current Angle so switching images keeps the icon's
                         // orientation.
-                        pnlImage.BackgroundImage = (Image)iconImage.RotateImage(Angle);
+                        pnlImage.BackgroundImage = iconImage.RotateImage(Angle);
 
                         // Refresh must run on the UI thread when this is called from another
                         // thread.
@@ -670,7 +670,7 @@ namespace Brarenix.Musketeer.Client
 
                     pnlImage.Size = new Size(newSize, newSize);
 
-                    pnlImage.BackgroundImage = (Image)iconImage.RotateImage(angle);
+                    pnlImage.BackgroundImage = iconImage.RotateImage(angle);
                 }
 
                 #endregion

@@ -352,7 +352,7 @@ namespace Brarenix.Musketeer.Client
                 // When the length is odd, the last word gets 0x00 as its low byte.
                 if (i + 1 < data.Length)
                 {
-                    dataShort += (UInt16)data[i + 1];
+                    dataShort += data[i + 1];
                 }
 
                 // Byte index i maps to word address WordPtr + i/2, so bytes 2 and 3 go to WordPtr

@@ -63,13 +63,13 @@ namespace Brarenix.Musketeer.Client
                     // DrawImage puts the source's upper-left, upper-right and lower-left corners
                     // at these three points, truncated to whole pixels.
                     if (t >= 0 && t < Math.PI / 2)
-                        p = new Point[] { new Point((int)W, 0), new Point((int)rotatedImage.Width, (int)Y), new Point(0, (int)H) };
+                        p = new Point[] { new Point((int)W, 0), new Point(rotatedImage.Width, (int)Y), new Point(0, (int)H) };
                     else if (t >= Math.PI / 2 && t < Math.PI)
-                        p = new Point[] { new Point((int)rotatedImage.Width, (int)Y), new Point((int)X, (int)rotatedImage.Height), new Point((int)W, 0) };
+                        p = new Point[] { new Point(rotatedImage.Width, (int)Y), new Point((int)X, rotatedImage.Height), new Point((int)W, 0) };
                     else if (t >= Math.PI && t < Math.PI / 2 * 3)
-                        p = new Point[] { new Point((int)X, (int)rotatedImage.Height), new Point(0, (int)H), new Point((int)rotatedImage.Width, (int)Y) };
+                        p = new Point[] { new Point((int)X, rotatedImage.Height), new Point(0, (int)H), new Point(rotatedImage.Width, (int)Y) };
                     else
-                        p = new Point[] { new Point(0, (int)H), new Point((int)W, 0), new Point((int)X, (int)rotatedImage.Height) };
+                        p = new Point[] { new Point(0, (int)H), new Point((int)W, 0), new Point((int)X, rotatedImage.Height) };
 
 					g.DrawImage(image, p);
 				}

@@ -431,7 +431,7 @@ namespace Brarenix.Musketeer.Client
             // The bound value must be a boxed byte; anything else throws here.
             byte networkStatus = (byte)value;
             Brarenix.Musketeer.Shared.SharedResources.XmlEnumerator xmleStatusType = new Brarenix.Musketeer.Shared.SharedResources.XmlEnumerator("xmleNetworkStatus");
-            string nsString = (string)xmleStatusType.ValueByEnum(networkStatus);
+            string nsString = xmleStatusType.ValueByEnum(networkStatus);
 
             // A status with no entry in the xmleNetworkStatus list is shown as inactive.
             if (nsString == null || nsString == "")

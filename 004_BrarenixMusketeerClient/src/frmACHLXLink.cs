@@ -148,7 +148,7 @@ namespace Brarenix.Musketeer.Client
 			if (((ACHLXLinkInfo)(object)baseEntityInfo).baseEntity == null || ((ACHLXLinkInfo)(object)baseEntityInfo).baseEntity.ID == 0)
 			{
 				acHlxLinkInfo = new ACHLXLinkInfo();
-				switch (((CompositeObject)(CompositeString)cmbSourceType.SelectedItem).Index)
+				switch (((CompositeString)cmbSourceType.SelectedItem).Index)
 				{
 				case 0:
 					acHlxLinkInfo.eACHLXLinkType = eACHLXLinkType.Door;
@@ -166,17 +166,17 @@ namespace Brarenix.Musketeer.Client
 			}
 			// The cast must match the entity kind. For an existing link this holds because the
 			// source type combo was locked to the stored kind.
-			switch (((CompositeObject)(CompositeString)cmbSourceType.SelectedItem).Index)
+			switch (((CompositeString)cmbSourceType.SelectedItem).Index)
 			{
 			case 0:
-				((HLXDoorRemoteActivationInfo)(object)acHlxLinkInfo.baseEntity).DoorID = ((CompositeObject)(CompositeString)cmbSource.SelectedItem).Index;
-				((HLXDoorRemoteActivationInfo)(object)acHlxLinkInfo.baseEntity).eRemoteActivation = (eRemoteActivationType)((CompositeObject)(CompositeString)cmbOperation.SelectedItem).Index;
-				((HLXDoorRemoteActivationInfo)(object)acHlxLinkInfo.baseEntity).HLXId = ((CompositeObject)(CompositeString)cmbDestination.SelectedItem).Index;
+				((HLXDoorRemoteActivationInfo)(object)acHlxLinkInfo.baseEntity).DoorID = ((CompositeString)cmbSource.SelectedItem).Index;
+				((HLXDoorRemoteActivationInfo)(object)acHlxLinkInfo.baseEntity).eRemoteActivation = (eRemoteActivationType)((CompositeString)cmbOperation.SelectedItem).Index;
+				((HLXDoorRemoteActivationInfo)(object)acHlxLinkInfo.baseEntity).HLXId = ((CompositeString)cmbDestination.SelectedItem).Index;
 				break;
 			case 1:
-				((HLXReaderRemoteActivationInfo)(object)acHlxLinkInfo.baseEntity).ReaderID = ((CompositeObject)(CompositeString)cmbSource.SelectedItem).Index;
-				((HLXReaderRemoteActivationInfo)(object)acHlxLinkInfo.baseEntity).eRemoteActivation = (eRemoteActivationType)((CompositeObject)(CompositeString)cmbOperation.SelectedItem).Index;
-				((HLXReaderRemoteActivationInfo)(object)acHlxLinkInfo.baseEntity).HLXId = ((CompositeObject)(CompositeString)cmbDestination.SelectedItem).Index;
+				((HLXReaderRemoteActivationInfo)(object)acHlxLinkInfo.baseEntity).ReaderID = ((CompositeString)cmbSource.SelectedItem).Index;
+				((HLXReaderRemoteActivationInfo)(object)acHlxLinkInfo.baseEntity).eRemoteActivation = (eRemoteActivationType)((CompositeString)cmbOperation.SelectedItem).Index;
+				((HLXReaderRemoteActivationInfo)(object)acHlxLinkInfo.baseEntity).HLXId = ((CompositeString)cmbDestination.SelectedItem).Index;
 				break;
 			}
 			// The display texts are stored together with the IDs, taken from the current
@@ -195,7 +195,7 @@ namespace Brarenix.Musketeer.Client
 			// source again.
 			cmbSource.Items.Clear();
 			_lstCompositeString = new List<CompositeString>();
-			switch (((CompositeObject)(CompositeString)cmbSourceType.SelectedItem).Index)
+			switch (((CompositeString)cmbSourceType.SelectedItem).Index)
 			{
 			case 0:
 				_lstCompositeString = MainHelper.BindToEntity(_infosDoor.Cast<BaseEntityInfo>().ToArray(), "tDesc", "ID");
@@ -212,7 +212,7 @@ namespace Brarenix.Musketeer.Client
 		/// </summary>
 		private void cmbSource_SelectedIndexChanged(object sender, EventArgs e)
 		{
-			switch (((CompositeObject)(CompositeString)cmbSourceType.SelectedItem).Index)
+			switch (((CompositeString)cmbSourceType.SelectedItem).Index)
 			{
 			case 0:
 				lblEventDescription.Text = EventStrings.str1_07;

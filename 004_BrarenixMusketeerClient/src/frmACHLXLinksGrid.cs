@@ -80,11 +80,11 @@ namespace Brarenix.Musketeer.Client
 				// array.
 				if (((ACHLXLinkInfo)(object)newEntity).baseEntity is HLXDoorRemoteActivationInfo)
 				{
-					((ACHLXLinkInfo)(object)newEntity).baseEntity.ID = ((BaseEntityInfo)frmServerRequest.HLXDoorRemoteActivation_InsertHLXDoorRemoteActivationInfo((HLXDoorRemoteActivationInfo)(object)((ACHLXLinkInfo)(object)newEntity).baseEntity)).ID;
+					((ACHLXLinkInfo)(object)newEntity).baseEntity.ID = frmServerRequest.HLXDoorRemoteActivation_InsertHLXDoorRemoteActivationInfo((HLXDoorRemoteActivationInfo)(object)((ACHLXLinkInfo)(object)newEntity).baseEntity).ID;
 				}
 				else if (((ACHLXLinkInfo)(object)newEntity).baseEntity is HLXReaderRemoteActivationInfo)
 				{
-					((ACHLXLinkInfo)(object)newEntity).baseEntity.ID = ((BaseEntityInfo)frmServerRequest.HLXReaderRemoteActivation_InsertHLXReaderRemoteActivationInfo((HLXReaderRemoteActivationInfo)(object)((ACHLXLinkInfo)(object)newEntity).baseEntity)).ID;
+					((ACHLXLinkInfo)(object)newEntity).baseEntity.ID = frmServerRequest.HLXReaderRemoteActivation_InsertHLXReaderRemoteActivationInfo((HLXReaderRemoteActivationInfo)(object)((ACHLXLinkInfo)(object)newEntity).baseEntity).ID;
 				}
 				((CompositeObject)Program.frmMainObj.tvwMain.SelectedNode.Tag).Object = baseEntityInfos;
 				((CompositeObject)Program.frmMainObj.tvwMain.SelectedNode.Tag).ObjectType = typeof(ACHLXLinkInfo[]).Name;

@@ -59,7 +59,7 @@ namespace Brarenix.Musketeer.Client
         {
             InitializeComponent();
 
-            _designs = (CardClubDesignInfo[])frmServerRequest.CardClubDesigns_GetCardClubDesign();
+            _designs = frmServerRequest.CardClubDesigns_GetCardClubDesign();
             MainGuiHelper.CompositeStringsToCombo(cmbCardDesign, MainHelper.BindToEntity(_designs.Cast<BaseEntityInfo>().ToArray(), "tDesc", "ID"), null);
 
 

@@ -172,7 +172,7 @@ namespace Brarenix.Musketeer.Client
                 card.wStatus = (byte)eCardStatus.Available;
                 // ReaderFormatInfosList must hold an entry for the card's type, or the description
                 // cannot be set.
-                card.SetCardDesc(Program.frmMainObj.ReaderFormatInfosList[(int)card.eCardType]);
+                card.SetCardDesc(Program.frmMainObj.ReaderFormatInfosList[card.eCardType]);
                 // The ID comes from the server, so a row gets its ID only after the server accepts
                 // the card.
                 newEntity.ID = frmServerRequest.Cards_InsertCard(card);
@@ -337,7 +337,7 @@ namespace Brarenix.Musketeer.Client
 
             foreach (CardInfo card in cards)
             {
-                card.SetCardDesc(Program.frmMainObj.ReaderFormatInfosList[(int)card.eCardType]);
+                card.SetCardDesc(Program.frmMainObj.ReaderFormatInfosList[card.eCardType]);
                 bslCardInfos.Add(card);
                 // The array is rebuilt before InsertEntity for each card, so it already holds that
                 // card when InsertEntity runs.

@@ -109,7 +109,7 @@ namespace Brarenix.Musketeer.Client
                     grdDoors.Rows[i].Cells["colLocation"].Tag = pan;
                     grdDoors.Rows[i].Cells["colDescription"].Value = doorInfo[i].tDesc;
                     grdDoors.Rows[i].Tag = doorInfo[i];
-                    grdDoors.Rows[i].Cells["colDetails"].Value = xmle.ValueByEnum((int)doorInfo[i].wStatusManual);
+                    grdDoors.Rows[i].Cells["colDetails"].Value = xmle.ValueByEnum(doorInfo[i].wStatusManual);
                 }
             }
             catch (Exception ex)

@@ -68,7 +68,7 @@ namespace Brarenix.Musketeer.Client
 			// unchanged.
 			try
 			{
-				LicensePlateWiegandId = (ulong)LicensePlateToWiegandConvertor.Instance.Convert(txtLicensePlate.Text, LPConversionTable, wiegandBitLength);
+				LicensePlateWiegandId = LicensePlateToWiegandConvertor.Instance.Convert(txtLicensePlate.Text, LPConversionTable, wiegandBitLength);
 			}
 			catch (Exception exception_lcl)
 			{

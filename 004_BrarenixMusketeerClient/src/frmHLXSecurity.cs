@@ -371,7 +371,7 @@ namespace Brarenix.Musketeer.Client
                 _HlxSirensInfo.iSirenMinutes = (byte)numSirenTime.Value;
 
                 frmServerRequest.HlxGeneralSecurity_UpdateHlxGeneralSecurityInfo(_HlxGeneralSecurityInfo);
-                frmServerRequest.HlxDelays_UpdateHlxDelaysInfo(_HlxPanelInfo.eHLXPanelType == eHLXPanelType.HLX20 ? (HlxDelaysInfo)_hlxDelays20Info : _hlxDelays40Info);
+                frmServerRequest.HlxDelays_UpdateHlxDelaysInfo(_HlxPanelInfo.eHLXPanelType == eHLXPanelType.HLX20 ? _hlxDelays20Info : _hlxDelays40Info);
                 frmServerRequest.HlxAutoArming_UpdateHlxAutoArmingInfos(_hlxAutoArmingInfos);
                 frmServerRequest.HlxExtendedOption_UpdateHlxExtendedOptionInfo(_HlxExtendedOptionInfo);
                 frmServerRequest.HlxSirens_UpdateHlxSirensInfo(_HlxSirensInfo);

@@ -218,7 +218,7 @@ namespace Brarenix.Musketeer.Client
 
                 if (row == null || row.Index < 0 || row.Index >= int.MaxValue) return;
 
-                row.Cells["wStatus"].Value = new XmlEnumerator("xmleNetworkStatus").ValueByEnum((int)e.Entity.wStatus);
+                row.Cells["wStatus"].Value = new XmlEnumerator("xmleNetworkStatus").ValueByEnum(e.Entity.wStatus);
 
                 // Colouring is skipped for rows with no description, or whose tag is outside
                 // frmMain.frm.baseEntityInfos.

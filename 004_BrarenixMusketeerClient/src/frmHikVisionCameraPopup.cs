@@ -75,7 +75,7 @@ namespace Brarenix.Musketeer.Client
                 {
                     _eventPanelInfo = (EventPanelInfo)eventInfo;
                     txtDate.Text = MainHelper.ToLocalDateString(_eventPanelInfo.dtEventReal);
-                    txtEvent.Text = EventPanelInfo.SetEventDescription((int)_eventPanelInfo.iEventType, (int)_eventPanelInfo.iEventSubType, (int)_eventPanelInfo.iEventSource);
+                    txtEvent.Text = EventPanelInfo.SetEventDescription(_eventPanelInfo.iEventType, _eventPanelInfo.iEventSubType, _eventPanelInfo.iEventSource);
                     txtSource.Text = _eventPanelInfo.tDesc;
                     txtDetailes.Text = _eventPanelInfo.tFullName;
                     // btnUser_Click reads _eventPanelInfo, so the button may show only when that

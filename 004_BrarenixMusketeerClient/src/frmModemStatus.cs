@@ -36,7 +36,7 @@ namespace Brarenix.Musketeer.Client
             try
             {
                 // OfType drops any returned item that is not a NetworkInfo.
-                _networkInfo = ((IEnumerable)frmServerRequest.Networks_GetNetworksByTypeEnabled(eNetworkType.MODEM)).OfType<NetworkInfo>().ToArray();
+                _networkInfo = frmServerRequest.Networks_GetNetworksByTypeEnabled(eNetworkType.MODEM).OfType<NetworkInfo>().ToArray();
 
                 XmlEnumerator NetworkStatusXml = new XmlEnumerator("xmleNetworkStatus");
                 for (int curNetwork = 0; curNetwork < _networkInfo.Length; curNetwork++)
@@ -48,7 +48,7 @@ namespace Brarenix.Musketeer.Client
                     int row = grdNetwork.Rows.Add();
                     grdNetwork.Rows[row].Cells[colNetwork.Name].Value = _networkInfo[curNetwork].tDesc;
                     grdNetwork.Rows[row].Cells[colPhoneNumber.Name].Value = _networkInfo[curNetwork].tNumPCModem;
-                    grdNetwork.Rows[row].Cells[colStatus.Name].Value = NetworkStatusXml.ValueByEnum((int)_networkInfo[curNetwork].wStatus);
+                    grdNetwork.Rows[row].Cells[colStatus.Name].Value = NetworkStatusXml.ValueByEnum(_networkInfo[curNetwork].wStatus);
                     grdNetwork.Rows[row].Tag = _networkInfo[curNetwork];
                 }
                 // With no rows there is nothing to act on, so Ok is disabled.
@@ -87,7 +87,7 @@ namespace Brarenix.Musketeer.Client
             for (int curNetwork = 0; curNetwork < grdNetwork.Rows.Count; curNetwork++)
                 if (((NetworkInfo)grdNetwork.Rows[curNetwork].Tag).ID == net.ID)
                 {
-                    grdNetwork.Rows[curNetwork].Cells[colStatus.Name].Value = NetworkStatusXml.ValueByEnum((int)net.wStatus);
+                    grdNetwork.Rows[curNetwork].Cells[colStatus.Name].Value = NetworkStatusXml.ValueByEnum(net.wStatus);
                     // The row's Tag (or, for a base info, the Tag's wStatus) is replaced so that
                     // grdNetwork_CellClick and OkClick read the new wStatus. The cast in the loop
                     // above reads this Tag on later calls.

@@ -530,8 +530,8 @@ namespace Brarenix.Musketeer.Client
                 // These factors map card-panel pixels to print units. A 300-unit-wide canvas over
                 // a 150-pixel panel gives 2.0, and DrawCard multiplies every field position and
                 // size by it. A panel of zero width or height makes the factor infinite.
-                double cardColProportion = (double)recCanvasPrint.Width / (double)cardPanel.Width;
-                double cardRowProportion = (double)recCanvasPrint.Height / (double)cardPanel.Height;
+                double cardColProportion = (double)recCanvasPrint.Width / cardPanel.Width;
+                double cardRowProportion = (double)recCanvasPrint.Height / cardPanel.Height;
                 DrawCard(g, recCanvasPrint, cardColProportion, cardRowProportion, cardPanel, fields);
             }
             catch (Exception exception)

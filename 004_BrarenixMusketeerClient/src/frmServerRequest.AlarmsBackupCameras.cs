@@ -27,7 +27,7 @@ namespace Brarenix.Musketeer.Client
 
                 // The lambda only captures idEvent; nothing runs until ShowOwnedDialog executes
                 // dlgRequest, so the request happens while the modal dialog is up, not here.
-                frm.dlgRequest = () => ((IAlarmRemark)PoolingServiceHandling.Instance._service).GetAlarmRemark(idEvent);
+                frm.dlgRequest = () => PoolingServiceHandling.Instance._service.GetAlarmRemark(idEvent);
                 // ShowOwnedDialog blocks until the dialog closes, and objResult is read only after
                 // that, so the result must be stored before the form closes.
                 ShowOwnedDialog(frm);
@@ -47,7 +47,7 @@ namespace Brarenix.Musketeer.Client
             using (frmServerRequest frm = new frmServerRequest())
             {
 
-                frm.dlgRequest = () => ((IAlarmRemark)PoolingServiceHandling.Instance._service).InsertAlarmRemark(idEvent, message);
+                frm.dlgRequest = () => PoolingServiceHandling.Instance._service.InsertAlarmRemark(idEvent, message);
                 ShowOwnedDialog(frm);
                 return (AlarmRemarkInfo)frm.objResult;
             }
@@ -67,7 +67,7 @@ namespace Brarenix.Musketeer.Client
                 // object-returning delegate as the queries; the result is never read.
                 frm.dlgRequest = () =>
                     {
-                        ((IAlarmRemark)PoolingServiceHandling.Instance._service).UpdateAlarmRemark(IdRemark, message);
+                        PoolingServiceHandling.Instance._service.UpdateAlarmRemark(IdRemark, message);
                         return null;
                     };                ShowOwnedDialog(frm);
             }
@@ -81,7 +81,7 @@ namespace Brarenix.Musketeer.Client
 
                 frm.dlgRequest = () =>
                     {
-                        ((IAlarmRemark)PoolingServiceHandling.Instance._service).DeleteAlarmRemark(IdRemark);
+                        PoolingServiceHandling.Instance._service.DeleteAlarmRemark(IdRemark);
                         return null;
                     };
                 ShowOwnedDialog(frm);
@@ -101,7 +101,7 @@ namespace Brarenix.Musketeer.Client
 
                 frm.dlgRequest = () =>
                     {
-                        ((IBackup)PoolingServiceHandling.Instance._service).BackupNow(path, filepref);
+                        PoolingServiceHandling.Instance._service.BackupNow(path, filepref);
                         return null;
                     };                ShowOwnedDialog(frm);
             }
@@ -119,7 +119,7 @@ namespace Brarenix.Musketeer.Client
 
                 frm.dlgRequest = () =>
                     {
-                        ((IBackup)PoolingServiceHandling.Instance._service).ClearNow();
+                        PoolingServiceHandling.Instance._service.ClearNow();
                         return null;
                     };                ShowOwnedDialog(frm);
             }
@@ -137,7 +137,7 @@ namespace Brarenix.Musketeer.Client
 
                 frm.dlgRequest = () =>
                     {
-                        ((IBackup)PoolingServiceHandling.Instance._service).ClearEventsNow(until, path);
+                        PoolingServiceHandling.Instance._service.ClearEventsNow(until, path);
                         return null;
                     };                ShowOwnedDialog(frm);
             }
@@ -149,7 +149,7 @@ namespace Brarenix.Musketeer.Client
             using (frmServerRequest frm = new frmServerRequest())
             {
 
-                frm.dlgRequest = () => ((IBackup)PoolingServiceHandling.Instance._service).GetBackups();
+                frm.dlgRequest = () => PoolingServiceHandling.Instance._service.GetBackups();
                 ShowOwnedDialog(frm);
                 return (BackupInfo[])frm.objResult;
             }
@@ -165,7 +165,7 @@ namespace Brarenix.Musketeer.Client
             using (frmServerRequest frm = new frmServerRequest())
             {
 
-                frm.dlgRequest = () => ((IBackup)PoolingServiceHandling.Instance._service).GetDataBaseVersion();
+                frm.dlgRequest = () => PoolingServiceHandling.Instance._service.GetDataBaseVersion();
                 ShowOwnedDialog(frm);
                 // The unbox requires objResult to be a boxed int exactly; a boxed long or short
                 // would throw here.
@@ -183,7 +183,7 @@ namespace Brarenix.Musketeer.Client
             using (frmServerRequest frm = new frmServerRequest())
             {
 
-                frm.dlgRequest = () => ((IBackup)PoolingServiceHandling.Instance._service).GetConnectionCreated();
+                frm.dlgRequest = () => PoolingServiceHandling.Instance._service.GetConnectionCreated();
                 ShowOwnedDialog(frm);
                 // The cast to bool is an unbox, so objResult must hold a boxed bool.
                 return (bool)frm.objResult;
@@ -199,7 +199,7 @@ namespace Brarenix.Musketeer.Client
             using (frmServerRequest frm = new frmServerRequest())
             {
 
-                frm.dlgRequest = () => ((IBackup)PoolingServiceHandling.Instance._service).GetServerDirectory();
+                frm.dlgRequest = () => PoolingServiceHandling.Instance._service.GetServerDirectory();
                 ShowOwnedDialog(frm);
                 return (string)frm.objResult;
             }
@@ -211,7 +211,7 @@ namespace Brarenix.Musketeer.Client
             using (frmServerRequest frm = new frmServerRequest())
             {
 
-                frm.dlgRequest = () => ((IBackup)PoolingServiceHandling.Instance._service).GetServerPCName();
+                frm.dlgRequest = () => PoolingServiceHandling.Instance._service.GetServerPCName();
                 ShowOwnedDialog(frm);
                 return (string)frm.objResult;
             }
@@ -223,7 +223,7 @@ namespace Brarenix.Musketeer.Client
             using (frmServerRequest frm = new frmServerRequest())
             {
 
-                frm.dlgRequest = () => ((IBackup)PoolingServiceHandling.Instance._service).GetSqlRights();
+                frm.dlgRequest = () => PoolingServiceHandling.Instance._service.GetSqlRights();
                 ShowOwnedDialog(frm);
                 return (SqlRightsInfo)frm.objResult;
             }
@@ -241,7 +241,7 @@ namespace Brarenix.Musketeer.Client
 
                 frm.dlgRequest = () =>
                     {
-                        ((IBackup)PoolingServiceHandling.Instance._service).ImportNow(path, configonly, nomessage);
+                        PoolingServiceHandling.Instance._service.ImportNow(path, configonly, nomessage);
                         return null;
                     };
                 ShowOwnedDialog(frm);
@@ -260,7 +260,7 @@ namespace Brarenix.Musketeer.Client
 
                 frm.dlgRequest = () =>
                     {
-                        ((IBackup)PoolingServiceHandling.Instance._service).ImportEarlierDBAS525(path, photofolder);
+                        PoolingServiceHandling.Instance._service.ImportEarlierDBAS525(path, photofolder);
                         return null;
                     };
                 ShowOwnedDialog(frm);
@@ -275,7 +275,7 @@ namespace Brarenix.Musketeer.Client
 
                 frm.dlgRequest = () =>
                     {
-                        ((IBackup)PoolingServiceHandling.Instance._service).ImportEarlierDBAxTraxNG(path, photofolder);
+                        PoolingServiceHandling.Instance._service.ImportEarlierDBAxTraxNG(path, photofolder);
                         return null;
                     };
                 ShowOwnedDialog(frm);
@@ -290,7 +290,7 @@ namespace Brarenix.Musketeer.Client
 
                 frm.dlgRequest = () =>
                     {
-                        ((IBackup)PoolingServiceHandling.Instance._service).UpdateBackup(info);
+                        PoolingServiceHandling.Instance._service.UpdateBackup(info);
                         return null;
                     };
                 ShowOwnedDialog(frm);
@@ -308,7 +308,7 @@ namespace Brarenix.Musketeer.Client
             using (frmServerRequest frm = new frmServerRequest())
             {
 
-                frm.dlgRequest = () => ((ICameraOptions)PoolingServiceHandling.Instance._service).InsertCameraOptions(cameraOptions);
+                frm.dlgRequest = () => PoolingServiceHandling.Instance._service.InsertCameraOptions(cameraOptions);
                 ShowOwnedDialog(frm);
                 return (int)frm.objResult;
             }
@@ -324,7 +324,7 @@ namespace Brarenix.Musketeer.Client
             using (frmServerRequest frm = new frmServerRequest())
             {
 
-                frm.dlgRequest = () => ((ICameraOptions)PoolingServiceHandling.Instance._service).GetCameraOptionsByCameraAndPC(id, tPC, eCameraType);
+                frm.dlgRequest = () => PoolingServiceHandling.Instance._service.GetCameraOptionsByCameraAndPC(id, tPC, eCameraType);
                 ShowOwnedDialog(frm);
                 return (CameraOptionsInfo)frm.objResult;
             }
@@ -338,7 +338,7 @@ namespace Brarenix.Musketeer.Client
 
                 frm.dlgRequest = () =>
                     {
-                        ((ICameraOptions)PoolingServiceHandling.Instance._service).UpdateCameraOptions(cameraOptions);
+                        PoolingServiceHandling.Instance._service.UpdateCameraOptions(cameraOptions);
                         return null;
                     };
                 ShowOwnedDialog(frm);
@@ -353,7 +353,7 @@ namespace Brarenix.Musketeer.Client
 
                 frm.dlgRequest = () =>
                     {
-                        ((ICameraOptions)PoolingServiceHandling.Instance._service).DeleteCameraOptions(id);
+                        PoolingServiceHandling.Instance._service.DeleteCameraOptions(id);
                         return null;
                     }; ShowOwnedDialog(frm);
             }
@@ -370,7 +370,7 @@ namespace Brarenix.Musketeer.Client
             using (frmServerRequest frm = new frmServerRequest())
             {
 
-                frm.dlgRequest = () => ((ICameraSnapshots)PoolingServiceHandling.Instance._service).GetCameraSnapshotsByEventId(idevnt);
+                frm.dlgRequest = () => PoolingServiceHandling.Instance._service.GetCameraSnapshotsByEventId(idevnt);
                 ShowOwnedDialog(frm);
                 return (CameraSnapshotsInfo[])frm.objResult;
             }
@@ -385,7 +385,7 @@ namespace Brarenix.Musketeer.Client
             using (frmServerRequest frm = new frmServerRequest())
             {
 
-                frm.dlgRequest = () => ((ICameraSnapshots)PoolingServiceHandling.Instance._service).GetFirstCameraSnapshotByEventId(idevnt);
+                frm.dlgRequest = () => PoolingServiceHandling.Instance._service.GetFirstCameraSnapshotByEventId(idevnt);
                 ShowOwnedDialog(frm);
                 return (CameraSnapshotsInfo)frm.objResult;
             }
@@ -397,7 +397,7 @@ namespace Brarenix.Musketeer.Client
             using (frmServerRequest frm = new frmServerRequest())
             {
 
-                frm.dlgRequest = () => ((ICameraSnapshots)PoolingServiceHandling.Instance._service).GetCameraSnapshotsByEventIdAndPcName(idevnt, pcname);
+                frm.dlgRequest = () => PoolingServiceHandling.Instance._service.GetCameraSnapshotsByEventIdAndPcName(idevnt, pcname);
                 ShowOwnedDialog(frm);
                 return (CameraSnapshotsInfo)frm.objResult;
             }
@@ -409,7 +409,7 @@ namespace Brarenix.Musketeer.Client
             using (frmServerRequest frm = new frmServerRequest())
             {
 
-                frm.dlgRequest = () => ((ICameraSnapshots)PoolingServiceHandling.Instance._service).GetCameraSnapshotsById(id);
+                frm.dlgRequest = () => PoolingServiceHandling.Instance._service.GetCameraSnapshotsById(id);
                 ShowOwnedDialog(frm);
                 return (CameraSnapshotsInfo)frm.objResult;
             }
@@ -421,7 +421,7 @@ namespace Brarenix.Musketeer.Client
             using (frmServerRequest frm = new frmServerRequest())
             {
 
-                frm.dlgRequest = () => ((ICameraSnapshots)PoolingServiceHandling.Instance._service).GetCameraSnapshotsByCamera(cam, eCameraType);
+                frm.dlgRequest = () => PoolingServiceHandling.Instance._service.GetCameraSnapshotsByCamera(cam, eCameraType);
                 ShowOwnedDialog(frm);
                 return (CameraSnapshotsInfo[])frm.objResult;
             }
@@ -437,7 +437,7 @@ namespace Brarenix.Musketeer.Client
             using (frmServerRequest frm = new frmServerRequest())
             {
 
-                frm.dlgRequest = () => ((ICameraSnapshots)PoolingServiceHandling.Instance._service).GetCameraSnapshotsByCameraAndDate(cam, dfrom, dto, eCameraType);
+                frm.dlgRequest = () => PoolingServiceHandling.Instance._service.GetCameraSnapshotsByCameraAndDate(cam, dfrom, dto, eCameraType);
                 ShowOwnedDialog(frm);
                 return (CameraSnapshotsInfo[])frm.objResult;
             }
@@ -450,7 +450,7 @@ namespace Brarenix.Musketeer.Client
             using (frmServerRequest frm = new frmServerRequest())
             {
 
-                frm.dlgRequest = () => ((ICameraVallaFen)PoolingServiceHandling.Instance._service).GetCameraViTraxs();
+                frm.dlgRequest = () => PoolingServiceHandling.Instance._service.GetCameraViTraxs();
                 ShowOwnedDialog(frm);
                 return (CameraVallaFenInfo[])frm.objResult;
             }
@@ -462,7 +462,7 @@ namespace Brarenix.Musketeer.Client
             using (frmServerRequest frm = new frmServerRequest())
             {
 
-                frm.dlgRequest = () => ((ICameraVallaFen)PoolingServiceHandling.Instance._service).GetFreeLPRCamerasForAccessGroup(id);
+                frm.dlgRequest = () => PoolingServiceHandling.Instance._service.GetFreeLPRCamerasForAccessGroup(id);
                 ShowOwnedDialog(frm);
                 return (CameraVallaFenInfo[])frm.objResult;
             }
@@ -474,7 +474,7 @@ namespace Brarenix.Musketeer.Client
             using (frmServerRequest frm = new frmServerRequest())
             {
 
-                frm.dlgRequest = () => ((ICameraVallaFen)PoolingServiceHandling.Instance._service).GetCamerasLPR();
+                frm.dlgRequest = () => PoolingServiceHandling.Instance._service.GetCamerasLPR();
                 ShowOwnedDialog(frm);
                 return (CameraVallaFenInfo[])frm.objResult;
             }
@@ -490,7 +490,7 @@ namespace Brarenix.Musketeer.Client
             using (frmServerRequest frm = new frmServerRequest())
             {
 
-                frm.dlgRequest = () => ((ICameraVallaFen)PoolingServiceHandling.Instance._service).GetCamerasLPRCount();
+                frm.dlgRequest = () => PoolingServiceHandling.Instance._service.GetCamerasLPRCount();
                 ShowOwnedDialog(frm);
                 return (int)frm.objResult;
             }
@@ -506,7 +506,7 @@ namespace Brarenix.Musketeer.Client
             using (frmServerRequest frm = new frmServerRequest())
             {
 
-                frm.dlgRequest = () => ((ICameraVallaFen)PoolingServiceHandling.Instance._service).IfFreeCamerasExist();
+                frm.dlgRequest = () => PoolingServiceHandling.Instance._service.IfFreeCamerasExist();
                 ShowOwnedDialog(frm);
                 return (bool)frm.objResult;
             }
@@ -518,7 +518,7 @@ namespace Brarenix.Musketeer.Client
             using (frmServerRequest frm = new frmServerRequest())
             {
 
-                frm.dlgRequest = () => ((ICameraVallaFen)PoolingServiceHandling.Instance._service).HasCamerasVallafen();
+                frm.dlgRequest = () => PoolingServiceHandling.Instance._service.HasCamerasVallafen();
                 ShowOwnedDialog(frm);
                 return (bool)frm.objResult;
             }
@@ -530,7 +530,7 @@ namespace Brarenix.Musketeer.Client
             using (frmServerRequest frm = new frmServerRequest())
             {
 
-                frm.dlgRequest = () => ((ICameraVallaFen)PoolingServiceHandling.Instance._service).GetCameraViTraxsByOperator(operID);
+                frm.dlgRequest = () => PoolingServiceHandling.Instance._service.GetCameraViTraxsByOperator(operID);
                 ShowOwnedDialog(frm);
                 return (CameraVallaFenInfo[])frm.objResult;
             }
@@ -542,7 +542,7 @@ namespace Brarenix.Musketeer.Client
             using (frmServerRequest frm = new frmServerRequest())
             {
 
-                frm.dlgRequest = () => ((ICameraVallaFen)PoolingServiceHandling.Instance._service).GetCameraVallaFenByNetworkId(NetID);
+                frm.dlgRequest = () => PoolingServiceHandling.Instance._service.GetCameraVallaFenByNetworkId(NetID);
                 ShowOwnedDialog(frm);
                 return (CameraVallaFenInfo[])frm.objResult;
             }
@@ -554,7 +554,7 @@ namespace Brarenix.Musketeer.Client
             using (frmServerRequest frm = new frmServerRequest())
             {
 
-                frm.dlgRequest = () => ((ICameraVallaFen)PoolingServiceHandling.Instance._service).GetCameraVallaFenByPanelId(PanelID);
+                frm.dlgRequest = () => PoolingServiceHandling.Instance._service.GetCameraVallaFenByPanelId(PanelID);
                 ShowOwnedDialog(frm);
                 return (CameraVallaFenInfo[])frm.objResult;
             }
@@ -566,7 +566,7 @@ namespace Brarenix.Musketeer.Client
             using (frmServerRequest frm = new frmServerRequest())
             {
 
-                frm.dlgRequest = () => ((ICameraVallaFen)PoolingServiceHandling.Instance._service).GetCameraVallaFenByVallafenServerId(IdServer);
+                frm.dlgRequest = () => PoolingServiceHandling.Instance._service.GetCameraVallaFenByVallafenServerId(IdServer);
                 ShowOwnedDialog(frm);
                 return (CameraVallaFenInfo[])frm.objResult;
             }
@@ -578,7 +578,7 @@ namespace Brarenix.Musketeer.Client
             using (frmServerRequest frm = new frmServerRequest())
             {
 
-                frm.dlgRequest = () => ((ICameraVallaFen)PoolingServiceHandling.Instance._service).GetCameraVallaFenByReaderId(IdReader);
+                frm.dlgRequest = () => PoolingServiceHandling.Instance._service.GetCameraVallaFenByReaderId(IdReader);
                 ShowOwnedDialog(frm);
                 return (CameraVallaFenInfo[])frm.objResult;
             }
@@ -590,7 +590,7 @@ namespace Brarenix.Musketeer.Client
             using (frmServerRequest frm = new frmServerRequest())
             {
 
-                frm.dlgRequest = () => ((ICameraVallaFen)PoolingServiceHandling.Instance._service).GetCameraVallaFenById(IdCamera);
+                frm.dlgRequest = () => PoolingServiceHandling.Instance._service.GetCameraVallaFenById(IdCamera);
                 ShowOwnedDialog(frm);
                 return (CameraVallaFenInfo)frm.objResult;
             }
@@ -605,7 +605,7 @@ namespace Brarenix.Musketeer.Client
             using (frmServerRequest frm = new frmServerRequest())
             {
 
-                frm.dlgRequest = () => ((ICameraVallaFen)PoolingServiceHandling.Instance._service).GetCameraVallaFenByNetworkIdAndChanel(IdNetwork, bChanel);
+                frm.dlgRequest = () => PoolingServiceHandling.Instance._service.GetCameraVallaFenByNetworkIdAndChanel(IdNetwork, bChanel);
                 ShowOwnedDialog(frm);
                 return (CameraVallaFenInfo)frm.objResult;
             }
@@ -621,7 +621,7 @@ namespace Brarenix.Musketeer.Client
             using (frmServerRequest frm = new frmServerRequest())
             {
 
-                frm.dlgRequest = () => ((ICameraVallaFen)PoolingServiceHandling.Instance._service).InsertCameraVallaFen(cam);
+                frm.dlgRequest = () => PoolingServiceHandling.Instance._service.InsertCameraVallaFen(cam);
                 ShowOwnedDialog(frm);
                 return (CameraVallaFenInfo)frm.objResult;
             }
@@ -635,7 +635,7 @@ namespace Brarenix.Musketeer.Client
 
                 frm.dlgRequest = () =>
                     {
-                        ((ICameraVallaFen)PoolingServiceHandling.Instance._service).UpdateCameraVallaFen(cam);
+                        PoolingServiceHandling.Instance._service.UpdateCameraVallaFen(cam);
                         return null;
                     };
                 ShowOwnedDialog(frm);
@@ -650,7 +650,7 @@ namespace Brarenix.Musketeer.Client
 
                 frm.dlgRequest = () =>
                     {
-                        ((ICameraVallaFen)PoolingServiceHandling.Instance._service).DeleteCameraVallaFen(id);
+                        PoolingServiceHandling.Instance._service.DeleteCameraVallaFen(id);
                         return null;
                     }; ShowOwnedDialog(frm);
             }
@@ -663,7 +663,7 @@ namespace Brarenix.Musketeer.Client
             using (frmServerRequest frm = new frmServerRequest())
             {
 
-                frm.dlgRequest = () => ((IHikVisionServer)PoolingServiceHandling.Instance._service).GetHikVisionServers();
+                frm.dlgRequest = () => PoolingServiceHandling.Instance._service.GetHikVisionServers();
                 ShowOwnedDialog(frm);
                 return (HikVisionServerInfo[])frm.objResult;
             }
@@ -675,7 +675,7 @@ namespace Brarenix.Musketeer.Client
             using (frmServerRequest frm = new frmServerRequest())
             {
 
-                frm.dlgRequest = () => ((IHikVisionServer)PoolingServiceHandling.Instance._service).GetHikVisionServerById(Id);
+                frm.dlgRequest = () => PoolingServiceHandling.Instance._service.GetHikVisionServerById(Id);
                 ShowOwnedDialog(frm);
                 return (HikVisionServerInfo)frm.objResult;
             }
@@ -691,9 +691,7 @@ namespace Brarenix.Musketeer.Client
             using (frmServerRequest frm = new frmServerRequest())
             {
 
-                // Casting the same _service to IGeneralCComm assumes the single service object
-                // implements every interface used in this class.
-                frm.dlgRequest = () => ((IGeneralCComm)PoolingServiceHandling.Instance._service).GetFreeID(LastInterfaces.HikVisionServer);
+                frm.dlgRequest = () => PoolingServiceHandling.Instance._service.GetFreeID(LastInterfaces.HikVisionServer);
                 ShowOwnedDialog(frm);
                 return (int)frm.objResult;
             }
@@ -709,7 +707,7 @@ namespace Brarenix.Musketeer.Client
             using (frmServerRequest frm = new frmServerRequest())
             {
 
-                frm.dlgRequest = () => ((IHikVisionServer)PoolingServiceHandling.Instance._service).IsHikvisionAddressUnique(cam);
+                frm.dlgRequest = () => PoolingServiceHandling.Instance._service.IsHikvisionAddressUnique(cam);
                 ShowOwnedDialog(frm);
                 return (bool)frm.objResult;
             }
@@ -724,7 +722,7 @@ namespace Brarenix.Musketeer.Client
             using (frmServerRequest frm = new frmServerRequest())
             {
 
-                frm.dlgRequest = () => ((IHikVisionServer)PoolingServiceHandling.Instance._service).InsertHikVisionServer(cam);
+                frm.dlgRequest = () => PoolingServiceHandling.Instance._service.InsertHikVisionServer(cam);
                 ShowOwnedDialog(frm);
                 return (HikVisionServerInfo)frm.objResult;
             }
@@ -738,7 +736,7 @@ namespace Brarenix.Musketeer.Client
 
                 frm.dlgRequest = () =>
                     {
-                        ((IHikVisionServer)PoolingServiceHandling.Instance._service).UpdateHikVisionServer(cam);
+                        PoolingServiceHandling.Instance._service.UpdateHikVisionServer(cam);
                         return null;
                     };
                 ShowOwnedDialog(frm);
@@ -753,7 +751,7 @@ namespace Brarenix.Musketeer.Client
 
                 frm.dlgRequest = () =>
                     {
-                        ((IHikVisionServer)PoolingServiceHandling.Instance._service).DeleteHikVisionServer(id);
+                        PoolingServiceHandling.Instance._service.DeleteHikVisionServer(id);
                         return null;
                     }; ShowOwnedDialog(frm);
             }
@@ -769,7 +767,7 @@ namespace Brarenix.Musketeer.Client
             using (frmServerRequest frm = new frmServerRequest())
             {
 
-                frm.dlgRequest = () => ((IHikVisionCamera)PoolingServiceHandling.Instance._service).GetHikVisionCameras();
+                frm.dlgRequest = () => PoolingServiceHandling.Instance._service.GetHikVisionCameras();
                 ShowOwnedDialog(frm);
                 return (HikVisionCameraInfo[])frm.objResult;
             }
@@ -781,7 +779,7 @@ namespace Brarenix.Musketeer.Client
             using (frmServerRequest frm = new frmServerRequest())
             {
 
-                frm.dlgRequest = () => ((IHikVisionCamera)PoolingServiceHandling.Instance._service).GetHikVisionCameraById(Id);
+                frm.dlgRequest = () => PoolingServiceHandling.Instance._service.GetHikVisionCameraById(Id);
                 ShowOwnedDialog(frm);
                 return (HikVisionCameraInfo)frm.objResult;
             }
@@ -796,7 +794,7 @@ namespace Brarenix.Musketeer.Client
             using (frmServerRequest frm = new frmServerRequest())
             {
 
-                frm.dlgRequest = () => ((IHikVisionCamera)PoolingServiceHandling.Instance._service).GetHikVisionCameraByIdHikVisionServer(Id);
+                frm.dlgRequest = () => PoolingServiceHandling.Instance._service.GetHikVisionCameraByIdHikVisionServer(Id);
                 ShowOwnedDialog(frm);
                 return (HikVisionCameraInfo[])frm.objResult;
             }

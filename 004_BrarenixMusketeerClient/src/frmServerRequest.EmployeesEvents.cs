@@ -33,7 +33,7 @@ namespace Brarenix.Musketeer.Client
                     {
                         // This call goes through IProtocol, not IEmployees, so the shared service
                         // instance must implement both contracts for these employee calls to work.
-                        return ((IProtocol)ServiceConsumptionObject.PoolingServiceHandling.Instance._service).GetClientEmployees();
+                        return ServiceConsumptionObject.PoolingServiceHandling.Instance._service.GetClientEmployees();
                     };
 
                 // objResult is read only after the dialog returns, so the request has to finish
@@ -55,7 +55,7 @@ namespace Brarenix.Musketeer.Client
                 frmsr.dlgRequest =
                     delegate()
                     {
-                        return ((IEmployees)ServiceConsumptionObject.PoolingServiceHandling.Instance._service).GetEmployees();
+                        return ServiceConsumptionObject.PoolingServiceHandling.Instance._service.GetEmployees();
                     };
 
                 frmServerRequest.ShowOwnedDialog(frmsr);
@@ -71,7 +71,7 @@ namespace Brarenix.Musketeer.Client
                 frmsr.dlgRequest =
                     delegate()
                     {
-                        return ((IEmployees)ServiceConsumptionObject.PoolingServiceHandling.Instance._service).GetEmployeesColor();
+                        return ServiceConsumptionObject.PoolingServiceHandling.Instance._service.GetEmployeesColor();
                     };
 
                 frmServerRequest.ShowOwnedDialog(frmsr);
@@ -91,7 +91,7 @@ namespace Brarenix.Musketeer.Client
                 frmsr.dlgRequest =
                     delegate()
                     {
-                        ((IEmployees)ServiceConsumptionObject.PoolingServiceHandling.Instance._service).DeleteEmployee(id);
+                        ServiceConsumptionObject.PoolingServiceHandling.Instance._service.DeleteEmployee(id);
                         // Returning null keeps the delegate's object signature for void service
                         // calls.
                         return null;
@@ -110,7 +110,7 @@ namespace Brarenix.Musketeer.Client
                     {
                         // The bool is boxed so it can pass through the object-returning delegate
                         // and be unboxed after the dialog.
-                        return (object)((IEmployees)ServiceConsumptionObject.PoolingServiceHandling.Instance._service).ExportPhotos();
+                        return ServiceConsumptionObject.PoolingServiceHandling.Instance._service.ExportPhotos();
                     };
 
                 ShowOwnedDialog(frmsr);
@@ -130,7 +130,7 @@ namespace Brarenix.Musketeer.Client
                     {
                         // The pin is captured by the anonymous method, so its value at the time
                         // the dialog runs is what is sent.
-                        return ((IEmployees)ServiceConsumptionObject.PoolingServiceHandling.Instance._service).GetEmployeeByPIN(pin);
+                        return ServiceConsumptionObject.PoolingServiceHandling.Instance._service.GetEmployeeByPIN(pin);
                     };
 
                 ShowOwnedDialog(frmsr);
@@ -146,7 +146,7 @@ namespace Brarenix.Musketeer.Client
                 frmsr.dlgRequest =
                     delegate()
                     {
-                        return ((IEmployees)ServiceConsumptionObject.PoolingServiceHandling.Instance._service).GetEmployeePictureByID(id);
+                        return ServiceConsumptionObject.PoolingServiceHandling.Instance._service.GetEmployeePictureByID(id);
                     };
 
                 ShowOwnedDialog(frmsr);
@@ -162,7 +162,7 @@ namespace Brarenix.Musketeer.Client
                 frmsr.dlgRequest =
                     delegate()
                     {
-                        return (object)((IEmployees)ServiceConsumptionObject.PoolingServiceHandling.Instance._service).UsersWithPhotoValidation(usIds);
+                        return ServiceConsumptionObject.PoolingServiceHandling.Instance._service.UsersWithPhotoValidation(usIds);
                     };
 
                 ShowOwnedDialog(frmsr);
@@ -183,7 +183,7 @@ namespace Brarenix.Musketeer.Client
                     {
                         // The service method name is singular (GetClientEmployeeByDep) although it
                         // returns an array.
-                        return ((IProtocol)ServiceConsumptionObject.PoolingServiceHandling.Instance._service).GetClientEmployeeByDep(dep);
+                        return ServiceConsumptionObject.PoolingServiceHandling.Instance._service.GetClientEmployeeByDep(dep);
                     };
 
                 ShowOwnedDialog(frmsr);
@@ -198,7 +198,7 @@ namespace Brarenix.Musketeer.Client
                 frmsr.dlgRequest =
                     delegate()
                     {
-                        return ((IEmployees)ServiceConsumptionObject.PoolingServiceHandling.Instance._service).GetEmployeesByDep(dep);
+                        return ServiceConsumptionObject.PoolingServiceHandling.Instance._service.GetEmployeesByDep(dep);
                     };
 
                 ShowOwnedDialog(frmsr);
@@ -217,7 +217,7 @@ namespace Brarenix.Musketeer.Client
                 frmsr.dlgRequest =
                     delegate()
                     {
-                        return (object)((IEmployees)ServiceConsumptionObject.PoolingServiceHandling.Instance._service).GetEmployeesByAccessGroup(grp);
+                        return ServiceConsumptionObject.PoolingServiceHandling.Instance._service.GetEmployeesByAccessGroup(grp);
                     };
 
                 ShowOwnedDialog(frmsr);
@@ -234,7 +234,7 @@ namespace Brarenix.Musketeer.Client
                 frmsr.dlgRequest =
                     delegate()
                     {
-                        return (object)((IEmployees)ServiceConsumptionObject.PoolingServiceHandling.Instance._service).GetEmployeesByCarParkingGroup(grp);
+                        return ServiceConsumptionObject.PoolingServiceHandling.Instance._service.GetEmployeesByCarParkingGroup(grp);
                     };
 
                 ShowOwnedDialog(frmsr);
@@ -249,7 +249,7 @@ namespace Brarenix.Musketeer.Client
                 frmsr.dlgRequest =
                     delegate()
                     {
-                        return (object)((IEmployees)ServiceConsumptionObject.PoolingServiceHandling.Instance._service).GetEmployeesByCardAndCardGroup(grp);
+                        return ServiceConsumptionObject.PoolingServiceHandling.Instance._service.GetEmployeesByCardAndCardGroup(grp);
                     };
 
                 ShowOwnedDialog(frmsr);
@@ -270,7 +270,7 @@ namespace Brarenix.Musketeer.Client
                     {
                         // The parameters are captured by the closure and sent unchanged; no
                         // filtering or validation is done on the client side.
-                        return ((IEmployees)ServiceConsumptionObject.PoolingServiceHandling.Instance._service).GetEmployeesByFilter(first, last, user, card, pin, accgrp, rdr, and, iden, cardandcard, carpark, UserFilter);
+                        return ServiceConsumptionObject.PoolingServiceHandling.Instance._service.GetEmployeesByFilter(first, last, user, card, pin, accgrp, rdr, and, iden, cardandcard, carpark, UserFilter);
                     };
 
                 ShowOwnedDialog(frmsr);
@@ -292,7 +292,7 @@ namespace Brarenix.Musketeer.Client
                 frmsr.dlgRequest =
                     delegate()
                     {
-                        return ((IEmployees)ServiceConsumptionObject.PoolingServiceHandling.Instance._service).GetEmployeesDSForExport();
+                        return ServiceConsumptionObject.PoolingServiceHandling.Instance._service.GetEmployeesDSForExport();
                     };
 
                 ShowOwnedDialog(frmsr);
@@ -309,7 +309,7 @@ namespace Brarenix.Musketeer.Client
                 frmsr.dlgRequest =
                     delegate()
                     {
-                        return (object)((IEmployees)ServiceConsumptionObject.PoolingServiceHandling.Instance._service).GetFreeEmpCompany();
+                        return ServiceConsumptionObject.PoolingServiceHandling.Instance._service.GetFreeEmpCompany();
                     };
 
                 ShowOwnedDialog(frmsr);
@@ -325,7 +325,7 @@ namespace Brarenix.Musketeer.Client
                 frmsr.dlgRequest =
                     delegate()
                     {
-                        return (object)((IEmployees)ServiceConsumptionObject.PoolingServiceHandling.Instance._service).GetFreeEmpCompanySecond();
+                        return ServiceConsumptionObject.PoolingServiceHandling.Instance._service.GetFreeEmpCompanySecond();
                     };
 
                 ShowOwnedDialog(frmsr);
@@ -347,7 +347,7 @@ namespace Brarenix.Musketeer.Client
                     {
                         // LastInterfaces.UsersInfo selects the employee table; GlobalAp and
                         // Holiday use the same call with their own selector.
-                        return (object)((IGeneralCComm)ServiceConsumptionObject.PoolingServiceHandling.Instance._service).GetFreeID(LastInterfaces.UsersInfo);
+                        return ServiceConsumptionObject.PoolingServiceHandling.Instance._service.GetFreeID(LastInterfaces.UsersInfo);
                     };
 
                 ShowOwnedDialog(frmsr);
@@ -369,7 +369,7 @@ namespace Brarenix.Musketeer.Client
                     {
                         // The server's import returns nothing; a failed import throws to the
                         // caller, so an ended call is a done import.
-                        ((IEmployees)ServiceConsumptionObject.PoolingServiceHandling.Instance._service).ImportEmloyees(lstEmployees, lstDepartments, lstAccessGroups, lstCardInfo, lstCardCard);
+                        ServiceConsumptionObject.PoolingServiceHandling.Instance._service.ImportEmloyees(lstEmployees, lstDepartments, lstAccessGroups, lstCardInfo, lstCardCard);
                         return true;
                     };
 
@@ -388,7 +388,7 @@ namespace Brarenix.Musketeer.Client
                 frmsr.dlgRequest =
                     delegate()
                     {
-                        return (object)((IEmployees)ServiceConsumptionObject.PoolingServiceHandling.Instance._service).InsertEmployee(info);
+                        return ServiceConsumptionObject.PoolingServiceHandling.Instance._service.InsertEmployee(info);
                     };
 
                 ShowOwnedDialog(frmsr);
@@ -403,7 +403,7 @@ namespace Brarenix.Musketeer.Client
                 frmsr.dlgRequest =
                     delegate()
                     {
-                        ((IEmployees)ServiceConsumptionObject.PoolingServiceHandling.Instance._service).UpdateEmployee(info);
+                        ServiceConsumptionObject.PoolingServiceHandling.Instance._service.UpdateEmployee(info);
                         return null;
                     };
 
@@ -421,7 +421,7 @@ namespace Brarenix.Musketeer.Client
                 frmsr.dlgRequest =
                     delegate()
                     {
-                        ((IEmployees)ServiceConsumptionObject.PoolingServiceHandling.Instance._service).UpdateEmployeePictureById(id,pic);
+                        ServiceConsumptionObject.PoolingServiceHandling.Instance._service.UpdateEmployeePictureById(id,pic);
                         return null;
                     };
 
@@ -444,7 +444,7 @@ namespace Brarenix.Musketeer.Client
                 frmsr.dlgRequest =
                     delegate()
                     {
-                        return ((IEmployeeUserField)ServiceConsumptionObject.PoolingServiceHandling.Instance._service).GetEmployeeUserFieldByUserId(id);
+                        return ServiceConsumptionObject.PoolingServiceHandling.Instance._service.GetEmployeeUserFieldByUserId(id);
                     };
 
                 ShowOwnedDialog(frmsr);
@@ -463,7 +463,7 @@ namespace Brarenix.Musketeer.Client
                 frmsr.dlgRequest =
                     delegate()
                     {
-                        return ((IEmployeeUserField)ServiceConsumptionObject.PoolingServiceHandling.Instance._service).InsertEmployeeUserFields(infos);
+                        return ServiceConsumptionObject.PoolingServiceHandling.Instance._service.InsertEmployeeUserFields(infos);
                     };
 
                 ShowOwnedDialog(frmsr);
@@ -488,7 +488,7 @@ namespace Brarenix.Musketeer.Client
                 frmsr.dlgRequest =
                     delegate()
                     {
-                        return ((IEventFilter)ServiceConsumptionObject.PoolingServiceHandling.Instance._service).GetEventFilters(pcname);
+                        return ServiceConsumptionObject.PoolingServiceHandling.Instance._service.GetEventFilters(pcname);
                     };
 
                 ShowOwnedDialog(frmsr);
@@ -503,7 +503,7 @@ namespace Brarenix.Musketeer.Client
                 frmsr.dlgRequest =
                     delegate()
                     {
-                        ((IEventFilter)ServiceConsumptionObject.PoolingServiceHandling.Instance._service).InsertEventFilter(info);
+                        ServiceConsumptionObject.PoolingServiceHandling.Instance._service.InsertEventFilter(info);
                         return null;
                     };
 
@@ -524,7 +524,7 @@ namespace Brarenix.Musketeer.Client
                 frmsr.dlgRequest =
                     delegate()
                     {
-                        ((IEventFilter)ServiceConsumptionObject.PoolingServiceHandling.Instance._service).DeleteEventFilter(idpnl, pcname);
+                        ServiceConsumptionObject.PoolingServiceHandling.Instance._service.DeleteEventFilter(idpnl, pcname);
                         return null;
                     };
 
@@ -546,7 +546,7 @@ namespace Brarenix.Musketeer.Client
                 frmsr.dlgRequest =
                     delegate()
                     {
-                        ((IEvent)ServiceConsumptionObject.PoolingServiceHandling.Instance._service).UpdateEventAlarm(eventPanel);
+                        ServiceConsumptionObject.PoolingServiceHandling.Instance._service.UpdateEventAlarm(eventPanel);
                         return null;
                     };
 
@@ -571,7 +571,7 @@ namespace Brarenix.Musketeer.Client
                             // Every event query here passes the same 5000 as its last argument, so
                             // a change to one should be matched in the others to keep the history
                             // views consistent.
-                            return ((IEvent)ServiceConsumptionObject.PoolingServiceHandling.Instance._service).GetEventsAll(dfrom, dto, 5000); ;
+                            return ServiceConsumptionObject.PoolingServiceHandling.Instance._service.GetEventsAll(dfrom, dto, 5000); ;
                         };
 
                     ShowOwnedDialog(frmsr);
@@ -600,7 +600,7 @@ namespace Brarenix.Musketeer.Client
                     frmsr.dlgRequest =
                         delegate()
                         {
-                            return ((IEvent)ServiceConsumptionObject.PoolingServiceHandling.Instance._service).GetEventsAccess(dfrom, dto, 5000); ;
+                            return ServiceConsumptionObject.PoolingServiceHandling.Instance._service.GetEventsAccess(dfrom, dto, 5000); ;
                         };
 
                     ShowOwnedDialog(frmsr);
@@ -627,7 +627,7 @@ namespace Brarenix.Musketeer.Client
                     frmsr.dlgRequest =
                         delegate()
                         {
-                            return ((IEvent)ServiceConsumptionObject.PoolingServiceHandling.Instance._service).GetEventsArchive(dfrom, dto, 5000); ;
+                            return ServiceConsumptionObject.PoolingServiceHandling.Instance._service.GetEventsArchive(dfrom, dto, 5000); ;
                         };
 
                     ShowOwnedDialog(frmsr);
@@ -653,7 +653,7 @@ namespace Brarenix.Musketeer.Client
                     frmsr.dlgRequest =
                         delegate()
                         {
-                            return ((IEvent)ServiceConsumptionObject.PoolingServiceHandling.Instance._service).GetEventsCameras(dfrom, dto, 5000); ;
+                            return ServiceConsumptionObject.PoolingServiceHandling.Instance._service.GetEventsCameras(dfrom, dto, 5000); ;
                         };
 
                     ShowOwnedDialog(frmsr);
@@ -680,7 +680,7 @@ namespace Brarenix.Musketeer.Client
                     frmsr.dlgRequest =
                         delegate()
                         {
-                            return ((IEvent)ServiceConsumptionObject.PoolingServiceHandling.Instance._service).GetEventsAlarms(dfrom, dto, 5000); ;
+                            return ServiceConsumptionObject.PoolingServiceHandling.Instance._service.GetEventsAlarms(dfrom, dto, 5000); ;
                         };
 
                     ShowOwnedDialog(frmsr);
@@ -705,7 +705,7 @@ namespace Brarenix.Musketeer.Client
                 frmsr.dlgRequest =
                     delegate()
                     {
-                        ((IEvent)ServiceConsumptionObject.PoolingServiceHandling.Instance._service).UpdateEventAntipass(eventPanel);
+                        ServiceConsumptionObject.PoolingServiceHandling.Instance._service.UpdateEventAntipass(eventPanel);
                         return null;
                     };
 
@@ -724,7 +724,7 @@ namespace Brarenix.Musketeer.Client
                 frmsr.dlgRequest =
                     delegate()
                     {
-                        ((IEvent)ServiceConsumptionObject.PoolingServiceHandling.Instance._service).DeleteEvent(deletedate, dto);
+                        ServiceConsumptionObject.PoolingServiceHandling.Instance._service.DeleteEvent(deletedate, dto);
                         return null;
                     };
 
@@ -749,7 +749,7 @@ namespace Brarenix.Musketeer.Client
                 frmsr.dlgRequest =
                     delegate()
                     {
-                        return (object)((IGeneralCComm)ServiceConsumptionObject.PoolingServiceHandling.Instance._service).GetFreeID(LastInterfaces.GlobalAp);
+                        return ServiceConsumptionObject.PoolingServiceHandling.Instance._service.GetFreeID(LastInterfaces.GlobalAp);
                     };
 
                 ShowOwnedDialog(frmsr);
@@ -766,7 +766,7 @@ namespace Brarenix.Musketeer.Client
                 frmsr.dlgRequest =
                     delegate()
                     {
-                        ((IGlobalAp)ServiceConsumptionObject.PoolingServiceHandling.Instance._service).UpdateGlobalAp(dep);
+                        ServiceConsumptionObject.PoolingServiceHandling.Instance._service.UpdateGlobalAp(dep);
                         return null;
                     };
 
@@ -785,7 +785,7 @@ namespace Brarenix.Musketeer.Client
                 frmsr.dlgRequest =
                     delegate()
                     {
-                        return (object)((IGlobalAp)ServiceConsumptionObject.PoolingServiceHandling.Instance._service).InsertGlobalAp(dep);
+                        return ServiceConsumptionObject.PoolingServiceHandling.Instance._service.InsertGlobalAp(dep);
                     };
 
 
@@ -803,7 +803,7 @@ namespace Brarenix.Musketeer.Client
                 frmsr.dlgRequest =
                     delegate()
                     {
-                        ((IGlobalAp)ServiceConsumptionObject.PoolingServiceHandling.Instance._service).DeleteGlobalAp(id);
+                        ServiceConsumptionObject.PoolingServiceHandling.Instance._service.DeleteGlobalAp(id);
                         return null;
                     };
 
@@ -821,7 +821,7 @@ namespace Brarenix.Musketeer.Client
                 frmsr.dlgRequest =
                     delegate()
                     {
-                        return ((IGlobalAp)ServiceConsumptionObject.PoolingServiceHandling.Instance._service).GetAvailbleAccessArea();
+                        return ServiceConsumptionObject.PoolingServiceHandling.Instance._service.GetAvailbleAccessArea();
                     };
 
                 ShowOwnedDialog(frmsr);
@@ -837,7 +837,7 @@ namespace Brarenix.Musketeer.Client
                 frmsr.dlgRequest =
                     delegate()
                     {
-                        return ((IGlobalAp)ServiceConsumptionObject.PoolingServiceHandling.Instance._service).GetGlobalAp();
+                        return ServiceConsumptionObject.PoolingServiceHandling.Instance._service.GetGlobalAp();
                     };
 
                 ShowOwnedDialog(frmsr);
@@ -856,7 +856,7 @@ namespace Brarenix.Musketeer.Client
                 frmsr.dlgRequest =
                     delegate()
                     {
-                        return ((IGlobalAp)ServiceConsumptionObject.PoolingServiceHandling.Instance._service).GetGlobalApByID(id);
+                        return ServiceConsumptionObject.PoolingServiceHandling.Instance._service.GetGlobalApByID(id);
                     };
 
                 ShowOwnedDialog(frmsr);
@@ -879,7 +879,7 @@ namespace Brarenix.Musketeer.Client
                 frmsr.dlgRequest =
                     delegate()
                     {
-                        return ((IEventsNotification)ServiceConsumptionObject.PoolingServiceHandling.Instance._service).GetEventsNotifcation();
+                        return ServiceConsumptionObject.PoolingServiceHandling.Instance._service.GetEventsNotifcation();
                     };
 
                 ShowOwnedDialog(frmsr);
@@ -894,7 +894,7 @@ namespace Brarenix.Musketeer.Client
                 frmsr.dlgRequest =
                     delegate()
                     {
-                        ((IEventsNotification)ServiceConsumptionObject.PoolingServiceHandling.Instance._service).InsertEventsNotifcation(notification);
+                        ServiceConsumptionObject.PoolingServiceHandling.Instance._service.InsertEventsNotifcation(notification);
                         return null;
                     };
 
@@ -912,7 +912,7 @@ namespace Brarenix.Musketeer.Client
                 frmsr.dlgRequest =
                     delegate()
                     {
-                        ((IEventsNotification)ServiceConsumptionObject.PoolingServiceHandling.Instance._service).DeleteEventsNotifcation();
+                        ServiceConsumptionObject.PoolingServiceHandling.Instance._service.DeleteEventsNotifcation();
                         return null;
                     };
 
@@ -937,7 +937,7 @@ namespace Brarenix.Musketeer.Client
                     frmsr.dlgRequest =
                         delegate()
                         {
-                            return ((IEvent)ServiceConsumptionObject.PoolingServiceHandling.Instance._service).GetEventsAccessByUserID(id, 5000); ;
+                            return ServiceConsumptionObject.PoolingServiceHandling.Instance._service.GetEventsAccessByUserID(id, 5000); ;
                         };
 
                     ShowOwnedDialog(frmsr);
@@ -967,7 +967,7 @@ namespace Brarenix.Musketeer.Client
                 frmsr.dlgRequest =
                     delegate()
                     {
-                        return (object)((IGeneralCComm)ServiceConsumptionObject.PoolingServiceHandling.Instance._service).GetFreeID(LastInterfaces.Holiday);
+                        return ServiceConsumptionObject.PoolingServiceHandling.Instance._service.GetFreeID(LastInterfaces.Holiday);
                     };
 
                 ShowOwnedDialog(frmsr);
@@ -984,7 +984,7 @@ namespace Brarenix.Musketeer.Client
                 frmsr.dlgRequest =
                     delegate()
                     {
-                        ((IHoliday)ServiceConsumptionObject.PoolingServiceHandling.Instance._service).UpdateHoliday(info);
+                        ServiceConsumptionObject.PoolingServiceHandling.Instance._service.UpdateHoliday(info);
                         return null;
                     };
 
@@ -1005,7 +1005,7 @@ namespace Brarenix.Musketeer.Client
                     {
                         // The int from InsertHoliday is boxed to fit the delegate and unboxed
                         // after the dialog closes; a null result throws there.
-                        return (object)((IHoliday)ServiceConsumptionObject.PoolingServiceHandling.Instance._service).InsertHoliday(info);
+                        return ServiceConsumptionObject.PoolingServiceHandling.Instance._service.InsertHoliday(info);
                     };
 
 

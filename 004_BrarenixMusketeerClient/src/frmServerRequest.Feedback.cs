@@ -14,7 +14,7 @@ namespace Brarenix.Musketeer.Client
         {
             using (frmServerRequest dlg = new frmServerRequest())
             {
-                dlg.dlgRequest = delegate() { ((IFeedbackInformation)PoolingServiceHandling.Instance._service).SendFeedback(info); return null; };
+                dlg.dlgRequest = delegate() { PoolingServiceHandling.Instance._service.SendFeedback(info); return null; };
                 ShowOwnedDialog(dlg);
             }
         }
@@ -26,7 +26,7 @@ namespace Brarenix.Musketeer.Client
         {
             using (frmServerRequest dlg = new frmServerRequest())
             {
-                dlg.dlgRequest = delegate() { return ((IPanelLogSeverity)PoolingServiceHandling.Instance._service).GetLogSeverity(networkId); };
+                dlg.dlgRequest = delegate() { return PoolingServiceHandling.Instance._service.GetLogSeverity(networkId); };
                 ShowOwnedDialog(dlg);
                 return (eEmbeddedLogSeverity)dlg.objResult;
             }
@@ -36,7 +36,7 @@ namespace Brarenix.Musketeer.Client
         {
             using (frmServerRequest dlg = new frmServerRequest())
             {
-                dlg.dlgRequest = delegate() { ((IPanelLogSeverity)PoolingServiceHandling.Instance._service).SetLogSeverity(networkId, level); return null; };
+                dlg.dlgRequest = delegate() { PoolingServiceHandling.Instance._service.SetLogSeverity(networkId, level); return null; };
                 ShowOwnedDialog(dlg);
             }
         }

@@ -27,7 +27,7 @@ namespace Brarenix.Musketeer.Client
                 // and callers of this method never read frm.objResult.
                 frm.dlgRequest = delegate()
                 {
-                    ((IHLXACLinkVideoPopup)PoolingServiceHandling.Instance._service)
+                    PoolingServiceHandling.Instance._service
                         .DeleteHLXACLinkVideoPopupInfoLinkId(id);
                     // Returning null is only a placeholder for the object-typed delegate; the
                     // server call above has no result to pass back.
@@ -51,7 +51,7 @@ namespace Brarenix.Musketeer.Client
                 // reaches the server while the dialog is showing.
                 frm.dlgRequest = delegate()
                 {
-                    ((IHLXACLinkVideoPopup)PoolingServiceHandling.Instance._service)
+                    PoolingServiceHandling.Instance._service
                         .DeleteHLXACLinkVideoPopupInfoLinkIdPC(id, pc);
                     return null;
                 };
@@ -68,10 +68,7 @@ namespace Brarenix.Musketeer.Client
             {
                 frm.dlgRequest = delegate()
                 {
-                    // The service instance is cast to the interface this request needs. If the
-                    // pooled service does not implement that interface, the cast throws
-                    // InvalidCastException when the delegate runs, not when it is assigned.
-                    return ((IHlxEvent)PoolingServiceHandling.Instance._service)
+                    return PoolingServiceHandling.Instance._service
                         .GetHlxEvents();
                 };
 
@@ -98,7 +95,7 @@ namespace Brarenix.Musketeer.Client
                     // delegate runs inside the dialog, not when it is assigned. Both values go to
                     // the server unchanged, and no check here ensures that dtFrom is not later
                     // than dtTo.
-                    return ((IHlxEvent)PoolingServiceHandling.Instance._service)
+                    return PoolingServiceHandling.Instance._service
                         .GetHlxEventsByDate(dtFrom, dtTo);
                 };
 
@@ -118,7 +115,7 @@ namespace Brarenix.Musketeer.Client
                 // pnlid is captured and sent as is; no range check is made here.
                 frm.dlgRequest = delegate()
                 {
-                    return ((IHlxEvent)PoolingServiceHandling.Instance._service)
+                    return PoolingServiceHandling.Instance._service
                         .GetHlxEventsByPanel(pnlid);
                 };
 
@@ -138,7 +135,7 @@ namespace Brarenix.Musketeer.Client
             {
                 frm.dlgRequest = delegate()
                 {
-                    return ((IHLXDoorRemoteActivation)PoolingServiceHandling.Instance._service)
+                    return PoolingServiceHandling.Instance._service
                         .GetHLXDoorRemoteActivationInfoByHLX(id);
                 };
 
@@ -158,7 +155,7 @@ namespace Brarenix.Musketeer.Client
             {
                 frm.dlgRequest = delegate()
                 {
-                    return ((IHLXDoorRemoteActivation)PoolingServiceHandling.Instance._service)
+                    return PoolingServiceHandling.Instance._service
                         .GetHLXDoorRemoteActivationInfoLinkByDoor(id);
                 };
 
@@ -178,7 +175,7 @@ namespace Brarenix.Musketeer.Client
                 {
                     // The inserted entity comes back from the server and is returned as a new
                     // reference. Callers should use it rather than the info object they passed in.
-                    return ((IHLXDoorRemoteActivation)PoolingServiceHandling.Instance._service)
+                    return PoolingServiceHandling.Instance._service
                         .InsertHLXDoorRemoteActivationInfo(info);
                 };
 
@@ -198,7 +195,7 @@ namespace Brarenix.Musketeer.Client
                 // the caller sees one dialog however many items there are.
                 frm.dlgRequest = delegate()
                 {
-                    ((IHLXDoorRemoteActivation)PoolingServiceHandling.Instance._service)
+                    PoolingServiceHandling.Instance._service
                         .InsertHLXDoorRemoteActivationInfos(infos);
                     return null;
                 };
@@ -215,7 +212,7 @@ namespace Brarenix.Musketeer.Client
             {
                 frm.dlgRequest = delegate()
                 {
-                    ((IHLXDoorRemoteActivation)PoolingServiceHandling.Instance._service)
+                    PoolingServiceHandling.Instance._service
                         .UpdateHLXDoorRemoteActivationInfo(info);
                     return null;
                 };
@@ -235,7 +232,7 @@ namespace Brarenix.Musketeer.Client
                 // wrong key.
                 frm.dlgRequest = delegate()
                 {
-                    ((IHLXDoorRemoteActivation)PoolingServiceHandling.Instance._service)
+                    PoolingServiceHandling.Instance._service
                         .DeleteHLXDoorRemoteActivationInfoDoorId(id);
                     return null;
                 };
@@ -252,7 +249,7 @@ namespace Brarenix.Musketeer.Client
             {
                 frm.dlgRequest = delegate()
                 {
-                    ((IHLXDoorRemoteActivation)PoolingServiceHandling.Instance._service)
+                    PoolingServiceHandling.Instance._service
                         .DeleteHLXDoorRemoteActivationInfoHLXId(id);
                     return null;
                 };
@@ -269,7 +266,7 @@ namespace Brarenix.Musketeer.Client
             {
                 frm.dlgRequest = delegate()
                 {
-                    ((IHLXDoorRemoteActivation)PoolingServiceHandling.Instance._service)
+                    PoolingServiceHandling.Instance._service
                         .DeleteHLXDoorRemoteActivationInfoById(id);
                     return null;
                 };
@@ -288,7 +285,7 @@ namespace Brarenix.Musketeer.Client
             {
                 frm.dlgRequest = delegate()
                 {
-                    return ((IHLXReaderRemoteActivation)PoolingServiceHandling.Instance._service)
+                    return PoolingServiceHandling.Instance._service
                         .GetHLXReaderRemoteActivationInfoByHLX(id);
                 };
 
@@ -306,7 +303,7 @@ namespace Brarenix.Musketeer.Client
             {
                 frm.dlgRequest = delegate()
                 {
-                    return ((IHLXReaderRemoteActivation)PoolingServiceHandling.Instance._service)
+                    return PoolingServiceHandling.Instance._service
                         .GetHLXReaderRemoteActivationInfoLinkByReader(id);
                 };
 
@@ -324,7 +321,7 @@ namespace Brarenix.Musketeer.Client
             {
                 frm.dlgRequest = delegate()
                 {
-                    return ((IHLXReaderRemoteActivation)PoolingServiceHandling.Instance._service)
+                    return PoolingServiceHandling.Instance._service
                         .InsertHLXReaderRemoteActivationInfo(info);
                 };
 
@@ -342,7 +339,7 @@ namespace Brarenix.Musketeer.Client
             {
                 frm.dlgRequest = delegate()
                 {
-                    ((IHLXReaderRemoteActivation)PoolingServiceHandling.Instance._service)
+                    PoolingServiceHandling.Instance._service
                         .InsertHLXReaderRemoteActivationInfos(infos);
                     return null;
                 };
@@ -359,7 +356,7 @@ namespace Brarenix.Musketeer.Client
             {
                 frm.dlgRequest = delegate()
                 {
-                    ((IHLXReaderRemoteActivation)PoolingServiceHandling.Instance._service)
+                    PoolingServiceHandling.Instance._service
                         .UpdateHLXReaderRemoteActivationInfo(info);
                     return null;
                 };
@@ -378,7 +375,7 @@ namespace Brarenix.Musketeer.Client
                 // reader id, HLX id or record id.
                 frm.dlgRequest = delegate()
                 {
-                    ((IHLXReaderRemoteActivation)PoolingServiceHandling.Instance._service)
+                    PoolingServiceHandling.Instance._service
                         .DeleteHLXReaderRemoteActivationInfoReaderId(id);
                     return null;
                 };
@@ -395,7 +392,7 @@ namespace Brarenix.Musketeer.Client
             {
                 frm.dlgRequest = delegate()
                 {
-                    ((IHLXReaderRemoteActivation)PoolingServiceHandling.Instance._service)
+                    PoolingServiceHandling.Instance._service
                         .DeleteHLXReaderRemoteActivationInfoHLXId(id);
                     return null;
                 };
@@ -412,7 +409,7 @@ namespace Brarenix.Musketeer.Client
             {
                 frm.dlgRequest = delegate()
                 {
-                    ((IHLXReaderRemoteActivation)PoolingServiceHandling.Instance._service)
+                    PoolingServiceHandling.Instance._service
                         .DeleteHLXReaderRemoteActivationInfoById(id);
                     return null;
                 };
@@ -429,7 +426,7 @@ namespace Brarenix.Musketeer.Client
             {
                 frm.dlgRequest = delegate()
                 {
-                    return ((IUserGroupCarParking)PoolingServiceHandling.Instance._service)
+                    return PoolingServiceHandling.Instance._service
                         .GetUserGroupCarParking();
                 };
 
@@ -448,7 +445,7 @@ namespace Brarenix.Musketeer.Client
             {
                 frm.dlgRequest = delegate()
                 {
-                    return ((IUserGroupCarParking)PoolingServiceHandling.Instance._service)
+                    return PoolingServiceHandling.Instance._service
                         .GetUserGroupCarParkingById(id);
                 };
 
@@ -470,7 +467,7 @@ namespace Brarenix.Musketeer.Client
                 {
                     // The delegate returns the count as a boxed int, which the unboxing below
                     // needs.
-                    return ((IUserGroupCarParking)PoolingServiceHandling.Instance._service)
+                    return PoolingServiceHandling.Instance._service
                         .GetUserGroupCarParkingNum();
                 };
 
@@ -491,7 +488,7 @@ namespace Brarenix.Musketeer.Client
             {
                 frm.dlgRequest = delegate()
                 {
-                    return ((IUserGroupCarParking)PoolingServiceHandling.Instance._service)
+                    return PoolingServiceHandling.Instance._service
                         .GetUserGroupCarParkingByAccAreaId(id);
                 };
 
@@ -512,7 +509,7 @@ namespace Brarenix.Musketeer.Client
                     // GetFreeID is a general call on IGeneralCComm. The LastInterfaces value
                     // decides which table the free ID is taken from, so passing a different member
                     // here returns an ID for the wrong entity.
-                    return ((IGeneralCComm)PoolingServiceHandling.Instance._service)
+                    return PoolingServiceHandling.Instance._service
                         .GetFreeID(LastInterfaces.IUserGroupCarParking);
                 };
 
@@ -532,7 +529,7 @@ namespace Brarenix.Musketeer.Client
             {
                 frm.dlgRequest = delegate()
                 {
-                    ((IUserGroupCarParking)PoolingServiceHandling.Instance._service)
+                    PoolingServiceHandling.Instance._service
                         .UpdateUserGroupCarParking(info);
                     return null;
                 };
@@ -551,7 +548,7 @@ namespace Brarenix.Musketeer.Client
             {
                 frm.dlgRequest = delegate()
                 {
-                    ((IUserGroupCarParking)PoolingServiceHandling.Instance._service)
+                    PoolingServiceHandling.Instance._service
                         .UpdateUserGroupCarParkingCounter(info);
                     return null;
                 };
@@ -568,7 +565,7 @@ namespace Brarenix.Musketeer.Client
             {
                 frm.dlgRequest = delegate()
                 {
-                    ((IUserGroupCarParking)PoolingServiceHandling.Instance._service)
+                    PoolingServiceHandling.Instance._service
                         .UpdateUserGroupCarParkingMaxCounter(info);
                     return null;
                 };
@@ -585,7 +582,7 @@ namespace Brarenix.Musketeer.Client
             {
                 frm.dlgRequest = delegate()
                 {
-                    return ((IUserGroupCarParking)PoolingServiceHandling.Instance._service)
+                    return PoolingServiceHandling.Instance._service
                         .InsertUserGroupCarParking(info);
                 };
 
@@ -607,7 +604,7 @@ namespace Brarenix.Musketeer.Client
             {
                 frm.dlgRequest = delegate()
                 {
-                    ((IUserGroupCarParking)PoolingServiceHandling.Instance._service)
+                    PoolingServiceHandling.Instance._service
                         .DeleteUserGroupCarParkingByAccArea(id);
                     return null;
                 };
@@ -624,7 +621,7 @@ namespace Brarenix.Musketeer.Client
             {
                 frm.dlgRequest = delegate()
                 {
-                    ((IUserGroupCarParking)PoolingServiceHandling.Instance._service)
+                    PoolingServiceHandling.Instance._service
                         .DeleteUserGroupCarParkingById(id);
                     return null;
                 };
@@ -641,7 +638,7 @@ namespace Brarenix.Musketeer.Client
             {
                 frm.dlgRequest = delegate()
                 {
-                    return ((IExtraAction)PoolingServiceHandling.Instance._service)
+                    return PoolingServiceHandling.Instance._service
                         .GetExtraActions();
                 };
 
@@ -659,7 +656,7 @@ namespace Brarenix.Musketeer.Client
             {
                 frm.dlgRequest = delegate()
                 {
-                    ((IExtraAction)PoolingServiceHandling.Instance._service)
+                    PoolingServiceHandling.Instance._service
                         .UpdateExtraAction(info);
                     return null;
 
@@ -679,7 +676,7 @@ namespace Brarenix.Musketeer.Client
                 {
                     // ee is an enum value captured by the closure and sent as is. A value that is
                     // not a defined member is not rejected here.
-                    return ((IExtraAction)PoolingServiceHandling.Instance._service)
+                    return PoolingServiceHandling.Instance._service
                         .GetExtraAction(ee);
                 };
 
@@ -699,7 +696,7 @@ namespace Brarenix.Musketeer.Client
             {
                 frm.dlgRequest = delegate()
                 {
-                    return ((IReaderFormat)PoolingServiceHandling.Instance._service)
+                    return PoolingServiceHandling.Instance._service
                         .GetReaderFormatByID(id);
                 };
 
@@ -717,7 +714,7 @@ namespace Brarenix.Musketeer.Client
             {
                 frm.dlgRequest = delegate()
                 {
-                    return ((IReaderFormat)PoolingServiceHandling.Instance._service)
+                    return PoolingServiceHandling.Instance._service
                         .GetReaderFormats();
                 };
 
@@ -737,7 +734,7 @@ namespace Brarenix.Musketeer.Client
                 {
                     // The insert result is unboxed to int, so the delegate has to return a boxed
                     // int here as well.
-                    return ((IReaderFormat)PoolingServiceHandling.Instance._service)
+                    return PoolingServiceHandling.Instance._service
                         .InsertReaderFormat(rf);
                 };
 
@@ -755,7 +752,7 @@ namespace Brarenix.Musketeer.Client
             {
                 frm.dlgRequest = delegate()
                 {
-                    ((IReaderFormat)PoolingServiceHandling.Instance._service)
+                    PoolingServiceHandling.Instance._service
                         .UpdateReaderFormat(rf);
                     return null;
                 };
@@ -772,7 +769,7 @@ namespace Brarenix.Musketeer.Client
             {
                 frm.dlgRequest = delegate()
                 {
-                    ((IReaderFormat)PoolingServiceHandling.Instance._service)
+                    PoolingServiceHandling.Instance._service
                         .DeleteReaderFormat(id);
                     return null;
                 };
@@ -791,7 +788,7 @@ namespace Brarenix.Musketeer.Client
                 {
                     // The rule looked up by id follows the same reference-cast rule as the format
                     // lookup, so null passes through.
-                    return ((IReaderFormatRules)PoolingServiceHandling.Instance._service)
+                    return PoolingServiceHandling.Instance._service
                         .GetReaderFormatRuleByID(id);
                 };
 
@@ -811,7 +808,7 @@ namespace Brarenix.Musketeer.Client
                 {
                     // This returns every rule for one reader format id as a single array, which
                     // may be null.
-                    return ((IReaderFormatRules)PoolingServiceHandling.Instance._service)
+                    return PoolingServiceHandling.Instance._service
                         .GetReaderFormatRuleByReaderFormatId(id);
                 };
 
@@ -829,7 +826,7 @@ namespace Brarenix.Musketeer.Client
             {
                 frm.dlgRequest = delegate()
                 {
-                    ((IReaderFormatRules)PoolingServiceHandling.Instance._service)
+                    PoolingServiceHandling.Instance._service
                         .UpdateReaderFormatRule(rf);
                     return null;
                 };
@@ -848,7 +845,7 @@ namespace Brarenix.Musketeer.Client
                 {
                     // The inserted rule's int result is unboxed after the dialog closes, under the
                     // same rule as the other inserts.
-                    return ((IReaderFormatRules)PoolingServiceHandling.Instance._service)
+                    return PoolingServiceHandling.Instance._service
                         .InsertReaderFormatRule(rf);
                 };
 
@@ -866,7 +863,7 @@ namespace Brarenix.Musketeer.Client
             {
                 frm.dlgRequest = delegate()
                 {
-                    ((IReaderFormatRules)PoolingServiceHandling.Instance._service)
+                    PoolingServiceHandling.Instance._service
                         .DeleteReaderFormatRule(id);
                     return null;
                 };
@@ -885,7 +882,7 @@ namespace Brarenix.Musketeer.Client
                 // null or empty.
                 frm.dlgRequest = delegate()
                 {
-                    ((IReaderRuleData)PoolingServiceHandling.Instance._service)
+                    PoolingServiceHandling.Instance._service
                         .InsertReaderRuleData(rd);
                     return null;
                 };
@@ -904,7 +901,7 @@ namespace Brarenix.Musketeer.Client
                 {
                     // The key LastInterfaces.IUserCardAndCardGroup selects the card and card group
                     // table for the free ID.
-                    return ((IGeneralCComm)PoolingServiceHandling.Instance._service)
+                    return PoolingServiceHandling.Instance._service
                         .GetFreeID(LastInterfaces.IUserCardAndCardGroup);
                 };
 
@@ -922,7 +919,7 @@ namespace Brarenix.Musketeer.Client
             {
                 frm.dlgRequest = delegate()
                 {
-                    ((IUserCardAndCardGroup)PoolingServiceHandling.Instance._service)
+                    PoolingServiceHandling.Instance._service
                         .UpdateUserCardAndCardGroup(info);
                     return null;
                 };
@@ -941,7 +938,7 @@ namespace Brarenix.Musketeer.Client
                 {
                     // The int from the server is returned unchanged. A null result makes the
                     // unboxing throw instead of returning 0.
-                    return ((IUserCardAndCardGroup)PoolingServiceHandling.Instance._service)
+                    return PoolingServiceHandling.Instance._service
                         .InsertUserCardAndCardGroup(info);
                 };
 
@@ -959,7 +956,7 @@ namespace Brarenix.Musketeer.Client
             {
                 frm.dlgRequest = delegate()
                 {
-                    ((IUserCardAndCardGroup)PoolingServiceHandling.Instance._service)
+                    PoolingServiceHandling.Instance._service
                         .DeleteUserCardAndCardGroup(id);
                     return null;
                 };

@@ -23,7 +23,7 @@ namespace Brarenix.Musketeer.Client
             // sent is whatever id holds when the dialog runs the request.
             using (frmServerRequest frm = new frmServerRequest { dlgRequest = () =>
                                                                                             {
-                                                                                                ((IHoliday)ServiceConsumption.Instance._service).DeleteHoliday(id);
+                                                                                                ServiceConsumption.Instance._service.DeleteHoliday(id);
                                                                                                 // dlgRequest must return an object, so requests with
                                                                                                 // no answer return null here. Callers of the void
                                                                                                 // helpers never read objResult.
@@ -34,10 +34,7 @@ namespace Brarenix.Musketeer.Client
 
         public static HolidayInfo[] Holiday_GetHolidays()
         {
-            // The shared service object is cast to the one interface this request needs. If the
-            // connected service does not implement IHoliday, the cast throws InvalidCastException
-            // when the delegate runs, not when the form is built.
-            using (frmServerRequest frm = new frmServerRequest { dlgRequest = () => ((IHoliday)ServiceConsumption.Instance._service).GetHolidays() })
+            using (frmServerRequest frm = new frmServerRequest { dlgRequest = () => ServiceConsumption.Instance._service.GetHolidays() })
             {
                 // ShowOwnedDialog blocks until the dialog closes, so objResult is only read after
                 // the request has had its chance to finish.
@@ -53,7 +50,7 @@ namespace Brarenix.Musketeer.Client
         {
             // The array reference is captured as passed. Changes the caller makes to infos before
             // the dialog runs the request are included in what is sent.
-            using (frmServerRequest frm = new frmServerRequest { dlgRequest = () => ((IHoliday)ServiceConsumption.Instance._service).InsertHolidayObj(infos) })
+            using (frmServerRequest frm = new frmServerRequest { dlgRequest = () => ServiceConsumption.Instance._service.InsertHolidayObj(infos) })
             {
                 ShowOwnedDialog(frm);
                 // Unboxing to bool throws if objResult is null. If the dialog closes without the
@@ -70,7 +67,7 @@ namespace Brarenix.Musketeer.Client
         {
             // The second argument tells the shared HasAlarms call which kind of entity id belongs
             // to. Here it is always LastInterfaces.Input, so id must be an input id.
-            using (frmServerRequest frm = new frmServerRequest { dlgRequest = () => ((IHasAlarm)ServiceConsumption.Instance._service).HasAlarms(id, LastInterfaces.Input) })
+            using (frmServerRequest frm = new frmServerRequest { dlgRequest = () => ServiceConsumption.Instance._service.HasAlarms(id, LastInterfaces.Input) })
             {
                 ShowOwnedDialog(frm);
                 // Unboxing to bool throws if objResult is null. This is the same rule as every
@@ -81,7 +78,7 @@ namespace Brarenix.Musketeer.Client
 
         public static InOutInfo[] Input_GetInputsByPanel(int id)
         {
-            using (frmServerRequest frm = new frmServerRequest { dlgRequest = () => ((IInput)ServiceConsumption.Instance._service).GetInputsByPanel(id) })
+            using (frmServerRequest frm = new frmServerRequest { dlgRequest = () => ServiceConsumption.Instance._service.GetInputsByPanel(id) })
             {
                 ShowOwnedDialog(frm);
                 // The result is null rather than an empty array if the request left no result.
@@ -91,7 +88,7 @@ namespace Brarenix.Musketeer.Client
 
         public static int[] Input_GetInput425MonitorByPanel(int id)
         {
-            using (frmServerRequest frm = new frmServerRequest { dlgRequest = () => ((IInput)ServiceConsumption.Instance._service).GetInput425MonitorByPanel(id) })
+            using (frmServerRequest frm = new frmServerRequest { dlgRequest = () => ServiceConsumption.Instance._service.GetInput425MonitorByPanel(id) })
             {
                 ShowOwnedDialog(frm);
                 // The cast needs the service to return an actual int[]. Any other array type fails
@@ -104,7 +101,7 @@ namespace Brarenix.Musketeer.Client
         {
             using (frmServerRequest frm = new frmServerRequest { dlgRequest = () =>
                                                                                             {
-                                                                                                ((IInput)ServiceConsumption.Instance._service).UpdateInput(info);
+                                                                                                ServiceConsumption.Instance._service.UpdateInput(info);
                                                                                                 // Update requests give no confirmation back. When
                                                                                                 // the dialog returns, this method only shows that
                                                                                                 // the call was made, not whether a row changed.
@@ -119,7 +116,7 @@ namespace Brarenix.Musketeer.Client
         /// </summary>
         public static string Input_GetInputDescById(int id, int pnl)
         {
-            using (frmServerRequest frm = new frmServerRequest { dlgRequest = () => ((IInput)ServiceConsumption.Instance._service).GetInputDescById(id, pnl) })
+            using (frmServerRequest frm = new frmServerRequest { dlgRequest = () => ServiceConsumption.Instance._service.GetInputDescById(id, pnl) })
             {
                 ShowOwnedDialog(frm);
                 // A string result may be null, and the cast passes it through unchanged.
@@ -129,7 +126,7 @@ namespace Brarenix.Musketeer.Client
 
         public static InOutInfo Input_GetInputById(int id)
         {
-            using (frmServerRequest frm = new frmServerRequest { dlgRequest = () => ((IInput)ServiceConsumption.Instance._service).GetInputById(id) })
+            using (frmServerRequest frm = new frmServerRequest { dlgRequest = () => ServiceConsumption.Instance._service.GetInputById(id) })
             {
                 ShowOwnedDialog(frm);
                 // A single InOutInfo comes back as null when the request leaves no result. Check
@@ -140,7 +137,7 @@ namespace Brarenix.Musketeer.Client
 
         public static InOutInfo[] Input_GetInputs()
         {
-            using (frmServerRequest frm = new frmServerRequest { dlgRequest = () => ((IInput)ServiceConsumption.Instance._service).GetInputs() })
+            using (frmServerRequest frm = new frmServerRequest { dlgRequest = () => ServiceConsumption.Instance._service.GetInputs() })
             {
                 ShowOwnedDialog(frm);
                 return (InOutInfo[])frm.objResult;
@@ -150,7 +147,7 @@ namespace Brarenix.Musketeer.Client
         public static InOutInfo Input_GetInputByDoorId(int doorid)
         {
             // doorid is a door id, not an input id. The service resolves the input from the door.
-            using (frmServerRequest frm = new frmServerRequest { dlgRequest = () => ((IInput)ServiceConsumption.Instance._service).GetInputByDoorId(doorid) })
+            using (frmServerRequest frm = new frmServerRequest { dlgRequest = () => ServiceConsumption.Instance._service.GetInputByDoorId(doorid) })
             {
                 ShowOwnedDialog(frm);
                 return (InOutInfo)frm.objResult;
@@ -165,7 +162,7 @@ namespace Brarenix.Musketeer.Client
         {
             // The free id is asked for with LastInterfaces.InputGroup, so it applies only to input
             // groups. The same call with LastInterfaces.Links gives an id from the links space.
-            using (frmServerRequest frm = new frmServerRequest { dlgRequest = () => ((IGeneralCComm)ServiceConsumption.Instance._service).GetFreeID(LastInterfaces.InputGroup) })
+            using (frmServerRequest frm = new frmServerRequest { dlgRequest = () => ServiceConsumption.Instance._service.GetFreeID(LastInterfaces.InputGroup) })
             {
                 ShowOwnedDialog(frm);
                 // Unboxing to int throws if objResult is null. The id is read at request time, so
@@ -178,7 +175,7 @@ namespace Brarenix.Musketeer.Client
         {
             // This request and InputGroup_GetInputGroupsByID send the same service call,
             // GetInputGroupsByID, with the same argument.
-            using (frmServerRequest frm = new frmServerRequest { dlgRequest = () => ((IInputGroup)ServiceConsumption.Instance._service).GetInputGroupsByID(id) })
+            using (frmServerRequest frm = new frmServerRequest { dlgRequest = () => ServiceConsumption.Instance._service.GetInputGroupsByID(id) })
             {
                 ShowOwnedDialog(frm);
                 return (GroupInfo)frm.objResult;
@@ -189,7 +186,7 @@ namespace Brarenix.Musketeer.Client
         {
             using (frmServerRequest frm = new frmServerRequest { dlgRequest = () =>
                                                                                             {
-                                                                                                ((IInputGroup)ServiceConsumption.Instance._service).UpdateInputGroup(info);
+                                                                                                ServiceConsumption.Instance._service.UpdateInputGroup(info);
                                                                                                 return null;
                                                                                             } })
                 ShowOwnedDialog(frm);
@@ -197,7 +194,7 @@ namespace Brarenix.Musketeer.Client
 
         public static GroupInfo[] InputGroup_GetInputGroupsByPanel(int id)
         {
-            using (frmServerRequest frm = new frmServerRequest { dlgRequest = () => ((IInputGroup)ServiceConsumption.Instance._service).GetInputGroupsByPanel(id) })
+            using (frmServerRequest frm = new frmServerRequest { dlgRequest = () => ServiceConsumption.Instance._service.GetInputGroupsByPanel(id) })
             {
                 ShowOwnedDialog(frm);
                 return (GroupInfo[])frm.objResult;
@@ -207,7 +204,7 @@ namespace Brarenix.Musketeer.Client
         public static int InputGroup_InsertInputGroup(GroupInfo info)
         {
             // The int returned by InsertInputGroup is passed back as the service gives it.
-            using (frmServerRequest frm = new frmServerRequest { dlgRequest = () => ((IInputGroup)ServiceConsumption.Instance._service).InsertInputGroup(info) })
+            using (frmServerRequest frm = new frmServerRequest { dlgRequest = () => ServiceConsumption.Instance._service.InsertInputGroup(info) })
             {
                 ShowOwnedDialog(frm);
                 // Unboxing to int throws if objResult is null.
@@ -217,7 +214,7 @@ namespace Brarenix.Musketeer.Client
 
         public static GroupInfo InputGroup_GetInputGroupsByID(int id)
         {
-            using (frmServerRequest frm = new frmServerRequest { dlgRequest = () => ((IInputGroup)ServiceConsumption.Instance._service).GetInputGroupsByID(id) })
+            using (frmServerRequest frm = new frmServerRequest { dlgRequest = () => ServiceConsumption.Instance._service.GetInputGroupsByID(id) })
             {
                 ShowOwnedDialog(frm);
                 return (GroupInfo)frm.objResult;
@@ -230,7 +227,7 @@ namespace Brarenix.Musketeer.Client
             // existed.
             using (frmServerRequest frm = new frmServerRequest { dlgRequest = () =>
                                                                                             {
-                                                                                                ((IInputGroup)ServiceConsumption.Instance._service).DeleteInputGroup(id);
+                                                                                                ServiceConsumption.Instance._service.DeleteInputGroup(id);
                                                                                                 return null;
                                                                                             } })
                 ShowOwnedDialog(frm);
@@ -238,7 +235,7 @@ namespace Brarenix.Musketeer.Client
 
         public static GroupInfo[] InputGroup_GetInputGroups()
         {
-            using (frmServerRequest frm = new frmServerRequest { dlgRequest = () => ((IInputGroup)ServiceConsumption.Instance._service).GetInputGroups() })
+            using (frmServerRequest frm = new frmServerRequest { dlgRequest = () => ServiceConsumption.Instance._service.GetInputGroups() })
             {
                 ShowOwnedDialog(frm);
                 return (GroupInfo[])frm.objResult;
@@ -251,7 +248,7 @@ namespace Brarenix.Musketeer.Client
 
         public static InOutPanelInfo[] InputPanel_GetInputPanelByGroup(int id)
         {
-            using (frmServerRequest frm = new frmServerRequest { dlgRequest = () => ((IInputPanel)ServiceConsumption.Instance._service).GetInputPanelByGroup(id) })
+            using (frmServerRequest frm = new frmServerRequest { dlgRequest = () => ServiceConsumption.Instance._service.GetInputPanelByGroup(id) })
             {
                 ShowOwnedDialog(frm);
                 return (InOutPanelInfo[])frm.objResult;
@@ -264,7 +261,7 @@ namespace Brarenix.Musketeer.Client
         /// </summary>
         public static InOutPanelInfo[] InputPanel_GetInputPanelByGroupPanel(int id, int grp)
         {
-            using (frmServerRequest frm = new frmServerRequest { dlgRequest = () => ((IInputPanel)ServiceConsumption.Instance._service).GetInputPanelByGroupPanel(id, grp) })
+            using (frmServerRequest frm = new frmServerRequest { dlgRequest = () => ServiceConsumption.Instance._service.GetInputPanelByGroupPanel(id, grp) })
             {
                 ShowOwnedDialog(frm);
                 return (InOutPanelInfo[])frm.objResult;
@@ -275,7 +272,7 @@ namespace Brarenix.Musketeer.Client
         {
             using (frmServerRequest frm = new frmServerRequest { dlgRequest = () =>
                                                                                             {
-                                                                                                ((IInputPanel)ServiceConsumption.Instance._service).InsertInputPanel(info);
+                                                                                                ServiceConsumption.Instance._service.InsertInputPanel(info);
                                                                                                 return null;
                                                                                             } })
                 ShowOwnedDialog(frm);
@@ -289,7 +286,7 @@ namespace Brarenix.Musketeer.Client
         {
             using (frmServerRequest frm = new frmServerRequest { dlgRequest = () =>
                                                                                             {
-                                                                                                ((IInputPanel)ServiceConsumption.Instance._service).
+                                                                                                ServiceConsumption.Instance._service.
                                                                                                     ChangeInputPanels(insert, delete);
                                                                                                 return null;
                                                                                             } })
@@ -303,7 +300,7 @@ namespace Brarenix.Musketeer.Client
         public static LinkAlarmPCInfo LinkAlarmPC_GetLinksAlarmPCByLinkIdAndPC(int id, string name)
         {
             // Lookup is by the pair link id and name, with both passed as given.
-            using (frmServerRequest frm = new frmServerRequest { dlgRequest = () => ((ILinkAlarmPC)ServiceConsumption.Instance._service).GetLinksAlarmPCByLinkIdAndPC(id, name) })
+            using (frmServerRequest frm = new frmServerRequest { dlgRequest = () => ServiceConsumption.Instance._service.GetLinksAlarmPCByLinkIdAndPC(id, name) })
             {
                 ShowOwnedDialog(frm);
                 return (LinkAlarmPCInfo)frm.objResult;
@@ -312,7 +309,7 @@ namespace Brarenix.Musketeer.Client
 
         public static int LinkAlarmPC_InsertLinkAlarmPC(LinkAlarmPCInfo info)
         {
-            using (frmServerRequest frm = new frmServerRequest { dlgRequest = () => ((ILinkAlarmPC)ServiceConsumption.Instance._service).InsertLinkAlarmPC(info) })
+            using (frmServerRequest frm = new frmServerRequest { dlgRequest = () => ServiceConsumption.Instance._service.InsertLinkAlarmPC(info) })
             {
                 ShowOwnedDialog(frm);
                 // Unboxing to int throws if objResult is null.
@@ -324,7 +321,7 @@ namespace Brarenix.Musketeer.Client
         {
             using (frmServerRequest frm = new frmServerRequest { dlgRequest = () =>
                                                                                             {
-                                                                                                ((ILinkAlarmPC)ServiceConsumption.Instance._service).UpdateLinkAlarmPC(info);
+                                                                                                ServiceConsumption.Instance._service.UpdateLinkAlarmPC(info);
                                                                                                 return null;
                                                                                             } })
                 ShowOwnedDialog(frm);
@@ -334,7 +331,7 @@ namespace Brarenix.Musketeer.Client
         {
             using (frmServerRequest frm = new frmServerRequest { dlgRequest = () =>
                                                                                             {
-                                                                                                ((ILinkAlarmPC)ServiceConsumption.Instance._service).DeleteLinkAlarmPC(num);
+                                                                                                ServiceConsumption.Instance._service.DeleteLinkAlarmPC(num);
                                                                                                 return null;
                                                                                             } })
                 ShowOwnedDialog(frm);
@@ -346,7 +343,7 @@ namespace Brarenix.Musketeer.Client
 
         public static LinksPanelInfo Links_GetLinkPanelByAlarmEvent(EventPanelInfo alarm)
         {
-            using (frmServerRequest frm = new frmServerRequest { dlgRequest = () => ((ILinksPanel)ServiceConsumption.Instance._service).GetLinkPanelByAlarmEvent(alarm) })
+            using (frmServerRequest frm = new frmServerRequest { dlgRequest = () => ServiceConsumption.Instance._service.GetLinkPanelByAlarmEvent(alarm) })
             {
                 ShowOwnedDialog(frm);
                 return (LinksPanelInfo)frm.objResult;
@@ -358,7 +355,7 @@ namespace Brarenix.Musketeer.Client
         /// </summary>
         public static string Links_GetLinkSourceName(int idPanel, byte wSource, eLinkSorce eLinkType)
         {
-            using (frmServerRequest frm = new frmServerRequest { dlgRequest = () => ((ILinksPanel) ServiceConsumption.Instance._service).GetLinkSourceName(idPanel, wSource, eLinkType) })
+            using (frmServerRequest frm = new frmServerRequest { dlgRequest = () => ServiceConsumption.Instance._service.GetLinkSourceName(idPanel, wSource, eLinkType) })
             {
                 ShowOwnedDialog(frm);
                 // The name may come back null, and the cast does not replace it with an empty
@@ -371,7 +368,7 @@ namespace Brarenix.Musketeer.Client
         {
             // The arguments go out in the order ID, PanelNum, wSource, actype. The first two are
             // both int.
-            using (frmServerRequest frm = new frmServerRequest { dlgRequest = () => ((ILinksPanel)ServiceConsumption.Instance._service).GetPriority(ID, PanelNum, wSource, actype) })
+            using (frmServerRequest frm = new frmServerRequest { dlgRequest = () => ServiceConsumption.Instance._service.GetPriority(ID, PanelNum, wSource, actype) })
             {
                 ShowOwnedDialog(frm);
                 // Unboxing to byte needs the boxed value to be exactly a byte. A boxed int, or a
@@ -382,7 +379,7 @@ namespace Brarenix.Musketeer.Client
 
         public static LinksPanelInfo[] Links_GetLinksManualOutputOpened()
         {
-            using (frmServerRequest frm = new frmServerRequest { dlgRequest = () => ((ILinksPanel)ServiceConsumption.Instance._service).GetLinksManualOutputOpened() })
+            using (frmServerRequest frm = new frmServerRequest { dlgRequest = () => ServiceConsumption.Instance._service.GetLinksManualOutputOpened() })
             {
                 ShowOwnedDialog(frm);
                 return (LinksPanelInfo[]) frm.objResult;
@@ -391,7 +388,7 @@ namespace Brarenix.Musketeer.Client
 
         public static LinksPanelInfo[] Links_GetLinksPanelBySource(int pnl, byte src)
         {
-            using (frmServerRequest frm = new frmServerRequest { dlgRequest = () => ((ILinksPanel) ServiceConsumption.Instance._service).GetLinksPanelBySource(pnl, src) })
+            using (frmServerRequest frm = new frmServerRequest { dlgRequest = () => ServiceConsumption.Instance._service.GetLinksPanelBySource(pnl, src) })
             {
                 ShowOwnedDialog(frm);
                 return (LinksPanelInfo[]) frm.objResult;
@@ -400,7 +397,7 @@ namespace Brarenix.Musketeer.Client
 
         public static LinksPanelInfo Links_GetLinksPanelById(int linkId)
         {
-            using (frmServerRequest frm = new frmServerRequest { dlgRequest = () => ((ILinksPanel)ServiceConsumption.Instance._service).GetLinksPanelById(linkId) })
+            using (frmServerRequest frm = new frmServerRequest { dlgRequest = () => ServiceConsumption.Instance._service.GetLinksPanelById(linkId) })
             {
                 ShowOwnedDialog(frm);
                 return (LinksPanelInfo) frm.objResult;
@@ -411,7 +408,7 @@ namespace Brarenix.Musketeer.Client
         {
             // This asks for a free id in the links space, using LastInterfaces.Links, through the
             // same GetFreeID call as the input group helper.
-            using (frmServerRequest frm = new frmServerRequest { dlgRequest = () => ((IGeneralCComm)ServiceConsumption.Instance._service).GetFreeID(LastInterfaces.Links) })
+            using (frmServerRequest frm = new frmServerRequest { dlgRequest = () => ServiceConsumption.Instance._service.GetFreeID(LastInterfaces.Links) })
             {
                 ShowOwnedDialog(frm);
                 // Unboxing to int throws if objResult is null.
@@ -423,7 +420,7 @@ namespace Brarenix.Musketeer.Client
         {
             // The argument order is src, evnt, pnl, and all three are int. A mix-up compiles and
             // simply asks a different question.
-            using (frmServerRequest frm = new frmServerRequest { dlgRequest = () => ((ILinksPanel)ServiceConsumption.Instance._service).IsAlarmAlreadyDefine(src, evnt, pnl) })
+            using (frmServerRequest frm = new frmServerRequest { dlgRequest = () => ServiceConsumption.Instance._service.IsAlarmAlreadyDefine(src, evnt, pnl) })
             {
                 ShowOwnedDialog(frm);
                 // Unboxing to bool throws if objResult is null.
@@ -434,7 +431,7 @@ namespace Brarenix.Musketeer.Client
         public static bool Links_IsAlarmDefineInCurrentLink(int link, int src, int evnt, int pnl)
         {
             // link is sent first, then src, evnt, pnl, all as int.
-            using (frmServerRequest frm = new frmServerRequest { dlgRequest = () => ((ILinksPanel)ServiceConsumption.Instance._service).IsAlarmDefineInCurrentLink(link, src, evnt, pnl) })
+            using (frmServerRequest frm = new frmServerRequest { dlgRequest = () => ServiceConsumption.Instance._service.IsAlarmDefineInCurrentLink(link, src, evnt, pnl) })
             {
                 ShowOwnedDialog(frm);
                 return (bool)frm.objResult;
@@ -443,7 +440,7 @@ namespace Brarenix.Musketeer.Client
 
         public static int Links_InsertLinksPanel(LinksPanelInfo info)
         {
-            using (frmServerRequest frm = new frmServerRequest { dlgRequest = () => ((ILinksPanel) ServiceConsumption.Instance._service).InsertLinksPanel(info) })
+            using (frmServerRequest frm = new frmServerRequest { dlgRequest = () => ServiceConsumption.Instance._service.InsertLinksPanel(info) })
             {
                 ShowOwnedDialog(frm);
                 // Unboxing to int throws if objResult is null. The value is the one
@@ -456,7 +453,7 @@ namespace Brarenix.Musketeer.Client
         {
             using (frmServerRequest frm = new frmServerRequest { dlgRequest = () =>
                                                                                             {
-                                                                                                ((ILinksPanel)ServiceConsumption.Instance._service).UpdateLinksPanel(info);
+                                                                                                ServiceConsumption.Instance._service.UpdateLinksPanel(info);
                                                                                                 return null;
                                                                                             } })
                 ShowOwnedDialog(frm);
@@ -467,7 +464,7 @@ namespace Brarenix.Musketeer.Client
             // The flag is sent as given, and the service call returns nothing.
             using (frmServerRequest frm = new frmServerRequest { dlgRequest = () =>
                                                                                             {
-                                                                                                ((ILinksPanel)ServiceConsumption.Instance._service).UpdateLinkGlobalOutputManualClosed(id, bGlobalOutputManualClosed);
+                                                                                                ServiceConsumption.Instance._service.UpdateLinkGlobalOutputManualClosed(id, bGlobalOutputManualClosed);
                                                                                                 return null;
                                                                                             } })
                 ShowOwnedDialog(frm);
@@ -478,7 +475,7 @@ namespace Brarenix.Musketeer.Client
             // Delete takes the whole LinksPanelInfo, not just an id.
             using (frmServerRequest frm = new frmServerRequest { dlgRequest = () =>
                                                                                             {
-                                                                                                ((ILinksPanel)ServiceConsumption.Instance._service).DeleteLinksPanel(info);
+                                                                                                ServiceConsumption.Instance._service.DeleteLinksPanel(info);
                                                                                                 return null;
                                                                                             } })
                 ShowOwnedDialog(frm);
@@ -486,7 +483,7 @@ namespace Brarenix.Musketeer.Client
 
         public static LinksPanelInfo[] Links_GetLinksPanelByPanel(int pnl)
         {
-            using (frmServerRequest frm = new frmServerRequest { dlgRequest = () => ((ILinksPanel)ServiceConsumption.Instance._service).GetLinksPanelByPanel(pnl) })
+            using (frmServerRequest frm = new frmServerRequest { dlgRequest = () => ServiceConsumption.Instance._service.GetLinksPanelByPanel(pnl) })
             {
                 ShowOwnedDialog(frm);
                 return (LinksPanelInfo[])frm.objResult;
@@ -501,7 +498,7 @@ namespace Brarenix.Musketeer.Client
         {
             using (frmServerRequest frm = new frmServerRequest { dlgRequest = () =>
                                                                                             {
-                                                                                                ((IMessage)ServiceConsumption.Instance._service).InsertMessage(info);
+                                                                                                ServiceConsumption.Instance._service.InsertMessage(info);
                                                                                                 return null;
                                                                                             } })
                 ShowOwnedDialog(frm);
@@ -515,7 +512,7 @@ namespace Brarenix.Musketeer.Client
             // strings, so swapping two of them still compiles.
             using (frmServerRequest frm = new frmServerRequest { dlgRequest = () =>
                                                                                             {
-                                                                                                ((IMessage)ServiceConsumption.Instance._service).InsertMessageForm(tAction,tActionEng,tEntity,tEntityEng,tDesc,tDescEng,IdPanel,tOperator,IdOperator,tLocation,tDetails,tDetailsEng);
+                                                                                                ServiceConsumption.Instance._service.InsertMessageForm(tAction,tActionEng,tEntity,tEntityEng,tDesc,tDescEng,IdPanel,tOperator,IdOperator,tLocation,tDetails,tDetailsEng);
                                                                                                 return null;
                                                                                             } })
                 ShowOwnedDialog(frm);
@@ -525,7 +522,7 @@ namespace Brarenix.Musketeer.Client
         {
             // The date range goes out as the two DateTime values given, with no check that dfrom
             // comes before dto.
-            using (frmServerRequest frm = new frmServerRequest { dlgRequest = () => ((IMessage)ServiceConsumption.Instance._service).GetSystemEventsByDate(dfrom, dto) })
+            using (frmServerRequest frm = new frmServerRequest { dlgRequest = () => ServiceConsumption.Instance._service.GetSystemEventsByDate(dfrom, dto) })
             {
                 ShowOwnedDialog(frm);
                 return (MessageInfo[])frm.objResult;
@@ -538,7 +535,7 @@ namespace Brarenix.Musketeer.Client
             // by the service.
             using (frmServerRequest frm = new frmServerRequest { dlgRequest = () =>
                                                                                             {
-                                                                                                ((IMessage)ServiceConsumption.Instance._service).DeleteMessage(bDeleteDate, dtTo);
+                                                                                                ServiceConsumption.Instance._service.DeleteMessage(bDeleteDate, dtTo);
                                                                                                 return null;
                                                                                             } })
                 ShowOwnedDialog(frm);
@@ -552,7 +549,7 @@ namespace Brarenix.Musketeer.Client
         {
             // The result is an array of arrays. Each inner array may also be null, and the cast
             // does not check the inner elements.
-            using (frmServerRequest frm = new frmServerRequest { dlgRequest = () => ((IProtocol)ServiceConsumption.Instance._service).GetArrays(key, vis) })
+            using (frmServerRequest frm = new frmServerRequest { dlgRequest = () => ServiceConsumption.Instance._service.GetArrays(key, vis) })
             {
                 ShowOwnedDialog(frm);
                 // The whole jagged array is cast at once. The service must return exactly
@@ -567,7 +564,7 @@ namespace Brarenix.Musketeer.Client
             // by a single service call.
             using (frmServerRequest frm = new frmServerRequest { dlgRequest = () =>
                                                                                             {
-                                                                                                ((IProtocol)ServiceConsumption.Instance._service).SendRequestTimeDate(pnls);
+                                                                                                ServiceConsumption.Instance._service.SendRequestTimeDate(pnls);
                                                                                                 return null;
                                                                                             } })
                 ShowOwnedDialog(frm);
@@ -579,7 +576,7 @@ namespace Brarenix.Musketeer.Client
             // dt calls SendUpdateTimeDateWithTime.
             using (frmServerRequest frm = new frmServerRequest { dlgRequest = () =>
                                                                                             {
-                                                                                                ((IProtocol)ServiceConsumption.Instance._service).SendUpdateTimeDate(pnls);
+                                                                                                ServiceConsumption.Instance._service.SendUpdateTimeDate(pnls);
                                                                                                 return null;
                                                                                             } })
                 ShowOwnedDialog(frm);
@@ -590,7 +587,7 @@ namespace Brarenix.Musketeer.Client
             // dt is sent unchanged, including its Kind.
             using (frmServerRequest frm = new frmServerRequest { dlgRequest = () =>
                                                                                             {
-                                                                                                ((IProtocol)ServiceConsumption.Instance._service).SendUpdateTimeDateWithTime(pnls, dt);
+                                                                                                ServiceConsumption.Instance._service.SendUpdateTimeDateWithTime(pnls, dt);
                                                                                                 return null;
                                                                                             } })
                 ShowOwnedDialog(frm);
@@ -601,7 +598,7 @@ namespace Brarenix.Musketeer.Client
             // All manual operations go out in one request.
             using (frmServerRequest frm = new frmServerRequest { dlgRequest = () =>
                                                                                             {
-                                                                                                ((IProtocol)ServiceConsumption.Instance._service).SendMassManualOperation(infos);
+                                                                                                ServiceConsumption.Instance._service.SendMassManualOperation(infos);
                                                                                                 return null;
                                                                                             } })
                 ShowOwnedDialog(frm);
@@ -612,7 +609,7 @@ namespace Brarenix.Musketeer.Client
             // stat and compname are forwarded with the camera as given.
             using (frmServerRequest frm = new frmServerRequest { dlgRequest = () =>
                                                                                             {
-                                                                                                ((IProtocol)ServiceConsumption.Instance._service).SendRecordStatus(cam, stat, compname);
+                                                                                                ServiceConsumption.Instance._service.SendRecordStatus(cam, stat, compname);
                                                                                                 return null;
                                                                                             } })
                 ShowOwnedDialog(frm);
@@ -620,7 +617,7 @@ namespace Brarenix.Musketeer.Client
 
         public static bool mProtocol_GetIsHikVisionRecording(HikVisionCameraInfo info)
         {
-            using (frmServerRequest frm = new frmServerRequest { dlgRequest = () => ((IProtocol) ServiceConsumption.Instance._service).GetIsHikVisionRecording(info) })
+            using (frmServerRequest frm = new frmServerRequest { dlgRequest = () => ServiceConsumption.Instance._service.GetIsHikVisionRecording(info) })
             {
                 ShowOwnedDialog(frm);
                 // Unboxing to bool throws if objResult is null.
@@ -633,7 +630,7 @@ namespace Brarenix.Musketeer.Client
             // recordDuration is forwarded as given, whatever cmd is.
             using (frmServerRequest frm = new frmServerRequest { dlgRequest = () =>
                                                                                             {
-                                                                                                ((IProtocol)ServiceConsumption.Instance._service).DoHikVisionCommand(info, cmd, recordDuration);
+                                                                                                ServiceConsumption.Instance._service.DoHikVisionCommand(info, cmd, recordDuration);
                                                                                                 return null;
                                                                                             } })
                 ShowOwnedDialog(frm);
@@ -641,7 +638,7 @@ namespace Brarenix.Musketeer.Client
 
         public static Version mProtocol_GetServerVersion()
         {
-            using (frmServerRequest frm = new frmServerRequest { dlgRequest = () => ((IProtocol)ServiceConsumption.Instance._service).GetServerVersion() })
+            using (frmServerRequest frm = new frmServerRequest { dlgRequest = () => ServiceConsumption.Instance._service.GetServerVersion() })
             {
                 ShowOwnedDialog(frm);
                 // A null result passes through the cast, so callers comparing versions must handle

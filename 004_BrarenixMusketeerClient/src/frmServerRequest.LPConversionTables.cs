@@ -12,7 +12,7 @@ namespace Brarenix.Musketeer.Client
         {
             using (frmServerRequest dlg = new frmServerRequest())
             {
-                dlg.dlgRequest = delegate() { return ((ILPCredentials)PoolingServiceHandling.Instance._service).GetLPConversionTables(); };
+                dlg.dlgRequest = delegate() { return PoolingServiceHandling.Instance._service.GetLPConversionTables(); };
                 ShowOwnedDialog(dlg);
                 return (LPConversionTableInfo[])dlg.objResult;
             }
@@ -22,7 +22,7 @@ namespace Brarenix.Musketeer.Client
         {
             using (frmServerRequest dlg = new frmServerRequest())
             {
-                dlg.dlgRequest = delegate() { return ((ILPCredentials)PoolingServiceHandling.Instance._service).InsertLPConversionTable(info); };
+                dlg.dlgRequest = delegate() { return PoolingServiceHandling.Instance._service.InsertLPConversionTable(info); };
                 ShowOwnedDialog(dlg);
                 return (LPConversionTableInfo)dlg.objResult;
             }
@@ -32,7 +32,7 @@ namespace Brarenix.Musketeer.Client
         {
             using (frmServerRequest dlg = new frmServerRequest())
             {
-                dlg.dlgRequest = delegate() { return ((ILPCredentials)PoolingServiceHandling.Instance._service).UpdateLPConversionTable(info); };
+                dlg.dlgRequest = delegate() { return PoolingServiceHandling.Instance._service.UpdateLPConversionTable(info); };
                 ShowOwnedDialog(dlg);
                 return (bool)dlg.objResult;
             }
@@ -42,7 +42,7 @@ namespace Brarenix.Musketeer.Client
         {
             using (frmServerRequest dlg = new frmServerRequest())
             {
-                dlg.dlgRequest = delegate() { return ((ILPCredentials)PoolingServiceHandling.Instance._service).DeleteLPConversionTableByID(id); };
+                dlg.dlgRequest = delegate() { return PoolingServiceHandling.Instance._service.DeleteLPConversionTableByID(id); };
                 ShowOwnedDialog(dlg);
                 return (bool)dlg.objResult;
             }
@@ -52,7 +52,7 @@ namespace Brarenix.Musketeer.Client
         {
             using (frmServerRequest dlg = new frmServerRequest())
             {
-                dlg.dlgRequest = delegate() { return ((ILPCredentials)PoolingServiceHandling.Instance._service).GetLPCredentialsCountByConversionTableID(id); };
+                dlg.dlgRequest = delegate() { return PoolingServiceHandling.Instance._service.GetLPCredentialsCountByConversionTableID(id); };
                 ShowOwnedDialog(dlg);
                 return (int)dlg.objResult;
             }

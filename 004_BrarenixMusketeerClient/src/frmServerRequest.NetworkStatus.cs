@@ -13,7 +13,7 @@ namespace Brarenix.Musketeer.Client
         {
             using (frmServerRequest dlg = new frmServerRequest())
             {
-                dlg.dlgRequest = delegate() { return ((INetworkConnectionStatus)PoolingServiceHandling.Instance._service).GetNetworkConnectionStatus(); };
+                dlg.dlgRequest = delegate() { return PoolingServiceHandling.Instance._service.GetNetworkConnectionStatus(); };
                 ShowOwnedDialog(dlg);
                 return (NetworkConnectionStatusInfo[])dlg.objResult;
             }
@@ -26,7 +26,7 @@ namespace Brarenix.Musketeer.Client
         {
             using (frmServerRequest dlg = new frmServerRequest())
             {
-                dlg.dlgRequest = delegate() { return ((IDownloadsStatus)PoolingServiceHandling.Instance._service).GetDownloadsStatus(); };
+                dlg.dlgRequest = delegate() { return PoolingServiceHandling.Instance._service.GetDownloadsStatus(); };
                 ShowOwnedDialog(dlg);
                 return (DownloadsStatusInfo[])dlg.objResult;
             }

@@ -753,7 +753,7 @@ namespace Brarenix.Musketeer.Client
         {
             frmServerRequest frm = new frmServerRequest();
             frm.dlgRequest = new DelegateRequest(
-                  delegate { return PoolingServiceHandling.Instance._service.GetOutputById((long)id); }
+                  delegate { return PoolingServiceHandling.Instance._service.GetOutputById(id); }
               );
 
             using (frmServerRequest main = frm)

@@ -26,7 +26,7 @@ namespace Brarenix.Musketeer.Client
             {
                 // The lambda captures id. The service call runs only when the dialog invokes
                 // dlgRequest, not when this line assigns it.
-                frm.dlgRequest = () => ((IOutputPanel)PoolingServiceHandling.Instance._service).GetOutputPanelByGroup(id);
+                frm.dlgRequest = () => PoolingServiceHandling.Instance._service.GetOutputPanelByGroup(id);
 
                 // objResult is read only after this call returns, so the request has to finish
                 // before the cast below.
@@ -46,7 +46,7 @@ namespace Brarenix.Musketeer.Client
             {
                 // Both id and grp go to the server unchanged and in this order. Swapping the
                 // arguments would still compile, because both are int.
-                frm.dlgRequest = () => ((IOutputPanel)PoolingServiceHandling.Instance._service).GetOutputPanelByGroupPanel(id, grp);
+                frm.dlgRequest = () => PoolingServiceHandling.Instance._service.GetOutputPanelByGroupPanel(id, grp);
 
                 ShowOwnedDialog(frm);
 
@@ -68,7 +68,7 @@ namespace Brarenix.Musketeer.Client
                 // that ends in return null.
                 frm.dlgRequest = () =>
                 {
-                    ((IOutputPanel)PoolingServiceHandling.Instance._service).ChangeOutputPanels(insert, delete);
+                    PoolingServiceHandling.Instance._service.ChangeOutputPanels(insert, delete);
 
                     // Nothing reads objResult after this, so the null only satisfies the
                     // delegate's return type.
@@ -89,7 +89,7 @@ namespace Brarenix.Musketeer.Client
             {
                 // The server is called with the camera id, and the result is cast to
                 // LPROutputInfo[].
-                frm.dlgRequest = () => ((ILPROutput)PoolingServiceHandling.Instance._service).GetLPROutputByLPRCameraId(id);
+                frm.dlgRequest = () => PoolingServiceHandling.Instance._service.GetLPROutputByLPRCameraId(id);
 
                 ShowOwnedDialog(frm);
 
@@ -109,7 +109,7 @@ namespace Brarenix.Musketeer.Client
             {
                 frm.dlgRequest = () =>
                 {
-                    ((ILPROutput)PoolingServiceHandling.Instance._service).InsertLPROutput(lprout);
+                    PoolingServiceHandling.Instance._service.InsertLPROutput(lprout);
 
                     return null;
                 };
@@ -130,7 +130,7 @@ namespace Brarenix.Musketeer.Client
             {
                 frm.dlgRequest = () =>
                 {
-                    ((ILPROutput)PoolingServiceHandling.Instance._service).DeleteLPROutputbyCameraId(id);
+                    PoolingServiceHandling.Instance._service.DeleteLPROutputbyCameraId(id);
 
                     return null;
                 };
@@ -147,7 +147,7 @@ namespace Brarenix.Musketeer.Client
             {
                 frm.dlgRequest = () =>
                 {
-                    ((ILPROutput)PoolingServiceHandling.Instance._service).DeleteLPROutputByPanelId(id);
+                    PoolingServiceHandling.Instance._service.DeleteLPROutputByPanelId(id);
 
                     return null;
                 };
@@ -168,7 +168,7 @@ namespace Brarenix.Musketeer.Client
             {
                 frm.dlgRequest = () =>
                 {
-                    ((IInputLpr)PoolingServiceHandling.Instance._service).DeleteLPRInputbyCameraId(id);
+                    PoolingServiceHandling.Instance._service.DeleteLPRInputbyCameraId(id);
 
                     return null;
                 };
@@ -187,7 +187,7 @@ namespace Brarenix.Musketeer.Client
                 // DeleteLPRInputbyByPanelId as written.
                 frm.dlgRequest = () =>
                 {
-                    ((IInputLpr)PoolingServiceHandling.Instance._service).DeleteLPRInputbyByPanelId(id);
+                    PoolingServiceHandling.Instance._service.DeleteLPRInputbyByPanelId(id);
 
                     return null;
                 };
@@ -202,7 +202,7 @@ namespace Brarenix.Musketeer.Client
         {
             using (frmServerRequest frm = new frmServerRequest())
             {
-                frm.dlgRequest = () => ((IPanelFilter)PoolingServiceHandling.Instance._service).GetFilterByIdPanel(id);
+                frm.dlgRequest = () => PoolingServiceHandling.Instance._service.GetFilterByIdPanel(id);
 
                 ShowOwnedDialog(frm);
 
@@ -222,7 +222,7 @@ namespace Brarenix.Musketeer.Client
             {
                 frm.dlgRequest = () =>
                 {
-                    ((IPanelFilter)PoolingServiceHandling.Instance._service).DeleteFilterByPanel(id);
+                    PoolingServiceHandling.Instance._service.DeleteFilterByPanel(id);
 
                     return null;
                 };
@@ -243,7 +243,7 @@ namespace Brarenix.Musketeer.Client
             {
                 // The filters and the panel id are sent as separate arguments. The panelID
                 // argument is passed alongside the array in the same call.
-                frm.dlgRequest = () => ((IPanelFilter)PoolingServiceHandling.Instance._service).InsertFilterArray(arr, panelID);
+                frm.dlgRequest = () => PoolingServiceHandling.Instance._service.InsertFilterArray(arr, panelID);
 
                 ShowOwnedDialog(frm);
 
@@ -262,7 +262,7 @@ namespace Brarenix.Musketeer.Client
             {
                 // HasAlarms is shared across entity kinds. LastInterfaces.Panels selects panels,
                 // and Readers_HasAlarms passes LastInterfaces.Readers to the same method.
-                frm.dlgRequest = () => ((IHasAlarm)PoolingServiceHandling.Instance._service).HasAlarms(id, LastInterfaces.Panels);
+                frm.dlgRequest = () => PoolingServiceHandling.Instance._service.HasAlarms(id, LastInterfaces.Panels);
 
                 ShowOwnedDialog(frm);
 
@@ -279,7 +279,7 @@ namespace Brarenix.Musketeer.Client
         {
             using (frmServerRequest frm = new frmServerRequest())
             {
-                frm.dlgRequest = () => ((IPanels)PoolingServiceHandling.Instance._service).GetPanelsByNet(id);
+                frm.dlgRequest = () => PoolingServiceHandling.Instance._service.GetPanelsByNet(id);
 
                 ShowOwnedDialog(frm);
 
@@ -297,7 +297,7 @@ namespace Brarenix.Musketeer.Client
         {
             using (frmServerRequest frm = new frmServerRequest())
             {
-                frm.dlgRequest = () => ((IPanels)PoolingServiceHandling.Instance._service).GetFullPanelsByNet(id);
+                frm.dlgRequest = () => PoolingServiceHandling.Instance._service.GetFullPanelsByNet(id);
 
                 ShowOwnedDialog(frm);
 
@@ -311,7 +311,7 @@ namespace Brarenix.Musketeer.Client
         {
             using (frmServerRequest frm = new frmServerRequest())
             {
-                frm.dlgRequest = () => ((IPanels)PoolingServiceHandling.Instance._service).GetPanelsNumByNet(id);
+                frm.dlgRequest = () => PoolingServiceHandling.Instance._service.GetPanelsNumByNet(id);
 
                 ShowOwnedDialog(frm);
 
@@ -329,7 +329,7 @@ namespace Brarenix.Musketeer.Client
             {
                 // The free id comes from the general IGeneralCComm interface, keyed by
                 // LastInterfaces.Panels, and not from IPanels.
-                frm.dlgRequest = () => ((IGeneralCComm)PoolingServiceHandling.Instance._service).GetFreeID(LastInterfaces.Panels);
+                frm.dlgRequest = () => PoolingServiceHandling.Instance._service.GetFreeID(LastInterfaces.Panels);
 
                 ShowOwnedDialog(frm);
 
@@ -349,7 +349,7 @@ namespace Brarenix.Musketeer.Client
             {
                 frm.dlgRequest = () =>
                 {
-                    ((IPanels)PoolingServiceHandling.Instance._service).UpdatePanel(info, interlock, antip, filters);
+                    PoolingServiceHandling.Instance._service.UpdatePanel(info, interlock, antip, filters);
                 
                     return null;
                 };
@@ -368,7 +368,7 @@ namespace Brarenix.Musketeer.Client
         {
             using (frmServerRequest frm = new frmServerRequest ())
             {
-                frm.dlgRequest = () => ((IPanels)PoolingServiceHandling.Instance._service).InsertPanel(info, interlock, antip, filters);
+                frm.dlgRequest = () => PoolingServiceHandling.Instance._service.InsertPanel(info, interlock, antip, filters);
 
                 ShowOwnedDialog(frm);
 
@@ -382,7 +382,7 @@ namespace Brarenix.Musketeer.Client
         {
             using (frmServerRequest frm = new frmServerRequest())
             {
-                frm.dlgRequest = () => ((IPanels)PoolingServiceHandling.Instance._service).InsertBoardToPanel(info);
+                frm.dlgRequest = () => PoolingServiceHandling.Instance._service.InsertBoardToPanel(info);
 
                 ShowOwnedDialog(frm);
 
@@ -398,7 +398,7 @@ namespace Brarenix.Musketeer.Client
             {
                 frm.dlgRequest = () =>
                 {
-                    ((IPanels)PoolingServiceHandling.Instance._service).DeletePanel(info);
+                    PoolingServiceHandling.Instance._service.DeletePanel(info);
                     return null;
                 };
 
@@ -416,7 +416,7 @@ namespace Brarenix.Musketeer.Client
         {
             using (frmServerRequest frm = new frmServerRequest())
             {
-                frm.dlgRequest = () => ((IPanels)PoolingServiceHandling.Instance._service).GetFreeHardware(net);
+                frm.dlgRequest = () => PoolingServiceHandling.Instance._service.GetFreeHardware(net);
 
                 ShowOwnedDialog(frm);
 
@@ -430,7 +430,7 @@ namespace Brarenix.Musketeer.Client
         {
             using (frmServerRequest frm = new frmServerRequest())
             {
-                frm.dlgRequest = () => ((IPanels)PoolingServiceHandling.Instance._service).GetFreeHardwareSecond(net);
+                frm.dlgRequest = () => PoolingServiceHandling.Instance._service.GetFreeHardwareSecond(net);
 
                 ShowOwnedDialog(frm);
 
@@ -444,7 +444,7 @@ namespace Brarenix.Musketeer.Client
         {
             using (frmServerRequest frm = new frmServerRequest())
             {
-                frm.dlgRequest = () => ((IPanels)PoolingServiceHandling.Instance._service).GetPanelsEnabledByNet(id, enabled);
+                frm.dlgRequest = () => PoolingServiceHandling.Instance._service.GetPanelsEnabledByNet(id, enabled);
 
                 ShowOwnedDialog(frm);
 
@@ -458,7 +458,7 @@ namespace Brarenix.Musketeer.Client
         {
             using( frmServerRequest frm = new frmServerRequest () )
             {
-                frm.dlgRequest = () => ((IPanels)PoolingServiceHandling.Instance._service).GetPanels();
+                frm.dlgRequest = () => PoolingServiceHandling.Instance._service.GetPanels();
 
                 ShowOwnedDialog(frm);
 
@@ -474,7 +474,7 @@ namespace Brarenix.Musketeer.Client
             {
                 frm.dlgRequest = () =>
                 {
-                    ((IPanels)PoolingServiceHandling.Instance._service).TestPanel(info);
+                    PoolingServiceHandling.Instance._service.TestPanel(info);
 
                     return null;
                 };
@@ -491,7 +491,7 @@ namespace Brarenix.Musketeer.Client
             {
                 frm.dlgRequest = () =>
                 {
-                    ((IPanels)PoolingServiceHandling.Instance._service).ManualExtensionSearch(info);
+                    PoolingServiceHandling.Instance._service.ManualExtensionSearch(info);
 
                     return null;
                 };
@@ -509,7 +509,7 @@ namespace Brarenix.Musketeer.Client
         {
             using( frmServerRequest frm = new frmServerRequest () )
             {
-                frm.dlgRequest = () => ((IPanels)PoolingServiceHandling.Instance._service).ManualOperaionPanel(pnlid, op);
+                frm.dlgRequest = () => PoolingServiceHandling.Instance._service.ManualOperaionPanel(pnlid, op);
 
                 ShowOwnedDialog(frm);
 
@@ -529,7 +529,7 @@ namespace Brarenix.Musketeer.Client
             {
                 frm.dlgRequest = () =>
                 {
-                    ((IPanels)PoolingServiceHandling.Instance._service).FirmwareUpdatePanel(info, firm, extIds, tfirm);
+                    PoolingServiceHandling.Instance._service.FirmwareUpdatePanel(info, firm, extIds, tfirm);
 
                     return null;
                 };
@@ -549,7 +549,7 @@ namespace Brarenix.Musketeer.Client
             {
                 frm.dlgRequest = () =>
                 {
-                    ((IPanels)PoolingServiceHandling.Instance._service).StartFullUpload(info);
+                    PoolingServiceHandling.Instance._service.StartFullUpload(info);
 
                     return null;
                 };
@@ -564,7 +564,7 @@ namespace Brarenix.Musketeer.Client
         {
             using (frmServerRequest frm = new frmServerRequest())
             {
-                frm.dlgRequest = () => ((IPanels)PoolingServiceHandling.Instance._service).GetPanelsById(id);
+                frm.dlgRequest = () => PoolingServiceHandling.Instance._service.GetPanelsById(id);
 
                 ShowOwnedDialog(frm);
 
@@ -578,7 +578,7 @@ namespace Brarenix.Musketeer.Client
         {
             using (frmServerRequest frm = new frmServerRequest())
             {
-                frm.dlgRequest = () => ((IPanels)PoolingServiceHandling.Instance._service).GetPanelByHardware(netid, hardid);
+                frm.dlgRequest = () => PoolingServiceHandling.Instance._service.GetPanelByHardware(netid, hardid);
 
                 ShowOwnedDialog(frm);
 
@@ -592,7 +592,7 @@ namespace Brarenix.Musketeer.Client
         {
             using( frmServerRequest frm = new frmServerRequest () )
             {
-                frm.dlgRequest = () => ((IPanels)PoolingServiceHandling.Instance._service).GetFullPanel(id);
+                frm.dlgRequest = () => PoolingServiceHandling.Instance._service.GetFullPanel(id);
 
                 ShowOwnedDialog(frm);
 
@@ -606,7 +606,7 @@ namespace Brarenix.Musketeer.Client
         {
             using( frmServerRequest frm = new frmServerRequest () )
             {
-                frm.dlgRequest = () => ((IPanels)PoolingServiceHandling.Instance._service).GetPanelsWithUserCounter();
+                frm.dlgRequest = () => PoolingServiceHandling.Instance._service.GetPanelsWithUserCounter();
 
                 ShowOwnedDialog(frm);
 
@@ -620,7 +620,7 @@ namespace Brarenix.Musketeer.Client
         {
             using (frmServerRequest frm = new frmServerRequest())
             {
-                frm.dlgRequest = () => ((IPanels)PoolingServiceHandling.Instance._service).GetPanelsWithUserCounterByAccessID(id);
+                frm.dlgRequest = () => PoolingServiceHandling.Instance._service.GetPanelsWithUserCounterByAccessID(id);
 
                 ShowOwnedDialog(frm);
 
@@ -638,7 +638,7 @@ namespace Brarenix.Musketeer.Client
         {
             using( frmServerRequest frm = new frmServerRequest () )
             {
-                frm.dlgRequest = () => ((IPanels)PoolingServiceHandling.Instance._service).GetIfPanelsWithUserCounter(id);
+                frm.dlgRequest = () => PoolingServiceHandling.Instance._service.GetIfPanelsWithUserCounter(id);
 
                 ShowOwnedDialog(frm);
 
@@ -652,7 +652,7 @@ namespace Brarenix.Musketeer.Client
         {
             using( frmServerRequest frm = new frmServerRequest () )
             {
-                frm.dlgRequest = () => ((IPanels)PoolingServiceHandling.Instance._service).HasPanels();
+                frm.dlgRequest = () => PoolingServiceHandling.Instance._service.HasPanels();
 
                 ShowOwnedDialog(frm);
 
@@ -670,7 +670,7 @@ namespace Brarenix.Musketeer.Client
         {
             using (frmServerRequest frm = new frmServerRequest())
             {
-                frm.dlgRequest = () => ((IReaderAccess)PoolingServiceHandling.Instance._service).GetReaderAccessByReaderAndPcName(IdReadr, tPC);
+                frm.dlgRequest = () => PoolingServiceHandling.Instance._service.GetReaderAccessByReaderAndPcName(IdReadr, tPC);
 
                 ShowOwnedDialog(frm);
 
@@ -684,7 +684,7 @@ namespace Brarenix.Musketeer.Client
         {
             using( frmServerRequest frm = new frmServerRequest () )
             {
-                frm.dlgRequest = () => ((IReaderAccess)PoolingServiceHandling.Instance._service).GetReaderAccessByPcName(tPC);
+                frm.dlgRequest = () => PoolingServiceHandling.Instance._service.GetReaderAccessByPcName(tPC);
 
                 ShowOwnedDialog(frm);
 
@@ -701,7 +701,7 @@ namespace Brarenix.Musketeer.Client
         {
             using (frmServerRequest frm = new frmServerRequest())
             {
-                frm.dlgRequest = () => ((IReaderAccess)PoolingServiceHandling.Instance._service).InsertReaderAccess(readerAccessInfo);
+                frm.dlgRequest = () => PoolingServiceHandling.Instance._service.InsertReaderAccess(readerAccessInfo);
 
                 ShowOwnedDialog(frm);
 
@@ -717,7 +717,7 @@ namespace Brarenix.Musketeer.Client
             {
                 frm.dlgRequest = () =>
                 {
-                    ((IReaderAccess)PoolingServiceHandling.Instance._service).UpdateReaderAccess(readerAccessInfo);
+                    PoolingServiceHandling.Instance._service.UpdateReaderAccess(readerAccessInfo);
 
                     return null;
                 };
@@ -732,7 +732,7 @@ namespace Brarenix.Musketeer.Client
         {
             using (frmServerRequest frm = new frmServerRequest())
             {
-                frm.dlgRequest = () => ((IHasAlarm)PoolingServiceHandling.Instance._service).HasAlarms(id, LastInterfaces.Readers);
+                frm.dlgRequest = () => PoolingServiceHandling.Instance._service.HasAlarms(id, LastInterfaces.Readers);
 
                 ShowOwnedDialog(frm);
 
@@ -746,7 +746,7 @@ namespace Brarenix.Musketeer.Client
         {
             using (frmServerRequest frm = new frmServerRequest())
             {
-                frm.dlgRequest = () => ((IReaders)PoolingServiceHandling.Instance._service).HasAntipass(id);
+                frm.dlgRequest = () => PoolingServiceHandling.Instance._service.HasAntipass(id);
 
                 ShowOwnedDialog(frm);
 
@@ -764,7 +764,7 @@ namespace Brarenix.Musketeer.Client
         {
             using (frmServerRequest frm = new frmServerRequest())
             {
-                frm.dlgRequest = () => ((IReaders)PoolingServiceHandling.Instance._service).HasAlarmsOrAntipass(id);
+                frm.dlgRequest = () => PoolingServiceHandling.Instance._service.HasAlarmsOrAntipass(id);
 
                 ShowOwnedDialog(frm);
 
@@ -780,7 +780,7 @@ namespace Brarenix.Musketeer.Client
         {
             using (frmServerRequest frm = new frmServerRequest())
             {
-                frm.dlgRequest = () => ((IReaders)PoolingServiceHandling.Instance._service).GetReadersFreeByAcc(id);
+                frm.dlgRequest = () => PoolingServiceHandling.Instance._service.GetReadersFreeByAcc(id);
 
                 ShowOwnedDialog(frm);
 
@@ -794,7 +794,7 @@ namespace Brarenix.Musketeer.Client
         {
             using (frmServerRequest frm = new frmServerRequest())
             {
-                frm.dlgRequest = () => ((IReaders)PoolingServiceHandling.Instance._service).GetAllReadersAndAccessGroups(IdAccGrp);
+                frm.dlgRequest = () => PoolingServiceHandling.Instance._service.GetAllReadersAndAccessGroups(IdAccGrp);
 
                 ShowOwnedDialog(frm);
 
@@ -808,7 +808,7 @@ namespace Brarenix.Musketeer.Client
         {
             using( frmServerRequest frm = new frmServerRequest () )
             {
-                frm.dlgRequest = () => ((IReaders)PoolingServiceHandling.Instance._service).GetReaders();
+                frm.dlgRequest = () => PoolingServiceHandling.Instance._service.GetReaders();
 
                 ShowOwnedDialog(frm);
 
@@ -822,7 +822,7 @@ namespace Brarenix.Musketeer.Client
         {
             using( frmServerRequest frm = new frmServerRequest () )
             {
-                frm.dlgRequest = () => ((IReaders)PoolingServiceHandling.Instance._service).GetReadersNum();
+                frm.dlgRequest = () => PoolingServiceHandling.Instance._service.GetReadersNum();
 
                 ShowOwnedDialog(frm);
 
@@ -842,7 +842,7 @@ namespace Brarenix.Musketeer.Client
             {
                 frm.dlgRequest = () =>
                 {
-                    ((IReaders)PoolingServiceHandling.Instance._service).UpdateDoorAntipassEnabled(num, pnl, antip);
+                    PoolingServiceHandling.Instance._service.UpdateDoorAntipassEnabled(num, pnl, antip);
 
                     return null;
                 };
@@ -863,7 +863,7 @@ namespace Brarenix.Musketeer.Client
             {
                 frm.dlgRequest = () =>
                 {
-                    ((IReaders)PoolingServiceHandling.Instance._service).UpdateDoorsAntipassEnabled(pnl, antip);
+                    PoolingServiceHandling.Instance._service.UpdateDoorsAntipassEnabled(pnl, antip);
                     return null;
                 };
 
@@ -877,7 +877,7 @@ namespace Brarenix.Musketeer.Client
         {
             using( frmServerRequest frm = new frmServerRequest () )
             {
-                frm.dlgRequest = () => ((IReaders)PoolingServiceHandling.Instance._service).GetReadersByPanel(pnl);
+                frm.dlgRequest = () => PoolingServiceHandling.Instance._service.GetReadersByPanel(pnl);
 
                 ShowOwnedDialog(frm);
 
@@ -891,7 +891,7 @@ namespace Brarenix.Musketeer.Client
         {
             using (frmServerRequest frm = new frmServerRequest())
             {
-                frm.dlgRequest = () => ((IReaders)PoolingServiceHandling.Instance._service).GetReadersByReaderFormat(rfrm);
+                frm.dlgRequest = () => PoolingServiceHandling.Instance._service.GetReadersByReaderFormat(rfrm);
 
                 ShowOwnedDialog(frm);
 
@@ -909,7 +909,7 @@ namespace Brarenix.Musketeer.Client
         {
             using (frmServerRequest frm = new frmServerRequest())
             {
-                frm.dlgRequest = () => ((IReaders)PoolingServiceHandling.Instance._service).GetReaderBySlot(rdr, pnl);
+                frm.dlgRequest = () => PoolingServiceHandling.Instance._service.GetReaderBySlot(rdr, pnl);
 
                 ShowOwnedDialog(frm);
 
@@ -925,7 +925,7 @@ namespace Brarenix.Musketeer.Client
             {
                 frm.dlgRequest = () =>
                 {
-                    ((IReaders)PoolingServiceHandling.Instance._service).UpdateReader(info);
+                    PoolingServiceHandling.Instance._service.UpdateReader(info);
 
                     return null;
                 };

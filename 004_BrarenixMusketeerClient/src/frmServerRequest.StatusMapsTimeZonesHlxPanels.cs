@@ -67,7 +67,7 @@ namespace Brarenix.Musketeer.Client
             {
                 frm.dlgRequest = () =>
                 {
-                    IRun _target = PoolingServiceHandling.Instance._service as IRun;
+                    IRun _target = PoolingServiceHandling.Instance._service;
                     return _target.GetRunWithPcName(pcname);
                 };
                 ShowOwnedDialog(frm);
@@ -84,7 +84,7 @@ namespace Brarenix.Musketeer.Client
             {
                 frm.dlgRequest = () =>
                 {
-                    IRun _target = PoolingServiceHandling.Instance._service as IRun;
+                    IRun _target = PoolingServiceHandling.Instance._service;
                     return _target.GetRun();
                 };
                 ShowOwnedDialog(frm);
@@ -102,7 +102,7 @@ namespace Brarenix.Musketeer.Client
             {
                 frm.dlgRequest = () =>
                 {
-                    IRun _target = PoolingServiceHandling.Instance._service as IRun;
+                    IRun _target = PoolingServiceHandling.Instance._service;
                     _target.UpdateRun(run, pcname);
                     return null;
                 };
@@ -208,7 +208,7 @@ namespace Brarenix.Musketeer.Client
                 {
                     var _target = PoolingServiceHandling.Instance._service as IStatusMap;
                     // The int is boxed so the delegate returns an object like every other request.
-                    return (object)_target.InsertStatusMapItem(info);
+                    return _target.InsertStatusMapItem(info);
                 };
                 ShowOwnedDialog(frm);
                 // Unboxing a null objResult to int throws NullReferenceException. Value-type
@@ -239,7 +239,7 @@ namespace Brarenix.Musketeer.Client
                 frm.dlgRequest = () =>
                 {
                     var _target = PoolingServiceHandling.Instance._service as IStatusMap;
-                    return (object)_target.InsertStatusMap(info);
+                    return _target.InsertStatusMap(info);
                 };
                 ShowOwnedDialog(frm);
                 return (int)frm.objResult;
@@ -448,7 +448,7 @@ namespace Brarenix.Musketeer.Client
                 frm.dlgRequest = () =>
                 {
                     var _target = PoolingServiceHandling.Instance._service as IUserField;
-                    return (object)_target.InsertUserField(info);
+                    return _target.InsertUserField(info);
                 };
                 ShowOwnedDialog(frm);
                 return (int)frm.objResult;
@@ -519,7 +519,7 @@ namespace Brarenix.Musketeer.Client
                 frm.dlgRequest = () =>
                 {
                     var _target = PoolingServiceHandling.Instance._service as ITimeKeeper;
-                    return (object)_target.ImportToTimeKeeper(bEx, bNoData);
+                    return _target.ImportToTimeKeeper(bEx, bNoData);
                 };
                 ShowOwnedDialog(frm);
                 // A null result would make this unbox throw rather than read as false.
@@ -570,7 +570,7 @@ namespace Brarenix.Musketeer.Client
                 frm.dlgRequest = () =>
                 {
                     var _target = PoolingServiceHandling.Instance._service as IGeneralCComm;
-                    return (object)_target.GetFreeID(LastInterfaces.ITimeZone);
+                    return _target.GetFreeID(LastInterfaces.ITimeZone);
                 };
                 ShowOwnedDialog(frm);
                 return (int)frm.objResult;
@@ -587,7 +587,7 @@ namespace Brarenix.Musketeer.Client
                 frm.dlgRequest = () =>
                 {
                     var _target = PoolingServiceHandling.Instance._service as ITimeZone;
-                    return (object)_target.CheckTimeZone(id);
+                    return _target.CheckTimeZone(id);
                 };
                 ShowOwnedDialog(frm);
                 return (bool)frm.objResult;
@@ -601,7 +601,7 @@ namespace Brarenix.Musketeer.Client
                 frm.dlgRequest = () =>
                 {
                     var _target = PoolingServiceHandling.Instance._service as ITimeZone;
-                    return (object)_target.InsertTimezone(info);
+                    return _target.InsertTimezone(info);
                 };
                 ShowOwnedDialog(frm);
                 return (int)frm.objResult;
@@ -667,7 +667,7 @@ namespace Brarenix.Musketeer.Client
                 frm.dlgRequest = () =>
                 {
                     var _target = PoolingServiceHandling.Instance._service as IVallaFenServer;
-                    return (object)_target.InsertVallafenServer(vallaFenServerInfo);
+                    return _target.InsertVallafenServer(vallaFenServerInfo);
                 };
                 ShowOwnedDialog(frm);
                 return (int)frm.objResult;
@@ -781,7 +781,7 @@ namespace Brarenix.Musketeer.Client
                 frm.dlgRequest = () =>
                 {
                     var _target = PoolingServiceHandling.Instance._service as IHlxPanel;
-                    return (object)_target.IsHLXAddressUnique(info);
+                    return _target.IsHLXAddressUnique(info);
                 };
                 ShowOwnedDialog(frm);
                 return (bool)frm.objResult;
@@ -875,7 +875,7 @@ namespace Brarenix.Musketeer.Client
                 frm.dlgRequest = () =>
                 {
                     var _target = PoolingServiceHandling.Instance._service as IHlxPanel;
-                    return (object)_target.GetIfHLXPanels();
+                    return _target.GetIfHLXPanels();
                 };
                 ShowOwnedDialog(frm);
                 return (bool)frm.objResult;
@@ -892,7 +892,7 @@ namespace Brarenix.Musketeer.Client
                 frm.dlgRequest = () =>
                 {
                     var _target = PoolingServiceHandling.Instance._service as IGeneralCComm;
-                    return (object)_target.GetFreeID(LastInterfaces.IHlxPanel);
+                    return _target.GetFreeID(LastInterfaces.IHlxPanel);
                 };
                 ShowOwnedDialog(frm);
                 return (int)frm.objResult;

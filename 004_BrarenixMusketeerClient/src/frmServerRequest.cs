@@ -91,18 +91,16 @@ namespace Brarenix.Musketeer.Client
     public static void AccessArea_UpdateAccessArea(AccAreaInfo info)
     {
       frmServerRequest request = new frmServerRequest();
-      // The service object is cast to the interface each call needs. If it does not implement that
-      // interface, the cast throws InvalidCastException when the delegate runs.
       request.dlgRequest = delegate
       {
-                ((IAccessArea)PoolingServiceHandling.Instance._service).UpdateAccessArea(info);
+                PoolingServiceHandling.Instance._service.UpdateAccessArea(info);
         // Void server calls return null, so objResult stays null and callers get nothing back.
         return null;
       };
       // The using block disposes the form once the dialog closes, so each request gets a new form.
-      using ((frmServerRequest)request)
+      using (request)
       {
-        ShowOwnedDialog((frmServerRequest)request);
+        ShowOwnedDialog(request);
       }
     }
 
@@ -111,12 +109,12 @@ namespace Brarenix.Musketeer.Client
       frmServerRequest request = new frmServerRequest();
       request.dlgRequest = delegate
       {
-                ((IAccessArea)PoolingServiceHandling.Instance._service).UpdateAccessAreaCounter(info);
+                PoolingServiceHandling.Instance._service.UpdateAccessAreaCounter(info);
         return null;
       };
-      using ((frmServerRequest)request)
+      using (request)
       {
-        ShowOwnedDialog((frmServerRequest)request);
+        ShowOwnedDialog(request);
       }
     }
 
@@ -125,12 +123,12 @@ namespace Brarenix.Musketeer.Client
       frmServerRequest request = new frmServerRequest();
       request.dlgRequest = delegate
       {
-                ((IAccessArea)PoolingServiceHandling.Instance._service).UpdateAccessAreaMaxCounter(info);
+                PoolingServiceHandling.Instance._service.UpdateAccessAreaMaxCounter(info);
         return null;
       };
-      using ((frmServerRequest)request)
+      using (request)
       {
-        ShowOwnedDialog((frmServerRequest)request);
+        ShowOwnedDialog(request);
       }
     }
     /// <summary>
@@ -141,12 +139,12 @@ namespace Brarenix.Musketeer.Client
       frmServerRequest request = new frmServerRequest();
       request.dlgRequest = delegate
       {
-                return ((IAccessArea)PoolingServiceHandling.Instance._service).InsertAccessArea(info);
+                return PoolingServiceHandling.Instance._service.InsertAccessArea(info);
 
       };
-      using ((frmServerRequest)request)
+      using (request)
       {
-        ShowOwnedDialog((frmServerRequest)request);
+        ShowOwnedDialog(request);
         // Unboxing null to Int32 throws NullReferenceException. This line therefore throws if the
         // request produced no result.
         return (Int32)request.objResult;
@@ -163,12 +161,12 @@ namespace Brarenix.Musketeer.Client
       {
                 // The same GetFreeID call is made for access groups and vehicle access groups,
                 // with a different LastInterfaces value each time.
-                return ((IGeneralCComm)PoolingServiceHandling.Instance._service).GetFreeID(LastInterfaces.IAccessArea);
+                return PoolingServiceHandling.Instance._service.GetFreeID(LastInterfaces.IAccessArea);
 
       };
-      using ((frmServerRequest)request)
+      using (request)
       {
-        ShowOwnedDialog((frmServerRequest)request);
+        ShowOwnedDialog(request);
         // Throws if objResult is null, in the same way as the other Int32 unboxing casts.
         return (Int32)request.objResult;
       }
@@ -178,12 +176,12 @@ namespace Brarenix.Musketeer.Client
       frmServerRequest request = new frmServerRequest();
       request.dlgRequest = delegate
       {
-                ((IAccessArea)PoolingServiceHandling.Instance._service).DeleteAccessAreaWithAccInfo(info);
+                PoolingServiceHandling.Instance._service.DeleteAccessAreaWithAccInfo(info);
         return null;
       };
-      using ((frmServerRequest)request)
+      using (request)
       {
-        ShowOwnedDialog((frmServerRequest)request);
+        ShowOwnedDialog(request);
       }
     }
     /// <summary>
@@ -195,12 +193,12 @@ namespace Brarenix.Musketeer.Client
       request.dlgRequest = delegate
       {
 
-                return ((IAccessArea)PoolingServiceHandling.Instance._service).IsOccupiedByGlobalApOrCarParking(id);
+                return PoolingServiceHandling.Instance._service.IsOccupiedByGlobalApOrCarParking(id);
 
       };
-      using ((frmServerRequest)request)
+      using (request)
       {
-        ShowOwnedDialog((frmServerRequest)request);
+        ShowOwnedDialog(request);
         // Unboxing to Boolean throws on a null objResult. Reference-type casts elsewhere in this
         // file just pass null through.
         return (Boolean)request.objResult;
@@ -216,11 +214,11 @@ namespace Brarenix.Musketeer.Client
       frmServerRequest request = new frmServerRequest();
       request.dlgRequest = delegate
       {
-                return ((IAccessArea)PoolingServiceHandling.Instance._service).GetAccessArea();
+                return PoolingServiceHandling.Instance._service.GetAccessArea();
       };
-      using ((frmServerRequest)request)
+      using (request)
       {
-        ShowOwnedDialog((frmServerRequest)request);
+        ShowOwnedDialog(request);
         return (AccAreaInfo[])request.objResult;
       }
     }
@@ -230,11 +228,11 @@ namespace Brarenix.Musketeer.Client
       frmServerRequest request = new frmServerRequest();
       request.dlgRequest = delegate
       {
-                return ((IAccessArea)PoolingServiceHandling.Instance._service).GetAccessAreaByID(id);
+                return PoolingServiceHandling.Instance._service.GetAccessAreaByID(id);
       };
-      using ((frmServerRequest)request)
+      using (request)
       {
-        ShowOwnedDialog((frmServerRequest)request);
+        ShowOwnedDialog(request);
         return (AccAreaInfo)request.objResult;
       }
     }
@@ -247,11 +245,11 @@ namespace Brarenix.Musketeer.Client
       frmServerRequest request = new frmServerRequest();
       request.dlgRequest = delegate
       {
-                return ((IAccessArea)PoolingServiceHandling.Instance._service).GetAccessAreaByParentID(id);
+                return PoolingServiceHandling.Instance._service.GetAccessAreaByParentID(id);
       };
-      using ((frmServerRequest)request)
+      using (request)
       {
-        ShowOwnedDialog((frmServerRequest)request);
+        ShowOwnedDialog(request);
         return (AccAreaInfo[])request.objResult;
       }
     }
@@ -261,11 +259,11 @@ namespace Brarenix.Musketeer.Client
       frmServerRequest request = new frmServerRequest();
       request.dlgRequest = delegate
       {
-                return ((IAccessArea)PoolingServiceHandling.Instance._service).GetCarParkingAccessAreas();
+                return PoolingServiceHandling.Instance._service.GetCarParkingAccessAreas();
       };
-      using ((frmServerRequest)request)
+      using (request)
       {
-        ShowOwnedDialog((frmServerRequest)request);
+        ShowOwnedDialog(request);
         return (AccAreaInfo[])request.objResult;
       }
     }
@@ -275,11 +273,11 @@ namespace Brarenix.Musketeer.Client
       frmServerRequest request = new frmServerRequest();
       request.dlgRequest = delegate
       {
-                return ((IAccessArea)PoolingServiceHandling.Instance._service).GetAvailableAccessAreasForCarParking();
+                return PoolingServiceHandling.Instance._service.GetAvailableAccessAreasForCarParking();
       };
-      using ((frmServerRequest)request)
+      using (request)
       {
-        ShowOwnedDialog((frmServerRequest)request);
+        ShowOwnedDialog(request);
         return (AccAreaInfo[])request.objResult;
       }
     }
@@ -292,11 +290,11 @@ namespace Brarenix.Musketeer.Client
       frmServerRequest request = new frmServerRequest();
       request.dlgRequest = delegate
       {
-                return ((IAccessArea)PoolingServiceHandling.Instance._service).GetAccessAreaCarParkingExist();
+                return PoolingServiceHandling.Instance._service.GetAccessAreaCarParkingExist();
       };
-      using ((frmServerRequest)request)
+      using (request)
       {
-        ShowOwnedDialog((frmServerRequest)request);
+        ShowOwnedDialog(request);
         return (bool)request.objResult;
       }
     }
@@ -311,11 +309,11 @@ namespace Brarenix.Musketeer.Client
       request.dlgRequest = delegate
       {
 
-                return ((IAccessArea)PoolingServiceHandling.Instance._service).GetUsersByCarParking(idAccAr);
+                return PoolingServiceHandling.Instance._service.GetUsersByCarParking(idAccAr);
       };
-      using ((frmServerRequest)request)
+      using (request)
       {
-        ShowOwnedDialog((frmServerRequest)request);
+        ShowOwnedDialog(request);
         return (bool)request.objResult;
       }
     }
@@ -326,11 +324,11 @@ namespace Brarenix.Musketeer.Client
       request.dlgRequest = delegate
       {
 
-                return ((IAccessArea)PoolingServiceHandling.Instance._service).IsAccessAreaWithOldPanel(idAccAr);
+                return PoolingServiceHandling.Instance._service.IsAccessAreaWithOldPanel(idAccAr);
       };
-      using ((frmServerRequest)request)
+      using (request)
       {
-        ShowOwnedDialog((frmServerRequest)request);
+        ShowOwnedDialog(request);
         return (bool)request.objResult;
       }
     }
@@ -343,11 +341,11 @@ namespace Brarenix.Musketeer.Client
       frmServerRequest request = new frmServerRequest();
       request.dlgRequest = delegate
       {
-                return ((IAccessArea)PoolingServiceHandling.Instance._service).GetAccessAreaCarParkingByPanel(id);
+                return PoolingServiceHandling.Instance._service.GetAccessAreaCarParkingByPanel(id);
       };
-      using ((frmServerRequest)request)
+      using (request)
       {
-        ShowOwnedDialog((frmServerRequest)request);
+        ShowOwnedDialog(request);
         return (AccAreaInfo[])request.objResult;
       }
     }
@@ -365,11 +363,11 @@ namespace Brarenix.Musketeer.Client
       frmServerRequest request = new frmServerRequest();
       request.dlgRequest = delegate
       {
-                return ((IAccessGrp)PoolingServiceHandling.Instance._service).GetAccessGrp();
+                return PoolingServiceHandling.Instance._service.GetAccessGrp();
       };
-      using ((frmServerRequest)request)
+      using (request)
       {
-        ShowOwnedDialog((frmServerRequest)request);
+        ShowOwnedDialog(request);
         return (AccGrpInfo[])request.objResult;
       }
     }
@@ -379,11 +377,11 @@ namespace Brarenix.Musketeer.Client
       frmServerRequest request = new frmServerRequest();
       request.dlgRequest = delegate
       {
-                return ((IGeneralCComm)PoolingServiceHandling.Instance._service).GetFreeID(LastInterfaces.IAccessGrp);
+                return PoolingServiceHandling.Instance._service.GetFreeID(LastInterfaces.IAccessGrp);
       };
-      using ((frmServerRequest)request)
+      using (request)
       {
-        ShowOwnedDialog((frmServerRequest)request);
+        ShowOwnedDialog(request);
         return (Int32)request.objResult;
       }
     }
@@ -393,11 +391,11 @@ namespace Brarenix.Musketeer.Client
       frmServerRequest request = new frmServerRequest();
       request.dlgRequest = delegate
       {
-                return ((IAccessGrp)PoolingServiceHandling.Instance._service).GetAccessGrpById(id);
+                return PoolingServiceHandling.Instance._service.GetAccessGrpById(id);
       };
-      using ((frmServerRequest)request)
+      using (request)
       {
-        ShowOwnedDialog((frmServerRequest)request);
+        ShowOwnedDialog(request);
         return (AccGrpInfo)request.objResult;
       }
     }
@@ -410,11 +408,11 @@ namespace Brarenix.Musketeer.Client
       frmServerRequest request = new frmServerRequest();
       request.dlgRequest = delegate
       {
-                return ((IAccessGrp)PoolingServiceHandling.Instance._service).InsertAccGrp(info);
+                return PoolingServiceHandling.Instance._service.InsertAccGrp(info);
       };
-      using ((frmServerRequest)request)
+      using (request)
       {
-        ShowOwnedDialog((frmServerRequest)request);
+        ShowOwnedDialog(request);
         return (Int32)request.objResult;
       }
     }
@@ -424,12 +422,12 @@ namespace Brarenix.Musketeer.Client
       frmServerRequest request = new frmServerRequest();
       request.dlgRequest = delegate
       {
-                ((IAccessGrp)PoolingServiceHandling.Instance._service).UpdateAccGrp(info);
+                PoolingServiceHandling.Instance._service.UpdateAccGrp(info);
         return null;
       };
-      using ((frmServerRequest)request)
+      using (request)
       {
-        ShowOwnedDialog((frmServerRequest)request);
+        ShowOwnedDialog(request);
       }
     }
 
@@ -438,12 +436,12 @@ namespace Brarenix.Musketeer.Client
       frmServerRequest request = new frmServerRequest();
       request.dlgRequest = delegate
       {
-                ((IAccessGrp)PoolingServiceHandling.Instance._service).DeleteAccGrp(id);
+                PoolingServiceHandling.Instance._service.DeleteAccGrp(id);
         return null;
       };
-      using ((frmServerRequest)request)
+      using (request)
       {
-        ShowOwnedDialog((frmServerRequest)request);
+        ShowOwnedDialog(request);
       }
     }
 
@@ -462,11 +460,11 @@ namespace Brarenix.Musketeer.Client
       frmServerRequest request = new frmServerRequest();
       request.dlgRequest = delegate
       {
-                return ((IVehicleAccessGroup)PoolingServiceHandling.Instance._service).GetVehicleAccessGroup();
+                return PoolingServiceHandling.Instance._service.GetVehicleAccessGroup();
       };
-      using ((frmServerRequest)request)
+      using (request)
       {
-        ShowOwnedDialog((frmServerRequest)request);
+        ShowOwnedDialog(request);
         return (VehicleAccessGroupInfo[])request.objResult;
       }
     }
@@ -476,11 +474,11 @@ namespace Brarenix.Musketeer.Client
       frmServerRequest request = new frmServerRequest();
       request.dlgRequest = delegate
       {
-                return ((IGeneralCComm)PoolingServiceHandling.Instance._service).GetFreeID(LastInterfaces.IVehicleAccessGroup);
+                return PoolingServiceHandling.Instance._service.GetFreeID(LastInterfaces.IVehicleAccessGroup);
       };
-      using ((frmServerRequest)request)
+      using (request)
       {
-        ShowOwnedDialog((frmServerRequest)request);
+        ShowOwnedDialog(request);
         return (Int32)request.objResult;
       }
     }
@@ -490,11 +488,11 @@ namespace Brarenix.Musketeer.Client
       frmServerRequest request = new frmServerRequest();
       request.dlgRequest = delegate
       {
-                return ((IVehicleAccessGroup)PoolingServiceHandling.Instance._service).GetVehicleAccessGroupById(id);
+                return PoolingServiceHandling.Instance._service.GetVehicleAccessGroupById(id);
       };
-      using ((frmServerRequest)request)
+      using (request)
       {
-        ShowOwnedDialog((frmServerRequest)request);
+        ShowOwnedDialog(request);
         return (VehicleAccessGroupInfo)request.objResult;
       }
     }
@@ -504,11 +502,11 @@ namespace Brarenix.Musketeer.Client
       frmServerRequest request = new frmServerRequest();
       request.dlgRequest = delegate
       {
-                return ((IVehicleAccessGroup)PoolingServiceHandling.Instance._service).InsertVehicleAccessGroup(info);
+                return PoolingServiceHandling.Instance._service.InsertVehicleAccessGroup(info);
       };
-      using ((frmServerRequest)request)
+      using (request)
       {
-        ShowOwnedDialog((frmServerRequest)request);
+        ShowOwnedDialog(request);
         return (Int32)request.objResult;
       }
     }
@@ -518,12 +516,12 @@ namespace Brarenix.Musketeer.Client
       frmServerRequest request = new frmServerRequest();
       request.dlgRequest = delegate
       {
-                ((IVehicleAccessGroup)PoolingServiceHandling.Instance._service).UpdateVehicleAccessGroup(info);
+                PoolingServiceHandling.Instance._service.UpdateVehicleAccessGroup(info);
         return null;
       };
-      using ((frmServerRequest)request)
+      using (request)
       {
-        ShowOwnedDialog((frmServerRequest)request);
+        ShowOwnedDialog(request);
       }
     }
 
@@ -532,12 +530,12 @@ namespace Brarenix.Musketeer.Client
       frmServerRequest request = new frmServerRequest();
       request.dlgRequest = delegate
       {
-                ((IVehicleAccessGroup)PoolingServiceHandling.Instance._service).DeleteVehicleAccessGroup(id);
+                PoolingServiceHandling.Instance._service.DeleteVehicleAccessGroup(id);
         return null;
       };
-      using ((frmServerRequest)request)
+      using (request)
       {
-        ShowOwnedDialog((frmServerRequest)request);
+        ShowOwnedDialog(request);
       }
     }
 
@@ -550,11 +548,11 @@ namespace Brarenix.Musketeer.Client
       frmServerRequest request = new frmServerRequest();
       request.dlgRequest = delegate
       {
-                return ((IVehicleAccessGrpCameraTZ)PoolingServiceHandling.Instance._service).GetVehicleAccessGrpCameraTZ();
+                return PoolingServiceHandling.Instance._service.GetVehicleAccessGrpCameraTZ();
       };
-      using ((frmServerRequest)request)
+      using (request)
       {
-        ShowOwnedDialog((frmServerRequest)request);
+        ShowOwnedDialog(request);
         return (VehicleAccessGrpCameraTZInfo[])request.objResult;
       }
     }
@@ -568,11 +566,11 @@ namespace Brarenix.Musketeer.Client
       frmServerRequest request = new frmServerRequest();
       request.dlgRequest = delegate
       {
-                return ((IVehicleAccessGrpCameraTZ)PoolingServiceHandling.Instance._service).InsertMassVehicleAccessGrpCameraTZ(timeZones);
+                return PoolingServiceHandling.Instance._service.InsertMassVehicleAccessGrpCameraTZ(timeZones);
       };
-      using ((frmServerRequest)request)
+      using (request)
       {
-        ShowOwnedDialog((frmServerRequest)request);
+        ShowOwnedDialog(request);
         return (VehicleAccessGrpCameraTZInfo[])request.objResult;
       }
     }
@@ -582,12 +580,12 @@ namespace Brarenix.Musketeer.Client
       frmServerRequest request = new frmServerRequest();
       request.dlgRequest = delegate
       {
-                ((IVehicleAccessGrpCameraTZ)PoolingServiceHandling.Instance._service).UpdateVehicleAccessGrpCameraTZ(timeZone);
+                PoolingServiceHandling.Instance._service.UpdateVehicleAccessGrpCameraTZ(timeZone);
         return null;
       };
-      using ((frmServerRequest)request)
+      using (request)
       {
-        ShowOwnedDialog((frmServerRequest)request);
+        ShowOwnedDialog(request);
       }
     }
 
@@ -599,12 +597,12 @@ namespace Brarenix.Musketeer.Client
       frmServerRequest request = new frmServerRequest();
       request.dlgRequest = delegate
       {
-                ((IVehicleAccessGrpCameraTZ)PoolingServiceHandling.Instance._service).DeleteVehicleAccessGrpCameraTZByTz(tz);
+                PoolingServiceHandling.Instance._service.DeleteVehicleAccessGrpCameraTZByTz(tz);
         return null;
       };
-      using ((frmServerRequest)request)
+      using (request)
       {
-        ShowOwnedDialog((frmServerRequest)request);
+        ShowOwnedDialog(request);
       }
     }
 
@@ -621,11 +619,11 @@ namespace Brarenix.Musketeer.Client
       frmServerRequest request = new frmServerRequest();
       request.dlgRequest = delegate
       {
-                return ((IAccReaderTZ)PoolingServiceHandling.Instance._service).InsertAccReaderTZ(info);
+                return PoolingServiceHandling.Instance._service.InsertAccReaderTZ(info);
       };
-      using ((frmServerRequest)request)
+      using (request)
       {
-        ShowOwnedDialog((frmServerRequest)request);
+        ShowOwnedDialog(request);
         return (Int32)request.objResult;
       }
     }
@@ -638,11 +636,11 @@ namespace Brarenix.Musketeer.Client
       frmServerRequest request = new frmServerRequest();
       request.dlgRequest = delegate
       {
-                return ((IAccReaderTZ)PoolingServiceHandling.Instance._service).InsertMassAccReaderTZ(infos);
+                return PoolingServiceHandling.Instance._service.InsertMassAccReaderTZ(infos);
       };
-      using ((frmServerRequest)request)
+      using (request)
       {
-        ShowOwnedDialog((frmServerRequest)request);
+        ShowOwnedDialog(request);
         return (AccReaderTZInfo[])request.objResult;
       }
     }
@@ -652,12 +650,12 @@ namespace Brarenix.Musketeer.Client
       frmServerRequest request = new frmServerRequest();
       request.dlgRequest = delegate
       {
-                ((IAccReaderTZ)PoolingServiceHandling.Instance._service).UpdateAccReaderTZ(info);
+                PoolingServiceHandling.Instance._service.UpdateAccReaderTZ(info);
         return null;
       };
-      using ((frmServerRequest)request)
+      using (request)
       {
-        ShowOwnedDialog((frmServerRequest)request);
+        ShowOwnedDialog(request);
       }
     }
 
@@ -666,12 +664,12 @@ namespace Brarenix.Musketeer.Client
       frmServerRequest request = new frmServerRequest();
       request.dlgRequest = delegate
       {
-                ((IAccReaderTZ)PoolingServiceHandling.Instance._service).DeleteAccReaderTZByTZ(info);
+                PoolingServiceHandling.Instance._service.DeleteAccReaderTZByTZ(info);
         return null;
       };
-      using ((frmServerRequest)request)
+      using (request)
       {
-        ShowOwnedDialog((frmServerRequest)request);
+        ShowOwnedDialog(request);
       }
     }
 
@@ -683,12 +681,12 @@ namespace Brarenix.Musketeer.Client
       frmServerRequest request = new frmServerRequest();
       request.dlgRequest = delegate
       {
-                ((IAccReaderTZ)PoolingServiceHandling.Instance._service).DeleteMassAccReaderTZ(artz);
+                PoolingServiceHandling.Instance._service.DeleteMassAccReaderTZ(artz);
         return null;
       };
-      using ((frmServerRequest)request)
+      using (request)
       {
-        ShowOwnedDialog((frmServerRequest)request);
+        ShowOwnedDialog(request);
       }
     }
 
@@ -700,12 +698,12 @@ namespace Brarenix.Musketeer.Client
       frmServerRequest request = new frmServerRequest();
       request.dlgRequest = delegate
       {
-                ((IAccReaderTZ)PoolingServiceHandling.Instance._service).UpdateMassAccReaderTZ(artz);
+                PoolingServiceHandling.Instance._service.UpdateMassAccReaderTZ(artz);
                 return null;
       };
-      using ((frmServerRequest)request)
+      using (request)
       {
-        ShowOwnedDialog((frmServerRequest)request);
+        ShowOwnedDialog(request);
       }
     }
     /// <summary>
@@ -716,11 +714,11 @@ namespace Brarenix.Musketeer.Client
       frmServerRequest request = new frmServerRequest();
       request.dlgRequest = delegate
       {
-                return ((IAccReaderTZ)PoolingServiceHandling.Instance._service).GetReadresTZByAcc(id);
+                return PoolingServiceHandling.Instance._service.GetReadresTZByAcc(id);
       };
-      using ((frmServerRequest)request)
+      using (request)
       {
-        ShowOwnedDialog((frmServerRequest)request);
+        ShowOwnedDialog(request);
         return (AccReaderTZInfo[])request.objResult;
       }
     }
@@ -738,12 +736,12 @@ namespace Brarenix.Musketeer.Client
       frmServerRequest request = new frmServerRequest();
       request.dlgRequest = delegate
       {
-                return ((IAreaReader)PoolingServiceHandling.Instance._service).IsMoveToAvaiable(info);
+                return PoolingServiceHandling.Instance._service.IsMoveToAvaiable(info);
 
       };
-      using ((frmServerRequest)request)
+      using (request)
       {
-        ShowOwnedDialog((frmServerRequest)request);
+        ShowOwnedDialog(request);
         return (Boolean)request.objResult;
       }
     }
@@ -752,12 +750,12 @@ namespace Brarenix.Musketeer.Client
       frmServerRequest request = new frmServerRequest();
       request.dlgRequest = delegate
       {
-                return ((IAreaReader)PoolingServiceHandling.Instance._service).GetAvailableEnterByLevel(lvl, area);
+                return PoolingServiceHandling.Instance._service.GetAvailableEnterByLevel(lvl, area);
 
       };
-      using ((frmServerRequest)request)
+      using (request)
       {
-        ShowOwnedDialog((frmServerRequest)request);
+        ShowOwnedDialog(request);
         return (AccAreaReaderInfo[])request.objResult;
       }
     }
@@ -767,11 +765,11 @@ namespace Brarenix.Musketeer.Client
       request.dlgRequest = delegate
       {
 
-                return ((IAreaReader)PoolingServiceHandling.Instance._service).GetAvailableExitByLevel(lvl, area);
+                return PoolingServiceHandling.Instance._service.GetAvailableExitByLevel(lvl, area);
       };
-      using ((frmServerRequest)request)
+      using (request)
       {
-        ShowOwnedDialog((frmServerRequest)request);
+        ShowOwnedDialog(request);
         return (AccAreaReaderInfo[])request.objResult;
       }
     }
@@ -784,11 +782,11 @@ namespace Brarenix.Musketeer.Client
       frmServerRequest request = new frmServerRequest();
       request.dlgRequest = delegate
       {
-                return ((IAreaReader)PoolingServiceHandling.Instance._service).GetAvailableEnterAndExitByLevel(lvl, area);
+                return PoolingServiceHandling.Instance._service.GetAvailableEnterAndExitByLevel(lvl, area);
       };
-      using ((frmServerRequest)request)
+      using (request)
       {
-        ShowOwnedDialog((frmServerRequest)request);
+        ShowOwnedDialog(request);
         return (AccAreaReaderInfo[][])request.objResult;
       }
     }
@@ -800,11 +798,11 @@ namespace Brarenix.Musketeer.Client
       frmServerRequest request = new frmServerRequest();
       request.dlgRequest = delegate
       {
-                return ((IAreaReader)PoolingServiceHandling.Instance._service).GetEnterAndExitByLevel(lvl, area);
+                return PoolingServiceHandling.Instance._service.GetEnterAndExitByLevel(lvl, area);
       };
-      using ((frmServerRequest)request)
+      using (request)
       {
-        ShowOwnedDialog((frmServerRequest)request);
+        ShowOwnedDialog(request);
         return (AccAreaReaderInfo[][])request.objResult;
       }
     }
@@ -814,12 +812,12 @@ namespace Brarenix.Musketeer.Client
       request.dlgRequest = delegate
       {
 
-                return ((IAreaReader)PoolingServiceHandling.Instance._service).GetSelectedEnterByAreaId(area);
+                return PoolingServiceHandling.Instance._service.GetSelectedEnterByAreaId(area);
 
       };
-      using ((frmServerRequest)request)
+      using (request)
       {
-        ShowOwnedDialog((frmServerRequest)request);
+        ShowOwnedDialog(request);
         return (AccAreaReaderInfo[])request.objResult;
       }
     }
@@ -828,12 +826,12 @@ namespace Brarenix.Musketeer.Client
       frmServerRequest request = new frmServerRequest();
       request.dlgRequest = delegate
       {
-                return ((IAreaReader)PoolingServiceHandling.Instance._service).GetSelectedExitByAreaId(area);
+                return PoolingServiceHandling.Instance._service.GetSelectedExitByAreaId(area);
 
       };
-      using ((frmServerRequest)request)
+      using (request)
       {
-        ShowOwnedDialog((frmServerRequest)request);
+        ShowOwnedDialog(request);
         return (AccAreaReaderInfo[])request.objResult;
       }
     }
@@ -845,12 +843,12 @@ namespace Brarenix.Musketeer.Client
       frmServerRequest request = new frmServerRequest();
       request.dlgRequest = delegate
       {
-                ((IAreaReader)PoolingServiceHandling.Instance._service).InsertAreaReaders(arr, id);
+                PoolingServiceHandling.Instance._service.InsertAreaReaders(arr, id);
         return null;
       };
-      using ((frmServerRequest)request)
+      using (request)
       {
-        ShowOwnedDialog((frmServerRequest)request);
+        ShowOwnedDialog(request);
       }
     }
     /// <summary>
@@ -861,12 +859,12 @@ namespace Brarenix.Musketeer.Client
       frmServerRequest request = new frmServerRequest();
       request.dlgRequest = delegate
       {
-                ((IAreaReader)PoolingServiceHandling.Instance._service).DeleteAreaReaderByAreaID(id);
+                PoolingServiceHandling.Instance._service.DeleteAreaReaderByAreaID(id);
         return null;
       };
-      using ((frmServerRequest)request)
+      using (request)
       {
-        ShowOwnedDialog((frmServerRequest)request);
+        ShowOwnedDialog(request);
       }
     }
     public static AccAreaReaderInfo[] AreaRead_GetAreaReaderByIdAccessArea(int area)
@@ -874,11 +872,11 @@ namespace Brarenix.Musketeer.Client
       frmServerRequest request = new frmServerRequest();
       request.dlgRequest = delegate
       {
-                return ((IAreaReader)PoolingServiceHandling.Instance._service).GetAreaReaderByIdAccessArea(area);
+                return PoolingServiceHandling.Instance._service.GetAreaReaderByIdAccessArea(area);
       };
-      using ((frmServerRequest)request)
+      using (request)
       {
-        ShowOwnedDialog((frmServerRequest)request);
+        ShowOwnedDialog(request);
         return (AccAreaReaderInfo[])request.objResult;
       }
     }
@@ -890,11 +888,11 @@ namespace Brarenix.Musketeer.Client
       frmServerRequest request = new frmServerRequest();
       request.dlgRequest = delegate
       {
-                return ((IAreaReader)PoolingServiceHandling.Instance._service).GetAreaReaderReqursiveByAreaID(area);
+                return PoolingServiceHandling.Instance._service.GetAreaReaderReqursiveByAreaID(area);
       };
-      using ((frmServerRequest)request)
+      using (request)
       {
-        ShowOwnedDialog((frmServerRequest)request);
+        ShowOwnedDialog(request);
         return (AccAreaReaderInfo[])request.objResult;
       }
     }
@@ -908,11 +906,11 @@ namespace Brarenix.Musketeer.Client
       frmServerRequest request = new frmServerRequest();
       request.dlgRequest = delegate
       {
-                return ((ITimeZone)PoolingServiceHandling.Instance._service).GetTimezones();
+                return PoolingServiceHandling.Instance._service.GetTimezones();
       };
-      using ((frmServerRequest)request)
+      using (request)
       {
-        ShowOwnedDialog((frmServerRequest)request);
+        ShowOwnedDialog(request);
         return (TimezoneInfo[])request.objResult;
       }
     }

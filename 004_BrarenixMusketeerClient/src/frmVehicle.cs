@@ -214,7 +214,7 @@ namespace Brarenix.Musketeer.Client
             
             txtVehiclePlate.Text = info.VehiclePlateInfo;
             // Invariant culture keeps the year as plain digits for ValidateManufactorYear.
-            txtYear.Text = info.Year.ToString(( IFormatProvider)CultureInfo.InvariantCulture);
+            txtYear.Text = info.Year.ToString(CultureInfo.InvariantCulture);
             btnSelectOwner.Text = ((VehicleInfo) baseEntityInfo).UserId == 0 ? Strings.strSelectOwner : Strings.strDeleteOwner;
            
             txtUser.Text = ((VehicleInfo) baseEntityInfo).UserId == 0 ? "" : ((VehicleInfo) baseEntityInfo).tUserFullName;
@@ -223,28 +223,28 @@ namespace Brarenix.Musketeer.Client
             // each First() throws if the stored value is missing from its list.
             if(info.VehicleModelInfo != "")
             {
-                var vehicleColor = (CompositeString)cbmColor.Items.Cast<CompositeString>().Where(p => p.StringValue == info.VehicleColorInfo).First();
+                var vehicleColor = cbmColor.Items.Cast<CompositeString>().Where(p => p.StringValue == info.VehicleColorInfo).First();
                 var indexOfcbmColor = cbmColor.Items.IndexOf(vehicleColor);
                 cbmColor.SelectedIndex = indexOfcbmColor;
 
                 // Manufacturer must be selected before model: setting cmbManufacture.SelectedIndex
                 // fires its handler, which clears and refills cmbModel, so selecting the model
                 // first would be wiped out.
-                vehicleColor = (CompositeString)cmbManufacture.Items.Cast<CompositeString>().Where(p => p.StringValue == info.VehicleMakerInfo).First();
+                vehicleColor = cmbManufacture.Items.Cast<CompositeString>().Where(p => p.StringValue == info.VehicleMakerInfo).First();
                 indexOfcbmColor = cmbManufacture.Items.IndexOf(vehicleColor);
 
                 cmbManufacture.SelectedIndex = indexOfcbmColor;
 
-                vehicleColor = (CompositeString)cmbModel.Items.Cast<CompositeString>().Where(p => p.StringValue == info.VehicleModelInfo).First();
+                vehicleColor = cmbModel.Items.Cast<CompositeString>().Where(p => p.StringValue == info.VehicleModelInfo).First();
                 indexOfcbmColor = cmbModel.Items.IndexOf(vehicleColor);
                 cmbModel.SelectedIndex = indexOfcbmColor;
 
                 // Access group and type are matched by Index (ID), not by text.
-                vehicleColor = (CompositeString)cmbAccessGroup.Items.Cast<CompositeString>().Where(p => p.Index == (info.AccessGroup)).First();
+                vehicleColor = cmbAccessGroup.Items.Cast<CompositeString>().Where(p => p.Index == (info.AccessGroup)).First();
                 indexOfcbmColor = cmbAccessGroup.Items.IndexOf(vehicleColor);
                 cmbAccessGroup.SelectedIndex = indexOfcbmColor;
 
-                vehicleColor = (CompositeString)cmbVehiclType.Items.Cast<CompositeString>().Where(p => p.Index == (info.VehicleTypeId)).First();
+                vehicleColor = cmbVehiclType.Items.Cast<CompositeString>().Where(p => p.Index == (info.VehicleTypeId)).First();
                 indexOfcbmColor = cmbVehiclType.Items.IndexOf(vehicleColor);
              
 

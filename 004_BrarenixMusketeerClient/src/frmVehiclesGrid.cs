@@ -180,7 +180,7 @@ namespace Brarenix.Musketeer.Client
                         base.DeleteEntity(rowIndex, rowTag);
                         // The local array is replaced by the server's list for this type, so
                         // earlier row tags refer to the old array.
-                        baseEntityInfos = frmServerRequest.Vehicle_GetVehicleByType((int)baseEntityInfoss[0][nodeIndex].ID).Cast<BaseEntityInfo>().ToArray();
+                        baseEntityInfos = frmServerRequest.Vehicle_GetVehicleByType(baseEntityInfoss[0][nodeIndex].ID).Cast<BaseEntityInfo>().ToArray();
                     }
                     else
                     {

@@ -77,7 +77,7 @@ namespace Brarenix.Musketeer.Client.Helpers
 				{
 					StopLogoutTimer();
 					RILCommonDebug.DBG(string.Format("Operator {0} is idle for {1} minutes, closing client session ...", OperatorName, TimerInMilliseconds / 60000), false);
-					((IServerStatusOperations)ServiceConsumptionObject.PoolingServiceHandling.Instance._service).DisConnectOperator(ServiceConsumptionObject.PoolingServiceHandling.Instance.ConsumerName);
+					ServiceConsumptionObject.PoolingServiceHandling.Instance._service.DisConnectOperator(ServiceConsumptionObject.PoolingServiceHandling.Instance.ConsumerName);
 					Program.isLoginActivated = false;
 					OnLogout?.Invoke(this, OnLogoutMessage);
 				}

@@ -46,7 +46,7 @@ namespace Brarenix.Musketeer.Client.TcpipConfig
             // Keys are "IP:port" strings, and SearchFinish builds the same form to find a device's
             // row. ToDictionary throws if two server networks share one IP and port, so the
             // constructor fails in that case.
-            currentNetworks = ((BaseNetworkInfo[])frmServerRequest.Networks_GetNetworksByType(eNetworkType.Tcpip, eAcNetType.None))
+            currentNetworks = frmServerRequest.Networks_GetNetworksByType(eNetworkType.Tcpip, eAcNetType.None)
                                 .ToDictionary(info => info.IPAddress() + ":" + info.iPort,
                                               info => new CompositeString(info.tDesc, info.ID));
 

@@ -43,7 +43,7 @@ namespace Brarenix.Musketeer.Client.Controls.WpfUserControls
 
         public Object RelevantItem
         {
-            get { return (Object)GetValue(RelevantItemProperty); }
+            get { return GetValue(RelevantItemProperty); }
             set { SetValue(RelevantItemProperty, value); }
         }
         public static readonly DependencyProperty RelevantItemProperty =

@@ -135,7 +135,7 @@ namespace Brarenix.Musketeer.Client.Controls.WpfUserControls
             // This needs the TableView handed over by SetDataGrid, and CanPrintData blocks the
             // command until then.
             PrintableControlLink printLink = new PrintableControlLink(this.DataTableView);
-            PrintHelper.ShowRibbonPrintPreview((System.Windows.Window)null, printLink, "Conversion Tables");
+            PrintHelper.ShowRibbonPrintPreview(null, printLink, "Conversion Tables");
         }
 
         public bool CanPrintData()

@@ -588,8 +588,8 @@ namespace Brarenix.Musketeer.Client.Controls.WpfUserControls
                                                            MainHelper.GetEntityName(_newEntity, false),
                                                            MainHelper.GetEntityName(_newEntity, true),
                                                            _newEntity.tDesc, _newEntity.tDesc, 0,
-                                                           ((BaseEntityInfo)Program.curOperator).tDesc,
-                                                           ((BaseEntityInfo)Program.curOperator).ID,
+                                                           Program.curOperator.tDesc,
+                                                           Program.curOperator.ID,
                                                            Program._computerName);
                         break;
                     case "edit":
@@ -598,8 +598,8 @@ namespace Brarenix.Musketeer.Client.Controls.WpfUserControls
                                                            MainHelper.GetEntityName(_selectedEntity, false),
                                                            MainHelper.GetEntityName(_selectedEntity, true),
                                                            _selectedEntity.tDesc, _selectedEntity.tDesc, 0,
-                                                           ((BaseEntityInfo)Program.curOperator).tDesc,
-                                                           ((BaseEntityInfo)Program.curOperator).ID,
+                                                           Program.curOperator.tDesc,
+                                                           Program.curOperator.ID,
                                                            Program._computerName);
                         
                         break;
@@ -610,8 +610,8 @@ namespace Brarenix.Musketeer.Client.Controls.WpfUserControls
                                                            MainHelper.GetEntityName(delInfo, false),
                                                            MainHelper.GetEntityName(delInfo, true),
                                                            delInfo.tDesc, delInfo.tDesc, 0,
-                                                           ((BaseEntityInfo)Program.curOperator).tDesc,
-                                                           ((BaseEntityInfo)Program.curOperator).ID,
+                                                           Program.curOperator.tDesc,
+                                                           Program.curOperator.ID,
                                                            Program._computerName);
                         break;
                     default:
