@@ -1,3 +1,4 @@
+using System;
 using System.Linq;
 using System.Windows.Forms;
 using DORTENOR.DVRLPR;
@@ -37,6 +38,38 @@ namespace Brarenix.Tests.Dortenor
 
 			Assert.Equal("1", config.XOptionList["Speed"]);
 			Assert.Equal("fast", config.XOptionList["Mode"]);
+		}
+
+		class Stream : ICkStoredStream
+		{
+			public int Plays, Pauses;
+			public double Rate { get; set; }
+			public DateTime PlaybackTime { get; set; }
+			public void Play() { Plays++; }
+			public void Pause() { Pauses++; }
+			public void GetNextSample() { }
+			public void GetPreviousSample() { }
+		}
+
+		[Fact]
+		public void PlayPauseAndPlayAgainInTheArchiveVideoReachTheStreamOnceEach()
+		{
+			using (var form = new Form())
+			{
+				var video = new ArchiveVideo();
+				form.Controls.Add(video);
+				form.Show();
+				var stream = new Stream();
+				video.FindStoredStream(new DVRCameraEngine(Server(), new DVRCameraConfig()), DateTime.Now, true);
+				video.StoredStream = stream;
+				video.ShowStoredStream();
+
+				foreach (var button in new[] { "btnPlay", "btnPause", "btnPlay" })
+					((Button)video.Controls.Find(button, true)[0]).PerformClick();
+
+				Assert.Equal(2, stream.Plays);
+				Assert.Equal(1, stream.Pauses);
+			}
 		}
 
 		[Fact]

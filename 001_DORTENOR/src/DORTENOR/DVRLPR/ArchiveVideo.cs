@@ -298,10 +298,10 @@ namespace DORTENOR.DVRLPR
 		{
 			if (StoredStream != null)
 			{
-				trackBarPlayRate.Value = 1;
 				StoredStream.Rate = 1.0;
 				StoredStream.Play();
 				_playing = true;
+				trackBarPlayRate.Value = 1;
 				btnPlay.Enabled = false;
 				btnPause.Enabled = true;
 				btnPrevious.Enabled = false;
@@ -317,8 +317,8 @@ namespace DORTENOR.DVRLPR
 			if (StoredStream != null)
 			{
 				StoredStream.Pause();
-				trackBarPlayRate.Value = 0;
 				_playing = false;
+				trackBarPlayRate.Value = 0;
 				btnPlay.Enabled = true;
 				btnPause.Enabled = false;
 				btnPrevious.Enabled = true;
