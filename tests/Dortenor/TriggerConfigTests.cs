@@ -1,9 +1,15 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.IO;
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
+using System.Threading;
 using System.Windows.Forms;
 using DORTENOR.DVRLPR;
+using EmbeddedHttpd;
 using Xunit;
 
 namespace Brarenix.Tests.Dortenor
@@ -103,6 +109,32 @@ namespace Brarenix.Tests.Dortenor
 			});
 			Assert.Equal(new[] { "AB 123 CD", "KL 456 MN" }, plates.Select(p => (string)p["plate_num"]));
 			Assert.Equal(new[] { "blocked", "visitor" }, plates.Select(p => (string)p["plate_tag"]));
+		}
+
+		[Fact]
+		public void ATriggerPlatesCommitSentInTwoPartsReachesTheWebServersHandlerWhole()
+		{
+			var folder = Dortenor.Folder;
+			var free = new TcpListener(IPAddress.Loopback, 0);
+			free.Start();
+			int port = ((IPEndPoint)free.LocalEndpoint).Port;
+			free.Stop();
+			var httpd = new CHttpd();
+			httpd.OnRequestImpl += req => CHttpd.MakeReply(HttpCodes.Ok, req.Body);
+			httpd.Initialize(port);
+			try
+			{
+				using (var client = new TcpClient("127.0.0.1", port))
+				{
+					var stream = client.GetStream();
+					var head = Encoding.ASCII.GetBytes("POST /trigger_plates?c=commit HTTP/1.1\r\nContent-Length: 6\r\n\r\n");
+					stream.Write(head, 0, head.Length);
+					Thread.Sleep(300);
+					stream.Write(Encoding.ASCII.GetBytes("AB5123"), 0, 6);
+					Assert.EndsWith("\r\n\r\nAB5123", new StreamReader(stream).ReadToEnd());
+				}
+			}
+			finally { httpd.Stop(); }
 		}
 	}
 }

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text;
+using System.Text.RegularExpressions;
 using System.Net.Sockets;
 using System.Threading;
 using DORTENOR;
@@ -109,14 +110,19 @@ namespace EmbeddedHttpd
                 sock.ReceiveTimeout = 5000;
                 sock.SendTimeout = 5000;
                 var rb = new byte[_recvbuf];
-                int recvlen = 0;
+                int recvlen = 0, got;
                 do {
                   if (!(recvlen < rb.Length)) throw new InvalidOperationException();
-                  recvlen = sock.Receive(rb, recvlen, rb.Length - recvlen, SocketFlags.None);
-                  // On a blocking socket the loop stops after the first Receive, so a request
-                  // split across packets is cut short.
-                  if (sock.Blocking) break;
-                } while (recvlen > 0);
+                  got = sock.Receive(rb, recvlen, rb.Length - recvlen, SocketFlags.None);
+                  recvlen += got;
+                  // Reads on until the headers and the Content-Length bytes of body are in, since a
+                  // request may come in several packets.
+                  string head = Encoding.ASCII.GetString(rb, 0, recvlen);
+                  int hend = head.IndexOf("\r\n\r\n");
+                  if (hend == -1) continue;
+                  var clen = Regex.Match(head.Substring(0, hend), @"\ncontent-length:\s*(\d+)", RegexOptions.IgnoreCase);
+                  if (!clen.Success || recvlen - (hend + "\r\n\r\n".Length) >= Int32.Parse(clen.Groups[1].Value)) break;
+                } while (got > 0);
                 if (recvlen <= 0) return;
 
                 // Decodes the whole buffer, trailing zero bytes included; Content-Length trims the
