@@ -1188,7 +1188,7 @@ namespace DORTENOR.DVRLPR
                     _httpd_invites.Remove(invite);
 
                     //authentication check
-                    var workPassword = MiscFuncs.Decrypt(AppSettings.Default.HttpdPassword, "cfpw");
+                    var workPassword = MiscFuncs.Decrypt(AppSettings.Default.HttpdPassword, "ENCRYPTION_KEY_PLACEHOLDER");
                     
                     // build application token hash
                     var passwordBytes = Encoding.UTF8.GetBytes(workPassword);
