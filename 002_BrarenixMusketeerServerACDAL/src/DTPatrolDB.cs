@@ -53,9 +53,9 @@ namespace Brarenix.Musketeer.Server.ACDAL
                     {
                         DTPatrolInfo patrol = patrols[index];
 
-                        // An active patrol whose track has no tags ends the whole pass here, so
-                        // patrols after it in the array get no schedule this run.
-                        if (patrol.IdDTTrack.TrackTagList == null || patrol.IdDTTrack.TrackTagList.Count < 1) return;
+                        // An active patrol whose track has no tags gets no schedule; the patrols
+                        // after it in the array are still scheduled this run.
+                        if (patrol.IdDTTrack.TrackTagList == null || patrol.IdDTTrack.TrackTagList.Count < 1) continue;
 
                         DTPatrollingPlanInfo[] currentSchedule = new DTPatrollingPlanInfo[patrol.IdDTTrack.TrackTagList.Count];
 

@@ -52,5 +52,28 @@ namespace Brarenix.Tests.ServerDAL
             // registration; a lookup that fails gives NONE.
             Assert.Equal(DTEntityStatus.InNoMode, BaseDB<DTTrackDB>.Instance.GetTrackStatus(new DTTrackInfo { ID = 4712 }));
         }
+
+        [Fact]
+        public void APatrolOnATrackWithoutTags_LeavesTheNextPatrolItsPlan()
+        {
+            DTPatrolDB db = BaseDB<DTPatrolDB>.Instance;
+            var bare = db.InsertReturnEntity(new DTTrackInfo { ID = 4721, tDesc = "Bare" });
+            var walk = db.InsertReturnEntity(new DTTrackInfo { ID = 4722, tDesc = "Walk" });
+            db.InsertReturnEntity(new DTTrackTagInfo { ID = 4722, DTTrackId = 4722, IdDTTag = 7 });
+            var first = db.InsertPatrol(new DTPatrolInfo { ID = 4723, tDesc = "First", IdDTTrack = bare, IdDTPatrolRoutine = DTPatrolingRoutine.Daily, IsActive = true, dtPatrolDate = DateTime.Today });
+            var second = db.InsertPatrol(new DTPatrolInfo { ID = 4724, tDesc = "Second", IdDTTrack = walk, IdDTPatrolRoutine = DTPatrolingRoutine.Daily, IsActive = true, dtPatrolDate = DateTime.Today });
+            try
+            {
+                Assert.Equal(DTEntityStatus.InPlanMode, db.GetPatrolingPlanStatus(second));
+            }
+            finally
+            {
+                db.DeletePatrol(first);
+                db.DeletePatrol(second);
+                db.DeleteEntity<DTTrackTagInfo>(4722);
+                db.DeleteEntity<DTTrackInfo>(4721);
+                db.DeleteEntity<DTTrackInfo>(4722);
+            }
+        }
     }
 }
