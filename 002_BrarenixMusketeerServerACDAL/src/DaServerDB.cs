@@ -70,7 +70,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
 		public override BaseEntityInfo FillWithDataReader(IDataReader dr)
 		{
 			//Handle default value for other video types
-			string defV = Convert.ToString(eHikVisionDVRChanels.Sixteen);
+			string defV = Convert.ToString((int)eHikVisionDVRChanels.Sixteen);
 			var serverInfo = new DahuaServerInfo
 			{
 				ID = GetDataReaderItemGeneric(dr, DahuaServerNames.Instance.GetIdName(), 0),

@@ -1,4 +1,5 @@
 using System;
+using System.Data.SqlClient;
 using Brarenix.Musketeer.Server.ACDAL;
 using Brarenix.Musketeer.Shared.ACEntities;
 using Brarenix.Tests.SqlServer;
@@ -73,6 +74,25 @@ namespace Brarenix.Tests.ServerDAL
                 db.DeleteEntity<DTTrackTagInfo>(4722);
                 db.DeleteEntity<DTTrackInfo>(4721);
                 db.DeleteEntity<DTTrackInfo>(4722);
+            }
+        }
+
+        [Fact]
+        public void ADahuaRecorderWithoutItsChannelCount_IsReadWithSixteen()
+        {
+            using (var con = new SqlConnection(BaseDB.MyConnectionString))
+            {
+                con.Open();
+                new SqlCommand("INSERT INTO tblDahuaServer (dahuaServerid, tIPAddress, eDVRChanels) VALUES (4731, '10.0.3.9', NULL)", con).ExecuteNonQuery();
+            }
+            DaServerDB db = BaseDB<DaServerDB>.Instance;
+            try
+            {
+                Assert.Equal(eHikVisionDVRChanels.Sixteen, db.GetEntityById<DahuaServerInfo>(4731).TotalChannel);
+            }
+            finally
+            {
+                db.DeleteEntity<DahuaServerInfo>(4731);
             }
         }
     }
