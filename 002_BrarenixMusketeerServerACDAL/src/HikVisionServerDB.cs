@@ -197,7 +197,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
                             .IsAddressUnique(0, eHlxNetworkType.TCPIP, 0, info.iTCPPort, ipInBytes) &&
                     BaseDB<NetworksDB>
                             .Instance
-                            .IsAddressUnique(0, eNetworkType.TCPIP, 0, info.iTCPPort, ipInBytes);
+                            .IsAddressUnique(0, eNetworkType.TCPIP, 0, info.iTCPPort, ipInBytes, false);
         }
 
         internal bool IsAddressUnique(int id, IEnumerable<byte> ip, int iTCPPort)
@@ -210,9 +210,9 @@ namespace Brarenix.Musketeer.Server.ACDAL
         {
 
             IDbConnection conn = CreateConnection("IsAddressUnique");
-            // The ID filter is combined with address and port, so it is unique only when no row
-            // matching this filter shares both address and port.
-            string filter = FilterBuilder("IdHikVisionServer", id, OperatorsEnum.LessThanOrEqual);
+            // The server's own row is left out, so it is unique only when no other row shares
+            // both address and port.
+            string filter = FilterBuilder("IdHikVisionServer", id, OperatorsEnum.NotEqual);
             filter = FilterBuilderConcat(filter, "tIPAddress", tIPAddress);
             filter = FilterBuilderConcat(filter, "iTCPPort", iTCPPort);
             var QueryText = CreateSELECTCOUNTExpr("tblHikVisionServers", filter);

@@ -184,5 +184,21 @@ namespace Brarenix.Tests.ServerDAL
             Assert.NotNull(BaseDB<ColorDB>.Instance.GetColor());
             Assert.Equal(new[] { 1, 2 }, BaseDB<TimezonesDB>.Instance.GetTimezones().Select(t => t.ID).Where(id => id <= 2));
         }
+
+        [Fact]
+        public void AHikVisionServerKeepsItsOwnAddress_ThatAnotherCannotTake()
+        {
+            HikVisionServerDB db = BaseDB<HikVisionServerDB>.Instance;
+            HikVisionServerInfo yard = db.InsertHikVisionServer(new HikVisionServerInfo { tDesc = "Yard", tIPAddress = "10.0.3.1", iTCPPort = 8000 });
+            try
+            {
+                Assert.True(db.IsHikvisionAddressUnique(yard));
+                Assert.False(db.IsHikvisionAddressUnique(new HikVisionServerInfo { tDesc = "Gate", tIPAddress = "10.0.3.1", iTCPPort = 8000 }));
+            }
+            finally
+            {
+                db.DeleteHikVisionServer(yard.ID);
+            }
+        }
     }
 }
