@@ -139,10 +139,10 @@ namespace Brarenix.Musketeer.Server.ACDAL
                 // Fills the RF ids into the enrollment object already loaded from the row. It must
                 // follow the enrollment assignment.
                 HlxEnrollmentDB.Instance.GetRfIDs((info as HLX20PanelInfo).enrollmentInfo);
+                (info as HLX20PanelInfo).securityInfo = (HlxGeneralSecurity20Info)HlxGeneralSecurityDB.FillHlxGeneralSecurityWithDataReader(dr);
                 (info as HLX20PanelInfo).securityInfo.delaysInfo = (HlxDelays20Info)HlxDelaysDB.FillHlxDelaysWithDataReader(dr);
                 (info as HLX20PanelInfo).securityInfo.autoArming = HlxAutoArmingDB.Instance.GetHlxAutoArmingInfos(info.ID).ToList();
                 (info as HLX20PanelInfo).securityInfo.sirens = HlxSirensDB.FillHlxSirensWithDataReader(dr);
-                (info as HLX20PanelInfo).securityInfo = (HlxGeneralSecurity20Info)HlxGeneralSecurityDB.FillHlxGeneralSecurityWithDataReader(dr);
                 (info as HLX20PanelInfo).securityInfo.Localization = info.Localization;
                 (info as HLX20PanelInfo).securityInfo.ExtendedOption = HlxExtendedOptionDB.FillHlxExtendedOptionWithDataReader(dr);
                 (info as HLX20PanelInfo).commInfo = (HlxCommunicationInfo)HlxCommunicationDB.FillHlxCommunicationWithDataReader(dr);
@@ -160,10 +160,10 @@ namespace Brarenix.Musketeer.Server.ACDAL
                 (info as HLX40PanelInfo).ZoneInfo = HlxZoneDB.Instance.GetHlxZoneInfosByPanelId<HlxZoneInfo>(info.ID, info.ZoneNumber).ToList();
                 (info as HLX40PanelInfo).enrollmentInfo = (Enrollment40Info)HlxEnrollmentDB.FillHlxEnrollmentWithDataReader(dr);
                 HlxEnrollmentDB.Instance.GetRfIDs((info as HLX40PanelInfo).enrollmentInfo);
+                (info as HLX40PanelInfo).securityInfo = HlxGeneralSecurityDB.FillHlxGeneralSecurityWithDataReader(dr);
                 (info as HLX40PanelInfo).securityInfo.delaysInfo = (HlxDelays40Info)HlxDelaysDB.FillHlxDelaysWithDataReader(dr);
                 (info as HLX40PanelInfo).securityInfo.autoArming = HlxAutoArmingDB.Instance.GetHlxAutoArmingInfos(info.ID).ToList();
                 (info as HLX40PanelInfo).securityInfo.sirens = HlxSirensDB.FillHlxSirensWithDataReader(dr);
-                (info as HLX40PanelInfo).securityInfo = HlxGeneralSecurityDB.FillHlxGeneralSecurityWithDataReader(dr);
                 (info as HLX40PanelInfo).securityInfo.Localization = info.Localization;
                 (info as HLX40PanelInfo).securityInfo.ExtendedOption = HlxExtendedOptionDB.FillHlxExtendedOptionWithDataReader(dr);
                 (info as HLX40PanelInfo).commInfo = (HlxCommunicationInfo)HlxCommunicationDB.FillHlxCommunicationWithDataReader(dr);

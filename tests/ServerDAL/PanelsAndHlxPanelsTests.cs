@@ -186,6 +186,24 @@ namespace Brarenix.Tests.ServerDAL
         }
 
         [Fact]
+        public void AnHlx20Panel_IsLoadedWithItsAutoArmingDays()
+        {
+            HlxPanelDB db = BaseDB<HlxPanelDB>.Instance;
+            int id = db.InsertHlxPanelInfo(new HLX20PanelInfo { tDesc = "Kiosk", wType = eHlxNetworkType.Serial, iPort = 8 }).ID;
+            try
+            {
+                HlxAutoArmingInfo[] week = BaseDB<HlxAutoArmingDB>.Instance.GetHlxAutoArmingInfos(id);
+                week[1].eArmMode = eArmMode.Away;
+                BaseDB<HlxAutoArmingDB>.Instance.UpdateHlxAutoArmingInfos(week);
+                Assert.Equal(eArmMode.Away, ((HLX20PanelInfo)db.GetHlxPanelInfo(id)).securityInfo.autoArming[1].eArmMode);
+            }
+            finally
+            {
+                db.DeleteHlxPanelInfo(id);
+            }
+        }
+
+        [Fact]
         public void AHikVisionServerKeepsItsOwnAddress_ThatAnotherCannotTake()
         {
             HikVisionServerDB db = BaseDB<HikVisionServerDB>.Instance;
