@@ -266,7 +266,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
             // Each requested type is OR-ed into the filter. An empty array leaves the filter
             // empty, which selects every input, narrowed only by panel when idPanel > 0.
             string flt = eType.Aggregate(string.Empty, (current, ety) =>
-                    FilterBuilderConcat(current, "eType", (byte)ety, OperatorsEnum.Equal, false, null, RelationsEnum.Or));
+                    FilterBuilderConcat(current, "eTypeFunction", (byte)ety, OperatorsEnum.Equal, false, null, RelationsEnum.Or));
             if (idPanel > 0)
             {
                 flt = FilterBuilderConcat(flt, "IdPanel", idPanel);

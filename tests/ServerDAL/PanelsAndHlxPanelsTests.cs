@@ -204,6 +204,24 @@ namespace Brarenix.Tests.ServerDAL
         }
 
         [Fact]
+        public void APanelsExitRequestInputs_AreFoundByTheirFunction()
+        {
+            BaseNetworkInfo network = NewNetwork("Exit requests");
+            BasePanelInfo panel = NewPanel(network);
+            try
+            {
+                InOutInfo[] rex = BaseDB<InputDB>.Instance.GetInputsByType(new[] { eInOutType.REX }, panel.ID);
+                Assert.NotEmpty(rex);
+                Assert.All(rex, i => Assert.Equal(eInOutType.REX, i.eTypeFunction));
+            }
+            finally
+            {
+                BaseDB<PanelsDB>.Instance.DeletePanel(panel);
+                BaseDB<NetworksDB>.Instance.DeleteNetwork(network);
+            }
+        }
+
+        [Fact]
         public void AHikVisionServerKeepsItsOwnAddress_ThatAnotherCannotTake()
         {
             HikVisionServerDB db = BaseDB<HikVisionServerDB>.Instance;
