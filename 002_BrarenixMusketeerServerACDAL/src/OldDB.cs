@@ -82,8 +82,8 @@ namespace Brarenix.Musketeer.Server.ACDAL
                         net.wTimeZone = (byte)BaseDB.GetDataReaderItem(dr, "wTimeZone", (byte)0);
                         net.tPassword = (string)BaseDB.GetDataReaderItem(dr, "tPassword", string.Empty);
                         net.wModDisc = (byte)BaseDB.GetDataReaderItem(dr, "bModDisc", (byte)0);
-                        net.tInitStrPanel = (string)BaseDB.GetDataReaderItem(dr, "tInitStrPC", string.Empty);
-                        net.tInitStrPC = (string)BaseDB.GetDataReaderItem(dr, "tInitStrPanel", string.Empty);
+                        net.tInitStrPanel = (string)BaseDB.GetDataReaderItem(dr, "tInitStrPanel", string.Empty);
+                        net.tInitStrPC = (string)BaseDB.GetDataReaderItem(dr, "tInitStrPC", string.Empty);
                         net.bUseDefPanel = (bool)BaseDB.GetDataReaderItem(dr, "bUseDefPanel", false);
                         net.bUseDefPC = (bool)BaseDB.GetDataReaderItem(dr, "bUseDefPC", false);
                         net.wNetRetr = (byte)BaseDB.GetDataReaderItem(dr, "bNetRetr", (byte)0);

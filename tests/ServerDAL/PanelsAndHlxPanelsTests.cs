@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Data.SqlClient;
 using System.Linq;
 using Brarenix.Musketeer.Server.ACDAL;
 using Brarenix.Musketeer.Shared.ACEntities;
@@ -234,6 +235,34 @@ namespace Brarenix.Tests.ServerDAL
             finally
             {
                 db.DeleteHikVisionServer(yard.ID);
+            }
+        }
+
+        private static void Sql(string database, string text)
+        {
+            using (var con = new SqlConnection(BaseDB.MyConnectionString.Replace("Database=AxTraxNG", "Database=" + database)))
+            {
+                con.Open();
+                new SqlCommand(text, con).ExecuteNonQuery();
+            }
+        }
+
+        [Fact]
+        public void AnOldDatabasesModemNetwork_KeepsItsPanelAndPcInitStrings()
+        {
+            // The import reads the older database Veritrax5 on the same server.
+            Sql("master", "CREATE DATABASE Veritrax5");
+            try
+            {
+                Sql("Veritrax5", "CREATE TABLE tblNetworks (IdNet smallint, tDesc nvarchar(255), wType tinyint, bEnabled bit, tInitStrPC nvarchar(255), tInitStrPanel nvarchar(255))");
+                Sql("Veritrax5", "INSERT INTO tblNetworks VALUES (2, 'Dial', 3, 1, 'ATPC', 'ATPANEL')");
+                NetworkInfo modem = BaseDB<OldDB>.Instance.GetNetworks().Single();
+                Assert.Equal("ATPANEL", modem.tInitStrPanel);
+                Assert.Equal("ATPC", modem.tInitStrPC);
+            }
+            finally
+            {
+                Sql("master", "DROP DATABASE Veritrax5");
             }
         }
     }
