@@ -316,9 +316,8 @@ namespace Brarenix.Musketeer.Server.ACDAL
         public void UpdateFilter(PanelFilterInfo panel)
         {
             IDbConnection conn = CreateConnection("UpdateFilter");
-            // The row is matched on AutoNum, not IdFilter, while the written values include
-            // IdFilter from panel.ID.
-            string filter = FilterBuilder("AutoNum", panel.ID, OperatorsEnum.Equal);
+            // The row is matched on IdFilter, which panel.ID holds.
+            string filter = FilterBuilder("IdFilter", panel.ID, OperatorsEnum.Equal);
             string strSQL = CreateUPDATEExpr(Brarenix.Musketeer.Shared.ACEntities.TableName.tblPanelsFilter, filter, FillPanelFilterToHashTable(panel));
 
             try
