@@ -299,14 +299,14 @@ namespace Brarenix.Musketeer.Server.ACDAL
             {
                 IDbCommand command = CreateCommand(expr, conn);
                 command.ExecuteNonQuery();
+                // Dependent format rules and their rule data are removed after the format row, so
+                // they stay when its delete throws.
+                ReaderFormatRulesDB.Instance.DeleteReaderFormatRule(idReaderFormat);
                 RaiseEntityChanged(ruleInfo, EntityAction.Delete);
             }
             finally
             {
                 FreeConnection(conn);
-                // Dependent format rules and their rule data are removed after the format row, in
-                // finally, so they go even if the delete throws.
-                ReaderFormatRulesDB.Instance.DeleteReaderFormatRule(idReaderFormat);
                 // Passing 0 means no format is preferred when resolving duplicate defaults.
                 DefaultReaderFormat(0);
             }
