@@ -67,6 +67,12 @@ namespace Brarenix.Tests.ServerDAL
         }
 
         [Fact]
+        public void FarsiReportsPrintPersianDateAndTime()
+        {
+            Assert.Equal("1403/01/01 09:05", new DateTime(2024, 3, 20, 9, 5, 0).ToLocalDateTimeString(eLanguage.Farsi));
+        }
+
+        [Fact]
         public void MissingDaysAreAbsenceHolidayOrDayOff()
         {
             // Monday 4 March 2024 has an event; Tuesday and Wednesday are work days (Sunday = 1),

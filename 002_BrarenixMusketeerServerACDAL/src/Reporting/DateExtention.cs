@@ -41,10 +41,10 @@ namespace Brarenix.Musketeer.Server.ACDAL.Reporting
         public static string ToLocalDateTimeString(this DateTime dt, eLanguage aLanguage)
         {
             DateTime date = dt;
-            // For Persian, the value is converted to a Persian date and cast back to DateTime,
-            // then formatted with the current culture's short date and short time patterns.
+            // For Persian, the Persian date gives its own short date and short time forms;
+            // otherwise the current culture's short date and short time patterns are used.
             if (aLanguage == eLanguage.Farsi)
-                date = (DateTime)dt.ToPersianDate();
+                return string.Format("{0} {1}", dt.ToPersianDate().ToString("d"), dt.ToPersianDate().ToString("t"));
             return string.Format("{0} {1}", date.ToString("d"), date.ToString("t"));
         }
 
