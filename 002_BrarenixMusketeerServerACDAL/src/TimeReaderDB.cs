@@ -164,10 +164,10 @@ namespace Brarenix.Musketeer.Server.ACDAL
             IDbConnection dbConnection = CreateConnection("UpdateTimeReader");
 
             Hashtable hsTimeReader = FillTimeReaderToHashTable(wTimeReader);
-            // The update is keyed by time group only, so every row linked to that group is
-            // overwritten with this one reader id and flag. For example, a group with readers 3
-            // and 7 ends up with both rows set to the same reader.
+            // The update is keyed by time group and reader, so only this one link is rewritten and
+            // the group's links to other readers stay.
             string filter = FilterBuilder("IdTimeGroup", wTimeReader.IdTimeGroup, OperatorsEnum.Equal);
+            filter = FilterBuilderConcat(filter, "IdReader", wTimeReader.IdReader, OperatorsEnum.Equal);
             string strExp = CreateUPDATEExpr("tblTimeReader", filter, hsTimeReader);
 
             try
