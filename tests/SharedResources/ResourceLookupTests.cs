@@ -82,5 +82,21 @@ namespace Brarenix.Tests.SharedResources
                 Strings.Culture = saved;
             }
         }
+
+        [Fact]
+        public void EveryFormatMethodFillsItsTextWithTheArgumentsItTakes()
+        {
+            string[] failing = typeof(Strings).GetMethods(BindingFlags.Public | BindingFlags.Static)
+                .Where(m => m.Name.EndsWith("Format") && m.GetParameters().All(p => p.ParameterType == typeof(object)))
+                .Where(m =>
+                {
+                    try { m.Invoke(null, m.GetParameters().Select(p => (object)"x").ToArray()); return false; }
+                    catch (TargetInvocationException) { return true; }
+                })
+                .Select(m => m.Name)
+                .ToArray();
+
+            Assert.Empty(failing);
+        }
     }
 }

@@ -81,9 +81,9 @@ namespace Brarenix.Musketeer.Shared.SharedResources.Resources {
         /// <summary>
         ///   Car Parking Zone from {0} to {1} on Line {2} field {3} does not exist at DB
         /// </summary>
-        public static string strCarParkingNotExistFormat(object arg0, object arg1, object arg2) {
+        public static string strCarParkingNotExistFormat(object arg0, object arg1, object arg2, object arg3) {
             return
-                string.Format(_resourceCulture, strCarParkingNotExist, arg0, arg1, arg2);
+                string.Format(_resourceCulture, strCarParkingNotExist, arg0, arg1, arg2, arg3);
         }
         
         /// <summary>
@@ -121,9 +121,9 @@ namespace Brarenix.Musketeer.Shared.SharedResources.Resources {
         /// <summary>
         ///   Current Credential number {0} on Line {1} field {2} - {3} is not valid
         /// </summary>
-        public static string strCurNumInvalidFormat(object arg0, object arg1, object arg2) {
+        public static string strCurNumInvalidFormat(object arg0, object arg1, object arg2, object arg3) {
             return
-                string.Format(_resourceCulture, strCurNumInvalid, arg0, arg1, arg2);
+                string.Format(_resourceCulture, strCurNumInvalid, arg0, arg1, arg2, arg3);
         }
         
         /// <summary>
@@ -265,9 +265,9 @@ namespace Brarenix.Musketeer.Shared.SharedResources.Resources {
         /// <summary>
         ///   Issue Number {0} on Line {1} field {2} - {3} is not valid
         /// </summary>
-        public static string strIssueNumberInvalidFormat(object arg0, object arg1, object arg2) {
+        public static string strIssueNumberInvalidFormat(object arg0, object arg1, object arg2, object arg3) {
             return
-                string.Format(_resourceCulture, strIssueNumberInvalid, arg0, arg1, arg2);
+                string.Format(_resourceCulture, strIssueNumberInvalid, arg0, arg1, arg2, arg3);
         }
         
         /// <summary>
