@@ -12,7 +12,7 @@ namespace Brarenix.Musketeer.Client
 
         /// <summary>
         /// Indices 0 and 1 are the normal pictures and 2 and 3 the alarm ones, in the order the
-        /// images are added here. Closed maps to 0 or 2, open to 1 or 3.
+        /// images are added here. Open maps to 0 or 2, closed to 1 or 3.
         /// </summary>
         public SmItemOutput() : base(Resources.NewImages._72_out_open)
         {
@@ -52,10 +52,10 @@ namespace Brarenix.Musketeer.Client
                 switch (eStatus)
                 {
                     case eInOutStatus.eClosed:
-                        ChangeImage(2);
+                        ChangeImage(3);
                         break;
                     case eInOutStatus.eOpen:
-                        ChangeImage(3);
+                        ChangeImage(2);
                         break;
                 }
             }
@@ -64,10 +64,10 @@ namespace Brarenix.Musketeer.Client
                 switch (eStatus)
                 {
                     case eInOutStatus.eClosed:
-                        ChangeImage(0);
+                        ChangeImage(1);
                         break;
                     case eInOutStatus.eOpen:
-                        ChangeImage(1);
+                        ChangeImage(0);
                         break;
                 }
             }
