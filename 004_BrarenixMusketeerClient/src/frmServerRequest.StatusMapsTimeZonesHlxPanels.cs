@@ -351,7 +351,7 @@ namespace Brarenix.Musketeer.Client
                 frm.dlgRequest = () =>
                 {
                     var _target = PoolingServiceHandling.Instance._service as IStatusMap;
-                    return _target.GetStatusMapsByMapParentIDByOperId(id, operid);
+                    return _target.GetStatusMapByOperId(id, operid);
                 };
                 ShowOwnedDialog(frm);
                 return (StatusMapInfo)frm.objResult;

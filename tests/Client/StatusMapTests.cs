@@ -180,5 +180,23 @@ namespace Brarenix.Tests.Client
                 Program.frmMainObj = savedMain;
             }
         }
+
+        [Fact]
+        public void ALimitedOperator_GetsAMapTheyMaySee_ByItsId()
+        {
+            IACCSService savedService = PoolingServiceHandling.Instance._service;
+            PoolingServiceHandling.Instance._service = service;
+            try
+            {
+                int map = ((IStatusMap)service).InsertStatusMap(new StatusMapInfo { tDesc = "Gate map" });
+                int oper = service.InsertOperator(new OperatorInfo { tDesc = "map viewer", Password = "pw1", Limited = true, VisibleMaps = new[] { map } });
+
+                Assert.Equal("Gate map", frmServerRequest.StatusMaps_GetStatusMap(map, oper).tDesc);
+            }
+            finally
+            {
+                PoolingServiceHandling.Instance._service = savedService;
+            }
+        }
     }
 }

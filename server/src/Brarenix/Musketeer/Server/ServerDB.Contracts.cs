@@ -272,6 +272,7 @@ namespace Brarenix.Musketeer.Server
         private static IStatusMap dbStatusMap => StatusMapsDB.Instance;
         StatusMapInfo[] IStatusMap.GetStatusMaps() => dbStatusMap.GetStatusMaps();
         StatusMapInfo IStatusMap.GetStatusMap(int mapID) => dbStatusMap.GetStatusMap(mapID);
+        StatusMapInfo IStatusMap.GetStatusMapByOperId(int mapID, int operID) => dbStatusMap.GetStatusMapByOperId(mapID, operID);
         byte[] IStatusMap.GetStatusMapBackroundImage(int mapID) => dbStatusMap.GetStatusMapBackroundImage(mapID);
         StatusMapInfo[] IStatusMap.GetStatusMapsByMapParentID(int parentID) => dbStatusMap.GetStatusMapsByMapParentID(parentID);
         StatusMapInfo[] IStatusMap.GetStatusMapsByMapParentIDByOperId(int parentID, int operID) => dbStatusMap.GetStatusMapsByMapParentIDByOperId(parentID, operID);

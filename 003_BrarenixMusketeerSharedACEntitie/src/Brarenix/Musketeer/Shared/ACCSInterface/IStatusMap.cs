@@ -11,6 +11,7 @@ namespace Brarenix.Musketeer.Shared.ACCSInterface
     {
         StatusMapInfo[] GetStatusMaps();
         StatusMapInfo GetStatusMap(int mapID);
+        StatusMapInfo GetStatusMapByOperId(int mapID, int operID);
         byte[] GetStatusMapBackroundImage(int mapID);
         StatusMapInfo[] GetStatusMapsByMapParentID(int parentID);
         StatusMapInfo[] GetStatusMapsByMapParentIDByOperId(int parentID, int operID);
