@@ -37,8 +37,6 @@ namespace Brarenix.Musketeer.Client
 
 			try
 			{
-				// The base call sets the location's Tag and image before the children are rebuilt.
-				base.SetNode();
 				// internal logic
 				// Check InvokeRequired: from other thread then the Creator
 
@@ -48,6 +46,8 @@ namespace Brarenix.Musketeer.Client
 				}
 				else
 				{
+					// The base call sets the location's Tag and image before the children are rebuilt.
+					base.SetNode();
 					// Holds objTreeLock during Clear and rebuild so that other node builders using
 					// the same lock do not interleave.
 					lock (Program.frmMainObj.objTreeLock)

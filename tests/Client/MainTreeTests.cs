@@ -78,5 +78,38 @@ namespace Brarenix.Tests.Client
                 Program.curOperator = saved;
             }
         }
+
+        private sealed class UiRunsNode : FullNode
+        {
+            public int uiRuns;
+            public UiRunsNode(TreeNode location) : base(location, "Networks", "tDesc") { }
+            public override void SetNode() { if (!location.TreeView.InvokeRequired) uiRuns++; base.SetNode(); }
+        }
+
+        [Fact]
+        public void ANodeSetFromAWorkerThread_IsBuiltOnceOnTheUiThread()
+        {
+            frmMain savedMain = Program.frmMainObj;
+            try
+            {
+                using (frmMain main = new frmMain())
+                {
+                    Program.frmMainObj = main;
+                    IntPtr handle = main.tvwMain.Handle;
+                    UiRunsNode node = new UiRunsNode(main.tvwMain.Nodes.Add("Networks")) { baseEntityInfos = new BaseEntityInfo[] { new NetworkInfo { ID = 1, tDesc = "Lobby" } } };
+                    System.Threading.Thread worker = new System.Threading.Thread(node.SetNode);
+                    worker.Start();
+                    while (worker.IsAlive)
+                        Application.DoEvents();
+
+                    Assert.Equal("Lobby", main.tvwMain.Nodes[0].Nodes[0].Text);
+                    Assert.Equal(1, node.uiRuns);
+                }
+            }
+            finally
+            {
+                Program.frmMainObj = savedMain;
+            }
+        }
     }
 }
