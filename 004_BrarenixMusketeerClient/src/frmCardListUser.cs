@@ -79,10 +79,12 @@ namespace Brarenix.Musketeer.Client
             {
                 CardInfo[] selectedCardInfos = selectionList1.SelectedItems.Cast<CardInfo>().ToArray();
 
-                // Cards both held and still selected are unchanged, so their ID is set to 0 in
-                // both arrays to leave them out of the update. Example: held {5,7} and selected
-                // {7,9} give 7 skipped, 5 released and 9 assigned. With an empty selection nothing
-                // is zeroed and every held card is released.
+                // Cards both held and still selected are unchanged, so their IDs are listed to
+                // leave them out of the update (the cards keep their IDs for a second OK after a
+                // failed update). Example: held {5,7} and selected {7,9} give 7 skipped, 5
+                // released and 9 assigned. With an empty selection nothing is skipped and every
+                // held card is released.
+                List<Int32> unchangedIDs = new List<Int32>();
                 if (cardInfos.Length > 0 && selectedCardInfos.Length > 0)
                 {
                     foreach (CardInfo cardInfoAvailable in cardInfos)
@@ -90,8 +92,7 @@ namespace Brarenix.Musketeer.Client
                         CardInfo cardInfoAvailableTest = cardInfoAvailable;
                         foreach (CardInfo cardInfoSelectedTest in selectedCardInfos.Where(sel => cardInfoAvailableTest.ID == sel.ID))
                         {
-                            cardInfoAvailable.ID = 0;
-                            cardInfoSelectedTest.ID = 0;                            
+                            unchangedIDs.Add(cardInfoSelectedTest.ID);
                         }
                     }
                 }
@@ -100,7 +101,7 @@ namespace Brarenix.Musketeer.Client
                 List<CardInfo> updatingCardInfo = new List<CardInfo>();
                 // A held card left out of the selection is released: it gets no employee and
                 // becomes Available.
-                foreach (CardInfo cardInfoAvailable in cardInfos.Where(card => card.ID > 0))
+                foreach (CardInfo cardInfoAvailable in cardInfos.Where(card => card.ID > 0 && !unchangedIDs.Contains(card.ID)))
                 {                   
                     cardInfoAvailable.IdEmpNum = 0;
                     cardInfoAvailable.wStatus = (Byte)eCardStatus.Available;
@@ -108,7 +109,7 @@ namespace Brarenix.Musketeer.Client
                 }
 
                 // A selected card not held before is assigned to this employee as ActiveUser.
-                foreach (CardInfo cardInfoSelected in selectedCardInfos.Where(card => card.ID > 0))
+                foreach (CardInfo cardInfoSelected in selectedCardInfos.Where(card => card.ID > 0 && !unchangedIDs.Contains(card.ID)))
                 {
                     cardInfoSelected.IdEmpNum = employeeID;
                     cardInfoSelected.wStatus = (Byte)eCardStatus.ActiveUser;
