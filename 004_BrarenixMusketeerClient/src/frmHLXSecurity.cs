@@ -497,8 +497,12 @@ namespace Brarenix.Musketeer.Client
                     { 
                         case eHLXPanelType.HLX20: 
                         {
+                            // Row 0 is exit; the rows after it are the entry delays, as many
+                            // as the delay info holds.
                             if (e.RowIndex == 0)
                                 _hlxDelays20Info.wExitDelay = byte.Parse(grdDelay.Rows[e.RowIndex].Cells[e.ColumnIndex].Value.ToString());
+                            else if (e.RowIndex <= _hlxDelays20Info.arrEntryDelay.Count)
+                                _hlxDelays20Info.arrEntryDelay[e.RowIndex - 1] = byte.Parse(grdDelay.Rows[e.RowIndex].Cells[e.ColumnIndex].Value.ToString());
                             break;                        
                         }
 

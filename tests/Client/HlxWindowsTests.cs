@@ -241,5 +241,32 @@ namespace Brarenix.Tests.Client
                 PoolingServiceHandling.Instance._service = savedService;
             }
         }
+
+        [Fact]
+        public void AnHlx20PanelsEntryDelay_EditedInItsRow_IsSavedOnOk()
+        {
+            AbstractHlxPanelInfo panel = service.InsertHlxPanelInfo(new HLX20PanelInfo { tDesc = "Hut", wType = eHlxNetworkType.Serial, iPort = 4 });
+            OperatorInfo savedOperator = Program.curOperator;
+            IACCSService savedService = PoolingServiceHandling.Instance._service;
+            Program.curOperator = new OperatorInfo { Networks = eOperatorAuthorized.Modify };
+            PoolingServiceHandling.Instance._service = service;
+            try
+            {
+                using (ClosingMessageBoxes())
+                using (var window = new frmHLXSecurity(panel))
+                {
+                    window.Show();
+                    Find<DataGridView>(window, "grdDelay").Rows[1].Cells["colTime"].Value = "20";
+                    Find<Button>(window, "btnOk").PerformClick();
+                }
+                Assert.Equal(20, ((HlxDelays20Info)service.GetHlxDelaysInfo(panel.ID)).arrEntryDelay[0]);
+            }
+            finally
+            {
+                service.DeleteHlxPanelInfo(panel.ID);
+                Program.curOperator = savedOperator;
+                PoolingServiceHandling.Instance._service = savedService;
+            }
+        }
     }
 }
