@@ -13,6 +13,7 @@ namespace Brarenix.Musketeer.Client
     {
         private readonly DahuaCameraInfo _dahuaCameraInfo;
         private readonly EventPanelInfo _eventPanelInfo;
+        private DahuaCameraObject dahuaCamera;
         public frmArchiveRecordsDahua(DahuaCameraInfo pdahuaCamera, EventPanelInfo eventPanelInfo)
         {
             try
@@ -51,10 +52,28 @@ namespace Brarenix.Musketeer.Client
             // If the client isn't initialised, nothing plays and no message is shown.
             if (DahuaNetClient.Instance.IsInit)
             {
-                DahuaCameraObject dahuaCamera = new DahuaCameraObject(_dahuaCameraInfo);
+                dahuaCamera = new DahuaCameraObject(_dahuaCameraInfo);
                 Text = _dahuaCameraInfo.tDesc + " " + MainHelper.ToLocalDateString(_eventPanelInfo.dtEventReal);
                 dahuaCamera.StartPlayBackByTime(_dahuaCameraInfo.Channel, dtStartTime, DateTime.Now, imgLiveView);
             }
+        }
+
+        /// <summary>
+        /// Closing the form stops its playback and logs out of the recorder.
+        /// </summary>
+        protected override void OnFormClosed(FormClosedEventArgs e)
+        {
+            try
+            {
+                if (dahuaCamera != null)
+                {
+                    dahuaCamera.Dispose();
+                    dahuaCamera = null;
+                }
+            }
+            catch (Exception ex) { RILCommonDebug.ErrorLog(ex); }
+
+            base.OnFormClosed(e);
         }
     }
 }
