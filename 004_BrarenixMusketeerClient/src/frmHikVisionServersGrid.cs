@@ -93,7 +93,8 @@ namespace Brarenix.Musketeer.Client
         /// <summary>
         /// Inside the lock, the base call appends a placeholder at the array end and the row tag
         /// points to it. The server's stored copy, carrying its ID, then replaces the placeholder,
-        /// the server tree node is rebuilt and the row is redrawn.
+        /// the server tree node is rebuilt and the row is redrawn. When the insert fails, the
+        /// failure is shown and the placeholder and its row are taken out again.
         /// </summary>
         public override void InsertEntity(int rowIndex)
         {
@@ -113,6 +114,8 @@ namespace Brarenix.Musketeer.Client
             catch (Exception error)
             {
                 RILCommonDebug.ErrorLog(error);
+                base.DeleteEntity(rowIndex, grdBase.Rows[rowIndex].Tag);
+                MessageBox.Show("HikVision " + Resources.Strings.strError);
             }
         }
         public override frmBaseForm CreateNewForm()

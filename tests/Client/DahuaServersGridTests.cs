@@ -13,7 +13,8 @@ namespace Brarenix.Tests.Client
     /// The Dahua servers grid against the server: a server deleted in the grid is gone from the
     /// server together with its cameras; a HikVision server's window shows the stored server; an
     /// edited server's channel count is locked; a HikVision camera edited from its server's grid
-    /// shows and stores its fields, and the camera grids offer no Add.
+    /// shows and stores its fields, and the camera grids offer no Add; a HikVision server that the
+    /// server does not store leaves its grid.
     /// </summary>
     [Collection("Server")]
     public class DahuaServersGridTests
@@ -161,6 +162,36 @@ namespace Brarenix.Tests.Client
                 Program.curOperator = savedOperator;
                 PoolingServiceHandling.Instance._service = savedService;
                 Program._LicenseInfo = savedLicence;
+            }
+        }
+
+        [Fact]
+        public void AHikVisionServerThatTheServerDoesNotStore_LeavesItsGrid()
+        {
+            OperatorInfo savedOperator = Program.curOperator;
+            IACCSService savedService = PoolingServiceHandling.Instance._service;
+            Program.curOperator = new OperatorInfo { Networks = eOperatorAuthorized.Read };
+            PoolingServiceHandling.Instance._service = (IACCSService)new NoParkingAreasServer().GetTransparentProxy();
+            try
+            {
+                using (HlxWindowsTests.ClosingMessageBoxes())
+                using (var grid = new frmHikVisionServersGrid(new BaseEntityInfo[] { new HikVisionServerInfo { ID = 1, tDesc = "Hall recorder" } }))
+                {
+                    grid.RefreshGrid();
+                    // As the server window's OK adds a new server.
+                    grid.newEntity = new HikVisionServerInfo { ID = 2, tDesc = "Gate recorder" };
+                    int row = grid.grdBase.Rows.Add();
+                    grid.grdBase.Rows[row].Tag = 1;
+                    grid.InsertEntity(row);
+
+                    Assert.Equal(new[] { "Hall recorder" }, grid.baseEntityInfos.Select(s => s.tDesc));
+                    Assert.Equal(1, grid.grdBase.RowCount);
+                }
+            }
+            finally
+            {
+                Program.curOperator = savedOperator;
+                PoolingServiceHandling.Instance._service = savedService;
             }
         }
     }
