@@ -150,7 +150,8 @@ namespace Brarenix.Musketeer.Client
         public override void InsertEntity(int rowIndex)
         {
             // The base call creates newEntity. The server then returns its ID, which is written
-            // back before the line defaults are set and the tree root is rebuilt.
+            // back before the line defaults are set and the tree root is rebuilt. A failed insert is
+            // shown, and the operator and its row are taken out again.
             try
             {
                 // Do base method
@@ -168,6 +169,8 @@ namespace Brarenix.Musketeer.Client
             catch (Exception ex)
             {
                 RILCommonDebug.ErrorLog(ex);
+                base.DeleteEntity(rowIndex, grdBase.Rows[rowIndex].Tag);
+                MessageBox.Show(Brarenix.Musketeer.Shared.SharedResources.Resources.Strings.strError + " " + ex.Message);
             }
         }
 

@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Runtime.Remoting;
 using System.Runtime.Remoting.Messaging;
 using System.Runtime.Remoting.Proxies;
@@ -61,7 +62,7 @@ namespace Brarenix.Tests.Client
     /// <summary>
     /// The grids' toolbar follows each grid's own rules (the camera-server licence, the built-in
     /// vehicle type, the operator's rights over the grid's own items), which the base grid's
-    /// selection rules must not undo.
+    /// selection rules must not undo; an operator that the server does not store leaves its grid.
     /// </summary>
     public class GridRulesTests
     {
@@ -189,6 +190,36 @@ namespace Brarenix.Tests.Client
             {
                 Program.curOperator = savedOperator;
                 Program.frmMainObj = savedMain;
+            }
+        }
+
+        [Fact]
+        public void AnOperatorThatTheServerDoesNotStore_LeavesTheOperatorsGrid()
+        {
+            OperatorInfo savedOperator = Program.curOperator;
+            IACCSService savedService = PoolingServiceHandling.Instance._service;
+            Program.curOperator = new OperatorInfo { Operators = eOperatorAuthorized.ReadWrite };
+            PoolingServiceHandling.Instance._service = (IACCSService)new NoParkingAreasServer().GetTransparentProxy();
+            try
+            {
+                using (HlxWindowsTests.ClosingMessageBoxes())
+                using (var grid = new frmOperatorsGrid(new BaseEntityInfo[] { new OperatorInfo { ID = 1, tDesc = "Admin" } }))
+                {
+                    grid.RefreshGrid();
+                    // As the operator window's OK adds a new operator.
+                    grid.newEntity = new OperatorInfo { ID = 2, tDesc = "Guard" };
+                    int row = grid.grdBase.Rows.Add();
+                    grid.grdBase.Rows[row].Tag = 1;
+                    grid.InsertEntity(row);
+
+                    Assert.Equal(new[] { "Admin" }, grid.baseEntityInfos.Select(o => o.tDesc));
+                    Assert.Equal(1, grid.grdBase.RowCount);
+                }
+            }
+            finally
+            {
+                Program.curOperator = savedOperator;
+                PoolingServiceHandling.Instance._service = savedService;
             }
         }
     }
