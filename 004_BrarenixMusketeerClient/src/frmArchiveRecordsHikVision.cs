@@ -14,6 +14,7 @@ namespace Brarenix.Musketeer.Client
     {
         readonly HikVisionCameraInfo _hikVisionCameraInfo;
         readonly EventPanelInfo _eventPanelInfo;
+        private Brarenix.Musketeer.Shared.HikVisionLib.HikVisionCameraObject objHikVisionCameraObject;
         private GroupBox grpSeek;
         public Button btnSeek;
         private DateTimePicker dtSeekTime;
@@ -60,10 +61,28 @@ namespace Brarenix.Musketeer.Client
 
             // Example: an upload at 10:00:00 starts playback at 10:00:02 for event type 1 and at
             // 09:59:59 for any other type.
-            var objHikVisionCameraObject = new Brarenix.Musketeer.Shared.HikVisionLib.HikVisionCameraObject(_hikVisionCameraInfo);
+            objHikVisionCameraObject = new Brarenix.Musketeer.Shared.HikVisionLib.HikVisionCameraObject(_hikVisionCameraInfo);
             // The title shows the real event time, not the shifted playback start.
             Text = _hikVisionCameraInfo.tDesc + " " + MainHelper.ToLocalDateString(_eventPanelInfo.dtEventReal);
             objHikVisionCameraObject.StartPlayback(dateTime, DateTime.Now, imgLiveView);
+        }
+
+        /// <summary>
+        /// Closing the form stops its playback and logs out of the recorder.
+        /// </summary>
+        protected override void OnFormClosed(FormClosedEventArgs e)
+        {
+            try
+            {
+                if (objHikVisionCameraObject != null)
+                {
+                    objHikVisionCameraObject.Dispose();
+                    objHikVisionCameraObject = null;
+                }
+            }
+            catch (Exception ex) { RILCommonDebug.ErrorLog(ex); }
+
+            base.OnFormClosed(e);
         }
 
         protected override void Dispose(bool disposing)
