@@ -53,9 +53,10 @@ namespace Brarenix.Musketeer.Server.ACDAL
                     {
                         DTPatrolInfo patrol = patrols[index];
 
-                        // An active patrol whose track has no tags gets no schedule; the patrols
-                        // after it in the array are still scheduled this run.
-                        if (patrol.IdDTTrack.TrackTagList == null || patrol.IdDTTrack.TrackTagList.Count < 1) continue;
+                        // An active patrol whose track has no tags, or whose track has the
+                        // bValidTime flag set (no timed plan is built for it below), gets no
+                        // schedule; the patrols after it in the array are still scheduled this run.
+                        if (patrol.IdDTTrack.TrackTagList == null || patrol.IdDTTrack.TrackTagList.Count < 1 || patrol.IdDTTrack.bValidTime) continue;
 
                         DTPatrollingPlanInfo[] currentSchedule = new DTPatrollingPlanInfo[patrol.IdDTTrack.TrackTagList.Count];
 
@@ -72,9 +73,8 @@ namespace Brarenix.Musketeer.Server.ACDAL
                             currentPlan.ID = patrol.ID;
                             currentPlan.dtRealTimeStamp = DTPatrollingPlanDB.DEFAULT_DATE;
 
-                            // When the track's bValidTime flag is set, no plan is stored in this
-                            // slot, so currentSchedule keeps null entries and the duplicate check
-                            // below reads plan.ID from them.
+                            // Always true here: a track with the bValidTime flag set was skipped
+                            // above, so every slot gets its plan.
                             if (!patrol.IdDTTrack.bValidTime)
                             {
                                 if (tagIndex == 0)

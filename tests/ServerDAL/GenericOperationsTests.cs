@@ -78,6 +78,35 @@ namespace Brarenix.Tests.ServerDAL
         }
 
         [Fact]
+        public void APatrolOnATrackWithTheValidTimeFlag_LeavesTheNextPatrolItsPlan()
+        {
+            DTPatrolDB db = BaseDB<DTPatrolDB>.Instance;
+            var timed = db.InsertReturnEntity(new DTTrackInfo { ID = 4741, tDesc = "Timed", bValidTime = true });
+            var walk = db.InsertReturnEntity(new DTTrackInfo { ID = 4742, tDesc = "Walk" });
+            db.InsertReturnEntity(new DTTrackTagInfo { ID = 4741, DTTrackId = 4741, IdDTTag = 7 });
+            db.InsertReturnEntity(new DTTrackTagInfo { ID = 4742, DTTrackId = 4742, IdDTTag = 7 });
+            // The first patrol's plan for today is stored before the timed patrol is checked
+            // against the stored plans.
+            var first = db.InsertPatrol(new DTPatrolInfo { ID = 4743, tDesc = "First", IdDTTrack = walk, IdDTPatrolRoutine = DTPatrolingRoutine.Daily, IsActive = true, dtPatrolDate = DateTime.Today });
+            var timedPatrol = db.InsertPatrol(new DTPatrolInfo { ID = 4744, tDesc = "Timed", IdDTTrack = timed, IdDTPatrolRoutine = DTPatrolingRoutine.Daily, IsActive = true, dtPatrolDate = DateTime.Today });
+            var last = db.InsertPatrol(new DTPatrolInfo { ID = 4745, tDesc = "Last", IdDTTrack = walk, IdDTPatrolRoutine = DTPatrolingRoutine.Daily, IsActive = true, dtPatrolDate = DateTime.Today });
+            try
+            {
+                Assert.Equal(DTEntityStatus.InPlanMode, db.GetPatrolingPlanStatus(last));
+            }
+            finally
+            {
+                db.DeletePatrol(first);
+                db.DeletePatrol(timedPatrol);
+                db.DeletePatrol(last);
+                db.DeleteEntity<DTTrackTagInfo>(4741);
+                db.DeleteEntity<DTTrackTagInfo>(4742);
+                db.DeleteEntity<DTTrackInfo>(4741);
+                db.DeleteEntity<DTTrackInfo>(4742);
+            }
+        }
+
+        [Fact]
         public void ADahuaRecorderWithoutItsChannelCount_IsReadWithSixteen()
         {
             using (var con = new SqlConnection(BaseDB.MyConnectionString))
