@@ -588,8 +588,9 @@ namespace Brarenix.Musketeer.Server.ACDAL
                     }
 
                     UpdateEntity(patrol);
-                    // The rebuild targets tomorrow, so pending plans for today that were deleted
-                    // above are not recreated.
+                    // Pending plans for today that were deleted above are rebuilt with the new
+                    // values, as well as tomorrow's.
+                    FillPatrollingPlan(true);
                     FillPatrollingPlan();
                 }
                 else //there are history planing

@@ -107,6 +107,28 @@ namespace Brarenix.Tests.ServerDAL
         }
 
         [Fact]
+        public void APatrolWhoseScheduleIsChanged_KeepsItsPlanForToday()
+        {
+            DTPatrolDB db = BaseDB<DTPatrolDB>.Instance;
+            var walk = db.InsertReturnEntity(new DTTrackInfo { ID = 4751, tDesc = "Walk" });
+            db.InsertReturnEntity(new DTTrackTagInfo { ID = 4751, DTTrackId = 4751, IdDTTag = 7 });
+            var patrol = db.InsertPatrol(new DTPatrolInfo { ID = 4752, tDesc = "Walk", IdDTTrack = walk, IdDTPatrolRoutine = DTPatrolingRoutine.Daily, IsActive = true, dtPatrolDate = DateTime.Today });
+            try
+            {
+                patrol = db.GetEntityById<DTPatrolInfo>(patrol.ID);
+                patrol.dtPatrolDate = DateTime.Today.AddDays(-1);
+                Assert.True(db.UpdatePatrol(patrol));
+                Assert.Contains(db.GetEntitiesByOtherEntityId<DTPatrollingPlanInfo, DTPatrolInfo>(patrol.ID), p => p.dtTimeStamp.Date == DateTime.Today);
+            }
+            finally
+            {
+                db.DeletePatrol(patrol);
+                db.DeleteEntity<DTTrackTagInfo>(4751);
+                db.DeleteEntity<DTTrackInfo>(4751);
+            }
+        }
+
+        [Fact]
         public void ADahuaRecorderWithoutItsChannelCount_IsReadWithSixteen()
         {
             using (var con = new SqlConnection(BaseDB.MyConnectionString))
