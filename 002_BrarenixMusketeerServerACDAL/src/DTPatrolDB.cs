@@ -197,9 +197,8 @@ namespace Brarenix.Musketeer.Server.ACDAL
                             //Fill schedule for all months
                             case DTPatrolingRoutine.Monthly:
                                 {
-                                    // Both day and month must match, so this fires once a year on
-                                    // the patrol date, not every month.
-                                    if (patrol.dtPatrolDate.Date.Day == tomorrowDate.Day && patrol.dtPatrolDate.Date.Month == tomorrowDate.Month)
+                                    // Fires every month on the day of the month of the patrol date.
+                                    if (patrol.dtPatrolDate.Date.Day == tomorrowDate.Day)
                                     {
                                         try
                                         {

@@ -129,6 +129,27 @@ namespace Brarenix.Tests.ServerDAL
         }
 
         [Fact]
+        public void AMonthlyPatrolStartedInAnEarlierMonth_IsPlannedOnItsDayThisMonth()
+        {
+            DTPatrolDB db = BaseDB<DTPatrolDB>.Instance;
+            var walk = db.InsertReturnEntity(new DTTrackInfo { ID = 4761, tDesc = "Walk" });
+            db.InsertReturnEntity(new DTTrackTagInfo { ID = 4761, DTTrackId = 4761, IdDTTag = 7 });
+            // January and December both have 31 days, so today's day of the month is in either.
+            DateTime started = new DateTime(DateTime.Today.Year - 1, DateTime.Today.Month == 1 ? 12 : 1, DateTime.Today.Day);
+            var patrol = db.InsertPatrol(new DTPatrolInfo { ID = 4762, tDesc = "Walk", IdDTTrack = walk, IdDTPatrolRoutine = DTPatrolingRoutine.Monthly, IsActive = true, dtPatrolDate = started });
+            try
+            {
+                Assert.Equal(DTEntityStatus.InPlanMode, db.GetPatrolingPlanStatus(patrol));
+            }
+            finally
+            {
+                db.DeletePatrol(patrol);
+                db.DeleteEntity<DTTrackTagInfo>(4761);
+                db.DeleteEntity<DTTrackInfo>(4761);
+            }
+        }
+
+        [Fact]
         public void ADahuaRecorderWithoutItsChannelCount_IsReadWithSixteen()
         {
             using (var con = new SqlConnection(BaseDB.MyConnectionString))
