@@ -332,29 +332,30 @@ namespace Brarenix.Musketeer.Server.ACDAL
                 // A plan with a real timestamp other than the default date has been carried out,
                 // i.e. has history.
                 DTPatrollingPlanInfo[] patrollingPlanArrayWithHistory = patrollingPlanArray.Where(p => p.dtRealTimeStamp != BaseEntityInfo.DEFAULT_DATE).ToArray();
+                // The other plans are still pending.
+                DTPatrollingPlanInfo[] patrollingPlanArrayWithOutHistory = patrollingPlanArray.Where(p => p.dtRealTimeStamp == BaseEntityInfo.DEFAULT_DATE).ToArray();
 
-                // When history exists the full array is also non-empty, so this returns Partially
-                // whenever any plan has history and the Full branch below is not reached.
+                // The four checks cover every combination of carried-out and pending plans.
                 if (patrollingPlanArrayWithHistory.Length != 0
-                    && patrollingPlanArray.Length != 0)
+                    && patrollingPlanArrayWithOutHistory.Length != 0)
                 {
                     return DTEntityStatus.InBothMode;
                 }
 
                 if (patrollingPlanArrayWithHistory.Length != 0
-                    && patrollingPlanArray.Length == 0)
+                    && patrollingPlanArrayWithOutHistory.Length == 0)
                 {
                     return DTEntityStatus.InReportMode;
                 }
 
                 if (patrollingPlanArrayWithHistory.Length == 0
-                    && patrollingPlanArray.Length != 0)
+                    && patrollingPlanArrayWithOutHistory.Length != 0)
                 {
                     return DTEntityStatus.InPlanMode;
                 }
 
                 if (patrollingPlanArrayWithHistory.Length == 0
-                    && patrollingPlanArray.Length == 0)
+                    && patrollingPlanArrayWithOutHistory.Length == 0)
                 {
                     return DTEntityStatus.InNoMode;
                 }

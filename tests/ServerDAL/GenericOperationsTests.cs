@@ -150,6 +150,21 @@ namespace Brarenix.Tests.ServerDAL
         }
 
         [Fact]
+        public void APatrolWhosePlansWereAllCarriedOut_IsInReportMode()
+        {
+            DTPatrolDB db = BaseDB<DTPatrolDB>.Instance;
+            db.InsertReturnEntity(new DTPatrollingPlanInfo { ID = 4771, IdDTTag = 7, IdDTTrack = new DTTrackInfo { ID = 4772 }, dtTimeStamp = DateTime.Today.AddHours(8), dtRealTimeStamp = DateTime.Today.AddHours(8).AddMinutes(2) });
+            try
+            {
+                Assert.Equal(DTEntityStatus.InReportMode, db.GetPatrolingPlanStatus(new DTPatrolInfo { ID = 4771 }));
+            }
+            finally
+            {
+                db.DeleteEntity<DTPatrollingPlanInfo>(4771);
+            }
+        }
+
+        [Fact]
         public void ADahuaRecorderWithoutItsChannelCount_IsReadWithSixteen()
         {
             using (var con = new SqlConnection(BaseDB.MyConnectionString))
