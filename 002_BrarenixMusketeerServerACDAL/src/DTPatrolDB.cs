@@ -215,9 +215,8 @@ namespace Brarenix.Musketeer.Server.ACDAL
                             //Fill schedule for all year
                             case DTPatrolingRoutine.Yearly:
                                 {
-                                    // Counts fixed 365-day spans, so after a leap day the schedule
-                                    // falls one calendar day earlier than the start date.
-                                    if (patrolDays % 365 == 0)
+                                    // Fires every year on the day and month of the patrol date.
+                                    if (patrol.dtPatrolDate.Date.Day == tomorrowDate.Day && patrol.dtPatrolDate.Date.Month == tomorrowDate.Month)
                                     {
                                         try
                                         {

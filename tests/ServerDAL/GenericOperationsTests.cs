@@ -129,7 +129,7 @@ namespace Brarenix.Tests.ServerDAL
         }
 
         [Fact]
-        public void AMonthlyPatrolStartedInAnEarlierMonth_IsPlannedOnItsDayThisMonth()
+        public void MonthlyAndYearlyPatrolsStartedEarlier_ArePlannedOnTheirDay()
         {
             DTPatrolDB db = BaseDB<DTPatrolDB>.Instance;
             var walk = db.InsertReturnEntity(new DTTrackInfo { ID = 4761, tDesc = "Walk" });
@@ -137,13 +137,17 @@ namespace Brarenix.Tests.ServerDAL
             // January and December both have 31 days, so today's day of the month is in either.
             DateTime started = new DateTime(DateTime.Today.Year - 1, DateTime.Today.Month == 1 ? 12 : 1, DateTime.Today.Day);
             var patrol = db.InsertPatrol(new DTPatrolInfo { ID = 4762, tDesc = "Walk", IdDTTrack = walk, IdDTPatrolRoutine = DTPatrolingRoutine.Monthly, IsActive = true, dtPatrolDate = started });
+            // Four years back always spans one leap day.
+            var yearly = db.InsertPatrol(new DTPatrolInfo { ID = 4763, tDesc = "Yearly", IdDTTrack = walk, IdDTPatrolRoutine = DTPatrolingRoutine.Yearly, IsActive = true, dtPatrolDate = DateTime.Today.AddYears(-4) });
             try
             {
                 Assert.Equal(DTEntityStatus.InPlanMode, db.GetPatrolingPlanStatus(patrol));
+                Assert.Equal(DTEntityStatus.InPlanMode, db.GetPatrolingPlanStatus(yearly));
             }
             finally
             {
                 db.DeletePatrol(patrol);
+                db.DeletePatrol(yearly);
                 db.DeleteEntity<DTTrackTagInfo>(4761);
                 db.DeleteEntity<DTTrackInfo>(4761);
             }
