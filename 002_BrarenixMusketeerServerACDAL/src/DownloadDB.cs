@@ -191,9 +191,7 @@ namespace Brarenix.Musketeer.Server.ACDAL
         public DownloadInfo[] GetDownloadsByCommand(int IdPanel, AC215Commands eCommand)
         {
             string flt = FilterBuilder("IdPanel", IdPanel, OperatorsEnum.Equal);
-            // The two conditions are joined with OR, so the result holds every download of the
-            // panel plus every download with this command on any panel.
-            flt = FilterBuilderConcat(flt, "eCommand", eCommand, OperatorsEnum.Equal, relation: RelationsEnum.Or);
+            flt = FilterBuilderConcat(flt, "eCommand", eCommand, OperatorsEnum.Equal);
             return GetDownloads(flt);
         }
         /// <summary>

@@ -2,6 +2,7 @@ using System.Data.SqlClient;
 using System.Linq;
 using Brarenix.Bio.Data;
 using Brarenix.Musketeer.Server.ACDAL;
+using Brarenix.Musketeer.Shared.ACEntities;
 using Brarenix.Tests.SqlServer;
 using Xunit;
 
@@ -62,6 +63,25 @@ namespace Brarenix.Tests.ServerDAL
 
             Assert.True(BioDownloadDB.Instance.DeleteDownloadByTerminalID(terminal));
             Assert.Empty(BioDownloadDB.Instance.GetDownloadsByTerminalId(terminal, 50));
+        }
+
+        [Fact]
+        public void APanelsDownloadsOfACommand_AreOnlyThatPanelsWithThatCommand()
+        {
+            // Panel 7701 has a board download and a reboot queued; panel 7702 has a board download.
+            Sql("INSERT INTO tblDownload (IdNetwork, IdPanel, IdRecord, eCommand) VALUES (77, 7701, 1, 34)");
+            Sql("INSERT INTO tblDownload (IdNetwork, IdPanel, IdRecord, eCommand) VALUES (77, 7701, 2, 29)");
+            Sql("INSERT INTO tblDownload (IdNetwork, IdPanel, IdRecord, eCommand) VALUES (77, 7702, 3, 34)");
+            try
+            {
+                DownloadInfo board = Assert.Single(BaseDB<DownloadDB>.Instance.GetDownloadsByCommand(7701, AC215Commands.ac215BoardDownload));
+                Assert.Equal(7701, board.IdPanel);
+                Assert.Equal(1, board.IdRecord);
+            }
+            finally
+            {
+                Sql("DELETE FROM tblDownload WHERE IdNetwork = 77");
+            }
         }
     }
 }
