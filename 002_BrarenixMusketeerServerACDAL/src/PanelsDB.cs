@@ -1632,16 +1632,22 @@ namespace Brarenix.Musketeer.Server.ACDAL
         private bool UpdateAC825x805InDatabase(BasePanelInfo panel, BasePanelInfo oldPanel, List<DownloadInfo> lstdwns, bool critical)
         {
             // A change to the double flag, board or type does not match the stored layout. The
-            // stored panel is disabled, its extensions are disabled, downloads for the whole
-            // network are dropped, and the new values are not saved.
+            // stored panel is disabled and the new values are not saved. For an 825 its
+            // extensions are disabled and downloads for the whole network are dropped; for an
+            // extension only its own downloads are dropped.
             if (oldPanel.bDoublePanel != panel.bDoublePanel ||
                    oldPanel.wIODOBoardExist != panel.wIODOBoardExist || oldPanel.wACType != panel.wACType)
             {
                 oldPanel.bEnabled = false;
                 oldPanel.wStatus = (int)ePanelStatus.Disabled;
                 UpdatePanelStatus(oldPanel);
-                DisablePanelsExtensionsBy825(oldPanel);
-                BaseDB<DownloadDB>.Instance.DeleteDownloadByNetwork(oldPanel.IdNetwork);
+                if (oldPanel.Is825)
+                {
+                    DisablePanelsExtensionsBy825(oldPanel);
+                    BaseDB<DownloadDB>.Instance.DeleteDownloadByNetwork(oldPanel.IdNetwork);
+                }
+                else
+                    BaseDB<DownloadDB>.Instance.DeleteDownloadByPanel(oldPanel.ID);
                 BaseDB<MessagesDB>.Instance.InsertMessageForm(ErrorMessagesStrings.strPanel_configuration_does_not_match_the_database_configuration,
                      ErrorMessagesStrings.GetEngByName("strPanel_configuration_does_not_match_the_database_configuration"),
                      Strings.strPanel, Strings.GetEngByName("strPanel"),

@@ -76,6 +76,31 @@ namespace Brarenix.Tests.ServerDAL
         }
 
         [Fact]
+        public void AnExtensionsChangedBoard_DisablesOnlyThatExtension()
+        {
+            PanelsDB db = BaseDB<PanelsDB>.Instance;
+            BaseNetworkInfo network = BaseDB<NetworksDB>.Instance.InsertNetwork(new Ac825NetworkInfo { tDesc = "Hall", bEnabled = true, wType = eNetworkType.TCPIP, Panels = new BasePanelInfo[] { new Ac825PanelInfo() } });
+            try
+            {
+                int main = network.Panels[0].ID;
+                BasePanelInfo extension = db.InsertPanel(new PanelExt825Info { IdNetwork = network.ID, IdHardware = db.GetFreeHardware(network.ID), tDesc = "Hall doors", bEnabled = true }, null, null, null);
+                BaseDB<DownloadDB>.Instance.InsertDownload(new DownloadInfo(network.ID, main, AC215Commands.REBOOT, main, 0, 0));
+                // The edit comes in with another board type than the one stored.
+                var changed = new PanelExt825Info { ID = extension.ID, IdNetwork = network.ID, IdHardware = extension.IdHardware, tDesc = "Hall doors", bEnabled = true, wACType = eACType.Ext825_R805 };
+
+                db.UpdatePanel(changed, null, null, null);
+
+                Assert.False(db.GetPanelsById(extension.ID).bEnabled);
+                Assert.True(db.GetPanelsById(main).bEnabled);
+                Assert.Single(BaseDB<DownloadDB>.Instance.GetDownloadsByCommand(main, AC215Commands.REBOOT));
+            }
+            finally
+            {
+                BaseDB<NetworksDB>.Instance.DeleteNetwork(network);
+            }
+        }
+
+        [Fact]
         public void AnAccessAreasReader_IsReadBackWithItsPanel()
         {
             BaseNetworkInfo network = NewNetwork("Area readers");
