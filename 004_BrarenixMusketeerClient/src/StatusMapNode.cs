@@ -40,8 +40,7 @@ namespace Brarenix.Musketeer.Client
         /// </summary>
         protected override void GetRecursiveEntities(int parentId, TreeNode treeNode)
         {
-            // A null result from GetEntitiesByParent makes Cast throw, and that exception is not
-            // caught here.
+            // A failed lookup gives no maps, so this map is left without children.
             var query = GetEntitiesByParent(parentId).Cast<StatusMapInfo>();
             var statusMaps = query.ToArray();
 
@@ -81,7 +80,7 @@ namespace Brarenix.Musketeer.Client
 
         protected override BaseEntityInfo[] GetEntitiesByParent(int parentId)
         {
-            BaseEntityInfo[] results = null;
+            BaseEntityInfo[] results = new StatusMapInfo[0];
             try
             {
                 // we get the results by sending proper parameters to ACLib
@@ -105,7 +104,7 @@ namespace Brarenix.Musketeer.Client
             {
                 RILCommonDebug.ErrorLog(ex, true);
             }
-            // Returns null when the lookup throws.
+            // Returns no maps when the lookup throws.
             return results;
         }
 
