@@ -68,12 +68,13 @@ namespace Brarenix.Musketeer.Client
             try
             {
                 this.Cursor = System.Windows.Forms.Cursors.WaitCursor;
+                // Snapshot of the entity as it was on open. OkClick compares bMotionDetector with
+                // it so a motion command is sent only when the value changed. Taken first, so a
+                // camera that fails to be made does not leave it unset.
+                _baseCameraInfo = (HikVisionCameraInfo)baseEntityInfo.Clone();
                 // Built in OnShown rather than in the constructor, so the form is already showing
                 // when the connection is made.
                 _hvcCamera = new HikVisionCameraObject((HikVisionCameraInfo)baseEntityInfo);
-                // Snapshot of the entity as it was on open. OkClick compares bMotionDetector with
-                // it so a motion command is sent only when the value changed.
-                _baseCameraInfo = (HikVisionCameraInfo)baseEntityInfo.Clone();
                 // Lets queued messages run so the wait cursor and form paint before the checks
                 // below.
                 System.Windows.Forms.Application.DoEvents();
