@@ -42,7 +42,6 @@ namespace Brarenix.Musketeer.Shared.ACEntities
         except = Modify,
         rda_Write = Modify,
         system = Modify,
-        write = Modify,
         ReadOnly = Read,
         Single_View = Read,
         NotAuthorized = None,

@@ -15,7 +15,7 @@ namespace Brarenix.Musketeer.Client
             : base(true)
         {
             InitializeComponent();
-            if (Program.curOperator.Networks != eOperatorAuthorized.write)
+            if (Program.curOperator.Networks != eOperatorAuthorized.Write)
             {
                 btnOk.Enabled = false;
                 btnUpload.Enabled = false;
