@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Data.SqlClient;
 using Brarenix.Musketeer.Server.ACDAL;
 using Brarenix.Musketeer.Shared.ACEntities;
@@ -103,6 +104,26 @@ namespace Brarenix.Tests.ServerDAL
                 db.DeleteEntity<DTTrackTagInfo>(4742);
                 db.DeleteEntity<DTTrackInfo>(4741);
                 db.DeleteEntity<DTTrackInfo>(4742);
+            }
+        }
+
+        [Fact]
+        public void APatrolOnATrackWithTwoTags_IsPlannedAtEachTag()
+        {
+            DTPatrolDB db = BaseDB<DTPatrolDB>.Instance;
+            var walk = db.InsertReturnEntity(new DTTrackInfo { ID = 4781, tDesc = "Walk" });
+            db.InsertReturnEntity(new DTTrackTagInfo { ID = 4781, DTTrackId = 4781, IdDTTag = 7, IndexInTrack = 0 });
+            db.InsertReturnEntity(new DTTrackTagInfo { ID = 4781, DTTrackId = 4781, IdDTTag = 8, IndexInTrack = 1, iInterval = 15 });
+            var patrol = db.InsertPatrol(new DTPatrolInfo { ID = 4782, tDesc = "Walk", IdDTTrack = walk, IdDTPatrolRoutine = DTPatrolingRoutine.Daily, IsActive = true, dtPatrolDate = DateTime.Today });
+            try
+            {
+                Assert.Equal(new[] { 7, 8 }, db.GetEntitiesByOtherEntityId<DTPatrollingPlanInfo, DTPatrolInfo>(patrol.ID).Where(p => p.dtTimeStamp.Date == DateTime.Today).Select(p => p.IdDTTag).OrderBy(t => t));
+            }
+            finally
+            {
+                db.DeletePatrol(patrol);
+                db.DeleteEntity<DTTrackTagInfo>(4781);
+                db.DeleteEntity<DTTrackInfo>(4781);
             }
         }
 

@@ -471,7 +471,7 @@ CREATE TABLE tblDTPatrolData (
 GO
 
 CREATE TABLE tblDTPatrollingPlan (
-    IdDtPatrol int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+    IdDtPatrol int NOT NULL,
     IdDTReader int NULL DEFAULT 0,
     IdDTTag int NULL DEFAULT 0,
     IdDTTrack int NULL DEFAULT 0,
@@ -533,7 +533,7 @@ CREATE TABLE tblDTTrack (
 GO
 
 CREATE TABLE tblDTTrackTag (
-    IdDTTrack int NOT NULL PRIMARY KEY,
+    IdDTTrack int NOT NULL,
     IdDTTag int NULL DEFAULT 0,
     IndexInTrack int NULL DEFAULT 0,
     iInterval int NULL DEFAULT 0,
