@@ -50,7 +50,9 @@ namespace Brarenix.Musketeer.Client
 
         /// <summary>
         /// rowTag is the index into baseEntityInfos. The row is copied into the entity and saved on
-        /// the server, then written back to the row. An empty list does nothing.
+        /// the server, then written back to the row. An empty list does nothing. When the save
+        /// fails, the failure is shown and the stored camera is read back into the entity's place
+        /// and its row.
         /// </summary>
         public override void UpdateEntity(int rowIndex, object rowTag)
         {
@@ -69,6 +71,9 @@ namespace Brarenix.Musketeer.Client
             catch (Exception ex)
             {
                 RILCommonDebug.ErrorLog(ex);
+                MessageBox.Show("HikVision " + Resources.Strings.strError);
+                baseEntityInfos[(int)rowTag] = frmServerRequest.HikVisionCameras_GetHikVisionCameraById(baseEntityInfos[(int)rowTag].ID);
+                EntityToRow(baseEntityInfos, 0, (int)rowTag);
             }
         }
         /// <summary>

@@ -14,7 +14,8 @@ namespace Brarenix.Tests.Client
     /// server together with its cameras; a HikVision server's window shows the stored server; an
     /// edited server's channel count is locked; a HikVision camera edited from its server's grid
     /// shows and stores its fields, and the camera grids offer no Add; a HikVision server that the
-    /// server does not store leaves its grid.
+    /// server does not store leaves its grid, and a HikVision camera's edit that it does not store
+    /// is undone in its grid.
     /// </summary>
     [Collection("Server")]
     public class DahuaServersGridTests
@@ -186,6 +187,35 @@ namespace Brarenix.Tests.Client
 
                     Assert.Equal(new[] { "Hall recorder" }, grid.baseEntityInfos.Select(s => s.tDesc));
                     Assert.Equal(1, grid.grdBase.RowCount);
+                }
+            }
+            finally
+            {
+                Program.curOperator = savedOperator;
+                PoolingServiceHandling.Instance._service = savedService;
+            }
+        }
+
+        [Fact]
+        public void AHikVisionCamerasEditThatTheServerDoesNotStore_IsUndoneInItsGrid()
+        {
+            OperatorInfo savedOperator = Program.curOperator;
+            IACCSService savedService = PoolingServiceHandling.Instance._service;
+            Program.curOperator = new OperatorInfo { Networks = eOperatorAuthorized.Read };
+            PoolingServiceHandling.Instance._service = (IACCSService)new StoresNoEditsServer(new HikVisionCameraInfo { ID = 3, tDesc = "Gate Cam ch3", iChanel = 3 }).GetTransparentProxy();
+            try
+            {
+                using (HlxWindowsTests.ClosingMessageBoxes())
+                using (var grid = new frmHikVisionCamerasGrid(new BaseEntityInfo[] { new HikVisionCameraInfo { ID = 3, tDesc = "Gate Cam ch3", iChanel = 3 } }, new HikVisionServerInfo { ID = 1 }, 0))
+                {
+                    grid.RefreshGrid();
+                    // As the camera window's OK saves an edited camera.
+                    grid.baseEntityInfos[0].tDesc = "Gate North";
+                    grid.EntityToRow(grid.baseEntityInfos, 0, 0);
+                    grid.UpdateEntity(0, 0);
+
+                    Assert.Equal("Gate Cam ch3", grid.baseEntityInfos[0].tDesc);
+                    Assert.Equal("Gate Cam ch3", grid.grdBase.Rows[0].Cells[0].Value);
                 }
             }
             finally

@@ -60,6 +60,32 @@ namespace Brarenix.Tests.Client
     }
 
     /// <summary>
+    /// A server that stores no edit: it fails every call but a read by ID, which returns the
+    /// entity it holds.
+    /// </summary>
+    public sealed class StoresNoEditsServer : RealProxy, IRemotingTypeInfo
+    {
+        private readonly BaseEntityInfo stored;
+
+        public StoresNoEditsServer(BaseEntityInfo stored) : base(typeof(IACCSService))
+        {
+            this.stored = stored;
+        }
+
+        public string TypeName { get; set; }
+
+        public bool CanCastTo(Type fromType, object o) { return true; }
+
+        public override IMessage Invoke(IMessage msg)
+        {
+            var call = (IMethodCallMessage)msg;
+            if (!call.MethodName.EndsWith("ById"))
+                return new ReturnMessage(new NotSupportedException(call.MethodName), call);
+            return new ReturnMessage(stored, null, 0, null, call);
+        }
+    }
+
+    /// <summary>
     /// The grids' toolbar follows each grid's own rules (the camera-server licence, the built-in
     /// vehicle type, the operator's rights over the grid's own items), which the base grid's
     /// selection rules must not undo; an operator that the server does not store leaves its grid.
