@@ -60,7 +60,8 @@ namespace Brarenix.Musketeer.Client
 
         /// <summary>
         /// rowTag is an index into baseEntityInfos, not an entity ID. The same index selects the
-        /// tree node to rename, so node order must match the array.
+        /// tree node to rename, so node order must match the array. When the save fails, the
+        /// failure is shown and the stored server is read back into the entity's place and its row.
         /// </summary>
         public override void UpdateEntity(int rowIndex, object rowTag)
         {
@@ -77,6 +78,9 @@ namespace Brarenix.Musketeer.Client
             catch (Exception error)
             {
                 RILCommonDebug.ErrorLog(error);
+                MessageBox.Show("HikVision " + Resources.Strings.strError);
+                baseEntityInfos[(int) rowTag] = frmServerRequest.HikVisionServers_GetHikVisionServerById(baseEntityInfos[(int) rowTag].ID);
+                EntityToRow(baseEntityInfos, 0, (int) rowTag);
             }
         }
         protected override bool DeleteValidation(int index)

@@ -14,8 +14,8 @@ namespace Brarenix.Tests.Client
     /// server together with its cameras; a HikVision server's window shows the stored server; an
     /// edited server's channel count is locked; a HikVision camera edited from its server's grid
     /// shows and stores its fields, and the camera grids offer no Add; a HikVision server that the
-    /// server does not store leaves its grid, and a HikVision camera's edit that it does not store
-    /// is undone in its grid.
+    /// server does not store leaves its grid, and a HikVision camera's or server's edit that it does
+    /// not store is undone in its grid.
     /// </summary>
     [Collection("Server")]
     public class DahuaServersGridTests
@@ -216,6 +216,35 @@ namespace Brarenix.Tests.Client
 
                     Assert.Equal("Gate Cam ch3", grid.baseEntityInfos[0].tDesc);
                     Assert.Equal("Gate Cam ch3", grid.grdBase.Rows[0].Cells[0].Value);
+                }
+            }
+            finally
+            {
+                Program.curOperator = savedOperator;
+                PoolingServiceHandling.Instance._service = savedService;
+            }
+        }
+
+        [Fact]
+        public void AHikVisionServersEditThatTheServerDoesNotStore_IsUndoneInItsGrid()
+        {
+            OperatorInfo savedOperator = Program.curOperator;
+            IACCSService savedService = PoolingServiceHandling.Instance._service;
+            Program.curOperator = new OperatorInfo { Networks = eOperatorAuthorized.Read };
+            PoolingServiceHandling.Instance._service = (IACCSService)new StoresNoEditsServer(new HikVisionServerInfo { ID = 1, tDesc = "Hall recorder" }).GetTransparentProxy();
+            try
+            {
+                using (HlxWindowsTests.ClosingMessageBoxes())
+                using (var grid = new frmHikVisionServersGrid(new BaseEntityInfo[] { new HikVisionServerInfo { ID = 1, tDesc = "Hall recorder" } }))
+                {
+                    grid.RefreshGrid();
+                    // As the server window's OK saves an edited server.
+                    grid.baseEntityInfos[0].tDesc = "Gate recorder";
+                    grid.EntityToRow(grid.baseEntityInfos, 0, 0);
+                    grid.UpdateEntity(0, 0);
+
+                    Assert.Equal("Hall recorder", grid.baseEntityInfos[0].tDesc);
+                    Assert.Equal("Hall recorder", grid.grdBase.Rows[0].Cells[0].Value);
                 }
             }
             finally
