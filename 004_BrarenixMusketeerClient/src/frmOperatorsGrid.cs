@@ -119,7 +119,8 @@ namespace Brarenix.Musketeer.Client
         }
 
         /// <summary>
-        /// Updates the entity.
+        /// Updates the entity. When the server does not store it, the failure is shown and the
+        /// stored operator is read back into the entity's place and its row.
         /// </summary>
         /// <param name="rowIndex">Index of the row.</param>
         /// <param name="rowTag">The row tag.</param>
@@ -140,6 +141,9 @@ namespace Brarenix.Musketeer.Client
             catch (Exception ex)
             {
                 RILCommonDebug.ErrorLog(ex);
+                MessageBox.Show(Brarenix.Musketeer.Shared.SharedResources.Resources.Strings.strError + " " + ex.Message);
+                this.baseEntityInfos[(int)rowTag] = frmServerRequest.Operators_GetOperatorById(this.baseEntityInfos[(int)rowTag].ID);
+                EntityToRow(this.baseEntityInfos, 0, (int)rowTag);
             }
         }
 

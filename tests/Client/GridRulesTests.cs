@@ -88,7 +88,8 @@ namespace Brarenix.Tests.Client
     /// <summary>
     /// The grids' toolbar follows each grid's own rules (the camera-server licence, the built-in
     /// vehicle type, the operator's rights over the grid's own items), which the base grid's
-    /// selection rules must not undo; an operator that the server does not store leaves its grid.
+    /// selection rules must not undo; an operator that the server does not store leaves its grid,
+    /// and an operator's edit that it does not store is undone in the grid.
     /// </summary>
     public class GridRulesTests
     {
@@ -240,6 +241,35 @@ namespace Brarenix.Tests.Client
 
                     Assert.Equal(new[] { "Admin" }, grid.baseEntityInfos.Select(o => o.tDesc));
                     Assert.Equal(1, grid.grdBase.RowCount);
+                }
+            }
+            finally
+            {
+                Program.curOperator = savedOperator;
+                PoolingServiceHandling.Instance._service = savedService;
+            }
+        }
+
+        [Fact]
+        public void AnOperatorsEditThatTheServerDoesNotStore_IsUndoneInTheOperatorsGrid()
+        {
+            OperatorInfo savedOperator = Program.curOperator;
+            IACCSService savedService = PoolingServiceHandling.Instance._service;
+            Program.curOperator = new OperatorInfo { Operators = eOperatorAuthorized.ReadWrite };
+            PoolingServiceHandling.Instance._service = (IACCSService)new StoresNoEditsServer(new OperatorInfo { ID = 2, tDesc = "Guard" }).GetTransparentProxy();
+            try
+            {
+                using (HlxWindowsTests.ClosingMessageBoxes())
+                using (var grid = new frmOperatorsGrid(new BaseEntityInfo[] { new OperatorInfo { ID = 1, tDesc = "Admin" }, new OperatorInfo { ID = 2, tDesc = "Guard" } }))
+                {
+                    grid.RefreshGrid();
+                    // As the operator window's OK saves an edited operator.
+                    grid.baseEntityInfos[1].tDesc = "Gate guard";
+                    grid.EntityToRow(grid.baseEntityInfos, 0, 1);
+                    grid.UpdateEntity(1, 1);
+
+                    Assert.Equal(new[] { "Admin", "Guard" }, grid.baseEntityInfos.Select(o => o.tDesc));
+                    Assert.Equal("Guard", grid.grdBase.Rows[1].Cells[0].Value);
                 }
             }
             finally
