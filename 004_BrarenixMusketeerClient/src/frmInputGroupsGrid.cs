@@ -60,11 +60,13 @@ namespace Brarenix.Musketeer.Client
 
         public override void InsertEntity(int rowIndex)
         {
+            bool stored = false;
             try
             {
                 base.InsertEntity(rowIndex);
                 // The server-returned ID is stored before the tree node is built from newEntity.
                 newEntity.ID = frmServerRequest.InputGroup_InsertInputGroup((GroupInfo)newEntity);
+                stored = true;
                 SetNewLineDefaults();
                 MainGuiHelper.AddNode(newEntity.tDesc, newEntity, MainTree.inputGroupsNode, InputGroupsNode.thisNode.subImageIndex);
                 MainGuiHelper.UpdateRootNode(baseEntityInfos.Cast<object>().ToArray(), MainTree.inputGroupsNode);
@@ -72,6 +74,13 @@ namespace Brarenix.Musketeer.Client
             catch (Exception exception)
             {
                 RILCommonDebug.ErrorLog(exception);
+                // A group that the server did not store is shown as failed and, with its row,
+                // taken out again.
+                if (!stored)
+                {
+                    base.DeleteEntity(rowIndex, grdBase.Rows[rowIndex].Tag);
+                    MessageBox.Show(Resources.Strings.strError + " " + exception.Message);
+                }
             }
         }
    

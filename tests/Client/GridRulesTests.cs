@@ -88,8 +88,8 @@ namespace Brarenix.Tests.Client
     /// <summary>
     /// The grids' toolbar follows each grid's own rules (the camera-server licence, the built-in
     /// vehicle type, the operator's rights over the grid's own items), which the base grid's
-    /// selection rules must not undo; an operator that the server does not store leaves its grid,
-    /// and an operator's edit that it does not store is undone in the grid.
+    /// selection rules must not undo; an operator or input group that the server does not store
+    /// leaves its grid, and an operator's edit that it does not store is undone in the grid.
     /// </summary>
     public class GridRulesTests
     {
@@ -270,6 +270,36 @@ namespace Brarenix.Tests.Client
 
                     Assert.Equal(new[] { "Admin", "Guard" }, grid.baseEntityInfos.Select(o => o.tDesc));
                     Assert.Equal("Guard", grid.grdBase.Rows[1].Cells[0].Value);
+                }
+            }
+            finally
+            {
+                Program.curOperator = savedOperator;
+                PoolingServiceHandling.Instance._service = savedService;
+            }
+        }
+
+        [Fact]
+        public void AnInputGroupThatTheServerDoesNotStore_LeavesItsGrid()
+        {
+            OperatorInfo savedOperator = Program.curOperator;
+            IACCSService savedService = PoolingServiceHandling.Instance._service;
+            Program.curOperator = new OperatorInfo { Config = eOperatorAuthorized.AUTH_FULL };
+            PoolingServiceHandling.Instance._service = (IACCSService)new NoParkingAreasServer().GetTransparentProxy();
+            try
+            {
+                using (HlxWindowsTests.ClosingMessageBoxes())
+                using (var grid = new frmInputGroupsGrid(new BaseEntityInfo[] { new GroupInfo { ID = 1, tDesc = "Doors" } }))
+                {
+                    grid.RefreshGrid();
+                    // As the input group window's OK adds a new group.
+                    grid.newEntity = new GroupInfo { ID = 2, tDesc = "Windows" };
+                    int row = grid.grdBase.Rows.Add();
+                    grid.grdBase.Rows[row].Tag = 1;
+                    grid.InsertEntity(row);
+
+                    Assert.Equal(new[] { "Doors" }, grid.baseEntityInfos.Select(g => g.tDesc));
+                    Assert.Equal(1, grid.grdBase.RowCount);
                 }
             }
             finally
